@@ -1,0 +1,66 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using Borland.Vcl;
+namespace SolriRio.Common
+{
+    [TUnitNameAttribute("SolriRio.Common.RSDeltaFont")]
+    public partial class TRSCustomDeltaFont : Borland.Vcl.TFont
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new partial class az : __nb539674dc4bf9c96fa2d5bf7
+        {
+            /// <summary>
+            /// TRSCustomDeltaFont descriptor. TRSDeltaFont uses gq as its parent.
+            /// </summary>
+            public az()
+            {
+                FInstanceTypeHandle = typeof(TRSCustomDeltaFont).TypeHandle;
+                FClassParent = Borland.Vcl.TFont.__nb539674dc4bf9c96fa2d5bf7.__nb235c1e93c71e7796b98d39c;
+            }
+            /// <summary>
+            /// Stores the descriptor in gq and forces the class constructor to run.
+            /// </summary>
+            static az()
+            {
+                gq = new TRSCustomDeltaFont.az();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSCustomDeltaFont).TypeHandle);
+            }
+            public override object __n44d8890f883820620ec58307()
+            {
+                return new TRSCustomDeltaFont();
+            }
+        }
+    } // end of TRSCustomDeltaFont
+
+    [TUnitNameAttribute("SolriRio.Common.RSDeltaFont")]
+    public partial class TRSDeltaFont : SolriRio.Common.TRSCustomDeltaFont
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new partial class ba : TRSCustomDeltaFont.az
+        {
+            /// <summary>
+            /// TRSDeltaFont descriptor, with gq as its parent class.
+            /// </summary>
+            public ba()
+            {
+                FInstanceTypeHandle = typeof(TRSDeltaFont).TypeHandle;
+                FClassParent = TRSCustomDeltaFont.az.gq;
+            }
+            static ba()
+            {
+                gr = new TRSDeltaFont.ba();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSDeltaFont).TypeHandle);
+            }
+            /// <summary>
+            /// Overrides the factory so the descriptor builds a TRSDeltaFont rather than the base
+            /// font.
+            /// </summary>
+            public override object __n44d8890f883820620ec58307()
+            {
+                return new TRSDeltaFont();
+            }
+        }
+    } // end of TRSDeltaFont
+} // end of namespace SolriRio.Common

@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using Borland.Vcl;
+using SolriRio.Common.Units;
+using SolriRio.Common;
+namespace SolriRio.Common
+{
+    [TUnitNameAttribute("SolriRio.Common.GLists")]
+    public partial class TQOrderedList : Borland.Vcl.TList
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new partial class ap : __n0e4d4525bb9617f3d90c531d
+        {
+            /// <summary>
+            /// TQOrderedList descriptor. TQQueue uses gh as its parent, so this must initialise
+            /// first.
+            /// </summary>
+            public ap()
+            {
+                FInstanceTypeHandle = typeof(TQOrderedList).TypeHandle;
+                FClassParent = Borland.Vcl.TList.__n0e4d4525bb9617f3d90c531d.__nb235c1e93c71e7796b98d39c;
+            }
+            /// <summary>
+            /// Stores the descriptor in gh and forces TQOrderedList's static constructor.
+            /// </summary>
+            static ap()
+            {
+                gh = new TQOrderedList.ap();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TQOrderedList).TypeHandle);
+            }
+            public override object __n44d8890f883820620ec58307()
+            {
+                return new TQOrderedList();
+            }
+        }
+    } // end of TQOrderedList
+} // end of namespace SolriRio.Common

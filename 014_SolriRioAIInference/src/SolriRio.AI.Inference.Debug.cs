@@ -1,0 +1,34 @@
+namespace SolriRio.AI.Inference
+{
+    using System;
+    using SolriRio.Common;
+    using SolriRio.AI.Inference.Units;
+    
+    // Translated from file IEConsts.pas
+    // SolriRio.AI.Inference.IEConsts
+    public class EIEException : ERSException
+    {
+        /// <summary>
+        /// Forces the IEConsts class constructor to run first, so that unit is initialized before
+        /// any engine exception is created.
+        /// </summary>
+        static EIEException()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(IEConsts).TypeHandle);
+        }
+
+        public EIEException()
+        {
+        }
+
+        public EIEException(string message) : 
+                base(message)
+        {
+        }
+
+        public EIEException(string message, Exception innerException) : 
+                base(message, innerException)
+        {
+        }
+    }
+}

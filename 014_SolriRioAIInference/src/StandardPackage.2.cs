@@ -1,0 +1,609 @@
+namespace SolriRio.AI.Inference
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using System.Windows.Forms;
+    using Borland.Delphi;
+    using Borland.Delphi.Units;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
+    using SolriRio.AI.Inference.Units;
+    using SolriRio.Common;
+    using SolriRio.Common.Units;
+    [Borland.Delphi.TUnitName("SolriRio.AI.Inference.StandardPackage")]
+    public partial class TInsertMFFunction : TIEUserFunction
+    {
+        
+        /// <summary>
+        /// Returns a copy of the first list with every argument from index 2 onward inserted at the
+        /// position given by the second argument.
+        /// </summary>
+        protected internal override void Call([In] IFunCall FunCall, TIEContext Context, ref IIEValue Result)
+        {
+            int i;
+            int mindex;
+            base.Call(FunCall, Context, ref Result);
+            // Insertion happens on the value returned by Clone, not on the resolved argument
+            // itself.
+            Result = ((IIEValue)(FunCall[0].Resolve(Context).Clone()));
+            mindex = FunCall[1].Resolve(Context).AsInteger;
+            // Every value is inserted at the same mindex, so the extra arguments appear in reverse
+            // order. For example, inserting a then b at 1 into (x y) gives (x a y), then (x b a
+            // y). With only two arguments the loop does not run and the copy comes back unchanged.
+            for (i = 2; i <= (FunCall.ArgumentCount - 1); i++)
+            {
+                Result.AsList.Insert(mindex, ((IIEValue)(FunCall[i].Resolve(Context).Clone())));
+            }
+        }
+        
+        /// <summary>
+        /// FunctionName is assigned before Comment because the comment format string takes the
+        /// function name as its second argument.
+        /// </summary>
+        public override void InitMetaData()
+        {
+            base.InitMetaData();
+            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:InsertMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:InsertMFComment"), FunctionName});
+            ArgumentString = " <multifield-expression> <integer-expression> <expression>*";
+            // Only a minimum count is set because any number of values may follow the list and the
+            // position.
+            SetMinArgumentCount(2);
+        }
+        
+        public TInsertMFFunction()
+        {
+        }
+        
+        public TInsertMFFunction([TIEName] string AName) : base(AName)
+        {
+        }
+        
+        [CLSCompliant(false), ComVisible(false)]
+        public new partial class TInsertMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        {
+            public TInsertMFFunctionClassType()
+            {
+                this.FInstanceTypeHandle = typeof(TInsertMFFunction).TypeHandle;
+                // FClassParent links this class reference to the TIEUserFunction reference,
+                // keeping the class hierarchy visible to code that walks it.
+                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+            }
+            
+            /// <summary>
+            /// The static constructor stores the single shared class reference in m_ClassReference.
+            /// Subclass references point at it through FClassParent.
+            /// </summary>
+            static TInsertMFFunctionClassType()
+            {
+                TInsertMFFunction.TInsertMFFunctionClassType.m_ClassReference = new TInsertMFFunction.TInsertMFFunctionClassType();
+            }
+            
+            public override object Create()
+            {
+                return new TInsertMFFunction();
+            }
+            
+            public virtual object Create([TIEName] string AName)
+            {
+                return new TInsertMFFunction(AName);
+            }
+        }
+    }
+    [Borland.Delphi.TUnitName("SolriRio.AI.Inference.StandardPackage")]
+    public partial class TLengthMFFunction : TIEUserFunction
+    {
+        
+        /// <summary>
+        /// The count is ValueCount of the resolved list, wrapped as a dtInteger value. Nested lists
+        /// count as one item each.
+        /// </summary>
+        protected internal override void Call([In] IFunCall FunCall, TIEContext Context, ref IIEValue Result)
+        {
+            base.Call(FunCall, Context, ref Result);
+            Result = new TIEValue(FunCall[0].Resolve(Context).AsList.ValueCount, TIEType.dtInteger);
+        }
+        
+        public override void InitMetaData()
+        {
+            base.InitMetaData();
+            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:LengthMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:LengthMFComment"), FunctionName});
+            ArgumentString = " <multifield-expression> ";
+            // The maximum and the minimum are both 1, so exactly one argument is accepted.
+            SetMaxArgumentCount(1);
+            SetMinArgumentCount(1);
+        }
+        
+        public TLengthMFFunction()
+        {
+        }
+        
+        public TLengthMFFunction([TIEName] string AName) : base(AName)
+        {
+        }
+        
+        [ComVisible(false), CLSCompliant(false)]
+        public new partial class TLengthMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        {
+            public TLengthMFFunctionClassType()
+            {
+                this.FInstanceTypeHandle = typeof(TLengthMFFunction).TypeHandle;
+                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+            }
+            
+            static TLengthMFFunctionClassType()
+            {
+                TLengthMFFunction.TLengthMFFunctionClassType.m_ClassReference = new TLengthMFFunction.TLengthMFFunctionClassType();
+            }
+            
+            public override object Create()
+            {
+                return new TLengthMFFunction();
+            }
+            
+            public virtual object Create([TIEName] string AName)
+            {
+                return new TLengthMFFunction(AName);
+            }
+        }
+    }
+    [Borland.Delphi.TUnitName("SolriRio.AI.Inference.StandardPackage")]
+    public partial class TMemberMFFunction : TIEUserFunction
+    {
+        
+        /// <summary>
+        /// Returns the zero-based position of the first item equal to the first argument, or
+        /// FCFalse when there is none. A match at index 0 therefore yields the integer 0, which
+        /// callers must tell apart from the false value.
+        /// </summary>
+        protected internal override void Call([In] IFunCall FunCall, TIEContext Context, ref IIEValue Result)
+        {
+            int i;
+            IIEValue m_value;
+            IValueVector m_mf;
+            base.Call(FunCall, Context, ref Result);
+            m_value = FunCall[0].Resolve(Context);
+            m_mf = FunCall[1].Resolve(Context).AsList;
+            for (i = 0; i <= (m_mf.ValueCount - 1); i++)
+            {
+                // Each list item is resolved in Context before the comparison, so items that are
+                // expressions are compared by their current values.
+                if (m_value.Equals(m_mf[i].Resolve(Context)))
+                {
+                    Result = new TIEValue(i, TIEType.dtInteger);
+                    return;
+                }
+            }
+            Result = IEValue.FCFalse;
+        }
+        
+        public override void InitMetaData()
+        {
+            base.InitMetaData();
+            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:MemberMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:MemberMFComment"), FunctionName});
+            ArgumentString = " <expression> <multifield-expression>";
+            SetMaxArgumentCount(2);
+            SetMinArgumentCount(2);
+        }
+        
+        public TMemberMFFunction()
+        {
+        }
+        
+        public TMemberMFFunction([TIEName] string AName) : base(AName)
+        {
+        }
+        
+        [CLSCompliant(false), ComVisible(false)]
+        public new partial class TMemberMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        {
+            public TMemberMFFunctionClassType()
+            {
+                this.FInstanceTypeHandle = typeof(TMemberMFFunction).TypeHandle;
+                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+            }
+            
+            static TMemberMFFunctionClassType()
+            {
+                TMemberMFFunction.TMemberMFFunctionClassType.m_ClassReference = new TMemberMFFunction.TMemberMFFunctionClassType();
+            }
+            
+            public override object Create()
+            {
+                return new TMemberMFFunction();
+            }
+            
+            public virtual object Create([TIEName] string AName)
+            {
+                return new TMemberMFFunction(AName);
+            }
+        }
+    }
+    [Borland.Delphi.TUnitName("SolriRio.AI.Inference.StandardPackage")]
+    public partial class TNthMFFunction : TIEUserFunction
+    {
+        
+        /// <summary>
+        /// The position n is zero-based, matching the indexes that member returns. The item is
+        /// returned as stored in the list, without Clone.
+        /// </summary>
+        protected internal override void Call([In] IFunCall FunCall, TIEContext Context, ref IIEValue Result)
+        {
+            int n;
+            base.Call(FunCall, Context, ref Result);
+            n = FunCall[0].Resolve(Context).AsInteger;
+            Result = FunCall[1].Resolve(Context).AsList[n];
+        }
+        
+        public override void InitMetaData()
+        {
+            base.InitMetaData();
+            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:NthMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:NthMFComment"), FunctionName});
+            ArgumentString = " <integer-expression> <multifield-expression>";
+            SetMaxArgumentCount(2);
+            SetMinArgumentCount(2);
+        }
+        
+        public TNthMFFunction()
+        {
+        }
+        
+        public TNthMFFunction([TIEName] string AName) : base(AName)
+        {
+        }
+        
+        [CLSCompliant(false), ComVisible(false)]
+        public new partial class TNthMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        {
+            public TNthMFFunctionClassType()
+            {
+                this.FInstanceTypeHandle = typeof(TNthMFFunction).TypeHandle;
+                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+            }
+            
+            static TNthMFFunctionClassType()
+            {
+                TNthMFFunction.TNthMFFunctionClassType.m_ClassReference = new TNthMFFunction.TNthMFFunctionClassType();
+            }
+            
+            public override object Create()
+            {
+                return new TNthMFFunction();
+            }
+            
+            public virtual object Create([TIEName] string AName)
+            {
+                return new TNthMFFunction(AName);
+            }
+        }
+    }
+    [Borland.Delphi.TUnitName("SolriRio.AI.Inference.StandardPackage")]
+    public partial class TReplaceMFFunction : TIEUserFunction
+    {
+        
+        /// <summary>
+        /// Builds a new list from the first argument with the inclusive range start..finish
+        /// removed, then puts every further argument in that gap. The source list is only read; its
+        /// items are cloned into the new vector.
+        /// </summary>
+        protected internal override void Call([In] IFunCall FunCall, TIEContext Context, ref IIEValue Result)
+        {
+            IValueVector f1;
+            int i;
+            int start;
+            int finish;
+            base.Call(FunCall, Context, ref Result);
+            Result = new TIEValue(new TValueVector());
+            start = FunCall[1].Resolve(Context).AsInteger;
+            finish = FunCall[2].Resolve(Context).AsInteger;
+            // start may equal finish, which replaces exactly one item. A reversed range raises
+            // EIEException with both bounds in the message.
+            if (start > finish)
+            {
+                throw ERSException.CreateFmt(EIEException.TIEExceptionClassType.m_ClassReference, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
+            }
+            f1 = FunCall[0].Resolve(Context).AsList;
+            for (i = 0; i <= (f1.ValueCount - 1); i++)
+            {
+                // Items outside the inclusive range are kept in their original order. Indexes in
+                // the range that lie past the end of the list simply match nothing.
+                if ((i < start) || (i > finish))
+                {
+                    Result.AsList.Add(((IIEValue)(f1[i].Resolve(Context).Clone())));
+                }
+            }
+            // Each replacement is inserted at the same index start, so later arguments end up
+            // before earlier ones. For example, (a b c d) with start 1, finish 2 and arguments x y
+            // keeps (a d), then becomes (a x d), then (a y x d).
+            for (i = 3; i <= (FunCall.ArgumentCount - 1); i++)
+            {
+                Result.AsList.Insert(start, ((IIEValue)(FunCall[i].Resolve(Context).Clone())));
+            }
+        }
+        
+        public override void InitMetaData()
+        {
+            base.InitMetaData();
+            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:ReplaceMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:ReplaceMFComment"), FunctionName});
+            ArgumentString = " <multifield-expression> <start-integer-expression> <end-integer-expression> <expression>*";
+            SetMinArgumentCount(3);
+        }
+        
+        public TReplaceMFFunction()
+        {
+        }
+        
+        public TReplaceMFFunction([TIEName] string AName) : base(AName)
+        {
+        }
+        
+        [ComVisible(false), CLSCompliant(false)]
+        public new partial class TReplaceMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        {
+            public TReplaceMFFunctionClassType()
+            {
+                this.FInstanceTypeHandle = typeof(TReplaceMFFunction).TypeHandle;
+                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+            }
+            
+            static TReplaceMFFunctionClassType()
+            {
+                TReplaceMFFunction.TReplaceMFFunctionClassType.m_ClassReference = new TReplaceMFFunction.TReplaceMFFunctionClassType();
+            }
+            
+            public override object Create()
+            {
+                return new TReplaceMFFunction();
+            }
+            
+            public virtual object Create([TIEName] string AName)
+            {
+                return new TReplaceMFFunction(AName);
+            }
+        }
+    }
+    [Borland.Delphi.TUnitName("SolriRio.AI.Inference.StandardPackage")]
+    public partial class TRestMFFunction : TIEUserFunction
+    {
+        
+        /// <summary>
+        /// Returns a copy of the list without its first item. Delete(0) acts on the copy, not on
+        /// the argument.
+        /// </summary>
+        protected internal override void Call([In] IFunCall FunCall, TIEContext Context, ref IIEValue Result)
+        {
+            base.Call(FunCall, Context, ref Result);
+            Result = ((IIEValue)(FunCall[0].Resolve(Context).Clone()));
+            Result.AsList.Delete(0);
+        }
+        
+        public override void InitMetaData()
+        {
+            base.InitMetaData();
+            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:RestMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:RestMFComment"), FunctionName});
+            ArgumentString = " <multifield-expression>";
+            SetMaxArgumentCount(1);
+            SetMinArgumentCount(1);
+        }
+        
+        public TRestMFFunction()
+        {
+        }
+        
+        public TRestMFFunction([TIEName] string AName) : base(AName)
+        {
+        }
+        
+        [CLSCompliant(false), ComVisible(false)]
+        public new partial class TRestMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        {
+            public TRestMFFunctionClassType()
+            {
+                this.FInstanceTypeHandle = typeof(TRestMFFunction).TypeHandle;
+                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+            }
+            
+            static TRestMFFunctionClassType()
+            {
+                TRestMFFunction.TRestMFFunctionClassType.m_ClassReference = new TRestMFFunction.TRestMFFunctionClassType();
+            }
+            
+            public override object Create()
+            {
+                return new TRestMFFunction();
+            }
+            
+            public virtual object Create([TIEName] string AName)
+            {
+                return new TRestMFFunction(AName);
+            }
+        }
+    }
+    [Borland.Delphi.TUnitName("SolriRio.AI.Inference.StandardPackage")]
+    public partial class TSubSeqMFFunction : TIEUserFunction
+    {
+        
+        /// <summary>
+        /// Copies the items at indexes start through finish, both inclusive, into a new list. For
+        /// example, (a b c d) with 1 and 2 gives (b c).
+        /// </summary>
+        protected internal override void Call([In] IFunCall FunCall, TIEContext Context, ref IIEValue Result)
+        {
+            IValueVector f1;
+            int i;
+            int start;
+            int finish;
+            base.Call(FunCall, Context, ref Result);
+            Result = new TIEValue(new TValueVector());
+            start = FunCall[1].Resolve(Context).AsInteger;
+            finish = FunCall[2].Resolve(Context).AsInteger;
+            // This is the same reversed-range check and message as in replace, so both functions
+            // reject identical bound pairs.
+            if (start > finish)
+            {
+                throw ERSException.CreateFmt(EIEException.TIEExceptionClassType.m_ClassReference, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
+            }
+            f1 = FunCall[0].Resolve(Context).AsList;
+            // No clamping is applied, so every index from start to finish is read from f1.
+            for (i = start; i <= finish; i++)
+            {
+                Result.AsList.Add(((IIEValue)(f1[i].Resolve(Context).Clone())));
+            }
+        }
+        
+        public override void InitMetaData()
+        {
+            base.InitMetaData();
+            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SubseqMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SubseqMFComment"), FunctionName});
+            ArgumentString = " <multifield-expression> <start-integer-expression> <end-integer-expression>";
+            SetMaxArgumentCount(3);
+            SetMinArgumentCount(3);
+        }
+        
+        public TSubSeqMFFunction()
+        {
+        }
+        
+        public TSubSeqMFFunction([TIEName] string AName) : base(AName)
+        {
+        }
+        
+        [ComVisible(false), CLSCompliant(false)]
+        public new partial class TSubSeqMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        {
+            public TSubSeqMFFunctionClassType()
+            {
+                this.FInstanceTypeHandle = typeof(TSubSeqMFFunction).TypeHandle;
+                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+            }
+            
+            static TSubSeqMFFunctionClassType()
+            {
+                TSubSeqMFFunction.TSubSeqMFFunctionClassType.m_ClassReference = new TSubSeqMFFunction.TSubSeqMFFunctionClassType();
+            }
+            
+            public override object Create()
+            {
+                return new TSubSeqMFFunction();
+            }
+            
+            public virtual object Create([TIEName] string AName)
+            {
+                return new TSubSeqMFFunction(AName);
+            }
+        }
+    }
+    [Borland.Delphi.TUnitName("SolriRio.AI.Inference.StandardPackage")]
+    public partial class TSubSetpMFFunction : TIEUserFunction
+    {
+        
+        /// <summary>
+        /// Tests whether the first argument appears as a contiguous run inside the second list.
+        /// Returns FCTrue on the first match found and FCFalse otherwise; it never returns a
+        /// position.
+        /// </summary>
+        protected internal override void Call([In] IFunCall FunCall, TIEContext Context, ref IIEValue Result)
+        {
+            int startpos;
+            int i;
+            bool matched;
+            base.Call(FunCall, Context, ref Result);
+            IValueVector mvfield;
+            // Result is reused as scratch space for the first argument here. It is overwritten
+            // with FCFalse before the search starts.
+            Result = FunCall[0].Resolve(Context);
+            // A non-list first argument is wrapped in a new one-element vector, so a single value
+            // is searched for the same way as a run of length one.
+            if (Result.DType != TIEType.dtList)
+            {
+                mvfield = new TValueVector();
+                mvfield.Add(Result);
+            }
+            else
+            {
+                mvfield = Result.AsList;
+            }
+            Result = IEValue.FCFalse;
+            // The second argument is always read through AsList. No wrapping is done here, unlike
+            // for the first argument.
+            IValueVector mf = FunCall[1].Resolve(Context).AsList;
+            for (startpos = 0; startpos <= (mf.ValueCount - 1); startpos++)
+            {
+                // Only positions whose item equals the first element of the run start a full
+                // comparison. The other positions are skipped without running the inner loop.
+                if (mf[startpos].Resolve(Context).Equals(mvfield[0].Resolve(Context)))
+                {
+                    matched = true;
+                    for (i = 1; i <= (mvfield.ValueCount - 1); i++)
+                    {
+                        // The bound check comes first so that a run that would extend past the end
+                        // of mf fails instead of reading beyond ValueCount. For example, looking
+                        // for (b c) in (a b) matches b at position 1, then stops because 1 + 1 >=
+                        // 2.
+                        if (((startpos + i) >= mf.ValueCount) || !mf[(startpos + i)].Resolve(Context).Equals(mvfield[i].Resolve(Context)))
+                        {
+                            matched = false;
+                            break;
+                        }
+                    }
+                    if (matched)
+                    {
+                        // The first complete match ends the outer search; later occurrences are
+                        // not examined.
+                        Result = IEValue.FCTrue;
+                        break;
+                    }
+                }
+            }
+        }
+        
+        public override void InitMetaData()
+        {
+            base.InitMetaData();
+            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SubsetpMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SubsetpMFComment"), FunctionName});
+            ArgumentString = " <expression> <multifield-expression>";
+            SetMaxArgumentCount(2);
+            SetMinArgumentCount(2);
+        }
+        
+        public TSubSetpMFFunction()
+        {
+        }
+        
+        public TSubSetpMFFunction([TIEName] string AName) : base(AName)
+        {
+        }
+        
+        [CLSCompliant(false), ComVisible(false)]
+        public new partial class TSubSetpMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        {
+            public TSubSetpMFFunctionClassType()
+            {
+                this.FInstanceTypeHandle = typeof(TSubSetpMFFunction).TypeHandle;
+                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+            }
+            
+            static TSubSetpMFFunctionClassType()
+            {
+                TSubSetpMFFunction.TSubSetpMFFunctionClassType.m_ClassReference = new TSubSetpMFFunction.TSubSetpMFFunctionClassType();
+            }
+            
+            public override object Create()
+            {
+                return new TSubSetpMFFunction();
+            }
+            
+            public virtual object Create([TIEName] string AName)
+            {
+                return new TSubSetpMFFunction(AName);
+            }
+        }
+    }
+}

@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Borland.Delphi.Units;
+using System.Runtime.InteropServices;
+using SolriRio.Common;
+using Borland.Vcl;
+using SolriRio.AI.FuzzyLogic;
+using SolriRio.AI.FuzzyLogic.Units;
+using SolriRio.Common.Units;
+using Borland.Vcl.Units;
+using Borland.Delphi;
+using SolriRio.AI.Inference.Units;
+
+
+namespace SolriRio.AI.Inference
+{
+    #pragma warning disable 1591
+    
+    public partial class TInferenceEngine : Component, IReasoner, SolriRio.AI.FuzzyLogic.IFuzzyParser, ISingletonsParser
+    {
+        /// <summary>
+        /// Evaluates a postfix fuzzy expression: fuzzy-valued items are pushed onto Stack and each
+        /// keyword pops its operands. The single value left on top is the result.
+        /// </summary>
+        private static IIEValue EvalFuzzyStack([In] ref a frame, [In] TInferenceEngine Self, [In] IValueVector NewExpr, TIStack Stack)
+        {
+            IIEValue item;
+            IIEValue operand;
+            IIEValue target;
+            TFuzzyHedge hedge = default(TFuzzyHedge);
+            TBaseFuzzyHedge hedgeOperator = default(TBaseFuzzyHedge);
+            bool hedgeFlag = default(bool), isUnion = default(bool);
+            TFuzzyOperation operation = default(TFuzzyOperation);
+            for (int index = 0; index < NewExpr.ValueCount; index++)
+            {
+                item = NewExpr[index];
+                if (TInferenceEngine.mc(item))
+                {
+                    // A nested item that does not evaluate to a fuzzy set aborts evaluation, and
+                    // the whole expression is returned unevaluated as a plain value.
+                    item = Self.EvalFuzzyExpression(frame.Variable, item, frame.Context);
+                    if (item.DType != TIEType.dtFuzzy)
+                        return new TIEValue(NewExpr);
+                    Stack.Add(item);
+                }
+                else
+                {
+                    bool isHedge = FuzzyConsts.IsFuzzyHedge(item.AsAtom, ref hedge);
+                    if (Stack.Empty)
+                        throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingFuzzyOperand"), new object[] { item.AsAtom });
+                    if (isHedge)
+                    {
+                        // A hedge is unary: it rewrites the top operand in place and pushes it
+                        // back.
+                        operand = (IIEValue)Stack.Pop();
+                        // A defined set is cloned before hedging so the set held by the operand's
+                        // source is not modified.
+                        if (operand.AsFuzzy.Defined)
+                            operand.AsFuzzy = (IFuzzySet)((ICloneable)operand.AsFuzzy).Clone();
+                        operand.AsFuzzy.Hedge(hedge);
+                        Stack.Add(operand);
+                    }
+                    else if (FuzzyConsts.IsFuzzyHedgeOperator(item.AsAtom, ref hedgeOperator, ref hedgeFlag))
+                    {
+                        // A hedge operator takes two operands: the top one supplies only its mean
+                        // of maxima, and the set below it is the one hedged.
+                        operand = (IIEValue)Stack.Pop();
+                        if (Stack.Empty)
+                            throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingFuzzyOperand"), new object[] { item.AsAtom });
+                        target = (IIEValue)Stack.Pop();
+                        if (target.AsFuzzy.Defined)
+                            target.AsFuzzy = (IFuzzySet)((ICloneable)target.AsFuzzy).Clone();
+                        target.AsFuzzy.Hedge(hedgeOperator, operand.AsFuzzy.MeanOfMaxima(), hedgeFlag);
+                        Stack.Add(target);
+                    }
+                    else
+                    {
+                        // Anything that is neither a hedge nor a hedge operator is taken as a set
+                        // keyword. isUnion picks Union over Intersection, and operation selects
+                        // the variant.
+                        FuzzyConsts.IsFuzzyKeyword(item.AsAtom, ref isUnion, ref operation);
+                        operand = (IIEValue)Stack.Pop();
+                        if (Stack.Empty)
+                            throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingFuzzyOperand"), new object[] { item.AsAtom });
+                        target = (IIEValue)Stack.Pop();
+                        // The target is not cloned here, because Union and Intersection are
+                        // assigned back to it as a new value.
+                        target.AsFuzzy = (!isUnion) ? target.AsFuzzy.Intersection(operand.AsFuzzy, operation) : target.AsFuzzy.Union(operand.AsFuzzy, operation);
+                        Stack.Add(target);
+                    }
+                }
+            }
+            // With an empty expression nothing was pushed, so the result depends on Stack already
+            // holding a value.
+            return (IIEValue)Stack.Pop();
+        }
+        private static void FireAgendaItem([In] ref e frame, [In] TInferenceEngine Self, int Index)
+        {
+            // The item being fired stays reachable through FCurrentAgendaItem until the finally
+            // block frees it.
+            Self.FCurrentAgendaItem = Self.get_AgendaItem(Index);
+            try
+            {
+                if ((Self.Watch & TConstructWatches.cwRule) != 0 && Self.FOnPrintOut != null)
+                {
+                    // The counter printed is the number fired before this rule, so the first rule
+                    // is logged as FIRE 0.
+                    frame.AString = "FIRE " + SysUtils.IntToStr(Self.FStatNumRulesFired) + " " + Self.FCurrentAgendaItem.Rule.RuleName;
+                    frame.AString += " " + Self.FCurrentAgendaItem.Token.ToFactsString;
+                    Self.PrintOut("", frame.AString + GStreams.NewLineString);
+                }
+                Self.FCurrentAgendaItem.Fire();
+                if ((Self.Watch & TConstructWatches.cwStatistics) != 0)
+                {
+                    // These are running sums, not means. Dividing by FStatNumRulesFired gives the
+                    // average, e.g. fact counts 3, 5 and 4 sum to 12, and 12 / 3 = 4.
+                    Self.FStatMeanFacts = (float)(Self.FStatMeanFacts + (double)Self.Facts.Count);
+                    if (Self.Facts.Count > Self.FStatMaxFacts)
+                        Self.FStatMaxFacts = Self.Facts.Count;
+                    Self.FStatMeanActivations = (float)(Self.FStatMeanActivations + (double)Self.Agenda.Count);
+                    if (Self.Agenda.Count > Self.FStatMaxActivations)
+                        Self.FStatMaxActivations = Self.Agenda.Count;
+                }
+            }
+            finally
+            {
+                // The agenda item is freed even when Fire throws, so it must not be used after
+                // this call.
+                Self.FCurrentAgendaItem.Free();
+                Self.FCurrentAgendaItem = (TIEAgendaItem)null;
+            }
+            // The count only advances on a normal return, because a throw from Fire skips this
+            // line. checked makes an overflow throw instead of wrapping.
+            Self.FStatNumRulesFired = checked(Self.FStatNumRulesFired + 1);
+        }
+        private static TIEAgenda AssignTempAgenda([In] TInferenceEngine Self, [In] ref e frame, [In] TIEAgenda TempAgenda)
+        {
+            TIEAgenda agenda = TempAgenda;
+            // FreeData is switched off while copying so that no data is freed during the copy. The
+            // saved value is restored on the new agenda once it has been assigned.
+            frame.Hold = Self.Agenda.FreeData;
+            try
+            {
+                Self.Agenda.FreeData = false;
+                // When no agenda is supplied, a new one is created with no engine and becomes the
+                // engine's current agenda.
+                if (agenda == null)
+                    agenda = new TIEAgenda((TInferenceEngine)null);
+                agenda.Assign((MarshalByRefObject)Self.Agenda);
+                Self.Agenda = agenda;
+            }
+            finally
+            {
+                Self.Agenda.FreeData = frame.Hold;
+            }
+            return agenda;
+        }
+    }
+}

@@ -1,0 +1,202 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using Borland.Vcl;
+using Borland.Delphi;
+namespace SolriRio.AI.Inference
+{
+  /// <summary>
+  /// Test node in the match network that compares a token's value against a stored value under a
+  /// given test, and passes matching tokens on to its children.
+  /// </summary>
+  public class TPatternMatchNode: TReteNode
+  {
+    internal IIEValue FValue;
+    internal object[] FArguments;
+    internal TPatternMatchTest FPatternMatchTest;
+    /// <summary>
+    /// Returns whether the pair matched (after negation), even when a weak fuzzy match is not
+    /// passed on to the children.
+    /// </summary>
+    protected internal virtual bool CallChildren(IReteToken Token, IIEValue Value1, IIEValue Value2, bool Negated)
+    {
+      bool Matched = Value2.Equals(Value1);
+      if (Negated)
+        Matched = !Matched;
+      if (Matched)
+      {
+        // When either side is fuzzy, the match has a strength. Tokens are only passed on at the
+        // lower of their current strength and this one.
+        if (Value2.DType == TIEType.dtFuzzy || Value1.DType == TIEType.dtFuzzy)
+        {
+          float Strength;
+          if (Value2.DType == TIEType.dtFuzzy)
+            Strength = Value2.AsFuzzy.FuzzyEquals(Value1);
+          else
+            Strength = Value1.AsFuzzy.FuzzyEquals(Value2);
+          // Example: a token at 0.8 and a fuzzy strength of 0.5 makes a new token at 0.5. A
+          // strength of 0.9 leaves the 0.8 token unchanged.
+          if (Strength < Token.Strength)
+          {
+            // Matches weaker than the network's minimum activation strength are dropped. A copy is
+            // made so the caller's token keeps its own strength.
+            if (Strength >= Rete.MinActivationStrength)
+            {
+              IReteToken FuzzyToken = new TIEToken(Token);
+              FuzzyToken.Strength = Strength;
+              this.CallChildren(FuzzyToken);
+            }
+          }
+          else
+            this.CallChildren(Token);
+        }
+        else
+          this.CallChildren(Token);
+      }
+      return Matched;
+    }
+    protected internal virtual void SetPatternMatchTest(TPatternMatchTest Value)
+    {
+      if (Value != FPatternMatchTest)
+        FPatternMatchTest = Value;
+    }
+    public override void Assign(System.MarshalByRefObject Source)
+    {
+      if (Source is TPatternMatchNode)
+      {
+        // Arguments are shared with the source by reference, not copied element by element.
+        FValue = (Source as TPatternMatchNode).Value;
+        FArguments = (Source as TPatternMatchNode).Arguments;
+        FPatternMatchTest = (Source as TPatternMatchNode).PatternMatchTest;
+      }
+      base.Assign(Source);
+    }
+    /// <summary>
+    /// Structural equality used to find an existing node with the same test and arguments. A null
+    /// argument array counts as an empty one.
+    /// </summary>
+    public bool Equals(TPatternMatchTest TestType, object[] Args)
+    {
+      bool Matched = true;
+      if (this.PatternMatchTest != TestType)
+        Matched = false;
+      else if ((this.Arguments !=  null? this.Arguments.Length:0) != (Args !=  null? Args.Length:0))
+        Matched = false;
+      if (Matched)
+      {
+        // Only runs once the lengths are known to be equal, so indexing Arguments with Args'
+        // bounds stays in range.
+        for (int I = 0; I <= ((Args !=  null? Args.Length:0) - 1); ++I)
+        {
+          if (!Units.ReteNetwork.VarSameValueRS(Args[I], this.Arguments[I]))
+          {
+            Matched = false;
+            break;
+          }
+        }
+      }
+      return Matched;
+    }
+    /// <summary>
+    /// Like the two-argument form, but the stored value must also match. A null Val matches only a
+    /// node with no value.
+    /// </summary>
+    public virtual bool Equals(TPatternMatchTest TestType, IIEValue Val, object[] Args)
+    {
+      bool Matched;
+      if (this.PatternMatchTest != TestType)
+        Matched = false;
+      else if (Val ==  null)
+        Matched = this.Value ==  null;
+      else if ((this.Value !=  null) && (this.Arguments !=  null? this.Arguments.Length:0) == (Args ==  null? 0:Args.Length))
+      {
+        // Fuzzy values count as equal only at full strength (>= 1), so partial fuzzy matches never
+        // reuse a node.
+        if (Val.DType != TIEType.dtFuzzy)
+          if (this.Value.DType != TIEType.dtFuzzy)
+            Matched = Val.Equals(this.Value);
+          else
+            Matched = this.Value.AsFuzzy.FuzzyEquals(Val) >= 1;
+        else
+          Matched = Val.AsFuzzy.FuzzyEquals(this.Value) >= 1;
+      }
+      else
+        Matched = false;
+      if (Matched)
+      {
+        for (int I = 0; I <= ((Args !=  null? Args.Length:0) - 1); ++I)
+        {
+          if (!Units.ReteNetwork.VarSameValueRS(Args[I], this.Arguments[I]))
+          {
+            Matched = false;
+            break;
+          }
+        }
+      }
+      return Matched;
+    }
+    public override string ToString()
+    {
+      string Text = base.ToString();
+      if (Value !=  null)
+      {
+        Text = Text + " Value: " + Value.ToString;
+      }
+      Text = Text + " Test: " + Borland.Vcl.Units.TypInfo.GetEnumName(typeof(TPatternMatchTest), (int) FPatternMatchTest);
+      // Arguments are listed comma-separated, with no trailing separator after the last one.
+      if ((this.Arguments !=  null? this.Arguments.Length:0) > 0)
+      {
+        Text = Text + " Args: (";
+        for (int I = 0; I <= ((this.Arguments !=  null? this.Arguments.Length:0) - 1); ++I)
+        {
+          if (I == ((this.Arguments !=  null? this.Arguments.Length:0) - 1))
+          Text = Text + System.Convert.ToString(this.Arguments[I]);
+          else
+          Text = Text + System.Convert.ToString(this.Arguments[I]) + ", ";
+        }
+        Text = Text + ")";
+      }
+      return Text;
+    }
+    [BrowsableAttribute(false)]
+    public object[] Arguments
+    {
+      get
+      {
+        return FArguments;
+      }
+      set
+      {
+        FArguments = value;
+      }
+    }
+    [BrowsableAttribute(true)]
+    public TPatternMatchTest PatternMatchTest
+    {
+      get
+      {
+        return FPatternMatchTest;
+      }
+      [param: In]set
+      {
+        this.SetPatternMatchTest(value);
+      }
+    }
+    [BrowsableAttribute(true)]
+    public IIEValue Value
+    {
+      get
+      {
+        return FValue;
+      }
+      set
+      {
+        FValue = value;
+      }
+    }
+    public TPatternMatchNode(SolriRio.Common.TGCustomGraph Graph): base(Graph)
+    {
+    }
+  }
+}

@@ -1,0 +1,60 @@
+namespace SolriRio.Charts
+{
+	using System;
+	using System.Drawing.Text;
+	using System.Security;
+	using System.Security.Permissions;
+	using System.Runtime.InteropServices;
+	using System.Runtime.CompilerServices;
+
+	using global::Borland.Delphi;
+	using global::Borland.Vcl;
+	using global::SolriRio.Common;
+
+	[Borland.Delphi.TUnitName("SolriRio.Charts.RSChartConsts")]
+	public partial class ERSChartException : SolriRio.Common.ERSException
+	{
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		[System.CLSCompliant(false)]
+		public class bj : SolriRio.Common.ERSException.__n80f18f23f0ca6aa98d0173de
+		{
+			/// <summary>
+			/// The parent is the ERSException class reference, so handlers matching the base error
+			/// class also match chart errors.
+			/// </summary>
+			public bj()
+			{
+				FInstanceTypeHandle = typeof(ERSChartException).TypeHandle;
+				FClassParent = SolriRio.Common.ERSException.__n80f18f23f0ca6aa98d0173de.__nb235c1e93c71e7796b98d39c;
+			}
+			/// <summary>
+			/// The instance is published in eo before ERSChartException's static constructor runs.
+			/// </summary>
+			static bj()
+			{
+				eo = new ERSChartException.bj();
+				RuntimeHelpers.RunClassConstructor(typeof(ERSChartException).TypeHandle);
+			}
+			/// <summary>
+			/// The three overrides mirror the exception constructors, so creating an error through
+			/// the class reference with none, a message, or a message and inner exception gives the
+			/// same result as calling the constructor directly.
+			/// </summary>
+			public override System.Object __n44d8890f883820620ec58307()
+			{
+				System.Object result = new ERSChartException();
+				return result;
+			}
+			public override System.Object __n44d8890f883820620ec58307(System.String message)
+			{
+				System.Object result = new ERSChartException(message);
+				return result;
+			}
+			public override System.Object __n44d8890f883820620ec58307(System.String message, System.Exception innerException)
+			{
+				System.Object result = new ERSChartException(message, innerException);
+				return result;
+			}
+		}
+	}
+}

@@ -1,0 +1,5 @@
+namespace SolriRio.Common
+{
+  [Borland.Delphi.TUnitName("SolriRio.Common.GParser")]
+  public delegate bool TSkipTest(char Character);
+}

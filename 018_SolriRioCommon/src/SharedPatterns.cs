@@ -1,0 +1,6 @@
+using SolriRio.Common;
+using SolriRio.Common.Units;
+
+namespace SolriRio.Common
+{
+}
