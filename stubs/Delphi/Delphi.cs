@@ -1,0 +1,219 @@
+// Stand-in for Borland's Delphi for .NET runtime core (namespace Borland.Delphi): the metaclass TClass,
+// TObjectHelper, the attributes the compiler put on the code, and the Delphi base types. Written from
+// the callers in this project; not Borland's code.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace Borland.Delphi.System
+{
+    /// <summary>The namespace the parts name in `using` lines; what they use of it is in Borland.Delphi.</summary>
+    internal static class Unit { }
+}
+
+namespace Borland.Delphi
+{
+    // ---- attributes the Delphi compiler wrote into the code; they only carry names ----
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class TUnitNameAttribute : Attribute { public string UnitName; public TUnitNameAttribute(string unitName) { UnitName = unitName; } }
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class TResourceKeyStringAttribute : Attribute { }
+    public enum MethodKind : uint { ClassMethodStatic = 4 }
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class TMethodAttribute : Attribute
+    {
+        public uint Kind;
+        public TMethodAttribute(uint kind) { Kind = kind; }
+        public TMethodAttribute(MethodKind kind) { Kind = (uint)kind; }
+    }
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class TAliasTypeAttribute : Attribute { public Type AliasType; public TAliasTypeAttribute(Type t) { AliasType = t; } }
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class TSetElementTypeAttribute : Attribute { public Type ElementType; public TSetElementTypeAttribute(Type t) { ElementType = t; } }
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class TIdentifierAttribute : Attribute { public string Name; public TIdentifierAttribute(string name) { Name = name; } }
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class IInterfaceAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class ExtendedAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class TSubrangeAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class TInt32SubrangeAttribute : Attribute { public TInt32SubrangeAttribute(int Low, int High, Type BaseType) { } }
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class TUInt32SubrangeAttribute : Attribute { public TUInt32SubrangeAttribute(uint Low, uint High, Type BaseType) { } }
+    /// <summary>Base of the attributes that mark a type declared as `type X = type Y`.</summary>
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class TUniqueTypeModifier : Attribute { }
+    /// <summary>Base of the attributes that mark a class-reference type alias.</summary>
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class TAliasTypeBase : Attribute { }
+
+    /// <summary>Delphi's IInterface: the root interface.</summary>
+    public interface IInterface { }
+
+    /// <summary>A Delphi AnsiChar: one byte.</summary>
+    public enum AnsiChar : byte { }
+
+    /// <summary>A Delphi AnsiString: its bytes.</summary>
+    public class AnsiString
+    {
+        public byte[] Data;
+        public AnsiString() { Data = new byte[0]; }
+        public AnsiString(byte[] data) { Data = data ?? new byte[0]; }
+        public static implicit operator AnsiString(string s) => new AnsiString(Units.System.__nb13b4484d67b9c3774c37499(s));
+        public static implicit operator string(AnsiString a) => a == null ? "" : Units.System.__n295aa26e710f203661a48328(a.Data);
+        public override string ToString() => this;
+    }
+
+    /// <summary>A Windows BOOL: nonzero is true.</summary>
+    public struct LongBool
+    {
+        public int Value;
+        public LongBool(bool b) { Value = b ? 1 : 0; }
+        public static implicit operator bool(LongBool b) => b.Value != 0;
+        public static implicit operator LongBool(bool b) => new LongBool(b);
+        public static explicit operator LongBool(int i) => new LongBool { Value = i };
+    }
+
+    /// <summary>Delphi's TDateTime: days since 30 Dec 1899, time as the fraction.</summary>
+    public struct TDateTime : IComparable
+    {
+        public double Value;
+        public TDateTime(double v) { Value = v; }
+        public static implicit operator double(TDateTime d) => d.Value;
+        public static implicit operator TDateTime(double d) => new TDateTime(d);
+        public static implicit operator DateTime(TDateTime d) => DateTime.FromOADate(d.Value);
+        public static implicit operator TDateTime(DateTime d) => new TDateTime(d.ToOADate());
+        public int CompareTo(object o) => Value.CompareTo(o is TDateTime t ? t.Value : Convert.ToDouble(o));
+        public override string ToString() => ((DateTime)this).ToString();
+    }
+
+    /// <summary>
+    /// Delphi's class reference ("class of TObject"): names the class whose instances it makes
+    /// (FInstanceTypeHandle), its parent class, and the virtual constructor.
+    /// </summary>
+    public class TClass
+    {
+        public RuntimeTypeHandle FInstanceTypeHandle;
+        public TClass FClassParent;
+        public TClass() { }
+        public TClass(Type t) { FInstanceTypeHandle = t.TypeHandle; }
+        public Type InstanceType => Type.GetTypeFromHandle(FInstanceTypeHandle);
+
+        /// <summary>The virtual constructor.</summary>
+        public virtual object __n44d8890f883820620ec58307() => Activator.CreateInstance(InstanceType, true);
+        public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner) =>
+            Activator.CreateInstance(InstanceType, new object[] { AOwner });
+        public object Create() => __n44d8890f883820620ec58307();
+        public object Create(global::System.ComponentModel.Component AOwner) => __n44d8890f883820620ec58307(AOwner);
+        public string ClassName() => InstanceType.Name;
+        public bool InheritsFrom(TClass AClass) => TObjectHelper.InheritsFrom(this, AClass);
+        public override string ToString() => ClassName();
+
+        static readonly Dictionary<Type, TClass> classes = new Dictionary<Type, TClass>();
+
+        /// <summary>
+        /// The class reference of a type: its own nested metaclass where it has one (its static
+        /// instance), else a plain one.
+        /// </summary>
+        public static TClass Of(Type t)
+        {
+            if (t == null) return null;
+            lock (classes)
+                if (classes.TryGetValue(t, out var c)) return c;
+            TClass found = null;
+            foreach (var nt in t.GetNestedTypes(BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (!typeof(TClass).IsAssignableFrom(nt) || nt.IsAbstract || nt.ContainsGenericParameters) continue;
+                foreach (var f in nt.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (typeof(TClass).IsAssignableFrom(f.FieldType) && f.GetValue(null) is TClass m && m.InstanceType == t)
+                    { found = m; break; }
+                if (found == null && nt.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+                {
+                    try { var m = (TClass)Activator.CreateInstance(nt, true); if (m.InstanceType == t) found = m; } catch { }
+                }
+                if (found != null) break;
+            }
+            if (found == null) found = new __na21253d601aa31a4612b438b(t);
+            lock (classes)
+            {
+                if (classes.TryGetValue(t, out var c)) return c;
+                classes[t] = found;
+            }
+            return found;
+        }
+    }
+
+    /// <summary>TClass under its compiled name; the class references of the parts derive from either.</summary>
+    public class __na21253d601aa31a4612b438b : TClass
+    {
+        public __na21253d601aa31a4612b438b() { }
+        public __na21253d601aa31a4612b438b(Type t) : base(t) { }
+    }
+
+    /// <summary>TClass under another name.</summary>
+    public class TMetaClass : __na21253d601aa31a4612b438b
+    {
+        public TMetaClass() { }
+        public TMetaClass(Type t) : base(t) { }
+    }
+
+    /// <summary>Marks a message handler: the method Dispatch calls for message Id.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public class MessageMethodAttribute : Attribute { public int Id; public MessageMethodAttribute(int id) { Id = id; } }
+
+    /// <summary>What every Delphi object can do (TObject's methods), for any .NET object.</summary>
+    public static class TObjectHelper
+    {
+        public static __na21253d601aa31a4612b438b ClassType(object Self)
+        {
+            if (Self is TClass c) return c as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(c.InstanceType);
+            var m = TClass.Of(Self.GetType());
+            return m as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(Self.GetType());
+        }
+        public static string ClassName(TClass Self) => Self.InstanceType.Name;
+        public static string ClassName(object Self) => Self is TClass c ? c.InstanceType.Name : Self.GetType().Name;
+        public static bool ClassNameIs(TClass Self, string Name) => string.Equals(ClassName(Self), Name, StringComparison.OrdinalIgnoreCase);
+        public static bool ClassNameIs(object Self, string Name) => string.Equals(ClassName(Self), Name, StringComparison.OrdinalIgnoreCase);
+        public static __na21253d601aa31a4612b438b ClassParent(TClass Self)
+        {
+            var p = Self.FClassParent ?? TClass.Of(Self.InstanceType.BaseType);
+            return p == null ? null : p as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(p.InstanceType);
+        }
+        public static Type ClassInfo(TClass Self) => Self.InstanceType;
+        public static Type ClassInfo(object Self) => Self is TClass c ? c.InstanceType : Self.GetType();
+        public static bool InheritsFrom(TClass Self, TClass AClass) =>
+            Self != null && AClass != null && AClass.InstanceType.IsAssignableFrom(Self.InstanceType);
+        public static MemberInfo MethodAddress(TClass Self, string AName) =>
+            Self.InstanceType.GetMethod(AName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase);
+        public static string MethodName(TClass Self, MemberInfo ACode) => ACode?.Name ?? "";
+        public static object FieldAddress(object Self, string AName) =>
+            Self.GetType().GetField(AName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase)?.GetValue(Self);
+        public static void Free(object Self) { (Self as IDisposable)?.Dispose(); }
+
+        /// <summary>Calls the method marked [MessageMethod(Msg)] for the message's Msg, else DefaultHandler.</summary>
+        public static void Dispatch(object Self, ref object Message)
+        {
+            var f = Message?.GetType().GetField("Msg");
+            if (f != null)
+            {
+                int id = Convert.ToInt32(f.GetValue(Message));
+                for (var t = Self.GetType(); t != null; t = t.BaseType)
+                    foreach (var m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        var a = m.GetCustomAttribute<MessageMethodAttribute>();
+                        if (a != null && a.Id == id && m.GetParameters().Length == 1)
+                        {
+                            var args = new object[] { Message };
+                            m.Invoke(Self, args);
+                            Message = args[0];
+                            return;
+                        }
+                    }
+            }
+            Self.GetType().GetMethod("DefaultHandler", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(object).MakeByRefType() }, null)
+                ?.Invoke(Self, new object[] { Message });
+        }
+    }
+}

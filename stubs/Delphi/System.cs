@@ -1,0 +1,173 @@
+// Stand-in for Borland's Delphi for .NET unit System (class Borland.Delphi.Units.System): string,
+// maths and conversion routines, resource strings and the runtime's class-reference lookups, as the
+// parts call them (several under their compiled hashed names). Written from the callers; not Borland's code.
+using System.Collections.Generic;
+using System.Globalization;
+using System.Resources;
+using Borland.Delphi;
+
+namespace Borland.Delphi.Units
+{
+    public class System
+    {
+        // ---- resource strings ----
+        static readonly Dictionary<global::System.Reflection.Assembly, Dictionary<string, string>> resources =
+            new Dictionary<global::System.Reflection.Assembly, Dictionary<string, string>>();
+
+        /// <summary>
+        /// LoadResString: the text of key ("Unit:Key") in the resources embedded in the type's
+        /// assembly; a key without text comes back as the key.
+        /// </summary>
+        public static string __n1ed976cf218efd4876055e6d(global::System.Type type, string key)
+        {
+            var asm = type.Assembly;
+            Dictionary<string, string> texts;
+            lock (resources)
+                if (!resources.TryGetValue(asm, out texts))
+                {
+                    texts = new Dictionary<string, string>();
+                    foreach (var name in asm.GetManifestResourceNames())
+                        if (name.EndsWith(".resources"))
+                            using (var r = new ResourceReader(asm.GetManifestResourceStream(name)))
+                                foreach (global::System.Collections.DictionaryEntry e in r)
+                                    if (e.Value is string s) texts[(string)e.Key] = s;
+                    resources[asm] = texts;
+                }
+            return texts.TryGetValue(key, out var text) ? text : key;
+        }
+        public static string LoadResString(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
+        public static string GetResString(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
+        public static string LoadResourceDynamically(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
+        public static string TranslateResString(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
+        public static string LoadResourceString(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
+        public static string GetResourceString(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
+
+        // ---- strings ----
+        /// <summary>Compares two strings ordinally: below, equal or above zero.</summary>
+        public static int __n5c13c701d68c16d38d30a747(string s1, string s2) => string.CompareOrdinal(s1 ?? "", s2 ?? "");
+        public static int CompareStrings(string s1, string s2) => __n5c13c701d68c16d38d30a747(s1, s2);
+        public static int CompareStr(string s1, string s2) => __n5c13c701d68c16d38d30a747(s1, s2);
+        /// <summary>Compares two AnsiString byte arrays.</summary>
+        public static int __n25771004376e0fdcc7e13a4e(byte[] a, byte[] b) => __n5c13c701d68c16d38d30a747(__n295aa26e710f203661a48328(a), __n295aa26e710f203661a48328(b));
+        /// <summary>Pos: the 1-based place of Substr in S, 0 when absent.</summary>
+        public static int Pos(string Substr, string S) => string.IsNullOrEmpty(Substr) || S == null ? 0 : S.IndexOf(Substr, global::System.StringComparison.Ordinal) + 1;
+        /// <summary>Copy: Count characters of S from the 1-based Index.</summary>
+        public static string __n96faef23f3f411bd0cf79c45(string S, int Index, int Count)
+        {
+            S = S ?? "";
+            if (Index < 1) Index = 1;
+            if (Index > S.Length || Count <= 0) return "";
+            return S.Substring(Index - 1, global::System.Math.Min(Count, S.Length - Index + 1));
+        }
+        public static string Copy(string S, int Index, int Count) => __n96faef23f3f411bd0cf79c45(S, Index, Count);
+        public static string __n01099a39ceadec72a6323f3a(char c) => c.ToString();
+        public static string __n52585a4b315c98648166f32b(char c) => c.ToString();
+        /// <summary>Sets the character at the 0-based Index of S.</summary>
+        public static void __ncafe2d68e7e29d260da0ace1(ref string S, int Index, char c)
+        {
+            var a = (S ?? "").ToCharArray();
+            a[Index] = c;
+            S = new string(a);
+        }
+        /// <summary>AnsiString bytes to string and back.</summary>
+        public static string __n295aa26e710f203661a48328(byte[] Data) => Data == null ? "" : global::System.Text.Encoding.Default.GetString(Data);
+        public static byte[] __nb13b4484d67b9c3774c37499(string S) => global::System.Text.Encoding.Default.GetBytes(S ?? "");
+
+        // ---- Val ----
+        static int ValError(string s)
+        {
+            int i = 0;
+            while (i < s.Length && (char.IsDigit(s[i]) || "+-.eE ".IndexOf(s[i]) >= 0)) i++;
+            return i + 1;
+        }
+        /// <summary>Val for an integer: Code is 0, or the 1-based place of the first wrong character.</summary>
+        public static int __ndd13dd50ccc03bb80af9f485(string S, ref int Code)
+        {
+            S = (S ?? "").TrimStart();
+            bool ok = S.StartsWith("$")
+                ? int.TryParse(S.Substring(1), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var v)
+                : int.TryParse(S, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out v);
+            Code = ok ? 0 : ValError(S);
+            return ok ? v : 0;
+        }
+        /// <summary>Val for a float.</summary>
+        public static double __nc2c159e84b433db553fafc5e(string S, ref int Code)
+        {
+            S = (S ?? "").TrimStart();
+            bool ok = double.TryParse(S, NumberStyles.Float, CultureInfo.InvariantCulture, out var v);
+            Code = ok ? 0 : ValError(S);
+            return ok ? v : 0;
+        }
+        public static int StrToInt(string S, ref int Code) => __ndd13dd50ccc03bb80af9f485(S, ref Code);
+        public static double StrToFloat(string S, ref int Code) => __nc2c159e84b433db553fafc5e(S, ref Code);
+
+        // ---- maths ----
+        public static double Sin(double x) => global::System.Math.Sin(x);
+        public static double Cos(double x) => global::System.Math.Cos(x);
+        public static double Sqrt(double x) => global::System.Math.Sqrt(x);
+        public static double Ln(double x) => global::System.Math.Log(x);
+        public static double ArcTan(double x) => global::System.Math.Atan(x);
+        public static double Int(double x) => global::System.Math.Truncate(x);
+        public static long Trunc(double x) => (long)global::System.Math.Truncate(x);
+        /// <summary>Round: to the nearest integer, halves to even.</summary>
+        public static long __nc995c433d07adee8dfab3c3e(double x) => (long)global::System.Math.Round(x);
+        public static long Round(double x) => __nc995c433d07adee8dfab3c3e(x);
+
+        static global::System.Random random = new global::System.Random();
+        static int randSeed;
+        public static int RandSeed { get => randSeed; set { randSeed = value; random = new global::System.Random(value); } }
+        public static double Random() => random.NextDouble();
+        public static int Random(int Range) => Range <= 0 ? 0 : random.Next(Range);
+
+        // ---- sets stored as byte arrays or bit masks ----
+        /// <summary>Set assignment: Dest := Source (Size bytes).</summary>
+        public static void __ndb8827b9a3a58a4c9f8879b9(ref byte[] Dest, byte[] Source, int Size)
+        {
+            var r = new byte[Size];
+            if (Source != null) global::System.Array.Copy(Source, r, global::System.Math.Min(Size, Source.Length));
+            Dest = r;
+        }
+        /// <summary>Set union: Dest := Dest + Source (Size bytes).</summary>
+        public static void __nbe32fdd6695499eda9bd64ae(ref byte[] Dest, byte[] Source, int Size)
+        {
+            var r = new byte[Size];
+            for (int i = 0; i < Size; i++)
+                r[i] = (byte)((Dest != null && i < Dest.Length ? Dest[i] : 0) | (Source != null && i < Source.Length ? Source[i] : 0));
+            Dest = r;
+        }
+        /// <summary>Converts a set between two set types: element offsets Low, sizes in bytes.</summary>
+        public static ulong __n6ffda8d2dab056e496fa4ef9(ulong Value, int SrcSize, int SrcLow, int DstSize, int DstLow)
+        {
+            int shift = SrcLow - DstLow;
+            ulong v = shift >= 0 ? Value << shift : Value >> -shift;
+            return DstSize >= 8 ? v : v & ((1UL << (DstSize * 8)) - 1);
+        }
+        /// <summary>Copy of a dynamic array: Count elements from Index.</summary>
+        public static global::System.Array __n3a8482493ccbe8810db9bb43(global::System.Array Source, global::System.RuntimeTypeHandle ElementType, int Index, int Count)
+        {
+            var t = global::System.Type.GetTypeFromHandle(ElementType);
+            if (Source == null) return global::System.Array.CreateInstance(t, 0);
+            var r = global::System.Array.CreateInstance(t, Count);
+            global::System.Array.Copy(Source, 0, r, 0, global::System.Math.Min(Count, Source.Length));
+            return r;
+        }
+
+        // ---- exceptions ----
+        /// <summary>The exception being handled.</summary>
+        public static object ExceptObject;
+        public static object __n27183e02080b4dd4d85181a9 { get => ExceptObject; set => ExceptObject = value; }
+        /// <summary>The exception an overflow check raises.</summary>
+        public static object __na1153d6ed83f190856326b55() => new global::System.OverflowException();
+        public static object CreateRangeError() => new Borland.Vcl.ERangeError(Borland.Vcl.Units.SysConst.SRangeError);
+
+        // ---- class references ----
+        public static TClass __nef0726f7190bd53527b35cfc(object Obj) => Obj == null ? null : TClass.Of(Obj.GetType());
+        public static TClass GetMetaFromObject(object Obj) => __nef0726f7190bd53527b35cfc(Obj);
+        public static TClass __nd4cd7ea24a2e75b168225417(global::System.RuntimeTypeHandle Handle) => TClass.Of(global::System.Type.GetTypeFromHandle(Handle));
+        public static TClass GetMetaFromHandle(global::System.RuntimeTypeHandle Handle) => __nd4cd7ea24a2e75b168225417(Handle);
+        public static TClass ClassTypeInfo(global::System.Type T) => TClass.Of(T);
+        public static __na21253d601aa31a4612b438b ClassType(object Obj) => TObjectHelper.ClassType(Obj);
+        /// <summary>The class helper (TPersistentHelper...) for an object: it assigns to the object.</summary>
+        public static object GetHelper(object Obj, global::System.Type Helper) => new Borland.Vcl.PersistentHelperOf((global::System.MarshalByRefObject)Obj);
+    }
+}

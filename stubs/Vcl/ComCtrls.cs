@@ -1,0 +1,349 @@
+// Stand-in for Borland's unit ComCtrls (Borland.Vcl): page control and tab sheets, tree view and its
+// nodes, status bar, tool bar, header control; headless. Written from the callers in this project;
+// not Borland's code.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Borland.Delphi;
+
+namespace Borland.Vcl
+{
+    public delegate void TTabChangingEvent(object Sender, ref bool AllowChange);
+    public delegate void TTabGetImageEvent(object Sender, int TabIndex, ref int ImageIndex);
+    public enum TTabPosition { tpTop, tpBottom, tpLeft, tpRight }
+    public enum TTabStyle { tsTabs, tsButtons, tsFlatButtons }
+
+    /// <summary>A page of a TPageControl.</summary>
+    public class TTabSheet : TWinControl
+    {
+        internal TPageControl FPageControl;
+        bool FTabVisible = true;
+        public TTabSheet(Component AOwner) : base(AOwner) { Align = TAlign.alClient; Visible = false; }
+        public TPageControl PageControl
+        {
+            get => FPageControl;
+            set { if (FPageControl == value) return; FPageControl?.RemovePage(this); value?.InsertPage(this); }
+        }
+        public int PageIndex
+        {
+            get => FPageControl == null ? -1 : FPageControl.FPages.IndexOf(this);
+            set { if (FPageControl == null) return; FPageControl.FPages.Remove(this); FPageControl.FPages.Insert(Math.Min(value, FPageControl.FPages.Count), this); }
+        }
+        public int TabIndex { get { if (!FTabVisible || FPageControl == null) return -1; int n = 0; foreach (var p in FPageControl.FPages) { if (p == this) return n; if (p.TabVisible) n++; } return -1; } }
+        public bool TabVisible { get => FTabVisible; set => FTabVisible = value; }
+        public int ImageIndex { get; set; } = -1;
+        public bool Highlighted { get; set; }
+        protected internal override void SetParent(TWinControl AParent)
+        {
+            base.SetParent(AParent);
+            if (AParent is TPageControl pc && FPageControl != pc) pc.InsertPage(this);
+        }
+    }
+
+    /// <summary>Pages on tabs: ActivePage is the one shown.</summary>
+    public class TPageControl : TCustomControl
+    {
+        public class __ne75938d8f0337acbf550edc5 : __na21253d601aa31a4612b438b
+        {
+            public static readonly __ne75938d8f0337acbf550edc5 __nb235c1e93c71e7796b98d39c = new __ne75938d8f0337acbf550edc5();
+            public __ne75938d8f0337acbf550edc5() { FInstanceTypeHandle = typeof(TPageControl).TypeHandle; }
+            public override object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType, new object[] { AOwner });
+        }
+        internal readonly List<TTabSheet> FPages = new List<TTabSheet>();
+        TTabSheet FActivePage;
+        public TPageControl(Component AOwner) : base(AOwner) { Width = 289; Height = 193; TabStop = true; }
+        public TNotifyEvent OnChange { get; set; }
+        public TTabChangingEvent OnChanging { get; set; }
+        public TTabGetImageEvent OnGetImageIndex { get; set; }
+        public TCustomImageList Images { get; set; }
+        public TTabPosition TabPosition { get; set; }
+        public TTabStyle Style { get; set; }
+        public bool MultiLine { get; set; }
+        public int PageCount => FPages.Count;
+        public TTabSheet get_Pages(int Index) => FPages[Index];
+        internal void InsertPage(TTabSheet Page)
+        {
+            FPages.Add(Page);
+            Page.FPageControl = this;
+            if (Page.Parent != this) Page.Parent = this;
+            if (FActivePage == null) ActivePage = Page;
+        }
+        internal void RemovePage(TTabSheet Page)
+        {
+            int i = FPages.IndexOf(Page);
+            FPages.Remove(Page);
+            Page.FPageControl = null;
+            if (FActivePage == Page) { FActivePage = null; ActivePage = FPages.Count == 0 ? null : FPages[Math.Min(i, FPages.Count - 1)]; }
+        }
+        public TTabSheet ActivePage
+        {
+            get => FActivePage;
+            set
+            {
+                if (value == FActivePage || (value != null && value.FPageControl != this)) return;
+                foreach (var p in FPages) p.Visible = p == value;
+                FActivePage = value;
+            }
+        }
+        public int ActivePageIndex { get => FActivePage == null ? -1 : FPages.IndexOf(FActivePage); set => ActivePage = value >= 0 && value < FPages.Count ? FPages[value] : null; }
+        public int TabIndex { get => FActivePage?.TabIndex ?? -1; set { foreach (var p in FPages) if (p.TabIndex == value) { ChangePage(p); return; } } }
+        /// <summary>Turns to Page as the user does: OnChanging may refuse, OnChange follows.</summary>
+        internal void ChangePage(TTabSheet Page)
+        {
+            if (!CanChange()) return;
+            ActivePage = Page;
+            Change();
+        }
+        protected internal virtual bool CanChange() { bool allow = true; OnChanging?.Invoke(this, ref allow); return allow; }
+        protected internal virtual void Change() => OnChange?.Invoke(this);
+        protected internal virtual int GetImageIndex(int TabIndex)
+        {
+            int i = TabIndex;
+            if (OnGetImageIndex != null) OnGetImageIndex(this, TabIndex, ref i);
+            return i;
+        }
+        public TTabSheet FindNextPage(TTabSheet CurPage, bool GoForward, bool CheckTabVisible)
+        {
+            if (FPages.Count == 0) return null;
+            int i = CurPage == null ? (GoForward ? -1 : 0) : FPages.IndexOf(CurPage);
+            for (int n = 0; n < FPages.Count; n++)
+            {
+                i = (i + (GoForward ? 1 : -1) + FPages.Count) % FPages.Count;
+                if (!CheckTabVisible || FPages[i].TabVisible) return FPages[i];
+            }
+            return null;
+        }
+        public void SelectNextPage(bool GoForward, bool CheckTabVisible = true) { var p = FindNextPage(FActivePage, GoForward, CheckTabVisible); if (p != null) ChangePage(p); }
+        protected internal override void AdjustClientRect(ref TRect Rect) { Rect.Top += 24; Rect.Left += 4; Rect.Right -= 4; Rect.Bottom -= 4; }
+        protected internal override void Paint()
+        {
+            int x = 2;
+            Canvas.Font = Font;
+            foreach (var p in FPages)
+            {
+                if (!p.TabVisible) continue;
+                int w = Canvas.TextWidth(p.Caption) + 12;
+                Canvas.Brush.Color = p == FActivePage ? TColor.clWindow : TColor.clBtnFace; Canvas.Pen.Color = TColor.clBtnShadow;
+                Canvas.Rectangle(x, 2, x + w, 22);
+                Canvas.Brush.Style = TBrushStyle.bsClear;
+                Canvas.TextOut(x + 6, 5, p.Caption);
+                x += w;
+            }
+            Canvas.Brush.Style = TBrushStyle.bsClear; Canvas.Rectangle(0, 21, Width, Height);
+        }
+    }
+
+    public enum TNodeAttachMode { naAdd, naAddFirst, naAddChild, naAddChildFirst, naInsert }
+    public enum TSortType { stNone, stData, stText, stBoth }
+    public delegate void TTVChangedEvent(object Sender, TTreeNode Node);
+    public delegate void TTVChangingEvent(object Sender, TTreeNode Node, ref bool AllowChange);
+    public delegate void TTVExpandedEvent(object Sender, TTreeNode Node);
+    public delegate void TTVEditedEvent(object Sender, TTreeNode Node, ref string S);
+    public delegate int TTVCompareEvent(object Sender, TTreeNode Node1, TTreeNode Node2, int Data);
+
+    /// <summary>A node of a tree view: text, data, children.</summary>
+    public class TTreeNode : TPersistentObject
+    {
+        internal readonly TTreeNodes FOwner;
+        internal TTreeNode FParent;
+        internal readonly List<TTreeNode> FChildren = new List<TTreeNode>();
+        string FText = "";
+        public TTreeNode(TTreeNodes AOwner) { FOwner = AOwner; }
+        public string Text { get => FText; set { FText = value ?? ""; } }
+        public object Data { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public int SelectedIndex { get; set; } = -1;
+        public int StateIndex { get; set; } = -1;
+        public bool Expanded { get; set; }
+        public TTreeNodes Owner => FOwner;
+        public TCustomTreeView TreeView => FOwner.FTreeView;
+        public TTreeNode Parent => FParent;
+        public int Count => FChildren.Count;
+        public bool HasChildren => FChildren.Count > 0;
+        public TTreeNode get_Item(int Index) => FChildren[Index];
+        [System.Runtime.CompilerServices.IndexerName("Children")] public TTreeNode this[int Index] => FChildren[Index];
+        public int Index => Siblings.IndexOf(this);
+        public int AbsoluteIndex => FOwner.IndexOf(this);
+        public int Level { get { int l = 0; for (var p = FParent; p != null; p = p.FParent) l++; return l; } }
+        List<TTreeNode> Siblings => FParent?.FChildren ?? FOwner.FRoots;
+        public TTreeNode getFirstChild() => FChildren.Count > 0 ? FChildren[0] : null;
+        public TTreeNode GetFirstChild() => getFirstChild();
+        public TTreeNode GetLastChild() => FChildren.Count > 0 ? FChildren[FChildren.Count - 1] : null;
+        public TTreeNode GetNextSibling() { var s = Siblings; int i = s.IndexOf(this); return i + 1 < s.Count ? s[i + 1] : null; }
+        public TTreeNode GetPrevSibling() { var s = Siblings; int i = s.IndexOf(this); return i > 0 ? s[i - 1] : null; }
+        /// <summary>The next node in tree order (children first).</summary>
+        public TTreeNode GetNext()
+        {
+            if (FChildren.Count > 0) return FChildren[0];
+            for (var n = this; n != null; n = n.FParent) { var s = n.GetNextSibling(); if (s != null) return s; }
+            return null;
+        }
+        public TTreeNode GetPrev() { int i = AbsoluteIndex; return i > 0 ? FOwner.get_Item(i - 1) : null; }
+        public bool Selected { get => TreeView?.Selected == this; set { if (value && TreeView != null) TreeView.Selected = this; } }
+        public bool Focused { get; set; }
+        public void Expand(bool Recurse) { Expanded = true; if (Recurse) foreach (var c in FChildren) c.Expand(true); }
+        public void Collapse(bool Recurse) { Expanded = false; if (Recurse) foreach (var c in FChildren) c.Collapse(true); }
+        public void MakeVisible() { for (var p = FParent; p != null; p = p.FParent) p.Expanded = true; }
+        public void Delete() => FOwner.Delete(this);
+        public void DeleteChildren() { foreach (var c in FChildren.ToArray()) FOwner.Delete(c); }
+        public bool HasAsParent(TTreeNode Value) { for (var p = FParent; p != null; p = p.FParent) if (p == Value) return true; return false; }
+        public void MoveTo(TTreeNode Destination, TNodeAttachMode Mode)
+        {
+            Siblings.Remove(this);
+            FOwner.Attach(this, Destination, Mode);
+        }
+        public override void Assign(MarshalByRefObject Source)
+        {
+            if (Source is TTreeNode n) { Text = n.Text; Data = n.Data; ImageIndex = n.ImageIndex; SelectedIndex = n.SelectedIndex; StateIndex = n.StateIndex; }
+            else base.Assign(Source);
+        }
+    }
+
+    /// <summary>The nodes of a tree view.</summary>
+    public class TTreeNodes : TPersistentObject, IEnumerable
+    {
+        internal readonly TCustomTreeView FTreeView;
+        internal readonly List<TTreeNode> FRoots = new List<TTreeNode>();
+        int FUpdateCount;
+        public TTreeNodes(TCustomTreeView AOwner) { FTreeView = AOwner; }
+        public TCustomTreeView Owner => FTreeView;
+        IEnumerable<TTreeNode> All()
+        {
+            foreach (var r in FRoots) { yield return r; foreach (var c in Below(r)) yield return c; }
+        }
+        static IEnumerable<TTreeNode> Below(TTreeNode n) { foreach (var c in n.FChildren) { yield return c; foreach (var d in Below(c)) yield return d; } }
+        public int Count { get { int n = 0; foreach (var _ in All()) n++; return n; } }
+        public TTreeNode get_Item(int Index) { int i = 0; foreach (var n in All()) if (i++ == Index) return n; throw new EListError(Units.SysUtils.Format(Units.RTLConsts.SListIndexError, new object[] { Index })); }
+        [System.Runtime.CompilerServices.IndexerName("Nodes")] public TTreeNode this[int Index] => get_Item(Index);
+        public int IndexOf(TTreeNode Node) { int i = 0; foreach (var n in All()) { if (n == Node) return i; i++; } return -1; }
+        internal void Attach(TTreeNode node, TTreeNode relative, TNodeAttachMode mode)
+        {
+            node.FParent = null;
+            List<TTreeNode> list; int at;
+            switch (mode)
+            {
+                case TNodeAttachMode.naAddChild:
+                case TNodeAttachMode.naAddChildFirst:
+                    if (relative == null) { list = FRoots; } else { list = relative.FChildren; node.FParent = relative; }
+                    at = mode == TNodeAttachMode.naAddChild ? list.Count : 0;
+                    break;
+                case TNodeAttachMode.naInsert:
+                    node.FParent = relative?.FParent; list = relative?.FParent?.FChildren ?? FRoots;
+                    at = relative == null ? list.Count : list.IndexOf(relative);
+                    break;
+                default:
+                    node.FParent = relative?.FParent; list = relative?.FParent?.FChildren ?? FRoots;
+                    at = mode == TNodeAttachMode.naAdd ? list.Count : 0;
+                    break;
+            }
+            list.Insert(at, node);
+        }
+        TTreeNode New(TTreeNode relative, string S, object Ptr, TNodeAttachMode mode)
+        {
+            var n = new TTreeNode(this) { Text = S, Data = Ptr };
+            Attach(n, relative, mode);
+            FTreeView?.Added(n);
+            return n;
+        }
+        public TTreeNode Add(TTreeNode Sibling, string S) => New(Sibling, S, null, TNodeAttachMode.naAdd);
+        public TTreeNode AddObject(TTreeNode Sibling, string S, object Ptr) => New(Sibling, S, Ptr, TNodeAttachMode.naAdd);
+        public TTreeNode AddFirst(TTreeNode Sibling, string S) => New(Sibling, S, null, TNodeAttachMode.naAddFirst);
+        public TTreeNode AddChild(TTreeNode Parent, string S) => New(Parent, S, null, TNodeAttachMode.naAddChild);
+        public TTreeNode AddChildObject(TTreeNode Parent, string S, object Ptr) => New(Parent, S, Ptr, TNodeAttachMode.naAddChild);
+        public TTreeNode AddChildFirst(TTreeNode Parent, string S) => New(Parent, S, null, TNodeAttachMode.naAddChildFirst);
+        public TTreeNode Insert(TTreeNode Sibling, string S) => New(Sibling, S, null, TNodeAttachMode.naInsert);
+        public TTreeNode InsertObject(TTreeNode Sibling, string S, object Ptr) => New(Sibling, S, Ptr, TNodeAttachMode.naInsert);
+        public void Delete(TTreeNode Node)
+        {
+            if (Node == null) return;
+            foreach (var c in Node.FChildren.ToArray()) Delete(c);
+            FTreeView?.Deleting(Node);
+            (Node.FParent?.FChildren ?? FRoots).Remove(Node);
+        }
+        public void Clear() { foreach (var r in FRoots.ToArray()) Delete(r); }
+        public TTreeNode GetFirstNode() => FRoots.Count > 0 ? FRoots[0] : null;
+        public void BeginUpdate() => FUpdateCount++;
+        public void EndUpdate() => FUpdateCount--;
+        public override void Assign(MarshalByRefObject Source)
+        {
+            if (!(Source is TTreeNodes s)) { base.Assign(Source); return; }
+            Clear();
+            void Copy(TTreeNode from, TTreeNode to) { foreach (var c in from.FChildren) { var n = AddChild(to, c.Text); n.Assign(c); Copy(c, n); } }
+            foreach (var r in s.FRoots) { var n = Add(null, r.Text); n.Assign(r); Copy(r, n); }
+        }
+        public IEnumerator GetEnumerator() => All().GetEnumerator();
+    }
+
+    /// <summary>A tree view: its Items, the Selected node, change events.</summary>
+    public class TCustomTreeView : TWinControl
+    {
+        readonly TTreeNodes FItems;
+        TTreeNode FSelected;
+        public TCustomTreeView(Component AOwner) : base(AOwner) { FItems = new TTreeNodes(this); Color = TColor.clWindow; TabStop = true; Width = 121; Height = 97; }
+        public TTreeNodes Items { get => FItems; set => FItems.Assign(value); }
+        public TTVChangedEvent OnChange { get; set; }
+        public TTVChangingEvent OnChanging { get; set; }
+        public TTVExpandedEvent OnExpanded { get; set; }
+        public TTVEditedEvent OnEdited { get; set; }
+        public TTVChangedEvent OnDeletion { get; set; }
+        public TTVCompareEvent OnCompare { get; set; }
+        public bool ReadOnly { get; set; }
+        public bool HideSelection { get; set; } = true;
+        public bool ShowButtons { get; set; } = true;
+        public bool ShowLines { get; set; } = true;
+        public bool ShowRoot { get; set; } = true;
+        public bool RowSelect { get; set; }
+        public bool AutoExpand { get; set; }
+        public TSortType SortType { get; set; }
+        public TCustomImageList Images { get; set; }
+        public int Indent { get; set; } = 19;
+        public TTreeNode Selected
+        {
+            get => FSelected;
+            set
+            {
+                if (FSelected == value) return;
+                bool allow = true;
+                OnChanging?.Invoke(this, value, ref allow);
+                if (!allow) return;
+                FSelected = value;
+                OnChange?.Invoke(this, value);
+            }
+        }
+        public TTreeNode TopItem => FItems.GetFirstNode();
+        internal void Added(TTreeNode n) { }
+        internal void Deleting(TTreeNode n) { if (FSelected == n || (FSelected != null && FSelected.HasAsParent(n))) FSelected = null; OnDeletion?.Invoke(this, n); }
+        public void FullExpand() { foreach (TTreeNode n in FItems) n.Expanded = true; }
+        public void FullCollapse() { foreach (TTreeNode n in FItems) n.Expanded = false; }
+        /// <summary>Sorts every level by text (OnCompare where set).</summary>
+        public bool AlphaSort(bool ARecurse = true)
+        {
+            Comparison<TTreeNode> cmp = (a, b) => OnCompare != null ? OnCompare(this, a, b, 0) : Units.SysUtils.AnsiCompareText(a.Text, b.Text);
+            void Sort(List<TTreeNode> l) { var a = l.ToArray(); Array.Sort(a, cmp); l.Clear(); l.AddRange(a); if (ARecurse) foreach (var n in l) Sort(n.FChildren); }
+            Sort(FItems.FRoots);
+            return true;
+        }
+        public TTreeNode GetNodeAt(int X, int Y)
+        {
+            int row = Y / 16, i = 0;
+            foreach (TTreeNode n in FItems) { bool shown = true; for (var p = n.Parent; p != null; p = p.Parent) shown &= p.Expanded; if (!shown) continue; if (i++ == row) return n; }
+            return null;
+        }
+        internal override void PaintWindow(TBitmap bmp)
+        {
+            base.PaintWindow(bmp);
+            var c = bmp.Canvas; c.Font = Font; int y = 0;
+            foreach (TTreeNode n in FItems)
+            {
+                bool shown = true; for (var p = n.Parent; p != null; p = p.Parent) shown &= p.Expanded;
+                if (!shown) continue;
+                c.Brush.Color = n == FSelected ? TColor.clHighlight : Color;
+                c.Font.Color = n == FSelected ? TColor.clHighlightText : Font.Color;
+                c.TextOut(4 + n.Level * Indent, y, n.Text);
+                y += 16;
+            }
+        }
+    }
+    public class TTreeView : TCustomTreeView { public TTreeView(Component AOwner) : base(AOwner) { } }
+}
