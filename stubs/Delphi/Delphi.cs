@@ -55,16 +55,23 @@ namespace Borland.Delphi
     /// <summary>A Delphi AnsiChar: one byte.</summary>
     public enum AnsiChar : byte { }
 
-    /// <summary>A Delphi AnsiString: its bytes.</summary>
-    public class AnsiString
+    /// <summary>A Delphi AnsiString: its bytes (a value; default is the empty string).</summary>
+    public struct AnsiString
     {
         public byte[] Data;
-        public AnsiString() { Data = new byte[0]; }
-        public AnsiString(byte[] data) { Data = data ?? new byte[0]; }
+        public AnsiString(byte[] data) { Data = data; }
         public static implicit operator AnsiString(string s) => new AnsiString(Units.System.__nb13b4484d67b9c3774c37499(s));
-        public static implicit operator string(AnsiString a) => a == null ? "" : Units.System.__n295aa26e710f203661a48328(a.Data);
+        public static implicit operator string(AnsiString a) => Units.System.__n295aa26e710f203661a48328(a.Data);
         public override string ToString() => this;
     }
+    /// <summary>A set of up to 8 elements, as a byte.</summary>
+    [Flags] public enum TByteSet : byte { }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class TAliasAttribute : Attribute { public Type AliasOf; public TAliasAttribute(Type t) { AliasOf = t; } }
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class TClassRefAttribute : Attribute { public Type ClassType; public TClassRefAttribute(Type t) { ClassType = t; } }
+    public class EConvertError : Exception { public EConvertError(string Msg) : base(Msg) { } }
 
     /// <summary>A Windows BOOL: nonzero is true.</summary>
     public struct LongBool
@@ -99,15 +106,15 @@ namespace Borland.Delphi
         public TClass FClassParent;
         public TClass() { }
         public TClass(Type t) { FInstanceTypeHandle = t.TypeHandle; }
-        public Type InstanceType => Type.GetTypeFromHandle(FInstanceTypeHandle);
+        public Type InstanceType() => Type.GetTypeFromHandle(FInstanceTypeHandle);
 
         /// <summary>The virtual constructor.</summary>
-        public virtual object __n44d8890f883820620ec58307() => Activator.CreateInstance(InstanceType, true);
+        public virtual object __n44d8890f883820620ec58307() => Activator.CreateInstance(InstanceType(), true);
         public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner) =>
-            Activator.CreateInstance(InstanceType, new object[] { AOwner });
+            Activator.CreateInstance(InstanceType(), new object[] { AOwner });
         public object Create() => __n44d8890f883820620ec58307();
         public object Create(global::System.ComponentModel.Component AOwner) => __n44d8890f883820620ec58307(AOwner);
-        public string ClassName() => InstanceType.Name;
+        public string ClassName() => InstanceType().Name;
         public bool InheritsFrom(TClass AClass) => TObjectHelper.InheritsFrom(this, AClass);
         public override string ToString() => ClassName();
 
@@ -127,11 +134,11 @@ namespace Borland.Delphi
             {
                 if (!typeof(TClass).IsAssignableFrom(nt) || nt.IsAbstract || nt.ContainsGenericParameters) continue;
                 foreach (var f in nt.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                    if (typeof(TClass).IsAssignableFrom(f.FieldType) && f.GetValue(null) is TClass m && m.InstanceType == t)
+                    if (typeof(TClass).IsAssignableFrom(f.FieldType) && f.GetValue(null) is TClass m && m.InstanceType() == t)
                     { found = m; break; }
                 if (found == null && nt.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
                 {
-                    try { var m = (TClass)Activator.CreateInstance(nt, true); if (m.InstanceType == t) found = m; } catch { }
+                    try { var m = (TClass)Activator.CreateInstance(nt, true); if (m.InstanceType() == t) found = m; } catch { }
                 }
                 if (found != null) break;
             }
@@ -168,52 +175,74 @@ namespace Borland.Delphi
     {
         public static __na21253d601aa31a4612b438b ClassType(object Self)
         {
-            if (Self is TClass c) return c as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(c.InstanceType);
+            if (Self is TClass c) return c as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(c.InstanceType());
             var m = TClass.Of(Self.GetType());
             return m as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(Self.GetType());
         }
-        public static string ClassName(TClass Self) => Self.InstanceType.Name;
-        public static string ClassName(object Self) => Self is TClass c ? c.InstanceType.Name : Self.GetType().Name;
+        public static string ClassName(TClass Self) => Self.InstanceType().Name;
+        public static string ClassName(object Self) => Self is TClass c ? c.InstanceType().Name : Self.GetType().Name;
         public static bool ClassNameIs(TClass Self, string Name) => string.Equals(ClassName(Self), Name, StringComparison.OrdinalIgnoreCase);
         public static bool ClassNameIs(object Self, string Name) => string.Equals(ClassName(Self), Name, StringComparison.OrdinalIgnoreCase);
         public static __na21253d601aa31a4612b438b ClassParent(TClass Self)
         {
-            var p = Self.FClassParent ?? TClass.Of(Self.InstanceType.BaseType);
-            return p == null ? null : p as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(p.InstanceType);
+            var p = Self.FClassParent ?? TClass.Of(Self.InstanceType().BaseType);
+            return p == null ? null : p as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(p.InstanceType());
         }
-        public static Type ClassInfo(TClass Self) => Self.InstanceType;
-        public static Type ClassInfo(object Self) => Self is TClass c ? c.InstanceType : Self.GetType();
+        public static Type ClassInfo(TClass Self) => Self.InstanceType();
+        public static Type ClassInfo(object Self) => Self is TClass c ? c.InstanceType() : Self.GetType();
         public static bool InheritsFrom(TClass Self, TClass AClass) =>
-            Self != null && AClass != null && AClass.InstanceType.IsAssignableFrom(Self.InstanceType);
+            Self != null && AClass != null && AClass.InstanceType().IsAssignableFrom(Self.InstanceType());
         public static MemberInfo MethodAddress(TClass Self, string AName) =>
-            Self.InstanceType.GetMethod(AName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase);
+            Self.InstanceType().GetMethod(AName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase);
         public static string MethodName(TClass Self, MemberInfo ACode) => ACode?.Name ?? "";
         public static object FieldAddress(object Self, string AName) =>
             Self.GetType().GetField(AName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase)?.GetValue(Self);
         public static void Free(object Self) { (Self as IDisposable)?.Dispose(); }
 
-        /// <summary>Calls the method marked [MessageMethod(Msg)] for the message's Msg, else DefaultHandler.</summary>
+        /// <summary>
+        /// Calls the most derived method marked [MessageMethod(Msg)] for the message's Msg (the message
+        /// converted to the record type the handler takes), else DefaultHandler.
+        /// </summary>
         public static void Dispatch(object Self, ref object Message)
         {
             var f = Message?.GetType().GetField("Msg");
             if (f != null)
             {
-                int id = Convert.ToInt32(f.GetValue(Message));
+                int id = global::System.Convert.ToInt32(f.GetValue(Message));
                 for (var t = Self.GetType(); t != null; t = t.BaseType)
                     foreach (var m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
                         var a = m.GetCustomAttribute<MessageMethodAttribute>();
-                        if (a != null && a.Id == id && m.GetParameters().Length == 1)
-                        {
-                            var args = new object[] { Message };
-                            m.Invoke(Self, args);
-                            Message = args[0];
-                            return;
-                        }
+                        if (a == null || a.Id != id || m.GetParameters().Length != 1) continue;
+                        var pt = m.GetParameters()[0].ParameterType.GetElementType() ?? m.GetParameters()[0].ParameterType;
+                        var args = new object[] { Convert(Message, pt) };
+                        Invoke(m, Self, args);
+                        Message = Convert(args[0], Message.GetType());
+                        return;
                     }
             }
-            Self.GetType().GetMethod("DefaultHandler", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(object).MakeByRefType() }, null)
-                ?.Invoke(Self, new object[] { Message });
+            var dh = Self.GetType().GetMethod("DefaultHandler", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(object).MakeByRefType() }, null);
+            if (dh != null)
+            {
+                var args = new object[] { Message };
+                Invoke(dh, Self, args);
+                Message = args[0];
+            }
+        }
+        /// <summary>A message record as another record type, by that type's conversion operator.</summary>
+        static object Convert(object Message, Type to)
+        {
+            if (Message == null || to.IsInstanceOfType(Message)) return Message;
+            foreach (var t in new[] { to, Message.GetType() })
+                foreach (var m in t.GetMethods(BindingFlags.Public | BindingFlags.Static))
+                    if ((m.Name == "op_Implicit" || m.Name == "op_Explicit") && m.ReturnType == to && m.GetParameters()[0].ParameterType == Message.GetType())
+                        return m.Invoke(null, new[] { Message });
+            return Message;
+        }
+        static void Invoke(MethodInfo m, object Self, object[] args)
+        {
+            try { m.Invoke(Self, args); }
+            catch (TargetInvocationException e) { global::System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
         }
     }
 }

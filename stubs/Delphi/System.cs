@@ -61,6 +61,7 @@ namespace Borland.Delphi.Units
         }
         public static string Copy(string S, int Index, int Count) => __n96faef23f3f411bd0cf79c45(S, Index, Count);
         public static string __n01099a39ceadec72a6323f3a(char c) => c.ToString();
+        public static string __n01099a39ceadec72a6323f3a(AnsiChar c) => __n295aa26e710f203661a48328(new[] { (byte)c });
         public static string __n52585a4b315c98648166f32b(char c) => c.ToString();
         /// <summary>Sets the character at the 0-based Index of S.</summary>
         public static void __ncafe2d68e7e29d260da0ace1(ref string S, int Index, char c)
@@ -101,6 +102,16 @@ namespace Borland.Delphi.Units
         public static int StrToInt(string S, ref int Code) => __ndd13dd50ccc03bb80af9f485(S, ref Code);
         public static double StrToFloat(string S, ref int Code) => __nc2c159e84b433db553fafc5e(S, ref Code);
 
+        /// <summary>Compares two variants: 0 when equal (numbers by value, strings by text), else below or above.</summary>
+        public static int n4540242fa6e78abcd0c1bd88(object V1, object V2)
+        {
+            if (V1 == null || V2 == null) return V1 == null ? (V2 == null ? 0 : -1) : 1;
+            if (V1 is global::System.IConvertible && V2 is global::System.IConvertible && !(V1 is string) && !(V2 is string))
+                return global::System.Convert.ToDouble(V1).CompareTo(global::System.Convert.ToDouble(V2));
+            if (V1 is string || V2 is string) return string.CompareOrdinal(V1.ToString(), V2.ToString());
+            return V1.Equals(V2) ? 0 : 1;
+        }
+
         // ---- maths ----
         public static double Sin(double x) => global::System.Math.Sin(x);
         public static double Cos(double x) => global::System.Math.Cos(x);
@@ -116,6 +127,7 @@ namespace Borland.Delphi.Units
         static global::System.Random random = new global::System.Random();
         static int randSeed;
         public static int RandSeed { get => randSeed; set { randSeed = value; random = new global::System.Random(value); } }
+        public static void Randomize() => RandSeed = global::System.Environment.TickCount;
         public static double Random() => random.NextDouble();
         public static int Random(int Range) => Range <= 0 ? 0 : random.Next(Range);
 
@@ -163,9 +175,13 @@ namespace Borland.Delphi.Units
         // ---- class references ----
         public static TClass __nef0726f7190bd53527b35cfc(object Obj) => Obj == null ? null : TClass.Of(Obj.GetType());
         public static TClass GetMetaFromObject(object Obj) => __nef0726f7190bd53527b35cfc(Obj);
-        public static TClass __nd4cd7ea24a2e75b168225417(global::System.RuntimeTypeHandle Handle) => TClass.Of(global::System.Type.GetTypeFromHandle(Handle));
-        public static TClass GetMetaFromHandle(global::System.RuntimeTypeHandle Handle) => __nd4cd7ea24a2e75b168225417(Handle);
-        public static TClass ClassTypeInfo(global::System.Type T) => TClass.Of(T);
+        public static __na21253d601aa31a4612b438b __nd4cd7ea24a2e75b168225417(global::System.RuntimeTypeHandle Handle)
+        {
+            var t = global::System.Type.GetTypeFromHandle(Handle);
+            return TClass.Of(t) as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(t);
+        }
+        public static __na21253d601aa31a4612b438b GetMetaFromHandle(global::System.RuntimeTypeHandle Handle) => __nd4cd7ea24a2e75b168225417(Handle);
+        public static __na21253d601aa31a4612b438b ClassTypeInfo(global::System.Type T) => __nd4cd7ea24a2e75b168225417(T.TypeHandle);
         public static __na21253d601aa31a4612b438b ClassType(object Obj) => TObjectHelper.ClassType(Obj);
         /// <summary>The class helper (TPersistentHelper...) for an object: it assigns to the object.</summary>
         public static object GetHelper(object Obj, global::System.Type Helper) => new Borland.Vcl.PersistentHelperOf((global::System.MarshalByRefObject)Obj);

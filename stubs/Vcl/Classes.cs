@@ -21,6 +21,11 @@ namespace Borland.Vcl
     {
         public EListError(string Msg) : base(Msg) { }
         public static Exception CreateFmt(TClass Self, string Msg, params object[] Args) => ExceptionHelper.CreateFmt(Self, Msg, Args);
+        /// <summary>CreateFmt called without a class reference: an EListError.</summary>
+        public enum TCreateFmtMarker { Value }
+        public static Exception CreateFmt(TCreateFmtMarker Self, string Msg, params object[] Args) => new EListError(Units.SysUtils.Format(Msg, Args));
+        /// <summary>The class reference under another name.</summary>
+        public class MetaEListError : __nca9622a05f91a14096c68638 { public static readonly MetaEListError Instance = new MetaEListError(); }
         public class __nca9622a05f91a14096c68638 : __na21253d601aa31a4612b438b
         {
             public static readonly __nca9622a05f91a14096c68638 __nb235c1e93c71e7796b98d39c = new __nca9622a05f91a14096c68638();
@@ -120,7 +125,8 @@ namespace Borland.Vcl
         public void Pack() { FList.RemoveAll(x => x == null); }
         public void Sort(TListSortCompare Compare) { Units.Classes.QuickSort(FList.Count, (a, b) => Compare(FList[a], FList[b]), (a, b) => Exchange(a, b)); }
         public void Assign(TList ListA) { Clear(); foreach (var o in ListA.FList) Add(o); }
-        public IEnumerator GetEnumerator() => FList.GetEnumerator();
+        public TListEnumerator GetEnumerator() => new TListEnumerator(this);
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         public void Free() => TObjectHelper.Free(this);
     }
 
@@ -194,6 +200,10 @@ namespace Borland.Vcl
         public object First() => get_Items(0);
         public object Last() => get_Items(FList.Count - 1);
         public TInterfaceList Expand() => this;
+        public void Put(int Index, object Item) => set_Items(Index, Item);
+        public int GetCapacity() => FList.Capacity;
+        public void SetCapacity(int NewCapacity) => Capacity = NewCapacity;
+        public void SetCount(int NewCount) => Count = NewCount;
         public void Lock() { }
         public void Unlock() { }
         public IEnumerator GetEnumerator() => FList.GetEnumerator();
@@ -245,6 +255,7 @@ namespace Borland.Vcl
             finally { EndUpdate(); }
         }
         protected internal int UpdateCount => FUpdateCount;
+        protected internal virtual void Error(string Msg, int Data) => throw new EStringListError(Units.SysUtils.Format(Msg, new object[] { Data }));
 
         public abstract void Clear();
         public abstract void Delete(int Index);
@@ -427,8 +438,8 @@ namespace Borland.Vcl
         readonly List<Item> FList = new List<Item>();
         bool FSorted, FCaseSensitive;
         public TDuplicates Duplicates = TDuplicates.dupIgnore;
-        public event TNotifyEvent OnChange;
-        public event TNotifyEvent OnChanging;
+        public TNotifyEvent OnChange { get; set; }
+        public TNotifyEvent OnChanging { get; set; }
 
         public TStringList() { }
         protected internal virtual void Changed() { if (UpdateCount == 0) OnChange?.Invoke(this); }
@@ -520,7 +531,7 @@ namespace Borland.Vcl
             public static readonly __n60825413b35711fca7359582 __nb235c1e93c71e7796b98d39c = new __n60825413b35711fca7359582();
             public __n60825413b35711fca7359582() { FInstanceTypeHandle = typeof(TCollectionItem).TypeHandle; }
             public __n60825413b35711fca7359582(Type t) : base(t) { }
-            public virtual object __n44d8890f883820620ec58307(TCollection Collection) => Activator.CreateInstance(InstanceType, new object[] { Collection });
+            public virtual object __n44d8890f883820620ec58307(TCollection Collection) => Activator.CreateInstance(InstanceType(), new object[] { Collection });
             public static implicit operator __n60825413b35711fca7359582(Type t) =>
                 TClass.Of(t) as __n60825413b35711fca7359582 ?? new __n60825413b35711fca7359582(t);
         }
@@ -529,6 +540,7 @@ namespace Borland.Vcl
 
         internal TCollection FCollection;
         int FID;
+        protected internal bool Disposed_;
         public TCollectionItem(TCollection Collection) { this.Collection = Collection; }
         public TCollection Collection
         {
@@ -638,8 +650,33 @@ namespace Borland.Vcl
             var o = GetOwner();
             return o == null ? TObjectHelper.ClassName(this) : (o is Component c ? TComponentHelper.GetName(c) : TObjectHelper.ClassName(o));
         }
-        public IEnumerator GetEnumerator() => FItems.GetEnumerator();
-        public virtual void Dispose() { Clear(); }
+        public TCollectionEnumerator GetEnumerator() => new TCollectionEnumerator(this);
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        /// <summary>The destructor's work: the items are freed.</summary>
+        public virtual void Destroy() => Clear();
+        public virtual void Dispose() => Destroy();
+    }
+
+    /// <summary>Walks a collection's items.</summary>
+    public class TCollectionEnumerator : IEnumerator
+    {
+        readonly TCollection FCollection; int FIndex = -1;
+        public TCollectionEnumerator(TCollection ACollection) { FCollection = ACollection; }
+        public virtual object GetCurrent() => FCollection.get_Items(FIndex);
+        public virtual bool MoveNext() => ++FIndex < FCollection.Count;
+        public object Current => GetCurrent();
+        public void Reset() { FIndex = -1; }
+    }
+
+    /// <summary>Walks a list's items.</summary>
+    public class TListEnumerator : IEnumerator
+    {
+        readonly TList FList; int FIndex = -1;
+        public TListEnumerator(TList AList) { FList = AList; }
+        public virtual object GetCurrent() => FList.get_Items(FIndex);
+        public virtual bool MoveNext() => ++FIndex < FList.Count;
+        public object Current => GetCurrent();
+        public void Reset() { FIndex = -1; }
     }
 
     /// <summary>A collection that reports its owner.</summary>
@@ -650,7 +687,7 @@ namespace Borland.Vcl
             public static readonly __n8a68af197ef94bce945cea73 __nb235c1e93c71e7796b98d39c = new __n8a68af197ef94bce945cea73();
             public __n8a68af197ef94bce945cea73() { FInstanceTypeHandle = typeof(TOwnedCollection).TypeHandle; }
             public virtual object __n44d8890f883820620ec58307(MarshalByRefObject AOwner, TCollectionItem.__n60825413b35711fca7359582 ItemClass) =>
-                Activator.CreateInstance(InstanceType, new object[] { AOwner, ItemClass });
+                Activator.CreateInstance(InstanceType(), new object[] { AOwner, ItemClass });
         }
         /// <summary>The metaclass under another name.</summary>
         public class __Class : __n8a68af197ef94bce945cea73 { }
@@ -701,7 +738,8 @@ namespace Borland.Vcl.Units
         /// <summary>What RegisterComponents recorded: the palette page of each class, in order.</summary>
         public static readonly List<KeyValuePair<string, TClass>> Palette = new List<KeyValuePair<string, TClass>>();
 
-        public static void RegisterClass(TClass AClass) { lock (classes) classes[AClass.InstanceType.Name] = AClass; }
+        public static void RegisterClass(TClass AClass) { lock (classes) classes[AClass.InstanceType().Name] = AClass; }
+        public static void RegisterClass(System.Type AClass) => RegisterClass(TClass.Of(AClass));
         public static void RegisterClasses(TClass[] AClasses) { foreach (var c in AClasses) RegisterClass(c); }
         public static TClass GetClass(string AClassName) { lock (classes) return classes.TryGetValue(AClassName ?? "", out var c) ? c : null; }
         public static TClass FindClass(string ClassName) =>

@@ -48,7 +48,7 @@ namespace Borland.Vcl
         {
             public static readonly __ne75938d8f0337acbf550edc5 __nb235c1e93c71e7796b98d39c = new __ne75938d8f0337acbf550edc5();
             public __ne75938d8f0337acbf550edc5() { FInstanceTypeHandle = typeof(TPageControl).TypeHandle; }
-            public override object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType, new object[] { AOwner });
+            public override object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType(), new object[] { AOwner });
         }
         internal readonly List<TTabSheet> FPages = new List<TTabSheet>();
         TTabSheet FActivePage;
@@ -97,9 +97,11 @@ namespace Borland.Vcl
         }
         protected internal virtual bool CanChange() { bool allow = true; OnChanging?.Invoke(this, ref allow); return allow; }
         protected internal virtual void Change() => OnChange?.Invoke(this);
+        /// <summary>The image of tab TabIndex: its page's ImageIndex, which OnGetImageIndex may change.</summary>
         protected internal virtual int GetImageIndex(int TabIndex)
         {
-            int i = TabIndex;
+            int i = -1;
+            foreach (var p in FPages) if (p.TabIndex == TabIndex) i = p.ImageIndex;
             if (OnGetImageIndex != null) OnGetImageIndex(this, TabIndex, ref i);
             return i;
         }

@@ -37,9 +37,9 @@ namespace Borland.Vcl
     public struct TTabOrder { public int Value; public static implicit operator int(TTabOrder v) => v.Value; public static implicit operator TTabOrder(int v) => new TTabOrder { Value = v }; }
 
     [AttributeUsage(AttributeTargets.All)] public class TCaptionAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.All)] public class TComponentNameAttribute : Attribute { }
+    /// <summary>Marks a string that names a component (an attribute, and the base of the parts' own name kinds).</summary>
+    [AttributeUsage(AttributeTargets.All)] public class TComponentName : Attribute { public static Type GetImplType() => typeof(string); }
     [AttributeUsage(AttributeTargets.All)] public class TImeNameAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.All)] public class TAliasAttribute : Attribute { public TAliasAttribute(Type t) { } }
 
     public delegate void TMouseEvent(object Sender, TMouseButton Button, TShiftState Shift, int X, int Y);
     public delegate void TMouseMoveEvent(object Sender, TShiftState Shift, int X, int Y);
@@ -221,6 +221,7 @@ namespace Borland.Vcl
 
         // ---- messages ----
         /// <summary>Sends a message to the control's handlers; returns its Result.</summary>
+        public int Perform(uint Msg, int WParam, int LParam) => Perform((int)Msg, WParam, LParam);
         public int Perform(int Msg, int WParam, int LParam)
         {
             var m = new TMessage(Msg, WParam, LParam);
@@ -328,12 +329,20 @@ namespace Borland.Vcl
         public int ControlCount => FControls.Count;
         public TControl get_Controls(int Index) => FControls[Index];
         public TControl[] Controls => FControls.ToArray();
-        public uint Handle => GdiHandles.Of(this);
-        public bool HandleAllocated() => true;
-        public void HandleNeeded() { }
-        protected internal virtual void CreateWnd() { }
-        protected internal virtual void DestroyWnd() { }
-        protected internal virtual void CreateHandle() => CreateWnd();
+        bool FHandleAllocated;
+        /// <summary>The window's handle; the first read creates the window (CreateWnd, which asks CreateParams).</summary>
+        public uint Handle { get { if (!FHandleAllocated) CreateHandle(); return GdiHandles.Of(this); } }
+        public bool HandleAllocated() => FHandleAllocated;
+        public void HandleNeeded() { if (!FHandleAllocated) CreateHandle(); }
+        protected internal virtual void CreateParams(ref TCreateParams Params) { Params.Caption = Caption; Params.Width = Width; Params.Height = Height; }
+        protected internal virtual void CreateWnd()
+        {
+            var p = new TCreateParams();
+            CreateParams(ref p);
+            FHandleAllocated = true;
+        }
+        protected internal virtual void DestroyWnd() { FHandleAllocated = false; }
+        protected internal virtual void CreateHandle() { if (!FHandleAllocated) CreateWnd(); }
         public uint ParentWindow { get; set; }
         public TTabOrder TabOrder { get; set; } = -1;
         public bool TabStop { get; set; }
@@ -507,7 +516,7 @@ namespace Borland.Vcl
         {
             public static readonly __n217e352e9b8b2769e62aaf87 __nb235c1e93c71e7796b98d39c = new __n217e352e9b8b2769e62aaf87();
             public __n217e352e9b8b2769e62aaf87() { FInstanceTypeHandle = typeof(THintWindow).TypeHandle; }
-            public virtual object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType, new object[] { AOwner });
+            public virtual object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType(), new object[] { AOwner });
         }
         public THintWindow(Component AOwner) : base(AOwner) { Color = TColor.clInfoBk; Visible = false; }
         public virtual void ActivateHint(TRect Rect, string AHint)

@@ -52,7 +52,7 @@ namespace Borland.Vcl
         static Type FindType(string name, Assembly home)
         {
             var reg = Units.Classes.GetClass(name);
-            if (reg != null) return reg.InstanceType;
+            if (reg != null) return reg.InstanceType();
             bool Fits(Type t) => t.Name.Equals(name, StringComparison.OrdinalIgnoreCase) && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract;
             var own = SafeTypes(home).FirstOrDefault(Fits);
             if (own != null) return own;

@@ -170,7 +170,7 @@ namespace Borland.Vcl
             public __n5b1e0a34e8ae09a62a0eb5a3() { FInstanceTypeHandle = typeof(TForm).TypeHandle; }
             /// <summary>The virtual CreateNew.</summary>
             public virtual object __n031d950c2947446590b0e203(Component AOwner, int Dummy = 0, __n42ae3995bb5a27f8201ec102 CreateMode = 0) =>
-                Activator.CreateInstance(InstanceType, new object[] { AOwner, Dummy, CreateMode });
+                Activator.CreateInstance(InstanceType(), new object[] { AOwner, Dummy, CreateMode });
         }
         public TForm(Component AOwner) : base(AOwner) { }
         public TForm(Component AOwner, int Dummy, __n42ae3995bb5a27f8201ec102 CreateMode = __n42ae3995bb5a27f8201ec102.fmSingle) : base(AOwner, Dummy, CreateMode) { }
@@ -191,7 +191,7 @@ namespace Borland.Vcl
         {
             public static readonly __nfdc455896f880c51fe8dffc6 __nb235c1e93c71e7796b98d39c = new __nfdc455896f880c51fe8dffc6();
             public __nfdc455896f880c51fe8dffc6() { FInstanceTypeHandle = typeof(TFrame).TypeHandle; }
-            public override object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType, new object[] { AOwner });
+            public override object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType(), new object[] { AOwner });
         }
         public TFrame(Component AOwner) : base(AOwner) { }
     }

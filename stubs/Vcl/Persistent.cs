@@ -33,6 +33,7 @@ namespace Borland.Vcl
     public interface IVclPersistent { void AssignTo(MarshalByRefObject Dest); void DefineProperties(TFiler Filer); MarshalByRefObject GetOwner(); }
     public interface IPersistentImplementation { void AssignTo(MarshalByRefObject Dest); void DefineProperties(TFiler Filer); MarshalByRefObject GetOwner(); }
     public interface IPersistentHelper { void AssignTo(MarshalByRefObject Dest); void DefineProperties(TFiler Filer); MarshalByRefObject GetOwner(); }
+    public interface IProperties { void AssignTo(MarshalByRefObject Dest); void DefineProperties(TFiler Filer); MarshalByRefObject GetOwner(); }
 
     // The component interface: the virtuals of TComponent, under the names the parts use.
     public interface __n540d45434920155a96117943
@@ -363,7 +364,7 @@ namespace Borland.Vcl
         public static void WriteState(Component Self, TWriter Writer) { }
         public static void PaletteCreated(Component Self) { }
         public static TComponentSite GetSiteObject(Component Self) => Self.Site as TComponentSite;
-        public static void UpdateRegistry(Component Self, bool Register, string ClassID, string ProgID) { }
+        public static void UpdateRegistry(object Self, bool Register, string ClassID, string ProgID) { }
         public static bool ExecuteAction(Component Self, TBasicAction Action) => false;
         public static bool UpdateAction(Component Self, TBasicAction Action) => false;
         public static bool IsImplementorOf(Component Self, object I) => I != null && (I == (object)Self);

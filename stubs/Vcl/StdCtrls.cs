@@ -78,7 +78,6 @@ namespace Borland.Vcl
         public void ClearSelection() => SelText = "";
         protected internal virtual void Change() => OnChange?.Invoke(this);
         public override void CMTextChanged(ref TMessage Message) { base.CMTextChanged(ref Message); Change(); }
-        protected internal virtual void CreateParams(ref TCreateParams Params) { }
         /// <summary>A typed character: backspace deletes before the caret, others replace the selection (upper/lower per CharCase).</summary>
         internal override void CharTyped(char c)
         {
@@ -114,7 +113,7 @@ namespace Borland.Vcl
         {
             public static readonly __nf879fcaef5ed11a2535ec8ac __nb235c1e93c71e7796b98d39c = new __nf879fcaef5ed11a2535ec8ac();
             public __nf879fcaef5ed11a2535ec8ac() { FInstanceTypeHandle = typeof(TEdit).TypeHandle; }
-            public override object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType, new object[] { AOwner });
+            public override object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType(), new object[] { AOwner });
         }
         public TEdit(Component AOwner) : base(AOwner) { Width = 121; Height = 21; }
     }
@@ -164,6 +163,7 @@ namespace Borland.Vcl
         readonly TListBoxStrings FStrings;
         readonly TControlCanvas FCanvas = new TControlCanvas();
         string FPending;
+        int FHorizontalExtent;
         int FItemIndex = -1;
         bool FSorted;
 
@@ -245,6 +245,8 @@ namespace Borland.Vcl
                     m.Result = FItems.Count;
                     break;
                 case Msg.LB_RESETCONTENT: FItems.Clear(); FData.Clear(); FSelected.Clear(); FItemIndex = -1; break;
+                case Msg.LB_SETHORIZONTALEXTENT: FHorizontalExtent = m.WParam; break;
+                case Msg.LB_GETHORIZONTALEXTENT: m.Result = FHorizontalExtent; break;
                 default: base.DefaultMessage(ref m); break;
             }
         }
@@ -252,7 +254,6 @@ namespace Borland.Vcl
         protected internal virtual void ResetContent() => Perform(Msg.LB_RESETCONTENT, 0, 0);
         protected internal virtual void SetItemData(int Index, object AData) { Check(Index); FData[Index] = AData; }
         protected internal virtual object GetItemData(int Index) { Check(Index); return FData[Index]; }
-        protected internal virtual void CreateParams(ref TCreateParams Params) { }
         [MessageMethod(Msg.WM_SIZE)] public virtual void WMSize(ref TWMSize Message) { }
         internal override void BoundsResized() { base.BoundsResized(); Perform(Msg.WM_SIZE, 0, (Height << 16) | (Width & 0xFFFF)); }
         protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
@@ -292,7 +293,7 @@ namespace Borland.Vcl
         {
             public static readonly __nc9aa52b87b0ed6aa1569e71a __nb235c1e93c71e7796b98d39c = new __nc9aa52b87b0ed6aa1569e71a();
             public __nc9aa52b87b0ed6aa1569e71a() { FInstanceTypeHandle = typeof(TListBox).TypeHandle; }
-            public override object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType, new object[] { AOwner });
+            public override object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType(), new object[] { AOwner });
         }
         public TListBox(Component AOwner) : base(AOwner) { }
     }

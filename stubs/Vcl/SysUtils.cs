@@ -12,7 +12,6 @@ namespace Borland.Vcl
     public enum TReplaceFlag { rfReplaceAll, rfIgnoreCase }
 
     public class EAbort : Exception { public EAbort(string Msg) : base(Msg) { } }
-    public class EConvertError : Exception { public EConvertError(string Msg) : base(Msg) { } }
     public class EComponentError : Exception { public EComponentError(string Msg) : base(Msg) { } }
     public class EClassNotFound : EFilerError { public EClassNotFound(string Msg) : base(Msg) { } }
     public class EFilerError : EStreamError { public EFilerError(string Msg) : base(Msg) { } }
@@ -24,7 +23,7 @@ namespace Borland.Vcl
     public static class ExceptionHelper
     {
         public static Exception Create(TClass Self, string Msg) =>
-            (Exception)Activator.CreateInstance(Self?.InstanceType ?? typeof(Exception), new object[] { Msg });
+            (Exception)Activator.CreateInstance(Self?.InstanceType() ?? typeof(Exception), new object[] { Msg });
         public static Exception CreateFmt(TClass Self, string Msg, params object[] Args) => Create(Self, Units.SysUtils.Format(Msg, Args));
         public static Exception CreateHelp(TClass Self, string Msg, int AHelpContext) => Create(Self, Msg);
         public static Exception CreateFmtHelp(TClass Self, string Msg, object[] Args, int AHelpContext) => CreateFmt(Self, Msg, Args);
@@ -225,7 +224,8 @@ namespace Borland.Vcl.Units
         }
         public static bool Supports(object Instance, RuntimeTypeHandle IID) => Supports(Instance, IID, out _);
         public static void Abort() => throw new EAbort(SysConst.SOperationAborted);
-        public static void Beep() { }
+        /// <summary>The speaker: writes a bell to the console.</summary>
+        public static void Beep() => Console.Out.Write('\a');
         public static int InterlockedIncrement(ref int I) => System.Threading.Interlocked.Increment(ref I);
 
         // ---- dates ----

@@ -14,6 +14,8 @@ namespace Borland.Vcl
         public int cx, cy;
         public TSize(int cx, int cy) { this.cx = cx; this.cy = cy; }
         public static TSize Create(int cx, int cy) => new TSize(cx, cy);
+        public int Width { get => cx; set => cx = value; }
+        public int Height { get => cy; set => cy = value; }
     }
 
     public struct TRect

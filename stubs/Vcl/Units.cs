@@ -1,0 +1,46 @@
+// Stand-in for the Borland units the parts name (with `using static` or by running their class
+// constructors) whose members they do not call, and for the small units SyncObjs, MMSystem and Mask.
+// Written from the callers in this project; not Borland's code.
+using System;
+using System.Threading;
+
+namespace Borland.Vcl
+{
+    /// <summary>A lock (unit SyncObjs).</summary>
+    public class TCriticalSection : MarshalByRefObject, IDisposable
+    {
+        readonly object gate = new object();
+        public void Enter() => Monitor.Enter(gate);
+        public void Leave() => Monitor.Exit(gate);
+        public void Acquire() => Enter();
+        public void Release() => Leave();
+        public void Free() => Dispose();
+        public void Dispose() { }
+    }
+    /// <summary>The error a masked or filtered edit raises (unit Mask).</summary>
+    public class EDBEditError : Exception { public EDBEditError(string Msg) : base(Msg) { } }
+}
+
+namespace Borland.Vcl.Units
+{
+    public class MMSystem
+    {
+        /// <summary>Milliseconds since the system started.</summary>
+        public static uint timeGetTime() => (uint)Environment.TickCount;
+    }
+    public class SyncObjs { }
+    public class Mask { }
+    public class Utils { }
+    public class StdCtrls { }
+    public class ExtCtrls { }
+    public class ComCtrls { }
+    public class Menus { }
+    public class ImgList { }
+    public class Buttons { }
+    public class CheckLst { }
+    public class Grids { }
+    public class ActnList { }
+    public class StdActns { }
+    public class Contnrs { }
+    public class Databinding { }
+}
