@@ -316,7 +316,7 @@ namespace Borland.Vcl
         }
         public virtual int IndexOfObject(object AObject)
         {
-            for (int i = 0; i < GetCount(); i++) if (GetObject(i) == AObject) return i;
+            for (int i = 0; i < GetCount(); i++) if (Equals(GetObject(i), AObject)) return i;
             return -1;
         }
         public bool Equals(TStrings Strings)

@@ -142,7 +142,9 @@ namespace Borland.Vcl
     public delegate void TTVChangingEvent(object Sender, TTreeNode Node, ref bool AllowChange);
     public delegate void TTVExpandedEvent(object Sender, TTreeNode Node);
     public delegate void TTVEditedEvent(object Sender, TTreeNode Node, ref string S);
-    public delegate int TTVCompareEvent(object Sender, TTreeNode Node1, TTreeNode Node2, int Data);
+    public delegate void TTVCompareEvent(object Sender, TTreeNode Node1, TTreeNode Node2, object Data, ref int Compare);
+    [Flags] public enum TCustomDrawState { cdsSelected = 1, cdsGrayed = 2, cdsDisabled = 4, cdsChecked = 8, cdsFocused = 16, cdsDefault = 32, cdsHot = 64, cdsMarked = 128, cdsIndeterminate = 256 }
+    public delegate void TTVCustomDrawItemEvent(TCustomTreeView Sender, TTreeNode Node, TCustomDrawState State, ref bool DefaultDraw);
 
     /// <summary>A node of a tree view: text, data, children.</summary>
     public class TTreeNode : TPersistentObject
@@ -290,6 +292,9 @@ namespace Borland.Vcl
         public TTVEditedEvent OnEdited { get; set; }
         public TTVChangedEvent OnDeletion { get; set; }
         public TTVCompareEvent OnCompare { get; set; }
+        public TTVCustomDrawItemEvent OnCustomDrawItem { get; set; }
+        readonly TControlCanvas FCanvas = new TControlCanvas();
+        public TCanvas Canvas => FCanvas;
         public bool ReadOnly { get; set; }
         public bool HideSelection { get; set; } = true;
         public bool ShowButtons { get; set; } = true;
@@ -321,7 +326,7 @@ namespace Borland.Vcl
         /// <summary>Sorts every level by text (OnCompare where set).</summary>
         public bool AlphaSort(bool ARecurse = true)
         {
-            Comparison<TTreeNode> cmp = (a, b) => OnCompare != null ? OnCompare(this, a, b, 0) : Units.SysUtils.AnsiCompareText(a.Text, b.Text);
+            Comparison<TTreeNode> cmp = (a, b) => { if (OnCompare == null) return Units.SysUtils.AnsiCompareText(a.Text, b.Text); int r = 0; OnCompare(this, a, b, 0, ref r); return r; };
             void Sort(List<TTreeNode> l) { var a = l.ToArray(); Array.Sort(a, cmp); l.Clear(); l.AddRange(a); if (ARecurse) foreach (var n in l) Sort(n.FChildren); }
             Sort(FItems.FRoots);
             return true;
@@ -335,17 +340,142 @@ namespace Borland.Vcl
         internal override void PaintWindow(TBitmap bmp)
         {
             base.PaintWindow(bmp);
-            var c = bmp.Canvas; c.Font = Font; int y = 0;
-            foreach (TTreeNode n in FItems)
+            FCanvas.Target = bmp;
+            try
             {
-                bool shown = true; for (var p = n.Parent; p != null; p = p.Parent) shown &= p.Expanded;
-                if (!shown) continue;
-                c.Brush.Color = n == FSelected ? TColor.clHighlight : Color;
-                c.Font.Color = n == FSelected ? TColor.clHighlightText : Font.Color;
-                c.TextOut(4 + n.Level * Indent, y, n.Text);
-                y += 16;
+                int y = 0;
+                foreach (TTreeNode n in FItems)
+                {
+                    bool shown = true; for (var p = n.Parent; p != null; p = p.Parent) shown &= p.Expanded;
+                    if (!shown) continue;
+                    FCanvas.Font = Font;
+                    FCanvas.Brush.Color = n == FSelected ? TColor.clHighlight : Color;
+                    FCanvas.Font.Color = n == FSelected ? TColor.clHighlightText : Font.Color;
+                    bool draw = true;
+                    OnCustomDrawItem?.Invoke(this, n, n == FSelected ? TCustomDrawState.cdsSelected : 0, ref draw);
+                    if (draw) FCanvas.TextOut(4 + n.Level * Indent, y, n.Text);
+                    y += 16;
+                }
             }
+            finally { FCanvas.Target = null; }
         }
     }
     public class TTreeView : TCustomTreeView { public TTreeView(Component AOwner) : base(AOwner) { } }
+
+    /// <summary>A panel of a status bar.</summary>
+    public class TStatusPanel : TCollectionItem
+    {
+        public TStatusPanel(TCollection Collection) : base(Collection) { }
+        string FText = "";
+        public string Text { get => FText; set { FText = value ?? ""; Changed(false); } }
+        public int Width { get; set; } = 50;
+        public TAlignment Alignment { get; set; }
+    }
+    public class TStatusPanels : TCollection
+    {
+        readonly TStatusBar FStatusBar;
+        public TStatusPanels(TStatusBar StatusBar) : base(typeof(TStatusPanel)) { FStatusBar = StatusBar; }
+        public new TStatusPanel this[int Index] => (TStatusPanel)get_Items(Index);
+        public new TStatusPanel get_Items(int Index) => (TStatusPanel)base.get_Items(Index);
+        public new TStatusPanel Add() => (TStatusPanel)base.Add();
+        protected internal override MarshalByRefObject GetOwner() => FStatusBar;
+    }
+    public class TStatusBar : TWinControl
+    {
+        readonly TStatusPanels FPanels;
+        public TStatusBar(Component AOwner) : base(AOwner) { FPanels = new TStatusPanels(this); Align = TAlign.alBottom; Height = 19; }
+        public TStatusPanels Panels { get => FPanels; set => FPanels.Assign(value); }
+        public bool SimplePanel { get; set; }
+        public string SimpleText { get; set; } = "";
+        public bool SizeGrip { get; set; } = true;
+        public bool AutoHint { get; set; }
+        internal override void PaintWindow(TBitmap bmp)
+        {
+            base.PaintWindow(bmp);
+            var c = bmp.Canvas; c.Font = Font; c.Brush.Style = TBrushStyle.bsClear;
+            if (SimplePanel) { c.TextOut(4, 3, SimpleText); return; }
+            int x = 0;
+            foreach (TStatusPanel p in FPanels) { c.TextOut(x + 4, 3, p.Text); x += p.Width; c.Pen.Color = TColor.clBtnShadow; c.MoveTo(x - 1, 1); c.LineTo(x - 1, Height - 1); }
+        }
+    }
+
+    public enum TToolButtonStyle { tbsButton, tbsCheck, tbsDropDown, tbsSeparator, tbsDivider }
+    public class TToolBar : TWinControl
+    {
+        public TToolBar(Component AOwner) : base(AOwner) { Align = TAlign.alTop; Height = 29; }
+        public TCustomImageList Images { get; set; }
+        public int ButtonHeight { get; set; } = 22;
+        public int ButtonWidth { get; set; } = 23;
+        public bool Flat { get; set; }
+        public bool ShowCaptions { get; set; }
+        public bool Wrapable { get; set; } = true;
+        public int ButtonCount { get { int n = 0; foreach (var c in Controls) if (c is TToolButton) n++; return n; } }
+        public TToolButton get_Buttons(int Index) { int n = 0; foreach (var c in Controls) if (c is TToolButton b && n++ == Index) return b; return null; }
+        protected internal override void AlignControls(TControl AControl, TRect Rect)
+        {
+            base.AlignControls(AControl, Rect);
+            int x = 0;
+            foreach (var c in Controls) if (c is TToolButton b && b.Visible) { b.SetBounds(x, 0, b.Style == TToolButtonStyle.tbsSeparator || b.Style == TToolButtonStyle.tbsDivider ? 8 : ButtonWidth, ButtonHeight); x += b.Width; }
+        }
+    }
+    public class TToolButton : TGraphicControl
+    {
+        public TToolButton(Component AOwner) : base(AOwner) { Width = 23; Height = 22; }
+        public TToolButtonStyle Style { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public bool Down { get; set; }
+        public bool Grouped { get; set; }
+        public bool AllowAllUp { get; set; }
+        public TPopupMenu DropdownMenu { get; set; }
+        public TMenuItem MenuItem { get; set; }
+        protected internal override void Click() { if (Style == TToolButtonStyle.tbsCheck) Down = !Down; base.Click(); }
+        protected internal override void Paint()
+        {
+            var images = (Parent as TToolBar)?.Images;
+            if (images != null && ImageIndex >= 0) images.Draw(Canvas, (Width - images.Width) / 2, (Height - images.Height) / 2, ImageIndex);
+        }
+    }
+
+    public enum THeaderSectionStyle { hsText, hsOwnerDraw }
+    public delegate void TSectionNotifyEvent(THeaderControl HeaderControl, THeaderSection Section);
+    public class THeaderSection : TCollectionItem
+    {
+        public THeaderSection(TCollection Collection) : base(Collection) { }
+        public string Text { get; set; } = "";
+        int FWidth = 50;
+        public int Width { get => FWidth; set { FWidth = value; ((Collection as THeaderSections)?.FHeader)?.SectionResized(this); } }
+        public int MinWidth { get; set; }
+        public int MaxWidth { get; set; } = 10000;
+        public TAlignment Alignment { get; set; }
+        public THeaderSectionStyle Style { get; set; }
+        public bool AllowClick { get; set; } = true;
+        public int Left { get { int x = 0; for (int i = 0; i < Index; i++) x += ((THeaderSection)Collection.get_Items(i)).Width; return x; } }
+        public int Right => Left + Width;
+    }
+    public class THeaderSections : TCollection
+    {
+        internal readonly THeaderControl FHeader;
+        public THeaderSections(THeaderControl HeaderControl) : base(typeof(THeaderSection)) { FHeader = HeaderControl; }
+        public new THeaderSection this[int Index] => (THeaderSection)get_Items(Index);
+        public new THeaderSection get_Items(int Index) => (THeaderSection)base.get_Items(Index);
+        public new THeaderSection Add() => (THeaderSection)base.Add();
+        protected internal override MarshalByRefObject GetOwner() => FHeader;
+    }
+    /// <summary>Column headers; a section's new width runs OnSectionResize.</summary>
+    public class THeaderControl : TWinControl
+    {
+        readonly THeaderSections FSections;
+        public THeaderControl(Component AOwner) : base(AOwner) { FSections = new THeaderSections(this); Align = TAlign.alTop; Height = 17; }
+        public THeaderSections Sections { get => FSections; set => FSections.Assign(value); }
+        public TSectionNotifyEvent OnSectionResize { get; set; }
+        public TSectionNotifyEvent OnSectionClick { get; set; }
+        public bool HotTrack { get; set; }
+        internal void SectionResized(THeaderSection Section) { if ((ComponentState & TComponentState.csLoading) == 0) OnSectionResize?.Invoke(this, Section); }
+        internal override void PaintWindow(TBitmap bmp)
+        {
+            base.PaintWindow(bmp);
+            var c = bmp.Canvas; c.Font = Font; c.Brush.Style = TBrushStyle.bsClear; c.Pen.Color = TColor.clBtnShadow;
+            foreach (THeaderSection s in FSections) { c.TextOut(s.Left + 4, 2, s.Text); c.MoveTo(s.Right - 1, 0); c.LineTo(s.Right - 1, Height); }
+        }
+    }
 }

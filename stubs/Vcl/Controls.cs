@@ -541,16 +541,6 @@ namespace Borland.Vcl
         public virtual void ReleaseHandle() => Visible = false;
     }
 
-    /// <summary>Runs OnTimer every Interval milliseconds while Enabled; headless, it does not tick by itself.</summary>
-    public class TTimer : TComponentBase
-    {
-        public TTimer(Component AOwner) : base(AOwner) { }
-        public bool Enabled { get; set; } = true;
-        public uint Interval { get; set; } = 1000;
-        public TNotifyEvent OnTimer { get; set; }
-        protected internal virtual void Timer() { if (Enabled) OnTimer?.Invoke(this); }
-    }
-
     /// <summary>The mouse: where it is.</summary>
     public class TMouse
     {

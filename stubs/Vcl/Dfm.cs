@@ -76,6 +76,7 @@ namespace Borland.Vcl
             readonly string s; int p;
             readonly Component root;
             readonly List<Component> loaded;
+            readonly List<Action> fixups = new List<Action>();
             public Reader(string text, Component root, List<Component> loaded) { s = text; this.root = root; this.loaded = loaded; }
 
             Exception Error(string msg)
@@ -105,8 +106,12 @@ namespace Borland.Vcl
             public void ReadRoot()
             {
                 if (!At("object") && !At("inherited") && !At("inline")) throw Error("object expected");
-                Ident(); Expect(':'); Ident();
+                string name = Ident(); Expect(':'); Ident();
+                if (TComponentHelper.GetName(root) == "")
+                    try { TComponentHelper.SetName(root, name); } catch (EComponentError) { }
                 ReadBody(root, root);
+                // references to components named later in the file
+                foreach (var f in fixups) f();
             }
             /// <summary>The properties and child objects of target, up to "end".</summary>
             void ReadBody(object target, Component parent)
@@ -162,8 +167,12 @@ namespace Borland.Vcl
                 if (c == '\'' || c == '#')
                 {
                     var sb = new StringBuilder();
+                    bool first = true;
                     while (true)
                     {
+                        // 'a'#13'b' joins; so does 'a' + 'b' across lines; a string on the next line is the next value
+                        if (!first && p < s.Length && s[p] != '\'' && s[p] != '#') { int q = p; if (Peek() != '+') { p = q; break; } }
+                        first = false;
                         c = Peek();
                         if (c == '\'') { p++; while (true) { if (s[p] == '\'') { if (p + 1 < s.Length && s[p + 1] == '\'') { sb.Append('\''); p += 2; continue; } p++; break; } sb.Append(s[p++]); } }
                         else if (c == '#') { p++; int b = p; while (p < s.Length && char.IsDigit(s[p])) p++; sb.Append((char)int.Parse(s.Substring(b, p - b))); }
@@ -242,7 +251,9 @@ namespace Borland.Vcl
                 }
                 if (value is List<object> list && typeof(TStrings).IsAssignableFrom(type)) { SetStrings((TStrings)get(), list); return; }
                 if (value == null) return;
-                set(Convert(value, type, target));
+                if (value is Ident_ && !type.IsValueType && type != typeof(string) && !typeof(Delegate).IsAssignableFrom(type))
+                    fixups.Add(() => set(Convert(value, type, target)));
+                else set(Convert(value, type, target));
             }
             /// <summary>What the Delphi IDE writes and the stand-in has no use for.</summary>
             static bool Ignorable(string name) =>

@@ -1,6 +1,6 @@
 // Stand-in for Borland's unit Dialogs (Borland.Vcl; routines in Borland.Vcl.Units.Dialogs): the message
 // and input dialogs are forms shown modally, so the host's modal hook plays the user there; the common
-// dialogs are headless: Execute returns true only when the host has set a file name.
+// dialogs are headless: Execute asks the host's dialog hook, which sets the file name (or cancels).
 // Written from the callers in this project; not Borland's code.
 using System;
 using System.ComponentModel;
@@ -11,6 +11,55 @@ namespace Borland.Vcl
     public enum TMsgDlgType { mtWarning, mtError, mtInformation, mtConfirmation, mtCustom }
     public enum TMsgDlgBtn { mbYes, mbNo, mbOK, mbCancel, mbAbort, mbRetry, mbIgnore, mbAll, mbNoToAll, mbYesToAll, mbHelp }
     [Flags] public enum TMsgDlgButtons : ushort { mbYes = 1, mbNo = 2, mbOK = 4, mbCancel = 8, mbAbort = 16, mbRetry = 32, mbIgnore = 64, mbAll = 128, mbNoToAll = 256, mbYesToAll = 512, mbHelp = 1024 }
+    public enum TFindOption { frDown, frFindNext, frHideMatchCase, frHideWholeWord, frHideUpDown, frMatchCase, frDisableMatchCase, frDisableUpDown, frDisableWholeWord, frReplace, frReplaceAll, frWholeWord, frShowHelp }
+
+    /// <summary>A common dialog: headless, Execute asks Application.DialogHook (the host answers and fills it in); without a hook the user cancels.</summary>
+    public class TCommonDialog : TComponentBase
+    {
+        public TCommonDialog(Component AOwner) : base(AOwner) { }
+        public int HelpContext { get; set; }
+        public TNotifyEvent OnShow { get; set; }
+        public TNotifyEvent OnClose { get; set; }
+        public virtual bool Execute()
+        {
+            OnShow?.Invoke(this);
+            bool r = Units.Forms.Application.DialogHook?.Invoke(this) ?? false;
+            OnClose?.Invoke(this);
+            return r;
+        }
+    }
+    public class TOpenDialog : TCommonDialog
+    {
+        public TOpenDialog(Component AOwner) : base(AOwner) { }
+        public string FileName { get; set; } = "";
+        public TStrings Files { get; } = new TStringList();
+        public string Filter { get; set; } = "";
+        public int FilterIndex { get; set; } = 1;
+        public string DefaultExt { get; set; } = "";
+        public string InitialDir { get; set; } = "";
+        public string Title { get; set; } = "";
+        public int Options { get; set; }
+    }
+    public class TSaveDialog : TOpenDialog { public TSaveDialog(Component AOwner) : base(AOwner) { } }
+    /// <summary>The find dialog: when the host answers yes, OnFind runs with FindText and Options.</summary>
+    public class TFindDialog : TCommonDialog
+    {
+        public TFindDialog(Component AOwner) : base(AOwner) { }
+        public string FindText { get; set; } = "";
+        public int Options { get; set; } = 1 << (int)TFindOption.frDown;
+        public TNotifyEvent OnFind { get; set; }
+        public override bool Execute() { bool r = base.Execute(); if (r) OnFind?.Invoke(this); return r; }
+        public void CloseDialog() { }
+    }
+    public class TPrintDialog : TCommonDialog
+    {
+        public TPrintDialog(Component AOwner) : base(AOwner) { }
+        public int Copies { get; set; } = 1;
+        public int FromPage { get; set; }
+        public int ToPage { get; set; }
+        public int Options { get; set; }
+    }
+    public class TPrinterSetupDialog : TCommonDialog { public TPrinterSetupDialog(Component AOwner) : base(AOwner) { } }
 }
 
 namespace Borland.Vcl.Units

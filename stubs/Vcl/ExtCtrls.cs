@@ -1,5 +1,5 @@
 // Stand-in for Borland's unit ExtCtrls (Borland.Vcl): panel, bevel, splitter, image, paint box, radio
-// group, headless and painted plainly. Written from the callers in this project; not Borland's code.
+// group, headless and painted plainly; the timer. Written from the callers in this project; not Borland's code.
 using System;
 using System.ComponentModel;
 using Borland.Delphi;
@@ -137,4 +137,14 @@ namespace Borland.Vcl
         }
     }
     public class TRadioGroup : TCustomRadioGroup { public TRadioGroup(Component AOwner) : base(AOwner) { } }
+    /// <summary>Runs OnTimer every Interval milliseconds while Enabled; headless, it does not tick by itself.</summary>
+    public class TTimer : TComponentBase
+    {
+        public TTimer(Component AOwner) : base(AOwner) { }
+        public bool Enabled { get; set; } = true;
+        public uint Interval { get; set; } = 1000;
+        public TNotifyEvent OnTimer { get; set; }
+        protected internal virtual void Timer() { if (Enabled) OnTimer?.Invoke(this); }
+    }
+
 }

@@ -131,8 +131,8 @@ namespace Borland.Vcl
         public void Release() => Free();
         /// <summary>
         /// ShowModal: shows the form (OnShow) and hands it to Application.ModalHook, where the host plays
-        /// the user until ModalResult is set; then OnClose, the form hides, and ModalResult comes back.
-        /// Without a hook, or when the hook sets no result, the user cancelled.
+        /// the user until ModalResult is set (OnCloseQuery may refuse it); then OnClose, the form hides, and
+        /// ModalResult comes back. Without a hook, or when the hook sets no result, the user cancelled.
         /// </summary>
         public virtual int ShowModal()
         {
@@ -141,7 +141,14 @@ namespace Borland.Vcl
             try
             {
                 Visible = true;
-                Units.Forms.Application.ModalHook?.Invoke(this);
+                var hook = Units.Forms.Application.ModalHook;
+                // a result OnCloseQuery refuses keeps the form open: the user gets one more turn
+                for (int turn = 0; turn < 2 && hook != null; turn++)
+                {
+                    hook(this);
+                    if (FModalResult == 0 || CloseQuery()) break;
+                    FModalResult = 0;
+                }
                 if (FModalResult == 0) FModalResult = Units.Controls.mrCancel;
                 var action = TCloseAction.caHide;
                 DoClose(ref action);
@@ -203,6 +210,8 @@ namespace Borland.Vcl
         public TApplication(Component AOwner) : base(AOwner) { }
         /// <summary>Where the host plays the user for a modal form (set controls, click buttons, set ModalResult).</summary>
         public Action<TCustomForm> ModalHook;
+        /// <summary>Where the host answers a common dialog (fills in FileName...); true is OK, false Cancel.</summary>
+        public Func<TCommonDialog, bool> DialogHook;
         public TNotifyEvent OnHint { get; set; }
         public TNotifyEvent OnIdle { get; set; }
         public string Hint { get => FHint; set { FHint = value ?? ""; OnHint?.Invoke(this); } }

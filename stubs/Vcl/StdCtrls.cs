@@ -98,6 +98,12 @@ namespace Borland.Vcl
             base.SetText(Value);
             if (FSelStart > Text.Length) FSelStart = Text.Length;
         }
+        /// <summary>WM_PASTE: the clipboard's text replaces the selection.</summary>
+        internal override void DefaultMessage(ref TMessage m)
+        {
+            if (m.Msg == Msg.WM_PASTE) { if (!ReadOnly) SelText = TEditAction.Clipboard; }
+            else base.DefaultMessage(ref m);
+        }
         internal override void PaintWindow(TBitmap bmp)
         {
             base.PaintWindow(bmp);
