@@ -12,7 +12,7 @@ namespace SolriRio.VCL.Controls {
     /// Filtering chooses whether a dropped key also beeps or raises an error.
     /// </summary>
     [TUnitName("SolriRio.VCL.Controls.GEdit")]
-    public class TGEdit : TEdit {
+    public partial class TGEdit : TEdit {
         internal string FFilterChars;
         internal TEditFiltering FFiltering;
         internal string FOldText;

@@ -13,7 +13,7 @@ namespace SolriRio.VCL.Controls {
     /// several widest items needs no full rescan.
     /// </summary>
     [TUnitName("SolriRio.VCL.Controls.GListBox")]
-    public class TGListBox : TListBox {
+    public partial class TGListBox : TListBox {
         internal bool FHorizontalScrollBar;
         internal int FNumItemsMaxWidth;
         internal int FItemsMaxWidth;

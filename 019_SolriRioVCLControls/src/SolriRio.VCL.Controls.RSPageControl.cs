@@ -6,7 +6,7 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 namespace SolriRio.VCL.Controls {
     [TUnitName("SolriRio.VCL.Controls.RSPageControl")]
-    public class TRSPageControl : TPageControl {
+    public partial class TRSPageControl : TPageControl {
         /// <summary>
         /// Runs the unit's class constructor before the type is used.
         /// </summary>

@@ -4,6 +4,7 @@ namespace SolriRio.VCL.Controls {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
         public partial class c: Borland.Vcl.TEdit.__nf879fcaef5ed11a2535ec8ac {
+            public static TGEdit.c j;
             /// <summary>
             /// Links this class reference to TGEdit, with the TEdit class reference as its parent.
             /// </summary>

@@ -4,6 +4,7 @@ namespace SolriRio.VCL.Controls {
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
         public partial class b: Borland.Vcl.TListBox.__nc9aa52b87b0ed6aa1569e71a {
+            public static TGListBox.b i;
             /// <summary>
             /// Sets TGListBox as the instance type and takes the TListBox class reference as its
             /// parent.

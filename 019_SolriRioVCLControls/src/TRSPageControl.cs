@@ -4,6 +4,7 @@ namespace SolriRio.VCL.Controls {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
         public partial class a: Borland.Vcl.TPageControl.__ne75938d8f0337acbf550edc5 {
+            public static TRSPageControl.a h;
             /// <summary>
             /// Ties this metaclass to TRSPageControl and chains it to the TPageControl metaclass,
             /// which it uses as its parent.
