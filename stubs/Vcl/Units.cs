@@ -1,5 +1,5 @@
-// Stand-in for the Borland units the parts name (with `using static` or by running their class
-// constructors) whose members they do not call, and for the small units SyncObjs, MMSystem and Mask.
+// Stand-in for the Borland units the parts name (with `using static`, `using` or by running their
+// class constructors) whose members they do not call, and for the small units SyncObjs and MMSystem.
 // Written from the callers in this project; not Borland's code.
 using System;
 using System.Threading;
@@ -43,4 +43,19 @@ namespace Borland.Vcl.Units
     public class StdActns { }
     public class Contnrs { }
     public class Databinding { }
+    public class Db { }
 }
+
+// Namespaces the parts name in `using` lines only.
+namespace Borland.Vcl.Design.DesignIntf { internal static class Unit { } }
+namespace Borland.Vcl.Design.ToolsApi { internal static class Unit { } }
+namespace Borland.Vcl.Design.Containers { internal static class Unit { } }
+namespace Borland.Vcl.Controls { internal static class Unit { } }
+namespace Borland.Vcl.Forms { internal static class Unit { } }
+namespace Borland.Vcl.Classes { internal static class Unit { } }
+namespace Borland.Vcl.SysUtils { internal static class Unit { } }
+namespace Borland.Vcl.Interop { internal static class Unit { } }
+namespace Borland.Vcl.XmlDoc { internal static class Unit { } }
+namespace Borland.Delphi.Runtime { internal static class Unit { } }
+namespace Borland.Delphi.Interop { internal static class Unit { } }
+namespace Borland.Delphi.Windows { internal static class Unit { } }
