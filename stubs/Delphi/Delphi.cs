@@ -173,7 +173,7 @@ namespace Borland.Delphi
     /// <summary>What every Delphi object can do (TObject's methods), for any .NET object.</summary>
     public static class TObjectHelper
     {
-        public static __na21253d601aa31a4612b438b ClassType(object Self)
+        public static __na21253d601aa31a4612b438b ClassType(this object Self)
         {
             if (Self is TClass c) return c as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(c.InstanceType());
             var m = TClass.Of(Self.GetType());

@@ -12,6 +12,7 @@ using Borland.Delphi;
 namespace Borland.Vcl
 {
     public enum TListNotification { lnAdded, lnExtracted, lnDeleted }
+    public enum TListAssignOp { laCopy, laAnd, laOr, laXor, laSrcUnique, laDestUnique }
     public enum TDuplicates { dupIgnore, dupAccept, dupError }
     public enum TCollectionNotification { cnAdded, cnExtracting, cnDeleting }
     public delegate int TListSortCompare(object Item1, object Item2);
@@ -124,7 +125,24 @@ namespace Borland.Vcl
         public TList Expand() { if (FList.Count == FList.Capacity) FList.Capacity = FList.Capacity + 16; return this; }
         public void Pack() { FList.RemoveAll(x => x == null); }
         public void Sort(TListSortCompare Compare) { Units.Classes.QuickSort(FList.Count, (a, b) => Compare(FList[a], FList[b]), (a, b) => Exchange(a, b)); }
-        public void Assign(TList ListA) { Clear(); foreach (var o in ListA.FList) Add(o); }
+        /// <summary>Assign: copy ListA (laCopy), or combine this list with ListA (or ListA with ListB) as sets.</summary>
+        public void Assign(TList ListA, TListAssignOp AOperator = TListAssignOp.laCopy, TList ListB = null)
+        {
+            var src = ListA;
+            if (ListB != null) { Assign(ListA); src = ListB; }
+            var a = new List<object>(FList); var b = src.FList;
+            switch (AOperator)
+            {
+                case TListAssignOp.laCopy: a = new List<object>(b); break;
+                case TListAssignOp.laAnd: a.RemoveAll(x => !b.Contains(x)); break;
+                case TListAssignOp.laOr: foreach (var x in b) if (!a.Contains(x)) a.Add(x); break;
+                case TListAssignOp.laXor: var both = a.FindAll(b.Contains); a.RemoveAll(both.Contains); foreach (var x in b) if (!both.Contains(x)) a.Add(x); break;
+                case TListAssignOp.laSrcUnique: a = b.FindAll(x => !FList.Contains(x)); break;
+                case TListAssignOp.laDestUnique: a.RemoveAll(b.Contains); break;
+            }
+            Clear();
+            foreach (var o in a) Add(o);
+        }
         public TListEnumerator GetEnumerator() => new TListEnumerator(this);
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         public void Free() => TObjectHelper.Free(this);
@@ -644,7 +662,7 @@ namespace Borland.Vcl
             }
             else base.Assign(Source);
         }
-        public MarshalByRefObject Owner => GetOwner();
+        public MarshalByRefObject Owner() => GetOwner();
         public override string GetNamePath()
         {
             var o = GetOwner();

@@ -363,6 +363,9 @@ namespace Borland.Vcl
         public TImeMode ImeMode { get; set; } = TImeMode.imDontCare;
         public string ImeName { get; set; } = "";
         public bool DoubleBuffered { get; set; }
+        readonly TBrush FBrush = new TBrush();
+        /// <summary>The brush the window is filled with: its colour is the control's.</summary>
+        public TBrush Brush { get { FBrush.Color = Color; return FBrush; } }
 
         internal void InsertControl(TControl AControl)
         {
@@ -556,6 +559,7 @@ namespace Borland.Vcl.Units
         public const int mrNone = 0, mrOk = 1, mrCancel = 2, mrAbort = 3, mrRetry = 4, mrIgnore = 5, mrYes = 6, mrNo = 7, mrAll = 8, mrNoToAll = 9, mrYesToAll = 10;
         public const TCursor crDefault = TCursor.crDefault, crHandPoint = TCursor.crHandPoint, crHourGlass = TCursor.crHourGlass, crHSplit = TCursor.crHSplit, crVSplit = TCursor.crVSplit, crCross = TCursor.crCross;
         public static readonly TMouse Mouse = new TMouse();
+        public static bool IsDragObject(object Sender) => Sender is TDragObject;
         /// <summary>The part of a hint after "|" (the whole hint when there is none).</summary>
         public static string GetLongHint(string Hint) { int i = (Hint ?? "").IndexOf('|'); return i < 0 ? Hint ?? "" : Hint.Substring(i + 1); }
         public static string GetShortHint(string Hint) { int i = (Hint ?? "").IndexOf('|'); return i < 0 ? Hint ?? "" : Hint.Substring(0, i); }

@@ -586,6 +586,8 @@ namespace Borland.Vcl.Units
         public static TColor clRed => TColor.clRed;
         public static TColor clBlue => TColor.clBlue;
         public static TColor clBtnFace => TColor.clBtnFace;
+        public static TColor clBtnHighlight => TColor.clBtnHighlight;
+        public static TColor clBtnShadow => TColor.clBtnShadow;
         public static TColor clWhite => TColor.clWhite;
 
         static readonly Dictionary<int, int> systemColors = new Dictionary<int, int>
