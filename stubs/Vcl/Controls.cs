@@ -180,7 +180,7 @@ namespace Borland.Vcl
         public bool stored_Enabled() => true;
         public TColor Color { get => FColor; set { if (FColor != value) { FColor = value; FParentColor = false; Perform(Msg.CM_COLORCHANGED, 0, 0); } } }
         public bool stored_Color() => !FParentColor;
-        public bool ParentColor { get => FParentColor; set { FParentColor = value; if (value && FParent != null) FColor = FParent.Color; } }
+        public bool ParentColor { get => FParentColor; set { FParentColor = value; if (value && FParent != null && FColor != FParent.Color) { FColor = FParent.Color; Perform(Msg.CM_COLORCHANGED, 0, 0); } } }
         public TFont Font { get => FFont; set => FFont.Assign(value); }
         public bool stored_Font() => !FParentFont;
         public bool ParentFont
@@ -367,12 +367,24 @@ namespace Borland.Vcl
         /// <summary>The brush the window is filled with: its colour is the control's.</summary>
         public TBrush Brush { get { FBrush.Color = Color; return FBrush; } }
 
+        /// <summary>A new font or colour goes on to the children that take their parent's.</summary>
+        public override void CMFontChanged(ref TMessage Message)
+        {
+            base.CMFontChanged(ref Message);
+            foreach (var c in FControls.ToArray())
+                if (c.ParentFont) { c.FSettingFont = true; try { c.Font.Assign(Font); } finally { c.FSettingFont = false; } }
+        }
+        public override void CMColorChanged(ref TMessage Message)
+        {
+            base.CMColorChanged(ref Message);
+            foreach (var c in FControls.ToArray()) if (c.ParentColor) c.ParentColor = true;
+        }
         internal void InsertControl(TControl AControl)
         {
             FControls.Add(AControl);
             AControl.FParent = this;
             if (AControl.ParentFont) { AControl.FSettingFont = true; try { AControl.Font.Assign(Font); } finally { AControl.FSettingFont = false; } }
-            if (AControl.ParentColor) AControl.Color = Color;
+            if (AControl.ParentColor) AControl.ParentColor = true;
             Realign();
         }
         internal void RemoveControl(TControl AControl)

@@ -134,7 +134,7 @@ namespace Borland.Vcl
                 if (c == null)
                 {
                     var t = FindType(cls, root.GetType().Assembly);
-                    c = (Component)Activator.CreateInstance(t, new object[] { root });
+                    c = Create(t, root);
                     TComponentHelper.Of(c).State |= TComponentState.csLoading;
                     if (!string.IsNullOrEmpty(name)) TComponentHelper.SetName(c, name);
                     loaded.Add(c);
@@ -143,6 +143,21 @@ namespace Borland.Vcl
                 var f = FindField(root.GetType(), name);
                 if (f != null && f.FieldType.IsInstanceOfType(c)) f.SetValue(root, c);
                 ReadBody(c, c);
+            }
+            /// <summary>The component made by its (AOwner) constructor; further optional parameters take their defaults.</summary>
+            static Component Create(Type t, Component owner)
+            {
+                foreach (var ctor in t.GetConstructors())
+                {
+                    var ps = ctor.GetParameters();
+                    if (ps.Length == 0 || !ps[0].ParameterType.IsInstanceOfType(owner) || ps.Skip(1).Any(x => !x.IsOptional)) continue;
+                    var args = new object[ps.Length];
+                    args[0] = owner;
+                    for (int i = 1; i < ps.Length; i++) args[i] = ps[i].DefaultValue is DBNull || ps[i].DefaultValue == Type.Missing ? null : ps[i].DefaultValue;
+                    try { return (Component)ctor.Invoke(args); }
+                    catch (TargetInvocationException e) { throw Virtuals.Rethrow(e.InnerException); }
+                }
+                throw new EClassNotFound("No constructor (AOwner) on " + t.Name);
             }
             Component FindIn(Component parent, string name) =>
                 TComponentHelper.FindComponent(root, name) ?? TComponentHelper.FindComponent(parent, name)
