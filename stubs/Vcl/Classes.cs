@@ -454,6 +454,7 @@ namespace Borland.Vcl
         }
         struct Item { public string S; public object O; }
         readonly List<Item> FList = new List<Item>();
+        int FCapacity;
         bool FSorted, FCaseSensitive;
         public TDuplicates Duplicates = TDuplicates.dupIgnore;
         public TNotifyEvent OnChange { get; set; }
@@ -477,9 +478,21 @@ namespace Borland.Vcl
             Check(Index); Changing(); FList[Index] = new Item { S = S, O = FList[Index].O }; Changed();
         }
         protected internal override void PutObject(int Index, object AObject) { Check(Index); Changing(); FList[Index] = new Item { S = FList[Index].S, O = AObject }; Changed(); }
-        protected internal override int GetCapacity() => FList.Capacity;
-        protected internal override void SetCapacity(int NewCapacity) { if (NewCapacity >= FList.Count) FList.Capacity = NewCapacity; }
-        protected internal virtual void InsertItem(int Index, string S, object AObject) { Changing(); FList.Insert(Index, new Item { S = S, O = AObject }); Changed(); }
+        protected internal override int GetCapacity() => FCapacity;
+        protected internal override void SetCapacity(int NewCapacity)
+        {
+            if (NewCapacity < FList.Count) throw new EStringListError(Units.SysUtils.Format(Units.RTLConsts.SListCapacityError, new object[] { NewCapacity }));
+            FCapacity = NewCapacity;
+        }
+        /// <summary>A full list grows through SetCapacity: by a quarter past 64 items, by 16 past 8, else by 4.</summary>
+        void Grow() => SetCapacity(FCapacity + (FCapacity > 64 ? FCapacity / 4 : FCapacity > 8 ? 16 : 4));
+        protected internal virtual void InsertItem(int Index, string S, object AObject)
+        {
+            Changing();
+            if (FList.Count == FCapacity) Grow();
+            FList.Insert(Index, new Item { S = S, O = AObject });
+            Changed();
+        }
 
         public override int Add(string S) => AddObject(S, null);
         public override int AddObject(string S, object AObject)
@@ -495,7 +508,7 @@ namespace Borland.Vcl
             InsertItem(i, S, AObject);
             return i;
         }
-        public override void Clear() { if (FList.Count == 0) return; Changing(); FList.Clear(); Changed(); }
+        public override void Clear() { if (FList.Count == 0) return; Changing(); FList.Clear(); SetCapacity(0); Changed(); }
         public override void Delete(int Index) { Check(Index); Changing(); FList.RemoveAt(Index); Changed(); }
         public override void Insert(int Index, string S)
         {

@@ -536,6 +536,7 @@ namespace Borland.Vcl
         public THintWindow(Component AOwner) : base(AOwner) { Color = TColor.clInfoBk; Visible = false; }
         public virtual void ActivateHint(TRect Rect, string AHint)
         {
+            HandleNeeded();
             Caption = AHint;
             BoundsRect = Rect;
             Visible = true;

@@ -1,7 +1,9 @@
 // Stand-in for Borland's unit ExtCtrls (Borland.Vcl): panel, bevel, splitter, image, paint box, radio
 // group, headless and painted plainly; the timer. Written from the callers in this project; not Borland's code.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using Borland.Delphi;
 
 namespace Borland.Vcl
@@ -137,14 +139,29 @@ namespace Borland.Vcl
         }
     }
     public class TRadioGroup : TCustomRadioGroup { public TRadioGroup(Component AOwner) : base(AOwner) { } }
-    /// <summary>Runs OnTimer every Interval milliseconds while Enabled; headless, it does not tick by itself.</summary>
+    /// <summary>Runs OnTimer every Interval milliseconds while Enabled: headless, timers run when the host lets the application process its messages.</summary>
     public class TTimer : TComponentBase
     {
-        public TTimer(Component AOwner) : base(AOwner) { }
-        public bool Enabled { get; set; } = true;
-        public uint Interval { get; set; } = 1000;
+        static readonly List<WeakReference> timers = new List<WeakReference>();
+        bool FEnabled = true;
+        uint FInterval = 1000;
+        int FStart = Environment.TickCount;
+        public TTimer(Component AOwner) : base(AOwner) { lock (timers) timers.Add(new WeakReference(this)); }
+        public bool Enabled { get => FEnabled; set { FEnabled = value; FStart = Environment.TickCount; } }
+        public uint Interval { get => FInterval; set { FInterval = value; FStart = Environment.TickCount; } }
         public TNotifyEvent OnTimer { get; set; }
         protected internal virtual void Timer() { if (Enabled) OnTimer?.Invoke(this); }
+        /// <summary>Runs every enabled timer whose Interval has passed (Application.ProcessMessages calls it).</summary>
+        internal static void RunDue()
+        {
+            TTimer[] due;
+            lock (timers)
+            {
+                timers.RemoveAll(w => !w.IsAlive);
+                due = timers.Select(w => w.Target as TTimer).Where(t => t != null && t.FEnabled && t.FInterval > 0 && unchecked(Environment.TickCount - t.FStart) >= t.FInterval).ToArray();
+            }
+            foreach (var t in due) { t.FStart = Environment.TickCount; t.Timer(); }
+        }
     }
 
 }

@@ -222,8 +222,9 @@ namespace Borland.Vcl
         public string ExeName => System.Reflection.Assembly.GetEntryAssembly()?.Location ?? "";
         public TForm MainForm { get; set; }
         public bool Terminated { get; private set; }
-        public void ProcessMessages() { }
-        public void HandleMessage() { }
+        /// <summary>Headless message loop: runs the timers that are due.</summary>
+        public void ProcessMessages() => TTimer.RunDue();
+        public void HandleMessage() => TTimer.RunDue();
         public void Terminate() => Terminated = true;
         public void CancelHint() { }
         public void HideHint() { }
