@@ -11,6 +11,7 @@ namespace SolriRio.Common {
     [ComVisible(false)]
     public class MetaTGCustomGraph : Borland.Delphi.__na21253d601aa31a4612b438b
     {
+        public static MetaTGCustomGraph hq;
         /// <summary>
         /// Creates the single metaclass instance in hq and then forces the graph class's static
         /// constructor to run, so that unit setup is done before anything is created through the
@@ -31,10 +32,10 @@ namespace SolriRio.Common {
         /// Factory used when a graph is created by class reference, for example while a form stream
         /// is loaded. AOwner becomes the owning component.
         /// </summary>
-        public virtual object CreateInstance(Component AOwner)
+        public override object __n44d8890f883820620ec58307(Component AOwner)
         {
             object result;
-            result = new TGCustomGraph(AOwner);
+            result = base.__n44d8890f883820620ec58307(AOwner);
             return result;
         }
 

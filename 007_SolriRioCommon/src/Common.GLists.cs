@@ -11,7 +11,7 @@ namespace SolriRio.Common
     /// Base for stack and queue lists; subclasses decide which end Pop and Top use.
     /// </summary>
     [TUnitName("SolriRio.Common.GLists")]
-    public abstract class TQOrderedList : TList
+    public abstract partial class TQOrderedList : TList
     {
         public abstract object Pop();
         

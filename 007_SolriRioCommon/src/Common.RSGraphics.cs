@@ -248,9 +248,9 @@ namespace SolriRio.Common
         /// </summary>
         public TSize GetSize()
         {
-            long dummy = checked((long) Math.Round(GetWidth()));
+            long dummy = checked((long) System.Math.Round(GetWidth()));
             int tempVar = checked((int) dummy);
-            long dummy1 = checked((long) Math.Round(GetHeight()));
+            long dummy1 = checked((long) System.Math.Round(GetHeight()));
             TSize Result =  TSize.Create(tempVar, checked((int) dummy1));
             return Result;
         }

@@ -10,7 +10,7 @@ namespace SolriRio.Common
     /// A string list whose Count can be capped; MaxCount of -1 means no cap.
     /// </summary>
     [TUnitName("SolriRio.Common.Structures")]
-    public class TMaxCountStrings : TStringList
+    public partial class TMaxCountStrings : TStringList
     {
         internal void SetMaxCount([In] int Value)
         {
@@ -23,7 +23,7 @@ namespace SolriRio.Common
             }
         }
         
-        protected override void SetCapacity(int NewCapacity)
+        protected internal override void SetCapacity(int NewCapacity)
         {
             // With a cap set, capacity is clamped to it; a request that cannot grow past the cap
             // means the list is full, so the add fails with SStringListFull instead of exceeding
@@ -62,7 +62,7 @@ namespace SolriRio.Common
     /// Most recently used file list, case-insensitive, holding four names by default.
     /// </summary>
     [TUnitName("SolriRio.Common.Structures")]
-    public class TRecentFiles : TMaxCountStrings
+    public partial class TRecentFiles : TMaxCountStrings
     {
         internal bool FPushAtEnd;
         
@@ -118,13 +118,14 @@ namespace SolriRio.Common
         /// </summary>
         public virtual string DeleteOldest()
         {
+            string Result = default(string);
             if (base.Count != 0) {
+                Result = get_Strings(PushAtEnd ? 0 : base.Count - 1);
                 if (PushAtEnd)
                     Delete(0);
                 else
                     Delete(base.Count - 1);
             }
-            string Result = default(string);
             return Result;
         }
         

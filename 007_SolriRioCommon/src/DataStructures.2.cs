@@ -714,14 +714,14 @@ namespace SolriRio.Common
         /// </summary>
         [CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class TPriorityQueueClass : THeap.THeapClass
+        public class TPriorityQueueClass : THeap.THeap_C
         {
             public static new TPriorityQueueClass Instance;
 
             public TPriorityQueueClass()
             {
                 FInstanceTypeHandle = typeof(TPriorityQueue).TypeHandle;
-                FClassParent = THeap.THeapClass.Instance;
+                FClassParent = THeap.THeap_C.Instance;
             }
 
             static TPriorityQueueClass()
@@ -967,14 +967,14 @@ namespace SolriRio.Common
         /// </summary>
         [CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class TIPriorityQueueClass : TIHeap.TIHeapClass
+        public class TIPriorityQueueClass : TIHeap.TIHeap_C
         {
             public static new TIPriorityQueueClass Instance;
 
             public TIPriorityQueueClass()
             {
                 FInstanceTypeHandle = typeof(TIPriorityQueue).TypeHandle;
-                FClassParent = TIHeap.TIHeapClass.Instance;
+                FClassParent = TIHeap.TIHeap_C.Instance;
             }
 
             static TIPriorityQueueClass()

@@ -52,6 +52,8 @@ using SolriRio.Common;
 namespace SolriRio.Common {
 	[TUnitNameAttribute("SolriRio.Common.DataStructures")]
 	public partial class THeapElement: _Object, ITPersistent {
+		internal int FIndex;
+		internal object FItem;
 		
 		/// <summary>
 		/// Index is the element's slot in the owning heap's list. Add sets it to the last position,
@@ -84,7 +86,7 @@ namespace SolriRio.Common {
 			// Clone creates the copy through the runtime class reference, so a subclass such as
 			// TIntHeapElement gets an instance of its own type. Assign then copies every field,
 			// including Index and any priority.
-			THeapElement Result = (ClassType() as THeapElementClass).Create_(Item) as THeapElement;
+			THeapElement Result = (ClassType() as THeapElementClass).Create(Item) as THeapElement;
 			Result.Assign(this);
 			return Result;
 		}
@@ -185,6 +187,7 @@ namespace SolriRio.Common {
 		
 		[ComVisible(false),CLSCompliant(false)]
 		public partial class THeapElementClass : TClass {
+			public static new THeapElementClass Instance;
 			/// <summary>
 			/// Instance is the shared class reference. TCustomHeap uses it by default as the
 			/// element factory.
@@ -199,7 +202,7 @@ namespace SolriRio.Common {
 			/// The factory method is virtual, so a heap created with a subclass reference builds
 			/// elements of that subclass in Add.
 			/// </summary>
-			public virtual new object Create_(object Item) {
+			public virtual new object Create(object Item) {
 				object Result = new THeapElement(Item);
 				return Result;
 			}
@@ -217,6 +220,7 @@ namespace SolriRio.Common {
 namespace SolriRio.Common {
 	[TUnitNameAttribute("SolriRio.Common.DataStructures")]
 	public partial class TIntHeapElement: THeapElement {
+		internal int FPriority;
 		
 		/// <summary>
 		/// The priority is copied only when both sides are TIntHeapElement. The base Assign then
@@ -262,13 +266,14 @@ namespace SolriRio.Common {
 
 		[ComVisible(false),CLSCompliant(false)]
 		public partial class TIntHeapElementClass: THeapElement.THeapElementClass {
+			public static new TIntHeapElementClass Instance;
 			public TIntHeapElementClass(): base() {FInstanceTypeHandle = typeof(TIntHeapElement).TypeHandle; FClassParent = THeapElement.THeapElementClass.Instance;}
 			static TIntHeapElementClass() {
 				Instance = new TIntHeapElementClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIntHeapElement).TypeHandle);
 			}
 			
-			public override object Create_(object Item) {
+			public override object Create(object Item) {
 				object Result = new TIntHeapElement(Item);
 				return Result;
 			}
@@ -277,7 +282,7 @@ namespace SolriRio.Common {
 			/// Used when a caller wants the priority set at construction time rather than the
 			/// -Int32.MaxValue default.
 			/// </summary>
-			public virtual object Create_(object Item, Int32 Priority) {
+			public virtual object Create(object Item, Int32 Priority) {
 				object Result = new TIntHeapElement(Item, Priority);
 				return Result;
 			}
@@ -291,6 +296,7 @@ namespace SolriRio.Common {
 namespace SolriRio.Common {
 	[TUnitNameAttribute("SolriRio.Common.DataStructures")]
 	public partial class TFloatHeapElement: THeapElement {
+		internal float FPriority;
 		
 		/// <summary>
 		/// The priority is copied only from another TFloatHeapElement. Item and Index always come
@@ -332,18 +338,19 @@ namespace SolriRio.Common {
 
 		[ComVisible(false),CLSCompliant(false)]
 		public partial class TFloatHeapElementClass: THeapElement.THeapElementClass {
+			public static new TFloatHeapElementClass Instance;
 			public TFloatHeapElementClass(): base() {FInstanceTypeHandle = typeof(TFloatHeapElement).TypeHandle; FClassParent = THeapElement.THeapElementClass.Instance;}
 			static TFloatHeapElementClass() {
 				Instance = new TFloatHeapElementClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TFloatHeapElement).TypeHandle);
 			}
 			
-			public override object Create_(object Item) {
+			public override object Create(object Item) {
 				object Result = new TFloatHeapElement(Item);
 				return Result;
 			}
 			
-			public virtual object Create_(object Item, Single Priority) {
+			public virtual object Create(object Item, Single Priority) {
 				object Result = new TFloatHeapElement(Item, Priority);
 				return Result;
 			}
@@ -357,6 +364,8 @@ namespace SolriRio.Common {
 namespace SolriRio.Common {
 	[TUnitNameAttribute("SolriRio.Common.DataStructures")]
 	public partial class TIHeapElement: _Object, ITPersistent {
+		internal int FIndex;
+		internal object FItem;
 		
 		protected internal Int32 Index {
 			get { Int32 Result = FIndex; return Result;}
@@ -490,13 +499,14 @@ namespace SolriRio.Common {
 		
 		[ComVisible(false),CLSCompliant(false)]
 		public partial class TIHeapElementClass : TClass {
+			public static new TIHeapElementClass Instance;
 			public TIHeapElementClass(): base() {FInstanceTypeHandle = typeof(TIHeapElement).TypeHandle;}
 			static TIHeapElementClass() {
 				Instance = new TIHeapElementClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIHeapElement).TypeHandle);
 			}
 			
-			public virtual new object Create_([IInterface] object Item) {
+			public virtual new object Create([IInterface] object Item) {
 				object Result = new TIHeapElement(Item);
 				return Result;
 			}
@@ -510,6 +520,15 @@ namespace SolriRio.Common {
 namespace SolriRio.Common {
 	[TUnitNameAttribute("SolriRio.Common.DataStructures")]
 	public abstract partial class TCustomHeap: _Object, IDisposable, ITPersistent {
+		protected bool Disposed_;
+		internal THeapElement.THeapElementClass FElementClass;
+		internal TObjectList FHeap;
+		internal THeapOrder FOrder;
+		protected internal abstract THeapElement PushUp(int Index);
+		protected internal abstract THeapElement PushDown(int Parent);
+		public abstract int IndexOf(object Item);
+		public abstract object Delete(int Index);
+		public abstract int ModifyPriority(THeapElement Index);
 		
 		/// <summary>
 		/// The cast with 'as' gives null instead of throwing when a slot holds something other than
@@ -590,7 +609,7 @@ namespace SolriRio.Common {
 		/// reference.
 		/// </summary>
 		public virtual THeapElement Add(object Item) {
-			THeapElement Result = ElementClass.Create_(Item) as THeapElement;
+			THeapElement Result = ElementClass.Create(Item) as THeapElement;
 			Heap.Add(Result);
 			// The index is set after the append, so it always equals the element's position
 			// (Count-1) before PushUp moves it.
@@ -769,18 +788,19 @@ namespace SolriRio.Common {
 		
 		[ComVisible(false),CLSCompliant(false)]
 		public partial class TCustomHeapClass : TClass {
+			public static new TCustomHeapClass Instance;
 			public TCustomHeapClass(): base() {FInstanceTypeHandle = typeof(TCustomHeap).TypeHandle;}
 			static TCustomHeapClass() {
 				Instance = new TCustomHeapClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomHeap).TypeHandle);
 			}
 			
-			public virtual new object Create_() {
+			public virtual new object Create() {
 				object Result = Activator.CreateInstance(typeof(TCustomHeap));
 				return Result;
 			}
 			
-			public virtual new object Create_(THeapElement.THeapElementClass ElementClass) {
+			public virtual new object Create(THeapElement.THeapElementClass ElementClass) {
 				object Result = Activator.CreateInstance(typeof(TCustomHeap), new object[] { ElementClass });
 				return Result;
 			}

@@ -8,19 +8,20 @@ namespace SolriRio.Common
     public partial class EGraphException : System.Exception
     {
         [CLSCompliant(false), ComVisible(false)]
-        public partial class cd : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            public static MetaClass ht;
             /// <summary>
             /// Graph exception descriptor. No parent descriptor is set because the base is
             /// System.Exception.
             /// </summary>
-            public cd()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(EGraphException).TypeHandle;
             }
-            static cd()
+            static MetaClass()
             {
-                ht = new EGraphException.cd();
+                ht = new EGraphException.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EGraphException).TypeHandle);
             }
             /// <summary>

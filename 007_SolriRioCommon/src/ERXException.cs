@@ -8,19 +8,20 @@ namespace SolriRio.Common
     public partial class ERXException : System.Exception
     {
         [CLSCompliant(false), ComVisible(false)]
-        public partial class bu : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            public static MetaClass hl;
             /// <summary>
             /// Regular-expression exception descriptor. It has no parent descriptor because the
             /// base is System.Exception.
             /// </summary>
-            public bu()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(ERXException).TypeHandle;
             }
-            static bu()
+            static MetaClass()
             {
-                hl = new ERXException.bu();
+                hl = new ERXException.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ERXException).TypeHandle);
             }
             /// <summary>

@@ -8,18 +8,19 @@ namespace SolriRio.Common
     public partial class ETreeException : System.Exception
     {
         [CLSCompliant(false), ComVisible(false)]
-        public partial class bc : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            public static MetaClass gt;
             /// <summary>
             /// Exception types derive from System.Exception, so no VCL parent descriptor is set.
             /// </summary>
-            public bc()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(ETreeException).TypeHandle;
             }
-            static bc()
+            static MetaClass()
             {
-                gt = new ETreeException.bc();
+                gt = new ETreeException.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ETreeException).TypeHandle);
             }
             /// <summary>

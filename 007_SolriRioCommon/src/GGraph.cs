@@ -10,6 +10,7 @@ namespace SolriRio.Common
 	#region Global Types 
 
 	public delegate void TNodeNotifyEvent(System.MarshalByRefObject Sender, TGGraphNode Node);
+	public delegate void TNodeCaptionEvent(System.MarshalByRefObject Sender, TGGraphNode Node, ref string NewCaption);
 
 	#endregion
 
@@ -20,6 +21,18 @@ namespace SolriRio.Common
 	[TUnitName("SolriRio.Common.GGraph")]
 	public partial class TGGraphNode : MarshalByRefObject, IDisposable, Borland.Vcl.__n529e580687b6b2426e710764
 	{
+		public TGGraphEdgesEnumerator GetEnumerator()
+		{
+			return new TGGraphEdgesEnumerator(Edges);
+		}
+		protected bool Disposed_;
+		internal string FCaption;
+		internal TList FEdges;
+		internal TGCustomGraph FGraph;
+		internal int FInDegree;
+		internal TNodeNotifyEvent FOnChange;
+		internal int FUpdateCount;
+		internal int FWorkTag;
 		#region Class TGGraphNode
 		internal int GetOutDegree()
 		{
@@ -282,7 +295,7 @@ namespace SolriRio.Common
 		{
 			TGGraphEdge Result;
 			// A node that is in no graph cannot create edges.
-			if (Graph == null) throw EGraphException.CreateFmt(EGraphException.cd.ht, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SUnconnectedNode"), new object[]{Caption});
+			if (Graph == null) throw EGraphException.CreateFmt(EGraphException.MetaClass.ht, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SUnconnectedNode"), new object[]{Caption});
 			Result = NewEdge(this, ANode);
 			return Result;
 		}
@@ -588,7 +601,7 @@ namespace SolriRio.Common
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGGraphNode).TypeHandle);
 			}
 
-			public virtual object Create(TGCustomGraph Graph)
+			public virtual object __n44d8890f883820620ec58307(TGCustomGraph Graph)
 			{
 				object Result;
 				Result = new TGGraphNode(Graph);

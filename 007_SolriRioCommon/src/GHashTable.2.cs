@@ -13,6 +13,12 @@ namespace SolriRio.Common
 	[Borland.Delphi.TUnitName ("SolriRio.Common.GHashTable")]
 	public class TGHashtable : TGCustomHashtable
 	{
+		/// <summary>
+		/// The newer build's constructor; the maximum capacity (47 by default) is not used by the table.
+		/// </summary>
+		public TGHashtable([In][DefaultParameterValue(101u)]uint NewCapacity, [In][DefaultParameterValue(0.75f)]float NewLoadFactor, [In][DefaultParameterValue(47u)]uint MaximumCapacity) : this(NewCapacity, NewLoadFactor)
+		{
+		}
 		internal System.Object GetItem (System.Object Key)
 		{
 			return GetValue (Key);
@@ -252,6 +258,12 @@ namespace SolriRio.Common
 	[Borland.Delphi.TUnitName ("SolriRio.Common.GHashTable")]
 	public class TGHashIntTable : TGHashtable
 	{
+		/// <summary>
+		/// The newer build's constructor; the maximum capacity (47 by default) is not used by the table.
+		/// </summary>
+		public TGHashIntTable([In][DefaultParameterValue(101u)]uint NewCapacity, [In][DefaultParameterValue(0.75f)]float NewLoadFactor, [In][DefaultParameterValue(47u)]uint MaximumCapacity) : this(NewCapacity, NewLoadFactor)
+		{
+		}
 
 		internal System.Object GetItem (System.Int32  Key)
 		{

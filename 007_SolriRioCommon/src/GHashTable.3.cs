@@ -8,18 +8,19 @@ namespace SolriRio.Common
     public partial class TGHashtableEnumerator : IIterator
     {
         [CLSCompliant(false), ComVisible(false)]
-        public partial class co : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
             /// <summary>
             /// Hashtable enumerator descriptor, with no parent descriptor.
             /// </summary>
-            public co()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TGHashtableEnumerator).TypeHandle;
             }
-            static co()
+            internal static MetaClass ie;
+            static MetaClass()
             {
-                ie = new TGHashtableEnumerator.co();
+                ie = new TGHashtableEnumerator.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGHashtableEnumerator).TypeHandle);
             }
             /// <summary>
@@ -36,18 +37,19 @@ namespace SolriRio.Common
     public partial class TGHashtableEntry
     {
         [CLSCompliant(false), ComVisible(false)]
-        public partial class cp : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
             /// <summary>
             /// Hashtable entry descriptor, with no parent descriptor.
             /// </summary>
-            public cp()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TGHashtableEntry).TypeHandle;
             }
-            static cp()
+            internal static MetaClass ig;
+            static MetaClass()
             {
-                ig = new TGHashtableEntry.cp();
+                ig = new TGHashtableEntry.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGHashtableEntry).TypeHandle);
             }
             /// <summary>
@@ -59,4 +61,17 @@ namespace SolriRio.Common
             }
         }
     } // end of TGHashtableEntry
+
+    public partial class EGHashtableError
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            internal static MetaClass ih = new EGHashtableError.MetaClass();
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(EGHashtableError).TypeHandle;
+            }
+        }
+    }
 } // end of namespace SolriRio.Common

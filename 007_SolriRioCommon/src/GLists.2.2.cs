@@ -15,6 +15,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class dr : dp
         {
+            public static dr jj;
             /// <summary>
             /// Describes TGPriorityStringQueue at run time: it records the instance type and links
             /// to the TGStringQueue descriptor as its parent class.
@@ -172,12 +173,20 @@ namespace SolriRio.Common
                 {
                     break;
                 }
+                P = N;
+                N = null;
             }
             ANode.Next = N;
             if (P != null)
             {
                 P.Next = ANode;
             }
+            else
+                this.Head = ANode;
+            if (N == null)
+                this.Tail = ANode;
+            this.FCount++;
+            this.Change();
             result = ANode;
             return result;
         }
@@ -212,6 +221,7 @@ namespace SolriRio.Common
             SolriRio.Common.TSQPriorityStringNode Node = default(SolriRio.Common.TSQPriorityStringNode);
             Node = this.NewNode() as SolriRio.Common.TSQPriorityStringNode;
             Node.Item = AnObject;
+            Node.Value = Value;
             Node.SetPriority(APriority);
             this.AddNode(Node);
             result = Node;
@@ -236,12 +246,35 @@ namespace SolriRio.Common
         }
     } // end of TGPriorityStringQueue
 
+    public partial class TGQueue
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public partial class dm : TGCustomLinkedList.MetaTGCustomLinkedList
+        {
+            internal static dm jf = new dm();
+            public dm() { FInstanceTypeHandle = typeof(TGQueue).TypeHandle; FClassParent = TGCustomLinkedList.MetaTGCustomLinkedList.Instance; }
+            public override object __n44d8890f883820620ec58307() { return new TGQueue(); }
+        }
+    }
+
+    public partial class TGStringQueue
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public partial class dp : TGQueue.dm
+        {
+            internal static dp jh = new dp();
+            public dp() { FInstanceTypeHandle = typeof(TGStringQueue).TypeHandle; FClassParent = TGQueue.dm.jf; }
+            public override object __n44d8890f883820620ec58307() { return new TGStringQueue(); }
+        }
+    }
+
     [TUnitNameAttribute("SolriRio.Common.GLists")]
     public partial class TGPriorityQueue : SolriRio.Common.TGQueue
     {
         [CLSCompliant(false), ComVisible(false)]
         public new partial class ds : dm
         {
+            public static ds jk;
             /// <summary>
             /// Describes TGPriorityQueue at run time, with the TGQueue descriptor as its parent
             /// class.

@@ -12,6 +12,7 @@ namespace SolriRio.Common
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.Common.GLists")]
 	public partial class TSQDoubleNode : SolriRio.Common.TSQNode
 	{
+		internal TSQDoubleNode FPrevious;
 		
 		/// <summary>
 		/// Returns null rather than throwing when the base Next is a plain TSQNode, because of the
@@ -70,6 +71,7 @@ namespace SolriRio.Common
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.Common.GLists")]
 	public partial class TSQStringNode : SolriRio.Common.TSQNode
 	{
+		internal string FValue;
 		/// <summary>
 		/// Copies the text before the base Assign so that both the string and the base node state
 		/// come from Source. A non-string Source leaves FValue unchanged.
@@ -111,6 +113,7 @@ namespace SolriRio.Common
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.Common.GLists")]
 	public partial class TSQPriorityNode : SolriRio.Common.TSQNode
 	{
+		internal int FPriority;
 		
 		/// <summary>
 		/// Priority is read-only from outside. Only code in this assembly or in subclasses can
@@ -143,6 +146,7 @@ namespace SolriRio.Common
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.Common.GLists")]
 	public partial class TSQPriorityStringNode : SolriRio.Common.TSQStringNode
 	{
+		internal int FPriority;
 		
 		protected internal void SetPriority(int Value)
 		{
@@ -463,7 +467,7 @@ namespace SolriRio.Common
 	/// the order by overriding AddNode.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.Common.GLists")]
-	public class TGQueue : SolriRio.Common.TGCustomLinkedList
+	public partial class TGQueue : SolriRio.Common.TGCustomLinkedList
 	{
 		
 		internal Object GetTop()
@@ -642,7 +646,7 @@ namespace SolriRio.Common
 	/// can be streamed as the "Strings" property.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.Common.GLists")]
-	public class TGStringQueue : SolriRio.Common.TGQueue
+	public partial class TGStringQueue : SolriRio.Common.TGQueue
 	{
 		
 		internal SolriRio.Common.TSQStringNode GetNext()
@@ -805,7 +809,7 @@ namespace SolriRio.Common
 			{
 				if (Borland.Vcl.Units.SysUtils.CompareText(Next.Value, Value) == 0)
 				{
-					Result = LastAccessedIndex;
+					Result = LastAccessedIndex - 1;
 					break;
 				}
 			}

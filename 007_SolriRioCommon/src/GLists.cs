@@ -9,6 +9,8 @@ namespace SolriRio.Common
     [TUnitName("SolriRio.Common.GLists")]
     public partial class TSQNode : System.MarshalByRefObject, IPersistent
     {
+        internal object FItem;
+        internal TSQNode FNext;
         static TSQNode()
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.Common.Units.GLists).TypeHandle);
@@ -18,6 +20,7 @@ namespace SolriRio.Common
         [System.Runtime.InteropServices.ComVisible(false)]
         public partial class MetaTSQNode : TClass
         {
+            public static new MetaTSQNode Instance;
             public MetaTSQNode()
             {
                 FInstanceTypeHandle = typeof(TSQNode).TypeHandle;
@@ -143,6 +146,18 @@ namespace SolriRio.Common
     [TUnitName("SolriRio.Common.GLists")]
     public partial class TGCustomLinkedList : System.MarshalByRefObject, System.IDisposable, IPersistent
     {
+        public TGCustomLinkedListEnumerator GetEnumerator()
+        {
+            return new TGCustomLinkedListEnumerator(this);
+        }
+        protected bool Disposed_;
+        internal int FCount;
+        internal TSQNode FHead;
+        internal int FLastAccessedIndex;
+        internal TSQNode FLastAccessedNode;
+        internal TNotifyEvent FOnChange;
+        internal TSQNode FTail;
+        internal int FUpdateCount;
         static TGCustomLinkedList()
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.Common.Units.GLists).TypeHandle);
@@ -152,6 +167,7 @@ namespace SolriRio.Common
         [System.Runtime.InteropServices.ComVisible(false)]
         public partial class MetaTGCustomLinkedList : TClass
         {
+            public static new MetaTGCustomLinkedList Instance;
             public MetaTGCustomLinkedList()
             {
                 FInstanceTypeHandle = typeof(TGCustomLinkedList).TypeHandle;

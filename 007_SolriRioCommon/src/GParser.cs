@@ -12,6 +12,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public partial class at : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            public static at gk;
             /// <summary>
             /// TGCustomParser has no VCL base, so no parent descriptor is set here.
             /// </summary>
@@ -40,6 +41,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class au : TGCustomParser.at
         {
+            public static au gl;
             /// <summary>
             /// TGParser descriptor, with the TGCustomParser descriptor gk as its parent.
             /// </summary>

@@ -11,6 +11,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class bl : __n1c0dd6dac780f440f92f6aac
         {
+            public static bl hc;
             /// <summary>
             /// TGBufferStream descriptor. TGTextStream uses hc as its parent.
             /// </summary>
@@ -41,6 +42,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class bm : TGBufferStream.bl
         {
+            public static bm hd;
             /// <summary>
             /// TGTextStream descriptor, with hc as its parent class.
             /// </summary>
@@ -62,7 +64,7 @@ namespace SolriRio.Common
             /// A second factory opens the text stream from a file name and mode rather than
             /// wrapping an existing stream.
             /// </summary>
-            public override object __n44d8890f883820620ec58307([In]string Filename, System.UInt16 Mode)
+            public virtual object __n44d8890f883820620ec58307([In]string Filename, System.UInt16 Mode)
             {
                 return new TGTextStream(Filename, Mode);
             }

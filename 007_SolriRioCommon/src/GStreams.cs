@@ -141,6 +141,7 @@ namespace SolriRio.Common
 		[CLSCompliant(false)]
 		public partial class bn : __na21253d601aa31a4612b438b
 		{
+			public static bn he;
 			public bn()
 			{
 				FInstanceTypeHandle = typeof(TBaseStreamTokenPersistent).TypeHandle;
@@ -163,6 +164,12 @@ namespace SolriRio.Common
 
 	public partial class TBaseStreamToken : TBaseStreamTokenPersistent, IBaseStreamToken, ICloneable
 	{
+		internal int FDataType;
+		internal int FLineNumber;
+		internal double FNumber;
+		internal object FTag;
+		internal string FText;
+		internal string FWhitespace;
 
 		/// <summary>
 		/// Accepts any object that supports IBaseStreamToken and compares it through the interface
@@ -461,6 +468,7 @@ namespace SolriRio.Common
 				SetWhitespace(value);
 			}
 		}
+		string IBaseStreamToken.Whitespace { get { return WhiteSpace; } set { WhiteSpace = value; } }
 
 		static TBaseStreamToken()
 		{
@@ -475,6 +483,7 @@ namespace SolriRio.Common
 		[CLSCompliant(false)]
 		public partial class bo : bn
 		{
+			public static bo hf;
 			public bo()
 			{
 				FInstanceTypeHandle = typeof(TBaseStreamToken).TypeHandle;
@@ -495,6 +504,7 @@ namespace SolriRio.Common
 			}
 		}
 
+		void ICloneable.AssignTo(MarshalByRefObject Dest) { AssignTo(Dest); }
 		protected internal override void AssignTo(MarshalByRefObject Dest)
 		{
 			base.AssignTo(Dest);
@@ -503,6 +513,7 @@ namespace SolriRio.Common
 
 	public partial class TBaseStreamTokenList : TIList, IBaseStreamTokenList, ICloneable
 	{
+		internal object FTag;
 		protected internal int GetValueCount()
 		{
 			int result = base.Count;
@@ -522,7 +533,7 @@ namespace SolriRio.Common
 		public virtual void Assign(MarshalByRefObject Source)
 		{
 			throw ExceptionHelper.CreateFmt(Borland.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), "Error assigning list",
-				new object[] { TGInterfaceList.ClassName((object)Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)this) as bp),
+				new object[] { TIFixedList.ClassName((object)Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)this) as bp),
 				TObjectHelper.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)Source)) });
 		}
 
@@ -851,6 +862,10 @@ namespace SolriRio.Common
 		{
 		}
 
+		public TBaseStreamTokenList([In] object[] Heap, [In] int Size) : base(Heap, Size)
+		{
+		}
+
 		public override void Clear()
 		{
 			base.Clear();
@@ -863,12 +878,13 @@ namespace SolriRio.Common
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class bp : bq
+		public partial class bp : bu
 		{
+			public static bp hg;
 			public bp()
 			{
 				FInstanceTypeHandle = typeof(TBaseStreamTokenList).TypeHandle;
-				FClassParent = TIList.bq.hh;
+				FClassParent = TIList.bu.ia;
 			}
 
 			static bp()
@@ -885,6 +901,7 @@ namespace SolriRio.Common
 			}
 		}
 
+		void ICloneable.AssignTo(MarshalByRefObject Dest) { AssignTo(Dest); }
 		protected internal override void AssignTo(MarshalByRefObject Dest)
 		{
 			base.AssignTo(Dest);

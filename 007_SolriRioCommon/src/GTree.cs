@@ -7,12 +7,23 @@ using Borland.Vcl.Units;
 
 namespace SolriRio.Common
 {
+    public delegate void TTreeIterator(TGCustomTreeNode ANode, object ATag);
     //****************************************************************
     // TGCustomTreeNode;
     //****************************************************************
     [Borland.Delphi.TUnitName("SolriRio.Common.GTree")]
     public abstract partial class TGCustomTreeNode : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.TPersistent
     {
+        protected bool Disposed_;
+        internal object FItem;
+        internal TGCustomTree FOwner;
+        public enum TCreateFlag : byte { False, idDestroyObject = False }
+        protected internal abstract TGCustomTreeNode GetChild(int Index);
+        protected internal abstract void SetChild(int Index, TGCustomTreeNode ANode);
+        protected internal abstract int GetChildCount();
+        public abstract TGCustomTreeNode AddChild(TGCustomTreeNode ANode);
+        public abstract void DeleteChild(TGCustomTreeNode Node);
+        public abstract TGCustomTreeNode InsertChild(int Index);
         protected internal virtual TGCustomTreeNode GetParent()
         {
             return Owner.GetParentNode(this);
@@ -203,6 +214,7 @@ namespace SolriRio.Common
         [System.Runtime.InteropServices.ComVisible(false)]
         public partial class TGCustomTreeNodeClass : Borland.Delphi.TClass 
         {
+            public static new TGCustomTreeNodeClass Instance;
             public TGCustomTreeNodeClass()
                 : base()
             {
@@ -290,7 +302,14 @@ namespace SolriRio.Common
     [Borland.Delphi.TUnitName("SolriRio.Common.GTree")]
     public partial class TGCustomTree : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.TPersistent
     {
-        internal void AddItem(TGCustomTreeNode ANode, int ATag)
+        protected bool Disposed_;
+        internal TGCustomTreeNode.TGCustomTreeNodeClass FNodeType;
+        internal TNotifyEvent FOnChange;
+        internal TNotifyEvent FOnChanging;
+        internal TGCustomTreeNode FRoot;
+        internal int FUpdateCount;
+        internal object MatchObject;
+        internal void AddItem(TGCustomTreeNode ANode, object ATag)
         {
             if ((object)ATag is TGCustomLinkedList)
             {
@@ -301,7 +320,7 @@ namespace SolriRio.Common
                 ((object)ATag as Borland.Vcl.TList).Add((object)ANode.Item);
             }
         }
-        internal void MatchChild(TGCustomTreeNode ANode, int ATag)
+        internal void MatchChild(TGCustomTreeNode ANode, object ATag)
         {
             // The node recorded is the one that has the target as a direct child, so FindNode
             // returns the parent of the given node, not the node itself; a root node has no such
@@ -315,7 +334,7 @@ namespace SolriRio.Common
                 Borland.Vcl.Units.SysUtils.Abort();
             }
         }
-        internal void MatchItem(TGCustomTreeNode ANode, int ATag)
+        internal void MatchItem(TGCustomTreeNode ANode, object ATag)
         {
             // The tag carries the item being searched for; a node matches when its item equals
             // that tag under object.Equals, and the first match in traversal order wins.
@@ -364,15 +383,15 @@ namespace SolriRio.Common
             if (Dest is TGCustomLinkedList)
             {
                 (Dest as TGCustomLinkedList).Clear();
-                // Traverse carries its context as an int tag, so the destination list is passed
+                // Traverse carries its context as its tag, so the destination list is passed
                 // through that tag; AddItem checks the tag's runtime type and only appends for a
                 // linked list or a TList, so any other tag adds nothing.
-                Traverse(Root, new TTreeIterator(AddItem), TTraversalOrder.toPreOrder, (int)(object)Dest);
+                Traverse(Root, new TTreeIterator(AddItem), TTraversalOrder.toPreOrder, Dest);
             }
             else if (Dest is Borland.Vcl.TList)
             {
                 (Dest as Borland.Vcl.TList).Clear();
-                Traverse(Root, new TTreeIterator(AddItem), TTraversalOrder.toPreOrder, (int)(object)Dest);
+                Traverse(Root, new TTreeIterator(AddItem), TTraversalOrder.toPreOrder, Dest);
             }
             else Borland.Vcl.TPersistentHelper.AssignTo(this, Dest);
         }
@@ -416,7 +435,7 @@ namespace SolriRio.Common
         /// In-order for general trees means the first child's subtree, then the node, then the
         /// remaining children; for a binary node that is left, node, right.
         /// </summary>
-        protected internal virtual void Infix([System.Runtime.InteropServices.In] TGCustomTreeNode CurrentNode, [System.Runtime.InteropServices.In] TTreeIterator Iterator, [System.Runtime.InteropServices.In] int ATag)
+        protected internal virtual void Infix([System.Runtime.InteropServices.In] TGCustomTreeNode CurrentNode, [System.Runtime.InteropServices.In] TTreeIterator Iterator, [System.Runtime.InteropServices.In] object ATag)
         {
             // Inorder travesal
             if (CurrentNode != null)
@@ -432,7 +451,7 @@ namespace SolriRio.Common
                     Infix(CurrentNode[I], Iterator, ATag);
             }
         }
-        protected internal void Prefix([System.Runtime.InteropServices.In] TGCustomTreeNode CurrentNode, [System.Runtime.InteropServices.In] TTreeIterator Iterator, [System.Runtime.InteropServices.In] int ATag)
+        protected internal void Prefix([System.Runtime.InteropServices.In] TGCustomTreeNode CurrentNode, [System.Runtime.InteropServices.In] TTreeIterator Iterator, [System.Runtime.InteropServices.In] object ATag)
         {
             // Preoder traversal
             if (CurrentNode != null)
@@ -444,7 +463,7 @@ namespace SolriRio.Common
                     Prefix(CurrentNode[I], Iterator, ATag);
             }
         }
-        protected internal void Postfix([System.Runtime.InteropServices.In] TGCustomTreeNode CurrentNode, [System.Runtime.InteropServices.In] TTreeIterator Iterator, [System.Runtime.InteropServices.In] int ATag)
+        protected internal void Postfix([System.Runtime.InteropServices.In] TGCustomTreeNode CurrentNode, [System.Runtime.InteropServices.In] TTreeIterator Iterator, [System.Runtime.InteropServices.In] object ATag)
         {
             if (CurrentNode != null)
             {
@@ -536,9 +555,8 @@ namespace SolriRio.Common
             TGCustomTreeNode Result = null;
             try
             {
-                // Item is cast to int to travel as the tag, so only values that convert to int can
-                // be searched for this way.
-                Traverse(CurrentNode, new TTreeIterator(MatchItem), TraversalOrder, (int)Item);
+                // Item travels as the tag.
+                Traverse(CurrentNode, new TTreeIterator(MatchItem), TraversalOrder, Item);
                 Result = null;
             }
             catch (Borland.Vcl.EAbort E)
@@ -559,7 +577,7 @@ namespace SolriRio.Common
             {
                 // The node goes through the int tag as well; if nothing in the subtree lists it as
                 // a child, the traversal ends without aborting and the result is null.
-                Traverse(CurrentNode, new TTreeIterator(MatchChild), TraversalOrder, (int)(object)Node);
+                Traverse(CurrentNode, new TTreeIterator(MatchChild), TraversalOrder, Node);
                 Result = null;
             }
             catch (Borland.Vcl.EAbort E)
@@ -588,7 +606,7 @@ namespace SolriRio.Common
             Result = (TGCustomTreeNode)(NodeType.Create(this) as TGCustomTreeNode);
             return Result;
         }
-        public virtual void Traverse([System.Runtime.InteropServices.In] TGCustomTreeNode CurrentNode, [System.Runtime.InteropServices.In] TTreeIterator Iterator, [System.Runtime.InteropServices.In] TTraversalOrder TraversalOrder, [System.Runtime.InteropServices.In] int ATag)
+        public virtual void Traverse([System.Runtime.InteropServices.In] TGCustomTreeNode CurrentNode, [System.Runtime.InteropServices.In] TTreeIterator Iterator, [System.Runtime.InteropServices.In] TTraversalOrder TraversalOrder, [System.Runtime.InteropServices.In] object ATag)
         {
             // A traversal order outside these three visits nothing.
             switch (TraversalOrder)
@@ -684,6 +702,7 @@ namespace SolriRio.Common
         [System.Runtime.InteropServices.ComVisible(false)]
         public partial class TGCustomTreeClass : Borland.Delphi.TClass 
         {
+            public static new TGCustomTreeClass Instance;
             public TGCustomTreeClass()
                 : base()
             {
@@ -767,6 +786,8 @@ namespace SolriRio.Common
     [Borland.Delphi.TUnitName("SolriRio.Common.GTree")]
     public partial class TGBinaryTreeNode : TGCustomTreeNode
     {
+        internal TGBinaryTreeNode FLeft;
+        internal TGBinaryTreeNode FRight;
         // methods
         internal TGBinaryTree GetBinaryOwner()
         {
@@ -963,6 +984,7 @@ namespace SolriRio.Common
         [System.Runtime.InteropServices.ComVisible(false)]
         public partial class TGBinaryTreeNodeClass : TGCustomTreeNode.TGCustomTreeNodeClass
         {
+            public static new TGBinaryTreeNodeClass Instance;
             public TGBinaryTreeNodeClass()
                 : base()
             {

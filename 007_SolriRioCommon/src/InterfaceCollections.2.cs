@@ -12,6 +12,8 @@ namespace SolriRio.Common
 	[Borland.Delphi.TUnitName("SolriRio.Common.InterfaceCollections")]
 	public partial class TStringsIterator: IStringIterator, IIterator, IObjectIterator
 	{
+		[CLSCompliant(false), ComVisible(false)]
+		public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b { public MetaClass() { FInstanceTypeHandle = typeof(TStringsIterator).TypeHandle; } }
 		/// <summary>
 		/// Position of the last element returned; -1 means before the first element, so the first
 		/// NextElement call reads index 0.

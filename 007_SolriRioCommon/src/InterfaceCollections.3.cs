@@ -14,6 +14,12 @@ namespace SolriRio.Common
 	public class TIStringHashTable : TGStringHashtable
 	{
 		/// <summary>
+		/// The newer build's constructor; the maximum capacity (47 by default) is not used by the table.
+		/// </summary>
+		public TIStringHashTable([In][DefaultParameterValue(101u)]uint NewCapacity, [In][DefaultParameterValue(0.75f)]float NewLoadFactor, [In][DefaultParameterValue(47u)]uint MaximumCapacity) : this(NewCapacity, NewLoadFactor)
+		{
+		}
+		/// <summary>
 		/// Indexer-style read by key; goes through GetValue, so an empty table or a missing key
 		/// raises EGHashtableError instead of returning null.
 		/// </summary>

@@ -803,6 +803,8 @@ namespace SolriRio.Common
 	[TUnitName("SolriRio.Common.InterfaceCollections")]
 	public partial class TInterfaceListIterator : IInterfaceIterator
 	{
+		[CLSCompliant(false), ComVisible(false)]
+		public class dd : Borland.Delphi.__na21253d601aa31a4612b438b { public dd() { FInstanceTypeHandle = typeof(TInterfaceListIterator).TypeHandle; } }
 		internal int FIndex;
 
 		internal object FList;
@@ -975,6 +977,8 @@ namespace SolriRio.Common
 	[TUnitName("SolriRio.Common.InterfaceCollections")]
 	public partial class TFreeListIterator : IIterator, IObjectIterator
 	{
+		[CLSCompliant(false), ComVisible(false)]
+		public class de : Borland.Delphi.__na21253d601aa31a4612b438b { public de() { FInstanceTypeHandle = typeof(TFreeListIterator).TypeHandle; } }
 		internal int FIndex;
 
 		internal TList FList;

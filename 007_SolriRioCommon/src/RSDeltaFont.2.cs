@@ -8,9 +8,26 @@ namespace SolriRio.Common
     [TUnitNameAttribute("SolriRio.Common.RSDeltaFont")]
     public partial class TRSCustomDeltaFont : Borland.Vcl.TFont
     {
+        /// <summary>
+        /// Deltas become the attributes in which this font differs from the original Font, the
+        /// counterpart of UpdateNonDelta.
+        /// </summary>
+        public virtual void UpdateDeltas(Borland.Vcl.TFont Font)
+        {
+            TDeltaAttributes D = 0;
+            if (((Style ^ Font.Style) & Borland.Vcl.TFontStyles.fsBold) != 0) D |= TDeltaAttributes.daBold;
+            if (((Style ^ Font.Style) & Borland.Vcl.TFontStyles.fsItalic) != 0) D |= TDeltaAttributes.daItalic;
+            if (((Style ^ Font.Style) & Borland.Vcl.TFontStyles.fsStrikeOut) != 0) D |= TDeltaAttributes.daStrikeOut;
+            if (((Style ^ Font.Style) & Borland.Vcl.TFontStyles.fsUnderline) != 0) D |= TDeltaAttributes.daUnderline;
+            if (Color != Font.Color) D |= TDeltaAttributes.daColor;
+            if (Name != Font.Name) D |= TDeltaAttributes.daFace;
+            if (Size != Font.Size) D |= TDeltaAttributes.daSize;
+            FDeltas = D;
+        }
         [CLSCompliant(false), ComVisible(false)]
         public new partial class az : __nb539674dc4bf9c96fa2d5bf7
         {
+            public static az gq;
             /// <summary>
             /// TRSCustomDeltaFont descriptor. TRSDeltaFont uses gq as its parent.
             /// </summary>
@@ -40,6 +57,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class ba : TRSCustomDeltaFont.az
         {
+            public static ba gr;
             /// <summary>
             /// TRSDeltaFont descriptor, with gq as its parent class.
             /// </summary>

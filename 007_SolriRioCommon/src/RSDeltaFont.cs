@@ -129,7 +129,7 @@ public partial class TRSCustomDeltaFont : Borland.Vcl.TFont {
   static TRSCustomDeltaFont() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.Common.Units.RSDeltaFont).TypeHandle);
 }
 [Borland.Delphi.TUnitNameAttribute("SolriRio.Common.RSDeltaFont")]
-public class TRSDeltaFont : TRSCustomDeltaFont {
+public partial class TRSDeltaFont : TRSCustomDeltaFont {
   [MethodImpl(MethodImplOptions.Synchronized)]
   public TFontEvent get_OnGetOriginalFont() => base.get_OnGetOriginalFont();
   [MethodImpl(MethodImplOptions.Synchronized)]

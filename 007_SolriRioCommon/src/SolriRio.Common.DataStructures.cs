@@ -9,6 +9,12 @@ namespace SolriRio.Common
 [TUnitNameAttribute("SolriRio.Common.DataStructures")]
 public partial class TPriorityList : TIntHeap
 {
+    internal int FCount;
+    internal bool FFreeIfNoPop;
+    internal int FLastIndex;
+    internal TQOrderedList FLastList;
+    internal int FLastListIndex;
+    internal TQOrderedList.ap FOrderedListClass;
     internal void SetLastIndex([System.Runtime.InteropServices.In] int Value)
     {
         FLastIndex = Value;
@@ -286,6 +292,7 @@ public partial class TPriorityList : TIntHeap
     /// sublists of sizes 2 and 3 and index 3, the walk gives 1 and then -2, so the item is at
     /// position 1 of the second sublist.
     /// </summary>
+    private struct j { public int Index; }
     private static object GetItemFromLists([System.Runtime.InteropServices.In] ref j frame, [System.Runtime.InteropServices.In] TPriorityList Self)
     {
         object result;
@@ -323,12 +330,13 @@ public partial class TPriorityList : TIntHeap
 
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [System.CLSCompliantAttribute(false)]
-    public partial class MetaTPriorityList : TIntHeap.ai
+    public partial class MetaTPriorityList : TIntHeap.TIntHeapClass
     {
+        public static MetaTPriorityList gg;
         public MetaTPriorityList()
         {
             FInstanceTypeHandle = typeof(TPriorityList).TypeHandle;
-            FClassParent = TIntHeap.ai.ga;
+            FClassParent = TIntHeap.TIntHeapClass.Instance;
         }
 
         static MetaTPriorityList()

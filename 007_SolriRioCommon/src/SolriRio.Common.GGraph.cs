@@ -11,6 +11,25 @@ namespace SolriRio.Common {
   public abstract partial class TGCustomGraph : Component,
       Borland.Vcl.__nee4b568280f14116b953c323, Borland.Vcl.__n529e580687b6b2426e710764
   {
+      internal bool FEnumeratingPaths;
+      internal TGGraphNode.TGGraphNodeClass FNodeClass;
+      internal bool FUpdatingNode;
+      internal bool FAcyclic;
+      internal bool FDirected;
+      internal bool FNeedAcyclicCheck;
+      internal int FNodeID;
+      internal TNodeNotifyEvent FOnAddNode;
+      internal TNotifyEvent FOnChange;
+      internal TNodeCaptionEvent FOnNodeCaptionChange;
+      internal TNodeNotifyEvent FOnNodeChange;
+      internal TNodeNotifyEvent FOnRemoveNode;
+      internal int FUpdateCount;
+      internal int FUpdateNodesCount;
+      protected internal abstract int GetNodeCount();
+      public abstract IIterator GetNodes();
+      public abstract TGGraphNode FindNode(string Caption);
+      public abstract TGGraphNode Extract(TGGraphNode Node);
+      public abstract void Clear();
       /// <summary>
       /// Runs the GGraph unit's class constructor first, so unit-level state such as resource
       /// strings is ready before any graph member uses it.
@@ -111,7 +130,7 @@ namespace SolriRio.Common {
             // The stored class name must be registered with FindClass and must be a node class.
             // The node is created with this graph as its owner.
             var Node = (Borland.Vcl.Units.Classes.FindClass(
-                    Reader.ReadString()) as TGGraphNode.bz).__n44d8890f883820620ec58307(this) as TGGraphNode;
+                    Reader.ReadString()) as TGGraphNode.TGGraphNodeClass).__n44d8890f883820620ec58307(this) as TGGraphNode;
             // NewNodes only maps load order to node instances for resolving edge indices. Freeing
             // the list in the finally block does not free the nodes.
             NewNodes.Add(Node);
@@ -127,7 +146,7 @@ namespace SolriRio.Common {
             string CN = Reader.ReadString();
             I = Reader.ReadInteger();
             int J = Reader.ReadInteger();
-            Edge = (Borland.Vcl.Units.Classes.FindClass(CN) as TGGraphEdge.bx).
+            Edge = (Borland.Vcl.Units.Classes.FindClass(CN) as TGGraphEdge.__Class).
                     __n44d8890f883820620ec58307(NewNodes[I] as TGGraphNode,
                     NewNodes[J] as TGGraphNode) as TGGraphEdge;
             Edge.ReadData(Reader);
@@ -159,7 +178,7 @@ namespace SolriRio.Common {
           while (Nodes.HasMoreElements())
           {
             Node = Nodes.NextElement() as TGGraphNode;
-            Writer.WriteString(TGGraphNode.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Node) as TGGraphNode.bz));
+            Writer.WriteString(TGGraphNode.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Node) as TGGraphNode.TGGraphNodeClass));
             Node.WriteData(Writer);
             Node.WorkTag = I;
             checked
@@ -187,7 +206,7 @@ namespace SolriRio.Common {
                 {
                     for (I = 0, J = Node.EdgeCount - 1; I <= J; I++)
                     {
-                        Writer.WriteString(TGGraphEdge.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Node[I]) as TGGraphEdge.bx));
+                        Writer.WriteString(TGGraphEdge.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Node[I]) as TGGraphEdge.__Class));
                         Writer.WriteInteger(Node[I].FromNode.WorkTag);
                         Writer.WriteInteger(Node[I].ToNode.WorkTag);
                         Node[I].WriteData(Writer);
@@ -201,7 +220,7 @@ namespace SolriRio.Common {
                     for (I = 0, K = Node.EdgeCount - 1; I <= K; I++)
                         if (Equals(Node[I].FromNode, Node))
                         {
-                            Writer.WriteString(TGGraphEdge.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Node[I]) as TGGraphEdge.bx));
+                            Writer.WriteString(TGGraphEdge.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Node[I]) as TGGraphEdge.__Class));
                             Writer.WriteInteger(Node[I].FromNode.WorkTag);
                             Writer.WriteInteger(Node[I].ToNode.WorkTag);
                             Node[I].WriteData(Writer);
@@ -365,11 +384,11 @@ namespace SolriRio.Common {
         }
       }
 
-      protected internal TGGraphNode.bz NodeClass
+      protected internal TGGraphNode.TGGraphNodeClass NodeClass
       {
           get
           {
-              TGGraphNode.bz result;
+              TGGraphNode.TGGraphNodeClass result;
               result = this.FNodeClass;
               return result;
           }
@@ -441,7 +460,7 @@ namespace SolriRio.Common {
                 while (SourceNodes.HasMoreElements())
                 {
                     SrcNode = SourceNodes.NextElement() as TGGraphNode;
-                    Node = (SrcNode.ClassType() as TGGraphNode.bz).__n44d8890f883820620ec58307(this) as TGGraphNode;
+                    Node = (SrcNode.ClassType() as TGGraphNode.TGGraphNodeClass).__n44d8890f883820620ec58307(this) as TGGraphNode;
                     Node.Assign(SrcNode);
                     SrcNode.WorkTag = K;
                     K = K + 1;
@@ -506,7 +525,7 @@ namespace SolriRio.Common {
       public TGCustomGraph(Component AOwner)
       {
           TComponentHelper.Create(this, AOwner);
-          this.FNodeClass = TGGraphNode.bz.hp;
+          this.FNodeClass = TGGraphNode.TGGraphNodeClass.Instance;
           this.NeedAcyclicCheck = true;
       }
 
@@ -596,6 +615,8 @@ namespace SolriRio.Common {
 
       public virtual void EndUpdateNodes()
       {
+          if (FUpdateNodesCount > 0)
+              FUpdateNodesCount = checked(FUpdateNodesCount - 1);
           var Nodes = GetNodes();
 
           while (Nodes.HasMoreElements())

@@ -9,7 +9,7 @@ namespace SolriRio.Common {
     /// raises EListError instead of returning null.
     /// </summary>
     [TUnitName("SolriRio.Common.GLists")]
-    public class TQQueue : TQOrderedList {
+    public partial class TQQueue : TQOrderedList {
         
         public override object Pop() {
             if ((this.Count == 0)) {

@@ -15,7 +15,7 @@ namespace SolriRio.Common {
     /// holds the unflushed bytes.
     /// </summary>
     [TUnitName("SolriRio.Common.GStreams")]
-    public class TGBufferStream : TStream, IDisposable {
+    public partial class TGBufferStream : TStream, IDisposable {
         
         internal TStream FStream;
         
@@ -390,7 +390,7 @@ namespace SolriRio.Common {
     /// include a space.
     /// </summary>
     [TUnitName("SolriRio.Common.GStreams")]
-    public class TGTextStream : TGBufferStream {
+    public partial class TGTextStream : TGBufferStream {
         
         internal bool FOwnStream;
         
@@ -613,12 +613,12 @@ namespace SolriRio.Common {
         }
         
         public TGTextStream PutSpace() {
-            this.Put(' ');
+            this.Put((AnsiChar)' ');
             return this;
         }
         
         public TGTextStream PutTab() {
-            this.Put('\t');
+            this.Put((AnsiChar)'\t');
             return this;
         }
         
@@ -626,8 +626,8 @@ namespace SolriRio.Common {
         /// Always writes CR LF, whatever the platform.
         /// </summary>
         public virtual TGTextStream PutEOL() {
-            this.Put('\r');
-            this.Put('\n');
+            this.Put((AnsiChar)'\r');
+            this.Put((AnsiChar)'\n');
             return this;
         }
         

@@ -21,6 +21,7 @@ namespace SolriRio.Common
     [CLSCompliant(false)]
     public new partial class TGBinaryTreeClass : TGCustomTree.TGCustomTreeClass
     {
+      public static TGBinaryTreeClass BinaryTreeClassInstance;
       /// <summary>
       /// Links this class reference to its instance type and to its parent class reference, so
       /// class-parent and inherits-from queries walk the same chain as the types.
@@ -28,7 +29,7 @@ namespace SolriRio.Common
       public TGBinaryTreeClass()
       {
         this.FInstanceTypeHandle = typeof(TGBinaryTree).TypeHandle;
-        this.FClassParent = TGCustomTree.TGCustomTreeClass.CustomTreeClassInstance;
+        this.FClassParent = TGCustomTree.TGCustomTreeClass.Instance;
       }
 
       /// <summary>
@@ -62,7 +63,7 @@ namespace SolriRio.Common
     /// ends that branch, so an empty tree invokes Iterator zero times. Nodes are cast to
     /// TGBinaryTreeNode, so a node of another type gives a null reference here.
     /// </summary>
-    protected internal override void Infix([In] TGCustomTreeNode CurrentNode, [In] TTreeIterator Iterator, [In] int ATag)
+    protected internal override void Infix([In] TGCustomTreeNode CurrentNode, [In] TTreeIterator Iterator, [In] object ATag)
     {
       if (CurrentNode != null)
       {
@@ -78,7 +79,7 @@ namespace SolriRio.Common
     {
       // Fixes the node class the base tree creates, so nodes made through the base NewNode are
       // TGBinaryTreeNode.
-      this.SetNodeType(TGBinaryTreeNode.TGBinaryTreeNodeClass.BinaryTreeNodeClassInstance);
+      this.SetNodeType(TGBinaryTreeNode.TGBinaryTreeNodeClass.Instance);
     }
 
     [Browsable(false)]
@@ -114,14 +115,17 @@ namespace SolriRio.Common
   [TUnitName("SolriRio.Common.GTree")]
   public partial class TGHeightBalancedTreeNode : TGBinaryTreeNode
   {
+    internal TBalanceFactor FBalanceFactor;
+    internal int FPriority;
     [ComVisible(false)]
     [CLSCompliant(false)]
     public new partial class TGHeightBalancedTreeNodeClass : TGBinaryTreeNode.TGBinaryTreeNodeClass
     {
+      public static TGHeightBalancedTreeNodeClass HeightBalancedTreeNodeClassInstance;
       public TGHeightBalancedTreeNodeClass()
       {
         this.FInstanceTypeHandle = typeof(TGHeightBalancedTreeNode).TypeHandle;
-        this.FClassParent = TGBinaryTreeNode.TGBinaryTreeNodeClass.BinaryTreeNodeClassInstance;
+        this.FClassParent = TGBinaryTreeNode.TGBinaryTreeNodeClass.Instance;
       }
 
       static TGHeightBalancedTreeNodeClass()
@@ -139,12 +143,12 @@ namespace SolriRio.Common
         return new TGHeightBalancedTreeNode(AOwner, Priority);
       }
 
-      public override object __n44d8890f883820620ec58307(TGCustomTree AOwner)
+      public override object Create(TGCustomTree AOwner)
       {
         return new TGHeightBalancedTreeNode(AOwner);
       }
 
-      public virtual object __nd56c6168f39f1440cdb45a91(TGCustomTree AOwner, object AItem, [In] [DefaultParameterValue(TGCustomTreeNode.TItemDisposition.idDestroyObject)] TGCustomTreeNode.TItemDisposition ADisposition)
+      public virtual object __nd56c6168f39f1440cdb45a91(TGCustomTree AOwner, object AItem, [In] [DefaultParameterValue(TGCustomTreeNode.TCreateFlag.idDestroyObject)] TGCustomTreeNode.TCreateFlag ADisposition)
       {
         return new TGHeightBalancedTreeNode(AOwner, AItem, ADisposition);
       }
@@ -288,7 +292,7 @@ namespace SolriRio.Common
     }
 
     [TIdentifier("CreateObject")]
-    public TGHeightBalancedTreeNode(TGCustomTree AOwner, object AItem, [In] [DefaultParameterValue(TGCustomTreeNode.TItemDisposition.idDestroyObject)] TGCustomTreeNode.TItemDisposition ADisposition)
+    public TGHeightBalancedTreeNode(TGCustomTree AOwner, object AItem, [In] [DefaultParameterValue(TGCustomTreeNode.TCreateFlag.idDestroyObject)] TGCustomTreeNode.TCreateFlag ADisposition)
       : base(AOwner, AItem, ADisposition)
     {
     }
@@ -305,10 +309,12 @@ namespace SolriRio.Common
   [TUnitName("SolriRio.Common.GTree")]
   public partial class TGHeightBalancedTree : TGBinaryTree
   {
+    internal TDuplicates FDuplicates;
     [ComVisible(false)]
     [CLSCompliant(false)]
     public new partial class TGHeightBalancedTreeClass : TGBinaryTree.TGBinaryTreeClass
     {
+      public static TGHeightBalancedTreeClass HeightBalancedTreeClassInstance;
       public TGHeightBalancedTreeClass()
       {
         this.FInstanceTypeHandle = typeof(TGHeightBalancedTree).TypeHandle;
@@ -595,29 +601,32 @@ namespace SolriRio.Common
 
     public void Delete(object Item, int Priority, TGHeightBalancedTreeNode ANode)
     {
-      TGHeightBalancedTreeNode TempNode, TempParent = default(TGHeightBalancedTreeNode);
-      if (object.Equals(ANode, Item) && ANode.Priority == Priority)
-        ANode = this.FindNode(ref TempParent, Priority, Item);
-      if (ANode != null)
+      TGHeightBalancedTreeNode TempParent = default(TGHeightBalancedTreeNode);
+      if (this.FindNode(ref TempParent, Priority, Item) == null)
+        return;
+      // The tree is built again from its other nodes, parents before children, through Add,
+      // which keeps it balanced.
+      var Items = new System.Collections.Generic.List<object>();
+      var Priorities = new System.Collections.Generic.List<int>();
+      this.Traverse(this.Root, (N, Tag) =>
       {
-        TempNode = this.Root;
-        do
+        var H = (TGHeightBalancedTreeNode)N;
+        if (H.Priority != Priority || !object.Equals(H.Item, Item))
         {
+          Items.Add(H.Item);
+          Priorities.Add(H.Priority);
         }
-        while (!object.Equals(TempNode, ANode));
-      }
-
-      ANode = this.FindNode(ref TempParent, Priority, Item);
-      if (ANode != null)
+      }, TTraversalOrder.toPreOrder, null);
+      this.BeginUpdate();
+      try
       {
-        if (ANode.Left == null)
-          ANode = ANode.Right;
-        else if (ANode.Right == null)
-          ANode = ANode.Left;
-        if (ANode.Priority < Priority)
-          this.Delete(Item, Priority, ANode.Right);
-        else if (ANode.Priority > Priority)
-          this.Delete(Item, Priority, ANode.Left);
+        this.Root = null;
+        for (int I = 0; I < Items.Count; I++)
+          this.Add(Items[I], Priorities[I]);
+      }
+      finally
+      {
+        this.EndUpdate();
       }
     }
 
@@ -701,14 +710,16 @@ namespace SolriRio.Common
   [TUnitName("SolriRio.Common.GTree")]
   public partial class TGTreeNode : TGCustomTreeNode
   {
+    internal Borland.Vcl.TList FChildren;
     [ComVisible(false)]
     [CLSCompliant(false)]
     public new partial class TGTreeNodeClass : TGCustomTreeNode.TGCustomTreeNodeClass
     {
+      public static TGTreeNodeClass TreeNodeClassInstance;
       public TGTreeNodeClass()
       {
         this.FInstanceTypeHandle = typeof(TGTreeNode).TypeHandle;
-        this.FClassParent = TGCustomTreeNode.TGCustomTreeNodeClass.CustomTreeNodeClassInstance;
+        this.FClassParent = TGCustomTreeNode.TGCustomTreeNodeClass.Instance;
       }
 
       static TGTreeNodeClass()
@@ -717,12 +728,12 @@ namespace SolriRio.Common
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGTreeNode).TypeHandle);
       }
 
-      public override object __n44d8890f883820620ec58307(TGCustomTree AOwner)
+      public override object Create(TGCustomTree AOwner)
       {
         return new TGTreeNode(AOwner);
       }
 
-      public virtual object __nd56c6168f39f1440cdb45a91(TGCustomTree AOwner, object AItem, [In] [DefaultParameterValue(TGCustomTreeNode.TItemDisposition.idDestroyObject)] TGCustomTreeNode.TItemDisposition ADisposition)
+      public virtual object __nd56c6168f39f1440cdb45a91(TGCustomTree AOwner, object AItem, [In] [DefaultParameterValue(TGCustomTreeNode.TCreateFlag.idDestroyObject)] TGCustomTreeNode.TCreateFlag ADisposition)
       {
         return new TGTreeNode(AOwner, AItem, ADisposition);
       }
@@ -889,9 +900,10 @@ namespace SolriRio.Common
     }
 
     [TIdentifier("CreateObject")]
-    public TGTreeNode(TGCustomTree AOwner, object AItem, [In] [DefaultParameterValue(TGCustomTreeNode.TItemDisposition.idDestroyObject)] TGCustomTreeNode.TItemDisposition ADisposition)
+    public TGTreeNode(TGCustomTree AOwner, object AItem, [In] [DefaultParameterValue(TGCustomTreeNode.TCreateFlag.idDestroyObject)] TGCustomTreeNode.TCreateFlag ADisposition)
       : base(AOwner, AItem, ADisposition)
     {
+      this.FChildren = new Borland.Vcl.TList();
     }
   }
 
@@ -907,10 +919,11 @@ namespace SolriRio.Common
     [CLSCompliant(false)]
     public new partial class TGTreeClass : TGCustomTree.TGCustomTreeClass
     {
+      public static TGTreeClass TreeClassInstance;
       public TGTreeClass()
       {
         this.FInstanceTypeHandle = typeof(TGTree).TypeHandle;
-        this.FClassParent = TGCustomTree.TGCustomTreeClass.CustomTreeClassInstance;
+        this.FClassParent = TGCustomTree.TGCustomTreeClass.Instance;
       }
 
       static TGTreeClass()

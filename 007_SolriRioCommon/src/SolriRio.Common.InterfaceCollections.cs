@@ -10,6 +10,27 @@ using SolriRio.Common.Units;
 namespace SolriRio.Common {
     [TUnitNameAttribute("SolriRio.Common.InterfaceCollections")]
     public partial class TIHashtableEnumerator : IInterfaceIterator, IIterator {
+        [return: IInterface]
+        public System.Object GetCurrent()
+        {
+            return CurrentElement();
+        }
+        public bool MoveNext()
+        {
+            // Advances through NextElement and discards the item. Current reads it back.
+            bool _result = HasMoreElements();
+            if (_result) NextElement();
+            return _result;
+        }
+        [System.ComponentModel.Browsable(false), IInterface]
+        public Object Current
+        {
+            [return: IInterface]
+            get { return GetCurrent(); }
+        }
+        internal TIHashTable FTable;
+        [CLSCompliant(false), ComVisible(false)]
+        public class cv : Borland.Delphi.__na21253d601aa31a4612b438b { public cv() { FInstanceTypeHandle = typeof(TIHashtableEnumerator).TypeHandle; } }
         internal int FIndex;
         internal TIHashtableEntry FEntry;
         internal int FCount;
@@ -236,6 +257,9 @@ namespace SolriRio.Common {
 
     [TUnitNameAttribute("SolriRio.Common.InterfaceCollections")]
     public partial class TIStringHashtableEnumerator : IInterfaceIterator, IStringIterator {
+        internal TIStringHashTable FTable;
+        [CLSCompliant(false), ComVisible(false)]
+        public class cz : Borland.Delphi.__na21253d601aa31a4612b438b { public cz() { FInstanceTypeHandle = typeof(TIStringHashtableEnumerator).TypeHandle; } }
         internal int FIndex;
         internal TIStringHashtableEntry FEntry;
         internal int FCount;

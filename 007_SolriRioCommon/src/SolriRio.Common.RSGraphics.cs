@@ -6,9 +6,12 @@ namespace SolriRio.Common
     [Borland.Delphi.TUnitName("SolriRio.Common.RSGraphics")]
     public partial class TRSCustomRect : System.MarshalByRefObject, Borland.Vcl.__n529e580687b6b2426e710764
 		{
+			internal Borland.Vcl.TRect FBoundsRect;
+			internal Borland.Vcl.TNotifyEvent FOnChange;
 			[System.CLSCompliantAttribute(false)]
 			[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 			public partial class MetaTRSCustomRect : Borland.Delphi.__na21253d601aa31a4612b438b {
+				public static MetaTRSCustomRect fp;
 				public MetaTRSCustomRect() {
 					FInstanceTypeHandle = typeof(TRSCustomRect).TypeHandle;
 				}
@@ -414,6 +417,7 @@ namespace SolriRio.Common
 			[System.CLSCompliantAttribute(false)]
 			[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 			public partial class MetaTRSObjectRect : SolriRio.Common.TRSCustomRect.MetaTRSCustomRect {
+				public static MetaTRSObjectRect fq;
 				public MetaTRSObjectRect() {
 					FInstanceTypeHandle = typeof(TRSObjectRect).TypeHandle;
 					FClassParent = SolriRio.Common.TRSCustomRect.MetaTRSCustomRect.fp;
@@ -512,6 +516,7 @@ namespace SolriRio.Common
 			[System.CLSCompliantAttribute(false)]
 			[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 			public partial class MetaTObjectSize : SolriRio.Common.TRSCustomRect.MetaTRSCustomRect {
+				public static MetaTObjectSize fr;
 				public MetaTObjectSize() {
 					FInstanceTypeHandle = typeof(TObjectSize).TypeHandle;
 					FClassParent = SolriRio.Common.TRSCustomRect.MetaTRSCustomRect.fp;

@@ -11,6 +11,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class o : __nc06299aa81f37dc9f40982cd
         {
+            public static o fi;
             /// <summary>
             /// Describes TSFCList at run time, with the TStringList descriptor as its parent class.
             /// </summary>
@@ -41,6 +42,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class p : SolriRio.Common.TSFCList.o
         {
+            public static p fj;
             /// <summary>
             /// TSFCFreeList descriptor, with the TSFCList descriptor fi as its parent.
             /// </summary>
@@ -70,6 +72,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class q : Borland.Vcl.TStrings.__ndff25befea2e956425b51f52
         {
+            public static q fk;
             /// <summary>
             /// TGStringList descriptor, parented to the TStrings descriptor.
             /// </summary>
@@ -99,6 +102,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class t : Borland.Vcl.TCollectionItem.__n60825413b35711fca7359582
         {
+            public static t fl;
             /// <summary>
             /// TGCollectionItem descriptor, parented to the TCollectionItem descriptor.
             /// </summary>
@@ -129,6 +133,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class v : Borland.Vcl.TStringList.__nc06299aa81f37dc9f40982cd
         {
+            public static v fn;
             /// <summary>
             /// TMaxCountStrings descriptor. TRecentFiles relies on fn as its parent.
             /// </summary>
@@ -155,6 +160,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class w : SolriRio.Common.TMaxCountStrings.v
         {
+            public static w fo;
             public w()
             {
                 FInstanceTypeHandle = typeof(TRecentFiles).TypeHandle;

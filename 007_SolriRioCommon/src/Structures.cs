@@ -16,7 +16,7 @@ namespace SolriRio.Common
 		/// it, and holds back change events while an update is in progress.
 		/// </summary>
 		[Borland.Delphi.TUnitName("SolriRio.Common.Structures")]
-		public class TSFCList : TStringList, IDisposable
+		public partial class TSFCList : TStringList, IDisposable
         {
 			protected internal bool Disposed_;
             internal bool FAssigning;
@@ -283,7 +283,7 @@ namespace SolriRio.Common
         /// 而后者将忽略这个步骤
         /// </summary>
 		[Borland.Delphi.TUnitName("SolriRio.Common.Structures")]
-		public class TSFCFreeList: TSFCList
+		public partial class TSFCFreeList: TSFCList
         {
             internal bool FFreeMembers;
 
@@ -420,7 +420,7 @@ namespace SolriRio.Common
 		/// StringOpsType, and it drives sorting, Find and, on unsorted lists, IndexOf.
 		/// </summary>
 		[Borland.Delphi.TUnitName("SolriRio.Common.Structures")]
-		public class TGStringList: TStrings, IDisposable
+		public partial class TGStringList: TStrings, IDisposable
 		{
             protected internal bool Disposed_;
             internal bool FUpdating;
@@ -1302,8 +1302,9 @@ namespace SolriRio.Common
 		#endregion
 
 		[Borland.Delphi.TUnitName("SolriRio.Common.Structures")]
-		public class TGCollectionItem : TCollectionItem
+		public partial class TGCollectionItem : TCollectionItem
         {
+            protected bool Disposed_;
             internal TList FNotifications;
 
             public TGCollectionItem(TCollection Collection) : base(Collection)

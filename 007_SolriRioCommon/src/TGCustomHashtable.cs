@@ -12,6 +12,26 @@ namespace SolriRio.Common
     [Borland.Delphi.TUnitName( "SolriRio.Common.GHashTable" )]
     public partial class TGCustomHashtable : System.MarshalByRefObject, IDisposable, TPersistent
     {
+        /// <summary>
+        /// The newer build's constructor; the maximum capacity (47 by default) is not used by the table.
+        /// </summary>
+        public TGCustomHashtable([In][DefaultParameterValue(101u)]uint NewCapacity, [In][DefaultParameterValue(0.75f)]float NewLoadFactor, [In][DefaultParameterValue(47u)]uint MaximumCapacity) : this(NewCapacity, NewLoadFactor)
+        {
+        }
+        protected bool Disposed_;
+        internal TGHashtableEntry FCachedEntry;
+        internal int FCachedHashIndex;
+        internal int FCachedIndex;
+        internal uint FCapacity;
+        internal int FCollisions;
+        internal int FCount;
+        internal TGHashtableEnumerator FEnumerator;
+        internal TGHashType FHashType;
+        internal float FLoadFactor;
+        internal TNotifyEvent FOnChange;
+        internal IHashTableOwner FOwner;
+        internal TGHashtableEntry[] FTable;
+        internal int FUpdating;
         internal bool IsEmpty()
         {
         return FCount == 0;
@@ -915,6 +935,8 @@ namespace SolriRio.Common
         [ComVisible(false)]
         public class cn : TClass
         {
+        internal static cn id => _cn;
+        internal static cn _ClassTypeInfo => _cn;
         static cn _cn;
         public cn()
         {

@@ -1,11 +1,17 @@
 namespace SolriRio.Common {
   using Borland.Delphi; using Borland.Vcl; using Borland.Vcl.Units; using SolriRio.Common.Units;
   using System; using System.Collections; using System.ComponentModel; using System.Reflection; using System.Runtime.CompilerServices;
-  using System.Runtime.InteropServices; using O = System.Object; using DelphiSystem = Borland.Delphi.Units.System;
+  using System.Runtime.InteropServices; using O = System.Object; using _TClass = Borland.Delphi.__na21253d601aa31a4612b438b; using DelphiSystem = Borland.Delphi.Units.System;
   [TUnitName("SolriRio.Common.InterfaceCollections")]
   public partial class TGInterfaceList : MarshalByRefObject, IDisposable, TPersistent {
+    public TGInterfaceListEnumerator GetEnumerator() => new TGInterfaceListEnumerator(this);
+    protected bool Disposed_;
+    internal int FCapacity;
+    internal int FCount;
+    internal ArrayList FList;
     [CLSCompliant(false), ComVisible(false)]
     public partial class MetaTGInterfaceList : _TClass {
+      public static new MetaTGInterfaceList Instance;
       public MetaTGInterfaceList() : base() {
         FInstanceTypeHandle = typeof(TGInterfaceList).TypeHandle;
       }

@@ -15,6 +15,12 @@ namespace SolriRio.Common
   [Borland.Delphi.TUnitName("SolriRio.Common.GGraph")]
   public class TGLabelGraph : TGCustomGraph, IDisposable
   {
+    public TGLabelGraphNodesEnumerator GetEnumerator()
+    {
+      return new TGLabelGraphNodesEnumerator(FNodes, true);
+    }
+    protected bool Disposed_;
+        internal TGStringHashtable FNodes;
     public TGLabelGraph(Component AOwner) : base(AOwner) 
     {
       // Node table starts with 101 buckets and a load factor of 0.75.
@@ -43,12 +49,13 @@ namespace SolriRio.Common
       
     [System.CLSCompliantAttribute(false)]
     [ComVisible(false)]
-    public class cl : TGCustomGraph.ca
+    public class cl : TGCustomGraph.MetaTGCustomGraph
     {
+      public static cl ib;
       public cl()
       {
         FInstanceTypeHandle = typeof(TGLabelGraph).TypeHandle;
-        FClassParent = TGCustomGraph.ca.hq;
+        FClassParent = TGCustomGraph.MetaTGCustomGraph.hq;
       }
       
       static cl() 

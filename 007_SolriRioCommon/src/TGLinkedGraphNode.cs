@@ -8,6 +8,8 @@ namespace SolriRio.Common
   [TUnitName("SolriRio.Common.GGraph")]
   public partial class TGLinkedGraphNode : TGGraphNode
   {
+    protected bool Disposed_;
+    internal TList FInEdges;
     protected internal override void AddingEdgeFrom(TGGraphNode ANode, TGGraphEdge AnEdge)
     {
       // Incoming edges are tracked only in directed graphs; in an undirected graph the base edge
@@ -66,12 +68,13 @@ namespace SolriRio.Common
 
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public class TGLinkedGraphNodeMeta : TGGraphNode.bz
+    public class TGLinkedGraphNodeMeta : TGGraphNode.TGGraphNodeClass
     {
+      public static TGLinkedGraphNodeMeta ia;
       public TGLinkedGraphNodeMeta()
       {
         this.FInstanceTypeHandle = typeof(TGLinkedGraphNode).TypeHandle;
-        this.FClassParent = TGGraphNode.bz.hp;
+        this.FClassParent = TGGraphNode.TGGraphNodeClass.Instance;
       }
 
       static TGLinkedGraphNodeMeta()

@@ -15,6 +15,12 @@ namespace SolriRio.Common
   [Borland.Delphi.TUnitName("SolriRio.Common.GHashTable")]
   public class TGStringHashtable : TGCustomHashtable
   {
+    /// <summary>
+    /// The newer build's constructor; the maximum capacity (47 by default) is not used by the table.
+    /// </summary>
+    public TGStringHashtable([In][DefaultParameterValue(101u)]uint NewCapacity, [In][DefaultParameterValue(0.75f)]float NewLoadFactor, [In][DefaultParameterValue(47u)]uint MaximumCapacity) : this(NewCapacity, NewLoadFactor)
+    {
+    }
     public TGStringHashtable([Optional, DefaultParameterValue(101u)] UInt32 NewCapacity, [Optional, DefaultParameterValue(0.75f)] Single NewLoadFactor) : base(NewCapacity, NewLoadFactor)
     {
     }
@@ -23,6 +29,7 @@ namespace SolriRio.Common
     [ComVisible(false)]
     public class cm : TGCustomHashtable.cn
     {
+      public static cm ic;
       public cm()
       {
         FInstanceTypeHandle = typeof(TGStringHashtable).TypeHandle;
@@ -35,7 +42,7 @@ namespace SolriRio.Common
         RuntimeHelpers.RunClassConstructor(typeof(TGStringHashtable).TypeHandle);
       }
       
-      public override Object __n44d8890f883820620ec58307([Optional, DefaultParameterValue(101u)] UInt32 NewCapacity, [Optional, DefaultParameterValue(0.75f)] Single NewLoadFactor)
+      public override Object Create([Optional, DefaultParameterValue(101u)] UInt32 NewCapacity, [Optional, DefaultParameterValue(0.75f)] Single NewLoadFactor)
       {
         return new TGStringHashtable(NewCapacity, NewLoadFactor);
       }

@@ -9,6 +9,7 @@ namespace SolriRio.Common
 	[TUnitName("SolriRio.Common.DataStructures")]
 	public partial class THeap : TCustomHeap
 	{
+		internal TCompareFunc FCompare;
 		/// <summary>
 		/// Sifts the element at Index toward the root until its parent no longer sorts after it
 		/// (increasing) or before it (decreasing), keeping each element's stored Index equal to its
@@ -181,12 +182,12 @@ namespace SolriRio.Common
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class THeap_C : TCustomHeap.TCustomHeap_C
+		public class THeap_C : TCustomHeap.TCustomHeapClass
 		{
 			public THeap_C() : base()
 			{
 				this.FInstanceTypeHandle = typeof(THeap).TypeHandle;
-				this.FClassParent = TCustomHeap.TCustomHeap_C.Instance;
+				this.FClassParent = TCustomHeap.TCustomHeapClass.Instance;
 			}
 
 			public override Object Create()
@@ -199,7 +200,7 @@ namespace SolriRio.Common
 				return new THeap(CompareFunc);
 			}
 
-			public virtual Object Create(THeapElement.TElementClass ElementClass)
+			public virtual Object Create(THeapElement.THeapElementClass ElementClass)
 			{
 				return new THeap(ElementClass);
 			}
@@ -311,7 +312,7 @@ namespace SolriRio.Common
 		{
 		}
 
-		public THeap(THeapElement.TElementClass ElementClass) : base(ElementClass)
+		public THeap(THeapElement.THeapElementClass ElementClass) : base(ElementClass)
 		{
 		}
 

@@ -5,6 +5,12 @@ namespace SolriRio.Common
   [Borland.Delphi.TUnitName("SolriRio.Common.InterfaceCollections")]
   public partial class TIFixedList : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
   {
+    public TIFixedListEnumerator GetEnumerator() => new TIFixedListEnumerator(this);
+    protected bool Disposed_;
+    internal int FCapacity;
+    internal int FCount;
+    internal object[] FList;
+    internal object[] FSpace = new object[25];
     /// <summary>
     /// Valid indexes are 0 to Count - 1. Slots between Count and Capacity are not readable.
     /// </summary>
@@ -126,6 +132,15 @@ namespace SolriRio.Common
     /// The list works directly in the caller's array and does not allocate its own storage. Size
     /// becomes the fixed capacity, so Heap must hold at least Size slots.
     /// </summary>
+    /// <summary>
+    /// Without a heap of its own the list keeps its items in FSpace.
+    /// </summary>
+    public TIFixedList() : this(null, 0)
+    {
+      FList = FSpace;
+      FCapacity = FSpace.Length;
+    }
+
     public TIFixedList([System.Runtime.InteropServices.In] object[] Heap, [System.Runtime.InteropServices.In] int Size) : base()
     {
       FSpace = new object[25];
@@ -478,17 +493,18 @@ namespace SolriRio.Common
     [System.CLSCompliant(false)]
     public partial class cw : Borland.Delphi.__na21253d601aa31a4612b438b
     {
+      public static cw _ClassTypeInfo;
       public cw() : base()
       {
         FInstanceTypeHandle = typeof(TIFixedList).TypeHandle;
       }
       
-      public virtual object vImplObject()
+      public virtual object __n44d8890f883820620ec58307()
       {
         return new TIFixedList();
       }
       
-      public virtual object vImplObject([System.Runtime.InteropServices.In] object[] Heap, [System.Runtime.InteropServices.In] int Size)
+      public virtual object __n44d8890f883820620ec58307([System.Runtime.InteropServices.In] object[] Heap, [System.Runtime.InteropServices.In] int Size)
       {
         return new TIFixedList(Heap, Size);
       }

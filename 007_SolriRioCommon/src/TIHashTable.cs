@@ -5,6 +5,16 @@ namespace SolriRio.Common
   [Borland.Delphi.TUnitName("SolriRio.Common.InterfaceCollections")]
   public partial class TIHashTable : TGCustomHashtable
   {
+    public TIHashtableEnumerator GetEnumerator()
+    {
+        return new TIHashtableEnumerator(this);
+    }
+    /// <summary>
+    /// The newer build's constructor; the maximum capacity (47 by default) is not used by the table.
+    /// </summary>
+    public TIHashTable([System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(101u)]uint NewCapacity, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(0.75f)]float NewLoadFactor, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(47u)]uint MaximumCapacity) : this(NewCapacity, NewLoadFactor)
+    {
+    }
     /// <summary>
     /// Key lookup behind the key indexer. It throws rather than returning null when the table is
     /// empty or the key is absent.
@@ -45,7 +55,7 @@ namespace SolriRio.Common
       Entry = FindEntry(Key);
       if (Entry == null)
       {
-        throw EGHashtableError.CreateFmt(EGHashtableError.cq.ih, 
+        throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.ih, 
           Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{(IntPtr) Key});
       }
       tempResult = ((TIHashtableEntry) Entry).Item;
@@ -216,7 +226,7 @@ namespace SolriRio.Common
         }
         while(TargetEntry != null);
       }
-      throw EGHashtableError.CreateFmt(EGHashtableError.cq.ih, 
+      throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.ih, 
         Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{(IntPtr) Key});
     }
     
@@ -379,6 +389,7 @@ namespace SolriRio.Common
     [System.CLSCompliant(false)]
     public partial class cu : TGCustomHashtable.cn
     {
+      public static cu _ClassTypeInfo;
       public cu() : base()
       {
         FInstanceTypeHandle = typeof(TIHashTable).TypeHandle;
@@ -388,7 +399,7 @@ namespace SolriRio.Common
       /// <summary>
       /// The defaults match the public constructor: capacity 101, load factor 0.75.
       /// </summary>
-      public override object vImplObject(
+      public override object Create(
         [System.Runtime.InteropServices.In(), System.Runtime.InteropServices.DefaultParameterValue(101u)] uint NewCapacity,
         [System.Runtime.InteropServices.In(), System.Runtime.InteropServices.DefaultParameterValue(0.75f)] float NewLoadFactor)
       {

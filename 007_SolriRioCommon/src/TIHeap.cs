@@ -11,6 +11,10 @@ namespace SolriRio.Common
 	[TUnitName("SolriRio.Common.DataStructures")]
 	public partial class TIHeap : MarshalByRefObject, IDisposable, TPersistent
 	{
+		internal TICompareFunc FCompare;
+		internal TIHeapElement.TIHeapElementClass FElementClass;
+		internal TObjectList FHeap;
+		internal THeapOrder FOrder;
 		internal TIHeapElement GetElement(int Index)
 		{
 			return FHeap[Index] as TIHeapElement;
@@ -170,7 +174,7 @@ namespace SolriRio.Common
 			}
 		}
 
-		protected internal TIHeapElement.TElementClass ElementClass
+		protected internal TIHeapElement.TIHeapElementClass ElementClass
 		{
 			get
 			{
@@ -236,7 +240,7 @@ namespace SolriRio.Common
 			}
 		}
 
-		public TIHeap(TIHeapElement.TElementClass ElementClass) : base()
+		public TIHeap(TIHeapElement.TIHeapElementClass ElementClass) : base()
 		{
 			TPersistentHelper.Create(this);
 			FHeap = new TObjectList();
@@ -250,7 +254,7 @@ namespace SolriRio.Common
 			FHeap = new TObjectList();
 			// This constructor uses the default element class. The ElementClass constructor leaves
 			// the comparison unset.
-			FElementClass = TIHeapElement.TElementClass.Instance;
+			FElementClass = TIHeapElement.TIHeapElementClass.Instance;
 			FCompare = CompareFunc;
 		}
 
@@ -445,7 +449,7 @@ namespace SolriRio.Common
 
 			public static TIHeap_C Instance;
 
-			public virtual Object Create(TIHeapElement.TElementClass ElementClass)
+			public virtual Object Create(TIHeapElement.TIHeapElementClass ElementClass)
 			{
 				return new TIHeap(ElementClass);
 			}

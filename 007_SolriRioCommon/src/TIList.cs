@@ -35,12 +35,13 @@ namespace SolriRio.Common
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class bq : TGInterfaceList.br
+		public partial class bq : TGInterfaceList.MetaTGInterfaceList
 		{
+			public static bq hh;
 			public bq()
 			{
 				FInstanceTypeHandle = typeof(TIList).TypeHandle;
-				FClassParent = TGInterfaceList.br.hi;
+				FClassParent = TGInterfaceList.MetaTGInterfaceList.Instance;
 			}
 
 			static bq()

@@ -13,6 +13,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class bb : __n0e4d4525bb9617f3d90c531d
         {
+            public static bb gs;
             /// <summary>
             /// TListCollection descriptor, parented to the TList descriptor.
             /// </summary>

@@ -5,7 +5,7 @@ using Borland.Vcl;
 
 namespace SolriRio.Common {
 [Borland.Delphi.TUnitNameAttribute("SolriRio.Common.ListColl")]
-public class TListCollection : Borland.Vcl.TList, System.IDisposable {
+public partial class TListCollection : Borland.Vcl.TList, System.IDisposable {
   // List Collection - Supporting memory management on TList components
 
   public virtual void Dispose() {

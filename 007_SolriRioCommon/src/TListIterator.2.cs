@@ -9,18 +9,19 @@ namespace SolriRio.Common
     public partial class TListIterator : IIterator, IObjectIterator
     {
         [CLSCompliant(false), ComVisible(false)]
-        public partial class cj : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            public static MetaClass hz;
             /// <summary>
             /// TListIterator descriptor. It has no VCL base, so no parent is set.
             /// </summary>
-            public cj()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TListIterator).TypeHandle;
             }
-            static cj()
+            static MetaClass()
             {
-                hz = new TListIterator.cj();
+                hz = new TListIterator.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TListIterator).TypeHandle);
             }
             /// <summary>

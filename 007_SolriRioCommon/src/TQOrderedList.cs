@@ -13,6 +13,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class ap : __n0e4d4525bb9617f3d90c531d
         {
+            public static ap gh;
             /// <summary>
             /// TQOrderedList descriptor. TQQueue uses gh as its parent, so this must initialise
             /// first.
@@ -32,7 +33,7 @@ namespace SolriRio.Common
             }
             public override object __n44d8890f883820620ec58307()
             {
-                return new TQOrderedList();
+                return base.__n44d8890f883820620ec58307();
             }
         }
     } // end of TQOrderedList

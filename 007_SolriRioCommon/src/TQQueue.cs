@@ -14,6 +14,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class bw : TQOrderedList.ap
         {
+            public static bw hn;
             /// <summary>
             /// TQQueue descriptor, parented to the TQOrderedList descriptor gh.
             /// </summary>

@@ -14,6 +14,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class ce : SolriRio.Common.TQQueue.bw
         {
+            public static ce hu;
             /// <summary>
             /// TQStack descriptor, with the TQQueue descriptor hn as its parent.
             /// </summary>

@@ -1,6 +1,6 @@
 namespace SolriRio.Common {
   [global::Borland.Delphi.TUnitNameAttribute("SolriRio.Common.GLists")]
-  public class TQStack : TQQueue {
+  public partial class TQStack : TQQueue {
     /// <summary>
     /// Removes and returns the last item, giving last-in-first-out order on top of the queue's
     /// list. An empty stack raises EListError with the SListEmpty message instead of returning

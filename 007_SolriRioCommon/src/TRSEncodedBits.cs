@@ -8,9 +8,24 @@ namespace SolriRio.Common
     [TUnitNameAttribute("SolriRio.Common.RSEncodedBits")]
     public partial class TRSEncodedBits : Borland.Vcl.TBits
     {
+        /// <summary>
+        /// The bits from Offset, eight to a character, low bits first, as Decode and Encode store
+        /// any other value.
+        /// </summary>
+        internal AnsiString GetAsString(int Offset, int Len)
+        {
+            return new AnsiString(Decode(Offset, Len, (Len + 7) / 8));
+        }
+
+        internal void SetAsString(int Offset, int Len, AnsiString Value)
+        {
+            Encode(Offset, Len, Value.Data);
+        }
+
         [CLSCompliant(false), ComVisible(false)]
         public new partial class aa : __n0cfe58c8a56b3e25b4682129
         {
+            public static aa fs;
             /// <summary>
             /// TRSEncodedBits descriptor, parented to the TBits descriptor.
             /// </summary>

@@ -12,6 +12,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class ay : __n217e352e9b8b2769e62aaf87
         {
+            public static ay gp;
             /// <summary>
             /// TRSHintWindow descriptor, parented to the THintWindow descriptor.
             /// </summary>

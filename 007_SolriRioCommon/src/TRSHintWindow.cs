@@ -7,7 +7,8 @@ using Borland.Vcl;
 
 namespace SolriRio.Common {
 [Borland.Delphi.TUnitNameAttribute("SolriRio.Common.RSHintWindow")]
-public class TRSHintWindow : Borland.Vcl.THintWindow {
+public partial class TRSHintWindow : Borland.Vcl.THintWindow {
+  protected bool Disposed_;
   /// <summary>
   /// Timer.Interval is unsigned; a value above int.MaxValue would turn negative when cast, so it is
   /// rejected rather than returned as a negative interval.

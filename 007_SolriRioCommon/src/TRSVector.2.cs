@@ -19,6 +19,11 @@ namespace SolriRio.Common
 	[TUnitName("SolriRio.Common.RSVector")]
 	public class TRSVector : TRSVectorPersistent, ILocation, IVector, ICloneable
 	{
+		internal TNotifyEvent FOnChange;
+		internal object FTag;
+		internal float FX;
+		internal float FY;
+		internal float FZ;
 		/// <summary>
 		/// Guard applied to every computed component so a vector never silently holds infinity or
 		/// NaN; plain SetX, SetY, SetZ and SetXYZ bypass it.
@@ -814,6 +819,7 @@ namespace SolriRio.Common
 			[param: Variant] set => FTag = value;
 		}
 
+        void ICloneable.AssignTo(MarshalByRefObject Dest) { AssignTo(Dest); }
         protected internal override void AssignTo(MarshalByRefObject Dest)
 		{
 			base.AssignTo(Dest);

@@ -12,6 +12,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public new partial class ax : __nd01518d1759c8f70be0f9878
         {
+            public static ax go;
             /// <summary>
             /// TRSVectorList descriptor, parented to the TInterfaceList descriptor.
             /// </summary>

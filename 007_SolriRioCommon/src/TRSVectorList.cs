@@ -8,7 +8,7 @@ using Borland.Vcl;
 namespace SolriRio.Common {
 
 [Borland.Delphi.TUnitNameAttribute("SolriRio.Common.RSVector")]
-public class TRSVectorList : Borland.Vcl.TInterfaceList, IVectorList {
+public partial class TRSVectorList : Borland.Vcl.TInterfaceList, IVectorList {
   protected internal IVector Get(int Index) => (IVector) base.Get(Index);
 
   protected internal void Put(int Index, [In]IVector Item) => base.Put(Index, Item);
@@ -89,6 +89,12 @@ public class TRSVectorList : Borland.Vcl.TInterfaceList, IVectorList {
   protected internal void SetCapacity(int NewCapacity) => base.SetCapacity(NewCapacity);
 
   protected internal void SetCount(int NewCount) => base.SetCount(NewCount);
+  IVector IVectorList.Get(int Index) => Get(Index);
+  void IVectorList.Put(int Index, IVector Item) => Put(Index, Item);
+  int IVectorList.GetCapacity() => GetCapacity();
+  int IVectorList.GetCount() => GetCount();
+  void IVectorList.SetCapacity(int NewCapacity) => SetCapacity(NewCapacity);
+  void IVectorList.SetCount(int NewCount) => SetCount(NewCount);
 
   public void Clear() => base.Clear();
 

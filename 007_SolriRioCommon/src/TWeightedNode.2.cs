@@ -13,6 +13,9 @@ namespace SolriRio.Common
     [TUnitName("SolriRio.Common.GGraph")]
     public partial class TWeightedNode : TGGraphNode
     {
+        protected bool Disposed_;
+        internal TStrings FShortestPath;
+        internal int FWeight;
         internal void SetWeight([TGraphWeight] Int32 Value)
         {
             // Change only fires when the value actually differs, so setting the same weight again
@@ -114,12 +117,13 @@ namespace SolriRio.Common
         }
 #region TWeightedNodeClass
         [CLSCompliant(false), ComVisible(false)]
-        public class TWeightedNodeClass : TGGraphNode.bz
+        public class TWeightedNodeClass : TGGraphNode.TGGraphNodeClass
         {
+            public static TWeightedNodeClass hr;
             public TWeightedNodeClass()
             {
                 FInstanceTypeHandle = typeof(TWeightedNode).TypeHandle;
-                FClassParent = TGGraphNode.bz.hp;
+                FClassParent = TGGraphNode.TGGraphNodeClass.Instance;
             }
 
             static TWeightedNodeClass()
@@ -170,6 +174,7 @@ namespace SolriRio.Common
     [TUnitName("SolriRio.Common.GGraph")]
     public partial class TWeightedEdge : TGGraphEdge
     {
+        internal int FWeight;
         internal void SetWeight([TGraphWeight] Int32 Value)
         {
             if (Value != Weight)
@@ -218,12 +223,13 @@ namespace SolriRio.Common
 
 #region TWeightedEdgeClass
         [CLSCompliant(false), ComVisible(false)]
-        public class TWeightedEdgeClass : TGGraphEdge.bx
+        public class TWeightedEdgeClass : TGGraphEdge.__Class
         {
+            public static TWeightedEdgeClass hs;
             public TWeightedEdgeClass()
             {
                 FInstanceTypeHandle = typeof(TWeightedEdge).TypeHandle;
-                FClassParent = TGGraphEdge.bx.ho;
+                FClassParent = TGGraphEdge.__Class.Instance;
             }
 
             static TWeightedEdgeClass()
@@ -262,6 +268,8 @@ namespace SolriRio.Common
     [TUnitName("SolriRio.Common.ActivityNetwork")]
     public partial class TAOEEvent : TWeightedNode
     {
+        internal int FEarliestEventTime;
+        internal int FLatestEventTime;
         protected internal override TGGraphEdge NewEdge(TGGraphNode NodeFrom, TGGraphNode NodeTo)
         {
             TGGraphEdge result = new TAOETask(NodeFrom, NodeTo);
@@ -298,6 +306,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public class TAOEEventClass : TWeightedNode.TWeightedNodeClass
         {
+            public static TAOEEventClass hv;
             public TAOEEventClass()
             {
                 FInstanceTypeHandle = typeof(TAOEEvent).TypeHandle;
@@ -350,6 +359,9 @@ namespace SolriRio.Common
     [TUnitName("SolriRio.Common.ActivityNetwork")]
     public partial class TAOETask : TWeightedEdge
     {
+        internal int FEarliestStartTime;
+        internal int FLatestStartTime;
+        internal string FName;
         internal Int32 GetCriticality()
         {
             // Slack is latest start minus earliest start. Example: 9 - 6 gives 3. Zero marks a
@@ -402,6 +414,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public class TAOETaskClass : TWeightedEdge.TWeightedEdgeClass
         {
+            public static TAOETaskClass hw;
             public TAOETaskClass()
             {
                 FInstanceTypeHandle = typeof(TAOETask).TypeHandle;
@@ -718,6 +731,7 @@ namespace SolriRio.Common
         /// matches only while both refer to the same list, as they do when called from
         /// GetEarliestCompletionTime.
         /// </summary>
+        private struct m { public TStrings Result; }
         private static void PruneSuccessors([In] ref m Frame, Int32 ParentIndex, [In] TAOEEvent Node, [In] TStrings Path)
         {
             Int32 Ctr;
@@ -750,6 +764,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public class TActivityNetworkClass : TGGraph.TGGraphClass
         {
+            public static TActivityNetworkClass hx;
             public TActivityNetworkClass()
             {
                 FInstanceTypeHandle = typeof(TActivityNetwork).TypeHandle;
@@ -786,6 +801,12 @@ namespace SolriRio.Common
     [TUnitName("SolriRio.Common.GGraph")]
     public partial class TGGraph : TGCustomGraph, IDisposable
     {
+        public TGGraphNodesEnumerator GetEnumerator()
+        {
+            return new TGGraphNodesEnumerator(FNodes);
+        }
+        protected bool Disposed_;
+                internal TObjectList FNodes;
         protected internal TObjectList Nodes
         {
             get
@@ -937,12 +958,13 @@ namespace SolriRio.Common
         }
 #region TGGraphClass
         [CLSCompliant(false), ComVisible(false)]
-        public class TGGraphClass : TGCustomGraph.ca
+        public class TGGraphClass : TGCustomGraph.MetaTGCustomGraph
         {
+            public static TGGraphClass hy;
             public TGGraphClass()
             {
                 FInstanceTypeHandle = typeof(TGGraph).TypeHandle;
-                FClassParent = TGCustomGraph.ca.hq;
+                FClassParent = TGCustomGraph.MetaTGCustomGraph.hq;
             }
 
             static TGGraphClass()

@@ -224,6 +224,45 @@ namespace SolriRio.Common
     ssSquare = 9,
     ssCircle = 10,
     ssRoundSquare = 11,
+    ss3DRectangle,
+    ss3DEllipse,
+    ss3DImage,
+    ss3DDiamond,
+    ss3DLeftTriangle,
+    ss3DRightTriangle,
+    ss3DUpTriangle,
+    ss3DDownTriangle,
+    ss3DRoundRect,
+    ss3DSquare,
+    ss3DCircle,
+    ss3DRoundSquare
+  }
+
+  [Flags]
+  public enum TRSShapeStyles : uint
+  {
+    ssRectangle = 1, ssEllipse = 2, ssImage = 4, ssDiamond = 8, ssLeftTriangle = 16, ssRightTriangle = 32,
+    ssUpTriangle = 64, ssDownTriangle = 128, ssRoundRect = 256, ssSquare = 512, ssCircle = 1024, ssRoundSquare = 2048,
+    ss3DRectangle = 4096, ss3DEllipse = 8192, ss3DImage = 16384, ss3DDiamond = 32768, ss3DLeftTriangle = 65536,
+    ss3DRightTriangle = 131072, ss3DUpTriangle = 262144, ss3DDownTriangle = 524288, ss3DRoundRect = 1048576,
+    ss3DSquare = 2097152, ss3DCircle = 4194304, ss3DRoundSquare = 8388608
+  }
+
+  public enum TCompareStringsOption : byte
+  {
+    csoStartsWith, csoEndsWith, csoContains, csoEquals
+  }
+
+  public delegate bool TCompareStringsFunction(string ASubText, string AText);
+
+  public enum TSortOrder : byte
+  {
+    soAscending, soDescending
+  }
+
+  public enum TConnectionPoint : byte
+  {
+    cpTop, cpTopRight, cpRight, cpBottomRight, cpBottom, cpBottomLeft, cpLeft, cpTopLeft
   }
 
   public enum TRegExMatchType : byte

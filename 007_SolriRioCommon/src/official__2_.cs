@@ -9,6 +9,9 @@ namespace SolriRio.Common
 {
     public partial class TGGraphEdge : MarshalByRefObject, IDisposable, IPersistent
     {
+    protected bool Disposed_;
+    internal TGGraphNode FFromNode;
+    internal TGGraphNode FToNode;
 
     public TGGraphEdge(TGGraphNode NodeFrom, TGGraphNode NodeTo) : base ()
     { 
@@ -240,7 +243,7 @@ namespace SolriRio.Common
     
 
     [ComVisible(false), CLSCompliant(false)]
-    public class __Class : TClass
+    public class __Class : Borland.Delphi.__na21253d601aa31a4612b438b
     {
 
       internal static TGGraphEdge.__Class Instance;
@@ -258,7 +261,7 @@ namespace SolriRio.Common
       }
      
 
-      public virtual object Create(TGGraphNode NodeFrom, TGGraphNode NodeTo)
+      public virtual object __n44d8890f883820620ec58307(TGGraphNode NodeFrom, TGGraphNode NodeTo)
       {
       object Result;
         Result = new TGGraphEdge(NodeFrom,NodeTo);

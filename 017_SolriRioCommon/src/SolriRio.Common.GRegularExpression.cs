@@ -12,7 +12,7 @@ namespace SolriRio.Common
     using System.Reflection;
 
     [TUnitName("SolriRio.Common.GRegularExpression")]
-    public partial class TGRegularExpression : MarshalByRefObject, ICustomPersistent
+    public partial class TGRegularExpression : MarshalByRefObject, IPersistent
     {
         /// <summary>
         /// A set is a 256-bit bitmap, one bit per byte value, held in 32 bytes.
@@ -236,7 +236,7 @@ namespace SolriRio.Common
                 // property never exposes the rewritten form.
                 FExpression = TmpExpr;
             }
-            AnchorEnd = Expression.Data[Index - 1] == '$';
+            AnchorEnd = Index <= Expression.Data.Length && Expression.Data[Index - 1] == '$';
             if (AnchorEnd)
             {
                 FIndex++;
@@ -509,7 +509,7 @@ namespace SolriRio.Common
             TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void ICustomPersistent.AssignTo(MarshalByRefObject Dest)
+        void IPersistent.AssignTo(MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }
@@ -519,7 +519,7 @@ namespace SolriRio.Common
             TPersistentHelper.DefineProperties(this, Filer);
         }
 
-        void ICustomPersistent.DefineProperties(TFiler Filer)
+        void IPersistent.DefineProperties(TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -529,7 +529,7 @@ namespace SolriRio.Common
             return TPersistentHelper.GetOwner(this);
         }
 
-        MarshalByRefObject ICustomPersistent.GetOwner()
+        MarshalByRefObject IPersistent.GetOwner()
         {
             return this.GetOwner();
         }

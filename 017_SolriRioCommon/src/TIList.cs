@@ -83,8 +83,9 @@ namespace SolriRio.Common
 		#region CObject
 
 		[CLSCompliant(false), ComVisible(false)]
-		public partial class bu : bq
+		public partial class bu : cw
 		{
+			public static bu ia;
 			static bu() { ia = new bu(); RuntimeHelpers.RunClassConstructor(typeof(TIList).TypeHandle); }
 
 			public bu()
@@ -92,7 +93,7 @@ namespace SolriRio.Common
 				FInstanceTypeHandle = typeof(TIList).TypeHandle;
 				// Links this class reference to the base list's shared class reference as its
 				// parent.
-				FClassParent = bq.hw;
+				FClassParent = cw._ClassTypeInfo;
 			}
 			public virtual new object __n44d8890f883820620ec58307()
 					=> new TIList();

@@ -130,6 +130,7 @@ namespace SolriRio
 			[global::System.CLSCompliantAttribute(false)]
 			public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
 			{
+				public static MetaClass go;
 				public MetaClass()
 				{
 					// Records the type that this metaclass stands for.

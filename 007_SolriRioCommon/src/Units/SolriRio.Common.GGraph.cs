@@ -36,7 +36,7 @@ namespace SolriRio.Common.Units
 		{
 			// Each component is registered with its own call, on the same "Additional" page.
 			Classes.RegisterComponents("Additional", new __na21253d601aa31a4612b438b[1] { TGLabelGraph.cl.ib, });
-			Classes.RegisterComponents("Additional", new __na21253d601aa31a4612b438b[1] { TGGraph.ci.hy, });
+			Classes.RegisterComponents("Additional", new __na21253d601aa31a4612b438b[1] { TGGraph.TGGraphClass.hy, });
 		}
 
 		public static void Initialize()
@@ -44,10 +44,10 @@ namespace SolriRio.Common.Units
 			// Registers the node and edge classes so the streaming system can create them by name.
 			Classes.RegisterClasses(new __na21253d601aa31a4612b438b[4]
 			{
-				TGGraphEdge.bx.ho,
-				TGGraphNode.bz.hp,
-				TWeightedEdge.cc.hs,
-				TWeightedNode.cb.hr,
+				TGGraphEdge.__Class.Instance,
+				TGGraphNode.TGGraphNodeClass.Instance,
+				TWeightedEdge.TWeightedEdgeClass.hs,
+				TWeightedNode.TWeightedNodeClass.hr,
 			});
 		}
 

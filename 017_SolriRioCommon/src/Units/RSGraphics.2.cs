@@ -251,7 +251,7 @@ namespace SolriRio.Common.Units
       {
         case TGradientDirection.gdDown:
         case TGradientDirection.gdRight:
-          LineGradient(Canvas, CanvasRect, Colors, LineSize, Direction == TGradientDirection.gdDown ? TGradientOrientation.goVertical : TGradientOrientation.goHorizontal);
+          LineGradient(Canvas, CanvasRect, Colors, LineSize, Direction == TGradientDirection.gdDown ? TGradientOrientation.diVertical : TGradientOrientation.diHorizontal);
           break;
         case TGradientDirection.gdLeft:
         case TGradientDirection.gdUp:
@@ -260,7 +260,7 @@ namespace SolriRio.Common.Units
             Clrs = new TColor[count];
             for (int I = 0; I < count; I++)
               Clrs[count - I - 1] = Colors[I];
-            LineGradient(Canvas, CanvasRect, Clrs, LineSize, Direction == TGradientDirection.gdUp ? TGradientOrientation.goVertical : TGradientOrientation.goHorizontal);
+            LineGradient(Canvas, CanvasRect, Clrs, LineSize, Direction == TGradientDirection.gdUp ? TGradientOrientation.diVertical : TGradientOrientation.diHorizontal);
             break;
           }
       }
@@ -295,7 +295,7 @@ namespace SolriRio.Common.Units
             top = bottom;
             bottom = CanvasRect.Top;
           }
-          bool horizontal = Orientation == TGradientOrientation.goHorizontal;
+          bool horizontal = Orientation == TGradientOrientation.diHorizontal;
           int step, start, finish, position;
           if (horizontal)
           {
@@ -547,7 +547,7 @@ namespace SolriRio.Common.Units
           TArrowOptions spanOptions = Options;
           if (I > 0) spanOptions &= ~TArrowOptions.aoArrowAtStart;
           if (I < lastSpan) spanOptions &= ~TArrowOptions.aoArrowAtEnd;
-          if (I != CaptionSpan) spanOptions &= ~TArrowOptions.aoShowCaption;
+          if (I != CaptionSpan) spanOptions &= ~TArrowOptions.aoDrawCaption;
           DrawArrow(Canvas, Points[I].X, Points[I].Y, Points[I + 1].X, Points[I + 1].Y, HeadLength, Caption, spanOptions, Width);
         }
       }

@@ -107,7 +107,7 @@ public static void DrawArrow(
         checked(baseX + (int) System.Math.Round(Width * perpX / 2d)),
         checked(baseY + (int) System.Math.Round(Width * perpY / 2d)));
       shaft[4] = shaft[0];
-      if ((Options & TArrowOptions.aoFilled) != 0)
+      if ((Options & TArrowOptions.aoFillHead) != 0)
         Canvas.Polygon(shaft);
       else
         Canvas.Polyline(shaft);
@@ -116,7 +116,7 @@ public static void DrawArrow(
     // the head. The single array is reused for both ends, since every point is written again
     // before each draw.
     TPoint[] head;
-    if ((Options & TArrowOptions.aoClosed) != 0)
+    if ((Options & TArrowOptions.aoClosedHead) != 0)
       head = new TPoint[4];
     else
       head = new TPoint[3];
@@ -133,9 +133,9 @@ public static void DrawArrow(
       head[2] = Borland.Vcl.Units.Types.Point(
         checked(baseX - (int) System.Math.Round(HeadLength * perpX)),
         checked(baseY - (int) System.Math.Round(HeadLength * perpY)));
-      if ((Options & TArrowOptions.aoClosed) != 0)
+      if ((Options & TArrowOptions.aoClosedHead) != 0)
         head[3] = head[0];
-      if ((Options & TArrowOptions.aoFilled) != 0)
+      if ((Options & TArrowOptions.aoFillHead) != 0)
         Canvas.Polygon(head);
       else
         Canvas.Polyline(head);
@@ -151,9 +151,9 @@ public static void DrawArrow(
       head[2] = Borland.Vcl.Units.Types.Point(
         checked(baseX - (int) System.Math.Round(HeadLength * perpX)),
         checked(baseY - (int) System.Math.Round(HeadLength * perpY)));
-      if ((Options & TArrowOptions.aoClosed) != 0)
+      if ((Options & TArrowOptions.aoClosedHead) != 0)
         head[3] = head[0];
-      if ((Options & TArrowOptions.aoFilled) != 0)
+      if ((Options & TArrowOptions.aoFillHead) != 0)
         Canvas.Polygon(head);
       else
         Canvas.Polyline(head);

@@ -13,7 +13,7 @@ namespace SolriRio.Common.Units
 		/// drawn in. With Bevel, that rectangle is inside the bevel, so callers can place content
 		/// in the returned area.
 		/// </summary>
-		public static TRect DrawShape([In] TCanvas Canvas, [In] TRect CanvasRect, [In] SolriRio.Common.Units.TShape Shape, [In] SolriRio.Common.Units.TShapeOrientation ShapeOrientation, [In] bool Bevel, [In] int BevelSize)
+		public static TRect DrawShape([In] TCanvas Canvas, [In] TRect CanvasRect, [In] SolriRio.Common.TShape Shape, [In] SolriRio.Common.TShapeOrientation ShapeOrientation, [In] bool Bevel, [In] int BevelSize)
 		{
 			TColor firstChordColor;
 			TColor topLeftColor;
@@ -25,19 +25,19 @@ namespace SolriRio.Common.Units
 			// orientation. The default branch covers soUp and any value not listed.
 			switch (ShapeOrientation)
 			{
-			case SolriRio.Common.Units.TShapeOrientation.soDown:
+			case SolriRio.Common.TShapeOrientation.soDown:
 				firstChordColor = (TColor)8421504;
 				topLeftColor = (TColor)8421504;
 				secondChordColor = (TColor)12632256;
 				bottomRightColor = (TColor)12632256;
 				break;
-			case SolriRio.Common.Units.TShapeOrientation.soLeft:
+			case SolriRio.Common.TShapeOrientation.soLeft:
 				firstChordColor = (TColor)12632256;
 				topLeftColor = (TColor)8421504;
 				secondChordColor = (TColor)8421504;
 				bottomRightColor = (TColor)12632256;
 				break;
-			case SolriRio.Common.Units.TShapeOrientation.soRight:
+			case SolriRio.Common.TShapeOrientation.soRight:
 				firstChordColor = (TColor)8421504;
 				topLeftColor = (TColor)12632256;
 				secondChordColor = (TColor)12632256;
@@ -54,7 +54,7 @@ namespace SolriRio.Common.Units
 			TRect result = CanvasRect;
 			switch (Shape)
 			{
-			case SolriRio.Common.Units.TShape.sRect:
+			case SolriRio.Common.TShape.sRect:
 				if (Bevel)
 				{
 					// Frame3DExt takes result by ref, so FillRect fills the rectangle as
@@ -63,7 +63,7 @@ namespace SolriRio.Common.Units
 				}
 				Canvas.FillRect(result);
 				break;
-			case SolriRio.Common.Units.TShape.sCircle:
+			case SolriRio.Common.TShape.sCircle:
 				if (Bevel)
 				{
 					oldBrushColor = Canvas.Brush.Color;
@@ -90,7 +90,7 @@ namespace SolriRio.Common.Units
 				// the caller's style.
 				Canvas.Ellipse(result);
 				break;
-			case SolriRio.Common.Units.TShape.sIsoscelesTriangle:
+			case SolriRio.Common.TShape.sIsoscelesTriangle:
 			{
 				TPoint[] points;
 				// One three-point polygon per bevel facet. Every facet ends at bevelPoints[0][2],
@@ -103,7 +103,7 @@ namespace SolriRio.Common.Units
 					Canvas.Pen.Style = TPenStyle.psClear;
 					switch (ShapeOrientation)
 					{
-					case SolriRio.Common.Units.TShapeOrientation.soDown:
+					case SolriRio.Common.TShapeOrientation.soDown:
 						bevelPoints[0] = new TPoint[3];
 						// Integer division rounds down. For example, Left 10 and Right 31 give 10
 						// + 21 / 2 = 20. checked makes an overflow throw instead of wrapping.
@@ -138,7 +138,7 @@ namespace SolriRio.Common.Units
 						Canvas.Brush.Color = (TColor)8421504;
 						Canvas.Polygon(bevelPoints[2]);
 						break;
-					case SolriRio.Common.Units.TShapeOrientation.soLeft:
+					case SolriRio.Common.TShapeOrientation.soLeft:
 						bevelPoints[0] = new TPoint[3];
 						bevelPoints[0][0].X = result.Left;
 						bevelPoints[0][0].Y = checked(result.Top + (result.Bottom - result.Top) / 2);
@@ -167,7 +167,7 @@ namespace SolriRio.Common.Units
 						Canvas.Brush.Color = (TColor)8421504;
 						Canvas.Polygon(bevelPoints[2]);
 						break;
-					case SolriRio.Common.Units.TShapeOrientation.soRight:
+					case SolriRio.Common.TShapeOrientation.soRight:
 						bevelPoints[0] = new TPoint[3];
 						bevelPoints[0][0].X = result.Right;
 						bevelPoints[0][0].Y = checked(result.Top + (result.Bottom - result.Top) / 2);
@@ -238,7 +238,7 @@ namespace SolriRio.Common.Units
 				points = new TPoint[3];
 				switch (ShapeOrientation)
 				{
-				case SolriRio.Common.Units.TShapeOrientation.soDown:
+				case SolriRio.Common.TShapeOrientation.soDown:
 					// Same rounding as for the bevel apex, so apex and bevel centre line up.
 					points[0].X = checked(result.Left + (result.Right - result.Left) / 2);
 					points[0].Y = result.Bottom;
@@ -247,7 +247,7 @@ namespace SolriRio.Common.Units
 					points[2].X = result.Right;
 					points[2].Y = result.Top;
 					break;
-				case SolriRio.Common.Units.TShapeOrientation.soLeft:
+				case SolriRio.Common.TShapeOrientation.soLeft:
 					points[0].X = result.Left;
 					points[0].Y = checked(result.Top + (result.Bottom - result.Top) / 2);
 					points[1].X = result.Right;
@@ -255,7 +255,7 @@ namespace SolriRio.Common.Units
 					points[2].X = result.Right;
 					points[2].Y = result.Bottom;
 					break;
-				case SolriRio.Common.Units.TShapeOrientation.soRight:
+				case SolriRio.Common.TShapeOrientation.soRight:
 					points[0].X = result.Right;
 					points[0].Y = checked(result.Top + (result.Bottom - result.Top) / 2);
 					points[1].X = result.Left;
@@ -277,7 +277,7 @@ namespace SolriRio.Common.Units
 				Canvas.Polygon(points);
 				break;
 			}
-			case SolriRio.Common.Units.TShape.sRightTriangle:
+			case SolriRio.Common.TShape.sRightTriangle:
 			{
 				TPoint[] points;
 				if (Bevel)
@@ -298,7 +298,7 @@ namespace SolriRio.Common.Units
 				points = new TPoint[3];
 				switch (ShapeOrientation)
 				{
-				case SolriRio.Common.Units.TShapeOrientation.soDown:
+				case SolriRio.Common.TShapeOrientation.soDown:
 					points[0].X = result.Left;
 					points[0].Y = result.Bottom;
 					points[1].X = result.Left;
@@ -306,7 +306,7 @@ namespace SolriRio.Common.Units
 					points[2].X = result.Right;
 					points[2].Y = result.Top;
 					break;
-				case SolriRio.Common.Units.TShapeOrientation.soLeft:
+				case SolriRio.Common.TShapeOrientation.soLeft:
 					points[0].X = result.Left;
 					points[0].Y = result.Top;
 					points[1].X = result.Right;
@@ -314,7 +314,7 @@ namespace SolriRio.Common.Units
 					points[2].X = result.Right;
 					points[2].Y = result.Bottom;
 					break;
-				case SolriRio.Common.Units.TShapeOrientation.soRight:
+				case SolriRio.Common.TShapeOrientation.soRight:
 					points[0].X = result.Right;
 					points[0].Y = result.Bottom;
 					points[1].X = result.Left;

@@ -448,7 +448,7 @@ namespace SolriRio.Common.Units
                     {
                         // pdtIncrease draws every cell up to step; any other display type draws
                         // only the cell at step.
-                        if (DisplayType == TProgressDisplayType.pdtIncrease || i == step)
+                        if (DisplayType == TProgressDisplayType.dtAllProgress || i == step)
                         {
                             // Cell i sits at 360 * i / SubDivisions degrees on an ellipse inset by
                             // OuterPadding and by half a cell, counted from the right-hand point.

@@ -125,7 +125,7 @@ namespace SolriRio.Common.Units
 					// Teilstück zeichnen wenn:
 					// DisplayType = pdtNormal, 
 					// oder das erste Teilstück
-					if ((DisplayType == TProgressDisplayType.pdtNormal) || (i == LowBound))
+					if ((DisplayType == TProgressDisplayType.dtAllProgress) || (i == LowBound))
 					{
 
 						// Winkel berechnen.
@@ -293,7 +293,7 @@ namespace SolriRio.Common.Units
 					// Teilstück zeichnen wenn:
 					// * DisplayType = pdtNormal, 
 					// * oder das erste Teilstück
-					if ((DisplayType == TProgressDisplayType.pdtNormal) || (i == LowBound))
+					if ((DisplayType == TProgressDisplayType.dtAllProgress) || (i == LowBound))
 					{
 
 						// Die Teilstücke ein bisschen bewegen (wegen dem Rand).

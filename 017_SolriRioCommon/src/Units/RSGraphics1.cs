@@ -61,7 +61,7 @@ namespace SolriRio.Common.Units
 		/// parameter x in 0..1; any other j yields 0. At x = 0 the B-spline weights are 1/6, 2/3,
 		/// 1/6, 0 and sum to 1.
 		/// </summary>
-		internal static double mc(double x, byte j)
+		internal static double BezierCoefficient(double x, byte j)
 		{
 			double result = 0d;
 			// here is the polynomial part:

@@ -81,6 +81,15 @@ namespace SolriRio.Common.Units
             return ((ch >= '0') && (ch <= '9')) || IsNumberSymbol(ch);
         }
 
+        /// <summary>
+        /// The characters a number holds besides its digits: signs, the decimal point and the
+        /// exponent mark.
+        /// </summary>
+        public static bool IsNumberSymbol(char ch)
+        {
+            return (ch == '+') || (ch == '-') || (ch == '.') || (ch == 'e') || (ch == 'E');
+        }
+
         internal static bool HaveNagged = false;
 
         public static bool IsDelphiRunning()
@@ -110,7 +119,7 @@ namespace SolriRio.Common.Units
             // Returns the first owned component that is an instance of AClass or a descendant, or
             // null.
             for (I = 0; I <= (TComponentHelper.get_ComponentCount(Parent) - 1); I++)
-                if (AClass.InstanceType().IsInstanceOfType(TComponentHelper.get_Components(Parent, I)))
+                if (TObjectHelper.ClassInfo(AClass).IsInstanceOfType(TComponentHelper.get_Components(Parent, I)))
                 {
                     Result = TComponentHelper.get_Components(Parent, I);
                     break;
@@ -522,7 +531,7 @@ namespace SolriRio.Common.Units
             else
                 Result = (MarshalByRefObject)CreateObjectClass(ClassType);
 
-            (Result as TPersistentHelper).Assign(Source);
+            TPersistentHelper.Assign(Result, Source);
 
             return Result;
         }

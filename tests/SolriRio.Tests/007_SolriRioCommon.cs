@@ -1,0 +1,345 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Borland.Vcl;
+using SolriRio.Common;
+using SolriRio.Common.Units;
+using Xunit;
+
+namespace SolriRio.Tests
+{
+    public class Common007
+    {
+        static string Items(TGCustomLinkedList l) { var s = ""; foreach (TSQNode n in l) s += n.Item; return s; }
+        static string Strings(TStrings l) => string.Join(",", Enumerable.Range(0, l.Count).Select(i => l[i]));
+        static int Match(string pattern, string text, out int len, bool all = false)
+        {
+            len = 0;
+            return new TGRegularExpression(pattern).Match(text, ref len, all);
+        }
+
+        // 1
+        [Fact]
+        public void LinkedList_InsertFindDelete()
+        {
+            var l = new TGLinkedList();
+            l.Add("a"); l.Add("c");
+            l.Insert(l.NewNode(), l.FindItem("c")).Item = "b";
+            Assert.Equal("abc", Items(l));
+            Assert.Equal(1, l.IndexOfItem("b"));
+            l.Delete(l.FindItem("a"));
+            Assert.Equal("bc", Items(l));
+            Assert.Equal(2, l.Count);
+        }
+
+        // 2
+        [Fact]
+        public void QueueStackAndStringQueue()
+        {
+            var q = new TGQueue(); var s = new TGStack(); var sq = new TGStringQueue();
+            foreach (var x in new[] { "1", "2", "3" }) { q.Push(x); s.Push(x); sq.PushString(x); }
+            Assert.Equal("1", q.Pop());
+            Assert.Equal("3", s.Pop());
+            Assert.Equal(1, sq.IndexOfString("2"));
+            Assert.Equal("1", sq.PopString());
+            var d = new TGDoublyLinkedList(); d.Add("x"); d.Add("y");
+            Assert.Equal("x", ((TSQDoubleNode)d.Tail).Previous.Item);
+        }
+
+        // 3
+        [Fact]
+        public void PriorityQueues_PopLowestPriorityFirst()
+        {
+            var pq = new TGPriorityQueue(); var ps = new TGPriorityStringQueue();
+            foreach (var (v, p) in new[] { ("c", 3), ("a", 1), ("b", 2) }) { pq.PushP(v, p); ps.PushItemP(v, null, p); }
+            Assert.Equal("abc", "" + pq.Pop() + pq.Pop() + pq.Pop());
+            Assert.Equal("abc", ps.PopString() + ps.PopString() + ps.PopString());
+        }
+
+        // 4
+        [Fact]
+        public void ListBasedStacksAndQueues()
+        {
+            var q = new TQQueue(); var s = new TQStack(); var sq = new TQStringQueue(); var ss = new TQStringStack();
+            foreach (var x in new[] { "p", "q" }) { q.Push(x); s.Push(x); sq.PushString(x); ss.PushString(x); }
+            Assert.Equal("p", q.Pop()); Assert.Equal("q", s.Pop());
+            Assert.Equal("p", sq.PopString()); Assert.Equal("q", ss.PopString());
+        }
+
+        // 5
+        [Fact]
+        public void Hashtables_GrowAndHashEveryWay()
+        {
+            var hi = new TGHashIntTable(11u, 0.75f, 47u);
+            for (int i = 0; i < 100; i++) hi.Put(i, i * 2);
+            Assert.Equal(198, hi.Get(99));
+            Assert.True(hi.Capacity > 11);
+            foreach (TGHashType t in Enum.GetValues(typeof(TGHashType)))
+            {
+                var hs = new TGStringHashtable(101u, 0.75f) { HashType = t };
+                foreach (var w in "one two three four".Split(' ')) hs.Put(w, w.Length);
+                hs.Remove("two");
+                Assert.Equal(5, hs.Get("three"));
+                Assert.False(hs.ContainsKey("two"));
+            }
+            Assert.Throws<EGHashtableError>(() => new TGHashtable(101u, 0.75f).Get("missing"));
+        }
+
+        // 6
+        [Fact]
+        public void InterfaceHashtables()
+        {
+            var ih = new TIHashTable(101u, 0.75f, 47u); var ish = new TIStringHashTable(11u, 0.75f, 47u);
+            var v = new TRSVector(1, 2, 3);
+            ih.Put(7, v); ish.Put("v", v);
+            Assert.Same(v, ih.Get(7)); Assert.Same(v, ish.Get("v"));
+            Assert.Equal(1, ish.Count);
+        }
+
+        // 7
+        [Fact]
+        public void HeapsAndPriorityQueues()
+        {
+            var ipq = new TIntPriorityQueue();
+            foreach (var p in new[] { 5, 1, 4, 2, 3 }) ipq.Push("v" + p, p);
+            Assert.Equal("v1 v2 v3 v4 v5", string.Join(" ", Enumerable.Range(0, 5).Select(_ => ipq.Pop())));
+            var heap = new TPriorityQueue((a, b) => ((int)a).CompareTo((int)b));
+            foreach (var x in new object[] { 9, 3, 7 }) heap.Push(x);
+            Assert.Equal(3, heap.Pop());
+            var list = new TPriorityList(TQQueue.bw.hn);
+            list.Add("b", 2); list.Add("a", 1);
+            Assert.Equal("a", list.get_Item(0));
+        }
+
+        // 8
+        [Fact]
+        public void Trees_TraverseAndBalance()
+        {
+            var t = new TGBinaryTree();
+            t.Root = (TGBinaryTreeNode)t.NewNode(); t.Root.Item = "b";
+            t.Root.AddLeftChild().Item = "a"; t.Root.AddRightChild().Item = "c";
+            var walk = "";
+            t.Traverse(t.Root, (n, tag) => walk += ((TGBinaryTreeNode)n).Item, TTraversalOrder.toInOrder, null);
+            Assert.Equal("abc", walk);
+            Assert.Same(t.Root.Right, t.FindItemNode(t.Root, "c", TTraversalOrder.toPreOrder));
+            var avl = new TGHeightBalancedTree();
+            for (int p = 1; p <= 7; p++) avl.Add("i" + p, p);
+            Assert.Equal(4, avl.Root.Priority);
+            avl.Delete("i4", 4);
+            var order = new List<int>();
+            avl.Traverse(avl.Root, (n, tag) => order.Add(((TGHeightBalancedTreeNode)n).Priority), TTraversalOrder.toInOrder, null);
+            Assert.Equal(new[] { 1, 2, 3, 5, 6, 7 }, order);
+            var nt = new TGTree(); nt.Root = new TGTreeNode(nt, "r", TGCustomTreeNode.TCreateFlag.False);
+            nt.Root.AddChild(new TGTreeNode(nt, "x", TGCustomTreeNode.TCreateFlag.False)).AddChild(new TGTreeNode(nt, "y", TGCustomTreeNode.TCreateFlag.False));
+            Assert.True(nt.IsLeaf(nt.FindItemNode(nt.Root, "y", TTraversalOrder.toPreOrder)));
+        }
+
+        // 9
+        [Fact]
+        public void Graphs_TopologicalOrderAndShortestPath()
+        {
+            var g = new TGLabelGraph(null) { Directed = true };
+            foreach (var c in "a b c".Split(' ')) g.CreateNode(c);
+            g.FindNode("c").AddEdge(g.FindNode("b")); g.FindNode("b").AddEdge(g.FindNode("a"));
+            Assert.Equal("c,b,a", Strings(g.TopologicalOrder(null)));
+            Assert.True(g.Acyclic);
+            g.FindNode("a").AddEdge(g.FindNode("c"));
+            Assert.False(g.Acyclic);
+            var w = new TGGraph(null);
+            var n = "A B C".Split(' ').Select(c => new TWeightedNode(w) { Caption = c }).ToArray();
+            ((TWeightedEdge)n[0].AddEdge(n[1])).Weight = 5; ((TWeightedEdge)n[0].AddEdge(n[2])).Weight = 1; ((TWeightedEdge)n[2].AddEdge(n[1])).Weight = 2;
+            w.ShortestPath(n[0]);
+            Assert.Equal(3, n[1].Weight);
+        }
+
+        // 10
+        [Fact]
+        public void ActivityNetwork_CriticalPath()
+        {
+            var net = new TActivityNetwork(null) { Directed = true };
+            var e = "s m f".Split(' ').Select(c => new TAOEEvent(net) { Caption = c }).ToArray();
+            foreach (var (f, t, w, name) in new[] { (0, 1, 4, "long"), (0, 2, 3, "short"), (1, 2, 2, "last") })
+            {
+                var task = (TAOETask)e[f].AddEdge(e[t]); task.Weight = w; task.Name = name;
+            }
+            int time = 0;
+            var critical = net.GetCriticalActivities(e[0], e[2], null, ref time);
+            Assert.Equal(6, time);
+            Assert.Equal("long,last", Strings(critical));
+        }
+
+        // 11
+        [Fact]
+        public void RegularExpression_ParsesAndMatches()
+        {
+            Assert.Equal(3, Match("b[aeiou]+t", "a boot", out int len)); Assert.Equal(4, len);
+            Assert.Equal(0, Match("^ab", "cab", out _));
+            Assert.Equal(2, Match("x(yz|w)*$", "axyzw", out len)); Assert.Equal(4, len);
+            Assert.True(new TGRegularExpression("[0-9]+(\\.[0-9]+)?").ExactMatch("3.14"));
+            Assert.False(new TGRegularExpression("[^a-c]").ExactMatch("b"));
+            Assert.Equal(1, new TGRegularExpression("ABC") { CaseSensitive = false }.Match("abc", false));
+        }
+
+        [Fact]
+        public void RegularExpression_ReportsBadPatterns()
+        {
+            foreach (var bad in new[] { "(ab", "[ab", "a)", "*a" })
+                Assert.Throws<ERXException>(() => new TGRegularExpression(bad));
+        }
+
+        // 12
+        [Fact]
+        public void TextStream_WritesAndReadsTokens()
+        {
+            var mem = new TMemoryStream();
+            var w = new TGTextStream(mem);
+            w.Put("n").PutSpace().Put(12).PutEOL().PutLine("end");
+            w.Dispose();
+            mem.Position = 0;
+            var r = new TGTextStream(mem);
+            Assert.Equal("n", r.GetToken());
+            Assert.Equal(12, r.GetInteger());
+            r.GetLine();
+            Assert.Equal("end", r.GetLine());
+        }
+
+        // 13
+        [Fact]
+        public void Parser_SplitsOnDelimiters()
+        {
+            var p = new TGParser("a,b;;c") { Delimiters = ",;" };
+            var t = new List<string>();
+            for (bool ok = p.First(); ok; ok = p.Next()) t.Add(p.Token);
+            Assert.Equal(new[] { "a", "b", "c" }, t);
+            Assert.Equal(3, p.TokenCount);
+        }
+
+        // 14
+        [Fact]
+        public void InterfaceLists_AndTheDemoCapacity()
+        {
+            var l = new TIList(new object[4], 4);
+            l.Add("x"); l.Add("y");
+            var seen = ""; foreach (var o in l) seen += o;
+            Assert.Equal("xy", seen);
+            var q = new TIQueue(); q.Push("1"); q.Push("2");
+            Assert.Equal("1", q.Pop());
+            var f = new TIFixedList();
+            for (int i = 0; i < 25; i++) f.Add(i);
+            Assert.ThrowsAny<Exception>(() => f.Add(25));
+        }
+
+        // 15
+        [Fact]
+        public void StringListsAndCollections()
+        {
+            var s = new TGStringList { Sorted = true, Duplicates = TDuplicates.dupIgnore };
+            foreach (var w in "b a b c".Split(' ')) s.AddObject(w, null, null);
+            Assert.Equal("a,b,c", Strings(s));
+            var m = new TMaxCountStrings { MaxCount = 2 };
+            m.Add("a"); m.Add("b");
+            Assert.Throws<EStringListError>(() => m.Add("c"));
+            var c = new TGCollection(null, TGCollectionItem.t.fl);
+            c.Add();
+            Assert.Equal(1, c.Count);
+        }
+
+        // 16
+        [Fact]
+        public void RecentFiles_MostRecentFirst()
+        {
+            var r = new TRecentFiles { MaxCount = 2 };
+            foreach (var f in new[] { "a", "b", "a", "c" }) r.Push(f);
+            Assert.Equal("c,a", Strings(r));
+            Assert.Equal("a", r.DeleteOldest());
+        }
+
+        // 17
+        [Fact]
+        public void ListCollection_FirstAndLastThat()
+        {
+            var l = new TListCollection();
+            foreach (var x in new object[] { 1, 2, 3, 4 }) l.Add(x);
+            Assert.Equal(3, l.FirstThat(o => (int)o > 2));
+            Assert.Equal(2, l.LastThat(o => (int)o % 2 == 0 && (int)o < 4));
+        }
+
+        // 18
+        [Fact]
+        public void Vectors()
+        {
+            var a = new TRSVector(1, 0, 0);
+            Assert.Equal("0.00, 0.00, 1.00", new TRSVector(a).CrossProduct(new TRSVector(0, 1, 0)).ToCommaString());
+            Assert.Equal(5f, new TRSVector(3, 4, 0).Length());
+            var l = new TRSVectorList(); l.Add(a); l.Add();
+            Assert.Equal(2, l.Count);
+        }
+
+        // 19
+        [Fact]
+        public void EncodedBits_RoundTrip()
+        {
+            var b = new TRSEncodedBits { Size = 48 };
+            b.set_AsInteger(0, 10, 777);
+            b.set_AsString(16, 16, "hi");
+            Assert.Equal(777, b.get_AsInteger(0, 10));
+            Assert.Equal("hi", (string)b.get_AsString(16, 16));
+        }
+
+        // 20
+        [Fact]
+        public void Graphics_DrawAndColourMaths()
+        {
+            var bmp = new TBitmap(60, 40);
+            bmp.Canvas.Brush.Color = TColor.clRed;
+            RSGraphics.DrawShape(bmp.Canvas, new TRect(0, 0, 60, 40), (TGraphic)null, TRSShapeStyle.ss3DRectangle);
+            var png = System.IO.Path.GetTempFileName();
+            bmp.SaveToFile(png);
+            using (var img = new System.Drawing.Bitmap(png))
+                Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 0).ToArgb(), img.GetPixel(30, 20).ToArgb());
+            Assert.Equal(128, RSGraphics.ColorToRGB(TColor.clTeal).G);
+            Assert.Equal(25, RSGraphics.GetPointOnRect(new TRect(0, 0, 100, 50), TConnectionPoint.cpLeft).Y);
+            Assert.Contains("\r\n", RSGraphics.WrapCanvasText(bmp.Canvas, "one two three four five six", 40));
+        }
+
+        // 21
+        [Fact]
+        public void DeltaFont_KeepsItsDeltas()
+        {
+            var orig = new TFont { Name = "Arial", Size = 10 };
+            var d = new TRSDeltaFont(); d.Assign(orig);
+            d.OnGetOriginalFont += (object sender, ref TFont f) => f = orig;
+            d.Size = 20;
+            orig.Name = "Courier New"; orig.Size = 8;
+            d.UpdateNonDelta(orig);
+            Assert.Equal("Courier New", d.Name);
+            Assert.Equal(20, d.Size);
+        }
+
+        // 22
+        [Fact]
+        public void HintWindow_HidesAfterItsInterval()
+        {
+            var h = new TRSHintWindow(null) { Interval = 10 };
+            h.ActivateHint(new TRect(0, 0, 100, 20), "tip");
+            Assert.Equal("tip", h.get_Caption());
+            Assert.True(h.Showing);
+            System.Threading.Thread.Sleep(50);
+            Borland.Vcl.Units.Forms.Application.ProcessMessages();
+            Assert.False(h.Showing);
+        }
+
+        // 23
+        [Fact]
+        public void HelperFunctions_PostFixAndRects()
+        {
+            var l = new TInterfaceList();
+            foreach (var t in "2 * ( 3 + 4 )".Split(' ')) l.Add(t);
+            var r = (IInterfaceList)HelperFunctions.PostFix(l, e => (string)e == "(", e => (string)e == ")", e => char.IsDigit(((string)e)[0]),
+                e => (string)e == "(" ? 9 : (string)e == "*" ? 1 : 2, e => (string)e == "(" ? 0 : (string)e == "*" ? 1 : 2).Get(0);
+            Assert.Equal("2 3 4 + *", string.Join(" ", Enumerable.Range(0, r.GetCount()).Select(i => r.Get(i))));
+            var s = HelperFunctions.ScaleRect(new TRect(0, 0, 10, 10), 4, 2);
+            Assert.Equal(-2, s.Left); Assert.Equal(11, s.Bottom);
+        }
+    }
+}
