@@ -27,6 +27,21 @@ namespace SolriRio.AI
     [TUnitName("SolriRio.AI.FuzzyLogic.IFuzzyLogic")]
     public class TIFuzzySet : TFuzzySet, IFuzzySet, ICloneable
     {
+      /// <summary>
+      /// The class reference of interface fuzzy sets: a variable's FuzzySetClass creates its sets
+      /// by name through it (TIFuzzySets.Add).
+      /// </summary>
+      [System.CLSCompliant(false), ComVisible(false)]
+      public new class MetaClass : TFuzzySet.MetaClass
+      {
+        public static new readonly MetaClass Instance = new MetaClass();
+        public MetaClass() { FInstanceTypeHandle = typeof(TIFuzzySet).TypeHandle; FClassParent = TFuzzySet.MetaClass.Instance; }
+        public virtual object __n44d8890f883820620ec58307(IFuzzyVariable Variable, string Name)
+        {
+          return System.Activator.CreateInstance(System.Type.GetTypeFromHandle(FInstanceTypeHandle), new object[] { Variable, Name });
+        }
+      }
+
       #region Fields
       internal int FRefCount;
       internal IFuzzyVariable FVariable;
@@ -661,9 +676,9 @@ namespace SolriRio.AI
       {
         IFuzzySet Result;
         if (CorrelationMethod == TFuzzyCorrelationMethod.fcmMinimum)
-          Result = Hedge(TBaseFuzzyHedge.foFuzzyHedgeEnsureMaxMin, CorrelationStrength, true);
+          Result = Hedge(TBaseFuzzyHedge.bfhCutGreater, CorrelationStrength, true);
         else
-          Result = Hedge(TBaseFuzzyHedge.foFuzzyHedgeThreshold, CorrelationStrength, true);
+          Result = Hedge(TBaseFuzzyHedge.bfhMultiply, CorrelationStrength, true);
         return Result;
       }
       public IFuzzySet Infer([In]IFuzzySet NewEvidence, [DefaultParameterValue(TFuzzyInferenceMethod.fimMinMax)]TFuzzyInferenceMethod InferenceMethod, [DefaultParameterValue(false)]bool Unconditional)
@@ -1373,6 +1388,12 @@ namespace SolriRio.AI
       {
         base.SetComment(Value);
       }
+      void IFuzzySet.SetComment(string Value) { SetComment(Value); }
+      void IFuzzySet.SetExpression(string Value) { SetExpression(Value); }
+      void IFuzzySet.SetSetType(TFuzzySetType Value) { SetSetType(Value); }
+      string IFuzzySet.GetValuesToString() { return GetValuesToString(); }
+      void ICloneable.AssignTo(System.MarshalByRefObject Dest) { AssignTo(Dest); }
+      int IFuzzySet.Count { get { return GetCount(); } }
       #endregion
 
       #region Public properties

@@ -1,18 +1,10 @@
 namespace SolriRio.AI.FuzzyLogic
 {
     using SysUtils = Borland.Vcl.Units.SysUtils;
-    using Core = SolriRio.Common.Units.Core;
-    using AStructures = SolriRio.Common.Units.AStructures;
-    using CHashtables = SolriRio.Common.Units.CHashtables;
     using GStreams = SolriRio.Common.Units.GStreams;
     using Structures = SolriRio.Common.Units.Structures;
     using InterfaceCollections = SolriRio.Common.Units.InterfaceCollections;
-    using ComponentCollections = SolriRio.Common.Units.ComponentCollections;
     using Classes = Borland.Vcl.Units.Classes;
-    using Controls = Borland.Vcl.Units.Controls;
-    using Databinding = Borland.Vcl.Units.Databinding;
-    using Forms = Borland.Vcl.Units.Forms;
-    using Graphics = Borland.Vcl.Units.Graphics;
     using ComponentModel = System.ComponentModel;
     using Drawing = System.Drawing;
     using CDrawing2D = System.Drawing.Drawing2D;

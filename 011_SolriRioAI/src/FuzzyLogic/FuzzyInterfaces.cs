@@ -6,7 +6,6 @@ namespace SolriRio.AI.FuzzyLogic
     using Math = System.Math;
     using Random = System.Random;
     using Classes = Borland.Vcl.Units.Classes;
-    using Databinding = Borland.Vcl.Units.Databinding;
     using Serialization = System.Runtime.Serialization;
     using ComponentModel = System.ComponentModel;
     using Design = System.ComponentModel.Design;

@@ -31,6 +31,15 @@ namespace SolriRio.AI.FuzzyLogic
         public EFzyException(string message) : base(message) { }
         
         public EFzyException(string message, Exception innerException) : base(message, innerException) { }
+
+        public static Exception CreateFmt(string Msg, params object[] Args) { return ERSException.CreateFmt(MetaClass.Instance, Msg, Args); }
+
+        [CLSCompliant(false), ComVisible(false)]
+        public new class MetaClass : ERSException.MetaClass
+        {
+            public static new readonly MetaClass Instance = new MetaClass(typeof(EFzyException));
+            public MetaClass(Type AClass) { FInstanceTypeHandle = AClass.TypeHandle; }
+        }
     }
     
     //=======================================
@@ -50,6 +59,13 @@ namespace SolriRio.AI.FuzzyLogic
         
         [Browsable(true)]
         public int LineNumber { get { return FLineNumber; } set { FLineNumber = value; } }
+
+        [CLSCompliant(false), ComVisible(false)]
+        public new class MetaClass : EFzyException.MetaClass
+        {
+            public static new readonly MetaClass Instance = new MetaClass();
+            public MetaClass() : base(typeof(EFzyParseException)) { }
+        }
     }
     #endregion
     
@@ -312,7 +328,7 @@ namespace SolriRio.AI.FuzzyLogic
             }
         }
         
-        protected override void Update(TCollectionItem Item)
+        protected internal override void Update(TCollectionItem Item)
         {
             base.Update(Item);
             // When Count is below 2 the flags are set to true, because an empty or single-point
@@ -691,7 +707,7 @@ namespace SolriRio.AI.FuzzyLogic
             double Result;
             int I;
             if (Count == 0)
-                throw ERSException.CreateFmt(typeof(EFzyException), Units.FuzzyConsts.SFuzzySetEmpty, new object[] { "Get Maximum Y Value" });
+                throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Units.FuzzyConsts.SFuzzySetEmpty, new object[] { "Get Maximum Y Value" });
             Result = this[0].Y;
             {
                 int stop7 = checked(Count - 1);
@@ -723,7 +739,7 @@ namespace SolriRio.AI.FuzzyLogic
             double Result;
             int I;
             if (Count == 0)
-                throw ERSException.CreateFmt(typeof(EFzyException), Units.FuzzyConsts.SFuzzySetEmpty, new object[] { "Get Minimum Y Value" });
+                throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Units.FuzzyConsts.SFuzzySetEmpty, new object[] { "Get Minimum Y Value" });
             Result = this[0].Y;
             {
                 int stop8 = checked(Count - 1);

@@ -206,6 +206,7 @@ namespace SolriRio.AI.FuzzyLogic
     [ComVisible(false), CLSCompliant(false)]
     public class r : __na21253d601aa31a4612b438b
     {
+      public static r ba;
 
       #region r.__Create_Instance
       public r()
@@ -243,6 +244,10 @@ namespace SolriRio.AI.FuzzyLogic
   public partial class TIFuzzyLogic : TCustomFuzzyLogic
   {
     private const int LoadingStateFlag = 1;
+    internal TFuzzyVariableTable FItems;
+    internal TIFuzzyVariable.TIFuzzyVariableClass FItemClass;
+    internal TIFuzzySetEvent FOnFuzzySetAdded, FOnFuzzySetChange, FOnFuzzySetDeleted;
+    internal TIFuzzyVariableEvent FOnVariableAdded, FOnVariableChange, FOnVariableDeleted;
 
     #region TIFuzzyLogic.SetItems
     internal void SetItems([In] TFuzzyVariableTable Value)
@@ -392,7 +397,7 @@ namespace SolriRio.AI.FuzzyLogic
     {
       // FItemClass is set before CreateVariables runs, so an override of CreateVariables already
       // sees ItemClass.
-      FItemClass = TIFuzzyVariable.q.az;
+      FItemClass = TIFuzzyVariable.TIFuzzyVariableClass.az;
       FItems = CreateVariables();
     }
 
@@ -467,7 +472,7 @@ namespace SolriRio.AI.FuzzyLogic
     #region TIFuzzyLogic.get_ItemClass
     [Browsable(false)]
     
-    public TIFuzzyVariable.q ItemClass
+    public TIFuzzyVariable.TIFuzzyVariableClass ItemClass
     {
       get
       {
@@ -836,14 +841,15 @@ namespace SolriRio.AI.FuzzyLogic
 
     #region Nested Types
     [ComVisible(false), CLSCompliant(false)]
-    public new class t : TCustomFuzzyLogic.j
+    public new class t : TCustomFuzzyLogic.TCustomFuzzyLogicClass
     {
+      public static t bc;
 
       #region t.__Create_Instance
       public t()
       {
         FInstanceTypeHandle = typeof(TIFuzzyLogic).TypeHandle;
-        FClassParent = TCustomFuzzyLogic.j.ar;
+        FClassParent = TCustomFuzzyLogic.TCustomFuzzyLogicClass.ar;
       }
 
       #endregion

@@ -16,18 +16,21 @@ namespace SolriRio.AI.FuzzyLogic {
 	/// </remarks>
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.AI.FuzzyLogic.IFuzzyLogic")]
 	public partial class TIFuzzySets : TIStringHashTable {
+		internal int FNewIndex;
+		internal TIFuzzyVariable FVariable;
 		[CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class p : TIStringHashTable.__n1ec6c5ec08c7cd6fdfaf7491	{
+		public class p : TGStringHashtable.cm	{
+			public static p ay;
 			public p(): base() {
 				this.FInstanceTypeHandle = typeof(TIFuzzySets).TypeHandle;
-				this.FClassParent = TIStringHashTable.__n1ec6c5ec08c7cd6fdfaf7491.__nb235c1e93c71e7796b98d39c;
+				this.FClassParent = TGStringHashtable.cm.ic;
 			}
 			static p() {
 				ay = new SolriRio.AI.FuzzyLogic.TIFuzzySets.p();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIFuzzySets).TypeHandle);
 			}
-			public override object __n44d8890f883820620ec58307(TIFuzzyVariable Variable) {
+			public virtual object __n44d8890f883820620ec58307(TIFuzzyVariable Variable) {
 				object result = new TIFuzzySets(Variable);
 				return result;
 			}
@@ -43,7 +46,7 @@ namespace SolriRio.AI.FuzzyLogic {
 		}
         
 		internal IFuzzySet GetItemByIndex(int Index) {
-			IFuzzySet result = (IFuzzySet) base.get_ItemByIndex(Index);
+			IFuzzySet result = (IFuzzySet) base[Index];
 			return result;
 		}
         
@@ -52,7 +55,7 @@ namespace SolriRio.AI.FuzzyLogic {
 		}
         
 		[return: Borland.Delphi.IInterface]
-		protected internal override object PutValue([System.Runtime.InteropServices.In] object Key, [System.Runtime.InteropServices.In] [Borland.Delphi.IInterface] object Value) {
+		protected override object PutValue([System.Runtime.InteropServices.In] object Key, [System.Runtime.InteropServices.In] [Borland.Delphi.IInterface] object Value) {
 			// The index is taken only after the base store succeeds, so each stored set gets the
 			// next counter value, and the owning variable hears of it only then.
 			object result = base.PutValue(Key, Value);

@@ -880,7 +880,7 @@ public partial class TRSFuzzyLogicParser : TCustomFuzzyLogicParser, IFuzzyParser
     Token1 = ParseHeader(ref Name, ref Comment, true, "deffuzzy", "ParseFuzzyVariable", SFzyExpectedFuzzyDefinition);
     if(!(FuzzyLogic is TIFuzzyLogic))
       throw new EFzyParseException(SFuzzyLogicNotTIFuzzyLogic);
-    _parseFuzzyVariableIntf_result = ((TIFuzzyLogic)FuzzyLogic).ItemClass.Create(Name) as TIFuzzyVariable;
+    _parseFuzzyVariableIntf_result = ((TIFuzzyLogic)FuzzyLogic).ItemClass.CreateInstance(Name) as TIFuzzyVariable;
     _parseFuzzyVariableIntf_result.Comment = Comment;
     _parseFuzzyVariableIntf_result.Parser = this;
     for(; ((Common.IBaseStreamToken)Token1).DataType != TokenRightParen; Token1 = this.Stream.NextToken())

@@ -19,6 +19,18 @@ namespace SolriRio.AI.FuzzyLogic
 	{
 		// Bit of the component state that is set while the component is being loaded
 		private const int csLoading = 1;
+		internal bool FAutoTerms;
+		internal TFuzzyCorrelationMethod FCorrelationMethod;
+		internal TDefuzzificationMethod FDefuzzificationMethod;
+		internal TFuzzyInferenceMethod FInferenceMethod;
+		internal bool FNeedsUpdate;
+		internal int FNumFunctionValues;
+		internal TNotifyEvent FOnChange;
+		internal TCustomFuzzyLogicParser FParser;
+		internal TStrings FStrings;
+		internal double FThreshold;
+		internal TStrings FVariables;
+		internal bool Disposed_;
 
 		#region Property Setters
 
@@ -864,6 +876,7 @@ namespace SolriRio.AI.FuzzyLogic
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public class TCustomFuzzyLogicClass : TClass
 		{
+			public static TCustomFuzzyLogicClass ar;
 			public TCustomFuzzyLogicClass ()
 			{
 				FInstanceTypeHandle = typeof(TCustomFuzzyLogic).TypeHandle;

@@ -251,7 +251,7 @@ namespace SolriRio.AI.FuzzyLogic
 					result.Text = AString;
 					break;
 				default:
-					throw SolriRio.Common.ERSException.CreateFmt((SolriRio.Common.ERSException.__n80f18f23f0ca6aa98d0173de) EFzyParseException.d.al, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GStreams), "SolriRio.Common.GStreams:SInvalidBaseTokenHint"), new object[]{Borland.Vcl.Units.SysUtils.IntToStr(AChar)});
+					throw SolriRio.Common.ERSException.CreateFmt(EFzyParseException.MetaClass.Instance, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GStreams), "SolriRio.Common.GStreams:SInvalidBaseTokenHint"), new object[]{Borland.Vcl.Units.SysUtils.IntToStr(AChar)});
 			}
 			// The whitespace before this token belongs to it alone, so the buffer is reset.
 			result.WhiteSpace = WhiteSpace;
@@ -417,7 +417,7 @@ namespace SolriRio.AI.FuzzyLogic
 		/// Frees the stacks and the echo buffer exactly once. Disposed_ guards against a second
 		/// call.
 		/// </summary>
-		public override void Destroy()
+		public override void Dispose()
 		{
 			if (!Disposed_)
 			{
@@ -426,7 +426,7 @@ namespace SolriRio.AI.FuzzyLogic
 				FTempStack.Free();
 				FTempStack = null;
 				((TStream) FToString).Free();
-				base.Destroy();
+				base.Dispose();
 				Disposed_ = true;
 			}
 		}

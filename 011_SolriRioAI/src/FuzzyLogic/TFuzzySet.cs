@@ -13,6 +13,16 @@ namespace SolriRio.AI.FuzzyLogic
     using Math = System.Math;
     public class TFuzzySet : TGCollectionItem
 	{
+		/// <summary>
+		/// The class reference of fuzzy sets, with which a TFuzzySets creates its items.
+		/// </summary>
+		[CLSCompliant(false), ComVisible(false)]
+		public class MetaClass : TCollectionItem.__n60825413b35711fca7359582
+		{
+			public static readonly MetaClass Instance = new MetaClass();
+			public MetaClass() { FInstanceTypeHandle = typeof(TFuzzySet).TypeHandle; }
+		}
+
 		internal TFuzzySetType FSetType = 0;
 		internal string FName;
 		internal TFuzzySetValues FValues;
@@ -438,7 +448,7 @@ namespace SolriRio.AI.FuzzyLogic
 
 					break;
 				default:
-					throw ERSException.CreateFmt(typeof(EFzyException), FuzzyConsts.SInvalidXRangeIndex, new object[]{Index});
+					throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, FuzzyConsts.SInvalidXRangeIndex, new object[]{Index});
 			}
 
 			return result;
@@ -763,7 +773,7 @@ namespace SolriRio.AI.FuzzyLogic
 			{
 				if (FuzzyConsts.IsFuzzyKeyword(Value, ref Result, ref Operation) || FuzzyConsts.IsFuzzyHedgeOperator(Value) || FuzzyConsts.IsFuzzyHedge(Value))
 				{
-					throw ERSException.CreateFmt(typeof(EFzyException), FuzzyConsts.SInvalidFuzzySetName, new object[]{Value});
+					throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, FuzzyConsts.SInvalidFuzzySetName, new object[]{Value});
 				}
 
 				FName = Value;
@@ -858,7 +868,7 @@ namespace SolriRio.AI.FuzzyLogic
 			double Interval;
 			if (Left > Right)
 			{
-				throw ERSException.CreateFmt(typeof(EFzyException), FuzzyConsts.SInvalidRangeArguments, new object[]{Left, Right});
+				throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, FuzzyConsts.SInvalidRangeArguments, new object[]{Left, Right});
 			}
 
 		    if (Num < 3)
@@ -930,7 +940,7 @@ namespace SolriRio.AI.FuzzyLogic
 			TFuzzySetValues LocalValues;
 			if (Left > Right)
 			{
-				throw ERSException.CreateFmt(typeof(EFzyException), FuzzyConsts.SInvalidRangeArguments, new object[]{Left, Right});
+				throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, FuzzyConsts.SInvalidRangeArguments, new object[]{Left, Right});
 			}
 
 			if (Center < Left)
@@ -1042,7 +1052,7 @@ namespace SolriRio.AI.FuzzyLogic
 			TFuzzySet result;
 			if (Variable == null || Variable.Fuzzy == null)
 			{
-				result = Correlate(CorrelationStrength, TFuzzyCorrelationMethod.fcmClipping);
+				result = Correlate(CorrelationStrength, TFuzzyCorrelationMethod.fcmMinimum);
 			}
 			else
 			{
@@ -1055,7 +1065,7 @@ namespace SolriRio.AI.FuzzyLogic
 		public TFuzzySet Correlate([TFzyFloat] double CorrelationStrength, TFuzzyCorrelationMethod CorrelationMethod)
 		{
 			TFuzzySet result;
-			if (CorrelationMethod == TFuzzyCorrelationMethod.fcmClipping)
+			if (CorrelationMethod == TFuzzyCorrelationMethod.fcmMinimum)
 			{
 				result = Hedge(TBaseFuzzyHedge.bfhCutGreater, CorrelationStrength, true);
 			}
@@ -1128,7 +1138,7 @@ namespace SolriRio.AI.FuzzyLogic
 		public double Defuzzify()
 		{
 			double result;
-			if (Variable == null || Variable.Fuzzy == null || Variable.Fuzzy.DefuzzificationMethod == TFuzzyDefuzzificationMethod.fdmCenterOfGravity)
+			if (Variable == null || Variable.Fuzzy == null || Variable.Fuzzy.DefuzzificationMethod == TDefuzzificationMethod.dmCenterOfGravity)
 			{
 				result = CenterOfGravity();
 			}
@@ -1864,7 +1874,7 @@ namespace SolriRio.AI.FuzzyLogic
 					result = Operator(FuzzySet, FuzzyConsts.FuzzyIntersectionKeywords[(int)IntersectionType], FuzzyOperatorIntersectionBoundedSum);
 					break;
 				default:
-					throw ERSException.CreateFmt(typeof(EFzyException), FuzzyConsts.SInvalidFuzzyOperation, new object[]{TypInfo.GetEnumName(typeof(TFuzzyOperation), (int)IntersectionType)});
+					throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, FuzzyConsts.SInvalidFuzzyOperation, new object[]{TypInfo.GetEnumName(typeof(TFuzzyOperation), (int)IntersectionType)});
 			}
 
 			return result;
@@ -1903,7 +1913,7 @@ namespace SolriRio.AI.FuzzyLogic
 					result = Operator(FuzzySet, FuzzyConsts.FuzzyUnionKeywords[(int)UnionType], FuzzyOperatorUnionSum);
 					break;
 				default:
-					throw ERSException.CreateFmt(typeof(EFzyException), FuzzyConsts.SInvalidFuzzyOperation, new object[]{TypInfo.GetEnumName(typeof(TFuzzyOperation), (int)UnionType)});
+					throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, FuzzyConsts.SInvalidFuzzyOperation, new object[]{TypInfo.GetEnumName(typeof(TFuzzyOperation), (int)UnionType)});
 			}
 
 			return result;

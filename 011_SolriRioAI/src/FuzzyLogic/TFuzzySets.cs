@@ -17,12 +17,13 @@ namespace SolriRio.AI.FuzzyLogic
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public class MetaClass : TGCollection.MetaClass
+        public class MetaClass : TGCollection.MetaTGCollection
         {
+            public static MetaClass Instance;
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TFuzzySets).TypeHandle;
-                FClassParent = TGCollection.MetaClass.Default;
+                FClassParent = TGCollection.MetaTGCollection.fm;
             }
             /// <summary>
             /// Creates the singleton metaclass and forces the TFuzzySets static constructor to run
@@ -44,7 +45,7 @@ namespace SolriRio.AI.FuzzyLogic
             }
             public virtual object
               Create(MarshalByRefObject AOwner,
-              [TAliasType(typeof(TCollectionItem.MetaClass))] TCollectionItem.MetaClass ItemClass)
+              [TAliasType(typeof(TCollectionItem.__n60825413b35711fca7359582))] TCollectionItem.__n60825413b35711fca7359582 ItemClass)
             {
                 return new TFuzzySets(AOwner, ItemClass);
             }
@@ -180,7 +181,7 @@ namespace SolriRio.AI.FuzzyLogic
         {
         }
 
-        public TFuzzySets(MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItem.MetaClass))] TCollectionItem.MetaClass ItemClass)
+        public TFuzzySets(MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItem.__n60825413b35711fca7359582))] TCollectionItem.__n60825413b35711fca7359582 ItemClass)
             : base(AOwner, ItemClass)
         {
         }

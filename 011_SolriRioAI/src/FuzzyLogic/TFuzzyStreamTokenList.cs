@@ -63,19 +63,15 @@ namespace SolriRio.AI.FuzzyLogic
 			return Result;
 		}
 		
-		IFuzzyStreamToken IFuzzyStreamTokenList.Get(int Index)
+		IFuzzyStreamToken IFuzzyStreamTokenList.this[int Index]
 		{
-			return this.Get(Index);
+			get { return this.Get(Index); }
+			set { this.Put(Index, value); }
 		}
 		
 		protected internal void Put(int Index, [System.Runtime.InteropServices.In()] IFuzzyStreamToken Value)
 		{
 			base.Put(Index, ((SolriRio.Common.IBaseStreamToken) (Value)));
-		}
-		
-		void IFuzzyStreamTokenList.Put(int Index, IFuzzyStreamToken Value)
-		{
-			this.Put(Index, Value);
 		}
 		
 		/// <summary>
@@ -185,12 +181,12 @@ namespace SolriRio.AI.FuzzyLogic
 			base.Assign(AValue);
 		}
 		
-		public override void __na765b0d6136938b5ea6365ca(System.MarshalByRefObject Source)
+		public override void Assign(System.MarshalByRefObject Source)
 		{
 			base.Assign(Source);
 		}
 		
-		protected internal override void AssignTo(System.MarshalByRefObject Dest)
+		protected override void AssignTo(System.MarshalByRefObject Dest)
 		{
 			base.AssignTo(Dest);
 		}
@@ -234,14 +230,14 @@ namespace SolriRio.AI.FuzzyLogic
 			return Result;
 		}
 		
-		public override bool __n2d6a98ae4db084d2dac347fd([System.Runtime.InteropServices.In()] SolriRio.Common.IBaseStreamTokenList AList)
+		public override bool Equals([System.Runtime.InteropServices.In()] SolriRio.Common.IBaseStreamTokenList AList)
 		{
 			bool Result;
 			Result = base.Equals(AList);
 			return Result;
 		}
 		
-		public override bool __n2d6a98ae4db084d2dac347fd(object AList)
+		public override bool Equals(object AList)
 		{
 			bool Result;
 			Result = base.Equals(AList);

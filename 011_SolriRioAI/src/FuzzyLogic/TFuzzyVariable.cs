@@ -7,7 +7,6 @@ namespace SolriRio.AI.FuzzyLogic
     using Borland.Delphi;
     using Borland.Delphi.Units;
     using Borland.Vcl;
-    using Borland.Vcl.Forms;
     using SolriRio.AI.FuzzyLogic.Units;
     using SolriRio.Common;
     using SolriRio.Common.Units;
@@ -21,6 +20,8 @@ namespace SolriRio.AI.FuzzyLogic
         internal string FUnits;
         internal string FComment;
         internal double FThreshold;
+        internal TFuzzySets FItems;
+        internal TFuzzySet.MetaClass FSetClass;
 
         internal TCustomFuzzyLogic GetFuzzy()
         {

@@ -8,6 +8,9 @@ namespace SolriRio.AI.FuzzyLogic
     [Borland.Delphi.TUnitName("SolriRio.AI.FuzzyLogic.IFuzzyLogic")]
     public class TIFSValues : TFuzzySetValues
     {
+        public TIFSValues(TIFuzzySet FuzzySet) : base(FuzzySet)
+        {
+        }
         public void Assign([In, Borland.Delphi.IInterface] object AValue)
         {
             ((TIFuzzySet)this.FuzzySet).Assign(AValue);

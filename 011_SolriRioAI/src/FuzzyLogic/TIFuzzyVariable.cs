@@ -14,6 +14,18 @@ namespace SolriRio.AI.FuzzyLogic
     [TUnitName("SolriRio.AI.FuzzyLogic.IFuzzyLogic")]
     public partial class TIFuzzyVariable : TIFuzzyVariablePersistent, IFuzzyVariable, SolriRio.Common.ICloneable, IDisposable
     {
+        internal string FComment, FName, FUnits;
+        internal TDefuzzificationMethod FDefuzzificationMethod;
+        internal TIFuzzySet.MetaClass FFuzzySetClass;
+        internal bool FIgnoreRelease, Disposed_;
+        internal TIFuzzySets FItems;
+        internal double FMaximum, FMinimum, FThreshold;
+        internal int FNumFunctionValues, FRefCount;
+        internal TNotifyEvent FOnChange;
+        internal TIFuzzySetEvent FOnFuzzySetAdded, FOnFuzzySetChange, FOnFuzzySetDeleted;
+        internal TIFuzzyVariableEvent FOnVariableChange;
+        internal IFuzzyParser FParser;
+        internal object FTag;
         internal void SetItems([In] TIFuzzySets Value)
         {
             // Copies the contents of Value into the existing collection. The collection this
@@ -89,11 +101,11 @@ namespace SolriRio.AI.FuzzyLogic
             }
         }
 
-        protected internal TIFuzzySet.o FuzzySetClass
+        protected internal TIFuzzySet.MetaClass FuzzySetClass
         {
             get
             {
-                TIFuzzySet.o result = this.FFuzzySetClass;
+                TIFuzzySet.MetaClass result = this.FFuzzySetClass;
                 return result;
             }
             set
@@ -118,7 +130,7 @@ namespace SolriRio.AI.FuzzyLogic
             // function values, matching the DefaultValue(7) on NumFunctionValues.
             this.FMaximum = 1d;
             this.FNumFunctionValues = 7;
-            this.FFuzzySetClass = TIFuzzySet.o.ax;
+            this.FFuzzySetClass = TIFuzzySet.MetaClass.Instance;
             // Items is created last, through a virtual method, so a descendant can supply its own
             // collection. As with any virtual call from a constructor, an override runs before the
             // descendant's constructor body.
@@ -935,6 +947,7 @@ namespace SolriRio.AI.FuzzyLogic
         [ComVisible(false), CLSCompliant(false)]
         public partial class TIFuzzyVariableClass : TIFuzzyVariablePersistent.r
         {
+            public static TIFuzzyVariableClass az;
             /// <summary>
             /// Class reference for TIFuzzyVariable. Clone creates instances through its
             /// CreateInstance.
@@ -971,5 +984,14 @@ namespace SolriRio.AI.FuzzyLogic
         {
             base.AssignTo(Dest);
         }
+
+        void SolriRio.Common.ICloneable.AssignTo(MarshalByRefObject Dest) { AssignTo(Dest); }
+        int IFuzzyVariable.Count { get { return GetCount(); } }
+        IFuzzySet IFuzzyVariable.this[int Index] { get { return GetFuzzySet(Index); } }
+        TNotifyEvent IFuzzyVariable.OnChange { get { return FOnChange; } set { FOnChange = value; } }
+        TIFuzzyVariableEvent IFuzzyVariable.OnVariableChange { get { return FOnVariableChange; } set { FOnVariableChange = value; } }
+        TIFuzzySetEvent IFuzzyVariable.OnFuzzySetChange { get { return FOnFuzzySetChange; } set { FOnFuzzySetChange = value; } }
+        TIFuzzySetEvent IFuzzyVariable.OnFuzzySetAdded { get { return FOnFuzzySetAdded; } set { FOnFuzzySetAdded = value; } }
+        TIFuzzySetEvent IFuzzyVariable.OnFuzzySetDeleted { get { return FOnFuzzySetDeleted; } set { FOnFuzzySetDeleted = value; } }
     }
 }

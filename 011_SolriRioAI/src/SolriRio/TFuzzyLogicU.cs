@@ -17,6 +17,7 @@ namespace SolriRio
             [TUnitName("SolriRio.AI.FuzzyLogic.IFuzzyLogic")]
             public partial class TFuzzyVariableStrings : TIStringList
             {
+                internal TIFuzzyLogic FFuzzyLogic;
                 /// <summary>
                 /// Writes go through PutData, so the owning engine is told of each replacement.
                 /// </summary>
@@ -87,6 +88,7 @@ namespace SolriRio
             [TUnitName("SolriRio.AI.FuzzyLogic.IFuzzyLogic")]
             public partial class TFuzzyVariableTable : TIStringHashTable
             {
+                internal TIFuzzyLogic FFuzzyLogic;
                 [IndexerName("ItemByIndex")]
                 [Browsable(false)]
                 public IFuzzyVariable this[int Index]
@@ -121,19 +123,19 @@ namespace SolriRio
                 internal IFuzzyVariable GetItem(string Key)
                 {
                     IFuzzyVariable result;
-                    result = ((IFuzzyVariable)(base[Key]));
+                    result = ((IFuzzyVariable)(base.get_Item(Key)));
                     return result;
                 }
                 internal IFuzzyVariable GetItemByIndex(int Index)
                 {
                     IFuzzyVariable result;
-                    result = ((IFuzzyVariable)(base.get_ItemByIndex(Index)));
+                    result = ((IFuzzyVariable)(base[Index]));
                     return result;
                 }
                 internal void SetItem(string Key, [In]IFuzzyVariable Value)
                 {
                     {
-                        base[Key] = Value;
+                        base.set_Item(Key, Value);
                     }
                 }
 
@@ -144,7 +146,7 @@ namespace SolriRio
                 /// replaced under the same key.
                 /// </summary>
                 [return: IInterface]
-                protected internal override object PutValue([In] object Key, [In][IInterface]object Value)
+                protected override object PutValue([In] object Key, [In][IInterface]object Value)
                 {
                     object result;
                     result = base.PutValue(Key, Value);
@@ -496,11 +498,11 @@ namespace SolriRio
                     base.Assign(AValue);
                 }
 
-                public override void __n53950dc3ce64c33f0b52fd5c(System.MarshalByRefObject Source)
+                public override void Assign(System.MarshalByRefObject Source)
                 {
                     base.Assign(Source);
                 }
-                protected internal override void AssignTo(System.MarshalByRefObject Dest)
+                protected override void AssignTo(System.MarshalByRefObject Dest)
                 {
                     base.AssignTo(Dest);
                 }

@@ -1,7 +1,6 @@
 namespace SolriRio.AI.FuzzyLogic.Units
 {
     using SysUtils = Borland.Vcl.Units.SysUtils;
-    using Core = SolriRio.Common.Units.Core;
     using GLists = SolriRio.Common.Units.GLists;
     using GStreams = SolriRio.Common.Units.GStreams;
     using HelperFunctions = SolriRio.Common.Units.HelperFunctions;

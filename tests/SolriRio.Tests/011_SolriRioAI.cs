@@ -1,0 +1,136 @@
+using Borland.Vcl;
+using SolriRio.AI.FuzzyLogic;
+using Xunit;
+
+namespace SolriRio.Tests
+{
+    // Fuzzy logic (011). This build reads at most 25 tokens in one definition and keeps at most 4 variables.
+    public class FuzzyLogicTests
+    {
+        const string Temperature = "(deffuzzy temperature\n (range 0 40)\n (values (term warm (tri 10 20 30))))";
+
+        static TFuzzyLogic Parse(string text)
+        {
+            var logic = new TFuzzyLogic(null);
+            var parser = new TRSFuzzyLogicParser(null);
+            parser.FuzzyLogic = logic;
+            logic.Parser = parser;
+            var strings = new TStringList();
+            strings.Text = text;
+            logic.Strings = strings;
+            return logic;
+        }
+
+        static TFuzzySet Triangle(TFuzzyVariable v, string name, double l, double m, double r)
+        {
+            TFuzzySet s = v.Items.Add(name);
+            s.CreateTriangleFunctionValues(l, m, r);
+            return s;
+        }
+
+        [Fact] // job 27
+        public void FuzzySetMembershipUnionIntersectionHedgeAndCutoff()
+        {
+            var v = new TFuzzyVariable(null) { Maximum = 40 };
+            TFuzzySet warm = Triangle(v, "warm", 10, 20, 30), hot = Triangle(v, "hot", 20, 30, 40);
+            Assert.Equal(0.5, warm.DegreeOfMembership(15), 4);
+            Assert.Equal(0.8, warm.Union(hot).DegreeOfMembership(22), 4);
+            Assert.Equal(0.2, warm.Intersection(hot).DegreeOfMembership(22), 4);
+            Assert.Equal(1.0 / 9, warm.Clone().Hedge(TFuzzyHedge.fhVery).DegreeOfMembership(40.0 / 3), 4);
+            Assert.Equal(0.0, warm.AlphaCutoff(0.5, false).DegreeOfMembership(14), 4);
+            Assert.Equal(0.75, warm.Hedge(TFuzzyHedge.fhNot).DegreeOfMembership(12.5), 4);
+        }
+
+        [Fact] // job 28
+        public void DefuzzifiesByCentreOfGravityAndMeanOfMaxima()
+        {
+            var v = new TFuzzyVariable(null) { Maximum = 40 };
+            TFuzzySet s = Triangle(v, "s", 10, 20, 40);
+            Assert.Equal(70.0 / 3, s.CenterOfGravity(), 4);
+            Assert.Equal(20, s.MeanOfMaxima(), 4);
+            Assert.Equal(s.CenterOfGravity(), s.Defuzzify(), 4);
+        }
+
+        [Fact] // job 29
+        public void VariablesHoldTheirSetsAndKeepTheirRange()
+        {
+            var v = new TFuzzyVariable(null) { Maximum = 40 };
+            Triangle(v, "warm", 10, 20, 30);
+            Assert.Same(v, v.Items.get_ItemByName("warm").Variable);
+            Assert.Throws<EFzyException>(() => v.Items.get_ItemByName("cold"));
+            v.Minimum = 50;
+            Assert.Equal(50, v.Maximum);
+
+            IFuzzyVariable iv = new TIFuzzyVariable("speed");
+            IFuzzySet fast = iv.Add("fast");
+            Assert.Equal(1, iv.Count);
+            Assert.Same(fast, iv.ContainsFuzzySet("fast"));
+            Assert.Same(iv, fast.Variable);
+        }
+
+        [Fact] // job 30
+        public void ComponentParsesTextIntoVariablesAndSets()
+        {
+            TFuzzyLogic logic = Parse(Temperature + "\n(deffuzzy power (range 0 100) (values (term high (s 50 90))))");
+            Assert.Equal(2, logic.Items.Count);
+            TFuzzyVariable t = logic.Items[0];
+            Assert.Equal("temperature", t.Name);
+            Assert.Equal(40, t.Maximum);
+            TFuzzySet warm = t.Items.get_ItemByName("warm");
+            Assert.True(warm.Defined);
+            Assert.Equal(TFuzzySetType.fstTriangle, warm.SetType);
+            Assert.Equal(TFuzzySetType.fstGrowthCurve, logic.Items[1].Items.get_ItemByName("high").SetType);
+        }
+
+        [Fact] // job 31
+        public void EvaluatesFuzzyExpressions()
+        {
+            TFuzzyLogic logic = Parse(Temperature);
+            TFuzzyVariable t = logic.Items[0];
+            logic.Parser.ParseFuzzySet(t, "(term hot (s 25 35))");
+            TFuzzySet result = null;
+            double crisp = logic.Parser.EvalFuzzyExpression(t, "very warm or hot", ref result);
+            Assert.Equal(result.CenterOfGravity(), crisp, 4);
+            Assert.Equal(1.0, result.DegreeOfMembership(20), 4);
+            Assert.Equal(1.0, result.DegreeOfMembership(35), 4);
+            Assert.Equal(1.0 / 9, result.DegreeOfMembership(40.0 / 3), 4);
+            Assert.Equal(1.0, t.Items.get_ItemByName("warm").DegreeOfMembership(20), 4);
+        }
+
+        [Fact] // job 30 and 31 through the interface variables (TIFuzzyLogic), as the inference engine uses them
+        public void InterfaceComponentParsesAndEvaluates()
+        {
+            var logic = new TIFuzzyLogic(null);
+            var parser = new TRSFuzzyLogicParser(null);
+            parser.FuzzyLogic = logic;
+            logic.Parser = parser;
+            var strings = new TStringList();
+            strings.Text = Temperature;
+            logic.Strings = strings;
+            IFuzzyVariable t = logic.Items.ContainsVariable("temperature");
+            Assert.Equal(40, t.Maximum);
+            Assert.Equal(TFuzzySetType.fstTriangle, t.ContainsFuzzySet("warm").SetType);
+            IFuzzySet result = null;
+            Assert.Equal(20, ((IFuzzyParser)parser).EvalFuzzyExpression(t, "very warm", ref result), 4);
+            Assert.Equal(1.0 / 9, result.DegreeOfMembership(40.0 / 3), 4);
+        }
+
+        [Theory]
+        [InlineData("(deffuzzy t\n (range 0 x))", 2)]
+        [InlineData("(deffuzzy t\n (values\n (term a (tri 1 2))))", 3)]
+        [InlineData("(deffuzzy t (values (term a (foo 1))))", 1)]
+        [InlineData("(deffuzzy t (colour red))", 1)]
+        public void MalformedTextRaisesParseErrorWithItsLine(string text, int line)
+        {
+            var e = Assert.Throws<EFzyParseException>(() => Parse(text));
+            Assert.Equal(line, e.LineNumber);
+        }
+
+        [Fact]
+        public void ExpressionWithoutOperandIsAnError()
+        {
+            TFuzzyLogic logic = Parse(Temperature);
+            Assert.Throws<EFzyParseException>(() => logic.Parser.EvalFuzzyExpression(logic.Items[0], "warm or"));
+        }
+    }
+}
