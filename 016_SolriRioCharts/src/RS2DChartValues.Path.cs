@@ -23,6 +23,9 @@ namespace SolriRio.Charts
     // TRS2DChartValues = class(TRSChartValues)
     public partial class TRS2DChartValues : TRSChartValues
     {
+        protected internal int FXDim;
+        protected internal int FYDim;
+
         #region Internal Access to Properties
 
         // function TRS2DChartValues.GetItem(Index: Integer): TRS2DChartValue;
@@ -268,6 +271,7 @@ namespace SolriRio.Charts
         [CLSCompliantAttribute(false)]
         public partial class ValuesClassFactory : SolriRio.Charts.TRSChartValues.ClassFactory
         {
+            public new static ValuesClassFactory instance;
             public ValuesClassFactory()
             {
                 FInstanceTypeHandle = typeof(TRS2DChartValues).TypeHandle;

@@ -22,6 +22,9 @@ namespace SolriRio.Charts
     // TRSCustomLineChart = class(TRSChart)
     public partial class TRSCustomLineChart : TRSChart
     {
+        protected internal TBasicCharts FEnabled;
+        protected internal TLineChartStyle FLineStyle;
+
         #region Internal Access to Properties
 
         // function GetValues: TRS2DChartValues;
@@ -135,7 +138,7 @@ namespace SolriRio.Charts
             [In] TChartOptions Value)
         {
             // Filling each value is always removed from the options of line charts.
-            base.SetOptions(Value & ~TChartOptions.coFillEachValue);
+            base.SetOptions(Value & ~TChartOptions.coColorEachPoint);
         }
 
         // procedure InitializeChart; override;
@@ -146,7 +149,7 @@ namespace SolriRio.Charts
             base.InitializeChart();
             // Lines are drawn two pixels wide by default.
             Pen.Width = 2;
-            Options = Options & ~TChartOptions.coFillEachValue;
+            Options = Options & ~TChartOptions.coColorEachPoint;
             // Values are kept sorted by the X dimension, so lines are drawn from left to right.
             Values.SortByDimension = 0;
             Values.Sorted = true;
@@ -244,8 +247,8 @@ namespace SolriRio.Charts
                 Info.Canvas.MoveTo(X, Y);
                 // Smoothed curves are drawn only as a frame; when only the area is enabled, curve
                 // styles fall back to straight segments.
-                if (((Enabled & TBasicCharts.bcFrame) != 0) &&
-                    ((LineStyle == TLineChartStyle.lsCurve) || (LineStyle == TLineChartStyle.lsCurveApproximation)))
+                if (((Enabled & TBasicCharts.bcLine) != 0) &&
+                    ((LineStyle == TLineChartStyle.lsCurveInterpolation) || (LineStyle == TLineChartStyle.lsCurveApproximation)))
                 {
                     DrawCurve(ref Info, this);
                     return;
@@ -260,7 +263,7 @@ namespace SolriRio.Charts
                 {
                     // The frame is drawn as a line only when there is no area, because the area
                     // polygon has its own outline.
-                    if (((Enabled & TBasicCharts.bcFrame) != 0) && ((Enabled & TBasicCharts.bcArea) == 0))
+                    if (((Enabled & TBasicCharts.bcLine) != 0) && ((Enabled & TBasicCharts.bcArea) == 0))
                     {
                         DrawLinePoint(this, ref Info, Values[I], ref X, ref Y);
                         Info.Canvas.MoveTo(X, Y);
@@ -520,6 +523,7 @@ namespace SolriRio.Charts
         [ComVisibleAttribute(false)]
         public partial class LineChartClassFactory : SolriRio.Charts.TRSChart.TRSChartFactory
         {
+            public new static LineChartClassFactory instance;
             public LineChartClassFactory()
             {
                 FInstanceTypeHandle = typeof(TRSCustomLineChart).TypeHandle;

@@ -21,6 +21,9 @@ namespace SolriRio.Charts
     // TRSCustomPointChart = class(TRSCustomLineChart)
     public partial class TRSCustomPointChart : TRSCustomLineChart
     {
+        protected internal Borland.Vcl.TImageList FImageList;
+        protected internal TRSChartPointInfo FPointsInfo;
+
         #region Internal Access to Properties
 
         // function GetValues: TRS2DImageChartValues;
@@ -88,7 +91,7 @@ namespace SolriRio.Charts
             TRSChartPointInfo Result;
             Result = new TRSChartPointInfo(this);
             // Changes to the point settings are forwarded so that the chart is redrawn.
-            Result.OnChange = SenderChanged;
+            Result.set_OnChange(SenderChanged);
             return Result;
         }
 
@@ -347,6 +350,7 @@ namespace SolriRio.Charts
         [CLSCompliantAttribute(false)]
         public partial class PointChartClassFactory : SolriRio.Charts.TRSCustomLineChart.LineChartClassFactory
         {
+            public new static PointChartClassFactory instance;
             public PointChartClassFactory()
             {
                 FInstanceTypeHandle = typeof(TRSCustomPointChart).TypeHandle;

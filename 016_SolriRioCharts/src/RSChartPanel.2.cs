@@ -15,6 +15,10 @@ namespace SolriRio.Charts
 {
     public partial class TRSChartShadow : TRSChartGraphicArea
     {
+        protected internal int FSize;
+        protected internal TRSShadowDirection FDirection;
+        protected internal TRSShapeStyle FStyle;
+
         /// <summary>
         /// The shadow offset in pixels. A value that equals the current Size is ignored, so Changed
         /// is raised only on a real change.
@@ -40,8 +44,8 @@ namespace SolriRio.Charts
             if ((Value != Style)) {
                 // Glass is never stored for a shadow and is recorded as a plain rectangle instead.
                 // A later read of Style after setting ssGlass returns ssRect.
-                if ((Value == TRSShapeStyle.ssGlass)) {
-                    FStyle = TRSShapeStyle.ssRect;
+                if ((Value == TRSShapeStyle.ssImage)) {
+                    FStyle = TRSShapeStyle.ssRectangle;
                 }
                 else {
                     FStyle = Value;
@@ -58,8 +62,8 @@ namespace SolriRio.Charts
             ARect = ShadowRect(ARect);
             // The 3D styles are ordered after their flat counterparts, so subtracting ss3D maps
             // each one back to its flat shape. A shadow is therefore always drawn flat.
-            if ((Style >= TRSShapeStyle.ss3D)) {
-                RSGraphics.DrawShape(Canvas, ARect, null, (TRSShapeStyle) (Style - TRSShapeStyle.ss3D), true, TColor.clBtnHighlight, TColor.clBtnShadow, 3);
+            if ((Style >= TRSShapeStyle.ss3DRectangle)) {
+                RSGraphics.DrawShape(Canvas, ARect, null, (TRSShapeStyle) (Style - TRSShapeStyle.ss3DRectangle), true, TColor.clBtnHighlight, TColor.clBtnShadow, 3);
             }
             else {
                 RSGraphics.DrawShape(Canvas, ARect, null, Style, true, TColor.clBtnHighlight, TColor.clBtnShadow, 3);
@@ -238,6 +242,7 @@ namespace SolriRio.Charts
         [ComVisible(false), CLSCompliant(false)]
         public partial class ShadowFactory: TRSChartGraphicArea.GraphicAreaMetaClass
         {
+            public new static ShadowFactory instance;
             
             /// <summary>
             /// Registers this factory under the graphic-area factory as its parent, so the type is
@@ -247,7 +252,7 @@ namespace SolriRio.Charts
                 : base()
             {
                 FInstanceTypeHandle = typeof(TRSChartShadow).TypeHandle;
-                FClassParent = TRSChartGraphicArea.GraphicAreaMetaClass.instance;
+                FClassParent = TRSChartGraphicArea.GraphicAreaMetaClass.Instance;
             }
 
             public override object CreateInstance()
@@ -266,6 +271,11 @@ namespace SolriRio.Charts
     
     public partial class TRSChartGradient : TRSChartGraphic
     {
+        protected internal int FCoarseness;
+        protected internal TGradientDirection FDirection;
+        protected internal TColor FStartColor;
+        protected internal TColor FEndColor;
+
         internal void SetCoarseness(int Value)
         {
             if ((Value != Coarseness)) {
@@ -322,7 +332,7 @@ namespace SolriRio.Charts
         protected internal override void Initialize()
         {
             base.Initialize();
-            FDirection = TGradientDirection.gdTopToBottom;
+            FDirection = TGradientDirection.gdDown;
             FCoarseness = 1;
             FStartColor = TColor.clYellow;
             FEndColor = TColor.clWhite;
@@ -436,12 +446,13 @@ namespace SolriRio.Charts
         [CLSCompliant(false), ComVisible(false)]
         public partial class GradientFactory: TRSChartGraphic.GraphicMetaClass
         {
+            public new static GradientFactory instance;
             
             public GradientFactory()
                 : base()
             {
                 FInstanceTypeHandle = typeof(TRSChartGradient).TypeHandle;
-                FClassParent = TRSChartGraphic.GraphicMetaClass.instance;
+                FClassParent = TRSChartGraphic.GraphicMetaClass.Instance;
             }
 
             public override object CreateInstance()

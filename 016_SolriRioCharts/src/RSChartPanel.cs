@@ -15,6 +15,16 @@ namespace SolriRio.Charts
   [TUnitName("SolriRio.Charts.RSChartPanel")]
   public abstract partial class TRSChartGraphic : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.IProperties
   {
+    #region Fields
+    protected internal bool FVisible;
+    protected internal TNotifyEvent FOnChange;
+    protected internal TRSChartDrawEvent FOnDraw;
+    protected internal TRSChartDrawingEvent FOnDrawing;
+    protected internal bool Disposed_;
+    #endregion
+
+    protected internal abstract void InternalDraw([In] TCanvas Canvas, TRect ARect);
+
     #region Protected & private methods
     protected internal virtual void Changed()
     {
@@ -436,6 +446,9 @@ namespace SolriRio.Charts
   [TUnitName("SolriRio.Charts.RSChartPanel")]
   public partial class TRSChartGraphicArea : TRSChartGraphic
   {
+    protected internal TBrush FBrush;
+    protected internal TPen FPen;
+
     #region Internal Accessor methods
     internal void SetBrush([In] TBrush Value)
     {
@@ -782,6 +795,11 @@ namespace SolriRio.Charts
   [TUnitName("SolriRio.Charts.RSChartPanel")]
   public partial class TRSCustomChartLabel : TRSChartGraphic
   {
+    protected internal TAlignment FAlignment;
+    protected internal int FAngle;
+    protected internal string FText;
+    protected internal TFont FFont;
+
     #region Internal Accessor methods
     internal void SetAngle([In] int Value)
     {

@@ -147,37 +147,37 @@ namespace SolriRio.Charts
                 switch (ChartType)
                 {
                     case TRSChartType.ctAreaChart:
-                        Result = TRSAreaChart.AreaChartFactory.Default;
+                        Result = TRSAreaChart.AreaChartFactory.Instance;
                         break;
                     case TRSChartType.ctArrowChart:
-                        Result = TRSArrowChart.ArrowChartFactory.Default;
+                        Result = TRSArrowChart.ArrowChartFactory.Instance;
                         break;
                     case TRSChartType.ctBarChart:
                         Result = TRSBarChart.BarChartClassInfo.Default;
                         break;
                     case TRSChartType.ctLineChart:
-                        Result = TRSLineChart.LineChartFactory.Default;
+                        Result = TRSLineChart.LineChartFactory.Instance;
                         break;
                     case TRSChartType.ctPieChart:
-                        Result = TRSPieChart.PieChartFactory.Default;
+                        Result = TRSPieChart.PieChartFactory.instance;
                         break;
                     case TRSChartType.ctPointChart:
-                        Result = TRSPointChart.PointChartFactory.Default;
+                        Result = TRSPointChart.PointChartFactory.Instance;
                         break;
                     case TRSChartType.ctShapeChart:
-                        Result = TRSShapeChart.ShapeChartFactory.Default;
+                        Result = TRSShapeChart.ShapeChartFactory.instance;
                         break;
                     case TRSChartType.ctGraphChart:
-                        Result = TRSGraphChart.GraphChartFactory.Default;
+                        Result = TRSGraphChart.GraphChartFactory.Instance;
                         break;
                     case TRSChartType.ctEQChart:
-                        Result = TRSEQChart.EQChartFactory.Default;
+                        Result = TRSEQChart.EQChartFactory.fs;
                         break;
                     case TRSChartType.ctGuideChart:
-                        Result = TRSGuideChart.GuideChartFactory.Default;
+                        Result = TRSGuideChart.GuideChartFactory.Instance;
                         break;
                     case TRSChartType.ctChartInChart:
-                        Result = TRSChartInChart.ChartInChartFactory.Default;
+                        Result = TRSChartInChart.ChartInChartFactory.Instance;
                         break;
                     default:
                         Result = null;
@@ -197,11 +197,11 @@ namespace SolriRio.Charts
                 {
                     Result = TRSChartType.ctCustom;
                 }
-                else if (object.Equals(Chart.ClassType(), TRSAreaChart.AreaChartFactory.Default))
+                else if (object.Equals(Chart.ClassType(), TRSAreaChart.AreaChartFactory.Instance))
                 {
                     Result = TRSChartType.ctAreaChart;
                 }
-                else if (object.Equals(Chart.ClassType(), TRSArrowChart.ArrowChartFactory.Default))
+                else if (object.Equals(Chart.ClassType(), TRSArrowChart.ArrowChartFactory.Instance))
                 {
                     Result = TRSChartType.ctArrowChart;
                 }
@@ -209,35 +209,35 @@ namespace SolriRio.Charts
                 {
                     Result = TRSChartType.ctBarChart;
                 }
-                else if (object.Equals(Chart.ClassType(), TRSLineChart.LineChartFactory.Default))
+                else if (object.Equals(Chart.ClassType(), TRSLineChart.LineChartFactory.Instance))
                 {
                     Result = TRSChartType.ctLineChart;
                 }
-                else if (object.Equals(Chart.ClassType(), TRSPieChart.PieChartFactory.Default))
+                else if (object.Equals(Chart.ClassType(), TRSPieChart.PieChartFactory.instance))
                 {
                     Result = TRSChartType.ctPieChart;
                 }
-                else if (object.Equals(Chart.ClassType(), TRSPointChart.PointChartFactory.Default))
+                else if (object.Equals(Chart.ClassType(), TRSPointChart.PointChartFactory.Instance))
                 {
                     Result = TRSChartType.ctPointChart;
                 }
-                else if (object.Equals(Chart.ClassType(), TRSShapeChart.ShapeChartFactory.Default))
+                else if (object.Equals(Chart.ClassType(), TRSShapeChart.ShapeChartFactory.instance))
                 {
                     Result = TRSChartType.ctShapeChart;
                 }
-                else if (object.Equals(Chart.ClassType(), TRSGraphChart.GraphChartFactory.Default))
+                else if (object.Equals(Chart.ClassType(), TRSGraphChart.GraphChartFactory.Instance))
                 {
                     Result = TRSChartType.ctGraphChart;
                 }
-                else if (object.Equals(Chart.ClassType(), TRSEQChart.EQChartFactory.Default))
+                else if (object.Equals(Chart.ClassType(), TRSEQChart.EQChartFactory.fs))
                 {
                     Result = TRSChartType.ctEQChart;
                 }
-                else if (object.Equals(Chart.ClassType(), TRSGuideChart.GuideChartFactory.Default))
+                else if (object.Equals(Chart.ClassType(), TRSGuideChart.GuideChartFactory.Instance))
                 {
                     Result = TRSChartType.ctGuideChart;
                 }
-                else if (object.Equals(Chart.ClassType(), TRSChartInChart.ChartInChartFactory.Default))
+                else if (object.Equals(Chart.ClassType(), TRSChartInChart.ChartInChartFactory.Instance))
                 {
                     Result = TRSChartType.ctChartInChart;
                 }
@@ -285,6 +285,13 @@ namespace SolriRio.Charts
     [TUnitName("SolriRio.Charts.RSGraphCharts")]
     public class TRSGraphChartLink : TGCollectionItem
     {
+        public class GraphChartLinkFactory : TCollectionItem.__n60825413b35711fca7359582
+        {
+            public static GraphChartLinkFactory gm = new GraphChartLinkFactory();
+            public GraphChartLinkFactory() { FInstanceTypeHandle = typeof(TRSGraphChartLink).TypeHandle; }
+            public override object __n44d8890f883820620ec58307(TCollection Collection) { return new TRSGraphChartLink(Collection); }
+        }
+
         internal TRSGraphChartValue FValue;
 
         internal string FCaption;
@@ -399,7 +406,7 @@ namespace SolriRio.Charts
             Changed(false);
         }
 
-        protected internal override void Notification(TGCollectionItem Item)
+        protected override void Notification(TGCollectionItem Item)
         {
             base.Notification(Item);
             // When the value this link points to is being removed, the link drops its reference so
@@ -745,7 +752,7 @@ namespace SolriRio.Charts
     }
 
     [TUnitName("SolriRio.Charts.RSChartConsts")]
-    public class ERSChartException : ERSException
+    public partial class ERSChartException : ERSException
     {
         public ERSChartException()
         {
@@ -763,6 +770,8 @@ namespace SolriRio.Charts
     }
 }
 
+// Copy of the Borland Windows unit: the stand-in's Borland.Vcl.Units.Windows (stubs/) is the one built.
+#if BORLAND_WINDOWS_UNIT
 namespace Borland
 {
     namespace Vcl
@@ -798,3 +807,4 @@ namespace Borland
         }
     }
 }
+#endif

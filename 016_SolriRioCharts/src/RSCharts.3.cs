@@ -316,6 +316,16 @@ namespace SolriRio.Charts
 
     public delegate void TRSChartValueEvent2(object Sender, TRSChartValue Value);
 
+    public delegate void TRSChartEvent(object Sender, TRSCustomChart Chart);
+
+    public delegate void TRSChartValueEvent(object Sender, TRSCustomChart Chart, TRSChartValue Value);
+
+    public delegate void TChartListNotifyEvent(object Sender, TRSCustomChart Chart, TListNotification Action);
+
+    public delegate int TValuesSortCompare(TRSChartValues List, int Index1, int Index2);
+
+    public delegate void TRSChartAxisUpdateEvent(object Sender, TRSChartAxis Axis, ref bool Handled);
+
     /// <summary>
     /// Item is the value being added, removed or extracted, as Action reports.
     /// </summary>

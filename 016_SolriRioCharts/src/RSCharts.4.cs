@@ -472,17 +472,17 @@ namespace SolriRio.Charts
 			}
 		}
 		
-		[System.Runtime.CompilerServices.SpecialName]
-		public new TRSChartValues get_Values()
+		public new TRSChartValues Values
 		{
-			TRSChartValues result = base.Values;
-			return result;
-		}
-		
-		[System.Runtime.CompilerServices.SpecialName]
-		public new void set_Values([param: In] TRSChartValues value)
-		{
-			base.Values = value;
+			get
+			{
+				TRSChartValues result = base.Values;
+				return result;
+			}
+			set
+			{
+				base.Values = value;
+			}
 		}
 		
 		/// <summary>
@@ -581,7 +581,7 @@ namespace SolriRio.Charts
 				this.FInstanceTypeHandle = typeof(TRSChart).TypeHandle;
 				// The factory's parent link mirrors the class hierarchy. Each factory points to
 				// its base class's factory instance, so that instance must exist first.
-				this.FClassParent = TRSCustomChart.ChartKind.instance;
+				this.FClassParent = TRSCustomChart.ChartKind.Prototype;
 			}
 			
 			static TRSChartFactory()
@@ -969,17 +969,18 @@ namespace SolriRio.Charts
 			}
 		}
 		
-		[System.Runtime.CompilerServices.SpecialName]
-		public new TRSPieChartValues get_Values()
+		public new TRSPieChartValues Values
 		{
-			TRSPieChartValues result = GetValues();
-			return result;
-		}
-		
-		[System.Runtime.CompilerServices.SpecialName]
-		public new void set_Values([param: In] TRSPieChartValues value)
-		{
-			SetValues(value);
+			get
+			{
+				TRSPieChartValues result = GetValues();
+				return result;
+			}
+			[param: In]
+			set
+			{
+				SetValues(value);
+			}
 		}
 		
 		/// <summary>
@@ -1080,7 +1081,7 @@ namespace SolriRio.Charts
 		{
 			// ssStarSeven is never accepted as a default style; such assignments are silently
 			// ignored.
-			if (Value != FDefaultStyle && Value != TRSShapeStyle.ssStarSeven)
+			if (Value != FDefaultStyle && Value != TRSShapeStyle.ssImage)
 			{
 				FDefaultStyle = Value;
 				Changed();
@@ -1277,7 +1278,7 @@ namespace SolriRio.Charts
 			{
 				
 				this.FInstanceTypeHandle = typeof(TRSChartPointInfo).TypeHandle;
-				this.FClassParent = TRSChartGraphicArea.GraphicAreaMetaClass.instance;
+				this.FClassParent = TRSChartGraphicArea.GraphicAreaMetaClass.Instance;
 			}
 			
 			static ChartPointInfoFactory()
@@ -1288,7 +1289,7 @@ namespace SolriRio.Charts
 			
 			public new static TRSChartPointInfo.ChartPointInfoFactory instance;
 			
-			public override System.Object CreateInstance(TRSCustomPointChart AOwner)
+			public virtual System.Object CreateInstance(TRSCustomPointChart AOwner)
 			{
 				System.Object result;
 				object obj;

@@ -6,12 +6,13 @@ using System.Runtime.InteropServices;
 namespace SolriRio.Charts
 {
 	[TUnitName("SolriRio.Charts.RSCharts")]
-	public class TRSEQChartValue : TRSChartValue
+	public partial class TRSEQChartValue : TRSChartValue
 	{
 		[ComVisible(false),
 		CLSCompliant(false)]
-		public class bb : TRSChartValue.u
+		public class bb : TRSChartValue.ChartValueFactory
 		{
+			public static bb ek;
 			public override object __n44d8890f883820620ec58307(TCollection Collection)
 			{
 				object i;
@@ -26,7 +27,7 @@ namespace SolriRio.Charts
 				// The helper records which value type it builds, letting the registration code map
 				// the helper back to TRSEQChartValue.
 				this.FInstanceTypeHandle = typeof(TRSEQChartValue).TypeHandle;
-				this.FClassParent = TRSChartValue.u.db;
+				this.FClassParent = TRSChartValue.ChartValueFactory.eh;
 			}
 
 			static bb()
@@ -40,12 +41,13 @@ namespace SolriRio.Charts
 	}
 	
 	[TUnitName("SolriRio.Charts.RSCharts")]
-	public class TRS3DChartValue : TRS2DChartValue
+	public partial class TRS3DChartValue : TRS2DChartValue
 	{
 		[ComVisible(false),
 		CLSCompliant(false)]
-		public class be : TRS2DChartValue.ah
+		public class be : TRS2DChartValue.Chart2DValueFactory
 		{
+			public static be en;
 			public override object __n44d8890f883820620ec58307(TCollection Collection)
 			{
 				object i;
@@ -58,7 +60,7 @@ namespace SolriRio.Charts
 				this.FInstanceTypeHandle = typeof(TRS3DChartValue).TypeHandle;
 				// Both the 3D and arrow helpers name the same parent helper, since both value
 				// types derive from TRS2DChartValue.
-				this.FClassParent = TRS2DChartValue.ah.dp;
+				this.FClassParent = TRS2DChartValue.Chart2DValueFactory.instance;
 			}
 
 			static be()
@@ -72,12 +74,13 @@ namespace SolriRio.Charts
 	}
 	
 	[TUnitName("SolriRio.Charts.RSCharts")]
-	public class TRSArrowChartValue : TRS2DChartValue
+	public partial class TRSArrowChartValue : TRS2DChartValue
 	{
 		[ComVisible(false),
 		CLSCompliant(false)]
-		public class bg : TRS2DChartValue.ah
+		public class bg : TRS2DChartValue.Chart2DValueFactory
 		{
+			public static bg ep;
 			public override object __n44d8890f883820620ec58307(TCollection Collection)
 			{
 				object i;
@@ -88,7 +91,7 @@ namespace SolriRio.Charts
 			public bg()
 			{
 				this.FInstanceTypeHandle = typeof(TRSArrowChartValue).TypeHandle;
-				this.FClassParent = TRS2DChartValue.ah.dp;
+				this.FClassParent = TRS2DChartValue.Chart2DValueFactory.instance;
 			}
 
 			static bg()

@@ -7,12 +7,17 @@ namespace SolriRio.Charts
     using Borland.Vcl;
     using Borland.Vcl.Units;
     using SolriRio.Common;
-    using SolriRio.Common.Structures;
     using System.ComponentModel;
-    using Borland.Delphi.Units;
     [Borland.Delphi.TUnitName("SolriRio.Charts.RSCharts")]
     public class TRSBarChartValue : TRSChartValue
     {
+        public class BarChartValueFactory : TRSChartValue.ChartValueFactory
+        {
+            public static BarChartValueFactory er = new BarChartValueFactory();
+            public BarChartValueFactory() { FInstanceTypeHandle = typeof(TRSBarChartValue).TypeHandle; FClassParent = TRSChartValue.ChartValueFactory.eh; }
+            public override object __n44d8890f883820620ec58307(TCollection Collection) { return new TRSBarChartValue(Collection); }
+        }
+
         internal int FImageIndex;
         internal TRSBarChartValues GetCollection()
         {
@@ -100,6 +105,13 @@ namespace SolriRio.Charts
     [Borland.Delphi.TUnitName("SolriRio.Charts.RSCharts")]
     public class TRSPieChartValue : TRSChartValue
     {
+        public class PieChartValueFactory : TRSChartValue.ChartValueFactory
+        {
+            public static PieChartValueFactory instance = new PieChartValueFactory();
+            public PieChartValueFactory() { FInstanceTypeHandle = typeof(TRSPieChartValue).TypeHandle; FClassParent = TRSChartValue.ChartValueFactory.eh; }
+            public override object __n44d8890f883820620ec58307(TCollection Collection) { return new TRSPieChartValue(Collection); }
+        }
+
         internal TRSPieChartValues GetCollection()
         {
             TRSPieChartValues result = null;
@@ -151,6 +163,13 @@ namespace SolriRio.Charts
     [Borland.Delphi.TUnitName("SolriRio.Charts.RSCharts")]
     public class TRS2DChartValue : TRSChartValue
     {
+        public class Chart2DValueFactory : TRSChartValue.ChartValueFactory
+        {
+            public static Chart2DValueFactory instance = new Chart2DValueFactory();
+            public Chart2DValueFactory() { FInstanceTypeHandle = typeof(TRS2DChartValue).TypeHandle; FClassParent = TRSChartValue.ChartValueFactory.eh; }
+            public override object __n44d8890f883820620ec58307(TCollection Collection) { return new TRS2DChartValue(Collection); }
+        }
+
         internal TRS2DChartValues GetCollection()
         {
             TRS2DChartValues result = null;
@@ -286,6 +305,13 @@ namespace SolriRio.Charts
     [Borland.Delphi.TUnitName("SolriRio.Charts.RSCharts")]
     public class TRS2DImageChartValue : TRS2DChartValue
     {
+        public class Image2DChartValueFactory : TRS2DChartValue.Chart2DValueFactory
+        {
+            public static Image2DChartValueFactory instance = new Image2DChartValueFactory();
+            public Image2DChartValueFactory() { FInstanceTypeHandle = typeof(TRS2DImageChartValue).TypeHandle; FClassParent = TRS2DChartValue.Chart2DValueFactory.instance; }
+            public override object __n44d8890f883820620ec58307(TCollection Collection) { return new TRS2DImageChartValue(Collection); }
+        }
+
         internal int FImageIndex;
         internal TRS2DImageChartValues GetCollection()
         {
@@ -388,6 +414,13 @@ namespace SolriRio.Charts
     [Borland.Delphi.TUnitName("SolriRio.Charts.RSCharts")]
     public class TRSShapeChartValue : TRS2DImageChartValue
     {
+        public class ShapeChartValueFactory : TRS2DImageChartValue.Image2DChartValueFactory
+        {
+            public static ShapeChartValueFactory instance = new ShapeChartValueFactory();
+            public ShapeChartValueFactory() { FInstanceTypeHandle = typeof(TRSShapeChartValue).TypeHandle; FClassParent = TRS2DImageChartValue.Image2DChartValueFactory.instance; }
+            public override object __n44d8890f883820620ec58307(TCollection Collection) { return new TRSShapeChartValue(Collection); }
+        }
+
         internal TRSShapeStyle FStyle;
         internal TBrush FBrush;
         internal TPen FPen;
@@ -650,7 +683,7 @@ namespace SolriRio.Charts
     }
 
     [Borland.Delphi.TUnitName("SolriRio.Charts.RSCharts")]
-    public class TRSEQChartValue : TRSChartValue
+    public partial class TRSEQChartValue : TRSChartValue
     {
         internal TRSEQChartValues GetCollection()
         {

@@ -4,20 +4,13 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
-using static SolriRio.Common.Units.RSGraphicObjects;
 using static SolriRio.Common.Units.RSGraphics;
 using static Borland.Vcl.Units.Utils;
-using static SolriRio.Common.Units.RSTextProcessing;
 using static Borland.Vcl.Units.StdCtrls;
 using static Borland.Vcl.Units.Menus;
-using static SolriRio.Common.Units.RSDataTransfer;
-using static SolriRio.Common.Units.RSDataBuffers;
-using static SolriRio.Common.Units.RSStrings;
-using static SolriRio.Common.Units.RSSystem;
 using static Borland.Vcl.Units.Classes;
 using static Borland.Vcl.Units.ExtCtrls;
 using static Borland.Vcl.Units.Dialogs;
-using static SolriRio.Common.Units.RSMath;
 using static Borland.Vcl.Units.Forms;
 using static Borland.Vcl.Units.Controls;
 using static Borland.Vcl.Units.Graphics;
@@ -26,24 +19,27 @@ using static Borland.Vcl.Units.SysUtils;
 using static Borland.Vcl.Units.Math;
 using static System.Math;
 using static System.Array;
-using static SolriRio.Charts.Units.RSChartShadows;
-using static SolriRio.Charts.Units.RSChartDesigners;
-using static SolriRio.Charts.Units.RSPieCharts;
-using static SolriRio.Charts.Units.RSLegends;
-using static SolriRio.Charts.Units.RSDisplayControls;
-using static SolriRio.Charts.Units.RSCustomLineCharts;
-using static SolriRio.Common.Units.RSCgcs;
-using static SolriRio.Common.Units.RSGeometry;
-using static SolriRio.Common.Units.RSPointerClasses;
 using static Borland.Vcl.Units.Consts;
-using static SolriRio.Common.Units.RSColors;
 using SolriRio.Charts;
-using SolriRio.Charts.Designers;
 using SolriRio.Common;
 using Object = System.Object;
 
 namespace SolriRio.Charts
 {
+    /// <summary>
+    /// RSCheckFinite stands for the floating-point overflow check of the Delphi code: a sum that is
+    /// infinite or NaN raises OverflowException instead of reaching the axes.
+    /// </summary>
+    internal static class RSChartMath
+    {
+        internal static double RSCheckFinite(this double Value)
+        {
+            if (double.IsInfinity(Value) || double.IsNaN(Value))
+                throw new OverflowException();
+            return Value;
+        }
+    }
+
     [global::Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.RSCharts")]
     public partial class TRS2DImageChartValues : TRS2DChartValues
     {
@@ -181,6 +177,7 @@ namespace SolriRio.Charts
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class ImageChartValuesFactory : TRS2DChartValues.ValuesClassFactory
         {
+            public new static ImageChartValuesFactory instance;
             public ImageChartValuesFactory()
             {
                 FInstanceTypeHandle = typeof(TRS2DImageChartValues).TypeHandle;
@@ -210,6 +207,9 @@ namespace SolriRio.Charts
     [global::Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.RSCharts")]
     public partial class TRSDefaultShape : TRSChartPointInfo
     {
+        protected internal T2DTextAlignment FAlignment;
+        protected internal TFont FFont;
+
         /// <summary>   Gets or sets the alignment. </summary>
         /// <value> The alignment. </value>
         [System.ComponentModel.DefaultValueAttribute(T2DTextAlignment.taCentered)]
@@ -354,6 +354,7 @@ namespace SolriRio.Charts
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class DefaultShapeFactory : TRSChartPointInfo.ChartPointInfoFactory
         {
+            public new static DefaultShapeFactory instance;
             public DefaultShapeFactory()
             {
                 FInstanceTypeHandle = typeof(TRSDefaultShape).TypeHandle;
@@ -389,6 +390,9 @@ namespace SolriRio.Charts
     [global::Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.RSCharts")]
     public partial class TRSShapeChartValues : TRS2DImageChartValues
     {
+        protected internal int FWidthDim;
+        protected internal int FHeightDim;
+
         /// <summary>   Gets the item. </summary>
         /// <param name="Index"> Zero-based index of the item. </param>
         /// <returns>   The item. </returns>
@@ -485,6 +489,7 @@ namespace SolriRio.Charts
         [System.CLSCompliantAttribute(false)]
         public partial class ShapeChartValuesFactory : TRS2DImageChartValues.ImageChartValuesFactory
         {
+            public new static ShapeChartValuesFactory instance;
             public ShapeChartValuesFactory()
             {
                 FInstanceTypeHandle = typeof(TRSShapeChartValues).TypeHandle;
@@ -555,7 +560,7 @@ namespace SolriRio.Charts
         /// <param name="Color">    (Optional) The color. </param>
         /// <param name="ImageIndex">   (Optional) Zero-based index of the image. </param>
         /// <returns>   A TRSShapeChartValue. </returns>
-        public TRSShapeChartValue Add(TRSRect ARect, [Optional][DefaultParameterValue(TRSShapeStyle.mtNone)] TRSShapeStyle Style, [Optional][DefaultParameterValue("")] [TCaption] String Caption, [Optional][DefaultParameterValue((TColor)(-1))] TColor Color, [Optional][DefaultParameterValue(-1)] Int32 ImageIndex)
+        public TRSShapeChartValue Add(TRSRect ARect, [Optional][DefaultParameterValue(TRSShapeStyle.ssRectangle)] TRSShapeStyle Style, [Optional][DefaultParameterValue("")] [TCaption] String Caption, [Optional][DefaultParameterValue((TColor)(-1))] TColor Color, [Optional][DefaultParameterValue(-1)] Int32 ImageIndex)
         {
             BeginUpdate();
             try
@@ -660,27 +665,24 @@ namespace SolriRio.Charts
             return PointsInfo as TRSDefaultShape;
         }
 
-        /// <summary>   Gets the values. </summary>
-        /// <returns>   The values. </returns>
-        [System.Runtime.CompilerServices.SpecialName]
-        public TRSShapeChartValues get_Values()
+        public new TRSShapeChartValues Values
         {
-            return GetValues();
-        }
-
-        /// <summary>   Sets the values. </summary>
-        /// <param name="Value">    [in] The value. </param>
-        [System.Runtime.CompilerServices.SpecialName]
-        public void set_Values(TRSShapeChartValues Value)
-        {
-            SetValues(Value);
+            get
+            {
+                return GetValues();
+            }
+            [param: In]
+            set
+            {
+                SetValues(value);
+            }
         }
 
         /// <summary>   Gets the values. </summary>
         /// <returns>   The values. </returns>
         internal TRSShapeChartValues GetValues()
         {
-            return Values as TRSShapeChartValues;
+            return base.Values as TRSShapeChartValues;
         }
 
         /// <summary>   Determine if we should values stored. </summary>
@@ -702,7 +704,7 @@ namespace SolriRio.Charts
         protected internal override TRSChartValues CreateChartValues()
         {
             var Result = new TRSShapeChartValues(this, TRSShapeChartValue.ShapeChartValueFactory.instance);
-            Result.OnNotify = ValueNotify;
+            Result.set_OnNotify(ValueNotify);
             return Result;
         }
 
@@ -783,7 +785,7 @@ namespace SolriRio.Charts
         protected internal override TRSChartPointInfo CreatePointsInfo()
         {
             var Result = new TRSDefaultShape();
-            Result.OnChange = SenderChanged;
+            Result.set_OnChange(SenderChanged);
             return Result;
         }
 
@@ -791,7 +793,7 @@ namespace SolriRio.Charts
         protected internal override void InitializeChart()
         {
             base.InitializeChart();
-            SetOptions((TChartOptions)((Byte)((Byte)(Options | TChartOptions.coLabelEachPoint) & ~(Byte)TChartOptions.coAllowCheckPoints)));
+            SetOptions((TChartOptions)((Byte)((Byte)(Options | TChartOptions.coLabelEachPoint) & ~(Byte)TChartOptions.coAllowSingleValue)));
         }
 
         /// <summary>   Applies the default shape to each added value. </summary>
@@ -862,6 +864,7 @@ namespace SolriRio.Charts
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class ShapeChartFactory : TRSCustomPointChart.PointChartClassFactory
         {
+            public new static ShapeChartFactory instance;
             public ShapeChartFactory()
             {
                 FInstanceTypeHandle = typeof(TRSShapeChart).TypeHandle;
@@ -890,6 +893,9 @@ namespace SolriRio.Charts
     [global::Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.RSCharts")]
     public partial class TRSEQChartValues : TRSChartValues
     {
+        protected internal int FValueDim;
+        protected internal int FHighDim;
+
         /// <summary>   Gets the value dim. </summary>
         /// <value> The value dim. </value>
         [System.ComponentModel.BrowsableAttribute(false)]
@@ -1026,6 +1032,7 @@ namespace SolriRio.Charts
         [System.CLSCompliantAttribute(false)]
         public partial class EQChartValuesFactory : TRSChartValues.ClassFactory
         {
+            public new static EQChartValuesFactory instance;
             public EQChartValuesFactory()
             {
                 FInstanceTypeHandle = typeof(TRSEQChartValues).TypeHandle;

@@ -11,6 +11,12 @@ namespace SolriRio.Charts
     [Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.RSCharts")]
     public partial class TRSChartInChart : SolriRio.Charts.TRSShapeChart
     {
+        protected internal int FAxisThreshold;
+        protected internal int FLabelThreshold;
+        protected internal TRSChartAxis FSubChartHorizontalAxis;
+        protected internal TRSChartAxis FSubChartVerticalAxis;
+        protected internal TRSChartAxisUpdateEvent FOnUpdateAxis;
+
         // methods
         internal SolriRio.Charts.TRSChartInChartValues GetValues()
         {
@@ -237,11 +243,11 @@ namespace SolriRio.Charts
                     // LabelThreshold; a shape that is narrow but tall keeps them.
                     if ((ARgn.Right - ARgn.Left) < LabelThreshold && (ARgn.Bottom - ARgn.Top) < LabelThreshold)
                     {
-                        ((TRSChartInChartValue)(Value)).SubChart.Options = ((TRSChartInChartValue)(Value)).SubChart.Options & ~TChartOptions.coShowLabel;
+                        ((TRSChartInChartValue)(Value)).SubChart.Options = ((TRSChartInChartValue)(Value)).SubChart.Options & ~TChartOptions.coLabelEachPoint;
                         // Auto adjust is cleared together with the labels, as no room is kept for
                         // labels that are not drawn.
-                        SubChartHorizontalAxis.Options = SubChartHorizontalAxis.Options & ~(TAxisOptions.aoShowLabel | TAxisOptions.aoAutoAdjust);
-                        SubChartVerticalAxis.Options = SubChartVerticalAxis.Options & ~(TAxisOptions.aoShowLabel | TAxisOptions.aoAutoAdjust);
+                        SubChartHorizontalAxis.Options = SubChartHorizontalAxis.Options & ~(TAxisOptions.axShowLabels | TAxisOptions.axShowTitle);
+                        SubChartVerticalAxis.Options = SubChartVerticalAxis.Options & ~(TAxisOptions.axShowLabels | TAxisOptions.axShowTitle);
                     }
                     // Axes are hidden only when both sides are below AxisThreshold; with the
                     // defaults 150 and 100, a 120 by 120 area loses its axes and keeps its labels.
@@ -410,21 +416,21 @@ namespace SolriRio.Charts
                 {
                     // Each preview shape gets its own sub chart with its own preview data and
                     // labels turned off, since the shapes are small.
-                    TRSCustomChart ANewChart = Values.Add(TRSBarChart.BarChartClassInfo.Default, SolriRio.Common.Units.RSGraphics.RSRect(5, 13, 100, 100), TRSShapeStyle.ssRect, "Research", (TColor)(-1), -1).SubChart;
+                    TRSCustomChart ANewChart = Values.Add(TRSBarChart.BarChartClassInfo.Default, SolriRio.Common.Units.RSGraphics.RSRect(5, 13, 100, 100), TRSShapeStyle.ssRectangle, "Research", (TColor)(-1), -1).SubChart;
                     ANewChart.CreatePreviewValues();
-                    ANewChart.Options = ANewChart.Options & ~TChartOptions.coShowLabel;
-                    ANewChart = Values.Add(TRSPieChart.PieChartFactory.ez, SolriRio.Common.Units.RSGraphics.RSRect(15, 75, 100, 100), TRSShapeStyle.ssRect, "Purchases", (TColor)(-1), -1).SubChart;
+                    ANewChart.Options = ANewChart.Options & ~TChartOptions.coLabelEachPoint;
+                    ANewChart = Values.Add(TRSPieChart.PieChartFactory.instance, SolriRio.Common.Units.RSGraphics.RSRect(15, 75, 100, 100), TRSShapeStyle.ssRectangle, "Purchases", (TColor)(-1), -1).SubChart;
                     ANewChart.CreatePreviewValues();
-                    ANewChart.Options = ANewChart.Options & ~TChartOptions.coShowLabel;
-                    ANewChart = Values.Add(TRSBarChart.BarChartClassInfo.Default, SolriRio.Common.Units.RSGraphics.RSRect(100, 200, 100, 100), TRSShapeStyle.ssRect, "Manufacturing", (TColor)(-1), -1).SubChart;
+                    ANewChart.Options = ANewChart.Options & ~TChartOptions.coLabelEachPoint;
+                    ANewChart = Values.Add(TRSBarChart.BarChartClassInfo.Default, SolriRio.Common.Units.RSGraphics.RSRect(100, 200, 100, 100), TRSShapeStyle.ssRectangle, "Manufacturing", (TColor)(-1), -1).SubChart;
                     ANewChart.CreatePreviewValues();
-                    ANewChart.Options = ANewChart.Options & ~TChartOptions.coShowLabel;
-                    ANewChart = Values.Add(TRSPieChart.PieChartFactory.ez, SolriRio.Common.Units.RSGraphics.RSRect(300, 100, 100, 100), TRSShapeStyle.ssRect, "Marketing", (TColor)(-1), -1).SubChart;
+                    ANewChart.Options = ANewChart.Options & ~TChartOptions.coLabelEachPoint;
+                    ANewChart = Values.Add(TRSPieChart.PieChartFactory.instance, SolriRio.Common.Units.RSGraphics.RSRect(300, 100, 100, 100), TRSShapeStyle.ssRectangle, "Marketing", (TColor)(-1), -1).SubChart;
                     ANewChart.CreatePreviewValues();
-                    ANewChart.Options = ANewChart.Options & ~TChartOptions.coShowLabel;
-                    ANewChart = Values.Add(TRSPieChart.PieChartFactory.ez, SolriRio.Common.Units.RSGraphics.RSRect(400, 500, 100, 100), TRSShapeStyle.ssRect, "Development", (TColor)(-1), -1).SubChart;
+                    ANewChart.Options = ANewChart.Options & ~TChartOptions.coLabelEachPoint;
+                    ANewChart = Values.Add(TRSPieChart.PieChartFactory.instance, SolriRio.Common.Units.RSGraphics.RSRect(400, 500, 100, 100), TRSShapeStyle.ssRectangle, "Development", (TColor)(-1), -1).SubChart;
                     ANewChart.CreatePreviewValues();
-                    ANewChart.Options = ANewChart.Options & ~TChartOptions.coShowLabel;
+                    ANewChart.Options = ANewChart.Options & ~TChartOptions.coLabelEachPoint;
                 }
                 finally
                 {
@@ -452,7 +458,7 @@ namespace SolriRio.Charts
             public ChartInChartFactory()
             {
                 FInstanceTypeHandle = typeof(TRSChartInChart).TypeHandle;
-                FClassParent = TRSShapeChart.ShapeChartFactory.fo;
+                FClassParent = TRSShapeChart.ShapeChartFactory.instance;
             }
             static ChartInChartFactory()
             {

@@ -16,8 +16,9 @@ namespace SolriRio.Charts
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliant(false)]
-		public class bj : SolriRio.Common.ERSException.__n80f18f23f0ca6aa98d0173de
+		public class bj : SolriRio.Common.ERSException.MetaClass
 		{
+			public static bj eo;
 			/// <summary>
 			/// The parent is the ERSException class reference, so handlers matching the base error
 			/// class also match chart errors.
@@ -25,7 +26,7 @@ namespace SolriRio.Charts
 			public bj()
 			{
 				FInstanceTypeHandle = typeof(ERSChartException).TypeHandle;
-				FClassParent = SolriRio.Common.ERSException.__n80f18f23f0ca6aa98d0173de.__nb235c1e93c71e7796b98d39c;
+				FClassParent = SolriRio.Common.ERSException.MetaClass.gl;
 			}
 			/// <summary>
 			/// The instance is published in eo before ERSChartException's static constructor runs.

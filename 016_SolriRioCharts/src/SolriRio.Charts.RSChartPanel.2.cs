@@ -13,6 +13,9 @@ namespace SolriRio.Charts
   [TUnitName("SolriRio.Charts.RSChartPanel")]
   public partial class TRSChartImageArea : TRSChartGraphicArea
   {
+    protected internal TPicture FImage;
+    protected internal TImageOptions FImageOptions;
+
     /// <summary>
     /// The picture is copied into the owned FImage rather than replaced, so the OnChange handler
     /// set in InitializeEvents stays attached.
@@ -221,10 +224,11 @@ namespace SolriRio.Charts
     [CLSCompliant(false)]
     public class ImageAreaFactory : TRSChartGraphicArea.GraphicAreaMetaClass
     {
+      public static ImageAreaFactory em = new ImageAreaFactory();
       public ImageAreaFactory() : base()
       {
         FInstanceTypeHandle = typeof(TRSChartImageArea).TypeHandle;
-        FClassParent = TRSChartGraphicArea.GraphicAreaMetaClass.ea;
+        FClassParent = TRSChartGraphicArea.GraphicAreaMetaClass.Instance;
       }
 
       public override object CreateInstance()

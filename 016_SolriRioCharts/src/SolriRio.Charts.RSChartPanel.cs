@@ -220,7 +220,7 @@ namespace SolriRio.Charts
         public new TCanResizeEvent get_OnCanResize()
         {
             // Returns the single delegate held by the base, or null when no handler is set.
-            TCanResizeEvent i = base.get_OnCanResize();
+            TCanResizeEvent i = base.OnCanResize;
             return i;
         }
 
@@ -230,7 +230,7 @@ namespace SolriRio.Charts
             // Replaces the base's handler outright, while the event's add/remove below combine
             // delegates. Mixing both styles on the same event can drop handlers that were added
             // earlier.
-            base.set_OnCanResize(Value);
+            base.OnCanResize = Value;
         }
 
         /// <summary>
@@ -394,14 +394,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnClick()
         {
-            TNotifyEvent i = base.get_OnClick();
+            TNotifyEvent i = base.OnClick;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnClick(TNotifyEvent Value)
         {
-            base.set_OnClick(Value);
+            base.OnClick = Value;
         }
 
         /// <summary>
@@ -434,14 +434,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TConstrainedResizeEvent get_OnConstrainedResize()
         {
-            TConstrainedResizeEvent i = base.get_OnConstrainedResize();
+            TConstrainedResizeEvent i = base.OnConstrainedResize;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnConstrainedResize(TConstrainedResizeEvent Value)
         {
-            base.set_OnConstrainedResize(Value);
+            base.OnConstrainedResize = Value;
         }
 
         public event TConstrainedResizeEvent OnConstrainedResize
@@ -459,14 +459,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TContextPopupEvent get_OnContextPopup()
         {
-            TContextPopupEvent i = base.get_OnContextPopup();
+            TContextPopupEvent i = base.OnContextPopup;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnContextPopup(TContextPopupEvent Value)
         {
-            base.set_OnContextPopup(Value);
+            base.OnContextPopup = Value;
         }
 
         public event TContextPopupEvent OnContextPopup
@@ -483,14 +483,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnDblClick()
         {
-            TNotifyEvent i = base.get_OnDblClick();
+            TNotifyEvent i = base.OnDblClick;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnDblClick(TNotifyEvent Value)
         {
-            base.set_OnDblClick(Value);
+            base.OnDblClick = Value;
         }
 
         public event TNotifyEvent OnDblClick
@@ -508,14 +508,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TDragDropEvent get_OnDragDrop()
         {
-            TDragDropEvent i = base.get_OnDragDrop();
+            TDragDropEvent i = base.OnDragDrop;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnDragDrop(TDragDropEvent Value)
         {
-            base.set_OnDragDrop(Value);
+            base.OnDragDrop = Value;
         }
 
         public event TDragDropEvent OnDragDrop
@@ -529,14 +529,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TDragOverEvent get_OnDragOver()
         {
-            TDragOverEvent i = base.get_OnDragOver();
+            TDragOverEvent i = base.OnDragOver;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnDragOver(TDragOverEvent Value)
         {
-            base.set_OnDragOver(Value);
+            base.OnDragOver = Value;
         }
 
         public event TDragOverEvent OnDragOver
@@ -550,14 +550,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TEndDragEvent get_OnEndDock()
         {
-            TEndDragEvent i = base.get_OnEndDock();
+            TEndDragEvent i = base.OnEndDock;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnEndDock(TEndDragEvent Value)
         {
-            base.set_OnEndDock(Value);
+            base.OnEndDock = Value;
         }
 
         public event TEndDragEvent OnEndDock
@@ -571,14 +571,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TEndDragEvent get_OnEndDrag()
         {
-            TEndDragEvent i = base.get_OnEndDrag();
+            TEndDragEvent i = base.OnEndDrag;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnEndDrag(TEndDragEvent Value)
         {
-            base.set_OnEndDrag(Value);
+            base.OnEndDrag = Value;
         }
 
         public event TEndDragEvent OnEndDrag
@@ -596,14 +596,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TMouseEvent get_OnMouseDown()
         {
-            TMouseEvent i = base.get_OnMouseDown();
+            TMouseEvent i = base.OnMouseDown;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnMouseDown(TMouseEvent Value)
         {
-            base.set_OnMouseDown(Value);
+            base.OnMouseDown = Value;
         }
 
         public event TMouseEvent OnMouseDown
@@ -617,14 +617,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TMouseMoveEvent get_OnMouseMove()
         {
-            TMouseMoveEvent i = base.get_OnMouseMove();
+            TMouseMoveEvent i = base.OnMouseMove;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnMouseMove(TMouseMoveEvent Value)
         {
-            base.set_OnMouseMove(Value);
+            base.OnMouseMove = Value;
         }
 
         public event TMouseMoveEvent OnMouseMove
@@ -638,14 +638,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TMouseEvent get_OnMouseUp()
         {
-            TMouseEvent i = base.get_OnMouseUp();
+            TMouseEvent i = base.OnMouseUp;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnMouseUp(TMouseEvent Value)
         {
-            base.set_OnMouseUp(Value);
+            base.OnMouseUp = Value;
         }
 
         public event TMouseEvent OnMouseUp
@@ -663,14 +663,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TMouseWheelEvent get_OnMouseWheel()
         {
-            TMouseWheelEvent i = base.get_OnMouseWheel();
+            TMouseWheelEvent i = base.OnMouseWheel;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnMouseWheel(TMouseWheelEvent Value)
         {
-            base.set_OnMouseWheel(Value);
+            base.OnMouseWheel = Value;
         }
 
         public event TMouseWheelEvent OnMouseWheel
@@ -684,14 +684,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TMouseWheelUpDownEvent get_OnMouseWheelDown()
         {
-            TMouseWheelUpDownEvent i = base.get_OnMouseWheelDown();
+            TMouseWheelUpDownEvent i = base.OnMouseWheelDown;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnMouseWheelDown(TMouseWheelUpDownEvent Value)
         {
-            base.set_OnMouseWheelDown(Value);
+            base.OnMouseWheelDown = Value;
         }
 
         public event TMouseWheelUpDownEvent OnMouseWheelDown
@@ -705,14 +705,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TMouseWheelUpDownEvent get_OnMouseWheelUp()
         {
-            TMouseWheelUpDownEvent i = base.get_OnMouseWheelUp();
+            TMouseWheelUpDownEvent i = base.OnMouseWheelUp;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnMouseWheelUp(TMouseWheelUpDownEvent Value)
         {
-            base.set_OnMouseWheelUp(Value);
+            base.OnMouseWheelUp = Value;
         }
 
         public event TMouseWheelUpDownEvent OnMouseWheelUp
@@ -726,14 +726,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnResize()
         {
-            TNotifyEvent i = base.get_OnResize();
+            TNotifyEvent i = base.OnResize;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnResize(TNotifyEvent Value)
         {
-            base.set_OnResize(Value);
+            base.OnResize = Value;
         }
 
         public event TNotifyEvent OnResize
@@ -747,14 +747,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TStartDockEvent get_OnStartDock()
         {
-            TStartDockEvent i = base.get_OnStartDock();
+            TStartDockEvent i = base.OnStartDock;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnStartDock(TStartDockEvent Value)
         {
-            base.set_OnStartDock(Value);
+            base.OnStartDock = Value;
         }
 
         public event TStartDockEvent OnStartDock
@@ -768,14 +768,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TStartDragEvent get_OnStartDrag()
         {
-            TStartDragEvent i = base.get_OnStartDrag();
+            TStartDragEvent i = base.OnStartDrag;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnStartDrag(TStartDragEvent Value)
         {
-            base.set_OnStartDrag(Value);
+            base.OnStartDrag = Value;
         }
 
         public event TStartDragEvent OnStartDrag
@@ -941,14 +941,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TDockDropEvent get_OnDockDrop()
         {
-            TDockDropEvent i = base.get_OnDockDrop();
+            TDockDropEvent i = base.OnDockDrop;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnDockDrop(TDockDropEvent Value)
         {
-            base.set_OnDockDrop(Value);
+            base.OnDockDrop = Value;
         }
 
         public event TDockDropEvent OnDockDrop
@@ -962,14 +962,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TDockOverEvent get_OnDockOver()
         {
-            TDockOverEvent i = base.get_OnDockOver();
+            TDockOverEvent i = base.OnDockOver;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnDockOver(TDockOverEvent Value)
         {
-            base.set_OnDockOver(Value);
+            base.OnDockOver = Value;
         }
 
         public event TDockOverEvent OnDockOver
@@ -986,14 +986,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnEnter()
         {
-            TNotifyEvent i = base.get_OnEnter();
+            TNotifyEvent i = base.OnEnter;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnEnter(TNotifyEvent Value)
         {
-            base.set_OnEnter(Value);
+            base.OnEnter = Value;
         }
 
         public event TNotifyEvent OnEnter
@@ -1007,14 +1007,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TNotifyEvent get_OnExit()
         {
-            TNotifyEvent i = base.get_OnExit();
+            TNotifyEvent i = base.OnExit;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnExit(TNotifyEvent Value)
         {
-            base.set_OnExit(Value);
+            base.OnExit = Value;
         }
 
         public event TNotifyEvent OnExit
@@ -1028,14 +1028,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TGetSiteInfoEvent get_OnGetSiteInfo()
         {
-            TGetSiteInfoEvent i = base.get_OnGetSiteInfo();
+            TGetSiteInfoEvent i = base.OnGetSiteInfo;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnGetSiteInfo(TGetSiteInfoEvent Value)
         {
-            base.set_OnGetSiteInfo(Value);
+            base.OnGetSiteInfo = Value;
         }
 
         public event TGetSiteInfoEvent OnGetSiteInfo
@@ -1049,14 +1049,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TKeyEvent get_OnKeyDown()
         {
-            TKeyEvent i = base.get_OnKeyDown();
+            TKeyEvent i = base.OnKeyDown;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnKeyDown(TKeyEvent Value)
         {
-            base.set_OnKeyDown(Value);
+            base.OnKeyDown = Value;
         }
 
         public event TKeyEvent OnKeyDown
@@ -1070,14 +1070,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TKeyPressEvent get_OnKeyPress()
         {
-            TKeyPressEvent i = base.get_OnKeyPress();
+            TKeyPressEvent i = base.OnKeyPress;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnKeyPress(TKeyPressEvent Value)
         {
-            base.set_OnKeyPress(Value);
+            base.OnKeyPress = Value;
         }
 
         public event TKeyPressEvent OnKeyPress
@@ -1091,14 +1091,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TKeyEvent get_OnKeyUp()
         {
-            TKeyEvent i = base.get_OnKeyUp();
+            TKeyEvent i = base.OnKeyUp;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnKeyUp(TKeyEvent Value)
         {
-            base.set_OnKeyUp(Value);
+            base.OnKeyUp = Value;
         }
 
         public event TKeyEvent OnKeyUp
@@ -1112,14 +1112,14 @@ namespace SolriRio.Charts
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new TUnDockEvent get_OnUnDock()
         {
-            TUnDockEvent i = base.get_OnUnDock();
+            TUnDockEvent i = base.OnUnDock;
             return i;
         }
 
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         public new void set_OnUnDock(TUnDockEvent Value)
         {
-            base.set_OnUnDock(Value);
+            base.OnUnDock = Value;
         }
 
         public event TUnDockEvent OnUnDock
@@ -2290,6 +2290,17 @@ namespace SolriRio.Charts
         public TRSChartPanel(Component AOwner)
             : base(AOwner)
         {
+        }
+
+        /// <summary>
+        /// The class reference of the panel (registration passes MetaTRSChartPanel.Instance); its
+        /// virtual constructor makes a TRSChartPanel with the given owner.
+        /// </summary>
+        [CLSCompliantAttribute(false), ComVisibleAttribute(false)]
+        public class MetaTRSChartPanel : __na21253d601aa31a4612b438b
+        {
+            public static MetaTRSChartPanel Instance = new MetaTRSChartPanel();
+            public MetaTRSChartPanel() { FInstanceTypeHandle = typeof(TRSChartPanel).TypeHandle; }
         }
     }
 }

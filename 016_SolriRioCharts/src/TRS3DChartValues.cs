@@ -3,10 +3,13 @@ namespace SolriRio.Charts;
 [Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.RSCharts")]
 public partial class TRS3DChartValues : TRS2DChartValues
 {
+    protected internal int FZDim;
+
     [System.CLSCompliantAttribute(false)]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public partial class ThreeDValuesFactory : SolriRio.Charts.TRS2DChartValues.ValuesClassFactory
     {
+        public static ThreeDValuesFactory Instance;
         /// <summary>
         /// Registers the 3D collection type with its parent factory so class lookups can walk from
         /// this type up to the 2D values factory.
@@ -14,7 +17,7 @@ public partial class TRS3DChartValues : TRS2DChartValues
         public ThreeDValuesFactory()
         {
             this.FInstanceTypeHandle = typeof(SolriRio.Charts.TRS3DChartValues).TypeHandle;
-            this.FClassParent = SolriRio.Charts.TRS2DChartValues.ValuesClassFactory.Instance;
+            this.FClassParent = SolriRio.Charts.TRS2DChartValues.ValuesClassFactory.instance;
         }
         static ThreeDValuesFactory() 
         {

@@ -16,6 +16,7 @@ public partial class TRSAreaChart : TRSCustomLineChart
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public partial class AreaChartFactory : SolriRio.Charts.TRSCustomLineChart.LineChartClassFactory
     {
+        public static AreaChartFactory Instance;
         /// <summary>
         /// Links the area factory to the line-chart factory so class lookups resolve to the
         /// line-chart hierarchy.
@@ -23,7 +24,7 @@ public partial class TRSAreaChart : TRSCustomLineChart
         public AreaChartFactory()
         {
             this.FInstanceTypeHandle = typeof(SolriRio.Charts.TRSAreaChart).TypeHandle;
-            this.FClassParent = SolriRio.Charts.TRSCustomLineChart.LineChartClassFactory.Instance;
+            this.FClassParent = SolriRio.Charts.TRSCustomLineChart.LineChartClassFactory.instance;
         }
         static AreaChartFactory() 
         {
@@ -86,17 +87,18 @@ public partial class TRSAreaChart : TRSCustomLineChart
     /// The accessor is written by hand so it can pair with stored_Values for streaming. It passes
     /// straight through to the base Values.
     /// </summary>
-    [System.Runtime.CompilerServices.SpecialName]
-    public SolriRio.Charts.TRS2DChartValues get_Values()
+    public new SolriRio.Charts.TRS2DChartValues Values
     {
-        SolriRio.Charts.TRS2DChartValues result = base.Values;
-        return result;
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    public void set_Values([System.Runtime.InteropServices.In] SolriRio.Charts.TRS2DChartValues Value)
-    {
-        base.Values = Value;
+        get
+        {
+            SolriRio.Charts.TRS2DChartValues result = base.Values;
+            return result;
+        }
+        [param: System.Runtime.InteropServices.In]
+        set
+        {
+            base.Values = value;
+        }
     }
 
     public bool stored_Values()

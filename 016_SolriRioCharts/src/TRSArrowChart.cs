@@ -3,14 +3,18 @@ namespace SolriRio.Charts;
 [Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.RSCharts")]
 public partial class TRSArrowChart : TRSChart
 {
+    protected internal int FArrowHeadSize;
+    protected internal SolriRio.Common.TArrowOptions FArrowOptions;
+
     [System.CLSCompliantAttribute(false)]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public partial class ArrowChartFactory : SolriRio.Charts.TRSChart.TRSChartFactory
     {
+        public static ArrowChartFactory Instance;
         public ArrowChartFactory()
         {
             this.FInstanceTypeHandle = typeof(SolriRio.Charts.TRSArrowChart).TypeHandle;
-            this.FClassParent = SolriRio.Charts.TRSChart.TRSChartFactory.Instance;
+            this.FClassParent = SolriRio.Charts.TRSChart.TRSChartFactory.instance;
         }
         static ArrowChartFactory() 
         {
@@ -51,7 +55,7 @@ public partial class TRSArrowChart : TRSChart
 
     protected internal override SolriRio.Charts.TRSChartValues CreateChartValues()
     {
-        SolriRio.Charts.TRSChartValues result = new SolriRio.Charts.TRSArrowChartValues(this, SolriRio.Charts.TRSArrowChartValue.ArrowChartValueFactory.Instance);
+        SolriRio.Charts.TRSChartValues result = new SolriRio.Charts.TRSArrowChartValues(this, SolriRio.Charts.TRSArrowChartValue.bg.ep);
         return result;
     }
 
@@ -70,9 +74,9 @@ public partial class TRSArrowChart : TRSChart
             // The vertical offset is added to the value's Y before mapping to pixels. A sum that
             // is not finite raises an OverflowException instead of passing a bad coordinate to the
             // axis.
-            Y1 = this.VerticalAxis.AxisToPixel((double.IsFinite(StartY = this.GetAdjOffsetVertical() + Value.Y) ? StartY : throw new System.OverflowException()), ARect);
+            Y1 = this.VerticalAxis.AxisToPixel((StartY = this.GetAdjOffsetVertical() + Value.Y).RSCheckFinite(), ARect);
             X2 = this.HorizontalAxis.AxisToPixel(Value.EndX, ARect);
-            Y2 = this.VerticalAxis.AxisToPixel((double.IsFinite(EndY = this.GetAdjOffsetVertical() + Value.EndY) ? EndY : throw new System.OverflowException()), ARect);
+            Y2 = this.VerticalAxis.AxisToPixel((EndY = this.GetAdjOffsetVertical() + Value.EndY).RSCheckFinite(), ARect);
             SolriRio.Common.Units.RSGraphics.DrawArrow(Canvas, X1, Y1, X2, Y2, this.ArrowHeadSize, this.FormatValue(Value, this.ValueLabelStyle), this.ArrowOptions, 1);
             // After the shadow is drawn, the rectangle shrinks to the area outside the shadow. The
             // arrow is drawn there, so both are placed again against the reduced rectangle.
@@ -94,9 +98,9 @@ public partial class TRSArrowChart : TRSChart
             }
         }
         X1 = this.HorizontalAxis.AxisToPixel(Value.X, ARect);
-        Y1 = this.VerticalAxis.AxisToPixel((double.IsFinite(StartY = this.GetAdjOffsetVertical() + Value.Y) ? StartY : throw new System.OverflowException()), ARect);
+        Y1 = this.VerticalAxis.AxisToPixel((StartY = this.GetAdjOffsetVertical() + Value.Y).RSCheckFinite(), ARect);
         X2 = this.HorizontalAxis.AxisToPixel(Value.EndX, ARect);
-        Y2 = this.VerticalAxis.AxisToPixel((double.IsFinite(EndY = this.GetAdjOffsetVertical() + Value.EndY) ? EndY : throw new System.OverflowException()), ARect);
+        Y2 = this.VerticalAxis.AxisToPixel((EndY = this.GetAdjOffsetVertical() + Value.EndY).RSCheckFinite(), ARect);
         // The chart's brush and pen are assigned first and only then recoloured. Reversing the
         // order would overwrite the chosen colour.
         Canvas.Brush = this.Brush;
@@ -275,17 +279,18 @@ public partial class TRSArrowChart : TRSChart
         }
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
-    public SolriRio.Charts.TRSArrowChartValues get_Values()
+    public new SolriRio.Charts.TRSArrowChartValues Values
     {
-        SolriRio.Charts.TRSArrowChartValues result = this.GetValues();
-        return result;
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    public void set_Values([System.Runtime.InteropServices.In] SolriRio.Charts.TRSArrowChartValues Value)
-    {
-        this.SetValues(Value);
+        get
+        {
+            SolriRio.Charts.TRSArrowChartValues result = this.GetValues();
+            return result;
+        }
+        [param: System.Runtime.InteropServices.In]
+        set
+        {
+            this.SetValues(value);
+        }
     }
 
     public bool stored_Values()

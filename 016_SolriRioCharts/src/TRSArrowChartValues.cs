@@ -15,6 +15,9 @@ namespace SolriRio.Charts
     [TUnitName("SolriRio.Charts.RSCharts")]
     public partial class TRSArrowChartValues : TRS2DChartValues
     {
+        protected internal int FEndXDim;
+        protected internal int FEndYDim;
+
         /// <summary>
         /// Returns null, not an exception, when the item at Index is not a TRSArrowChartValue.
         /// </summary>
@@ -218,6 +221,7 @@ namespace SolriRio.Charts
         [ComVisible(false)]
         public partial class ArrowChartValuesFactory : TRS2DChartValues.ValuesClassFactory
         {
+            public static ArrowChartValuesFactory Instance;
             /// <summary>
             /// Registers this factory under the 2D values factory, so the class chain resolves
             /// through its parent.
@@ -225,7 +229,7 @@ namespace SolriRio.Charts
             public ArrowChartValuesFactory()
             {
                 FInstanceTypeHandle = typeof(TRSArrowChartValues).TypeHandle;
-                FClassParent = TRS2DChartValues.ValuesClassFactory.Instance;
+                FClassParent = TRS2DChartValues.ValuesClassFactory.instance;
             }
 
             /// <summary>

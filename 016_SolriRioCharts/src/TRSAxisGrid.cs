@@ -13,6 +13,19 @@ namespace SolriRio.Charts
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.RSChartPanel")]
 	public partial class TRSAxisGrid : TRSChartGraphic
 	{
+		protected internal TRSChartAxis FAxis;
+		protected internal Int32 FAxisLine;
+		protected internal TAxisDrawGridOptions FDrawOptions;
+		protected internal TPen FGridPen;
+		protected internal TPen FMinorGridPen;
+		protected internal TPen FTicksPen;
+		protected internal Int32 FInnerLength;
+		protected internal Single FMajorGridInterval;
+		protected internal Double FMajorGridStart;
+		protected internal Int32 FMinorTickCount;
+		protected internal Int32 FMinorTickLength;
+		protected internal Int32 FTickLength;
+
 		/// <summary>
 		/// Negative lengths are stored as 0. Changed fires only when the new value differs from the
 		/// current one.
@@ -272,7 +285,7 @@ namespace SolriRio.Charts
 							cycles = Axis.CalcLogCycles(Ymin, Ymax);
 							// The check below 8 keeps the shift within the bits of the axis set
 							// before testing membership.
-							if ((Int32)Axis.Location < 8 && (Int32)(RSChartConsts.HorizontalAxes & (TRSChartAxes)(1 << (Int32)Axis.Location)) != 0)
+							if ((Int32)Axis.Location < 8 && (Int32)(RSChartConsts.HorizontalAxes & (TRSChartAxisLocations)(1 << (Int32)Axis.Location)) != 0)
 							{
 								L = ARect.Right - ARect.Left;
 								// D is the pixel at the axis end: with L = 400 and EndPosition
@@ -646,7 +659,7 @@ namespace SolriRio.Charts
 		{
 			Layout.MinorTickLine = Types.Rect(0, 0, 0, 0);
 			Layout.MinorDelta = (Double)(Self.MajorGridInterval) / (Double)(Self.MinorTickCount + 1);
-			if (Self.Axis == null || ((Int32)Self.Axis.Location < 8 && (RSChartConsts.VerticalAxes & (TRSChartAxes)(1 << (Int32)Self.Axis.Location)) != 0))
+			if (Self.Axis == null || ((Int32)Self.Axis.Location < 8 && (RSChartConsts.VerticalAxes & (TRSChartAxisLocations)(1 << (Int32)Self.Axis.Location)) != 0))
 			{
 				Layout.DeltaX = 0f;
 				Layout.SecondDeltaX = 0f;
@@ -701,10 +714,11 @@ namespace SolriRio.Charts
 		[System.CLSCompliant(false), ComVisible(false)]
 		public partial class AxisGridFactory : TRSChartGraphic.GraphicMetaClass
 		{
+			public static AxisGridFactory ef;
 			public AxisGridFactory()
 			{
 				FInstanceTypeHandle = typeof(TRSAxisGrid).TypeHandle;
-				FClassParent = eb;
+				FClassParent = Instance;
 			}
 
 			/// <summary>
@@ -715,7 +729,7 @@ namespace SolriRio.Charts
 				ef = new AxisGridFactory();
 			}
 
-			public override Object CreateGrid(TRSChartAxis AOwner)
+			public virtual Object CreateGrid(TRSChartAxis AOwner)
 			{
 				Object result = new TRSAxisGrid(AOwner);
 				return result;

@@ -14,10 +14,19 @@ namespace SolriRio.Charts
 
 	public partial class TRSBarChart : TRSChart
 	{
+		protected internal int FBarSize;
+		protected internal int FBarSizePct;
+		protected internal TBarChartStyle FBarStyle;
+		protected internal TImageList FImageList;
+		protected internal TBarOrientation FOrientation;
+		protected internal double FOrigin;
+		protected internal bool FUseOrigin;
+
 		[CLSCompliant(false), ComVisible(false)]
 		public partial class BarChartClassInfo : TRSChart.TRSChartFactory
 		{
-			public BarChartClassInfo() { FInstanceTypeHandle = typeof(TRSBarChart).TypeHandle; FClassParent = TRSChart.TRSChartFactory.eu; }
+			public static BarChartClassInfo Default;
+			public BarChartClassInfo() { FInstanceTypeHandle = typeof(TRSBarChart).TypeHandle; FClassParent = TRSChart.TRSChartFactory.instance; }
 			static BarChartClassInfo() { Default = new TRSBarChart.BarChartClassInfo(); RuntimeHelpers.RunClassConstructor(typeof(TRSBarChart).TypeHandle); }
 			public override object CreateInstance(Component AOwner)
 			{
@@ -276,7 +285,7 @@ namespace SolriRio.Charts
 							HeadY = TailY;
 							HalfArrowHeight = (int)Math.Round((ARect.Bottom - ARect.Top) * this.BarSizePct / 100.0);
 						}
-						RSGraphics.DrawArrow(Canvas, TailX, TailY, HeadX, HeadY, HalfArrowHeight, "", SolriRio.Common.TArrowOptions.aoDoubleHeaded | SolriRio.Common.TArrowOptions.aoFillHead, HalfArrowHeight / 2);
+						RSGraphics.DrawArrow(Canvas, TailX, TailY, HeadX, HeadY, HalfArrowHeight, "", SolriRio.Common.TArrowOptions.aoArrowAtStart | SolriRio.Common.TArrowOptions.aoArrowAtEnd | SolriRio.Common.TArrowOptions.aoFillHead, HalfArrowHeight / 2);
 						break;
 					default:
 						break;
@@ -413,7 +422,7 @@ namespace SolriRio.Charts
 					// drawn or labelled.
 					if (this.Values[Idx].Visible)
 					{
-						if ((this.Options & TRSChartOptions.coNoBarShadows) == 0 && this.Parent != null)
+						if ((this.Options & TChartOptions.coHideShadow) == 0 && this.Parent != null)
 						{
 							if (this.Parent.ChartShadow.Visible)
 							{
@@ -434,13 +443,13 @@ namespace SolriRio.Charts
 						}
 						else
 						{
-							if ((this.Options & TRSChartOptions.coColorEachBar) != 0)
+							if ((this.Options & TChartOptions.coColorEachPoint) != 0)
 							{
 								Canvas.Brush.Color = this.Values[Idx].Color;
 							}
 						}
 						DrawBar(Canvas, ValueRect, this.Values[Idx]);
-						if ((this.Options & TRSChartOptions.coShowValueLabels) != 0)
+						if ((this.Options & TChartOptions.coLabelEachPoint) != 0)
 						{
 							DefaultStr = this.FormatValue(this.Values[Idx], this.ValueLabelStyle);
 							// The label rectangle is one text line high from the bar top, widened
@@ -661,7 +670,7 @@ namespace SolriRio.Charts
 		}
 
 
-		[Browsable(true), DefaultValue(TBarChartStyle.bsSolid)]
+		[Browsable(true), DefaultValue(TBarChartStyle.bsRectangle)]
 		public TBarChartStyle BarStyle 
 		{ 
 			get

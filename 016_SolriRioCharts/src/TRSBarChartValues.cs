@@ -229,6 +229,7 @@ namespace SolriRio.Charts
         [CLSCompliant(false), ComVisible(false)]
         public partial class BarChartValuesFactory: TRSChartValues.ClassFactory
         {
+            public new static BarChartValuesFactory instance;
             
             public BarChartValuesFactory()
                 : base()

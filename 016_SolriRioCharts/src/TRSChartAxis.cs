@@ -1142,7 +1142,7 @@ namespace SolriRio.Charts
 		protected internal TAxisLabelStyle GetAxisLabelStyle()
 		{
 			TAxisLabelStyle result;
-			if (LabelStyle == TAxisLabelStyle.alsAuto)
+			if (LabelStyle == TAxisLabelStyle.alsAutomatic)
 			{
 				if (Charts.ActiveChart == null || (Charts.ActiveChart.AxesHints & TAxisHints.ahIgnoreCaptions) != 0 || Charts.ActiveChart.Values.SortByDimension != Dimension || ((TCollection) Charts.ActiveChart.Values).Count == 0 || !Charts.ActiveChart.Values.HasCaptions)
 					result = TAxisLabelStyle.alsValue;
@@ -1436,7 +1436,7 @@ namespace SolriRio.Charts
 						CurVal = CurVal - LabelSpacing;
 
 					int I;
-					String LabelStr;
+					string LabelStr;
 					if (Charts.ActiveChart != null)
 						I = ((TCollection) Charts.ActiveChart.Values).Count - 1;
 					else
@@ -1603,8 +1603,8 @@ namespace SolriRio.Charts
 				
 				switch (LogarithmicType)
 				{
-					case TRSLogarithmicType.ltConnectLeft:
-					case TRSLogarithmicType.ltConnectRight:
+					case TRSLogarithmicType.ltFishEye:
+					case TRSLogarithmicType.ltHourGlass:
 						Amount = (MaxZoom - MinZoom) / 2 + MinZoom;
 						if (Value > (RightDim - LeftDim) / 2 + LeftDim)
 						{
@@ -1818,14 +1818,14 @@ namespace SolriRio.Charts
 					if (first)
 					{
 						first = false;
-						if ((Charts[Sm].AxesHints & TAxisHints.ahIgnoreMinimum) == 0)
+						if ((Charts[Sm].AxesHints & TAxisHints.ahIgnoreCaptions) == 0)
 						{
 							if ((Options & TAxisOptions.axAutomaticMinimum) != 0)
 								FMinimum = Amount + Charts[Sm].Values.GetAxisMinimum(Dimension);
 							
 						}
 						
-						if ((Charts[Sm].AxesHints & TAxisHints.ahIgnoreMinimum) == 0)
+						if ((Charts[Sm].AxesHints & TAxisHints.ahIgnoreCaptions) == 0)
 						{
 							if ((Options & TAxisOptions.axAutomaticMaximum) != 0)
 								FMaximum = Amount + Charts[Sm].Values.GetAxisMaximum(Dimension);
@@ -1835,14 +1835,14 @@ namespace SolriRio.Charts
 					}
 					else
 					{
-						if ((Charts[Sm].AxesHints & TAxisHints.ahIgnoreMinimum) == 0)
+						if ((Charts[Sm].AxesHints & TAxisHints.ahIgnoreCaptions) == 0)
 						{
 							if ((Options & TAxisOptions.axAutomaticMinimum) != 0)
 								FMinimum = Math.MinValue(new double[]{FMinimum, Amount + Charts[Sm].Values.GetAxisMinimum(Dimension)});
 							
 						}
 						
-						if ((Charts[Sm].AxesHints & TAxisHints.ahIgnoreMinimum) == 0)
+						if ((Charts[Sm].AxesHints & TAxisHints.ahIgnoreCaptions) == 0)
 						{
 							if ((Options & TAxisOptions.axAutomaticMaximum) != 0)
 								FMaximum = Math.MaxValue(new double[]{FMaximum, Amount + Charts[Sm].Values.GetAxisMaximum(Dimension)});
@@ -1924,10 +1924,10 @@ namespace SolriRio.Charts
 		protected internal override void InitializeEvents()
 		{
 			base.InitializeEvents();
-			FCharts.OnNotify = new TChartListNotifyEvent(ChartListNotify);
-			FTitle.OnChange = new TNotifyEvent(Changed);
-			FLabels.OnChange = new TNotifyEvent(Changed);
-			FGrid.OnChange = new TNotifyEvent(SenderChanged);
+			FCharts.set_OnNotify(new TChartListNotifyEvent(ChartListNotify));
+			FTitle.set_OnChange(new TNotifyEvent(Changed));
+			FLabels.set_OnChange(new TNotifyEvent(Changed));
+			FGrid.set_OnChange(new TNotifyEvent(SenderChanged));
 		}
 		
 		/// <summary>
@@ -1975,8 +1975,8 @@ namespace SolriRio.Charts
 				
 				switch (LogarithmicType)
 				{
-					case TRSLogarithmicType.ltConnectLeft:
-					case TRSLogarithmicType.ltConnectRight:
+					case TRSLogarithmicType.ltFishEye:
+					case TRSLogarithmicType.ltHourGlass:
 						// Connected log types draw each half of the window in its own half of the
 						// rect, with its own log direction. Inversion swaps which half of the rect
 						// each half of the window uses.
@@ -2092,8 +2092,8 @@ namespace SolriRio.Charts
 				
 				switch (LogarithmicType)
 				{
-					case TRSLogarithmicType.ltConnectLeft:
-					case TRSLogarithmicType.ltConnectRight:
+					case TRSLogarithmicType.ltFishEye:
+					case TRSLogarithmicType.ltHourGlass:
 						Middle = (MaxZoom - MinZoom) / 2 + MinZoom;
 						if (Value > (RightDim - LeftDim) / 2 + LeftDim)
 						{
@@ -2439,7 +2439,7 @@ namespace SolriRio.Charts
 			public AxisFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(TRSChartAxis).TypeHandle;
-				FClassParent = TRSChartGraphicArea.GraphicAreaMetaClass.Prototype;
+				FClassParent = TRSChartGraphicArea.GraphicAreaMetaClass.Instance;
 			}
 			
 			#region CLASSINFO
@@ -2452,7 +2452,7 @@ namespace SolriRio.Charts
 			
 			#endregion CLASSINFO
 			
-			public override object CreateInstance(TRSCustomChartPanel AOwner)
+			public virtual object CreateInstance(TRSCustomChartPanel AOwner)
 			{
 				return new TRSChartAxis(AOwner);
 			}

@@ -9,6 +9,14 @@ namespace SolriRio.Charts
   [Borland.Delphi.TUnitName("SolriRio.Charts.RSChartPanel")]
   public partial class TRSChartHeader: TRSChartImageArea
   {
+    protected internal Borland.Vcl.TAlignment FAlignment;
+    protected internal int FAngle;
+    protected internal string FText;
+    protected internal Borland.Vcl.TFont FFont;
+    protected internal int FHeight;
+    protected internal int FWidth;
+    protected internal bool FIsHeader;
+
     internal void SetAlignment([System.Runtime.InteropServices.In] Borland.Vcl.TAlignment Value)
     {
       if (Value != Alignment)
@@ -148,7 +156,7 @@ namespace SolriRio.Charts
       FFont = new TRSDeltaFont();
       FHeight = Font.Size * 3;
       FAlignment = Borland.Vcl.TAlignment.taCenter;
-      ImageOptions &= ~TImageOptions.ioCentered;
+      ImageOptions &= ~TImageOptions.ioCenter;
       ImageOptions |= TImageOptions.ioStretch;
       Brush.Style = Borland.Vcl.TBrushStyle.bsClear;
     }
@@ -163,7 +171,8 @@ namespace SolriRio.Charts
     [System.CLSCompliant(false)]
     public partial class HeaderFactory: TRSChartImageArea.ImageAreaFactory
     {
-      public override object CreateInstance(TRSCustomChartPanel AOwner, bool IsHeader)
+      public static HeaderFactory el;
+      public virtual object CreateInstance(TRSCustomChartPanel AOwner, bool IsHeader)
       {
         object i = new TRSChartHeader(AOwner, IsHeader);
         return i;

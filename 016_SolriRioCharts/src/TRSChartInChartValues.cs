@@ -7,10 +7,11 @@ public partial class TRSChartInChartValues : TRSShapeChartValues
     [System.CLSCompliantAttribute(false)]
     public partial class ChartInChartValuesFactory : SolriRio.Charts.TRSShapeChartValues.ShapeChartValuesFactory
     {
+        public static ChartInChartValuesFactory Instance;
         public ChartInChartValuesFactory()
         {
             this.FInstanceTypeHandle = typeof(SolriRio.Charts.TRSChartInChartValues).TypeHandle;
-            this.FClassParent = SolriRio.Charts.TRSShapeChartValues.ShapeChartValuesFactory.Instance;
+            this.FClassParent = SolriRio.Charts.TRSShapeChartValues.ShapeChartValuesFactory.instance;
         }
         static ChartInChartValuesFactory() 
         {
@@ -128,7 +129,7 @@ public partial class TRSChartInChartValues : TRSShapeChartValues
     /// Places the sub-chart by rectangle and shape style, using a rectangle shape by default,
     /// rather than by coordinates.
     /// </summary>
-    public SolriRio.Charts.TRSChartInChartValue Add(SolriRio.Charts.TRSCustomChart.ChartKind ChartClass, SolriRio.Common.TRSRect ARect, [System.Runtime.InteropServices.DefaultParameterValue(SolriRio.Common.TRSShapeStyle.shRectangle)] SolriRio.Common.TRSShapeStyle Style, [System.Runtime.InteropServices.DefaultParameterValue("")][Borland.Vcl.TCaption] string Caption, [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TColor)(-1))] Borland.Vcl.TColor Color, [System.Runtime.InteropServices.DefaultParameterValue(-1)] int ImageIndex)
+    public SolriRio.Charts.TRSChartInChartValue Add(SolriRio.Charts.TRSCustomChart.ChartKind ChartClass, SolriRio.Common.TRSRect ARect, [System.Runtime.InteropServices.DefaultParameterValue(SolriRio.Common.TRSShapeStyle.ssRectangle)] SolriRio.Common.TRSShapeStyle Style, [System.Runtime.InteropServices.DefaultParameterValue("")][Borland.Vcl.TCaption] string Caption, [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TColor)(-1))] Borland.Vcl.TColor Color, [System.Runtime.InteropServices.DefaultParameterValue(-1)] int ImageIndex)
     {
         SolriRio.Charts.TRSChartInChartValue result;
         this.BeginUpdate();
@@ -146,7 +147,7 @@ public partial class TRSChartInChartValues : TRSShapeChartValues
     /// <summary>
     /// Rectangle-based overload that attaches a chart supplied by the caller.
     /// </summary>
-    public SolriRio.Charts.TRSChartInChartValue Add(SolriRio.Charts.TRSChart Chart, SolriRio.Common.TRSRect ARect, [System.Runtime.InteropServices.DefaultParameterValue(SolriRio.Common.TRSShapeStyle.shRectangle)] SolriRio.Common.TRSShapeStyle Style, [System.Runtime.InteropServices.DefaultParameterValue("")][Borland.Vcl.TCaption] string Caption, [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TColor)(-1))] Borland.Vcl.TColor Color, [System.Runtime.InteropServices.DefaultParameterValue(-1)] int ImageIndex)
+    public SolriRio.Charts.TRSChartInChartValue Add(SolriRio.Charts.TRSChart Chart, SolriRio.Common.TRSRect ARect, [System.Runtime.InteropServices.DefaultParameterValue(SolriRio.Common.TRSShapeStyle.ssRectangle)] SolriRio.Common.TRSShapeStyle Style, [System.Runtime.InteropServices.DefaultParameterValue("")][Borland.Vcl.TCaption] string Caption, [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TColor)(-1))] Borland.Vcl.TColor Color, [System.Runtime.InteropServices.DefaultParameterValue(-1)] int ImageIndex)
     {
         SolriRio.Charts.TRSChartInChartValue result;
         this.BeginUpdate();

@@ -9,6 +9,15 @@ namespace SolriRio.Charts
   [Borland.Delphi.TUnitName("SolriRio.Charts.RSChartPanel")]
   public partial class TRSChartLayer: TRSChartGraphic
   {
+    protected internal Borland.Vcl.TBrush FBrush;
+    protected internal Borland.Vcl.TPen FPen;
+    protected internal Borland.Vcl.TPicture FImage;
+    protected internal TImageMode FImageMode;
+    protected internal bool FTransparent;
+    protected internal bool FZoomable;
+    protected internal TRSChartAxis FHorizontalAxis;
+    protected internal TRSChartAxis FVerticalAxis;
+
     internal void SetBrush([System.Runtime.InteropServices.In] Borland.Vcl.TBrush Value)
     {
       FBrush.Assign(Value);
@@ -300,6 +309,7 @@ namespace SolriRio.Charts
     [System.CLSCompliant(false)]
     public partial class LayerFactory: TRSChartGraphic.GraphicMetaClass
     {
+      public static LayerFactory ek;
       public override object CreateInstance()
       {
         object i = new TRSChartLayer();
@@ -319,7 +329,7 @@ namespace SolriRio.Charts
       public LayerFactory()
       {
         FInstanceTypeHandle = typeof(TRSChartLayer).TypeHandle;
-        FClassParent = TRSChartGraphic.GraphicMetaClass.eb;
+        FClassParent = TRSChartGraphic.GraphicMetaClass.Instance;
       }
     }
 
@@ -353,7 +363,7 @@ namespace SolriRio.Charts
     {
       if (!Disposed_)
       {
-        OnChange = null;
+        set_OnChange(null);
         Brush.Free();
         Pen.Free();
         Image.Free();

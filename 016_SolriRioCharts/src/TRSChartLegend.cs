@@ -11,6 +11,24 @@ namespace SolriRio.Charts;
 
 public partial class TRSChartLegend : TRSChartLabelMetaData
 {
+    protected internal TRSLegendAlignment FAlign;
+    protected internal int FBoxSize;
+    protected internal TBrush FBrush;
+    protected internal TPen FPen;
+    protected internal int FFirstIndex;
+    protected internal bool FFixed;
+    protected internal TRSLegendStyle FLegendStyle;
+    protected internal TStrings FLines;
+    protected internal TRSObjectRect FMargins;
+    protected internal int FMaxRows;
+    protected internal int FMaxWidthPct;
+    protected internal bool FNeedsUpdate;
+    protected internal bool FOverlay;
+    protected internal TRSCustomChartPanel FOwner;
+    protected internal TRSLegendRectStyle FRectStyle;
+    protected internal TRSChartShadow FShadow;
+    protected internal TRSLegendTextStyle FTextStyle;
+
     internal void SetBrush([In] TBrush Value) => FBrush.Assign(Value);
 
     internal void SetPen([In] TPen Value) => FPen.Assign(Value);
@@ -188,11 +206,11 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
             switch (RectStyle)
             {
                 case TRSLegendRectStyle.rsRectangle:
-                    Shadow.Style = TRSShapeStyle.shRectangle;
+                    Shadow.Style = TRSShapeStyle.ssRectangle;
 
                     break;
                 case TRSLegendRectStyle.rsRoundedRect:
-                    Shadow.Style = TRSShapeStyle.shRoundedRect;
+                    Shadow.Style = TRSShapeStyle.ssRoundRect;
 
                     break;
             }
@@ -380,9 +398,9 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
                         {
                             S = Owner.Charts[J].Caption;
                         }
-                        else if (!string.IsNullOrEmpty(Owner.Charts[J].Name))
+                        else if (!string.IsNullOrEmpty(Owner.Charts[J].get_Name()))
                         {
-                            S = Owner.Charts[J].Name;
+                            S = Owner.Charts[J].get_Name();
                         }
                         else
                         {
@@ -563,7 +581,7 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
         base.InitializeEvents();
         FBrush.OnChange = SenderChanged; // TNotifyEvent
         FPen.OnChange = SenderChanged; // TNotifyEvent
-        FMargins.OnChange = SenderChanged; // TNotifyEvent
+        FMargins.set_OnChange(SenderChanged); // TNotifyEvent
         FShadow.set_OnChange(SenderChanged); // TNotifyEvent
     }
 
@@ -738,7 +756,7 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
     }
 
     [Browsable(true)]
-    [DefaultValue(TRSLegendStyle.lsAuto)]
+    [DefaultValue(TRSLegendStyle.lsAutomatic)]
     public TRSLegendStyle LegendStyle
     {
         get { TRSLegendStyle result = FLegendStyle; return result; }
@@ -882,7 +900,7 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
             {
                 // In auto style, charts are listed when more than one is visible. Otherwise the
                 // points of the active chart are listed.
-                if (Owner is not null && LegendStyle is TRSLegendStyle.lsAuto && (Owner.Charts.NumVisible is > 1))
+                if (Owner is not null && LegendStyle is TRSLegendStyle.lsAutomatic && (Owner.Charts.NumVisible is > 1))
                 {
                     isratxResult = 1;
                     break;
@@ -967,10 +985,11 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
     [CLSCompliant(false)]
     public partial class LegendClassMetaData : TRSChartLabelMetaData.LabelMetaDataMetaClass
     {
+        public static LegendClassMetaData en;
         public LegendClassMetaData()
         {
             FInstanceTypeHandle = typeof(TRSChartLegend).TypeHandle;
-            FClassParent = TRSChartLabelMetaData.LabelMetaDataMetaClass.ed;
+            FClassParent = TRSChartLabelMetaData.LabelMetaDataMetaClass.Instance;
         }
 
         static LegendClassMetaData()
@@ -980,7 +999,7 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
             RuntimeHelpers.RunClassConstructor(typeof(TRSChartLegend).TypeHandle);
         }
 
-        public override object CreateInstance(TRSCustomChartPanel AOwner)
+        public virtual object CreateInstance(TRSCustomChartPanel AOwner)
         {
             object result = new TRSChartLegend(AOwner);
             return result;

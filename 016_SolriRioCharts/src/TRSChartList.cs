@@ -35,6 +35,10 @@ namespace SolriRio.Charts {
         /// chart's Visible leaves it stale.
         /// </summary>
         internal int FNumVisible;
+
+        internal TRSCustomChart FActiveChart;
+
+        internal TChartListNotifyEvent FOnNotify;
         
         internal TRSCustomChart GetItems(int Index) {
             TRSCustomChart Result = (base[Index] as TRSCustomChart);

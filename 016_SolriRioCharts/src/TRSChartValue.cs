@@ -17,6 +17,13 @@ namespace SolriRio.Charts {
     
     [Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.RSChartPanel")]
     public partial class TRSChartValue : TGCollectionItem {
+        public class ChartValueFactory : TCollectionItem.__n60825413b35711fca7359582
+        {
+            public static ChartValueFactory eh = new ChartValueFactory();
+            public ChartValueFactory() { FInstanceTypeHandle = typeof(TRSChartValue).TypeHandle; }
+            public override object __n44d8890f883820620ec58307(TCollection Collection) { return new TRSChartValue(Collection); }
+        }
+
         #region Property Fields
         
         internal string FCaption;
@@ -61,7 +68,7 @@ namespace SolriRio.Charts {
         }
         
         internal void SetColor([In()] TColor Value) {
-            if ((Value != this.get_Color())) {
+            if ((Value != this.Color)) {
                 this.FColor = Value;
                 this.Changed(false);
             }
@@ -279,13 +286,14 @@ namespace SolriRio.Charts {
             }
         }
         
-        protected internal Borland.Delphi.TDateTime get_XAsDateTime() {
-            Borland.Delphi.TDateTime Result = this.GetAsDateTime(0);
-            return Result;
-        }
-        
-        protected internal void set_XAsDateTime([In()] Borland.Delphi.TDateTime Value) {
-            this.SetAsDateTime(0, Value);
+        protected internal Borland.Delphi.TDateTime XAsDateTime {
+            get {
+                Borland.Delphi.TDateTime Result = this.GetAsDateTime(0);
+                return Result;
+            }
+            set {
+                this.SetAsDateTime(0, value);
+            }
         }
         
         protected internal bool stored_XAsDateTime() {
@@ -293,13 +301,14 @@ namespace SolriRio.Charts {
             return Result;
         }
         
-        protected internal Borland.Delphi.TDateTime get_YAsDateTime() {
-            Borland.Delphi.TDateTime Result = this.GetAsDateTime(1);
-            return Result;
-        }
-        
-        protected internal void set_YAsDateTime([In()] Borland.Delphi.TDateTime Value) {
-            this.SetAsDateTime(1, Value);
+        protected internal Borland.Delphi.TDateTime YAsDateTime {
+            get {
+                Borland.Delphi.TDateTime Result = this.GetAsDateTime(1);
+                return Result;
+            }
+            set {
+                this.SetAsDateTime(1, value);
+            }
         }
         
         protected internal bool stored_YAsDateTime() {
@@ -307,13 +316,14 @@ namespace SolriRio.Charts {
             return Result;
         }
         
-        protected internal Borland.Delphi.TDateTime get_ZAsDateTime() {
-            Borland.Delphi.TDateTime Result = this.GetAsDateTime(2);
-            return Result;
-        }
-        
-        protected internal void set_ZAsDateTime([In()] Borland.Delphi.TDateTime Value) {
-            this.SetAsDateTime(2, Value);
+        protected internal Borland.Delphi.TDateTime ZAsDateTime {
+            get {
+                Borland.Delphi.TDateTime Result = this.GetAsDateTime(2);
+                return Result;
+            }
+            set {
+                this.SetAsDateTime(2, value);
+            }
         }
         
         protected internal bool stored_ZAsDateTime() {
@@ -342,7 +352,7 @@ namespace SolriRio.Charts {
         public override void Assign(MarshalByRefObject Source) {
             if ((Source is TRSChartValue)) {
                 this.FCaption = ((TRSChartValue)(Source)).Caption;
-                this.FColor = ((TRSChartValue)(Source)).get_Color();
+                this.FColor = ((TRSChartValue)(Source)).Color;
                 double[] LSourceValues = ((TRSChartValue)(Source)).FValues;
                 this.FValues = (((LSourceValues != null)) ? ((double[])(LSourceValues.Clone())) : null);
                 this.FOptions = ((TRSChartValue)(Source)).Options;
@@ -460,13 +470,15 @@ namespace SolriRio.Charts {
             }
         }
         
-        public TColor get_Color() {
-            TColor Result = this.FColor;
-            return Result;
-        }
-        
-        public void set_Color([In()] TColor Value) {
-            this.SetColor(Value);
+        [BrowsableAttribute(true)]
+        public TColor Color {
+            get {
+                TColor Result = this.FColor;
+                return Result;
+            }
+            set {
+                this.SetColor(value);
+            }
         }
         
         public bool stored_Color() {
@@ -485,13 +497,15 @@ namespace SolriRio.Charts {
             }
         }
         
-        public Borland.Delphi.TDateTime get_AsDateTime() {
-            Borland.Delphi.TDateTime Result = this.GetAsDateTime(0);
-            return Result;
-        }
-        
-        public void set_AsDateTime([In()] Borland.Delphi.TDateTime Value) {
-            this.SetAsDateTime(0, Value);
+        [BrowsableAttribute(true)]
+        public Borland.Delphi.TDateTime AsDateTime {
+            get {
+                Borland.Delphi.TDateTime Result = this.GetAsDateTime(0);
+                return Result;
+            }
+            set {
+                this.SetAsDateTime(0, value);
+            }
         }
         
         public bool stored_AsDateTime() {

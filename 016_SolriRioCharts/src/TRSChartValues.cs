@@ -9,23 +9,41 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 
 using SolriRio.Common;
-using SolriRio.Common.Library;
 
 namespace SolriRio.Charts {
     [TUnitName("SolriRio.Charts.RSChartPanel")]
     public partial class TRSChartValues : TGCollection {
+        protected internal double[] FSum;
+        protected internal double[] FAbsSum;
+        protected internal double[] FMinValue;
+        protected internal double[] FMaxValue;
+        protected internal TByteSet FDateTimeAxes;
+        protected internal bool FDoNotNotify;
+        protected internal bool FHasCaptions;
+        protected internal bool FNeedMetaUpdate;
+        protected internal bool FSorted;
+        protected internal int FLimit;
+        protected internal int FNumDimensions;
+        protected internal int FSelCount;
+        protected internal int FSortByDimension;
+        protected internal int FVisibleCount;
+        protected internal TSortOrder FSortOrder;
+        protected internal TRSChartValueNotifyEvent FOnNotify;
+        protected internal bool Disposed_;
+
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class ClassFactory : TGCollection.__nd58662ba30c15869f725edfc {
+        public partial class ClassFactory : TGCollection.MetaTGCollection {
+            public static ClassFactory instance;
             public ClassFactory() {
                 FInstanceTypeHandle = typeof(SolriRio.Charts.TRSChartValues).TypeHandle;
-                FClassParent = TGCollection.__nd58662ba30c15869f725edfc.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TGCollection.MetaTGCollection.fm;
             }
             static ClassFactory() {
                 instance = new TRSChartValues.ClassFactory();
                 RuntimeHelpers.RunClassConstructor(typeof(SolriRio.Charts.TRSChartValues).TypeHandle);
             }
-            public override System.Object CreateCollection(TRSCustomChart AOwner, TRSChartValue.ChartValueFactory ValueClass) {
+            public virtual System.Object CreateCollection(TRSCustomChart AOwner, TRSChartValue.ChartValueFactory ValueClass) {
                 object i = new SolriRio.Charts.TRSChartValues(AOwner, ValueClass);
                 return i;
             }
@@ -106,6 +124,12 @@ namespace SolriRio.Charts {
     		bool Result = (this.DateTimeAxes & ((TByteSet)1)) != 0;
     		return Result;
     	} // TRSChartValues.GetIsDateTime
+
+    	protected internal virtual void SetIsDateTime([In] bool Value) {
+    		// The counterpart of GetIsDateTime: only the lowest bit of DateTimeAxes is set or cleared.
+    		if (Value) DateTimeAxes = DateTimeAxes | ((TByteSet)1);
+    		else DateTimeAxes = DateTimeAxes & ~((TByteSet)1);
+    	}
 
     	protected internal double GetAbsSum(int Index) {
     		double Result;
@@ -344,7 +368,7 @@ namespace SolriRio.Charts {
                 if (Self.FOnNotify != null) Self.FOnNotify(Item as TRSChartValue, Action);
             }
         }
-        protected internal override void AssignTo(MarshalByRefObject Dest) {
+        protected override void AssignTo(MarshalByRefObject Dest) {
             TRSChartValues Self = this;
             // Each point is written as its DisplayName, with the point itself as the attached
             // object.

@@ -14,6 +14,44 @@ namespace SolriRio.Charts {
 	
 	[TUnitNameAttribute("SolriRio.Charts.RSChartPanel")]
 	public partial class TRSCustomChart : TComponent, IDisposable, Borland.Vcl.__nee4b568280f14116b953c323, Borland.Vcl.__n529e580687b6b2426e710764 {
+		#region Fields
+		protected internal TAxisHints FAxesHints;
+		protected internal TBrush FBrush;
+		protected internal TPen FPen;
+		protected internal TFont FFont;
+		protected internal string FCaption;
+		protected internal TCursor FCursor;
+		protected internal int FFirstIndex;
+		protected internal int FLastIndex;
+		protected internal int FVisibleCount;
+		protected internal int FGroup;
+		protected internal TRSGroupStyle FGroupStyle;
+		protected internal THorizontalAxis FHorizAxis;
+		protected internal TVerticalAxis FVertAxis;
+		protected internal TRSChartAxis FHorizontalAxis;
+		protected internal TRSChartAxis FVerticalAxis;
+		protected internal double FOffsetVertical;
+		protected internal TChartOptions FOptions;
+		protected internal TRSCustomChartPanel FParent;
+		protected internal bool FParentFont;
+		protected internal bool FParentSelectionColor;
+		protected internal TColor FSelectionColor;
+		protected internal bool FPreview;
+		protected internal TRSChartState FState;
+		protected internal int FUpdateCount;
+		protected internal string FValueLabelFormat;
+		protected internal TRSLegendTextStyle FValueLabelStyle;
+		protected internal TRSChartValues FValues;
+		protected internal bool FVisible;
+		protected internal TNotifyEvent FOnChange;
+		protected internal TRSChartDrawEvent FOnDraw;
+		protected internal TRSChartDrawingEvent FOnDrawing;
+		protected internal TRSChartValueEvent2 FOnValueChange;
+		protected internal TRSChartValueEvent2 FOnValueSelectionChange;
+		protected internal TRSChartValueEvent2 FOnValueVisibleChange;
+		protected internal bool Disposed_;
+		#endregion
+
 		
 		internal void SetBrush([In] TBrush Value) {
 			FBrush.Assign(Value);
@@ -186,13 +224,13 @@ namespace SolriRio.Charts {
 			if (Value != FGroupStyle) {
 				FGroupStyle = Value;
 				switch (GroupStyle) {
-					case TRSGroupStyle.gsNormal: {
+					case TRSGroupStyle.gsNone: {
 							Options &= ~TChartOptions.coUseVerticalOffset;
 							break;
 						}
 
 					case TRSGroupStyle.gsStacked: 
-					case TRSGroupStyle.gsPercent: {
+					case TRSGroupStyle.gsStacked100: {
 							Options |= TChartOptions.coUseVerticalOffset;
 							break;
 						}
@@ -334,7 +372,7 @@ namespace SolriRio.Charts {
 
 		protected internal virtual void InternalSelect([In] TRect SelectionRect, TRSChartSelectionAction Action) {
 			int i;
-			TRSRect ASelectionRect = null;
+			TRSRect ASelectionRect = default;
 			ASelectionRect = Parent.RectToAxesRect(SelectionRect, HorizontalAxis, VerticalAxis);
 			for (i = FirstIndex; i <= LastIndex; i++) {
 				if (Values[i].Visible)
@@ -407,10 +445,10 @@ namespace SolriRio.Charts {
 		/// </summary>
 		protected internal virtual void MouseHover([In] TRect SelectionRect) {
 			int i;
-			TRSRect ASelectionRect = null;
+			TRSRect ASelectionRect = default;
 			ASelectionRect = Parent.RectToAxesRect(SelectionRect, HorizontalAxis, VerticalAxis);
 			for (i = FirstIndex; i <= LastIndex; i++) {
-				if (Values[i].Visible && Values[i].Selectable(ASelectionRect, TRSChartSelectionAction.caHover)) {
+				if (Values[i].Visible && Values[i].Selectable(ASelectionRect, TRSChartSelectionAction.csaSelect)) {
 					Forms.Screen.Cursor = Cursor;
 					break;
 				}
@@ -681,15 +719,17 @@ namespace SolriRio.Charts {
 			InitializeChangeEvents();
 		}
 
-		public virtual void Dispose() {
+		public virtual void Dispose() => Destroy();
+
+		public virtual void Destroy() {
 			if (!Disposed_) {
 				// Setting UpdateCount to 1 keeps the teardown steps from firing change
 				// notifications. The Disposed_ flag makes repeat calls do nothing.
 				UpdateCount = 1;
 				Parent = null;
-				HorizontalAxis.Free();
+				HorizontalAxis?.Free();
 				FHorizontalAxis = null;
-				VerticalAxis.Free();
+				VerticalAxis?.Free();
 				FVerticalAxis = null;
 				Brush.Free();
 				Font.Free();
@@ -803,7 +843,7 @@ namespace SolriRio.Charts {
 			TRect result;
 			TRect AAxesRect = Types.Rect(10, 10, 10, 10);
 			VertAxis.CalculateBounds(Canvas, ARect);
-			if (VertAxis.Visible && VertAxis.InwardPosition == TChartAxisDistance.cpNone) {
+			if (VertAxis.Visible && VertAxis.InwardPosition == 0) {
 				if (VertAxis.Location == TRSChartAxisLocation.caLeft) {
 					AAxesRect.Left = VertAxis.Width;
 				} else {
@@ -811,7 +851,7 @@ namespace SolriRio.Charts {
 				}
 			}
 			HorizAxis.CalculateBounds(Canvas, ARect);
-			if (HorizAxis.Visible && HorizAxis.InwardPosition == TChartAxisDistance.cpNone) {
+			if (HorizAxis.Visible && HorizAxis.InwardPosition == 0) {
 				if (HorizAxis.Location == TRSChartAxisLocation.caTop) {
 					AAxesRect.Top = HorizAxis.Height;
 				} else {
@@ -981,7 +1021,7 @@ namespace SolriRio.Charts {
 			TRSRect ASelectionRect = Parent.RectToAxesRect(SelectionRect, HorizontalAxis, VerticalAxis);
 			result = true;
 			for (i = FirstIndex; i <= LastIndex; i++) {
-				if (Values[i].Visible && Values[i].Selectable(ASelectionRect, TRSChartSelectionAction.caHover)) {
+				if (Values[i].Visible && Values[i].Selectable(ASelectionRect, TRSChartSelectionAction.csaSelect)) {
 					return result;
 				}
 			}
@@ -1239,15 +1279,15 @@ namespace SolriRio.Charts {
 			}
 		}
 		
-		[SpecialName]
-		public TRSChartValues get_Values() {
-			TRSChartValues result = FValues;
-			return result;
-		}
-
-		[SpecialName]
-		public void set_Values([In] TRSChartValues Value) {
-			SetValues(Value);
+		public TRSChartValues Values {
+			get {
+				TRSChartValues result = FValues;
+				return result;
+			}
+			[param: In]
+			set {
+				SetValues(value);
+			}
 		}
 
 		public bool stored_Values() {
@@ -1821,6 +1861,7 @@ namespace SolriRio.Charts {
 		[CLSCompliant(false)]
 		[ComVisible(false)]
 		public partial class ChartKind : __na21253d601aa31a4612b438b {
+			public static ChartKind Prototype;
 			
 			public ChartKind() {
 				FInstanceTypeHandle = typeof(TRSCustomChart).TypeHandle;

@@ -9,6 +9,7 @@ using Borland.Vcl.Units;
 using SolriRio.Common;
 using SolriRio.Common.Units;
 using SolriRio.Charts.Units;
+using Math = System.Math;
 
 public partial class TRSCustomChartPanel : TCustomPanel
 {
@@ -43,7 +44,7 @@ public partial class TRSCustomChartPanel : TCustomPanel
         // Margins start at the shared default rectangle. IsMarginsStored compares against the same
         // call, so both must return equal values for an untouched panel.
         FMargins.BoundsRect = RSChartPanel.DefaultMarginsRect();
-        FMargins.OnChange = new TNotifyEvent((object Sender) => SenderChanged(Sender));
+        FMargins.set_OnChange(new TNotifyEvent((object Sender) => SenderChanged(Sender)));
         FLegend = CreateLegend();
         FChartShadow = CreateShadow();
         FGradient = CreateGradient();
@@ -1115,6 +1116,23 @@ public partial class TRSCustomChartPanel : TCustomPanel
     }
 
     internal TRSChartList FCharts;
+    internal TRSChartAxis FBottomAxis;
+    internal TRSChartAxis FLeftAxis;
+    internal TRSChartAxis FRightAxis;
+    internal TRSChartAxis FTopAxis;
+    internal TRSChartLayer FBackground;
+    internal TRSChartLayer FChartBackground;
+    internal TRSChartLayer FForeground;
+    internal TRSChartHeader FHeader;
+    internal TRSChartHeader FFooter;
+    internal TRSChartLegend FLegend;
+    internal TRSChartShadow FChartShadow;
+    internal TRSChartGradient FGradient;
+    internal TRSChartEvent? FOnChartChange;
+    internal TRSChartValueEvent? FOnChartValueChange;
+    internal TRSChartValueEvent? FOnChartValueSelectionChange;
+    internal TRSChartValueEvent? FOnChartValueVisibleChange;
+    internal bool Disposed_;
     internal TRSObjectRect FMargins;
     internal TGetStringsEvent? FOnGetLegendStrings;
     internal TRect FChartRect;

@@ -15,6 +15,18 @@ namespace SolriRio.Charts
 	public partial class TRSEQChart
 		: TRSChart
 	{
+		protected internal int FBarSize;
+		protected internal TBarOrientation FOrientation;
+		protected internal TEQChartStyle FStyle;
+		protected internal int FSpacing;
+		protected internal int FSubdivisions;
+		protected internal double FMax;
+		protected internal double FMin;
+		protected internal TColor FMaxColor;
+		protected internal TColor FMinColor;
+		protected internal int FEQSizePct;
+		protected internal TEQOptions FEQOptions;
+
 		internal TRSEQChartValues GetValues()
 		{
 			return base.Values as TRSEQChartValues;
@@ -196,7 +208,7 @@ namespace SolriRio.Charts
 		}
 		protected internal override TRSChartValues CreateChartValues()
 		{
-			return new TRSEQChartValues(this, TRSEQChartValue.EQChartValueFactory.fp);
+			return new TRSEQChartValues(this, TRSEQChartValue.bb.ek);
 		}
 		protected internal virtual void DrawBar([In] TCanvas Canvas, ref TRect BarRect, ref TRect ARect, TRSEQChartValue Value)
 		{
@@ -769,10 +781,11 @@ namespace SolriRio.Charts
 		[CLSCompliant(false)]
 		public partial class EQChartFactory : TRSChart.TRSChartFactory
 		{
+			public static EQChartFactory fs;
 			public EQChartFactory()
 			{
 				FInstanceTypeHandle = typeof(TRSEQChart).TypeHandle;
-				FClassParent = TRSChart.TRSChartFactory.eu;
+				FClassParent = TRSChart.TRSChartFactory.instance;
 			}
 			static EQChartFactory()
 			{

@@ -15,6 +15,10 @@ namespace SolriRio.Charts
     [TUnitName("SolriRio.Charts.RSGraphCharts")]
     public partial class TRSGraphChart : TRSShapeChart
     {
+        protected internal TRSChartOrientation FOrientation;
+        protected internal int FLevelGapPercent;
+        protected internal TPen FArrowPen;
+
         internal TRSGraphChartValues GetValues()
         {
             TRSGraphChartValues result = base.Values as TRSGraphChartValues;
@@ -61,7 +65,7 @@ namespace SolriRio.Charts
             TRSChartValues result;
             // Hooks ValueNotify so edits to graph values reach the chart.
             result = new TRSGraphChartValues(this, TRSGraphChartValue.GraphChartValueFactory.Instance);
-            result.OnNotify = ValueNotify;
+            result.set_OnNotify(ValueNotify);
             return result;
         }
 
@@ -98,11 +102,11 @@ namespace SolriRio.Charts
                 }
 
                 points[points.Length - 1] = p2;
-                RSGraphics.DrawArrow(Canvas, points, 10, Link.Caption, TArrowOptions.DestArrow, 1);
+                RSGraphics.DrawArrow(Canvas, points, 10, Link.Caption, TArrowOptions.aoArrowAtEnd, 1, -1);
             }
             else
             {
-                RSGraphics.DrawArrow(Canvas, p1.X, p1.Y, p2.X, p2.Y, 10, Link.Caption, TArrowOptions.DestArrow, 1);
+                RSGraphics.DrawArrow(Canvas, p1.X, p1.Y, p2.X, p2.Y, 10, Link.Caption, TArrowOptions.aoArrowAtEnd, 1);
             }
         }
 
@@ -476,13 +480,14 @@ namespace SolriRio.Charts
         [ComVisible(false)]
         public partial class GraphChartFactory : TRSShapeChart.ShapeChartFactory
         {
+            public static GraphChartFactory Instance;
             /// <summary>
             /// Links this factory to the shape chart factory as its parent in the class chain.
             /// </summary>
             public GraphChartFactory()
             {
                 FInstanceTypeHandle = typeof(TRSGraphChart).TypeHandle;
-                FClassParent = TRSShapeChart.ShapeChartFactory.Instance;
+                FClassParent = TRSShapeChart.ShapeChartFactory.instance;
             }
 
             /// <summary>

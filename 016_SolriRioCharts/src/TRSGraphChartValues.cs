@@ -10,6 +10,8 @@ namespace SolriRio.Charts
     [Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.RSGraphCharts")]
     public partial class TRSGraphChartValues : SolriRio.Charts.TRSShapeChartValues
     {
+        protected internal int FLevelDim;
+
         // methods
         /// <summary>
         /// Get items
@@ -90,7 +92,7 @@ namespace SolriRio.Charts
         /// <summary>
         /// Adds a new item to the collection, with basic values set
         /// </summary>
-        public new SolriRio.Charts.TRSGraphChartValue Add(double X, [DefaultParameterValue("")] [TCaption] string Caption, [DefaultParameterValue((TColor)(-1))] TColor Color, [DefaultParameterValue(-1)] int ImageIndex)
+        public new SolriRio.Charts.TRSGraphChartValue Add(double X, [Optional, DefaultParameterValue("")] [TCaption] string Caption, [Optional, DefaultParameterValue((TColor)(-1))] TColor Color, [Optional, DefaultParameterValue(-1)] int ImageIndex)
         {
             SolriRio.Charts.TRSGraphChartValue result;
             // The new item is cast to the graph value type; it is null if the value factory makes
@@ -173,7 +175,7 @@ namespace SolriRio.Charts
             public GraphChartValuesFactory()
             {
                 FInstanceTypeHandle = typeof(SolriRio.Charts.TRSGraphChartValues).TypeHandle;
-                FClassParent = SolriRio.Charts.TRSShapeChartValues.ShapeChartValuesFactory.fm;
+                FClassParent = SolriRio.Charts.TRSShapeChartValues.ShapeChartValuesFactory.instance;
             }
             static GraphChartValuesFactory()
             {

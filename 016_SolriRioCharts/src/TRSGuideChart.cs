@@ -96,7 +96,7 @@ namespace SolriRio.Charts
                 {
                     AValue = Values[AIndex];
                     // Hidden values are skipped, so an invisible guide never changes the cursor.
-                    if (AValue.Visible && AValue.Selectable(ASelectRect, TRSChartSelectionAction.saIdle))
+                    if (AValue.Visible && AValue.Selectable(ASelectRect, TRSChartSelectionAction.csaSelect))
                     {
                         TRSPoint APoint = SolriRio.Common.Units.RSGraphics.RSPoint(AValue.X, AValue.Y);
                         SetGuideCursor(AValue.SelectGuide(APoint, ASelectRect));
@@ -209,7 +209,7 @@ namespace SolriRio.Charts
             public GuideChartFactory()
             {
                 FInstanceTypeHandle = typeof(TRSGuideChart).TypeHandle;
-                FClassParent = TRSChart.TRSChartFactory.eu;
+                FClassParent = TRSChart.TRSChartFactory.instance;
             }
             static GuideChartFactory()
             {

@@ -7,10 +7,11 @@ public partial class TRSGuideChartValues : TRS2DChartValues
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public partial class GuideValuesFactory : SolriRio.Charts.TRS2DChartValues.ValuesClassFactory
     {
+        public static GuideValuesFactory Instance;
         public GuideValuesFactory()
         {
             this.FInstanceTypeHandle = typeof(SolriRio.Charts.TRSGuideChartValues).TypeHandle;
-            this.FClassParent = SolriRio.Charts.TRS2DChartValues.ValuesClassFactory.Instance;
+            this.FClassParent = SolriRio.Charts.TRS2DChartValues.ValuesClassFactory.instance;
         }
         static GuideValuesFactory() 
         {

@@ -122,6 +122,7 @@ namespace SolriRio.Charts
         [ComVisible(false)]
         public partial class LineChartFactory : TRSCustomLineChart.LineChartClassFactory
         {
+            public static LineChartFactory Instance;
             /// <summary>
             /// Links this factory to the custom line chart factory as its parent in the class
             /// chain.
@@ -129,7 +130,7 @@ namespace SolriRio.Charts
             public LineChartFactory()
             {
                 FInstanceTypeHandle = typeof(TRSLineChart).TypeHandle;
-                FClassParent = TRSCustomLineChart.LineChartClassFactory.Instance;
+                FClassParent = TRSCustomLineChart.LineChartClassFactory.instance;
             }
 
             /// <summary>

@@ -126,6 +126,7 @@ namespace SolriRio.Charts
         [ComVisible(false)]
         public partial class PointChartFactory : TRSCustomPointChart.PointChartClassFactory
         {
+            public static PointChartFactory Instance;
             /// <summary>
             /// Links this factory to the custom point chart factory as its parent in the class
             /// chain.
@@ -133,7 +134,7 @@ namespace SolriRio.Charts
             public PointChartFactory()
             {
                 FInstanceTypeHandle = typeof(TRSPointChart).TypeHandle;
-                FClassParent = TRSCustomPointChart.PointChartClassFactory.Instance;
+                FClassParent = TRSCustomPointChart.PointChartClassFactory.instance;
             }
 
             /// <summary>

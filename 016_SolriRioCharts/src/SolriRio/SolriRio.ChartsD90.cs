@@ -2,7 +2,7 @@ namespace SolriRio {
 namespace Charts {
 
 [Borland.Delphi.TUnitName("SolriRio.Charts.RSCharts")]
-public class TRS3DChartValue : TRS2DChartValue
+public partial class TRS3DChartValue : TRS2DChartValue
 {
 
 /// <summary>
@@ -134,6 +134,13 @@ namespace Charts {
 [Borland.Delphi.TUnitName("SolriRio.Charts.RSCharts")]
 public class TRSGuideChartValue : TRS2DChartValue
 {
+public class GuideChartValueFactory : TRS2DChartValue.Chart2DValueFactory
+{
+    public static GuideChartValueFactory fw = new GuideChartValueFactory();
+    public GuideChartValueFactory() { FInstanceTypeHandle = typeof(TRSGuideChartValue).TypeHandle; FClassParent = TRS2DChartValue.Chart2DValueFactory.instance; }
+    public override object __n44d8890f883820620ec58307(Borland.Vcl.TCollection Collection) { return new TRSGuideChartValue(Collection); }
+}
+
 
 static TRSGuideChartValue()
 {
@@ -192,7 +199,7 @@ public TRSGuideChartValue(Borland.Vcl.TCollection Collection)
 /// A guide can be picked for csaSelectAll, or for csaToggle only while it is not selected yet; any
 /// other action never picks it.
 /// </summary>
-public override bool Selectable([System.Runtime.InteropServices.In] SolriRio.Common.TRSRect SelRect, [System.Runtime.InteropServices.In] TRSChartSelectionAction Action) { bool Result; Result = SelectGuide(SolriRio.Common.Units.RSGraphics.RSPoint(X, Y), SelRect) != 0 && (Action == TRSChartSelectionAction.csaSelectAll || Action == TRSChartSelectionAction.csaToggle && !Selected); return Result; }
+public override bool Selectable([System.Runtime.InteropServices.In] SolriRio.Common.TRSRect SelRect, [System.Runtime.InteropServices.In] TRSChartSelectionAction Action) { bool Result; Result = SelectGuide(SolriRio.Common.Units.RSGraphics.RSPoint(X, Y), SelRect) != 0 && (Action == TRSChartSelectionAction.csaSelect || Action == TRSChartSelectionAction.csaToggle && !Selected); return Result; }
 
 [System.ComponentModel.BrowsableAttribute(false)]
 public SolriRio.Charts.TRSGuideChartValues Collection
@@ -285,6 +292,13 @@ namespace Charts {
 [Borland.Delphi.TUnitName("SolriRio.Charts.RSCharts")]
 public class TRSChartInChartValue : TRSShapeChartValue
 {
+public class ChartInChartValueFactory : TRSShapeChartValue.ShapeChartValueFactory
+{
+    public static ChartInChartValueFactory fz = new ChartInChartValueFactory();
+    public ChartInChartValueFactory() { FInstanceTypeHandle = typeof(TRSChartInChartValue).TypeHandle; FClassParent = TRSShapeChartValue.ShapeChartValueFactory.instance; }
+    public override object __n44d8890f883820620ec58307(Borland.Vcl.TCollection Collection) { return new TRSChartInChartValue(Collection); }
+}
+
 
 static TRSChartInChartValue()
 {
@@ -292,6 +306,7 @@ static TRSChartInChartValue()
     .RunClassConstructor(typeof(SolriRio.Charts.Units.RSCharts).TypeHandle);
 }
 internal SolriRio.Charts.TRSChartType FSubChartType;
+internal SolriRio.Charts.TRSCustomChart FSubChart;
 internal SolriRio.Charts.T2DTextAlignment FTextBoxAlignment;
 internal SolriRio.Charts.TRSChartInChartValues GetCollection() { SolriRio.Charts.TRSChartInChartValues Result = (object)base.Collection as TRSChartInChartValues; return Result; }
 internal void SetCollection([System.Runtime.InteropServices.In] SolriRio.Charts.TRSChartInChartValues Value) {
@@ -306,7 +321,7 @@ internal void SetSubChart([System.Runtime.InteropServices.In] SolriRio.Charts.TR
       // before the old chart is released or replaced.
       if (Collection != null && Collection.Owner() != null) SubChart.RemoveFreeNotification(Collection.Owner());
       if (Borland.Vcl.TComponentHelper.get_Owner(SubChart) == null) FSubChart.Free();
-      else FSubChart.OnChange = null;
+      else FSubChart.set_OnChange(null);
     }
     FSubChart = Value;
     // The stored type is derived from the new chart, which keeps SubChartType and SubChart
@@ -316,7 +331,7 @@ internal void SetSubChart([System.Runtime.InteropServices.In] SolriRio.Charts.TR
     if (SubChart != null) {
       if (Collection != null && Collection.Owner() != null) SubChart.FreeNotification(Collection.Owner());
       // Changes inside the sub-chart are forwarded as changes of this value.
-      FSubChart.OnChange = Changed;
+      FSubChart.set_OnChange(Changed);
     }
     Changed(false);
   } }
@@ -324,7 +339,7 @@ internal void SetSubChartType([System.Runtime.InteropServices.In] SolriRio.Chart
     FSubChartType = Value;
     // Setting a type creates a fresh chart with no owner, so SetSubChart will free it when it is
     // replaced later; ctNone clears the sub-chart.
-    if (SubChartType != TRSChartType.ctNone) SubChart = SolriRio.Charts.Units.RSCharts.GetChartClass(SubChartType).Create(null) as SolriRio.Charts.TRSCustomChart;
+    if (SubChartType != TRSChartType.ctCustom) SubChart = SolriRio.Charts.Units.RSCharts.GetChartClass(SubChartType).Create(null) as SolriRio.Charts.TRSCustomChart;
     else SubChart = null; } }
 internal void SetTextBoxAlignment([System.Runtime.InteropServices.In] SolriRio.Charts.T2DTextAlignment Value) { if (Value != TextBoxAlignment) {
     FTextBoxAlignment = Value; Changed(false); } }
@@ -406,7 +421,7 @@ namespace SolriRio {
 namespace Charts {
 
 [Borland.Delphi.TUnitName("SolriRio.Charts.RSCharts")]
-public class TRSArrowChartValue : TRS2DChartValue
+public partial class TRSArrowChartValue : TRS2DChartValue
 {
 
 static TRSArrowChartValue()
@@ -500,6 +515,13 @@ namespace Charts {
 [Borland.Delphi.TUnitName("SolriRio.Charts.RSGraphCharts")]
 public class TRSGraphChartValue : TRSShapeChartValue
 {
+public class GraphChartValueFactory : TRSShapeChartValue.ShapeChartValueFactory
+{
+    public static GraphChartValueFactory Instance = new GraphChartValueFactory();
+    public GraphChartValueFactory() { FInstanceTypeHandle = typeof(TRSGraphChartValue).TypeHandle; FClassParent = TRSShapeChartValue.ShapeChartValueFactory.instance; }
+    public override object __n44d8890f883820620ec58307(Borland.Vcl.TCollection Collection) { return new TRSGraphChartValue(Collection); }
+}
+
 
 static TRSGraphChartValue()
 {

@@ -1,0 +1,336 @@
+using System;
+using System.IO;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using SolriRio.Charts;
+using SolriRio.Charts.Units;
+using SolriRio.Common;
+using SolriRio.Common.Units;
+using Xunit;
+using SD = System.Drawing;
+using Math = System.Math;
+
+namespace SolriRio.Tests
+{
+    public class Charts016Tests
+    {
+        static TRSChartPanel NewPanel()
+        {
+            var p = new TRSChartPanel(null) { Width = 400, Height = 300 };
+            p.Gradient.Visible = false;
+            p.Legend.Visible = false;
+            return p;
+        }
+
+        // Paints the panel through PaintTo onto a TBitmap and reads its pixels back (ARGB, [x, y]).
+        static int[,] Paint(TRSChartPanel p)
+        {
+            string file = Path.GetTempFileName() + ".png";
+            using (var bmp = new TBitmap(p.Width, p.Height))
+            {
+                p.PaintTo(bmp.Canvas, 0, 0);
+                bmp.SaveToFile(file);
+            }
+            try
+            {
+                using (var b = new SD.Bitmap(file))
+                {
+                    var px = new int[b.Width, b.Height];
+                    for (int x = 0; x < b.Width; x++)
+                        for (int y = 0; y < b.Height; y++) px[x, y] = b.GetPixel(x, y).ToArgb();
+                    return px;
+                }
+            }
+            finally { File.Delete(file); }
+        }
+
+        static SD.Color C(TColor c) => SD.Color.FromArgb(((int)c) & 0xFF, ((int)c >> 8) & 0xFF, ((int)c >> 16) & 0xFF);
+
+        // Counts the pixels of colour c inside r.
+        static int Count(int[,] b, TRect r, TColor c)
+        {
+            var want = C(c).ToArgb();
+            int n = 0;
+            for (int x = Math.Max(r.Left, 0); x < Math.Min(r.Right, b.GetLength(0)); x++)
+                for (int y = Math.Max(r.Top, 0); y < Math.Min(r.Bottom, b.GetLength(1)); y++)
+                    if (b[x, y] == want) n++;
+            return n;
+        }
+
+        static TRect Around(int x, int y, int d = 3) => Types.Rect(x - d, y - d, x + d + 1, y + d + 1);
+
+        static int X(TRSChartPanel p, double v) => p.BottomAxis.AxisToPixel(v, p.ChartRect);
+        static int Y(TRSChartPanel p, double v) => p.LeftAxis.AxisToPixel(v, p.ChartRect);
+
+        // Job 53: the panel lays out header, axes and plot area and paints the charts inside the plot rect only.
+        [Fact]
+        public void PanelPaintsHeaderAxesAndChartInsidePlotRect()
+        {
+            var p = NewPanel();
+            p.Header.Text = "Title";
+            var c = new TRSLineChart(p) { Parent = p };
+            c.Pen.Color = TColor.clRed;
+            for (int i = 0; i <= 10; i++) c.Values.Add(i, i * 10, "", (TColor)(-1));
+            var b = Paint(p);
+            var r = p.ChartRect;
+            Assert.True(r.Top >= p.Header.Height && r.Left > 0 && r.Bottom < 300, "plot rect leaves room for header and axes");
+            Assert.True(Count(b, r, TColor.clRed) > 50);
+            Assert.Equal(0, Count(b, Types.Rect(0, 0, 400, r.Top - 1), TColor.clRed));
+            Assert.True(Count(b, Types.Rect(0, 0, 400, r.Top), TColor.clBlue) > 0, "header text in the header colour");
+        }
+
+        // Job 54: a left drag zooms the axes, a pan moves the zoom window, a right-to-left drag unzooms.
+        [Fact]
+        public void MouseZoomPanAndUnzoom()
+        {
+            var p = NewPanel();
+            var c = new TRSLineChart(p) { Parent = p };
+            for (int i = 0; i <= 10; i++) c.Values.Add(i, i * 10, "", (TColor)(-1));
+            Paint(p);
+            int x1 = X(p, 2), x2 = X(p, 6);
+            p.Perform(Messages.WM_LBUTTONDOWN, 1, (Y(p, 80) << 16) | x1);
+            p.Perform(Messages.WM_MOUSEMOVE, 1, (Y(p, 20) << 16) | x2);
+            p.Perform(Messages.WM_LBUTTONUP, 0, (Y(p, 20) << 16) | x2);
+            Assert.True(p.BottomAxis.Zooming);
+            Assert.InRange(p.BottomAxis.ZoomMinimum, 1.8, 2.2);
+            Assert.InRange(p.BottomAxis.ZoomMaximum, 5.8, 6.2);
+            p.Pan(1.0, 0.0);
+            Assert.InRange(p.BottomAxis.ZoomMinimum, 2.8, 3.2);
+            p.Perform(Messages.WM_LBUTTONDOWN, 1, (100 << 16) | 300);
+            p.Perform(Messages.WM_LBUTTONUP, 0, (150 << 16) | 100);
+            Assert.False(p.BottomAxis.Zooming);
+            Assert.Equal(0, p.BottomAxis.ZoomMinimum);
+        }
+
+        // Job 54: a Ctrl drag selects the values inside the box, a second one toggles them off; a move with
+        // no button down is the hover pass, which puts the screen cursor back.
+        [Fact]
+        public void MouseSelectionAndHover()
+        {
+            var p = NewPanel();
+            p.UserActions |= TChartUserActions.cuaSelection;
+            var c = new TRSPointChart(p) { Parent = p };
+            for (int i = 0; i <= 10; i++) c.Values.Add(i, i * 10, "", (TColor)(-1));
+            Paint(p);
+            int lp = (Y(p, 25) << 16) | X(p, 1.5), rp = (Y(p, 55) << 16) | X(p, 5.5);
+            for (int k = 0; k < 2; k++)
+            {
+                p.Perform(Messages.WM_LBUTTONDOWN, 1 | 8, lp);
+                p.Perform(Messages.WM_MOUSEMOVE, 1 | 8, rp);
+                p.Perform(Messages.WM_LBUTTONUP, 8, rp);
+                Assert.Equal(k == 0 ? 3 : 0, c.Values.SelCount);
+            }
+            Forms.Screen.Cursor = TCursor.crCross;
+            p.Perform(Messages.WM_MOUSEMOVE, 0, (Y(p, 30) << 16) | X(p, 3));
+            Assert.Equal(TCursor.crDefault, Forms.Screen.Cursor);
+        }
+
+        // Job 55: with log cycles each decade takes the same share of the axis.
+        [Fact]
+        public void LogCyclesMapDecadesEvenly()
+        {
+            var p = NewPanel();
+            p.BottomAxis.Options |= TAxisOptions.axLogarithmic;
+            p.BottomAxis.LogCycles = true;
+            var c = new TRSLineChart(p) { Parent = p };
+            for (int i = 0; i <= 3; i++) c.Values.Add(Math.Pow(10, i), i, "", (TColor)(-1));
+            Paint(p);
+            int d1 = X(p, 10) - X(p, 1), d2 = X(p, 100) - X(p, 10), d3 = X(p, 1000) - X(p, 100);
+            Assert.True(d1 > 50);
+            Assert.InRange(d2, d1 - 2, d1 + 2);
+            Assert.InRange(d3, d1 - 2, d1 + 2);
+        }
+
+        // Job 56: the line is drawn in the pen colour, the area below it filled with the chart colour.
+        [Fact]
+        public void LineAndAreaCharts()
+        {
+            var p = NewPanel();
+            var area = new TRSAreaChart(p) { Parent = p, Color = TColor.clGreen };
+            var line = new TRSLineChart(p) { Parent = p };
+            line.Pen.Color = TColor.clRed;
+            for (int i = 0; i <= 4; i++)
+            {
+                area.Values.Add(i, i == 0 ? 0 : 50, "", (TColor)(-1));
+                line.Values.Add(i, 100, "", (TColor)(-1));
+            }
+            var b = Paint(p);
+            Assert.True(Count(b, Around(X(p, 2), Y(p, 25)), TColor.clGreen) > 20, "area filled below its line");
+            Assert.Equal(0, Count(b, Around(X(p, 2), Y(p, 75)), TColor.clGreen));
+            Assert.True(Count(b, Around(X(p, 2.5), Y(p, 100)), TColor.clRed) > 0, "line at its value");
+        }
+
+        // Job 57: a point chart draws a marker at each value.
+        [Fact]
+        public void PointChartDrawsMarkers()
+        {
+            var p = NewPanel();
+            var c = new TRSPointChart(p) { Parent = p };
+            c.Brush.Color = TColor.clLime;
+            c.Values.Add(0, 0, "", (TColor)(-1));
+            c.Values.Add(5, 50, "", (TColor)(-1));
+            c.Values.Add(10, 100, "", (TColor)(-1));
+            var b = Paint(p);
+            Assert.True(Count(b, Around(X(p, 5), Y(p, 50)), TColor.clLime) > 0);
+            Assert.Equal(0, Count(b, Around(X(p, 5), Y(p, 80)), TColor.clLime));
+        }
+
+        // Job 58: bars rise from the origin to their value, in the value's colour.
+        [Fact]
+        public void BarChartDrawsBarsToTheirValues()
+        {
+            var p = NewPanel();
+            var c = new TRSBarChart(p) { Parent = p };
+            c.Values.Add(10, "a", TColor.clRed, -1);
+            c.Values.Add(40, "b", TColor.clBlue, -1);
+            var b = Paint(p);
+            Assert.True(Count(b, Around(X(p, 1), Y(p, 30)), TColor.clBlue) > 20);
+            Assert.True(Count(b, Around(X(p, 0), Y(p, 5)), TColor.clRed) > 20);
+            Assert.Equal(0, Count(b, Around(X(p, 0), Y(p, 30)), TColor.clRed));
+        }
+
+        // Job 59: each slice takes its share of the pie in its colour.
+        [Fact]
+        public void PieChartDrawsSlicesInShare()
+        {
+            var p = NewPanel();
+            var c = new TRSPieChart(p) { Parent = p };
+            c.Values.Add(75, "big", TColor.clRed);
+            c.Values.Add(25, "small", TColor.clBlue);
+            var b = Paint(p);
+            int red = Count(b, p.ChartRect, TColor.clRed), blue = Count(b, p.ChartRect, TColor.clBlue);
+            Assert.True(blue > 100);
+            Assert.InRange(red / (double)blue, 2.5, 3.5);
+        }
+
+        // Job 60: an arrow chart draws a line from each value's start to its end point.
+        [Fact]
+        public void ArrowChartDrawsArrows()
+        {
+            var p = NewPanel();
+            var c = new TRSArrowChart(p) { Parent = p };
+            c.Values.Add(0, 0, 10, 10, "", TColor.clRed);
+            c.Values.Add(0, 10, 1, 9, "", TColor.clBlue);
+            var b = Paint(p);
+            Assert.True(Count(b, Around(X(p, 5), Y(p, 5)), TColor.clRed) > 0);
+            Assert.Equal(0, Count(b, Around(X(p, 5), Y(p, 2)), TColor.clRed));
+        }
+
+        // Job 61: a shape chart fills each value's rectangle.
+        [Fact]
+        public void ShapeChartFillsShapeRects()
+        {
+            var p = NewPanel();
+            var c = new TRSShapeChart(p) { Parent = p, Color = TColor.clAqua };
+            c.Values.Add(RSGraphics.RSRect(1, 1, 4, 4), TRSShapeStyle.ssRectangle, "", (TColor)(-1), -1);
+            c.Values.Add(RSGraphics.RSRect(8, 8, 2, 2), TRSShapeStyle.ssRectangle, "", (TColor)(-1), -1);
+            var b = Paint(p);
+            Assert.True(Count(b, Around(X(p, 3), Y(p, 3)), TColor.clAqua) > 30);
+            Assert.Equal(0, Count(b, Around(X(p, 6.5), Y(p, 6.5)), TColor.clAqua));
+        }
+
+        // Job 62: Arrange puts each level of the graph on its own row, children below their parent.
+        [Fact]
+        public void GraphChartArrangesLevels()
+        {
+            var p = NewPanel();
+            var c = new TRSGraphChart(p) { Parent = p };
+            var root = c.Values.Add(0, "root");
+            var a = root.AddChild("a");
+            var d = a.AddChild("d");
+            root.AddChild("b");
+            c.Arrange();
+            Assert.Equal(2, root.Links.Count);
+            Assert.Equal(2, d.Level);
+            Assert.True(root.Y > a.Y && a.Y > d.Y);
+            Assert.Equal(a.Y, c.Values[2].Y);
+            Paint(p);
+        }
+
+        // Job 63: a guide is a line across the whole plot at its value.
+        [Fact]
+        public void GuideChartDrawsLineAcrossPlot()
+        {
+            var p = NewPanel();
+            var l = new TRSLineChart(p) { Parent = p };
+            l.Values.Add(0, 0, "", (TColor)(-1));
+            l.Values.Add(10, 100, "", (TColor)(-1));
+            var g = new TRSGuideChart(p) { Parent = p };
+            g.Pen.Color = TColor.clFuchsia;
+            g.Pen.Style = TPenStyle.psSolid;
+            g.Values.Add(5, 40, "", (TColor)(-1), TLineOrientations.lnHorizontal);
+            var b = Paint(p);
+            int y = Y(p, 40);
+            Assert.True(Count(b, Types.Rect(p.ChartRect.Left, y - 1, p.ChartRect.Right, y + 2), TColor.clFuchsia) > p.ChartRect.Right - p.ChartRect.Left - 10);
+        }
+
+        // Job 64: EQ bars are drawn up to their value, with the high mark above.
+        [Fact]
+        public void EQChartDrawsBarsUpToValue()
+        {
+            var p = NewPanel();
+            var c = new TRSEQChart(p) { Parent = p, MinColor = TColor.clRed, MaxColor = TColor.clRed };
+            c.EQOptions = 0;
+            c.Values.Add(30, 90, "", TColor.clRed);
+            c.Values.Add(70, 90, "", TColor.clRed);
+            var b = Paint(p);
+            int x0 = X(p, 0), x1 = X(p, 1);
+            Assert.True(Count(b, Types.Rect(x0 - 3, Y(p, 20), x0 + 3, Y(p, 10)), TColor.clRed) > 0);
+            Assert.Equal(0, Count(b, Types.Rect(x0 - 3, Y(p, 60), x0 + 3, Y(p, 50)), TColor.clRed));
+            Assert.True(Count(b, Types.Rect(x1 - 3, Y(p, 60), x1 + 3, Y(p, 50)), TColor.clRed) > 0);
+        }
+
+        // Job 65: a chart-in-chart value holds a sub chart of the given class, drawn inside its shape.
+        [Fact]
+        public void ChartInChartDrawsSubChartInShape()
+        {
+            var p = NewPanel();
+            var c = new TRSChartInChart(p) { Parent = p };
+            var v = c.Values.Add(RSCharts.GetChartClass(TRSChartType.ctPieChart), RSGraphics.RSRect(0, 0, 100, 100), TRSShapeStyle.ssRectangle, "pie", TColor.clWhite, -1);
+            var pie = Assert.IsType<TRSPieChart>(v.SubChart);
+            pie.Values.Add(1, "a", TColor.clLime);
+            Assert.Equal(TRSChartType.ctPieChart, v.SubChartType);
+            var b = Paint(p);
+            Assert.True(Count(b, p.ChartRect, TColor.clLime) > 100);
+        }
+
+        // The chart classes and their chart types map both ways; a custom class has no type.
+        [Fact]
+        public void ChartClassesAndTypesMapBothWays()
+        {
+            foreach (TRSChartType t in Enum.GetValues(typeof(TRSChartType)))
+            {
+                var meta = RSCharts.GetChartClass(t);
+                if (t == TRSChartType.ctCustom) { Assert.Null(meta); continue; }
+                var chart = (TRSCustomChart)meta.CreateInstance(null);
+                Assert.Equal(t, RSCharts.GetChartType(chart));
+            }
+        }
+
+        // Stacked charts in one group sit on top of each other; the axis range covers the sum.
+        [Fact]
+        public void StackedGroupAddsOffsets()
+        {
+            var p = NewPanel();
+            var a = new TRSBarChart(p) { Parent = p, Group = 1 };
+            var b = new TRSBarChart(p) { Parent = p, Group = 1 };
+            a.Values.Add(10, "x", (TColor)(-1), -1);
+            b.Values.Add(30, "x", (TColor)(-1), -1);
+            a.GroupStyle = TRSGroupStyle.gsStacked;
+            Assert.Equal(TRSGroupStyle.gsStacked, b.GroupStyle);
+            Paint(p);
+            Assert.True(p.LeftAxis.Maximum >= 40);
+        }
+
+        // A value whose extent overflows is refused rather than drawn.
+        [Fact]
+        public void InfiniteShapeExtentRaisesOverflow()
+        {
+            var p = NewPanel();
+            var c = new TRSShapeChart(p) { Parent = p };
+            c.Values.Add(RSGraphics.RSRect(1, 1, double.MaxValue, 1), TRSShapeStyle.ssRectangle, "", (TColor)(-1), -1);
+            c.Values.Add(RSGraphics.RSRect(double.MaxValue, 1, double.MaxValue, 1), TRSShapeStyle.ssRectangle, "", (TColor)(-1), -1);
+            Assert.Throws<OverflowException>(() => c.Values.GetAxisMaximum(0));
+        }
+    }
+}
