@@ -262,6 +262,12 @@ namespace SolriRio.AI
         this.Name = Name;
         this.Variable = Variable;
       }
+      /// <summary>
+      /// The constructor TFuzzySet's operations (AlphaCutoff, Cutoff, Clone) create a set of this class with.
+      /// </summary>
+      public TIFuzzySet(TCollection Collection) : base(Collection)
+      {
+      }
       #endregion
 
       #region Public routines

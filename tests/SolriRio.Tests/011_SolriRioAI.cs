@@ -113,6 +113,7 @@ namespace SolriRio.Tests
             IFuzzySet result = null;
             Assert.Equal(20, ((IFuzzyParser)parser).EvalFuzzyExpression(t, "very warm", ref result), 4);
             Assert.Equal(1.0 / 9, result.DegreeOfMembership(40.0 / 3), 4);
+            Assert.Equal(0.0, t.ContainsFuzzySet("warm").AlphaCutoff(0.5, false).DegreeOfMembership(14), 4);
         }
 
         [Theory]
