@@ -137,7 +137,7 @@ namespace SolriRio.Charts
         protected internal override void SetOptions (
             [In] TChartOptions Value)
         {
-            // Filling each value is always removed from the options of line charts.
+            // Colouring each point is always removed from the options of line charts.
             base.SetOptions(Value & ~TChartOptions.coColorEachPoint);
         }
 

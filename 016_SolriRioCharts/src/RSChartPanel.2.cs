@@ -42,8 +42,8 @@ namespace SolriRio.Charts
         internal void SetStyle(TRSShapeStyle Value)
         {
             if ((Value != Style)) {
-                // Glass is never stored for a shadow and is recorded as a plain rectangle instead.
-                // A later read of Style after setting ssGlass returns ssRect.
+                // An image style is never stored for a shadow; it is recorded as a plain rectangle.
+                // A later read of Style after setting ssImage returns ssRectangle.
                 if ((Value == TRSShapeStyle.ssImage)) {
                     FStyle = TRSShapeStyle.ssRectangle;
                 }
@@ -60,7 +60,7 @@ namespace SolriRio.Charts
             // The base class draws first with the full rectangle. The shape itself is then drawn
             // in the offset rectangle returned by ShadowRect.
             ARect = ShadowRect(ARect);
-            // The 3D styles are ordered after their flat counterparts, so subtracting ss3D maps
+            // The 3D styles are ordered after their flat counterparts, so subtracting ss3DRectangle maps
             // each one back to its flat shape. A shadow is therefore always drawn flat.
             if ((Style >= TRSShapeStyle.ss3DRectangle)) {
                 RSGraphics.DrawShape(Canvas, ARect, null, (TRSShapeStyle) (Style - TRSShapeStyle.ss3DRectangle), true, TColor.clBtnHighlight, TColor.clBtnShadow, 3);
@@ -110,7 +110,7 @@ namespace SolriRio.Charts
         public void Draw(TCanvas Canvas, TRect ARect, TRSShapeStyle AStyle)
         {
             // The style is written to the field directly, without SetStyle. Because of this,
-            // ssGlass is not folded to ssRect on this path, and no Changed is raised before
+            // ssImage is not folded to ssRectangle on this path, and no Changed is raised before
             // drawing.
             FStyle = AStyle;
             Draw(Canvas, ARect);

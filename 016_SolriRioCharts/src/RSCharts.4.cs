@@ -1079,7 +1079,7 @@ namespace SolriRio.Charts
 		
 		internal void SetDefaultStyle([param: In] TRSShapeStyle Value)
 		{
-			// ssStarSeven is never accepted as a default style; such assignments are silently
+			// ssImage is never accepted as a default style; such assignments are silently
 			// ignored.
 			if (Value != FDefaultStyle && Value != TRSShapeStyle.ssImage)
 			{
@@ -1128,7 +1128,7 @@ namespace SolriRio.Charts
 		{
 			if ((object)Source is TRSChartPointInfo)
 			{
-				// The fields are assigned directly, so clamping and the ssStarSeven check in the
+				// The fields are assigned directly, so clamping and the ssImage check in the
 				// setters are bypassed and no Changed is raised here.
 				FHeight = ((TRSChartPointInfo)(object)Source).Height;
 				FWidth = ((TRSChartPointInfo)(object)Source).Width;

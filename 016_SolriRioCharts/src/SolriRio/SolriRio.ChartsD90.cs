@@ -196,7 +196,7 @@ public TRSGuideChartValue(Borland.Vcl.TCollection Collection)
   FOrientation = TLineOrientations.lnHorizontal;
 }
 /// <summary>
-/// A guide can be picked for csaSelectAll, or for csaToggle only while it is not selected yet; any
+/// A guide can be picked for csaSelect, or for csaToggle only while it is not selected yet; any
 /// other action never picks it.
 /// </summary>
 public override bool Selectable([System.Runtime.InteropServices.In] SolriRio.Common.TRSRect SelRect, [System.Runtime.InteropServices.In] TRSChartSelectionAction Action) { bool Result; Result = SelectGuide(SolriRio.Common.Units.RSGraphics.RSPoint(X, Y), SelRect) != 0 && (Action == TRSChartSelectionAction.csaSelect || Action == TRSChartSelectionAction.csaToggle && !Selected); return Result; }
@@ -338,7 +338,7 @@ internal void SetSubChart([System.Runtime.InteropServices.In] SolriRio.Charts.TR
 internal void SetSubChartType([System.Runtime.InteropServices.In] SolriRio.Charts.TRSChartType Value) { if (Value != SubChartType) {
     FSubChartType = Value;
     // Setting a type creates a fresh chart with no owner, so SetSubChart will free it when it is
-    // replaced later; ctNone clears the sub-chart.
+    // replaced later; ctCustom clears the sub-chart.
     if (SubChartType != TRSChartType.ctCustom) SubChart = SolriRio.Charts.Units.RSCharts.GetChartClass(SubChartType).Create(null) as SolriRio.Charts.TRSCustomChart;
     else SubChart = null; } }
 internal void SetTextBoxAlignment([System.Runtime.InteropServices.In] SolriRio.Charts.T2DTextAlignment Value) { if (Value != TextBoxAlignment) {
