@@ -37,6 +37,8 @@ namespace Borland.Vcl
         public void Delete(int Index) => Remove(FItems[Index]);
         public void Clear() { foreach (var i in FItems.ToArray()) { Remove(i); i.Free(); } }
         public int IndexOf(TMenuItem Item) => FItems.IndexOf(Item);
+        /// <summary>A separator line: the caption "-".</summary>
+        public bool IsLine() => Caption == "-";
         public TMenuItem Find(string ACaption) => FItems.Find(i => string.Equals(i.Caption.Replace("&", ""), ACaption.Replace("&", ""), StringComparison.OrdinalIgnoreCase));
         /// <summary>Runs the item: AutoCheck toggles it, then OnClick (or its action).</summary>
         public virtual void Click()
