@@ -66,6 +66,8 @@ namespace SolriRio.Tests
             Assert.Equal(1, iv.Count);
             Assert.Same(fast, iv.ContainsFuzzySet("fast"));
             Assert.Same(iv, fast.Variable);
+            var copy = (IFuzzyVariable)((SolriRio.Common.ICloneable)iv).Clone();
+            Assert.Same(copy, copy.ContainsFuzzySet("fast").Variable);
         }
 
         [Fact] // job 30

@@ -188,7 +188,7 @@ namespace SolriRio.AI.FuzzyLogic
 		{
 			if (((Source as TIFuzzyVariable) != null))
 			{
-				// Same copy as the interface overload, except the sets come from Items.Assign. Any
+				// Same copy as the interface overload (the sets are cloned through AssignFuzzySets). Any
 				// other source is left to the base class.
 				this.FDefuzzificationMethod = ((Source as TIFuzzyVariable)).DefuzzificationMethod;
 				this.FMaximum = ((Source as TIFuzzyVariable)).Maximum;
@@ -198,7 +198,7 @@ namespace SolriRio.AI.FuzzyLogic
 				this.FNumFunctionValues = ((Source as TIFuzzyVariable)).NumFunctionValues;
 				this.FTag = ((Source as TIFuzzyVariable)).Tag;
 				this.FParser = ((Source as TIFuzzyVariable)).Parser;
-				this.FItems.Assign(((Source as TIFuzzyVariable)).Items);
+				this.FItems.AssignFuzzySets((Source as TIFuzzyVariable));
 				this.Changed();
 			}
 			else
