@@ -80,6 +80,21 @@ namespace SolriRio.Charts.DB
 		}
 		
 		/// <summary>
+		/// Assigning a field binds its name to the slot; null clears the slot.
+		/// </summary>
+		internal void SetChartFields(int Index, [In] global::Borland.Vcl.TField Value)
+		{
+			if (Value == null)
+			{
+				set_DataFields(Index, "");
+			}
+			else
+			{
+				set_DataFields(Index, Value.FieldName);
+			}
+		}
+		
+		/// <summary>
 		/// Only a real change triggers a reload; null and an empty string compare equal here, so
 		/// clearing an already empty slot costs nothing.
 		/// </summary>
@@ -157,6 +172,33 @@ namespace SolriRio.Charts.DB
 				// notifications.
 				FDataChanging = false;
 				Parent.Values.EndUpdate();
+			}
+		}
+		
+		/// <summary>
+		/// Adds the current record as one value of the chart: each value slot is read from its
+		/// chart field (a slot with no field, or a null field, reads 0), the caption from the last
+		/// chart field; OnGetChartValue then sees the new value and may change it.
+		/// </summary>
+		protected internal virtual void DoDataChanged(double[] Values)
+		{
+			global::Borland.Vcl.TField Field = default(global::Borland.Vcl.TField);
+			string Caption = "";
+			TRSChartValue Value = default(TRSChartValue);
+			for (int i = 0; i < Values.Length; i++)
+			{
+				Field = this[i];
+				Values[i] = ((Field != null) && !(Field.IsNull)) ? Field.AsFloat : 0;
+			}
+			Field = this[ChartFieldCount - 1];
+			if (Field != null)
+			{
+				Caption = Field.AsString;
+			}
+			Value = Parent.Values.Add(Values, Caption);
+			if (FOnGetChartValue != null)
+			{
+				FOnGetChartValue(this, Value);
 			}
 		}
 		
@@ -532,7 +574,7 @@ namespace SolriRio.Charts.DB
 	}
 	
 	[global::Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.DB.RSDBCharts")]
-	public class TRSDBAreaChart : TRSAreaChart
+	public partial class TRSDBAreaChart : TRSAreaChart
 	{
 		internal TRSChartDataLink FDataLink;
 		internal TRS2DChartValueEvent FOnGetChartValue;
@@ -611,7 +653,7 @@ namespace SolriRio.Charts.DB
 		/// The link's constructor reads Values.DimensionCount, so it must be created after the base
 		/// chart has built its values.
 		/// </summary>
-		protected internal override void InitializeChart()
+		protected override void InitializeChart()
 		{
 			base.InitializeChart();
 			FDataLink = new TRSChartDataLink(this);
@@ -621,7 +663,7 @@ namespace SolriRio.Charts.DB
 		/// Runs after InitializeChart has created FDataLink; the link forwards each record's value
 		/// through GetChartValue to this chart's OnGetChartValue.
 		/// </summary>
-		protected internal override void InitializeChangeEvents()
+		protected override void InitializeChangeEvents()
 		{
 			base.InitializeChangeEvents();
 			FDataLink.set_OnGetChartValue(new TRSChartValueEvent2(GetChartValue));
@@ -760,7 +802,7 @@ namespace SolriRio.Charts.DB
 	}
 	
 	[global::Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.DB.RSDBCharts")]
-	public class TRSDBArrowChart : TRSArrowChart
+	public partial class TRSDBArrowChart : TRSArrowChart
 	{
 		internal TRSChartDataLink FDataLink;
 		internal TRSArrowChartValueEvent FOnGetChartValue;
@@ -856,13 +898,13 @@ namespace SolriRio.Charts.DB
 			}
 		}
 		
-		protected internal override void InitializeChart()
+		protected override void InitializeChart()
 		{
 			base.InitializeChart();
 			FDataLink = new TRSChartDataLink(this);
 		}
 		
-		protected internal override void InitializeChangeEvents()
+		protected override void InitializeChangeEvents()
 		{
 			base.InitializeChangeEvents();
 			FDataLink.set_OnGetChartValue(new TRSChartValueEvent2(GetChartValue));
@@ -1029,7 +1071,7 @@ namespace SolriRio.Charts.DB
 	}
 	
 	[global::Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.DB.RSDBCharts")]
-	public class TRSDBBarChart : TRSBarChart
+	public partial class TRSDBBarChart : TRSBarChart
 	{
 		internal TRSChartDataLink FDataLink;
 		internal TRSBarChartValueEvent FOnGetChartValue;
@@ -1093,13 +1135,13 @@ namespace SolriRio.Charts.DB
 			}
 		}
 		
-		protected internal override void InitializeChart()
+		protected override void InitializeChart()
 		{
 			base.InitializeChart();
 			FDataLink = new TRSChartDataLink(this);
 		}
 		
-		protected internal override void InitializeChangeEvents()
+		protected override void InitializeChangeEvents()
 		{
 			base.InitializeChangeEvents();
 			FDataLink.set_OnGetChartValue(new TRSChartValueEvent2(GetChartValue));
@@ -1218,7 +1260,7 @@ namespace SolriRio.Charts.DB
 	}
 	
 	[global::Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.DB.RSDBCharts")]
-	public class TRSDBEQChart : TRSEQChart
+	public partial class TRSDBEQChart : TRSEQChart
 	{
 		internal TRSChartDataLink FDataLink;
 		internal TRSEQChartValueEvent FOnGetChartValue;
@@ -1292,13 +1334,13 @@ namespace SolriRio.Charts.DB
 			}
 		}
 		
-		protected internal override void InitializeChart()
+		protected override void InitializeChart()
 		{
 			base.InitializeChart();
 			FDataLink = new TRSChartDataLink(this);
 		}
 		
-		protected internal override void InitializeChangeEvents()
+		protected override void InitializeChangeEvents()
 		{
 			base.InitializeChangeEvents();
 			FDataLink.set_OnGetChartValue(new TRSChartValueEvent2(GetChartValue));

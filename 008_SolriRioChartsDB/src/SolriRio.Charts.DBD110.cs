@@ -18,10 +18,11 @@ internal partial class TRSDBChartValues : TRSChartValues {
     /// <summary>
     /// Adds no state of its own. Owner and value class pass straight to the base constructor.
     /// </summary>
-    public TRSDBChartValues(TRSCustomChart AOwner, [TAliasType(typeof(SolriRio.Charts.TRSChartValue.TRSChartValueClass))] SolriRio.Charts.TRSChartValue.TRSChartValueClass ValueClass) : base(AOwner, ValueClass) {}
+    public TRSDBChartValues(TRSCustomChart AOwner, [TAliasType(typeof(SolriRio.Charts.TRSChartValue.ChartValueFactory))] SolriRio.Charts.TRSChartValue.ChartValueFactory ValueClass) : base(AOwner, ValueClass) {}
 
     [CLSCompliant(false), ComVisible(false)]
-    public partial class TRSDBChartValuesClass : TRSChartValues.TRSChartValuesClass {
+    public partial class TRSDBChartValuesClass : TRSChartValues.ClassFactory {
+        public static TRSDBChartValuesClass _CLASS;
         
         /// <summary>
         /// Each class reference carries its instance type and its parent reference. Together they
@@ -34,7 +35,7 @@ internal partial class TRSDBChartValues : TRSChartValues {
             FInstanceTypeHandle = typeof(TRSDBChartValues).TypeHandle;
             // Reading the parent's _CLASS runs the parent class reference's static constructor
             // first, so the parent chain is in place before this reference is used.
-            FClassParent = TRSChartValues.TRSChartValuesClass._CLASS;
+            FClassParent = TRSChartValues.ClassFactory.instance;
         }
         
         static TRSDBChartValuesClass() {
@@ -51,7 +52,7 @@ internal partial class TRSDBChartValues : TRSChartValues {
         /// an override with the same parameters as the base, or the base factory would build a
         /// plain TRSChartValues.
         /// </summary>
-        public override object CreateInstance(TRSCustomChart AOwner, [TAliasType(typeof(SolriRio.Charts.TRSChartValue.TRSChartValueClass))] SolriRio.Charts.TRSChartValue.TRSChartValueClass ValueClass) {
+        public override object CreateCollection(TRSCustomChart AOwner, [TAliasType(typeof(SolriRio.Charts.TRSChartValue.ChartValueFactory))] SolriRio.Charts.TRSChartValue.ChartValueFactory ValueClass) {
             object result = new TRSDBChartValues(AOwner, ValueClass);
             return result;
         }
@@ -62,6 +63,7 @@ internal partial class TRSDBChartValues : TRSChartValues {
 public partial class TRSChartDataLink : Borland.Vcl.TDataLink {
     [CLSCompliant(false), ComVisible(false)]
     public partial class TRSChartDataLinkClass : Borland.Vcl.TDataLink.TDataLinkClass {
+        public static new TRSChartDataLinkClass _CLASS;
         
         public TRSChartDataLinkClass() {
             FInstanceTypeHandle = typeof(TRSChartDataLink).TypeHandle;
@@ -81,7 +83,7 @@ public partial class TRSChartDataLink : Borland.Vcl.TDataLink {
         /// The parameter is the parent chart, not a component owner as in the chart classes. This
         /// must match the signature of the base reference's factory.
         /// </summary>
-        public override object CreateInstance(TRSCustomChart AParent) {
+        public virtual object CreateInstance(TRSCustomChart AParent) {
             object result = new TRSChartDataLink(AParent);
             return result;
         }
@@ -91,7 +93,8 @@ public partial class TRSChartDataLink : Borland.Vcl.TDataLink {
 [TUnitName("SolriRio.Charts.DB.RSDBCharts")]
 public partial class TRSDBAreaChart : SolriRio.Charts.TRSAreaChart {
     [ComVisible(false), CLSCompliant(false)]
-    public partial class TRSDBAreaChartClass : SolriRio.Charts.TRSAreaChart.TRSAreaChartClass {
+    public partial class TRSDBAreaChartClass : SolriRio.Charts.TRSAreaChart.AreaChartFactory {
+        public static TRSDBAreaChartClass _CLASS;
         
         public TRSDBAreaChartClass() {
             // The area chart reference must point at the database-aware type, or runtime creation
@@ -99,7 +102,7 @@ public partial class TRSDBAreaChart : SolriRio.Charts.TRSAreaChart {
             FInstanceTypeHandle = typeof(TRSDBAreaChart).TypeHandle;
             // Chaining to the area chart's reference lets code that accepts any area chart class
             // also accept this one.
-            FClassParent = SolriRio.Charts.TRSAreaChart.TRSAreaChartClass._CLASS;
+            FClassParent = SolriRio.Charts.TRSAreaChart.AreaChartFactory.Instance;
         }
         
         static TRSDBAreaChartClass() {
@@ -123,13 +126,14 @@ public partial class TRSDBAreaChart : SolriRio.Charts.TRSAreaChart {
 [TUnitName("SolriRio.Charts.DB.RSDBCharts")]
 public partial class TRSDBArrowChart : SolriRio.Charts.TRSArrowChart {
     [ComVisible(false), CLSCompliant(false)]
-    public partial class TRSDBArrowChartClass : SolriRio.Charts.TRSArrowChart.TRSArrowChartClass {
+    public partial class TRSDBArrowChartClass : SolriRio.Charts.TRSArrowChart.ArrowChartFactory {
+        public static TRSDBArrowChartClass _CLASS;
         
         public TRSDBArrowChartClass() {
             FInstanceTypeHandle = typeof(TRSDBArrowChart).TypeHandle;
             // The parent here is the arrow chart's reference, keeping the chain parallel to the
             // inheritance.
-            FClassParent = SolriRio.Charts.TRSArrowChart.TRSArrowChartClass._CLASS;
+            FClassParent = SolriRio.Charts.TRSArrowChart.ArrowChartFactory.Instance;
         }
         
         static TRSDBArrowChartClass() {
@@ -147,13 +151,14 @@ public partial class TRSDBArrowChart : SolriRio.Charts.TRSArrowChart {
 [TUnitName("SolriRio.Charts.DB.RSDBCharts")]
 public partial class TRSDBBarChart : SolriRio.Charts.TRSBarChart {
     [ComVisible(false), CLSCompliant(false)]
-    public partial class TRSDBBarChartClass : SolriRio.Charts.TRSBarChart.TRSBarChartClass {
+    public partial class TRSDBBarChartClass : SolriRio.Charts.TRSBarChart.BarChartClassInfo {
+        public static TRSDBBarChartClass _CLASS;
         
         public TRSDBBarChartClass() {
             FInstanceTypeHandle = typeof(TRSDBBarChart).TypeHandle;
             // The parent here is the bar chart's reference, keeping the chain parallel to the
             // inheritance.
-            FClassParent = SolriRio.Charts.TRSBarChart.TRSBarChartClass._CLASS;
+            FClassParent = SolriRio.Charts.TRSBarChart.BarChartClassInfo.Default;
         }
         
         static TRSDBBarChartClass() {
@@ -171,13 +176,14 @@ public partial class TRSDBBarChart : SolriRio.Charts.TRSBarChart {
 [TUnitName("SolriRio.Charts.DB.RSDBCharts")]
 public partial class TRSDBEQChart : SolriRio.Charts.TRSEQChart {
     [ComVisible(false), CLSCompliant(false)]
-    public partial class TRSDBEQChartClass : SolriRio.Charts.TRSEQChart.TRSEQChartClass {
+    public partial class TRSDBEQChartClass : SolriRio.Charts.TRSEQChart.EQChartFactory {
+        public static TRSDBEQChartClass _CLASS;
         
         public TRSDBEQChartClass() {
             FInstanceTypeHandle = typeof(TRSDBEQChart).TypeHandle;
             // The parent here is the equalizer chart's reference, keeping the chain parallel to
             // the inheritance.
-            FClassParent = SolriRio.Charts.TRSEQChart.TRSEQChartClass._CLASS;
+            FClassParent = SolriRio.Charts.TRSEQChart.EQChartFactory.fs;
         }
         
         static TRSDBEQChartClass() {
@@ -195,13 +201,14 @@ public partial class TRSDBEQChart : SolriRio.Charts.TRSEQChart {
 [TUnitName("SolriRio.Charts.DB.RSDBCharts")]
 public partial class TRSDBGraphChart : SolriRio.Charts.TRSGraphChart {
     [ComVisible(false), CLSCompliant(false)]
-    public partial class TRSDBGraphChartClass : SolriRio.Charts.TRSGraphChart.TRSGraphChartClass {
+    public partial class TRSDBGraphChartClass : SolriRio.Charts.TRSGraphChart.GraphChartFactory {
+        public static TRSDBGraphChartClass _CLASS;
         
         public TRSDBGraphChartClass() {
             FInstanceTypeHandle = typeof(TRSDBGraphChart).TypeHandle;
             // The parent here is the graph chart's reference, keeping the chain parallel to the
             // inheritance.
-            FClassParent = SolriRio.Charts.TRSGraphChart.TRSGraphChartClass._CLASS;
+            FClassParent = SolriRio.Charts.TRSGraphChart.GraphChartFactory.Instance;
         }
         
         static TRSDBGraphChartClass() {
@@ -219,13 +226,14 @@ public partial class TRSDBGraphChart : SolriRio.Charts.TRSGraphChart {
 [TUnitName("SolriRio.Charts.DB.RSDBCharts")]
 public partial class TRSDBLineChart : SolriRio.Charts.TRSLineChart {
     [ComVisible(false), CLSCompliant(false)]
-    public partial class TRSDBLineChartClass : SolriRio.Charts.TRSLineChart.TRSLineChartClass {
+    public partial class TRSDBLineChartClass : SolriRio.Charts.TRSLineChart.LineChartFactory {
+        public static TRSDBLineChartClass _CLASS;
         
         public TRSDBLineChartClass() {
             FInstanceTypeHandle = typeof(TRSDBLineChart).TypeHandle;
             // The parent here is the line chart's reference, keeping the chain parallel to the
             // inheritance.
-            FClassParent = SolriRio.Charts.TRSLineChart.TRSLineChartClass._CLASS;
+            FClassParent = SolriRio.Charts.TRSLineChart.LineChartFactory.Instance;
         }
         
         static TRSDBLineChartClass() {
@@ -243,13 +251,14 @@ public partial class TRSDBLineChart : SolriRio.Charts.TRSLineChart {
 [TUnitName("SolriRio.Charts.DB.RSDBCharts")]
 public partial class TRSDBGuideChart : SolriRio.Charts.TRSGuideChart {
     [CLSCompliant(false), ComVisible(false)]
-    public partial class TRSDBGuideChartClass : SolriRio.Charts.TRSGuideChart.TRSGuideChartClass {
+    public partial class TRSDBGuideChartClass : SolriRio.Charts.TRSGuideChart.GuideChartFactory {
+        public static TRSDBGuideChartClass _CLASS;
         
         public TRSDBGuideChartClass() {
             FInstanceTypeHandle = typeof(TRSDBGuideChart).TypeHandle;
             // The parent here is the guide chart's reference, keeping the chain parallel to the
             // inheritance.
-            FClassParent = SolriRio.Charts.TRSGuideChart.TRSGuideChartClass._CLASS;
+            FClassParent = SolriRio.Charts.TRSGuideChart.GuideChartFactory.Instance;
         }
         
         static TRSDBGuideChartClass() {
@@ -267,13 +276,14 @@ public partial class TRSDBGuideChart : SolriRio.Charts.TRSGuideChart {
 [TUnitName("SolriRio.Charts.DB.RSDBCharts")]
 public partial class TRSDBPointChart : SolriRio.Charts.TRSPointChart {
     [ComVisible(false), CLSCompliant(false)]
-    public partial class TRSDBPointChartClass : SolriRio.Charts.TRSPointChart.TRSPointChartClass {
+    public partial class TRSDBPointChartClass : SolriRio.Charts.TRSPointChart.PointChartFactory {
+        public static TRSDBPointChartClass _CLASS;
         
         public TRSDBPointChartClass() {
             FInstanceTypeHandle = typeof(TRSDBPointChart).TypeHandle;
             // The parent here is the point chart's reference, keeping the chain parallel to the
             // inheritance.
-            FClassParent = SolriRio.Charts.TRSPointChart.TRSPointChartClass._CLASS;
+            FClassParent = SolriRio.Charts.TRSPointChart.PointChartFactory.Instance;
         }
         
         static TRSDBPointChartClass() {
@@ -291,13 +301,14 @@ public partial class TRSDBPointChart : SolriRio.Charts.TRSPointChart {
 [TUnitName("SolriRio.Charts.DB.RSDBCharts")]
 public partial class TRSDBShapeChart : SolriRio.Charts.TRSShapeChart {
     [ComVisible(false), CLSCompliant(false)]
-    public partial class TRSDBShapeChartClass : SolriRio.Charts.TRSShapeChart.TRSShapeChartClass {
+    public partial class TRSDBShapeChartClass : SolriRio.Charts.TRSShapeChart.ShapeChartFactory {
+        public static TRSDBShapeChartClass _CLASS;
         
         public TRSDBShapeChartClass() {
             FInstanceTypeHandle = typeof(TRSDBShapeChart).TypeHandle;
             // The parent here is the shape chart's reference, keeping the chain parallel to the
             // inheritance.
-            FClassParent = SolriRio.Charts.TRSShapeChart.TRSShapeChartClass._CLASS;
+            FClassParent = SolriRio.Charts.TRSShapeChart.ShapeChartFactory.instance;
         }
         
         static TRSDBShapeChartClass() {
@@ -315,13 +326,14 @@ public partial class TRSDBShapeChart : SolriRio.Charts.TRSShapeChart {
 [TUnitName("SolriRio.Charts.DB.RSDBCharts")]
 public partial class TRSDBChartInChart : SolriRio.Charts.TRSChartInChart {
     [CLSCompliant(false), ComVisible(false)]
-    public partial class TRSDBChartInChartClass : SolriRio.Charts.TRSChartInChart.TRSChartInChartClass {
+    public partial class TRSDBChartInChartClass : SolriRio.Charts.TRSChartInChart.ChartInChartFactory {
+        public static TRSDBChartInChartClass _CLASS;
         
         public TRSDBChartInChartClass() {
             FInstanceTypeHandle = typeof(TRSDBChartInChart).TypeHandle;
             // The nested chart's parent reference is TRSChartInChart's, so a chart inside a chart
             // can be created by class reference like the others.
-            FClassParent = SolriRio.Charts.TRSChartInChart.TRSChartInChartClass._CLASS;
+            FClassParent = SolriRio.Charts.TRSChartInChart.ChartInChartFactory.Instance;
         }
         
         static TRSDBChartInChartClass() {

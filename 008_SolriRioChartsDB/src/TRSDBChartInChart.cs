@@ -10,7 +10,7 @@ using SolriRio.Charts.Units;
 namespace SolriRio.Charts.DB
 {
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.DB.RSDBCharts")]
-	public class TRSDBChartInChart : TRSChartInChart
+	public partial class TRSDBChartInChart : TRSChartInChart
 	{
 		internal TRSChartDataLink FDataLink;
 		internal TRSShapeChartValueEvent FOnGetChartValue;
@@ -76,7 +76,7 @@ namespace SolriRio.Charts.DB
 			}
 		}
 
-		protected internal override void InitializeChart()
+		protected override void InitializeChart()
 		{
 			base.InitializeChart();
 			// Created after base initialization because its slots depend on the dimensions of
@@ -84,7 +84,7 @@ namespace SolriRio.Charts.DB
 			FDataLink = new TRSChartDataLink(this);
 		}
 
-		protected internal override void InitializeChangeEvents()
+		protected override void InitializeChangeEvents()
 		{
 			base.InitializeChangeEvents();
 			// Depends on InitializeChart having created FDataLink first.

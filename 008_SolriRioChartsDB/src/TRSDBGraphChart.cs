@@ -10,7 +10,7 @@ using SolriRio.Charts.Units;
 namespace SolriRio.Charts.DB
 {
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.DB.RSDBCharts")]
-	public class TRSDBGraphChart : TRSGraphChart
+	public partial class TRSDBGraphChart : TRSGraphChart
 	{
 		internal TRSChartDataLink FDataLink;
 		internal TRSGraphChartValueEvent FOnGetChartValue;
@@ -80,7 +80,7 @@ namespace SolriRio.Charts.DB
 			}
 		}
 
-		protected internal override void InitializeChart()
+		protected override void InitializeChart()
 		{
 			base.InitializeChart();
 			// The link is created only after the base chart has initialized, because its field
@@ -88,7 +88,7 @@ namespace SolriRio.Charts.DB
 			FDataLink = new TRSChartDataLink(this);
 		}
 
-		protected internal override void InitializeChangeEvents()
+		protected override void InitializeChangeEvents()
 		{
 			base.InitializeChangeEvents();
 			// Runs after InitializeChart, so FDataLink must already exist here or this call would

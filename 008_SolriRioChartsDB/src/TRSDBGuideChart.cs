@@ -10,7 +10,7 @@ using SolriRio.Charts.Units;
 namespace SolriRio.Charts.DB
 {
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.DB.RSDBCharts")]
-	public class TRSDBGuideChart : TRSGuideChart
+	public partial class TRSDBGuideChart : TRSGuideChart
 	{
 		internal TRSChartDataLink FDataLink;
 		internal TRSGuideChartValueEvent FOnGetChartValue;
@@ -70,7 +70,7 @@ namespace SolriRio.Charts.DB
 			}
 		}
 
-		protected internal override void InitializeChart()
+		protected override void InitializeChart()
 		{
 			base.InitializeChart();
 			// Must follow base initialization, since the link's slots depend on the dimensions of
@@ -78,7 +78,7 @@ namespace SolriRio.Charts.DB
 			FDataLink = new TRSChartDataLink(this);
 		}
 
-		protected internal override void InitializeChangeEvents()
+		protected override void InitializeChangeEvents()
 		{
 			base.InitializeChangeEvents();
 			// Needs FDataLink, which InitializeChart creates; reversing the order would

@@ -10,7 +10,7 @@ using SolriRio.Charts.Units;
 namespace SolriRio.Charts.DB
 {
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.DB.RSDBCharts")]
-	public class TRSDBLineChart : TRSLineChart
+	public partial class TRSDBLineChart : TRSLineChart
 	{
 		internal TRSChartDataLink FDataLink;
 		internal TRS2DChartValueEvent FOnGetChartValue;
@@ -70,7 +70,7 @@ namespace SolriRio.Charts.DB
 			}
 		}
 
-		protected internal override void InitializeChart()
+		protected override void InitializeChart()
 		{
 			base.InitializeChart();
 			// Created after base initialization because its field slots depend on the dimensions
@@ -78,7 +78,7 @@ namespace SolriRio.Charts.DB
 			FDataLink = new TRSChartDataLink(this);
 		}
 
-		protected internal override void InitializeChangeEvents()
+		protected override void InitializeChangeEvents()
 		{
 			base.InitializeChangeEvents();
 			// Depends on InitializeChart having run first, since FDataLink is set there.

@@ -8,7 +8,7 @@ namespace SolriRio.Charts.DB
 	using SolriRio.Charts.DB.Units;
 	using SolriRio.Charts.Units;
 	[TUnitName("SolriRio.Charts.DB.RSDBCharts")]
-	public class TRSDBPieChart : TRSPieChart
+	public partial class TRSDBPieChart : TRSPieChart
 	{
 		static TRSDBPieChart()
 		{
@@ -84,13 +84,13 @@ namespace SolriRio.Charts.DB
 		/// <summary>
 		/// InitializeChangeEvents dereferences FDataLink, so it must be called after this method.
 		/// </summary>
-		protected internal override void InitializeChart()
+		protected override void InitializeChart()
 		{
 			base.InitializeChart();
 			this.FDataLink = new TRSChartDataLink(this);
 		}
 		
-		protected internal override void InitializeChangeEvents()
+		protected override void InitializeChangeEvents()
 		{
 			base.InitializeChangeEvents();
 			this.FDataLink.set_OnGetChartValue(new TRSChartValueEvent2(this.GetChartValue));
@@ -200,12 +200,13 @@ namespace SolriRio.Charts.DB
 			}
 		}
 		[CLSCompliant(false), ComVisible(false)]
-		public class n : TRSPieChart.__ne502b8d5167f636aeee2f285
+		public class n : TRSPieChart.PieChartFactory
 		{
+			public static TRSDBPieChart.n ab;
 			public n()
 			{
 				this.FInstanceTypeHandle = typeof(TRSDBPieChart).TypeHandle;
-				this.FClassParent = TRSPieChart.__ne502b8d5167f636aeee2f285.__nb235c1e93c71e7796b98d39c;
+				this.FClassParent = TRSPieChart.PieChartFactory.instance;
 			}
 			
 			static n()

@@ -10,7 +10,7 @@ using SolriRio.Charts.Units;
 namespace SolriRio.Charts.DB
 {
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.DB.RSDBCharts")]
-	public class TRSDBPointChart : TRSPointChart
+	public partial class TRSDBPointChart : TRSPointChart
 	{
 		internal TRSChartDataLink FDataLink;
 		internal TRS2DImageChartValueEvent FOnGetChartValue;
@@ -70,7 +70,7 @@ namespace SolriRio.Charts.DB
 			}
 		}
 
-		protected internal override void InitializeChart()
+		protected override void InitializeChart()
 		{
 			base.InitializeChart();
 			// Created after base initialization because its slots are indexed by the dimensions of
@@ -78,7 +78,7 @@ namespace SolriRio.Charts.DB
 			FDataLink = new TRSChartDataLink(this);
 		}
 
-		protected internal override void InitializeChangeEvents()
+		protected override void InitializeChangeEvents()
 		{
 			base.InitializeChangeEvents();
 			// Relies on InitializeChart having created FDataLink first.
