@@ -189,6 +189,15 @@ namespace Borland.Vcl
         public void Expand(bool Recurse) { Expanded = true; if (Recurse) foreach (var c in FChildren) c.Expand(true); }
         public void Collapse(bool Recurse) { Expanded = false; if (Recurse) foreach (var c in FChildren) c.Collapse(true); }
         public void MakeVisible() { for (var p = FParent; p != null; p = p.FParent) p.Expanded = true; }
+        /// <summary>The node's row in the tree view (its text only, or the whole row).</summary>
+        public TRect DisplayRect(bool TextOnly)
+        {
+            var tv = TreeView;
+            int row = tv?.RowOf(this) ?? -1;
+            if (row < 0) return new TRect();
+            int x = TextOnly ? 4 + Level * tv.Indent : 0;
+            return new TRect(x, row * TCustomTreeView.RowHeight, TextOnly ? x + tv.Canvas.TextWidth(Text) + 2 : tv.Width, (row + 1) * TCustomTreeView.RowHeight);
+        }
         public void Delete() => FOwner.Delete(this);
         public void DeleteChildren() { foreach (var c in FChildren.ToArray()) FOwner.Delete(c); }
         public bool HasAsParent(TTreeNode Value) { for (var p = FParent; p != null; p = p.FParent) if (p == Value) return true; return false; }
@@ -331,10 +340,14 @@ namespace Borland.Vcl
             Sort(FItems.FRoots);
             return true;
         }
+        internal const int RowHeight = 16;
+        static bool Shown(TTreeNode n) { for (var p = n.Parent; p != null; p = p.Parent) if (!p.Expanded) return false; return true; }
+        /// <summary>The row a node is shown on (its parents expanded), -1 when hidden.</summary>
+        internal int RowOf(TTreeNode Node) { int i = 0; foreach (TTreeNode n in FItems) { if (!Shown(n)) continue; if (n == Node) return i; i++; } return -1; }
         public TTreeNode GetNodeAt(int X, int Y)
         {
-            int row = Y / 16, i = 0;
-            foreach (TTreeNode n in FItems) { bool shown = true; for (var p = n.Parent; p != null; p = p.Parent) shown &= p.Expanded; if (!shown) continue; if (i++ == row) return n; }
+            int row = Y / RowHeight, i = 0;
+            foreach (TTreeNode n in FItems) { if (!Shown(n)) continue; if (i++ == row) return n; }
             return null;
         }
         internal override void PaintWindow(TBitmap bmp)
@@ -346,15 +359,14 @@ namespace Borland.Vcl
                 int y = 0;
                 foreach (TTreeNode n in FItems)
                 {
-                    bool shown = true; for (var p = n.Parent; p != null; p = p.Parent) shown &= p.Expanded;
-                    if (!shown) continue;
+                    if (!Shown(n)) continue;
                     FCanvas.Font = Font;
                     FCanvas.Brush.Color = n == FSelected ? TColor.clHighlight : Color;
                     FCanvas.Font.Color = n == FSelected ? TColor.clHighlightText : Font.Color;
                     bool draw = true;
                     OnCustomDrawItem?.Invoke(this, n, n == FSelected ? TCustomDrawState.cdsSelected : 0, ref draw);
                     if (draw) FCanvas.TextOut(4 + n.Level * Indent, y, n.Text);
-                    y += 16;
+                    y += RowHeight;
                 }
             }
             finally { FCanvas.Target = null; }

@@ -130,7 +130,7 @@ namespace Borland.Vcl
             {
                 string name = Ident(); Expect(':'); string cls = Ident();
                 if (Peek() == '[') { p++; while (Peek() != ']') p++; p++; }
-                Component c = inherited ? FindIn(parent, name) : null;
+                Component c = inherited ? FindInherited(parent, name) : null;
                 if (c == null)
                 {
                     var t = FindType(cls, root.GetType().Assembly);
@@ -140,7 +140,7 @@ namespace Borland.Vcl
                     loaded.Add(c);
                     if (parent != root || c is TControl) c.GetType().GetMethod("SetParentComponent", new[] { typeof(Component) })?.Invoke(c, new object[] { parent });
                 }
-                var f = FindField(root.GetType(), name);
+                var f = TComponentHelper.get_Owner(c) == root ? FindField(root.GetType(), name) : null;
                 if (f != null && f.FieldType.IsInstanceOfType(c)) f.SetValue(root, c);
                 ReadBody(c, c);
             }
@@ -159,9 +159,9 @@ namespace Borland.Vcl
                 }
                 throw new EClassNotFound("No constructor (AOwner) on " + t.Name);
             }
-            Component FindIn(Component parent, string name) =>
-                TComponentHelper.FindComponent(root, name) ?? TComponentHelper.FindComponent(parent, name)
-                ?? (TComponentHelper.get_Owner(parent) is Component o ? TComponentHelper.FindComponent(o, name) : null);
+            /// <summary>An inherited component: one the enclosing (inline frame) owns, else the root's (from an ancestor's view).</summary>
+            Component FindInherited(Component parent, string name) =>
+                (parent != root ? TComponentHelper.FindComponent(parent, name) : null) ?? TComponentHelper.FindComponent(root, name);
             static FieldInfo FindField(Type t, string name)
             {
                 for (; t != null; t = t.BaseType)

@@ -397,7 +397,6 @@ namespace Borland.Vcl
                 g.DrawImage(img, dest, 0, 0, img.Width, img.Height, GraphicsUnit.Pixel, attrs);
             }
         }
-        public TColor get_Pixels(int X, int Y) => TColor.clBlack;
         public virtual void Dispose() { }
     }
 
