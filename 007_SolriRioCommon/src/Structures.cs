@@ -1374,7 +1374,7 @@ namespace SolriRio.Common
                     // By this point each Notification call has removed this item from its peers
                     // and the peers from this list, and RemoveNotification may already have freed
                     // and cleared FNotifications.
-                    FNotifications.Free();
+                    FNotifications?.Free();
                     
                     base.Destroy();
 
