@@ -39,8 +39,6 @@ namespace Borland.Delphi.Units
         public static string GetResString(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
         public static string LoadResourceDynamically(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
         public static string TranslateResString(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
-        public static string LoadResourceString(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
-        public static string GetResourceString(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
 
         // ---- strings ----
         /// <summary>Compares two strings ordinally: below, equal or above zero.</summary>

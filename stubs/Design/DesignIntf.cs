@@ -36,10 +36,8 @@ namespace Borland.Vcl.Design
         /// <summary>What the host sets before using the editor: the edited object and its property.</summary>
         public void SetProperty(int Index, MarshalByRefObject Instance, PropertyInfo Prop) { FComponents[Index] = Instance; FProp = Prop; }
         public IDesigner Designer => FDesigner;
-        public int PropCount => FComponents.Length;
         public MarshalByRefObject GetComponent(int Index) => FComponents[Index];
         public virtual string GetName() => FProp?.Name ?? "";
-        public PropertyInfo GetPropInfo() => FProp;
         public Type GetPropType() => FProp?.PropertyType;
         public virtual TPropertyAttributes GetAttributes() => TPropertyAttributes.paMultiSelect | TPropertyAttributes.paRevertable;
         object Get() => FProp.GetValue(FComponents[0]);
@@ -48,17 +46,11 @@ namespace Borland.Vcl.Design
         public void SetOrdValue(object Value) => SetAll(Value);
         public object GetObjValue() => Get();
         public void SetObjValue(object Value) => SetAll(Value);
-        public string GetStrValue() => Convert.ToString(Get());
-        public void SetStrValue(string Value) => SetAll(Value);
-        public double GetFloatValue() => Convert.ToDouble(Get());
-        public void SetFloatValue(double Value) => SetAll(Value);
         public virtual string GetValue() => Convert.ToString(Get()) ?? "";
         public virtual void SetValue(string Value) => Borland.Vcl.Units.TypInfo.SetPropValue(FComponents[0], FProp.Name, Value);
         public virtual void GetValues(TGetStrProc Proc) { }
         public virtual void Edit() { }
-        public virtual bool AllEqual() => true;
         public void Modified() => FDesigner?.Modified();
-        public void Revert() { }
     }
     /// <summary>A property holding an object: shown by class, its own properties below.</summary>
     public class TClassProperty : TPropertyEditor

@@ -16,7 +16,6 @@ namespace Borland.Vcl
             get => FActionList;
             set { if (FActionList == value) return; FActionList?.FActions.Remove(this); FActionList = value; value?.FActions.Add(this); }
         }
-        public string Category { get; set; } = "";
         public int Index => FActionList?.FActions.IndexOf(this) ?? -1;
         public override bool HasParent() => FActionList != null;
         public override Component GetParentComponent() => FActionList;
@@ -54,12 +53,8 @@ namespace Borland.Vcl
         internal readonly List<TContainedAction> FActions = new List<TContainedAction>();
         public TActionList(Component AOwner) : base(AOwner) { }
         public TCustomImageList Images { get; set; }
-        public int ActionCount => FActions.Count;
-        public TContainedAction get_Actions(int Index) => FActions[Index];
         public TNotifyEvent OnChange { get; set; }
         protected internal override void GetChildren(TGetChildProc Proc, Component Root) { foreach (var a in FActions.ToArray()) if (a.Owner == Root) Proc(a); }
-        /// <summary>Runs every action's OnUpdate.</summary>
-        public void UpdateActions() { foreach (var a in FActions.ToArray()) a.Update(); }
     }
 
     /// <summary>An edit action: works on the focused edit of the active form.</summary>

@@ -18,7 +18,6 @@ namespace Borland.Vcl
         public void set_State(int Index, TCheckBoxState Value) { Sync(); FState[Index] = Value; }
         public bool get_Checked(int Index) => get_State(Index) == TCheckBoxState.cbChecked;
         public void set_Checked(int Index, bool Value) => set_State(Index, Value ? TCheckBoxState.cbChecked : TCheckBoxState.cbUnchecked);
-        public bool get_ItemEnabled(int Index) => true;
         protected internal override void DeleteString(int Index) { Sync(); base.DeleteString(Index); if (Index < FState.Count) FState.RemoveAt(Index); }
         protected internal override void ResetContent() { base.ResetContent(); FState.Clear(); }
         internal override void DefaultMessage(ref TMessage m)

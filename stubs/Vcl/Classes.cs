@@ -361,18 +361,6 @@ namespace Borland.Vcl
             int i = IndexOfName(Name);
             return i < 0 ? "" : Get(i).Substring(Name.Length + NameValueSeparator.Length);
         }
-        public void set_Values(string Name, string Value)
-        {
-            int i = IndexOfName(Name);
-            if (string.IsNullOrEmpty(Value)) { if (i >= 0) Delete(i); }
-            else if (i < 0) Add(Name + NameValueSeparator + Value);
-            else Put(i, Name + NameValueSeparator + Value);
-        }
-        public string get_ValueFromIndex(int Index)
-        {
-            string s = Get(Index); int p = s.IndexOf(NameValueSeparator, StringComparison.Ordinal);
-            return p >= 0 ? s.Substring(p + NameValueSeparator.Length) : "";
-        }
         public string Text { get => GetTextStr(); set => SetTextStr(value); }
 
         /// <summary>The strings joined by Delimiter; those with a space, delimiter or quote are quoted.</summary>
@@ -744,7 +732,6 @@ namespace Borland.Vcl
         public bool get_Bits(int Index) { if (Index < 0) throw new EBitsError(Units.RTLConsts.SBitsIndexError); return Index < FBits.Count && FBits[Index]; }
         public void set_Bits(int Index, bool Value) { if (Index < 0) throw new EBitsError(Units.RTLConsts.SBitsIndexError); if (Index >= Size) Size = Index + 1; FBits[Index] = Value; }
         public bool this[int Index] { get => get_Bits(Index); set => set_Bits(Index, value); }
-        public int OpenBit() { int i = FBits.IndexOf(false); return i < 0 ? FBits.Count : i; }
         public void Free() => TObjectHelper.Free(this);
     }
     public class EBitsError : Exception { public EBitsError(string Msg) : base(Msg) { } }

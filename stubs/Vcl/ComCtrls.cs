@@ -11,7 +11,6 @@ namespace Borland.Vcl
 {
     public delegate void TTabChangingEvent(object Sender, ref bool AllowChange);
     public delegate void TTabGetImageEvent(object Sender, int TabIndex, ref int ImageIndex);
-    public enum TTabPosition { tpTop, tpBottom, tpLeft, tpRight }
     public enum TTabStyle { tsTabs, tsButtons, tsFlatButtons }
 
     /// <summary>A page of a TPageControl.</summary>
@@ -25,15 +24,9 @@ namespace Borland.Vcl
             get => FPageControl;
             set { if (FPageControl == value) return; FPageControl?.RemovePage(this); value?.InsertPage(this); }
         }
-        public int PageIndex
-        {
-            get => FPageControl == null ? -1 : FPageControl.FPages.IndexOf(this);
-            set { if (FPageControl == null) return; FPageControl.FPages.Remove(this); FPageControl.FPages.Insert(Math.Min(value, FPageControl.FPages.Count), this); }
-        }
         public int TabIndex { get { if (!FTabVisible || FPageControl == null) return -1; int n = 0; foreach (var p in FPageControl.FPages) { if (p == this) return n; if (p.TabVisible) n++; } return -1; } }
         public bool TabVisible { get => FTabVisible; set => FTabVisible = value; }
         public int ImageIndex { get; set; } = -1;
-        public bool Highlighted { get; set; }
         protected internal override void SetParent(TWinControl AParent)
         {
             base.SetParent(AParent);
@@ -57,9 +50,7 @@ namespace Borland.Vcl
         public TTabChangingEvent OnChanging { get; set; }
         public TTabGetImageEvent OnGetImageIndex { get; set; }
         public TCustomImageList Images { get; set; }
-        public TTabPosition TabPosition { get; set; }
         public TTabStyle Style { get; set; }
-        public bool MultiLine { get; set; }
         public int PageCount => FPages.Count;
         public TTabSheet get_Pages(int Index) => FPages[Index];
         internal void InsertPage(TTabSheet Page)
@@ -105,18 +96,6 @@ namespace Borland.Vcl
             if (OnGetImageIndex != null) OnGetImageIndex(this, TabIndex, ref i);
             return i;
         }
-        public TTabSheet FindNextPage(TTabSheet CurPage, bool GoForward, bool CheckTabVisible)
-        {
-            if (FPages.Count == 0) return null;
-            int i = CurPage == null ? (GoForward ? -1 : 0) : FPages.IndexOf(CurPage);
-            for (int n = 0; n < FPages.Count; n++)
-            {
-                i = (i + (GoForward ? 1 : -1) + FPages.Count) % FPages.Count;
-                if (!CheckTabVisible || FPages[i].TabVisible) return FPages[i];
-            }
-            return null;
-        }
-        public void SelectNextPage(bool GoForward, bool CheckTabVisible = true) { var p = FindNextPage(FActivePage, GoForward, CheckTabVisible); if (p != null) ChangePage(p); }
         protected internal override void AdjustClientRect(ref TRect Rect) { Rect.Top += 24; Rect.Left += 4; Rect.Right -= 4; Rect.Bottom -= 4; }
         protected internal override void Paint()
         {
@@ -140,8 +119,6 @@ namespace Borland.Vcl
     public enum TSortType { stNone, stData, stText, stBoth }
     public delegate void TTVChangedEvent(object Sender, TTreeNode Node);
     public delegate void TTVChangingEvent(object Sender, TTreeNode Node, ref bool AllowChange);
-    public delegate void TTVExpandedEvent(object Sender, TTreeNode Node);
-    public delegate void TTVEditedEvent(object Sender, TTreeNode Node, ref string S);
     public delegate void TTVCompareEvent(object Sender, TTreeNode Node1, TTreeNode Node2, object Data, ref int Compare);
     [Flags] public enum TCustomDrawState { cdsSelected = 1, cdsGrayed = 2, cdsDisabled = 4, cdsChecked = 8, cdsFocused = 16, cdsDefault = 32, cdsHot = 64, cdsMarked = 128, cdsIndeterminate = 256 }
     public delegate void TTVCustomDrawItemEvent(TCustomTreeView Sender, TTreeNode Node, TCustomDrawState State, ref bool DefaultDraw);
@@ -164,7 +141,6 @@ namespace Borland.Vcl
         public TCustomTreeView TreeView => FOwner.FTreeView;
         public TTreeNode Parent => FParent;
         public int Count => FChildren.Count;
-        public bool HasChildren => FChildren.Count > 0;
         public TTreeNode get_Item(int Index) => FChildren[Index];
         [System.Runtime.CompilerServices.IndexerName("Children")] public TTreeNode this[int Index] => FChildren[Index];
         public int Index => Siblings.IndexOf(this);
@@ -172,10 +148,7 @@ namespace Borland.Vcl
         public int Level { get { int l = 0; for (var p = FParent; p != null; p = p.FParent) l++; return l; } }
         List<TTreeNode> Siblings => FParent?.FChildren ?? FOwner.FRoots;
         public TTreeNode getFirstChild() => FChildren.Count > 0 ? FChildren[0] : null;
-        public TTreeNode GetFirstChild() => getFirstChild();
-        public TTreeNode GetLastChild() => FChildren.Count > 0 ? FChildren[FChildren.Count - 1] : null;
         public TTreeNode GetNextSibling() { var s = Siblings; int i = s.IndexOf(this); return i + 1 < s.Count ? s[i + 1] : null; }
-        public TTreeNode GetPrevSibling() { var s = Siblings; int i = s.IndexOf(this); return i > 0 ? s[i - 1] : null; }
         /// <summary>The next node in tree order (children first).</summary>
         public TTreeNode GetNext()
         {
@@ -183,12 +156,10 @@ namespace Borland.Vcl
             for (var n = this; n != null; n = n.FParent) { var s = n.GetNextSibling(); if (s != null) return s; }
             return null;
         }
-        public TTreeNode GetPrev() { int i = AbsoluteIndex; return i > 0 ? FOwner.get_Item(i - 1) : null; }
         public bool Selected { get => TreeView?.Selected == this; set { if (value && TreeView != null) TreeView.Selected = this; } }
         public bool Focused { get; set; }
         public void Expand(bool Recurse) { Expanded = true; if (Recurse) foreach (var c in FChildren) c.Expand(true); }
         public void Collapse(bool Recurse) { Expanded = false; if (Recurse) foreach (var c in FChildren) c.Collapse(true); }
-        public void MakeVisible() { for (var p = FParent; p != null; p = p.FParent) p.Expanded = true; }
         /// <summary>The node's row in the tree view (its text only, or the whole row).</summary>
         public TRect DisplayRect(bool TextOnly)
         {
@@ -261,10 +232,8 @@ namespace Borland.Vcl
         }
         public TTreeNode Add(TTreeNode Sibling, string S) => New(Sibling, S, null, TNodeAttachMode.naAdd);
         public TTreeNode AddObject(TTreeNode Sibling, string S, object Ptr) => New(Sibling, S, Ptr, TNodeAttachMode.naAdd);
-        public TTreeNode AddFirst(TTreeNode Sibling, string S) => New(Sibling, S, null, TNodeAttachMode.naAddFirst);
         public TTreeNode AddChild(TTreeNode Parent, string S) => New(Parent, S, null, TNodeAttachMode.naAddChild);
         public TTreeNode AddChildObject(TTreeNode Parent, string S, object Ptr) => New(Parent, S, Ptr, TNodeAttachMode.naAddChild);
-        public TTreeNode AddChildFirst(TTreeNode Parent, string S) => New(Parent, S, null, TNodeAttachMode.naAddChildFirst);
         public TTreeNode Insert(TTreeNode Sibling, string S) => New(Sibling, S, null, TNodeAttachMode.naInsert);
         public TTreeNode InsertObject(TTreeNode Sibling, string S, object Ptr) => New(Sibling, S, Ptr, TNodeAttachMode.naInsert);
         public void Delete(TTreeNode Node)
@@ -297,8 +266,6 @@ namespace Borland.Vcl
         public TTreeNodes Items { get => FItems; set => FItems.Assign(value); }
         public TTVChangedEvent OnChange { get; set; }
         public TTVChangingEvent OnChanging { get; set; }
-        public TTVExpandedEvent OnExpanded { get; set; }
-        public TTVEditedEvent OnEdited { get; set; }
         public TTVChangedEvent OnDeletion { get; set; }
         public TTVCompareEvent OnCompare { get; set; }
         public TTVCustomDrawItemEvent OnCustomDrawItem { get; set; }
@@ -306,11 +273,6 @@ namespace Borland.Vcl
         public TCanvas Canvas => FCanvas;
         public bool ReadOnly { get; set; }
         public bool HideSelection { get; set; } = true;
-        public bool ShowButtons { get; set; } = true;
-        public bool ShowLines { get; set; } = true;
-        public bool ShowRoot { get; set; } = true;
-        public bool RowSelect { get; set; }
-        public bool AutoExpand { get; set; }
         public TSortType SortType { get; set; }
         public TCustomImageList Images { get; set; }
         public int Indent { get; set; } = 19;
@@ -344,12 +306,6 @@ namespace Borland.Vcl
         static bool Shown(TTreeNode n) { for (var p = n.Parent; p != null; p = p.Parent) if (!p.Expanded) return false; return true; }
         /// <summary>The row a node is shown on (its parents expanded), -1 when hidden.</summary>
         internal int RowOf(TTreeNode Node) { int i = 0; foreach (TTreeNode n in FItems) { if (!Shown(n)) continue; if (n == Node) return i; i++; } return -1; }
-        public TTreeNode GetNodeAt(int X, int Y)
-        {
-            int row = Y / RowHeight, i = 0;
-            foreach (TTreeNode n in FItems) { if (!Shown(n)) continue; if (i++ == row) return n; }
-            return null;
-        }
         internal override void PaintWindow(TBitmap bmp)
         {
             base.PaintWindow(bmp);
@@ -399,8 +355,6 @@ namespace Borland.Vcl
         public TStatusPanels Panels { get => FPanels; set => FPanels.Assign(value); }
         public bool SimplePanel { get; set; }
         public string SimpleText { get; set; } = "";
-        public bool SizeGrip { get; set; } = true;
-        public bool AutoHint { get; set; }
         internal override void PaintWindow(TBitmap bmp)
         {
             base.PaintWindow(bmp);
@@ -419,10 +373,6 @@ namespace Borland.Vcl
         public int ButtonHeight { get; set; } = 22;
         public int ButtonWidth { get; set; } = 23;
         public bool Flat { get; set; }
-        public bool ShowCaptions { get; set; }
-        public bool Wrapable { get; set; } = true;
-        public int ButtonCount { get { int n = 0; foreach (var c in Controls) if (c is TToolButton) n++; return n; } }
-        public TToolButton get_Buttons(int Index) { int n = 0; foreach (var c in Controls) if (c is TToolButton b && n++ == Index) return b; return null; }
         protected internal override void AlignControls(TControl AControl, TRect Rect)
         {
             base.AlignControls(AControl, Rect);
@@ -436,9 +386,7 @@ namespace Borland.Vcl
         public TToolButtonStyle Style { get; set; }
         public int ImageIndex { get; set; } = -1;
         public bool Down { get; set; }
-        public bool Grouped { get; set; }
         public bool AllowAllUp { get; set; }
-        public TPopupMenu DropdownMenu { get; set; }
         public TMenuItem MenuItem { get; set; }
         protected internal override void Click() { if (Style == TToolButtonStyle.tbsCheck) Down = !Down; base.Click(); }
         protected internal override void Paint()
@@ -460,7 +408,6 @@ namespace Borland.Vcl
         public int MaxWidth { get; set; } = 10000;
         public TAlignment Alignment { get; set; }
         public THeaderSectionStyle Style { get; set; }
-        public bool AllowClick { get; set; } = true;
         public int Left { get { int x = 0; for (int i = 0; i < Index; i++) x += ((THeaderSection)Collection.get_Items(i)).Width; return x; } }
         public int Right => Left + Width;
     }
@@ -480,8 +427,6 @@ namespace Borland.Vcl
         public THeaderControl(Component AOwner) : base(AOwner) { FSections = new THeaderSections(this); Align = TAlign.alTop; Height = 17; }
         public THeaderSections Sections { get => FSections; set => FSections.Assign(value); }
         public TSectionNotifyEvent OnSectionResize { get; set; }
-        public TSectionNotifyEvent OnSectionClick { get; set; }
-        public bool HotTrack { get; set; }
         internal void SectionResized(THeaderSection Section) { if ((ComponentState & TComponentState.csLoading) == 0) OnSectionResize?.Invoke(this, Section); }
         internal override void PaintWindow(TBitmap bmp)
         {

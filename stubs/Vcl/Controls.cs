@@ -14,7 +14,6 @@ namespace Borland.Vcl
 {
     public enum TAlign { alNone, alTop, alBottom, alLeft, alRight, alClient, alCustom }
     public enum TAlignment { taLeftJustify, taRightJustify, taCenter }
-    public enum TAnchorKind { akLeft, akTop, akRight, akBottom }
     [Flags] public enum TAnchors { akLeft = 1, akTop = 2, akRight = 4, akBottom = 8 }
     public enum TMouseButton { mbLeft, mbRight, mbMiddle }
     [Flags] public enum TShiftState { ssShift = 1, ssAlt = 2, ssCtrl = 4, ssLeft = 8, ssRight = 16, ssMiddle = 32, ssDouble = 64 }
@@ -70,8 +69,6 @@ namespace Borland.Vcl
             public static readonly __n63d46eb2952722c2460b1848 __nb235c1e93c71e7796b98d39c = new __n63d46eb2952722c2460b1848();
             public __n63d46eb2952722c2460b1848() { FInstanceTypeHandle = typeof(TDragObject).TypeHandle; }
         }
-        public TPoint DragPos;
-        public TControl DragTarget;
     }
 
     /// <summary>Minimum and maximum size of a control (0: none).</summary>
@@ -156,7 +153,6 @@ namespace Borland.Vcl
         public virtual int ClientWidth { get => FWidth; set => Width = value; }
         public virtual int ClientHeight { get => FHeight; set => Height = value; }
         public TPoint ClientOrigin { get { var p = new TPoint(FLeft, FTop); if (FParent != null) { var o = FParent.ClientOrigin; p.X += o.X; p.Y += o.Y; } return p; } }
-        public TPoint ClientToScreen(TPoint Point) { var o = ClientOrigin; return new TPoint(Point.X + o.X, Point.Y + o.Y); }
         public TPoint ScreenToClient(TPoint Point) { var o = ClientOrigin; return new TPoint(Point.X - o.X, Point.Y - o.Y); }
         public TAlign Align { get => FAlign; set { if (FAlign != value) { FAlign = value; FParent?.Realign(); } } }
         public TAnchors Anchors { get; set; } = TAnchors.akLeft | TAnchors.akTop;
@@ -200,8 +196,6 @@ namespace Borland.Vcl
         public TScalingFlags ScalingFlags { get; set; }
         public bool stored_OnClick() => OnClick != null;
         public TBasicAction Action { get; set; }
-        public bool IsControl { get; set; }
-        public string HelpKeyword { get; set; } = "";
         public int HelpContext { get; set; }
 
         // ---- text ----
@@ -215,9 +209,6 @@ namespace Borland.Vcl
         public string Caption { get => GetText(); set => SetText(value); }
         public bool stored_Caption() => true;
         public string Text { get => GetText(); set => SetText(value); }
-        public int GetTextLen() => GetText().Length;
-        public string GetTextBuf() => GetText();
-        public void SetTextBuf(string Buffer) => SetText(Buffer);
 
         // ---- messages ----
         /// <summary>Sends a message to the control's handlers; returns its Result.</summary>
@@ -262,7 +253,6 @@ namespace Borland.Vcl
         [MessageMethod(Msg.CM_TEXTCHANGED)] public virtual void CMTextChanged(ref TMessage Message) { Invalidate(); }
         [MessageMethod(Msg.CM_FONTCHANGED)] public virtual void CMFontChanged(ref TMessage Message) { Invalidate(); }
         [MessageMethod(Msg.CM_COLORCHANGED)] public virtual void CMColorChanged(ref TMessage Message) { Invalidate(); }
-        [MessageMethod(Msg.CM_ENABLEDCHANGED)] public virtual void CMEnabledChanged(ref TMessage Message) { Invalidate(); }
         [MessageMethod(Msg.CM_VISIBLECHANGED)] public virtual void CMVisibleChanged(ref TMessage Message) { VisibleChanged(); }
         protected internal virtual void VisibleChanged() { }
 
@@ -273,10 +263,6 @@ namespace Borland.Vcl
         protected internal virtual void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y) => OnMouseUp?.Invoke(this, Button, Shift, X, Y);
         protected internal virtual void MouseMove(TShiftState Shift, int X, int Y) => OnMouseMove?.Invoke(this, Shift, X, Y);
         protected internal virtual void Resize() => OnResize?.Invoke(this);
-        public bool MouseCapture { get; set; }
-        public bool Dragging() => false;
-        public void BeginDrag(bool Immediate, int Threshold = -1) { }
-        public void EndDrag(bool Drop) { }
 
         // ---- painting ----
         public virtual void Invalidate() { }
@@ -284,13 +270,7 @@ namespace Borland.Vcl
         public virtual void Repaint() { Invalidate(); Update(); }
         public virtual void Refresh() => Repaint();
         public void Show() => Visible = true;
-        public void Hide() => Visible = false;
-        public void BringToFront() => FParent?.MoveControl(this, int.MaxValue);
-        public void SendToBack() => FParent?.MoveControl(this, 0);
         public int DrawTextBiDiModeFlagsReadingOnly() => 0;
-        public int DrawTextBiDiModeFlags(int Flags) => Flags;
-        public bool UseRightToLeftAlignment() => false;
-        public bool UseRightToLeftReading() => false;
         /// <summary>Paints the control (and, for a windowed control, its children) at (X, Y) on Canvas.</summary>
         public virtual void PaintTo(TCanvas Canvas, int X, int Y)
         {
@@ -314,7 +294,6 @@ namespace Borland.Vcl
         readonly List<TControl> FControls = new List<TControl>();
         int FAlignLevel;
         public TWinControl(Component AOwner) : base(AOwner) { }
-        public static TWinControl CreateParented(uint ParentWindow) => new TWinControl(null);
 
         public TNotifyEvent OnEnter { get; set; }
         public TNotifyEvent OnExit { get; set; }
@@ -341,9 +320,7 @@ namespace Borland.Vcl
             CreateParams(ref p);
             FHandleAllocated = true;
         }
-        protected internal virtual void DestroyWnd() { FHandleAllocated = false; }
         protected internal virtual void CreateHandle() { if (!FHandleAllocated) CreateWnd(); }
-        public uint ParentWindow { get; set; }
         public TTabOrder TabOrder { get; set; } = -1;
         public bool TabStop { get; set; }
         public bool Ctl3D { get; set; } = true;
@@ -406,10 +383,7 @@ namespace Borland.Vcl
             for (var c = Control; c != null; c = c.Parent) if (c == this) return true;
             return false;
         }
-        public TControl FindChildControl(string ControlName) => FControls.Find(c => string.Equals(c.Name, ControlName, StringComparison.OrdinalIgnoreCase));
         protected internal override void GetChildren(TGetChildProc Proc, Component Root) { foreach (var c in FControls.ToArray()) if (c.Owner == Root) Proc(c); }
-        public void DisableAlign() => FAlignLevel++;
-        public void EnableAlign() { if (--FAlignLevel == 0) Realign(); }
         internal override void BoundsResized() => Realign();
         public void Realign() { if (FAlignLevel == 0) AlignControls(null, ClientRect); }
         protected internal virtual void AdjustClientRect(ref TRect Rect) { }
@@ -440,7 +414,6 @@ namespace Borland.Vcl
 
         // ---- focus and keys ----
         public bool Focused() { var f = GetParentForm(this); return f != null && f.ActiveControl == this; }
-        public virtual bool CanFocus() { for (TControl c = this; c != null; c = c.Parent) if (!c.Visible || !c.Enabled) return false; return true; }
         public virtual void SetFocus()
         {
             var f = GetParentForm(this);
@@ -541,7 +514,6 @@ namespace Borland.Vcl
             BoundsRect = Rect;
             Visible = true;
         }
-        public virtual void ActivateHintData(TRect Rect, string AHint, object AData) => ActivateHint(Rect, AHint);
         /// <summary>The rectangle the hint text needs, wrapped at MaxWidth.</summary>
         public virtual TRect CalcHintRect(int MaxWidth, string AHint, object AData)
         {
@@ -554,7 +526,6 @@ namespace Borland.Vcl
             r.Right += 6; r.Bottom += 2;
             return r;
         }
-        public virtual void ReleaseHandle() => Visible = false;
     }
 
     /// <summary>The mouse: where it is.</summary>
@@ -575,6 +546,5 @@ namespace Borland.Vcl.Units
         public static bool IsDragObject(object Sender) => Sender is TDragObject;
         /// <summary>The part of a hint after "|" (the whole hint when there is none).</summary>
         public static string GetLongHint(string Hint) { int i = (Hint ?? "").IndexOf('|'); return i < 0 ? Hint ?? "" : Hint.Substring(i + 1); }
-        public static string GetShortHint(string Hint) { int i = (Hint ?? "").IndexOf('|'); return i < 0 ? Hint ?? "" : Hint.Substring(0, i); }
     }
 }

@@ -53,7 +53,6 @@ namespace Borland.Vcl
         public bool Visible { get; set; } = true;
         public TDataSet DataSet => FDataSet;
         public int Index => FIndex;
-        public int FieldNo => FIndex + 1;
         public object Value { get => FDataSet.GetValue(FIndex); set => FDataSet.SetValue(this, value); }
         public bool IsNull => Value == null;
         public double AsFloat { get => Value == null ? 0 : Value is TDateTime d ? d.Value : Convert.ToDouble(Value, CultureInfo.InvariantCulture); set => Value = value; }
@@ -65,7 +64,6 @@ namespace Borland.Vcl
             get => Value == null ? "" : Value is double f ? Units.SysUtils.FloatToStr(f) : Value is TDateTime d ? Units.SysUtils.DateTimeToStr(d) : Convert.ToString(Value, CultureInfo.InvariantCulture);
             set => Value = value;
         }
-        public string DisplayText => AsString;
         public void Clear() => Value = null;
     }
 
@@ -132,7 +130,6 @@ namespace Borland.Vcl
         public int RecordCount => FRecords.Count;
         public int RecNo { get => FRecNo + 1; set => MoveTo(value - 1); }
         public bool Eof => FEof;
-        public bool Bof => FBof;
         public bool IsEmpty => FRecords.Count == 0;
         void MoveTo(int i)
         {
@@ -146,8 +143,6 @@ namespace Borland.Vcl
         public void First() { MoveTo(0); FBof = true; FEof = FRecords.Count == 0; }
         public void Last() { MoveTo(FRecords.Count - 1); FEof = true; FBof = FRecords.Count == 0; }
         public void Next() => MoveTo(FRecNo + 1);
-        public void Prior() => MoveTo(FRecNo - 1);
-        public int MoveBy(int Distance) { int old = FRecNo; MoveTo(FRecNo + Distance); return FRecNo - old; }
 
         public TField FindField(string FieldName) => FFields.FindField(FieldName);
         public TField FieldByName(string FieldName) => FFields.FieldByName(FieldName);
@@ -200,13 +195,11 @@ namespace Borland.Vcl
             FRecNo = Math.Min(FRecNo, FRecords.Count - 1); FEof = FRecords.Count == 0;
             DataEvent(TDataEvent.deDataSetChange, 0);
         }
-        public void EmptyDataSet() { FRecords.Clear(); FRecNo = -1; FEof = FBof = true; if (Active) DataEvent(TDataEvent.deDataSetChange, 0); }
 
         // ---- bookmarks ----
         public IntPtr GetBookmark() { var b = new IntPtr(FNextBookmark++); FBookmarks[b] = FRecNo; return b; }
         public void GotoBookmark(IntPtr Bookmark) { if (FBookmarks.TryGetValue(Bookmark, out var i)) MoveTo(i); }
         public void FreeBookmark(ref IntPtr Bookmark) { FBookmarks.Remove(Bookmark); Bookmark = IntPtr.Zero; }
-        public bool BookmarkValid(IntPtr Bookmark) => FBookmarks.TryGetValue(Bookmark, out var i) && i < FRecords.Count;
 
         // ---- telling the links ----
         /// <summary>While controls are disabled, the links hear nothing; EnableControls tells them the data set changed.</summary>
@@ -215,7 +208,6 @@ namespace Borland.Vcl
         {
             if (FDisableCount > 0 && --FDisableCount == 0 && FPendingChange) { FPendingChange = false; DataEvent(TDataEvent.deDataSetChange, 0); }
         }
-        public bool ControlsDisabled() => FDisableCount > 0;
         protected internal virtual void DataEvent(TDataEvent Event, int Info, TField Field = null)
         {
             if (FDisableCount > 0 && Event != TDataEvent.deUpdateState) { FPendingChange = true; return; }
@@ -282,7 +274,6 @@ namespace Borland.Vcl
         }
         public TDataSet DataSet => FDataSource?.DataSet;
         public bool Active => FActive;
-        public int ActiveRecord => DataSet?.RecNo - 1 ?? -1;
         public int RecordCount => DataSet?.RecordCount ?? 0;
         public bool ReadOnly { get; set; }
         internal void UpdateActive()
@@ -310,7 +301,6 @@ namespace Borland.Vcl
         protected internal virtual void DataSetScrolled(int Distance) => DataSetChanged();
         protected internal virtual void LayoutChanged() => DataSetChanged();
         protected internal virtual void RecordChanged(TField Field) { }
-        protected internal virtual void UpdateData() { }
         public virtual void Dispose() => DataSource = null;
     }
 }

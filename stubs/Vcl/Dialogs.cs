@@ -32,11 +32,8 @@ namespace Borland.Vcl
     {
         public TOpenDialog(Component AOwner) : base(AOwner) { }
         public string FileName { get; set; } = "";
-        public TStrings Files { get; } = new TStringList();
         public string Filter { get; set; } = "";
-        public int FilterIndex { get; set; } = 1;
         public string DefaultExt { get; set; } = "";
-        public string InitialDir { get; set; } = "";
         public string Title { get; set; } = "";
         public int Options { get; set; }
     }
@@ -49,14 +46,11 @@ namespace Borland.Vcl
         public int Options { get; set; } = 1 << (int)TFindOption.frDown;
         public TNotifyEvent OnFind { get; set; }
         public override bool Execute() { bool r = base.Execute(); if (r) OnFind?.Invoke(this); return r; }
-        public void CloseDialog() { }
     }
     public class TPrintDialog : TCommonDialog
     {
         public TPrintDialog(Component AOwner) : base(AOwner) { }
         public int Copies { get; set; } = 1;
-        public int FromPage { get; set; }
-        public int ToPage { get; set; }
         public int Options { get; set; }
     }
     public class TPrinterSetupDialog : TCommonDialog { public TPrinterSetupDialog(Component AOwner) : base(AOwner) { } }

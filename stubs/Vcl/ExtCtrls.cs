@@ -10,7 +10,6 @@ namespace Borland.Vcl
 {
     public enum TBevelShape { bsBox, bsFrame, bsTopLine, bsBottomLine, bsLeftLine, bsRightLine, bsSpacer }
     public enum TBevelStyle { bsLowered, bsRaised }
-    public enum TResizeStyle { rsNone, rsLine, rsUpdate, rsPattern }
 
     /// <summary>A panel: bevels, border and a centred caption; a container for other controls.</summary>
     public class TCustomPanel : TCustomControl
@@ -19,8 +18,6 @@ namespace Borland.Vcl
         public TAlignment Alignment { get; set; } = TAlignment.taCenter;
         public TBorderStyle BorderStyle { get; set; } = TBorderStyle.bsNone;
         public bool Locked { get; set; }
-        public bool FullRepaint { get; set; } = true;
-        public TVerticalAlignment VerticalAlignment { get; set; } = TVerticalAlignment.taVerticalCenter;
         protected internal override void AdjustClientRect(ref TRect Rect)
         {
             int b = BorderWidth + (BevelOuter != TBevelCut.bvNone ? BevelWidth : 0) + (BevelInner != TBevelCut.bvNone ? BevelWidth : 0);
@@ -51,7 +48,6 @@ namespace Borland.Vcl
             if (Caption.Length > 0) Face.Caption(Canvas, this, r, Alignment, true);
         }
     }
-    public enum TVerticalAlignment { taAlignTop, taAlignBottom, taVerticalCenter }
     public class TPanel : TCustomPanel { public TPanel(Component AOwner) : base(AOwner) { } }
 
     public class TBevel : TGraphicControl
@@ -79,17 +75,13 @@ namespace Borland.Vcl
     {
         public TSplitter(Component AOwner) : base(AOwner) { Align = TAlign.alLeft; Width = 3; Cursor = TCursor.crHSplit; }
         public int MinSize { get; set; } = 30;
-        public bool AutoSnap { get; set; } = true;
         public bool Beveled { get; set; }
-        public TResizeStyle ResizeStyle { get; set; } = TResizeStyle.rsPattern;
-        public TNotifyEvent OnMoved { get; set; }
     }
 
     public class TImage : TGraphicControl
     {
         readonly TPicture FPicture = new TPicture();
         public TImage(Component AOwner) : base(AOwner) { Width = 105; Height = 105; }
-        public TPicture Picture { get => FPicture; set => FPicture.Assign(value); }
         public bool Stretch { get; set; }
         public bool Center { get; set; }
         public bool Transparent { get; set; }

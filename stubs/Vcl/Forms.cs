@@ -10,21 +10,15 @@ using Borland.Delphi;
 namespace Borland.Vcl
 {
     public enum TCloseAction { caNone, caHide, caFree, caMinimize }
-    public enum TFormStyle { fsNormal, fsMDIChild, fsMDIForm, fsStayOnTop }
     public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
-    public enum TWindowState { wsNormal, wsMinimized, wsMaximized }
     public enum TFormBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
-    [Flags] public enum TBorderIcons { biSystemMenu = 1, biMinimize = 2, biMaximize = 4, biHelp = 8 }
     public delegate void TCloseEvent(object Sender, ref TCloseAction Action);
     public delegate void TCloseQueryEvent(object Sender, ref bool CanClose);
-    public delegate void TShortCutEvent(ref TMessage Msg, ref bool Handled);
 
     /// <summary>A control that scrolls its children.</summary>
     public class TScrollingWinControl : TWinControl
     {
         public TScrollingWinControl(Component AOwner) : base(AOwner) { }
-        public bool AutoScroll { get; set; }
-        public void ScrollInView(TControl AControl) { }
     }
 
     /// <summary>A form: its components come from its .dfm; ShowModal hands it to the host's modal hook.</summary>
@@ -59,19 +53,12 @@ namespace Borland.Vcl
         public TNotifyEvent OnPaint { get; set; }
         public TCloseEvent OnClose { get; set; }
         public TCloseQueryEvent OnCloseQuery { get; set; }
-        public TShortCutEvent OnShortCut { get; set; }
         public TFormBorderStyle BorderStyle { get; set; } = TFormBorderStyle.bsSizeable;
-        public TBorderIcons BorderIcons { get; set; } = TBorderIcons.biSystemMenu | TBorderIcons.biMinimize | TBorderIcons.biMaximize;
-        public TFormStyle FormStyle { get; set; }
         public TPosition Position { get; set; }
-        public TWindowState WindowState { get; set; }
-        public bool KeyPreview { get; set; }
         public TMainMenu Menu { get; set; }
         public int PixelsPerInch { get; set; } = 96;
-        public bool Scaled { get; set; }
         public bool OldCreateOrder { get; set; }
         public int TextHeight { get; set; }
-        public string HelpFile { get; set; } = "";
         public TIcon Icon { get; set; }
         public bool Active => Units.Forms.Screen.ActiveForm == this;
         public TCanvas Canvas { get; } = new TControlCanvas();
@@ -89,17 +76,7 @@ namespace Borland.Vcl
                 value?.Enter();
             }
         }
-        public bool SetFocusedControl(TWinControl Control) { ActiveControl = Control; return true; }
         public void FocusControl(TWinControl Control) => ActiveControl = Control;
-        public void SelectNext(TWinControl CurControl, bool GoForward, bool CheckTabStop)
-        {
-            var all = new List<TWinControl>();
-            void Walk(TWinControl w) { foreach (var c in w.Controls) if (c is TWinControl x) { if (x.Visible && x.Enabled && (!CheckTabStop || x.TabStop)) all.Add(x); Walk(x); } }
-            Walk(this);
-            if (all.Count == 0) return;
-            int i = all.IndexOf(CurControl);
-            ActiveControl = all[(i + (GoForward ? 1 : all.Count - 1) + (i < 0 && !GoForward ? 1 : 0)) % all.Count];
-        }
 
         /// <summary>Setting a result other than mrNone ends ShowModal.</summary>
         public int ModalResult { get => FModalResult; set => FModalResult = value; }
@@ -213,31 +190,17 @@ namespace Borland.Vcl
         /// <summary>Where the host answers a common dialog (fills in FileName...); true is OK, false Cancel.</summary>
         public Func<TCommonDialog, bool> DialogHook;
         public TNotifyEvent OnHint { get; set; }
-        public TNotifyEvent OnIdle { get; set; }
         public string Hint { get => FHint; set { FHint = value ?? ""; OnHint?.Invoke(this); } }
         public TColor HintColor { get; set; } = TColor.clInfoBk;
-        public int HintPause { get; set; } = 500;
         public bool ShowHint { get; set; } = true;
         public string Title { get; set; } = "";
-        public string ExeName => System.Reflection.Assembly.GetEntryAssembly()?.Location ?? "";
         public TForm MainForm { get; set; }
-        public bool Terminated { get; private set; }
         /// <summary>Headless message loop: runs the timers that are due.</summary>
         public void ProcessMessages() => TTimer.RunDue();
-        public void HandleMessage() => TTimer.RunDue();
-        public void Terminate() => Terminated = true;
-        public void CancelHint() { }
         public void HideHint() { }
         public void ActivateHint(TPoint CursorPos) { }
         public void Initialize() { }
         public void Run() { }
-        public void CreateForm(TClass InstanceClass, ref object Reference)
-        {
-            Reference = InstanceClass.__n44d8890f883820620ec58307(this);
-            if (MainForm == null && Reference is TForm f) MainForm = f;
-        }
-        /// <summary>Headless: the message is written to the console; the answer is the first button's.</summary>
-        public int MessageBox(string Text, string Caption, int Flags = 0) { Console.WriteLine(Caption + ": " + Text); return 1; }
     }
 
     /// <summary>The screen: its size, the cursor, the forms.</summary>
@@ -251,8 +214,6 @@ namespace Borland.Vcl
         public int PixelsPerInch { get; set; } = 96;
         public TCustomForm ActiveForm { get; set; }
         public TWinControl ActiveControl => ActiveForm?.ActiveControl;
-        public int FormCount => FForms.Count;
-        public TCustomForm get_Forms(int Index) => FForms[Index];
         public TStrings Fonts { get; } = new TStringList();
         internal void AddForm(TCustomForm f) => FForms.Add(f);
         internal void RemoveForm(TCustomForm f) { FForms.Remove(f); if (ActiveForm == f) ActiveForm = null; }

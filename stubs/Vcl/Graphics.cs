@@ -208,7 +208,6 @@ namespace Borland.Vcl
         public TPen Pen { get => FPen; set => FPen.Assign(value); }
         public TBrush Brush { get => FBrush; set => FBrush.Assign(value); }
         public uint Handle => GdiHandles.Of(this);
-        public virtual TRect ClipRect { get { var g = GetGraphics(); var b = g == null ? RectangleF.Empty : g.VisibleClipBounds; return new TRect((int)b.Left, (int)b.Top, (int)b.Right, (int)b.Bottom); } }
         public void Lock() { }
         public void Unlock() { }
         public void Refresh() { }
@@ -270,11 +269,6 @@ namespace Borland.Vcl
                 using (var b = FBrush.Make()) g.FillRectangle(b, Math.Min(Rect.Left, Rect.Right), Math.Min(Rect.Top, Rect.Bottom), Math.Abs(Rect.Right - Rect.Left), Math.Abs(Rect.Bottom - Rect.Top));
             Changed();
         }
-        public void FrameRect(TRect Rect)
-        {
-            var g = G();
-            if (g != null) using (var p = new Pen(Units.Graphics.ToColor(FBrush.Color))) g.DrawRectangle(p, Rect.Left, Rect.Top, Rect.Right - Rect.Left - 1, Rect.Bottom - Rect.Top - 1);
-        }
         public void DrawFocusRect(TRect Rect)
         {
             var g = G();
@@ -319,12 +313,6 @@ namespace Borland.Vcl
             if (X2 - X1 < 1 || Y2 - Y1 < 1) return;
             GraphicsPath Path() { var path = new GraphicsPath(); path.AddArc(X1, Y1, X2 - X1, Y2 - Y1, start, sweep); path.CloseFigure(); return path; }
             Shape((g, b) => { using (var p = Path()) g.FillPath(b, p); }, (g, p) => { using (var q = Path()) g.DrawPath(p, q); });
-        }
-        public void Arc(int X1, int Y1, int X2, int Y2, int X3, int Y3, int X4, int Y4)
-        {
-            Angles(X1, Y1, X2, Y2, X3, Y3, X4, Y4, out var start, out var sweep);
-            var g = G();
-            if (g != null && X2 > X1 && Y2 > Y1 && FPen.Style != TPenStyle.psClear) using (var p = FPen.Make()) g.DrawArc(p, X1, Y1, X2 - X1, Y2 - Y1, start, sweep);
         }
 
         // ---- text ----
@@ -519,7 +507,6 @@ namespace Borland.Vcl
     /// <summary>A metafile, kept as the bitmap drawn on it.</summary>
     public class TMetafile : TBitmap
     {
-        public bool Enhanced = true;
     }
 
     /// <summary>Holds one graphic of any kind.</summary>
@@ -548,7 +535,6 @@ namespace Borland.Vcl
         }
         public TBitmap Bitmap { get => Force<TBitmap>(); set => Graphic = value; }
         public TIcon Icon { get => Force<TIcon>(); set => Graphic = value; }
-        public TMetafile Metafile { get => Force<TMetafile>(); set => Graphic = value; }
         public int Width => FGraphic?.Width ?? 0;
         public int Height => FGraphic?.Height ?? 0;
         public void LoadFromFile(string FileName)

@@ -8,11 +8,8 @@ namespace Borland.Vcl
 {
     public delegate void TSelectCellEvent(object Sender, int ACol, int ARow, ref bool CanSelect);
     public delegate void TDrawCellEvent(object Sender, int ACol, int ARow, TRect Rect, TGridDrawState State);
-    public delegate void TSetEditEvent(object Sender, int ACol, int ARow, string Value);
-    public delegate void TGetEditEvent(object Sender, int ACol, int ARow, ref string Value);
     [Flags] public enum TGridDrawState { gdSelected = 1, gdFocused = 2, gdFixed = 4 }
     [Flags] public enum TGridOptions { goFixedVertLine = 1, goFixedHorzLine = 2, goVertLine = 4, goHorzLine = 8, goRangeSelect = 16, goDrawFocusSelected = 32, goRowSizing = 64, goColSizing = 128, goRowMoving = 256, goColMoving = 512, goEditing = 1024, goTabs = 2048, goRowSelect = 4096, goAlwaysShowEditor = 8192, goThumbTracking = 16384 }
-    public enum TGridOption { goFixedVertLine, goFixedHorzLine, goVertLine, goHorzLine, goRangeSelect, goDrawFocusSelected, goRowSizing, goColSizing, goRowMoving, goColMoving, goEditing, goTabs, goRowSelect, goAlwaysShowEditor, goThumbTracking }
 
     public class TCustomGrid : TCustomControl
     {
@@ -21,9 +18,6 @@ namespace Borland.Vcl
         public TCustomGrid(Component AOwner) : base(AOwner) { Color = TColor.clWindow; TabStop = true; Width = 320; Height = 120; }
         public TSelectCellEvent OnSelectCell { get; set; }
         public TDrawCellEvent OnDrawCell { get; set; }
-        public TSetEditEvent OnSetEditText { get; set; }
-        public TGetEditEvent OnGetEditText { get; set; }
-        public TNotifyEvent OnTopLeftChanged { get; set; }
         public int FixedCols { get; set; } = 1;
         public int FixedRows { get; set; } = 1;
         public TColor FixedColor { get; set; } = TColor.clBtnFace;
@@ -32,15 +26,12 @@ namespace Borland.Vcl
         public int GridLineWidth { get; set; } = 1;
         public TGridOptions Options { get; set; } = TGridOptions.goFixedVertLine | TGridOptions.goFixedHorzLine | TGridOptions.goVertLine | TGridOptions.goHorzLine | TGridOptions.goRangeSelect;
         public TScrollStyle ScrollBars { get; set; } = TScrollStyle.ssBoth;
-        public int TopRow { get; set; } = 1;
-        public int LeftCol { get; set; } = 1;
         public virtual int ColCount { get => FColCount; set { FColCount = Math.Max(1, value); SizeChanged(); } }
         public virtual int RowCount { get => FRowCount; set { FRowCount = Math.Max(1, value); SizeChanged(); } }
         protected internal virtual void SizeChanged() { if (FCol >= FColCount) FCol = FColCount - 1; if (FRow >= FRowCount) FRow = FRowCount - 1; }
         public int get_ColWidths(int Index) => Index < FColWidths.Count && FColWidths[Index] >= 0 ? FColWidths[Index] : DefaultColWidth;
         public void set_ColWidths(int Index, int Value) { while (FColWidths.Count <= Index) FColWidths.Add(-1); FColWidths[Index] = Value; }
         public int get_RowHeights(int Index) => Index < FRowHeights.Count && FRowHeights[Index] >= 0 ? FRowHeights[Index] : DefaultRowHeight;
-        public void set_RowHeights(int Index, int Value) { while (FRowHeights.Count <= Index) FRowHeights.Add(-1); FRowHeights[Index] = Value; }
         protected internal virtual bool SelectCell(int ACol, int ARow) { bool can = true; OnSelectCell?.Invoke(this, ACol, ARow, ref can); return can; }
         /// <summary>Moves the current cell where OnSelectCell allows.</summary>
         public void FocusCell(int ACol, int ARow) { if (ACol >= 0 && ACol < FColCount && ARow >= 0 && ARow < FRowCount && SelectCell(ACol, ARow)) { FCol = ACol; FRow = ARow; } }
@@ -118,9 +109,6 @@ namespace Borland.Vcl
             }
         }
         public TStrings get_Rows(int Index) => new TLine(this, Index, true);
-        public void set_Rows(int Index, TStrings Value) => get_Rows(Index).Assign(Value);
-        public TStrings get_Cols(int Index) => new TLine(this, Index, false);
-        public void set_Cols(int Index, TStrings Value) => get_Cols(Index).Assign(Value);
         protected internal override void DrawCell(int ACol, int ARow, TRect ARect, TGridDrawState AState)
         {
             if (OnDrawCell != null) { base.DrawCell(ACol, ARow, ARect, AState); return; }

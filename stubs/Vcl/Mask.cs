@@ -7,9 +7,6 @@ namespace Borland.Vcl
     public class TCustomMaskEdit : TCustomEdit
     {
         public TCustomMaskEdit(Component AOwner) : base(AOwner) { }
-        public string EditMask { get; set; } = "";
-        public string EditText { get => Text; set => Text = value; }
-        public bool IsMasked => EditMask.Length > 0;
         public virtual void ValidateEdit() { }
     }
     public class TMaskEdit : TCustomMaskEdit { public TMaskEdit(Component AOwner) : base(AOwner) { Width = 121; Height = 21; } }

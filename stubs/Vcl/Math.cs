@@ -13,7 +13,6 @@ namespace Borland.Vcl.Units
     public class Math
     {
         public const float MaxSingle = float.MaxValue;
-        public const double MaxDouble = double.MaxValue;
 
         public static double DegToRad(double Degrees) => Degrees * M.PI / 180;
         public static double RadToDeg(double Radians) => Radians * 180 / M.PI;
@@ -53,7 +52,6 @@ namespace Borland.Vcl.Units
         public static double IntPower(double Base, int Exponent) => M.Pow(Base, Exponent);
         public static double LogN(double Base, double X) => M.Log(X) / M.Log(Base);
         public static double Log10(double X) => M.Log10(X);
-        public static double Log2(double X) => M.Log(X, 2);
         public static int Ceil(double X) => (int)M.Ceiling(X);
         public static int Floor(double X) => (int)M.Floor(X);
         /// <summary>Splits X into Mantissa (magnitude in [0.5, 1)) times 2 to the Exponent.</summary>

@@ -17,7 +17,6 @@ namespace Borland.Vcl
         public bool Checked { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
-        public bool RadioItem { get; set; }
         public int GroupIndex { get; set; }
         public int ImageIndex { get; set; } = -1;
         public int ShortCut { get; set; }
@@ -30,7 +29,6 @@ namespace Borland.Vcl
         public int Count => FItems.Count;
         public TMenuItem get_Items(int Index) => FItems[Index];
         public TMenuItem this[int Index] => FItems[Index];
-        public int MenuIndex => FParent == null ? -1 : FParent.FItems.IndexOf(this);
         public void Add(TMenuItem Item) => Insert(FItems.Count, Item);
         public void Insert(int Index, TMenuItem Item) { Item.FParent?.Remove(Item); FItems.Insert(Index, Item); Item.FParent = this; }
         public void Remove(TMenuItem Item) { FItems.Remove(Item); Item.FParent = null; }
@@ -63,9 +61,6 @@ namespace Borland.Vcl
     {
         public TPopupMenu(Component AOwner) : base(AOwner) { }
         public TNotifyEvent OnPopup { get; set; }
-        public bool AutoPopup { get; set; } = true;
         public Component PopupComponent { get; set; }
-        /// <summary>Headless: tells OnPopup, shows nothing.</summary>
-        public virtual void Popup(int X, int Y) => OnPopup?.Invoke(this);
     }
 }

@@ -181,8 +181,8 @@ namespace Borland.Vcl
         public IComponent Component { get; set; }
         public IContainer Container => null;
         public bool DesignMode => false;
-        public string Name { get; set; }
         public object GetService(Type serviceType) => null;
+        public string Name { get; set; }
     }
 
     /// <summary>TComponent's methods for any System.ComponentModel.Component (VCL.NET's TComponentHelper).</summary>
@@ -222,7 +222,6 @@ namespace Borland.Vcl
         public static TComponentState get_ComponentState(Component Self) => Of(Self).State;
         public static int get_ComponentCount(Component Self) => Of(Self).Components.Count;
         public static Component get_Components(Component Self, int Index) => Of(Self).Components[Index];
-        public static int get_ComponentIndex(Component Self) { var o = Of(Self).Owner; return o == null ? -1 : Of(o).Components.IndexOf(Self); }
         public static string GetName(Component Self) => Of(Self).Name;
         public static string get_Name(Component Self) => Of(Self).Name;
         public static bool stored_Name(Component Self) => true;
@@ -390,9 +389,7 @@ namespace Borland.Vcl
         public object Tag { get => TComponentHelper.GetTag(this); set => TComponentHelper.SetTag(this, value); }
         public Component Owner => TComponentHelper.get_Owner(this);
         public TComponentState ComponentState => TComponentHelper.get_ComponentState(this);
-        public int ComponentCount => TComponentHelper.get_ComponentCount(this);
         public Component get_Components(int Index) => TComponentHelper.get_Components(this, Index);
-        public int ComponentIndex => TComponentHelper.get_ComponentIndex(this);
         public Component FindComponent(string AName) => TComponentHelper.FindComponent(this, AName);
         public void FreeNotification(Component AComponent) => TComponentHelper.FreeNotification(this, AComponent);
         public void RemoveFreeNotification(Component AComponent) => TComponentHelper.RemoveFreeNotification(this, AComponent);

@@ -13,7 +13,6 @@ namespace Borland.Vcl
         public int Copies { get; set; } = 1;
         public int PageWidth => 794;
         public int PageHeight => 1123;
-        public int PageNumber => Pages.Count + (FPage != null ? 1 : 0);
         public bool Printing => FPage != null;
         public TCanvas Canvas => (FPage ?? (FPage = NewSheet())).Canvas;
         TBitmap NewSheet() => new TBitmap(PageWidth, PageHeight);

@@ -154,7 +154,6 @@ namespace Borland.Vcl
         public TScrollStyle ScrollBars { get; set; }
         public bool WordWrap { get; set; } = true;
         public bool WantReturns { get; set; } = true;
-        public bool WantTabs { get; set; }
         public TAlignment Alignment { get; set; }
         internal override void CharTyped(char c) { if (c == '\r' && WantReturns) SelText = Environment.NewLine; else base.CharTyped(c); }
     }
@@ -196,11 +195,9 @@ namespace Borland.Vcl
         public int Count => FItems.Count;
         public bool Sorted { get => FSorted; set { FSorted = value; if (value) { var s = new TStringList(); s.Assign(FStrings); s.Sorted = true; FStrings.Assign(s); } } }
         public bool MultiSelect { get; set; }
-        public bool ExtendedSelect { get; set; } = true;
         public TListBoxStyle Style { get; set; }
         public int ItemHeight { get; set; } = 13;
         public int Columns { get; set; }
-        public bool IntegralHeight { get; set; }
         public TBorderStyle BorderStyle { get; set; } = TBorderStyle.bsSingle;
         public int TopIndex { get; set; }
         public TDrawItemEvent OnDrawItem { get; set; }
@@ -259,7 +256,6 @@ namespace Borland.Vcl
         protected internal virtual void DeleteString(int Index) => Perform(Msg.LB_DELETESTRING, Index, 0);
         protected internal virtual void ResetContent() => Perform(Msg.LB_RESETCONTENT, 0, 0);
         protected internal virtual void SetItemData(int Index, object AData) { Check(Index); FData[Index] = AData; }
-        protected internal virtual object GetItemData(int Index) { Check(Index); return FData[Index]; }
         [MessageMethod(Msg.WM_SIZE)] public virtual void WMSize(ref TWMSize Message) { }
         internal override void BoundsResized() { base.BoundsResized(); Perform(Msg.WM_SIZE, 0, (Height << 16) | (Width & 0xFFFF)); }
         protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
@@ -378,10 +374,8 @@ namespace Borland.Vcl
         public TCustomComboBox(Component AOwner) : base(AOwner) { Color = TColor.clWindow; TabStop = true; Width = 145; Height = 21; }
         public TNotifyEvent OnChange { get; set; }
         public TNotifyEvent OnSelect { get; set; }
-        public TNotifyEvent OnDropDown { get; set; }
         public TStrings Items { get => FItems; set => FItems.Assign(value); }
         public TComboBoxStyle Style { get; set; }
-        public int DropDownCount { get; set; } = 8;
         public bool Sorted { get => FItems.Sorted; set => FItems.Sorted = value; }
         public int MaxLength { get; set; }
         public TEditCharCase CharCase { get; set; }

@@ -159,8 +159,6 @@ namespace Borland.Vcl
         public void WriteInteger(long Value) => WriteInteger((int)Value);
         public void WriteString(string Value) { Tag(vaString); Raw(Value); }
         public void WriteIdent(string Ident) { Tag(vaIdent); Raw(Ident); }
-        public void WriteBoolean(bool Value) => Tag(Value ? vaTrue : vaFalse);
-        public void WriteFloat(double Value) { Tag(vaFloat); Stream.WriteBuffer(BitConverter.GetBytes(Value), 8); }
         public void WriteListBegin() => Tag(vaList);
         public void WriteListEnd() => Tag(vaNull);
         public override void DefineProperty(string Name, TReaderProc ReadData, TWriterProc WriteData, bool HasData)
@@ -192,8 +190,6 @@ namespace Borland.Vcl
         public int ReadInteger() { Expect(vaInt); return BitConverter.ToInt32(Bytes(4), 0); }
         public string ReadString() { Expect(vaString); return Raw(); }
         public string ReadIdent() { Expect(vaIdent); return Raw(); }
-        public bool ReadBoolean() => Next() == vaTrue;
-        public double ReadFloat() { Expect(vaFloat); return BitConverter.ToDouble(Bytes(8), 0); }
         public void ReadListBegin() => Expect(vaList);
         public void ReadListEnd() => Expect(vaNull);
         public bool EndOfList() => Peek() == vaNull;
@@ -203,15 +199,6 @@ namespace Borland.Vcl
             long p = Stream.Position;
             if (string.Equals(ReadIdent(), Name, StringComparison.OrdinalIgnoreCase)) ReadData(this);
             else Stream.Position = p;
-        }
-        /// <summary>Reads what WriteComponent wrote into Instance.</summary>
-        public Component ReadComponent(Component Instance)
-        {
-            ReadString();
-            TComponentHelper.SetName(Instance, ReadString());
-            Virtuals.Call(Instance, "DefineProperties", new object[] { this }, out _);
-            ReadListEnd();
-            return Instance;
         }
     }
 }

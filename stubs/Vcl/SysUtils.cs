@@ -156,7 +156,6 @@ namespace Borland.Vcl.Units
         // ---- numbers ----
         public static string IntToStr(int Value) => Value.ToString(Inv);
         public static string IntToStr(long Value) => Value.ToString(Inv);
-        public static string IntToHex(long Value, int Digits) => Value.ToString("X" + Digits, Inv);
         public static int StrToInt(string S)
         {
             int code = 0;
@@ -164,7 +163,6 @@ namespace Borland.Vcl.Units
             if (code != 0) throw new EConvertError(Format(SysConst.SInvalidInteger, new object[] { S }));
             return v;
         }
-        public static int StrToIntDef(string S, int Default) { try { return StrToInt(S); } catch (EConvertError) { return Default; } }
         /// <summary>FloatToStr: general format with 15 significant digits.</summary>
         public static string FloatToStr(double Value) => General(Value, 15);
         public static double StrToFloat(string S)
@@ -183,8 +181,6 @@ namespace Borland.Vcl.Units
         public static string TrimRight(string S) { S = S ?? ""; int i = S.Length; while (i > 0 && S[i - 1] <= ' ') i--; return S.Substring(0, i); }
         public static string UpperCase(string S) => (S ?? "").ToUpperInvariant();
         public static string LowerCase(string S) => (S ?? "").ToLowerInvariant();
-        public static string AnsiUpperCase(string S) => (S ?? "").ToUpper();
-        public static string AnsiLowerCase(string S) => (S ?? "").ToLower();
         public static int CompareStr(string S1, string S2) => string.CompareOrdinal(S1 ?? "", S2 ?? "");
         public static int CompareText(string S1, string S2) => string.CompareOrdinal(UpperCase(S1), UpperCase(S2));
         public static bool SameStr(string S1, string S2) => CompareStr(S1, S2) == 0;
@@ -314,7 +310,5 @@ namespace Borland.Vcl.Units
         public static bool DeleteFile(string FileName) { try { if (!FileExists(FileName)) return false; System.IO.File.Delete(FileName); return true; } catch (Exception) { return false; } }
         public static bool RenameFile(string OldName, string NewName) { try { System.IO.File.Move(OldName, NewName); return true; } catch (Exception) { return false; } }
         public static string ExtractFileName(string FileName) => System.IO.Path.GetFileName(FileName ?? "");
-        public static string ExtractFileExt(string FileName) => System.IO.Path.GetExtension(FileName ?? "");
-        public static string ExtractFilePath(string FileName) { var d = System.IO.Path.GetDirectoryName(FileName ?? ""); return string.IsNullOrEmpty(d) ? "" : d + System.IO.Path.DirectorySeparatorChar; }
     }
 }

@@ -58,12 +58,5 @@ namespace Borland.Vcl.Units
             if (IsRectEmpty(Rect)) { Rect = new TRect(); return false; }
             return true;
         }
-        public static bool UnionRect(out TRect Rect, TRect R1, TRect R2)
-        {
-            if (IsRectEmpty(R1)) Rect = R2;
-            else if (IsRectEmpty(R2)) Rect = R1;
-            else Rect = new TRect(System.Math.Min(R1.Left, R2.Left), System.Math.Min(R1.Top, R2.Top), System.Math.Max(R1.Right, R2.Right), System.Math.Max(R1.Bottom, R2.Bottom));
-            return !IsRectEmpty(Rect);
-        }
     }
 }

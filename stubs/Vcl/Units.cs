@@ -12,7 +12,6 @@ namespace Borland.Vcl
         readonly object gate = new object();
         public void Enter() => Monitor.Enter(gate);
         public void Leave() => Monitor.Exit(gate);
-        public void Acquire() => Enter();
         public void Release() => Leave();
         public void Free() => Dispose();
         public void Dispose() { }
@@ -42,7 +41,6 @@ namespace Borland.Vcl.Units
     public class ActnList { }
     public class StdActns { }
     public class Contnrs { }
-    public class Databinding { }
     public class Db { }
 }
 

@@ -22,8 +22,8 @@ namespace Borland.Vcl
     }
     public struct tagTEXTMETRIC
     {
-        public int tmHeight, tmAscent, tmDescent, tmInternalLeading, tmExternalLeading, tmAveCharWidth, tmMaxCharWidth, tmWeight;
-        public byte tmItalic, tmUnderlined, tmStruckOut, tmPitchAndFamily, tmCharSet;
+        public int tmHeight, tmAscent, tmDescent, tmAveCharWidth, tmWeight;
+        public byte tmPitchAndFamily;
     }
     public struct _GRADIENT_TRIANGLE { public uint Vertex1, Vertex2, Vertex3; }
 }
@@ -137,7 +137,5 @@ namespace Borland.Vcl.Units
             return was;
         }
         public static LongBool ShowScrollBar(uint hWnd, int wBar, LongBool bShow) => GdiHandles.Get(hWnd) is TControl;
-        public static int SendMessage(uint hWnd, uint Msg, int wParam, int lParam) =>
-            GdiHandles.Get(hWnd) is TControl w ? w.Perform((int)Msg, wParam, lParam) : 0;
     }
 }
