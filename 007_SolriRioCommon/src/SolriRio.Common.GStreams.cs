@@ -171,9 +171,16 @@ namespace SolriRio.Common {
         /// </summary>
         public virtual void Dispose() {
             if ((!this.Disposed_)) {
+                this.Destroy();
                 this.Close();
                 this.Disposed_ = true;
             }
+        }
+        
+        /// <summary>
+        /// Delphi's destructor: Dispose runs it once, before closing; descendants free their own parts there.
+        /// </summary>
+        public virtual void Destroy() {
         }
         
         /// <summary>

@@ -417,7 +417,7 @@ namespace SolriRio.AI.FuzzyLogic
 		/// Frees the stacks and the echo buffer exactly once. Disposed_ guards against a second
 		/// call.
 		/// </summary>
-		public override void Dispose()
+		public override void Destroy()
 		{
 			if (!Disposed_)
 			{
@@ -426,7 +426,7 @@ namespace SolriRio.AI.FuzzyLogic
 				FTempStack.Free();
 				FTempStack = null;
 				((TStream) FToString).Free();
-				base.Dispose();
+				base.Destroy();
 				Disposed_ = true;
 			}
 		}
