@@ -114,9 +114,28 @@ namespace Borland.Vcl
     public static class TPersistentHelper
     {
         public static void Create(object Self) { }
-        /// <summary>Copies Source into Self: Self's own Assign did not know Source, so Source's AssignTo tries.</summary>
+        [ThreadStatic] static List<KeyValuePair<object, object>> assigning;
+        /// <summary>
+        /// Assign, both ways Delphi calls it: Self's own (virtual) Assign when its class has one, and, when that
+        /// Assign is already running for this Source (its "inherited Assign"), Source's AssignTo, else an error.
+        /// </summary>
         public static void Assign(object Self, object Source)
         {
+            var pair = new KeyValuePair<object, object>(Self, Source);
+            var running = assigning ?? (assigning = new List<KeyValuePair<object, object>>());
+            if (!running.Exists(x => x.Key == Self && x.Value == Source))
+            {
+                var m = Self.GetType().GetMethod("Assign", BindingFlags.Instance | BindingFlags.Public, null, new[] { typeof(MarshalByRefObject) }, null)
+                        ?? Self.GetType().GetMethod("Assign", BindingFlags.Instance | BindingFlags.Public, null, new[] { typeof(object) }, null);
+                if (m != null)
+                {
+                    running.Add(pair);
+                    try { m.Invoke(Self, new[] { Source }); }
+                    catch (TargetInvocationException e) { throw Virtuals.Rethrow(e.InnerException); }
+                    finally { running.RemoveAt(running.FindLastIndex(x => x.Key == Self && x.Value == Source)); }
+                    return;
+                }
+            }
             if (Source is TPersistentObject p) p.AssignTo((MarshalByRefObject)Self);
             else if (Source != null && Virtuals.Call(Source, "AssignTo", new[] { Self }, out _)) { }
             else AssignError(Source, Self);
