@@ -2,10 +2,8 @@ namespace SolriRio.AI.Inference {
 using System;
 using System.Runtime.CompilerServices;
 using SolriRio.Common;
-using SolriRio.Common.Collections;
 using Borland.Vcl;
 using Borland.Delphi;
-using Borland.Vcl.Controls;
 
 	[TUnitName("SolriRio.AI.Inference.IEParser")]
 	public class EIEParseException : EIEException, IDisposable

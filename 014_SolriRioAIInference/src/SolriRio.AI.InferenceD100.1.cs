@@ -702,7 +702,25 @@ public class TIEClipsStream : TIETokenizerStream {
 
    public       TIEClipsStream ([In] string Filename, ushort Mode) 
 			: base((Filename), Mode)
-		{}
+		{
+      FStack = new TIStack();
+      FTempStack = new TIStack();
+      FLineNumber = 1;
+      FToString = new TRSStringStream("");
+   }
+
+   /// <summary>
+   /// The class reference the engine keeps as its TokenizerType; NewTokenizer creates the
+   /// tokenizer through it.
+   /// </summary>
+   [ComVisible(false), CLSCompliant(false)]
+   public class Meta : TGTextStream.bm
+   {
+      public static readonly Meta Instance = new Meta();
+      public Meta() { FInstanceTypeHandle = typeof(TIEClipsStream).TypeHandle; }
+      public override object __n44d8890f883820620ec58307(TStream Stream) { return new TIEClipsStream(Stream); }
+      public override object __n44d8890f883820620ec58307([In] string Filename, ushort Mode) { return new TIEClipsStream(Filename, Mode); }
+   }
 }
 
    [StructLayout(LayoutKind.Auto)]
@@ -716,6 +734,7 @@ internal struct TTokenRange
 }
 }
 
+#if DUPLICATE_COPY // copy of Borland.Vcl.Units.Windows; the one built is the stand-in's (stubs/)
 namespace Borland.Vcl.Units
 {
     using System.Runtime.CompilerServices;
@@ -734,3 +753,4 @@ namespace Borland.Vcl.Units
         }
     }
 }
+#endif

@@ -6,7 +6,9 @@ using Borland.Vcl;
 #region Conditional Defines
 using System.ComponentModel;
 #endregion
+using SolriRio.AI.FuzzyLogic;
 using SolriRio.AI.FuzzyLogic.Units;
+using SolriRio.AI.Inference.Units;
 
 namespace SolriRio.AI.Inference
 {
@@ -14,6 +16,102 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitName("SolriRio.AI.Inference.IEParser")]
 	public abstract partial class TIEParser : MarshalByRefObject, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
 	{
+		internal Component FOwner;
+		internal Borland.Vcl.TStream FStream;
+		internal bool FExplicitCreateTemplates;
+		internal bool FTypeCheck;
+		internal TErrorHandling FErrorHandling;
+		internal int FMaxErrors;
+		internal TParseEvent FOnParse;
+		internal TParseDefinedTypeEvent FOnParseDefinedType;
+		internal TParseFactEvent FOnParseFact;
+		internal TParseFactSetEvent FOnParseFactSet;
+		internal TParseFactTemplateEvent FOnParseFactTemplate;
+		internal TParseFunctionEvent FOnParseFunction;
+		internal TParseFunCallEvent FOnParseFunCall;
+		internal TParseFuzzySetEvent FOnParseFuzzySet;
+		internal TParseFuzzyVariableEvent FOnParseFuzzyVariable;
+		internal TParseSingletonsEvent FOnParseSingletons;
+		internal TParseVariableEvent FOnParseVariable;
+		internal TParsePatternEvent FOnParsePattern;
+		internal TParseRuleEvent FOnParseRule;
+
+		// What the engine reads through its parser (TInferenceEngine.InferenceEngine.cs): every
+		// construct of the rule language, read from Stream.
+		public abstract void Parse(bool Execute);
+		public abstract void LoadFacts();
+		public abstract IIEDefinedType ParseDefinedType();
+		public abstract IFact ParseFact();
+		public abstract string ParseFactSlot(IFact Fact);
+		public abstract TFactSet ParseFactSet();
+		public abstract IFactTemplate ParseFactTemplate();
+		public abstract IFactSlot ParseFactTemplateSlot();
+		public abstract IFunCall ParseFunCall();
+		public abstract IIEValue ParseNExecuteFunCall();
+		public abstract IUserFunction ParseFunction();
+		public abstract IFuzzySet ParseFuzzySet(IFuzzyVariable Variable);
+		public abstract IFuzzyVariable ParseFuzzyVariable();
+		public abstract bool ParseGlobalVariables();
+		public abstract IIEValue ParseVariable(ref string Name);
+		public abstract IValueVector ParseList();
+		public abstract TRule ParseRule();
+		public abstract void ParseRulePatterns(TRule Rule, Borland.Vcl.TStrings Variables);
+		public abstract void ParseRuleActions(TRule Rule, Borland.Vcl.TStrings Variables);
+		public abstract ISingletonsVector ParseSingletons();
+		public abstract IIEValue ParseValue();
+		public abstract IIEValue ParseValue(IFactSlot FactSlot);
+		public abstract IIEValue ParseValue(TIETypes SlotTypes, IIEDefinedType OptionalTypeInfo = null);
+		public abstract string PrettyPrint(TFactSet FactSet);
+		public abstract string PrettyPrint(IFact Fact);
+		public abstract string PrettyPrint(IFact Fact, string SlotName);
+		public abstract string PrettyPrint(IFact Fact, string SlotName, IIEValue Value);
+		public abstract string PrettyPrint(IFact Fact, string SlotName, string Value);
+		public abstract string PrettyPrint(IFactSlot FactSlot);
+		public abstract string PrettyPrint(IFactTemplate FactTemplate);
+		public abstract string PrettyPrint(IFunCall FunCall);
+		public abstract string PrettyPrint(IFuzzySet FuzzySet, bool AsDefinition = false);
+		public abstract string PrettyPrint(IFuzzyVariable FuzzyVariable);
+		public abstract string PrettyPrint(TIEPattern Pattern);
+		public abstract string PrettyPrint(TRule Rule);
+		public abstract string PrettyPrint(TRule Rule, TRuleConstruct Constructs);
+		public abstract string PrettyPrint(ISingletonsVector Singletons);
+		public abstract string PrettyPrint(IUserFunction UserFunction);
+		public abstract string PrettyPrint(IInterpretedFunction UserFunction);
+		public abstract string PrettyPrint(string Name, IIEValue Value);
+		public abstract string PrettyPrint(IIEDefinedType DefinedType);
+		public abstract string PrettyPrint(TValueHashTable GlobalVariables);
+
+		/// <summary>
+		/// The call syntax of a function, its name and argument string in brackets, as the rule
+		/// editor shows it under the function's comment: "(assert <fact>*)".
+		/// </summary>
+		public virtual string GetSyntaxStatement(IUserFunction UserFunction)
+		{
+			return Borland.Vcl.Units.SysUtils.Format(IEConsts.CLIPSSyntaxFormat, new object[] { UserFunction.FunctionName + UserFunction.ArgumentString });
+		}
+
+		public IIEValue GenerateVariable(Borland.Vcl.TStrings RuleVariables, IFactTemplate Template, string SlotName, bool Pattern)
+		{
+			return GenerateVariable(RuleVariables, Template, "", SlotName, Pattern);
+		}
+
+		/// <summary>
+		/// A variable named after the slot (the template for "" or the ordered slot), prefixed with
+		/// the pattern's bound name when there is one. A variable made for a new pattern gets a
+		/// number appended until its name is not yet in RuleVariables; one made for the actions
+		/// refers to the variable of that name.
+		/// </summary>
+		public virtual IIEValue GenerateVariable(Borland.Vcl.TStrings RuleVariables, IFactTemplate Template, string BoundName, string SlotName, bool Pattern)
+		{
+			string Name = string.IsNullOrEmpty(SlotName) || SlotName == IEConsts.SDefaultSlotName ? Template.TemplateName : SlotName;
+			if (!string.IsNullOrEmpty(BoundName))
+				Name = BoundName + "-" + Name;
+			string Result = Name;
+			for (int I = 1; Pattern && RuleVariables.IndexOf(Result) > -1; I++)
+				Result = Name + Borland.Vcl.Units.SysUtils.IntToStr(I);
+			return new TIEValue(Result, TIEType.dtVariable);
+		}
+
 		/// <summary>
 		/// Every accessor and event add/remove is Synchronized, so it locks on this instance. Other
 		/// code that locks the parser object will contend with these calls.
@@ -396,6 +494,7 @@ namespace SolriRio.AI.Inference
 			/// Creates the shared metaclass instance, then forces TIEParser's class constructor to
 			/// run.
 			/// </summary>
+			public static TIEParser.bw pf;
 			static bw() { pf = new TIEParser.bw(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor((typeof(TIEParser)).TypeHandle); }
 			/// <summary>
 			/// Creates the instance through reflection with the (Owner, Stream) constructor.

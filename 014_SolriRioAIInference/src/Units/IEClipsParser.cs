@@ -231,52 +231,52 @@ namespace SolriRio.AI.Inference.Units
 			// Only definition mode reaches this point, because name-only mode has already
 			// returned.
 			switch (FuzzySet.SetType) {
-				case TFuzzySetType.fsFreeForm:
+				case TFuzzySetType.fstUserDefined:
 					if (!string.IsNullOrEmpty(FuzzySet.Expression))
 						res = res + FuzzySet.Expression;
 					else {
 						res += "(";
 						for (i = 0, nPoints = FuzzySet.Count - 1; i <= nPoints; i++) {
-							res += "(" + Format( "%.4f %.4f", new System.Object[]{ FuzzySet.get_XValues(i), FuzzySet.get_YValues(i) } ) + ") ";
+							res += "(" + Format( "%.4f %.4f", new System.Object[]{ FuzzySet.GetXValues(i), FuzzySet.get_YValues(i) } ) + ") ";
 						}
 						res += ")";
 					}
 					break;
-				case TFuzzySetType.fsTriangle:
+				case TFuzzySetType.fstTriangle:
 					// A triangle needs at least three X values.
-					res += "(tri " + Format( "%.4f %.4f %.4f", new System.Object[]{ FuzzySet.get_XValues(0), FuzzySet.get_XValues(1), FuzzySet.get_XValues(2) } )  + ")" ;
+					res += "(tri " + Format( "%.4f %.4f %.4f", new System.Object[]{ FuzzySet.GetXValues(0), FuzzySet.GetXValues(1), FuzzySet.GetXValues(2) } )  + ")" ;
 					break;
-				case TFuzzySetType.fsZ:
+				case TFuzzySetType.fstDeclineCurve:
 					// Only the first and last X values are written for z and s sets.
-					res += "(z " + Format( "%.4f %.4f", new System.Object[]{ FuzzySet.get_XValues(0), FuzzySet.get_XValues(FuzzySet.Count - 1) } ) + ")" ;
+					res += "(z " + Format( "%.4f %.4f", new System.Object[]{ FuzzySet.GetXValues(0), FuzzySet.GetXValues(FuzzySet.Count - 1) } ) + ")" ;
 					break;
-				case TFuzzySetType.fsPi:
+				case TFuzzySetType.fstPICurve:
 					RealVal = FuzzySet.MeanOfMaxima();
 					// A symmetric pi set is written in short form as centre and width. For
 					// example, X0=2, mean of maxima=5 and last X=8 give "(pi 5.0000 3.0000)".
 					// Otherwise all three points are written.
-					if (IEHelperFunctions.FloatEquals(RealVal - FuzzySet.get_XValues(0), FuzzySet.get_XValues(FuzzySet.Count - 1) - RealVal, 1.0E-4))
-						res += "(pi " + Format( "%.4f %.4f", new System.Object[]{ RealVal, (RealVal - FuzzySet.get_XValues(0)) } ) + ")";
+					if (IEHelperFunctions.FloatEquals(RealVal - FuzzySet.GetXValues(0), FuzzySet.GetXValues(FuzzySet.Count - 1) - RealVal, 1.0E-4))
+						res += "(pi " + Format( "%.4f %.4f", new System.Object[]{ RealVal, (RealVal - FuzzySet.GetXValues(0)) } ) + ")";
 					else
-						res += "(pi " + Format( "%.4f %.4f %.4f", new System.Object[]{ FuzzySet.get_XValues(0), RealVal, FuzzySet.get_XValues(FuzzySet.Count - 1) } ) + ")";
+						res += "(pi " + Format( "%.4f %.4f %.4f", new System.Object[]{ FuzzySet.GetXValues(0), RealVal, FuzzySet.GetXValues(FuzzySet.Count - 1) } ) + ")";
 					break;
-				case TFuzzySetType.fsBeta:
+				case TFuzzySetType.fstBetaCurve:
 					RealVal = FuzzySet.MeanOfMaxima();
-					res += "(beta " + Format( "%.4f %.4f", new System.Object[]{ RealVal, (RealVal - FuzzySet.get_XValues(0)) } ) ;
-					if (!IEHelperFunctions.zk( FuzzySet.InflectionPoint , FuzzySet.get_XValues(0) + ((RealVal - FuzzySet.get_XValues(0)) / 2), 1.0E-4)) {
+					res += "(beta " + Format( "%.4f %.4f", new System.Object[]{ RealVal, (RealVal - FuzzySet.GetXValues(0)) } ) ;
+					if (!IEHelperFunctions.FloatEquals( FuzzySet.InflectionPoint , FuzzySet.GetXValues(0) + ((RealVal - FuzzySet.GetXValues(0)) / 2), 1.0E-4)) {
 						res += " " + Format( "%.4f", new System.Object[]{ FuzzySet.InflectionPoint } ) ;
 						// The exponent is recovered from the second point as ((1/y)-1) /
 						// ((x-mean)/inflection)^2. For example, y=0.5, x-mean=2 and inflection=2
 						// give (2-1)/1 = 1, which is within 1e-4 of 1.0, so it is left out.
-						RealVal = ( (1 / FuzzySet.get_YValues(1)) - 1) / ( ((FuzzySet.get_XValues(1) - RealVal) / FuzzySet.InflectionPoint) * ((FuzzySet.get_XValues(1) - RealVal) / FuzzySet.InflectionPoint) );
+						RealVal = ( (1 / FuzzySet.get_YValues(1)) - 1) / ( ((FuzzySet.GetXValues(1) - RealVal) / FuzzySet.InflectionPoint) * ((FuzzySet.GetXValues(1) - RealVal) / FuzzySet.InflectionPoint) );
 						if (!IEHelperFunctions.FloatEquals(RealVal, 1.0, 1.0E-4)) {
 							res += " " + Format( "%.4f", new System.Object[]{ RealVal } ) ;
 						}
 					}
 					res += ")";
 					break;
-				case TFuzzySetType.fsS:
-					res += "(s " + Format( "%.4f %.4f", new System.Object[]{ FuzzySet.get_XValues(0), FuzzySet.get_XValues(FuzzySet.Count - 1) } ) + ")" ;
+				case TFuzzySetType.fstGrowthCurve:
+					res += "(s " + Format( "%.4f %.4f", new System.Object[]{ FuzzySet.GetXValues(0), FuzzySet.GetXValues(FuzzySet.Count - 1) } ) + ")" ;
 					break;
 			}
 			if (AsDefinition) {
@@ -302,7 +302,7 @@ namespace SolriRio.AI.Inference.Units
 					// The index is zero-padded to nine digits so that the sorted list orders the
 					// sets by index and not by text. For example, 12 becomes "000000012" and sorts
 					// before "000000100".
-					if (FuzzyVariable.get_FuzzySet(i).Defined) TMP.Add(Format("%9.9d %s", new System.Object[]{ FuzzyVariable.get_FuzzySet(i).Index, PrettyPrint(FuzzyVariable.get_FuzzySet(i), true) } ));
+					if (FuzzyVariable.GetFuzzySet(i).Defined) TMP.Add(Format("%9.9d %s", new System.Object[]{ FuzzyVariable.GetFuzzySet(i).Index, PrettyPrint(FuzzyVariable.GetFuzzySet(i), true) } ));
 				}
 				for (i = 0; i <= TMP.Count - 1; i++) {
 					// Pos is 1-based, so using its result as a 0-based Substring start drops the
