@@ -85,8 +85,8 @@ public class TMessageDlgFunction : TIEUserFunction
     public override void InitMetaData()
     {
         base.InitMetaData();
-        FunctionName = MiscPackage.MessageDlgFunctionName;
-        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { MiscPackage.MessageDlgComment, FunctionName });
+        FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.MessageDlgFunctionName);
+        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.MessageDlgComment), FunctionName });
         ArgumentString = " <string-expression> " + "mtWarning|mtError|mtInformation|mtConfirmation|mtCustom" + " <string-set-expression> [<integer-expression>]";
         SetMaxArgumentCount(4);
         SetMinArgumentCount(2);
@@ -118,8 +118,8 @@ public class TShowMessageFunction : TIEUserFunction
     public override void InitMetaData()
     {
         base.InitMetaData();
-        FunctionName = MiscPackage.ShowMessageFunctionName;
-        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { MiscPackage.ShowMessageComment, FunctionName });
+        FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ShowMessageFunctionName);
+        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ShowMessageComment), FunctionName });
         ArgumentString = " <string-expression> ";
         SetMaxArgumentCount(1);
         SetMinArgumentCount(1);
@@ -164,8 +164,8 @@ public class TListRulesFunction : TIEUserFunction
     public override void InitMetaData()
     {
         base.InitMetaData();
-        FunctionName = MiscPackage.ListRulesFunctionName;
-        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { MiscPackage.ListRulesComment, FunctionName });
+        FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ListRulesFunctionName);
+        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ListRulesComment), FunctionName });
         // A maximum of zero means the command takes no arguments.
         SetMaxArgumentCount(0);
     }
@@ -204,8 +204,8 @@ public class TListDefTypesFunction : TIEUserFunction
     public override void InitMetaData()
     {
         base.InitMetaData();
-        FunctionName = MiscPackage.ListDefTypesFunctionName;
-        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { MiscPackage.ListDefTypesComment, FunctionName });
+        FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ListDefTypesFunctionName);
+        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ListDefTypesComment), FunctionName });
         SetMaxArgumentCount(0);
     }
 
@@ -255,8 +255,8 @@ public class TListFactSetsFunction : TIEUserFunction
     public override void InitMetaData()
     {
         base.InitMetaData();
-        FunctionName = MiscPackage.ListFactSetsFunctionName;
-        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { MiscPackage.ListFactSetsComment, FunctionName });
+        FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ListFactSetsFunctionName);
+        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ListFactSetsComment), FunctionName });
         SetMaxArgumentCount(0);
     }
 
@@ -294,8 +294,8 @@ public class TListFunctionsFunction : TIEUserFunction
     public override void InitMetaData()
     {
         base.InitMetaData();
-        FunctionName = MiscPackage.ListFunctionsFunctionName;
-        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { MiscPackage.ListFunctionsComment, FunctionName });
+        FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ListFunctionsFunctionName);
+        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ListFunctionsComment), FunctionName });
         SetMaxArgumentCount(1);
     }
 
@@ -333,8 +333,8 @@ public class TListTemplatesFunction : TIEUserFunction
     public override void InitMetaData()
     {
         base.InitMetaData();
-        FunctionName = MiscPackage.ListTemplatesFunctionName;
-        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { MiscPackage.ListTemplatesComment, FunctionName });
+        FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ListTemplatesFunctionName);
+        Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ListTemplatesComment), FunctionName });
         SetMaxArgumentCount(0);
     }
 

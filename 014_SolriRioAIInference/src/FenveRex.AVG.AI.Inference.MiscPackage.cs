@@ -29,8 +29,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = MiscPackage.UnDefRuleFunctionName;
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{MiscPackage.UnDefRuleComment, FunctionName});
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.UnDefRuleFunctionName);
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.UnDefRuleComment), FunctionName});
             ArgumentString = " <rule-name>";
             // Min and max are both 1, so the rule name is always present when Call runs.
             SetMaxArgumentCount(1);
@@ -63,8 +63,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = MiscPackage.UnDefTemplateFunctionName;
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { MiscPackage.UnDefTemplateComment, FunctionName });
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.UnDefTemplateFunctionName);
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.UnDefTemplateComment), FunctionName });
             ArgumentString = " <fact-template-name>";
             SetMaxArgumentCount(1);
             SetMinArgumentCount(1);
@@ -101,8 +101,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = MiscPackage.UnDefFactsFunctionName;
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { MiscPackage.UnDefFactsComment, FunctionName });
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.UnDefFactsFunctionName);
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.UnDefFactsComment), FunctionName });
             ArgumentString = " <fact-set-name>";
             SetMaxArgumentCount(1);
             SetMinArgumentCount(1);
@@ -139,8 +139,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = MiscPackage.UnDefFunctionFunctionName;
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { MiscPackage.UnDefFunctionComment, FunctionName });
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.UnDefFunctionFunctionName);
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.UnDefFunctionComment), FunctionName });
             ArgumentString = " <function-name>";
             SetMaxArgumentCount(1);
             SetMinArgumentCount(1);
@@ -194,8 +194,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = MiscPackage.GuardFunctionName;
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { MiscPackage.GuardFunctionComment, FunctionName });
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.GuardFunctionName);
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.GuardFunctionComment), FunctionName });
             ArgumentString = "<function-call-argument>+";
             // int.MaxValue acts as no upper limit, so any number of calls may follow the first
             // one.
@@ -231,8 +231,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = MiscPackage.IEParseFunctionName;
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { MiscPackage.IEParseFunctionComment, FunctionName });
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.IEParseFunctionName);
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.IEParseFunctionComment), FunctionName });
             ArgumentString = "<string-expression>";
             SetMaxArgumentCount(1);
             SetMinArgumentCount(1);
@@ -265,8 +265,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = MiscPackage.UnDefTypeFunctionName;
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { MiscPackage.UnDefTypeFunctionComment, FunctionName });
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.UnDefTypeFunctionName);
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.UnDefTypeFunctionComment), FunctionName });
             ArgumentString = "<defined-type-name-expression>";
             SetMaxArgumentCount(1);
             SetMinArgumentCount(1);
@@ -283,6 +283,7 @@ namespace SolriRio.AI.Inference
     [TUnitName("SolriRio.AI.Inference.MiscPackage")]
     public class TListVariablesFunction : TIEUserFunction
     {
+        internal TListVariablesFunctionType FListVariablesFunctionType;
         internal void SetListVariablesFunctionType([In] TListVariablesFunctionType Value)
         {
             FListVariablesFunctionType = Value;
@@ -291,11 +292,11 @@ namespace SolriRio.AI.Inference
             switch (ListVariablesFunctionType)
             {
                 case TListVariablesFunctionType.lvDefGlobals:
-                    Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { MiscPackage.DefGlobalsComment, FunctionName });
+                    Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DefGlobalsComment), FunctionName });
                     ArgumentString = "";
                     break;
                 case TListVariablesFunctionType.lvBindings:
-                    Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { MiscPackage.BindingsComment, FunctionName });
+                    Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.BindingsComment), FunctionName });
                     ArgumentString = "";
                     break;
             }
@@ -340,8 +341,8 @@ namespace SolriRio.AI.Inference
                 {
                     base.SetFunctionName( Value );
                     // A name that matches neither constant leaves the listing type as it was.
-                    if (String.CompareOrdinal(FunctionName, MiscPackage.DefGlobalsFunctionName) == 0) { ListVariablesFunctionType = TListVariablesFunctionType.lvDefGlobals; }
-                    else if (String.CompareOrdinal(FunctionName, MiscPackage.BindingsFunctionName) == 0) { ListVariablesFunctionType = TListVariablesFunctionType.lvBindings; }
+                    if (String.CompareOrdinal(FunctionName, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DefGlobalsFunctionName)) == 0) { ListVariablesFunctionType = TListVariablesFunctionType.lvDefGlobals; }
+                    else if (String.CompareOrdinal(FunctionName, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.BindingsFunctionName)) == 0) { ListVariablesFunctionType = TListVariablesFunctionType.lvBindings; }
                     }
         }
         /// <summary>
@@ -351,7 +352,7 @@ namespace SolriRio.AI.Inference
         public TListVariablesFunction()
         {
             FListVariablesFunctionType = TListVariablesFunctionType.lvBindings;
-                FunctionName = MiscPackage.DefGlobalsFunctionName;
+                FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DefGlobalsFunctionName);
         }
         public TListVariablesFunction([TIEName] String AName)
             : base(AName)

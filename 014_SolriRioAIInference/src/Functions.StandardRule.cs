@@ -76,6 +76,7 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false)]
 		public partial class ec : TIEUserFunction.n
 		{
+			public static TRetractFunction.ec rj;
 			public ec()
 			{
 				this.FInstanceTypeHandle = typeof(TRetractFunction).TypeHandle;

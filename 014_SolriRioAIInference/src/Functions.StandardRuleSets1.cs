@@ -57,6 +57,7 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false)]
 		public partial class ed : TIEUserFunction.n
 		{
+			public static TRetractStringFunction.ed rk;
 			public ed()
 			{
 				this.FInstanceTypeHandle = typeof(TRetractStringFunction).TypeHandle;

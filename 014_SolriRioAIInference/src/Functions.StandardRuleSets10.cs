@@ -55,6 +55,7 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false)]
 		public partial class ee : TIEUserFunction.n
 		{
+			public static TReturnFunction.ee rl;
 			public ee()
 			{
 				this.FInstanceTypeHandle = typeof(TReturnFunction).TypeHandle;

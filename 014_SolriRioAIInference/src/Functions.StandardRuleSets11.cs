@@ -62,6 +62,7 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false)]
 		public partial class ef : TIEUserFunction.n
 		{
+			public static TRunFunction.ef rm;
 			public ef()
 			{
 				this.FInstanceTypeHandle = typeof(TRunFunction).TypeHandle;

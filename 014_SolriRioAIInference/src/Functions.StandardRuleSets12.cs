@@ -53,6 +53,7 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false)]
 		public partial class eg : TIEUserFunction.n
 		{
+			public static TSaveFunction.eg rn;
 			public eg()
 			{
 				this.FInstanceTypeHandle = typeof(TSaveFunction).TypeHandle;

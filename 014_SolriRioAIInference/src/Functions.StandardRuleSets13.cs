@@ -77,6 +77,7 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false)]
 		public partial class eh : TIEUserFunction.n
 		{
+			public static TSaveFactsFunction.eh ro;
 			public eh()
 			{
 				this.FInstanceTypeHandle = typeof(TSaveFactsFunction).TypeHandle;

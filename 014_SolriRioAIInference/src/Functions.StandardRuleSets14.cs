@@ -61,6 +61,7 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false)]
 		public partial class ei : TIEUserFunction.n
 		{
+			public static TSetFactDuplicationFunction.ei rp;
 			public ei()
 			{
 				this.FInstanceTypeHandle = typeof(TSetFactDuplicationFunction).TypeHandle;

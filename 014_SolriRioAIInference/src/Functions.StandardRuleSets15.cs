@@ -56,6 +56,7 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false)]
 		public partial class ej : TIEUserFunction.n
 		{
+			public static TStoreFunction.ej rq;
 			public ej()
 			{
 				this.FInstanceTypeHandle = typeof(TStoreFunction).TypeHandle;

@@ -175,6 +175,7 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false)]
 		public partial class ek : TIEUserFunction.n
 		{
+			public static TTryFunction.ek rr;
 			public ek()
 			{
 				this.FInstanceTypeHandle = typeof(TTryFunction).TypeHandle;

@@ -55,6 +55,7 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false)]
 		public partial class el : TIEUserFunction.n
 		{
+			public static TThrowFunction.el rs;
 			public el()
 			{
 				this.FInstanceTypeHandle = typeof(TThrowFunction).TypeHandle;

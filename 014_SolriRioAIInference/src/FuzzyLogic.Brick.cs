@@ -166,7 +166,7 @@ namespace SolriRio.AI.Inference
         /// </summary>
         private static Exception NoFunctionError(string Msg, string FunctionName)
         {
-            return ERSException.CreateFmt((ERSException.TErrorCode)EIEException.TIEErrorCode.ieNoFunction, Msg, new object[] { FunctionName });
+            return ERSException.CreateFmt((ERSException.MetaClass)EIEException.g.mo, Msg, new object[] { FunctionName });
         }
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace SolriRio.AI.Inference
                 }
                 if (get_OnPrintOut() != null)
                     return;
-                throw NoFunctionError(Units.IEConsts.SNoSuchFunction, Units.StandardPackage.PrintOutFunctionName);
+                throw NoFunctionError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SNoSuchFunction), Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.PrintOutFunctionName));
             }
             if (OutputStream != null)
                 SolriRio.Common.Units.HelperFunctions.WriteStringToStream(OutputStream, Text);
@@ -231,7 +231,7 @@ namespace SolriRio.AI.Inference
             else if (get_OnReadToken() != null)
                 get_OnReadToken()(this, InID, ref Token);
             else
-                throw NoFunctionError(Units.IEConsts.SNoReadFunctionWarning, Units.StandardPackage.ReadlineFunctionName);
+                throw NoFunctionError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SNoReadFunctionWarning), Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ReadlineFunctionName));
             return Token;
         }
 
@@ -258,7 +258,7 @@ namespace SolriRio.AI.Inference
             else if (get_OnReadLine() != null)
                 get_OnReadLine()(this, InID, ref Line);
             else
-                throw NoFunctionError(Units.IEConsts.SNoReadFunctionWarning, Units.StandardPackage.ReadFunctionName);
+                throw NoFunctionError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SNoReadFunctionWarning), Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ReadFunctionName));
             return Line;
         }
         #endregion
@@ -495,14 +495,14 @@ namespace SolriRio.AI.Inference
         }
 
         [System.ComponentModel.Browsable(false)]
-        public TIEParser.TParserClass ParserType
+        public TIEParser.bw ParserType
         {
             get => FParserType;
             set => SetParserType(value);
         }
 
         [System.ComponentModel.Browsable(false)]
-        public TGTextStream.TTextStreamClass TokenizerType
+        public TGTextStream.bm TokenizerType
         {
             get => FTokenizerType;
             set => SetTokenizerType(value);

@@ -14,6 +14,7 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitName("SolriRio.AI.Inference.FuzzyLogicPackage")]
 	public partial class TCreateFuzzyShapeFunction : TIEUserFunction
 	{
+		internal TCreateFuzzyShapeFunctionType FCreateFuzzyShapeFunctionType;
 		internal void SetCreateFuzzyShapeFunctionType([In] TCreateFuzzyShapeFunctionType Value)
 		{
 			// The field must be stored before the switch, which reads the property. Comment embeds
@@ -23,31 +24,31 @@ namespace SolriRio.AI.Inference
 			switch (CreateFuzzyShapeFunctionType)
 			{
 				case TCreateFuzzyShapeFunctionType.fsGrowthShape:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.GrowthShapeComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GrowthShapeComment), FunctionName});
 					ArgumentString = " <numeric-expression> <numeric-expression> ";
 					SetMaxArgumentCount(2);
 					SetMinArgumentCount(2);
 					break;
 				case TCreateFuzzyShapeFunctionType.fsDeclineShape:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.DeclineShapeComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.DeclineShapeComment), FunctionName});
 					ArgumentString = " <numeric-expression> <numeric-expression> ";
 					SetMaxArgumentCount(2);
 					SetMinArgumentCount(2);
 					break;
 				case TCreateFuzzyShapeFunctionType.fsPIShape:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.PIShapeComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.PIShapeComment), FunctionName});
 					ArgumentString = " [ <center-numeric-expression> <range-numeric-expression> ] |  [ <left-numeric-expression> <center-numeric-expression> <right-numeric-expression> ]";
 					SetMaxArgumentCount(3);
 					SetMinArgumentCount(2);
 					break;
 				case TCreateFuzzyShapeFunctionType.fsTriangleShape:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.TriangleShapeComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.TriangleShapeComment), FunctionName});
 					ArgumentString = " <left-numeric-expression> <center-numeric-expression> <right-numeric-expression> ";
 					SetMaxArgumentCount(3);
 					SetMinArgumentCount(3);
 					break;
 				case TCreateFuzzyShapeFunctionType.fsBetaShape:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.BetaShapeComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.BetaShapeComment), FunctionName});
 					ArgumentString = " <center-numeric-expression> <range-numeric-expression> [ <inflection-numeric-expression> [ <weight-numeric-expression> ]]";
 					SetMaxArgumentCount(4);
 					SetMinArgumentCount(2);
@@ -120,15 +121,15 @@ namespace SolriRio.AI.Inference
 				base.SetFunctionName(Value);
 				// A name matching none of the shape names leaves the current type, comment and
 				// argument counts unchanged.
-				if (FunctionName == Units.FuzzyLogicPackage.GrowthShapeFunctionName)
+				if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GrowthShapeFunctionName))
 					CreateFuzzyShapeFunctionType = TCreateFuzzyShapeFunctionType.fsGrowthShape;
-				else if (FunctionName == Units.FuzzyLogicPackage.DeclineShapeFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.DeclineShapeFunctionName))
 					CreateFuzzyShapeFunctionType = TCreateFuzzyShapeFunctionType.fsDeclineShape;
-				else if (FunctionName == Units.FuzzyLogicPackage.PIShapeFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.PIShapeFunctionName))
 					CreateFuzzyShapeFunctionType = TCreateFuzzyShapeFunctionType.fsPIShape;
-				else if (FunctionName == Units.FuzzyLogicPackage.TriangleShapeFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.TriangleShapeFunctionName))
 					CreateFuzzyShapeFunctionType = TCreateFuzzyShapeFunctionType.fsTriangleShape;
-				else if (FunctionName == Units.FuzzyLogicPackage.BetaShapeFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.BetaShapeFunctionName))
 					CreateFuzzyShapeFunctionType = TCreateFuzzyShapeFunctionType.fsBetaShape;
 			}
 		}
@@ -140,7 +141,7 @@ namespace SolriRio.AI.Inference
 			// the type via the property and so fills Comment, ArgumentString and the argument
 			// counts for the growth shape.
 			FCreateFuzzyShapeFunctionType = TCreateFuzzyShapeFunctionType.fsDeclineShape;
-			FunctionName = Units.FuzzyLogicPackage.GrowthShapeFunctionName;
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GrowthShapeFunctionName);
 		}
 		
 		[System.ComponentModel.DefaultValue((short) 0)]
@@ -175,6 +176,7 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitName("SolriRio.AI.Inference.FuzzyLogicPackage")]
 	public partial class TDefuzzifyFunction : TIEUserFunction
 	{
+		internal TDefuzzifyFunctionType FDefuzzifyFunctionType;
 		internal void SetDefuzzifyFunctionType([In] TDefuzzifyFunctionType Value)
 		{
 			// Unlike the other setters, this one leaves the argument counts alone; InitMetaData
@@ -183,19 +185,19 @@ namespace SolriRio.AI.Inference
 			switch (DefuzzifyFunctionType)
 			{
 				case TDefuzzifyFunctionType.dftMoment:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.MomentComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.MomentComment), FunctionName});
 					ArgumentString = " <fact-id-expression> | <fact-expression> | <fuzzy-value-expression> ";
 					break;
 				case TDefuzzifyFunctionType.dftMaximum:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.MaximumComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.MaximumComment), FunctionName});
 					ArgumentString = " <fact-id-expression> | <fact-expression> | <fuzzy-value-expression> ";
 					break;
 				case TDefuzzifyFunctionType.dftUndecidable:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.UndecidableComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.UndecidableComment), FunctionName});
 					ArgumentString = " <fact-id-expression> | <fact-expression> | <fuzzy-value-expression> ";
 					break;
 				case TDefuzzifyFunctionType.dftCompatibilityIndex:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.CompatibilityIndexComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.CompatibilityIndexComment), FunctionName});
 					ArgumentString = " <fact-id-expression> | <fact-expression> | <fuzzy-value-expression> ";
 					break;
 			}
@@ -234,13 +236,13 @@ namespace SolriRio.AI.Inference
 			{
 				base.SetFunctionName(Value);
 				// A name matching none of the defuzzify names leaves the current type unchanged.
-				if (FunctionName == Units.FuzzyLogicPackage.MomentFunctionName)
+				if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.MomentFunctionName))
 					DefuzzifyFunctionType = TDefuzzifyFunctionType.dftMoment;
-				else if (FunctionName == Units.FuzzyLogicPackage.MaximumFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.MaximumFunctionName))
 					DefuzzifyFunctionType = TDefuzzifyFunctionType.dftMaximum;
-				else if (FunctionName == Units.FuzzyLogicPackage.UndecidableFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.UndecidableFunctionName))
 					DefuzzifyFunctionType = TDefuzzifyFunctionType.dftUndecidable;
-				else if (FunctionName == Units.FuzzyLogicPackage.CompatibilityIndexFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.CompatibilityIndexFunctionName))
 					DefuzzifyFunctionType = TDefuzzifyFunctionType.dftCompatibilityIndex;
 			}
 		}
@@ -250,7 +252,7 @@ namespace SolriRio.AI.Inference
 			// Written directly to skip setup before a name exists. Assigning FunctionName then
 			// sets the moment type through the property.
 			FDefuzzifyFunctionType = TDefuzzifyFunctionType.dftMaximum;
-			FunctionName = Units.FuzzyLogicPackage.MomentFunctionName;
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.MomentFunctionName);
 		}
 		
 		public override void InitMetaData()
@@ -291,6 +293,7 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitName("SolriRio.AI.Inference.FuzzyLogicPackage")]
 	public partial class TGetFuzzyFunction : TIEUserFunction
 	{
+		internal TGetFuzzyFunctionType FGetFuzzyFunctionType;
 		internal void SetGetFuzzyFunctionType([In] TGetFuzzyFunctionType Value)
 		{
 			// Stored before the switch, which reads the property. Each type sets both counts, so
@@ -299,37 +302,37 @@ namespace SolriRio.AI.Inference
 			switch (GetFuzzyFunctionType)
 			{
 				case TGetFuzzyFunctionType.gffGetFs:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.GetFsComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GetFsComment), FunctionName});
 					ArgumentString = " <fact-expression> | <fact-id-expression> | <fuzzy-value-expression>";
 					SetMaxArgumentCount(1);
 					SetMinArgumentCount(1);
 					break;
 				case TGetFuzzyFunctionType.gffGetFsLength:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.GetFsLengthComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GetFsLengthComment), FunctionName});
 					ArgumentString = " <fact-expression> | <fact-id-expression> | <fuzzy-value-expression>";
 					SetMaxArgumentCount(1);
 					SetMinArgumentCount(1);
 					break;
 				case TGetFuzzyFunctionType.gffGetFsX:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.GetFsXComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GetFsXComment), FunctionName});
 					ArgumentString = " <fact-expression> | <fact-id-expression> | <fuzzy-value-expression> <integer-expression> ";
 					SetMaxArgumentCount(2);
 					SetMinArgumentCount(2);
 					break;
 				case TGetFuzzyFunctionType.gffGetFsY:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.GetFsYComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GetFsYComment), FunctionName});
 					ArgumentString = " <fact-expression> | <fact-id-expression> | <fuzzy-value-expression> <integer-expression> ";
 					SetMaxArgumentCount(2);
 					SetMinArgumentCount(2);
 					break;
 				case TGetFuzzyFunctionType.gffGetFsVariable:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.GetFsVariableComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GetFsVariableComment), FunctionName});
 					ArgumentString = " <fact-expression> | <fact-id-expression> | <fuzzy-value-expression>";
 					SetMaxArgumentCount(1);
 					SetMinArgumentCount(1);
 					break;
 				case TGetFuzzyFunctionType.gffGetFsValue:
-					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Units.FuzzyLogicPackage.GetFsValueComment, FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GetFsValueComment), FunctionName});
 					ArgumentString = " <fact-expression> | <fact-id-expression> | <fuzzy-value-expression> <numeric-expression> ";
 					SetMaxArgumentCount(2);
 					SetMinArgumentCount(2);
@@ -350,24 +353,24 @@ namespace SolriRio.AI.Inference
 					// fs.Count pairs, with none for an empty set.
 					TSingletonsVector res = new TSingletonsVector((TInferenceEngine)(object) Context.Engine);
 					for (int i = 0; i < fs.Count; i++)
-						res.Add(new TIEValue(fs.get_XValues(i)), new TIEValue(fs.get_YValues(i)));
+						res.Add(new TIEValue(fs[i]), new TIEValue(fs.get_YValues(i)));
 					Result = new TIEValue((ISingletonsVector) res);
 					break;
 				case TGetFuzzyFunctionType.gffGetFsLength:
 					// Typed as Integer explicitly so the count is not treated as a float.
-					Result = new TIEValue(fs.Count, TIEType.Integer);
+					Result = new TIEValue(fs.Count, TIEType.dtInteger);
 					break;
 				case TGetFuzzyFunctionType.gffGetFsX:
 					// The index is passed unchecked; its valid range, 0 to the length minus 1, is
 					// what the length function returns.
-					Result = new TIEValue(fs.get_XValues(FunCall[1].Resolve(Context).AsInteger));
+					Result = new TIEValue(fs[FunCall[1].Resolve(Context).AsInteger]);
 					break;
 				case TGetFuzzyFunctionType.gffGetFsY:
 					Result = new TIEValue(fs.get_YValues(FunCall[1].Resolve(Context).AsInteger));
 					break;
 				case TGetFuzzyFunctionType.gffGetFsVariable:
 					// Returns only the name of the set's variable, as text.
-					Result = new TIEValue(fs.Variable.Name, TIEType.Text);
+					Result = new TIEValue(fs.Variable.Name, TIEType.dtString);
 					break;
 				case TGetFuzzyFunctionType.gffGetFsValue:
 					// The second argument is a numeric x value, not an index, unlike the x and y
@@ -383,17 +386,17 @@ namespace SolriRio.AI.Inference
 			{
 				base.SetFunctionName(Value);
 				// A name matching none of the getter names leaves the current type unchanged.
-				if (FunctionName == Units.FuzzyLogicPackage.GetFsFunctionName)
+				if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GetFsFunctionName))
 					GetFuzzyFunctionType = TGetFuzzyFunctionType.gffGetFs;
-				else if (FunctionName == Units.FuzzyLogicPackage.GetFsLengthFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GetFsLengthFunctionName))
 					GetFuzzyFunctionType = TGetFuzzyFunctionType.gffGetFsLength;
-				else if (FunctionName == Units.FuzzyLogicPackage.GetFsXFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GetFsXFunctionName))
 					GetFuzzyFunctionType = TGetFuzzyFunctionType.gffGetFsX;
-				else if (FunctionName == Units.FuzzyLogicPackage.GetFsYFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GetFsYFunctionName))
 					GetFuzzyFunctionType = TGetFuzzyFunctionType.gffGetFsY;
-				else if (FunctionName == Units.FuzzyLogicPackage.GetFsVariableFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GetFsVariableFunctionName))
 					GetFuzzyFunctionType = TGetFuzzyFunctionType.gffGetFsVariable;
-				else if (FunctionName == Units.FuzzyLogicPackage.GetFsValueFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GetFsValueFunctionName))
 					GetFuzzyFunctionType = TGetFuzzyFunctionType.gffGetFsValue;
 			}
 		}
@@ -403,7 +406,7 @@ namespace SolriRio.AI.Inference
 			// Written directly; assigning FunctionName then selects the point-list type through
 			// the property and sets its argument counts.
 			FGetFuzzyFunctionType = TGetFuzzyFunctionType.gffGetFsLength;
-			FunctionName = Units.FuzzyLogicPackage.GetFsFunctionName;
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), Units.FuzzyLogicPackage.GetFsFunctionName);
 		}
 		
 		[System.ComponentModel.Browsable(true)]

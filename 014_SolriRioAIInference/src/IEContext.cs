@@ -55,7 +55,7 @@ namespace SolriRio.AI.Inference
                 string format = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownVariable");
                 object[] args = new object[1];
                 args[0] = Index;
-                throw ERSException.CreateFmt((ERSException.__n80f18f23f0ca6aa98d0173de)exceptionClass, format, args);
+                throw ERSException.CreateFmt((ERSException.MetaClass)exceptionClass, format, args);
             }
             return binding.Value;
         }
@@ -176,14 +176,15 @@ namespace SolriRio.AI.Inference
         [Browsable(true)]
         public IReteToken Token
         {
-            get { return FToken; }
+            // A nested scope (a deffunction's locals) sees the match of the scope it was pushed from.
+            get { return FToken == null && FParent != null ? FParent.Token : FToken; }
             set { FToken = value; }
         }
 
         [Browsable(true)]
         public IFact Fact
         {
-            get { return FFact; }
+            get { return FFact == null && FParent != null ? FParent.Fact : FFact; }
             set { FFact = value; }
         }
 
@@ -416,9 +417,10 @@ namespace SolriRio.AI.Inference
         [CLSCompliant(false)]
         public class TIEContextMeta : __na21253d601aa31a4612b438b
         {
+            public static TIEContextMeta mx;
             public TIEContextMeta() { FInstanceTypeHandle = typeof(TIEContext).TypeHandle; }
 
-            static TIEContextMeta() { __na21253d601aa31a4612b438b.mx = new TIEContextMeta(); RuntimeHelpers.RunClassConstructor(typeof(TIEContext).TypeHandle); }
+            static TIEContextMeta() { mx = new TIEContextMeta(); RuntimeHelpers.RunClassConstructor(typeof(TIEContext).TypeHandle); }
 
             public virtual object __n44d8890f883820620ec58307(TIEContext Parent, Component Engine)
             {
@@ -571,7 +573,7 @@ namespace SolriRio.AI.Inference
 
         internal TBinding GetItemByIndex(int Index)
         {
-            return base.get_ItemByIndex(Index) as TBinding;
+            return base[Index] as TBinding;
         }
 
         /// <summary>
@@ -588,7 +590,7 @@ namespace SolriRio.AI.Inference
         /// Any existing entry under the key is removed first, which frees it through the deleted
         /// notification before the new value is stored and reported as added.
         /// </summary>
-        protected internal override object PutValue([In] object Key, [In] object Value)
+        protected override object PutValue([In] object Key, [In] object Value)
         {
             Remove(Key as string);
             object result = base.PutValue(Key, Value);
@@ -662,21 +664,22 @@ namespace SolriRio.AI.Inference
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class TBindingsMeta : TGStringHashtable.__n14882df4cf32fc9b433781a4
+        public class TBindingsMeta : TGStringHashtable.cm
         {
+            public static TBindingsMeta my;
             public TBindingsMeta()
             {
                 FInstanceTypeHandle = typeof(TBindings).TypeHandle;
-                FClassParent = TGStringHashtable.__n14882df4cf32fc9b433781a4.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TGStringHashtable.cm.ic;
             }
 
             static TBindingsMeta()
             {
-                TGStringHashtable.__n14882df4cf32fc9b433781a4.my = new TBindingsMeta();
+                my = new TBindingsMeta();
                 RuntimeHelpers.RunClassConstructor(typeof(TBindings).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(TIEContext Context)
+            public virtual object __n44d8890f883820620ec58307(TIEContext Context)
             {
                 return new TBindings(Context);
             }
@@ -763,16 +766,17 @@ namespace SolriRio.AI.Inference
         [CLSCompliant(false)]
         public class TBindingMeta : TBindingInfo.TBindingInfoMeta
         {
+            public static TBindingMeta mz;
             public TBindingMeta() { FInstanceTypeHandle = typeof(TBinding).TypeHandle; FClassParent = TBindingInfo.TBindingInfoMeta.na; }
 
             static TBindingMeta() { mz = new TBindingMeta(); RuntimeHelpers.RunClassConstructor(typeof(TBinding).TypeHandle); }
 
-            public override object __n44d8890f883820620ec58307([In, TIEName] string AName, int AFactIndex, [In] string ASlotIndex, int ASubIndex)
+            public virtual object __n44d8890f883820620ec58307([In, TIEName] string AName, int AFactIndex, [In] string ASlotIndex, int ASubIndex)
             {
                 return new TBinding(AName, AFactIndex, ASlotIndex, ASubIndex);
             }
 
-            public override object __n44d8890f883820620ec58307([In, TIEName] string AName, [In] IIEValue AValue)
+            public virtual object __n44d8890f883820620ec58307([In, TIEName] string AName, [In] IIEValue AValue)
             {
                 return new TBinding(AName, AValue);
             }
@@ -867,6 +871,7 @@ namespace SolriRio.AI.Inference
         [CLSCompliant(false)]
         public class TBindingInfoMeta : __na21253d601aa31a4612b438b
         {
+            public static TBindingInfoMeta na;
             public TBindingInfoMeta() { FInstanceTypeHandle = typeof(TBindingInfo).TypeHandle; }
 
             static TBindingInfoMeta() { na = new TBindingInfoMeta(); RuntimeHelpers.RunClassConstructor(typeof(TBindingInfo).TypeHandle); }

@@ -15,6 +15,11 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.IEFacts")]
 	public partial class TFactSet : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.__n540d45434920155a96117943, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
 	{
+		internal bool Disposed_;
+		internal string FComment;
+		internal System.ComponentModel.Component FEngine;
+		internal TFactSetFacts FFacts;
+		internal string FFactSetName;
 		/// <summary>
 		/// Facts are parsed lazily. An empty slot is filled from its text line the first time it is
 		/// read, but only if an engine is attached. Without an engine, an unparsed slot comes back
@@ -242,7 +247,7 @@ namespace SolriRio.AI.Inference
 		public virtual int AddFact([In] SolriRio.AI.Inference.IFact Fact)
 		{
 			int @as = FFacts.Add(Fact.ToString());
-			(FFacts as SolriRio.Common.TIStringList).set_Data(@as, Fact);
+			(FFacts as SolriRio.Common.TIStringList)[@as] = Fact;
 			return @as;
 		}
 
@@ -427,6 +432,7 @@ namespace SolriRio.AI.Inference
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class bx : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            public static TFactSet.bx pg;
             public bx()
             {
                 FInstanceTypeHandle = typeof(TFactSet).TypeHandle;

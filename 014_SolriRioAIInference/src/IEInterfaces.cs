@@ -7,7 +7,6 @@ namespace SolriRio.AI.Inference
     using Borland.Delphi;
     using SolriRio.AI.FuzzyLogic;
     using SolriRio.Common;
-    using SolriRio.Common.Utility;
 
     /// <summary>
     /// A user defined function callable from rules, carrying bounds on its argument count and a

@@ -11,8 +11,10 @@ using IEPackages_Unit = SolriRio.AI.Inference.Units.IEPackages;
 
 namespace SolriRio.AI.Inference
 {
-	public partial class TCustomReasonerOwner : Component, IDisposable, Borland.Vcl.IComponentNotification , Borland.Vcl.IPersistentPropertyNotification
+	public partial class TCustomReasonerOwner : Component, IDisposable, Borland.Vcl.__n540d45434920155a96117943 , Borland.Vcl.__n55dcf512b8b3d981086a5e3e
 	{
+		internal bool Disposed_;
+		internal TReasonerList FReasoners;
 		
 		#region Property Accessors
 		internal void SetReasoners(TReasonerList Value)
@@ -50,8 +52,10 @@ namespace SolriRio.AI.Inference
 		/// factory that builds the owner for a given AOwner.
 		/// </summary>
 		[ComVisible(false), CLSCompliant(false)]
-		public class TCustomReasonerOwnerClass : TTypeInfo
+		public class TCustomReasonerOwnerClass : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			public static TCustomReasonerOwnerClass po = new TCustomReasonerOwnerClass();
+
 			public TCustomReasonerOwnerClass()
 			{
 				FInstanceTypeHandle = typeof(TCustomReasonerOwner).TypeHandle;
@@ -61,14 +65,14 @@ namespace SolriRio.AI.Inference
 			/// This factory builds a new owner tied to AOwner, the same way the public constructor
 			/// does.
 			/// </summary>
-			public virtual object t_create_componentowner(Component AOwner)
+			public override object __n44d8890f883820620ec58307(Component AOwner)
 			{
 				return new TCustomReasonerOwner(AOwner);
 			}
 			
 			protected internal virtual void UpdateRegistry(bool Register, string ClassID, string ProgID)
 			{
-				TComponentHelper.UpdateRegistry((TTypeInfo) this, Register, ClassID, ProgID);
+				TComponentHelper.UpdateRegistry((Borland.Delphi.TClass) this, Register, ClassID, ProgID);
 				return;
 			}
 			
@@ -119,7 +123,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IComponentNotification.SetName(string NewName)
+		void Borland.Vcl.__n540d45434920155a96117943.SetName(string NewName)
 		{
 			SetName(NewName);
 		}
@@ -170,7 +174,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IPersistentPropertyNotification.DefineProperties(TFiler Filer)
+		void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(TFiler Filer)
 		{
 			DefineProperties(Filer);
 		}
@@ -181,7 +185,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IComponentNotification.GetChildren(TGetChildProc Proc, Component Root)
+		void Borland.Vcl.__n540d45434920155a96117943.GetChildren(TGetChildProc Proc, Component Root)
 		{
 			GetChildren(Proc, Root);
 		}
@@ -191,7 +195,7 @@ namespace SolriRio.AI.Inference
 			return TComponentHelper.GetChildOwner((Component) this);
 		}
 		
-		Component Borland.Vcl.IComponentNotification.GetChildOwner()
+		Component Borland.Vcl.__n540d45434920155a96117943.GetChildOwner()
 		{
 			return GetChildOwner();
 		}
@@ -201,7 +205,7 @@ namespace SolriRio.AI.Inference
 			return TComponentHelper.GetChildParent((Component) this);
 		}
 		
-		Component Borland.Vcl.IComponentNotification.GetChildParent()
+		Component Borland.Vcl.__n540d45434920155a96117943.GetChildParent()
 		{
 			return GetChildParent();
 		}
@@ -211,7 +215,7 @@ namespace SolriRio.AI.Inference
 			return TComponentHelper.GetOwner((Component) this);
 		}
 		
-		MarshalByRefObject Borland.Vcl.IPersistentPropertyNotification.GetOwner()
+		MarshalByRefObject Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
 		{
 			return GetOwner();
 		}
@@ -233,7 +237,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IComponentNotification.Loaded()
+		void Borland.Vcl.__n540d45434920155a96117943.Loaded()
 		{
 			Loaded();
 		}
@@ -244,7 +248,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IComponentNotification.Notification(Component AComponent, TOperation Operation)
+		void Borland.Vcl.__n540d45434920155a96117943.Notification(Component AComponent, TOperation Operation)
 		{
 			Notification(AComponent, Operation);
 		}
@@ -255,7 +259,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IComponentNotification.PaletteCreated()
+		void Borland.Vcl.__n540d45434920155a96117943.PaletteCreated()
 		{
 			PaletteCreated();
 		}
@@ -266,7 +270,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IComponentNotification.ReadState(TReader Reader)
+		void Borland.Vcl.__n540d45434920155a96117943.ReadState(TReader Reader)
 		{
 			ReadState(Reader);
 		}
@@ -305,7 +309,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IComponentNotification.SetChildOrder(Component Child, int Order)
+		void Borland.Vcl.__n540d45434920155a96117943.SetChildOrder(Component Child, int Order)
 		{
 			SetChildOrder(Child, Order);
 		}
@@ -316,7 +320,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IComponentNotification.Updating()
+		void Borland.Vcl.__n540d45434920155a96117943.Updating()
 		{
 			Updating();
 		}
@@ -327,7 +331,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IComponentNotification.Updated()
+		void Borland.Vcl.__n540d45434920155a96117943.Updated()
 		{
 			Updated();
 		}
@@ -338,7 +342,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IComponentNotification.ValidateRename(Component AComponent, string CurName, string NewName)
+		void Borland.Vcl.__n540d45434920155a96117943.ValidateRename(Component AComponent, string CurName, string NewName)
 		{
 			ValidateRename(AComponent, CurName, NewName);
 		}
@@ -349,7 +353,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IComponentNotification.ValidateContainer(Component AComponent)
+		void Borland.Vcl.__n540d45434920155a96117943.ValidateContainer(Component AComponent)
 		{
 			ValidateContainer(AComponent);
 		}
@@ -360,7 +364,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IComponentNotification.ValidateInsert(Component AComponent)
+		void Borland.Vcl.__n540d45434920155a96117943.ValidateInsert(Component AComponent)
 		{
 			ValidateInsert(AComponent);
 		}
@@ -371,7 +375,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IComponentNotification.WriteState(TWriter Writer)
+		void Borland.Vcl.__n540d45434920155a96117943.WriteState(TWriter Writer)
 		{
 			WriteState(Writer);
 		}
@@ -487,7 +491,7 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		void Borland.Vcl.IPersistentPropertyNotification.AssignTo(MarshalByRefObject Dest)
+		void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(MarshalByRefObject Dest)
 		{
 			AssignTo(Dest);
 		}
@@ -509,44 +513,44 @@ namespace SolriRio.AI.Inference
 			return;
 		}
 		
-		public TTypeInfo ClassType()
+		public Borland.Delphi.TClass ClassType()
 		{
 			return TObjectHelper.ClassType((object) this);
 		}
 		
 		public static string ClassName(TCustomReasonerOwnerClass Self)
 		{
-			return TObjectHelper.ClassName((TTypeInfo) Self);
+			return TObjectHelper.ClassName((Borland.Delphi.TClass) Self);
 		}
 		
 		public static bool ClassNameIs(TCustomReasonerOwnerClass Self, string Name)
 		{
-			return TObjectHelper.ClassNameIs((TTypeInfo) Self, Name);
+			return TObjectHelper.ClassNameIs((Borland.Delphi.TClass) Self, Name);
 		}
 		
-		public static TTypeInfo ClassParent(TCustomReasonerOwnerClass Self)
+		public static Borland.Delphi.TClass ClassParent(TCustomReasonerOwnerClass Self)
 		{
-			return TObjectHelper.ClassParent((TTypeInfo) Self);
+			return TObjectHelper.ClassParent((Borland.Delphi.TClass) Self);
 		}
 		
 		public static Type ClassInfo(TCustomReasonerOwnerClass Self)
 		{
-			return TObjectHelper.ClassInfo((TTypeInfo) Self);
+			return TObjectHelper.ClassInfo((Borland.Delphi.TClass) Self);
 		}
 		
-		public static bool InheritsFrom(TCustomReasonerOwnerClass Self, TTypeInfo AClass)
+		public static bool InheritsFrom(TCustomReasonerOwnerClass Self, Borland.Delphi.TClass AClass)
 		{
-			return TObjectHelper.InheritsFrom((TTypeInfo) Self, AClass);
+			return TObjectHelper.InheritsFrom((Borland.Delphi.TClass) Self, AClass);
 		}
 		
 		public static System.Reflection.MemberInfo MethodAddress(TCustomReasonerOwnerClass Self, string AName)
 		{
-			return TObjectHelper.MethodAddress((TTypeInfo) Self, AName);
+			return TObjectHelper.MethodAddress((Borland.Delphi.TClass) Self, AName);
 		}
 		
 		public static string MethodName(TCustomReasonerOwnerClass Self, System.Reflection.MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName((TTypeInfo) Self, ACode);
+			return TObjectHelper.MethodName((Borland.Delphi.TClass) Self, ACode);
 		}
 		
 		public object FieldAddress(string AName)
@@ -660,13 +664,14 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false), CLSCompliant(false)]
 		public class TStandardPackageClass : TUserPackage.cf
 		{
+			public static TStandardPackageClass Instance = new TStandardPackageClass();
 			public TStandardPackageClass()
 			{
 				FInstanceTypeHandle = typeof(TStandardPackage).TypeHandle;
 				FClassParent = pn;
 			}
 			
-			public override object t_create_componentowner(Component AOwner)
+			public override object __n44d8890f883820620ec58307(Component AOwner)
 			{
 				return new TStandardPackage(AOwner);
 			}
@@ -706,7 +711,7 @@ namespace SolriRio.AI.Inference
 			// -1; otherwise the function yields false.
 			if (ret != -1)
 			{
-				Result = new TIEValue(ret, TIEType.ietInteger);
+				Result = new TIEValue(ret, TIEType.dtInteger);
 			}
 			else
 			{
@@ -720,8 +725,8 @@ namespace SolriRio.AI.Inference
 			base.InitMetaData();
 			// The name and comment are read from StandardPackage, which the static constructor has
 			// already initialised.
-			FunctionName = StandardPackage.AssertFunctionName;
-			Comment = SysUtils.Format((string) IEConsts.CommentFormat, (object[]) new object[] {StandardPackage.AssertComment, (object) FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.AssertFunctionName);
+			Comment = SysUtils.Format((string) IEConsts.CommentFormat, (object[]) new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.AssertComment), (object) FunctionName});
 			// The trailing "*" marks zero or more facts. No minimum is set, which is why an empty
 			// call has to fall through to the false result.
 			ArgumentString = (string) " <fact>*";
@@ -743,18 +748,19 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false), CLSCompliant(false)]
 		public class TAssertFunctionClass : TIEUserFunction.n
 		{
+			public static TAssertFunction.TAssertFunctionClass Instance = new TAssertFunction.TAssertFunctionClass();
 			public TAssertFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(TAssertFunction).TypeHandle;
 				FClassParent = mv;
 			}
 			
-			public override object t_create_componentowner()
+			public override object __n44d8890f883820620ec58307()
 			{
 				return new TAssertFunction();
 			}
 			
-			public virtual object t_create_componentowner([TIEName] string AName)
+			public virtual object __n44d8890f883820620ec58307([TIEName] string AName)
 			{
 				return new TAssertFunction(AName);
 			}
@@ -783,15 +789,15 @@ namespace SolriRio.AI.Inference
 			}
 			// Unlike the assert function, the raw integer is returned as it stands, with no
 			// mapping of -1 to false.
-			Result = new TIEValue(ret, TIEType.ietInteger);
+			Result = new TIEValue(ret, TIEType.dtInteger);
 			return;
 		}
 		
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = StandardPackage.AssertStringFunctionName;
-			Comment = SysUtils.Format((string) IEConsts.CommentFormat, (object[]) new object[] {StandardPackage.AssertStringComment, (object) FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.AssertStringFunctionName);
+			Comment = SysUtils.Format((string) IEConsts.CommentFormat, (object[]) new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.AssertStringComment), (object) FunctionName});
 			ArgumentString = (string) " <string-expression>*";
 			// This minimum is what makes the unguarded FunCall[0] in Call valid.
 			SetMinArgumentCount((int) 1);
@@ -810,18 +816,19 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false), CLSCompliant(false)]
 		public class TAssertStringFunctionClass : TIEUserFunction.n
 		{
+			public static TAssertStringFunction.TAssertStringFunctionClass Instance = new TAssertStringFunction.TAssertStringFunctionClass();
 			public TAssertStringFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(TAssertStringFunction).TypeHandle;
 				FClassParent = mv;
 			}
 			
-			public override object t_create_componentowner()
+			public override object __n44d8890f883820620ec58307()
 			{
 				return new TAssertStringFunction();
 			}
 			
-			public virtual object t_create_componentowner([TIEName] string AName)
+			public virtual object __n44d8890f883820620ec58307([TIEName] string AName)
 			{
 				return new TAssertStringFunction(AName);
 			}
@@ -855,8 +862,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = StandardPackage.BatchFunctionName;
-			Comment = SysUtils.Format((string) IEConsts.CommentFormat, (object[]) new object[] {StandardPackage.BatchComment, (object) FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.BatchFunctionName);
+			Comment = SysUtils.Format((string) IEConsts.CommentFormat, (object[]) new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.BatchComment), (object) FunctionName});
 			ArgumentString = (string) " <filename>";
 			// Max and min both set to 1 means exactly one filename.
 			SetMaxArgumentCount((int) 1);
@@ -876,18 +883,19 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false), CLSCompliant(false)]
 		public class TBatchFunctionClass : TIEUserFunction.n
 		{
+			public static TBatchFunction.TBatchFunctionClass Instance = new TBatchFunction.TBatchFunctionClass();
 			public TBatchFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(TBatchFunction).TypeHandle;
 				FClassParent = mv;
 			}
 			
-			public override object t_create_componentowner()
+			public override object __n44d8890f883820620ec58307()
 			{
 				return new TBatchFunction();
 			}
 			
-			public virtual object t_create_componentowner([TIEName] string AName)
+			public virtual object __n44d8890f883820620ec58307([TIEName] string AName)
 			{
 				return new TBatchFunction(AName);
 			}

@@ -6,7 +6,6 @@ namespace SolriRio.AI.Inference
     using System.Runtime.InteropServices;
     using Borland.Delphi;
     using SolriRio.Common;
-    using SolriRio.Common.Utility;
 
     /// <summary>
     /// A user function whose body is engine statements rather than compiled code: typed arguments

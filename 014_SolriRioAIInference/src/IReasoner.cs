@@ -6,7 +6,6 @@ namespace SolriRio.AI.Inference
     using System.Runtime.InteropServices;
     using Borland.Delphi;
     using SolriRio.Common;
-    using SolriRio.Common.Utility;
 
     /// <summary>
     /// The engine as seen by user functions: it prints constructs in its own syntax and keeps a

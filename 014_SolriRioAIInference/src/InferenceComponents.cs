@@ -15,6 +15,10 @@ namespace SolriRio.AI.Inference
             
         }
 
+        public TIEName(bool Value1, bool Value2)
+        {
+        }
+
         new public static Type GetImplType()
         {
             return typeof(string);
@@ -40,6 +44,7 @@ namespace SolriRio.AI.Inference
     [TUnitName("SolriRio.AI.Inference.IEPackages")]
     public partial class TBaseReasonerList : TIList
     {
+        internal TIEUserFunction FOwner;
         public TBaseReasonerList()
             : base()
         {
@@ -77,19 +82,19 @@ namespace SolriRio.AI.Inference
 
         internal IReasoner GetItem(int Index)
         {
-            return (IReasoner)(base.Items[Index]);
+            return (IReasoner)(base[Index]);
         }
 
         internal void SetItem(int Index, [In]IReasoner Value)
         {
-            base.Items[Index] = Value;
+            base[Index] = Value;
         }
 
         /// <summary>
         /// Every list change is reported to the owning user function after the base handling. Owner
         /// must therefore be set, or a change in a list built without an owner fails here.
         /// </summary>
-        protected internal override void Notify([In, IInterface] object Item, TListNotification Action)
+        protected override void Notify([In, IInterface] object Item, TListNotification Action)
         {
             base.Notify(Item, Action);
             Owner.ReasonerNotification((IReasoner)Item, Action);
@@ -138,6 +143,7 @@ namespace SolriRio.AI.Inference
     [TUnitName("SolriRio.AI.Inference.IERule")]
     public partial class TRuleActionList : TIList
     {
+        internal TRule FRule;
         public TRuleActionList()
             : base()
         {
@@ -174,19 +180,19 @@ namespace SolriRio.AI.Inference
 
         internal IFunCall GetItem(int Index)
         {
-            return (IFunCall)(base.Items[Index]);
+            return (IFunCall)(base[Index]);
         }
 
         internal void SetItem(int Index, [In]IFunCall Value)
         {
-            base.Items[Index] = Value;
+            base[Index] = Value;
         }
 
         /// <summary>
         /// Every change is passed on to the owning rule after base handling. The rule must be set
         /// for the list to be modified.
         /// </summary>
-        protected internal override void Notify([In, IInterface] object Item, TListNotification Action)
+        protected override void Notify([In, IInterface] object Item, TListNotification Action)
         {
             base.Notify(Item, Action);
             Rule.ActionNotification((IFunCall)Item, Action);
@@ -229,6 +235,7 @@ namespace SolriRio.AI.Inference
     [TUnitName("SolriRio.AI.Inference.IERule")]
     public partial class TRulePatternList : TObjectList
     {
+        internal TRule FRule;
         public TRulePatternList()
             : base()
         {
@@ -265,12 +272,12 @@ namespace SolriRio.AI.Inference
 
         internal TIEPattern GetItem(int Index)
         {
-            return (base.Items[Index] as TIEPattern);
+            return (base[Index] as TIEPattern);
         }
 
         internal void SetItem(int Index, [In]TIEPattern Value)
         {
-            base.Items[Index] = Value;
+            base[Index] = Value;
         }
 
         /// <summary>
@@ -335,6 +342,8 @@ namespace SolriRio.AI.Inference
     [TUnitName("SolriRio.AI.Inference.InferenceEngine")]
     public partial class TFacts : TIList
     {
+        internal bool Disposed_;
+        internal TInferenceEngine FEngine;
         internal bool FUpdating;
 
         internal bool FPreserveIDs;
@@ -397,7 +406,7 @@ namespace SolriRio.AI.Inference
         /// A TStrings destination is replaced by one line per fact. BeginUpdate and EndUpdate are
         /// paired through finally.
         /// </summary>
-        protected internal override void AssignTo(MarshalByRefObject Dest)
+        protected override void AssignTo(MarshalByRefObject Dest)
         {
             if (Dest is TStrings)
             {
@@ -550,7 +559,7 @@ namespace SolriRio.AI.Inference
                         IFactTemplate Template = Engine.FindFactTemplate(SourceFacts[I].Template.TemplateName);
                         if ((Template != null) && !Template.Equals(SourceFacts[I].Template))
                             throw ERSException.CreateFmt(
-                                (ERSException.MetaClass)EIEException.MetaClass.Instance,
+                                (ERSException.MetaClass)EIEException.g.mo,
                                 Borland.Delphi.Units.System.LoadResString(typeof(Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SFactTemplatesDifferent"),
                                 new object[] {Template.ToString(), SourceFacts[I].Template.ToString()});
                         Add(new TFact(Template, SourceFacts[I]));
@@ -660,10 +669,10 @@ namespace SolriRio.AI.Inference
             CacheHashCodes = true;
         }
 
-        public override void Destroy()
+        public override void Dispose()
         {
             if (!Disposed_)
-            { CacheHashCodes = false; FUpdating = true; base.Destroy(); Disposed_ = true; }
+            { CacheHashCodes = false; FUpdating = true; base.Dispose(); Disposed_ = true; }
         }
 
         public int Add([In]IFact Item)
@@ -765,8 +774,8 @@ namespace SolriRio.AI.Inference
             {
                 for (int I = 0;
                    I <= (FuzzyCache.Count - 1); I ++)
-                    if (AFact.Equals(FuzzyCache.Items[I]))
-                        return IndexOf((IFact)FuzzyCache.Items[I]);
+                    if (AFact.Equals(FuzzyCache[I]))
+                        return IndexOf((IFact)FuzzyCache[I]);
             }
             else if (Cache.ContainsKey(AFact.HashCode, ref DummyResult))
                 return IndexOf(DummyResult as IFact);

@@ -6,6 +6,14 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.IEPackages")]
 	public partial class TFunctionCall : SolriRio.AI.Inference.TFunctionCallPersistent, SolriRio.AI.Inference.IFunCall, SolriRio.Common.ICloneable, System.IDisposable
 	{
+		void SolriRio.Common.ICloneable.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
+		internal bool Disposed_;
+		internal SolriRio.Common.TIList FArguments;
+		internal string FComment;
+		internal string FName;
+		internal IReasoner FReasoner;
+		internal object FTag;
+		internal IUserFunction FUserFunction;
 		/// <summary>
 		/// Runs the bound user function and returns what it writes into Result. It does not look
 		/// the function up by name, so it throws when no function is bound yet. Any exception from
@@ -600,6 +608,7 @@ namespace SolriRio.AI.Inference
 		[System.CLSCompliantAttribute(false)]
 		public partial class bm : SolriRio.AI.Inference.TFunctionCallPersistent.bn
 		{
+			public static TFunctionCall.bm ov;
 			public bm() : base()
 			{
 				this.FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TFunctionCall).TypeHandle;
@@ -763,6 +772,7 @@ namespace SolriRio.AI.Inference
 		[System.CLSCompliantAttribute(false)]
 		public partial class bn : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			public static TFunctionCallPersistent.bn ow;
 			public bn() : base()
 			{
 				this.FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TFunctionCallPersistent).TypeHandle;

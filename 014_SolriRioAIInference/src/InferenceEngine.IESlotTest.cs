@@ -6,6 +6,13 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.IESlotTest")]
 	public partial class TIEJoinTest : SolriRio.AI.Inference.TIESlotTest
 	{
+		internal TTemplateSlotType FJoinTestType;
+		internal string FLeftIndex;
+		internal int FLeftSubIndex;
+		internal string FRightIndex;
+		internal int FRightSubIndex;
+		internal TSlotTestType FSlotTestType;
+		internal int FTokenIndex;
 		/// <summary>
 		/// The join-specific fields are copied only from another TIEJoinTest. base.Assign then
 		/// always runs, so the fields of the base slot test are copied for any source the base
@@ -245,12 +252,13 @@ namespace SolriRio.AI.Inference
 
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public partial class bp : SolriRio.AI.Inference.TIESlotTest.bk
+		public partial class bp : SolriRio.AI.Inference.TIESlotTest.TIESlotTestClass
 		{
+			public static TIEJoinTest.bp oy;
 			public bp() : base()
 			{
 				this.FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TIEJoinTest).TypeHandle;
-				this.FClassParent = SolriRio.AI.Inference.TIESlotTest.bk.ot;
+				this.FClassParent = SolriRio.AI.Inference.TIESlotTest.TIESlotTestClass.Instance;
 			}
 			
 			static bp()

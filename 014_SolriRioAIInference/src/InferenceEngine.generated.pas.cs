@@ -12,6 +12,7 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.InferenceEngine")]
 	public partial class TFactSets : Borland.Vcl.TComponentList
 	{
+		internal TInferenceEngine FEngine;
 		internal TFactSet GetItem(int Index)
 		{
 			return (TFactSet)(object)base.get_Items(Index);
@@ -85,6 +86,7 @@ namespace SolriRio.AI.Inference
 		[System.CLSCompliantAttribute(false)]
 		public partial class ca : Borland.Vcl.TComponentList.__n29c3beeed211405bee0c2ca0
 		{
+			public static TFactSets.ca pi;
 			public ca()
 			{
 				FInstanceTypeHandle = typeof(TFactSets).TypeHandle;

@@ -24,6 +24,7 @@ using SolriRio.AI.Inference.Units;
 /// </summary>
 public partial class TVerifyTypePFunction : TIEUserFunction
 {
+	internal TIETypes FValueTypes;
 public TVerifyTypePFunction(string AFunctionName, TIETypes ValueTypes)
     {
     this.ValueTypes = ValueTypes;
@@ -47,8 +48,8 @@ protected internal override void SetFunctionName([In] [TIEName] string Value)
 {
 base.SetFunctionName(Value);
 if (ValueTypes == 0)
-	Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { SysUtils.Format(PredicatePackage.PredicateComment, new Object[] { "NONE" }), FunctionName });
-else Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { SysUtils.Format(PredicatePackage.PredicateComment, new Object[] { IEHelperFunctions.SetToString(ValueTypes, ", ", false) }), FunctionName });
+	Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.PredicateComment), new Object[] { "NONE" }), FunctionName });
+else Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.PredicateComment), new Object[] { IEHelperFunctions.SetToString(ValueTypes, ", ", false) }), FunctionName });
 ArgumentString = " <expression>";
 
 }
@@ -85,10 +86,10 @@ base.Assign(Source);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.InstanceType
+public new partial class InstanceType: TIEUserFunction.n
 {
 #region Type Initializer    
-private static InstanceType instance = null; // only one instance of class
+public static InstanceType instance = null; // only one instance of class
 static InstanceType()
 {
     instance = new InstanceType();
@@ -99,7 +100,7 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TVerifyTypePFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.InstanceType.Instance;
+    this.FClassParent = TIEUserFunction.n.mv;
 }
 #region Methods
 public virtual Object Create(string AFunctionName, TIETypes ValueTypes)
@@ -148,8 +149,8 @@ Result = new TIEValue(TypInfo.GetEnumName(typeof(TIEType), (sbyte)(int)FunCall[0
 public override void InitMetaData()
 {
 base.InitMetaData();
-FunctionName = PredicatePackage.GetValueTypeFunctionName;
-Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { PredicatePackage.GetValueTypeFunctionComment, FunctionName });
+FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.GetValueTypeFunctionName);
+Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.GetValueTypeFunctionComment), FunctionName });
 ArgumentString = " <expression> ";
 SetMaxArgumentCount(1);
 SetMinArgumentCount(1);
@@ -160,10 +161,10 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.InstanceType
+public new partial class InstanceType: TIEUserFunction.n
 {
 #region Type Initializer    
-private static InstanceType instance = null; // only one instance of class
+public static InstanceType instance = null; // only one instance of class
 static InstanceType()
 {
     instance = new InstanceType();
@@ -174,10 +175,10 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TGetValueTypeFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.InstanceType.Instance;
+    this.FClassParent = TIEUserFunction.n.mv;
 }
 #region Methods
-public override Object Create()
+public override Object __n44d8890f883820620ec58307()
 {
     return new TGetValueTypeFunction();
 }
@@ -214,16 +215,16 @@ base.CreateFunctions();
 Functions.Add(new TEvenPFunction());
 Functions.Add(new TOddPFunction());
 Functions.Add(new TGetValueTypeFunction());
-Functions.Add(new TVerifyTypePFunction(PredicatePackage.LexemePFunctionName, TIETypes.dtAtom | TIETypes.dtString));
-Functions.Add(new TVerifyTypePFunction(PredicatePackage.NumberPFunctionName, TIETypes.dtInteger | TIETypes.dtFloat));
-Functions.Add(new TVerifyTypePFunction(PredicatePackage.FloatPFunctionName, TIETypes.dtFloat));
-Functions.Add(new TVerifyTypePFunction(PredicatePackage.FuzzyPFunctionName, TIETypes.dtFuzzy));
-Functions.Add(new TVerifyTypePFunction(PredicatePackage.IntegerPFunctionName, TIETypes.dtInteger));
-Functions.Add(new TVerifyTypePFunction(PredicatePackage.StringPFunctionName, TIETypes.dtString));
-Functions.Add(new TVerifyTypePFunction(PredicatePackage.SymbolPFunctionName, TIETypes.dtAtom));
-Functions.Add(new TVerifyTypePFunction(PredicatePackage.MultiFieldPFunctionName, TIETypes.dtList));
-Functions.Add(new TVerifyTypePFunction(PredicatePackage.ExternalAddressPFunctionName, TIETypes.dtExternalAddress));
-Functions.Add(new TVerifyTypePFunction(PredicatePackage.ObjectPFunctionName, TIETypes.dtObject));
+Functions.Add(new TVerifyTypePFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.LexemePFunctionName), TIETypes.dtAtom | TIETypes.dtString));
+Functions.Add(new TVerifyTypePFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.NumberPFunctionName), TIETypes.dtInteger | TIETypes.dtFloat));
+Functions.Add(new TVerifyTypePFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.FloatPFunctionName), TIETypes.dtFloat));
+Functions.Add(new TVerifyTypePFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.FuzzyPFunctionName), TIETypes.dtFuzzy));
+Functions.Add(new TVerifyTypePFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.IntegerPFunctionName), TIETypes.dtInteger));
+Functions.Add(new TVerifyTypePFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.StringPFunctionName), TIETypes.dtString));
+Functions.Add(new TVerifyTypePFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.SymbolPFunctionName), TIETypes.dtAtom));
+Functions.Add(new TVerifyTypePFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.MultiFieldPFunctionName), TIETypes.dtList));
+Functions.Add(new TVerifyTypePFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.ExternalAddressPFunctionName), TIETypes.dtExternalAddress));
+Functions.Add(new TVerifyTypePFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), PredicatePackage.ObjectPFunctionName), TIETypes.dtObject));
 
 }
 
@@ -231,10 +232,10 @@ Functions.Add(new TVerifyTypePFunction(PredicatePackage.ObjectPFunctionName, TIE
 // start of class-body
 
 #if true
-public new partial class InstanceType: TUserPackage.InstanceType
+public new partial class InstanceType: TUserPackage.cf
 {
 #region Type Initializer    
-private static InstanceType instance = null; // only one instance of class
+public static InstanceType instance = null; // only one instance of class
 static InstanceType()
 {
     instance = new InstanceType();
@@ -245,10 +246,10 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TPredicatePackage).TypeHandle;
-    this.FClassParent = TUserPackage.InstanceType.Instance;
+    this.FClassParent = TUserPackage.cf.pn;
 }
 #region Methods
-public override Object Create(Component AOwner)
+public override Object __n44d8890f883820620ec58307(Component AOwner)
 {
     return new TPredicatePackage(AOwner);
 }
@@ -298,7 +299,7 @@ case TIEType.dtFloat: x = System.Math.Abs(Arg.AsFloat);
   if (double.IsInfinity(x) || double.IsNaN(x)) throw new OverflowException();
   Result.AsFloat = x;
   break;
-default: throw ERSException.CreateFmt((ERSException.ErrorCode)EIEException.ErrorCode.MissingNumeric, IEConsts.SMissingNumeric, new Object[] { FunctionName });
+default: throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SMissingNumeric), new Object[] { FunctionName });
 
 }
 
@@ -306,8 +307,8 @@ default: throw ERSException.CreateFmt((ERSException.ErrorCode)EIEException.Error
 public override void InitMetaData()
 {
 base.InitMetaData();
-FunctionName = MathPackage.AbsFunctionName;
-Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { MathPackage.AbsComment, FunctionName });
+FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.AbsFunctionName);
+Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.AbsComment), FunctionName });
 ArgumentString = " <numeric-expression>";
 SetMaxArgumentCount(1);
 SetMinArgumentCount(1);
@@ -318,10 +319,10 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.InstanceType
+public new partial class InstanceType: TIEUserFunction.n
 {
 #region Type Initializer    
-private static InstanceType instance = null; // only one instance of class
+public static InstanceType instance = null; // only one instance of class
 static InstanceType()
 {
     instance = new InstanceType();
@@ -332,10 +333,10 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TAbsFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.InstanceType.Instance;
+    this.FClassParent = TIEUserFunction.n.mv;
 }
 #region Methods
-public override Object Create()
+public override Object __n44d8890f883820620ec58307()
 {
     return new TAbsFunction();
 }
@@ -384,8 +385,8 @@ Result = new TIEValue(Intermediate, TIEType.dtInteger);
 public override void InitMetaData()
 {
 base.InitMetaData();
-FunctionName = MathPackage.DivFunctionName;
-Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { MathPackage.DivComment, FunctionName });
+FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.DivFunctionName);
+Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.DivComment), FunctionName });
 ArgumentString = " <integer-expression>+";
 SetMinArgumentCount(1);
 
@@ -395,10 +396,10 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.InstanceType
+public new partial class InstanceType: TIEUserFunction.n
 {
 #region Type Initializer    
-private static InstanceType instance = null; // only one instance of class
+public static InstanceType instance = null; // only one instance of class
 static InstanceType()
 {
     instance = new InstanceType();
@@ -409,10 +410,10 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TIntegerDivideFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.InstanceType.Instance;
+    this.FClassParent = TIEUserFunction.n.mv;
 }
 #region Methods
-public override Object Create()
+public override Object __n44d8890f883820620ec58307()
 {
     return new TIntegerDivideFunction();
 }
@@ -462,8 +463,8 @@ Result = new TIEValue(x);
 public override void InitMetaData()
 {
 base.InitMetaData();
-FunctionName = MathPackage.DivideFunctionName;
-Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { MathPackage.DivideComment, FunctionName });
+FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.DivideFunctionName);
+Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.DivideComment), FunctionName });
 ArgumentString = " <numeric-expression>+";
 SetMinArgumentCount(1);
 
@@ -473,10 +474,10 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.InstanceType
+public new partial class InstanceType: TIEUserFunction.n
 {
 #region Type Initializer    
-private static InstanceType instance = null; // only one instance of class
+public static InstanceType instance = null; // only one instance of class
 static InstanceType()
 {
     instance = new InstanceType();
@@ -487,10 +488,10 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TDivideFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.InstanceType.Instance;
+    this.FClassParent = TIEUserFunction.n.mv;
 }
 #region Methods
-public override Object Create()
+public override Object __n44d8890f883820620ec58307()
 {
     return new TDivideFunction();
 }
@@ -533,8 +534,8 @@ Result = new TIEValue(System.Math.Exp(FunCall[0].Resolve(Context).AsNumeric));
 public override void InitMetaData()
 {
 base.InitMetaData();
-FunctionName = MathPackage.ExpFunctionName;
-Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { MathPackage.ExpComment, FunctionName });
+FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.ExpFunctionName);
+Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.ExpComment), FunctionName });
 ArgumentString = " <numeric-expression>";
 SetMaxArgumentCount(1);
 SetMinArgumentCount(1);
@@ -545,10 +546,10 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.InstanceType
+public new partial class InstanceType: TIEUserFunction.n
 {
 #region Type Initializer    
-private static InstanceType instance = null; // only one instance of class
+public static InstanceType instance = null; // only one instance of class
 static InstanceType()
 {
     instance = new InstanceType();
@@ -559,10 +560,10 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TExpFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.InstanceType.Instance;
+    this.FClassParent = TIEUserFunction.n.mv;
 }
 #region Methods
-public override Object Create()
+public override Object __n44d8890f883820620ec58307()
 {
     return new TExpFunction();
 }
@@ -605,8 +606,8 @@ Result = new TIEValue(Borland.Vcl.Units.Math.Power(FunCall[0].Resolve(Context).A
 public override void InitMetaData()
 {
 base.InitMetaData();
-FunctionName = MathPackage.ExptFunctionName;
-Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { MathPackage.ExptComment, FunctionName });
+FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.ExptFunctionName);
+Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.ExptComment), FunctionName });
 ArgumentString = " <numeric-expression> <numeric-expression>";
 SetMaxArgumentCount(2);
 SetMinArgumentCount(2);
@@ -617,10 +618,10 @@ SetMinArgumentCount(2);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.InstanceType
+public new partial class InstanceType: TIEUserFunction.n
 {
 #region Type Initializer    
-private static InstanceType instance = null; // only one instance of class
+public static InstanceType instance = null; // only one instance of class
 static InstanceType()
 {
     instance = new InstanceType();
@@ -631,10 +632,10 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TExptFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.InstanceType.Instance;
+    this.FClassParent = TIEUserFunction.n.mv;
 }
 #region Methods
-public override Object Create()
+public override Object __n44d8890f883820620ec58307()
 {
     return new TExptFunction();
 }
@@ -677,8 +678,8 @@ Result = new TIEValue(FunCall[0].Resolve(Context).AsNumeric);
 public override void InitMetaData()
 {
 base.InitMetaData();
-FunctionName = MathPackage.FloatFunctionName;
-Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { MathPackage.FloatComment, FunctionName });
+FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.FloatFunctionName);
+Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.FloatComment), FunctionName });
 ArgumentString = " <numeric-expression>";
 SetMaxArgumentCount(1);
 SetMinArgumentCount(1);
@@ -689,10 +690,10 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.InstanceType
+public new partial class InstanceType: TIEUserFunction.n
 {
 #region Type Initializer    
-private static InstanceType instance = null; // only one instance of class
+public static InstanceType instance = null; // only one instance of class
 static InstanceType()
 {
     instance = new InstanceType();
@@ -703,10 +704,10 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TFloatFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.InstanceType.Instance;
+    this.FClassParent = TIEUserFunction.n.mv;
 }
 #region Methods
-public override Object Create()
+public override Object __n44d8890f883820620ec58307()
 {
     return new TFloatFunction();
 }
@@ -750,8 +751,8 @@ Result = new TIEValue(FunCall[0].Resolve(Context).AsInteger, TIEType.dtInteger);
 public override void InitMetaData()
 {
 base.InitMetaData();
-FunctionName = MathPackage.IntegerFunctionName;
-Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { MathPackage.IntegerComment, FunctionName });
+FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.IntegerFunctionName);
+Comment = SysUtils.Format(IEConsts.CommentFormat, new Object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MathPackage), MathPackage.IntegerComment), FunctionName });
 ArgumentString = " <numeric-expression>";
 SetMaxArgumentCount(1);
 SetMinArgumentCount(1);
@@ -762,10 +763,10 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.InstanceType
+public new partial class InstanceType: TIEUserFunction.n
 {
 #region Type Initializer    
-private static InstanceType instance = null; // only one instance of class
+public static InstanceType instance = null; // only one instance of class
 static InstanceType()
 {
     instance = new InstanceType();
@@ -776,10 +777,10 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TIntegerFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.InstanceType.Instance;
+    this.FClassParent = TIEUserFunction.n.mv;
 }
 #region Methods
-public override Object Create()
+public override Object __n44d8890f883820620ec58307()
 {
     return new TIntegerFunction();
 }

@@ -16,6 +16,7 @@ namespace SolriRio.AI.Inference
   [TUnitName("SolriRio.AI.Inference.MiscPackage")]
   public partial class TIsIEStructFunction : TIEUserFunction
   {
+      internal TIsIEStructFunctionType FIsIEStructFunctionType;
     /// <summary>
     /// Metaclass used to create instances of this function, either with no arguments or with a
     /// given name.
@@ -23,6 +24,7 @@ namespace SolriRio.AI.Inference
     [CLSCompliant(false), ComVisible(false)]
     public class MetaClass : TIEUserFunction.n
     {
+        public static TIsIEStructFunction.MetaClass tq;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TIsIEStructFunction).TypeHandle;
@@ -340,6 +342,7 @@ namespace SolriRio.AI.Inference
     [CLSCompliant(false), ComVisible(false)]
     public class MetaClass : TUserPackage.cf
     {
+        public static TMiscPackage.MetaClass tr;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TMiscPackage).TypeHandle;

@@ -14,6 +14,7 @@ namespace SolriRio.AI.Inference
   [TUnitName("SolriRio.AI.Inference.MiscPackage")]
   public partial class TPrettyPrintFunction : TIEUserFunction
   {
+      internal TPrettyPrintFunctionType FPrettyPrint;
     /// <summary>
     /// Comment is built from FunctionName, so the name must already be set for the text to be
     /// right. Any mode outside the five cases leaves Comment and ArgumentString unchanged.
@@ -25,27 +26,27 @@ namespace SolriRio.AI.Inference
       {
         case TPrettyPrintFunctionType.ppfFactSet:
           Comment = SysUtils.Format(IEConsts.CommentFormat, 
-            new object[] { (SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintFactSetComment), (FunctionName) });
+            new object[] { (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintFactSetComment)), (FunctionName) });
           ArgumentString = " <fact-set-name>";
           break;
         case TPrettyPrintFunctionType.ppfUserFunction:
           Comment = SysUtils.Format(IEConsts.CommentFormat, 
-            new object[] { (SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintDefFunctionComment), (FunctionName) });
+            new object[] { (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintDefFunctionComment)), (FunctionName) });
           ArgumentString = " <function-name>";
           break;
         case TPrettyPrintFunctionType.ppfFactTemplate:
           Comment = SysUtils.Format(IEConsts.CommentFormat, 
-            new object[] { (SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintFactTemplateComment), (FunctionName) });
+            new object[] { (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintFactTemplateComment)), (FunctionName) });
           ArgumentString = " <fact-template-name>";
           break;
         case TPrettyPrintFunctionType.ppfRule:
           Comment = SysUtils.Format(IEConsts.CommentFormat, 
-            new object[] { (SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintRuleComment), (FunctionName) });
+            new object[] { (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintRuleComment)), (FunctionName) });
           ArgumentString = " <rulename>";
           break;
         case TPrettyPrintFunctionType.ppfDefType:
           Comment = SysUtils.Format(IEConsts.CommentFormat, 
-            new object[] { (SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintDefTypeComment), (FunctionName) });
+            new object[] { (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintDefTypeComment)), (FunctionName) });
           ArgumentString = " <type-name>";
           break;
       }
@@ -71,39 +72,39 @@ namespace SolriRio.AI.Inference
           Index = Engine.FactSets.IndexOf(AName);
           if (Index == -1)
             throw new EIEException(SysUtils.Format(
-              ((SolriRio.AI.Inference.Units.IEConsts.SUnknownName)),
+              ((Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SUnknownName))),
               new object[] { ("fact set"), (AName) }));
-          Result = new TIEValue(Engine.FactSets[Index].ToString(), TIEType.String);
+          Result = new TIEValue(Engine.FactSets[Index].ToString(), TIEType.dtString);
           break;
         case TPrettyPrintFunctionType.ppfUserFunction:
           if (!(Engine.UserFunctions.ContainsKey(AName)))
             throw new EIEException(SysUtils.Format(
-              ((SolriRio.AI.Inference.Units.IEConsts.SUnknownName)),
+              ((Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SUnknownName))),
               new object[] { ("user function"), (AName) }));
           // User functions are printed with the engine passed in, unlike the other definition
           // kinds.
-          Result = new TIEValue(Engine.UserFunctions[AName].ToString(((TInferenceEngine)(object)Context.Engine)), TIEType.String);
+          Result = new TIEValue(Engine.UserFunctions[AName].ToString(((TInferenceEngine)(object)Context.Engine)), TIEType.dtString);
           break;
         case TPrettyPrintFunctionType.ppfFactTemplate:
           if (!(Engine.FactTemplates.ContainsKey(AName)))
             throw new EIEException(SysUtils.Format(
-              ((SolriRio.AI.Inference.Units.IEConsts.SUnknownName)),
+              ((Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SUnknownName))),
               new object[] { ("fact template"), (AName) }));
-          Result = new TIEValue(((Engine.FactTemplates)[AName]).ToString(), TIEType.String);
+          Result = new TIEValue(((Engine.FactTemplates).get_Item(AName)).ToString(), TIEType.dtString);
           break;
         case TPrettyPrintFunctionType.ppfRule:
           if (!(Engine.Rules.ContainsKey(AName)))
             throw new EIEException(SysUtils.Format(
-              ((SolriRio.AI.Inference.Units.IEConsts.SUnknownName)),
+              ((Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SUnknownName))),
               new object[] { ("rule"), (AName) }));
-          Result = new TIEValue(((Engine.Rules)[AName]).ToString(), TIEType.String);
+          Result = new TIEValue(((Engine.Rules).get_Item(AName)).ToString(), TIEType.dtString);
           break;
         case TPrettyPrintFunctionType.ppfDefType:
           if (!(Engine.DefinedTypes.ContainsKey(AName)))
             throw new EIEException(SysUtils.Format(
-              ((SolriRio.AI.Inference.Units.IEConsts.SUnknownName)),
+              ((Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SUnknownName))),
               new object[] { ("defined type"), (AName) }));
-          Result = new TIEValue(((Engine.DefinedTypes)[AName]).ToString(), TIEType.String);
+          Result = new TIEValue(((Engine.DefinedTypes).get_Item(AName)).ToString(), TIEType.dtString);
           break;
       }
     }
@@ -117,15 +118,15 @@ namespace SolriRio.AI.Inference
       if (!System.Object.Equals(Value, FunctionName))
       {
         base.SetFunctionName(Value);
-        if (System.Object.Equals(FunctionName, (SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintFactSetFunctionName)))
+        if (System.Object.Equals(FunctionName, (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintFactSetFunctionName))))
           PrettyPrint = TPrettyPrintFunctionType.ppfFactSet;
-        else if (System.Object.Equals(FunctionName, (SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintDefTypeFunctionName)))
+        else if (System.Object.Equals(FunctionName, (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintDefTypeFunctionName))))
           PrettyPrint = TPrettyPrintFunctionType.ppfDefType;
-        else if (System.Object.Equals(FunctionName, (SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintDefFunctionFunctionName)))
+        else if (System.Object.Equals(FunctionName, (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintDefFunctionFunctionName))))
           PrettyPrint = TPrettyPrintFunctionType.ppfUserFunction;
-        else if (System.Object.Equals(FunctionName, (SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintFactTemplateFunctionName)))
+        else if (System.Object.Equals(FunctionName, (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintFactTemplateFunctionName))))
           PrettyPrint = TPrettyPrintFunctionType.ppfFactTemplate;
-        else if (System.Object.Equals(FunctionName, (SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintRuleFunctionName)))
+        else if (System.Object.Equals(FunctionName, (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.PrettyPrintRuleFunctionName))))
           PrettyPrint = TPrettyPrintFunctionType.ppfRule;
       }
     }
@@ -139,7 +140,7 @@ namespace SolriRio.AI.Inference
       : base()
     {
       FPrettyPrint = TPrettyPrintFunctionType.ppfUserFunction;
-      FunctionName = MiscPackage.PrettyPrintFactSetFunctionName;
+      FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.PrettyPrintFactSetFunctionName);
     }
 
     public TPrettyPrintFunction([TIEName] string AName)
@@ -209,9 +210,9 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = MiscPackage.ResetGlobalsFunctionName;
+      FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ResetGlobalsFunctionName);
       Comment = SysUtils.Format(IEConsts.CommentFormat, 
-        new object[] { (SolriRio.AI.Inference.Units.MiscPackage.ResetGlobalsComment), (FunctionName) });
+        new object[] { (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.ResetGlobalsComment)), (FunctionName) });
       ArgumentString = " [<boolean-expression>]";
       SetMaxArgumentCount(1);
     }
@@ -250,9 +251,9 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = MiscPackage.SetGenFunctionName;
+      FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.SetGenFunctionName);
       Comment = SysUtils.Format(IEConsts.CommentFormat, 
-        new object[] { (SolriRio.AI.Inference.Units.MiscPackage.SetGenComment), (FunctionName) });
+        new object[] { (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.SetGenComment)), (FunctionName) });
       ArgumentString = " <integer-expression>";
       SetMaxArgumentCount(1);
       SetMinArgumentCount(1);
@@ -303,9 +304,9 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = MiscPackage.SetDynamicCheckFunctionName;
+      FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.SetDynamicCheckFunctionName);
       Comment = SysUtils.Format(IEConsts.CommentFormat, 
-        new object[] { (SolriRio.AI.Inference.Units.MiscPackage.SetDynamicCheckComment), (FunctionName) });
+        new object[] { (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.SetDynamicCheckComment)), (FunctionName) });
       ArgumentString = " <boolean-expression>";
       SetMaxArgumentCount(1);
       SetMinArgumentCount(1);
@@ -354,9 +355,9 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = MiscPackage.SetStaticCheckFunctionName;
+      FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.SetStaticCheckFunctionName);
       Comment = SysUtils.Format(IEConsts.CommentFormat, 
-        new object[] { (SolriRio.AI.Inference.Units.MiscPackage.SetStaticCheckComment), (FunctionName) });
+        new object[] { (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.SetStaticCheckComment)), (FunctionName) });
       ArgumentString = " <boolean-expression>";
       SetMaxArgumentCount(1);
       SetMinArgumentCount(1);
@@ -452,9 +453,9 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = MiscPackage.ShowFactsFunctionName;
+      FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ShowFactsFunctionName);
       Comment = SysUtils.Format(IEConsts.CommentFormat, 
-        new object[] { (SolriRio.AI.Inference.Units.MiscPackage.ShowFactsComment), (FunctionName) });
+        new object[] { (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.ShowFactsComment)), (FunctionName) });
       ArgumentString = " [<start-integer-expression> [<end-integer-expression> [<max-integer-expression>]]]";
       // Zero to three arguments are allowed, which matches the branches in Call.
       SetMaxArgumentCount(3);
@@ -495,7 +496,7 @@ namespace SolriRio.AI.Inference
       Engine = (TInferenceEngine)(object)Context.Engine;
       IStringIterator Iterator = Engine.Rules.Indices();
       while (Iterator.HasMoreElements())
-        Engine.PrintOut(LogicalName, Engine.Rules[Iterator.NextElement()].ToString());
+        Engine.PrintOut(LogicalName, Engine.Rules.get_Item(Iterator.NextElement()).ToString());
       // The total comes from Rules.Count, not from counting the loop, so it always equals the
       // number of stored rules.
       Engine.PrintOut(LogicalName, "For a total of " 
@@ -506,9 +507,9 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = MiscPackage.ShowRulesFunctionName;
+      FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.ShowRulesFunctionName);
       Comment = SysUtils.Format(IEConsts.CommentFormat, 
-        new object[] { (SolriRio.AI.Inference.Units.MiscPackage.ShowRulesComment), (FunctionName) });
+        new object[] { (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), SolriRio.AI.Inference.Units.MiscPackage.ShowRulesComment)), (FunctionName) });
       ArgumentString = "[<logical-name>]";
       // Only a maximum is set. The logical name is optional.
       SetMaxArgumentCount(1);

@@ -20,6 +20,7 @@ namespace SolriRio.AI.Inference
   [TUnitName("SolriRio.AI.Inference.MiscPackage")]
   public class TDateTimeStringFunction : TIEUserFunction 
   {
+      internal TDateTimeStringFunctionType FConversion;
     internal void SetConversion([In] TDateTimeStringFunctionType Value)
     {
       // The field is stored before the switch because the switch reads it back through the
@@ -203,7 +204,7 @@ namespace SolriRio.AI.Inference
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDateTimeStringFunction).TypeHandle);
       }
 
-      public override object Create()
+      public override object __n44d8890f883820620ec58307()
       {
         return new TDateTimeStringFunction();
       }
@@ -288,7 +289,7 @@ namespace SolriRio.AI.Inference
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TTimeFunction).TypeHandle);
       }
 
-      public override object Create()
+      public override object __n44d8890f883820620ec58307()
       {
         return new TTimeFunction();
       }
@@ -353,7 +354,7 @@ namespace SolriRio.AI.Inference
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TAgendaFunction).TypeHandle);
       }
 
-      public override object Create()
+      public override object __n44d8890f883820620ec58307()
       {
         return new TAgendaFunction();
       }
@@ -423,7 +424,7 @@ namespace SolriRio.AI.Inference
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGetDynamicCheckFunction).TypeHandle);
       }
 
-      public override object Create()
+      public override object __n44d8890f883820620ec58307()
       {
         return new TGetDynamicCheckFunction();
       }
@@ -491,7 +492,7 @@ namespace SolriRio.AI.Inference
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGetStaticCheckFunction).TypeHandle);
       }
 
-      public override object Create()
+      public override object __n44d8890f883820620ec58307()
       {
         return new TGetStaticCheckFunction();
       }
@@ -529,7 +530,7 @@ namespace SolriRio.AI.Inference
 
       // InputBox returns the default text when the dialog is cancelled, so cancelling cannot be
       // told apart from accepting the default.
-      Result = new TIEValue(Dialogs.InputBox(ACaption, APrompt, ADefaultString), TIEType.ieString);
+      Result = new TIEValue(Dialogs.InputBox(ACaption, APrompt, ADefaultString), TIEType.dtString);
     }
 
     static TInputBoxFunction()
@@ -575,7 +576,7 @@ namespace SolriRio.AI.Inference
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TInputBoxFunction).TypeHandle);
       }
 
-      public override object Create()
+      public override object __n44d8890f883820620ec58307()
       {
         return new TInputBoxFunction();
       }
@@ -613,7 +614,7 @@ namespace SolriRio.AI.Inference
       // result is false, not a string, so scripts must check the value's type before using it as
       // text.
       if (Dialogs.InputQuery(ACaption, APrompt, ref ADefaultString))
-        Result = new TIEValue(ADefaultString, TIEType.ieString);
+        Result = new TIEValue(ADefaultString, TIEType.dtString);
       else
         Result = IEValue.FCFalse;
     }
@@ -660,7 +661,7 @@ namespace SolriRio.AI.Inference
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TInputQueryFunction).TypeHandle);
       }
 
-      public override object Create()
+      public override object __n44d8890f883820620ec58307()
       {
         return new TInputQueryFunction();
       }

@@ -18,6 +18,7 @@ namespace SolriRio.AI.Inference
     [ComVisible(false), CLSCompliant(false)]
     public class MetaClass : TIEUserFunction.n
     {
+        public static TEvenPFunction.MetaClass ts;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TEvenPFunction).TypeHandle;
@@ -90,6 +91,7 @@ namespace SolriRio.AI.Inference
     [ComVisible(false), CLSCompliant(false)]
     public class MetaClass : TIEUserFunction.n
     {
+        public static TOddPFunction.MetaClass tt;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TOddPFunction).TypeHandle;

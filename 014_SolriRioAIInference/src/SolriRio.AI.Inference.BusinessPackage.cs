@@ -23,14 +23,14 @@ namespace SolriRio.AI.Inference
     public class TDoubleDecliningBalanceFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.__c__
+        public class __c__ : TIEUserFunction.n
         {
             public static TDoubleDecliningBalanceFunction.__c__ __instance__;
             
             public __c__() : base()
             {
                 this.FInstanceTypeHandle = typeof(TDoubleDecliningBalanceFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.__c__.__class__;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
 
             static __c__()
@@ -40,7 +40,7 @@ namespace SolriRio.AI.Inference
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDoubleDecliningBalanceFunction).TypeHandle);
             }
 
-            public override object NewInstance()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TDoubleDecliningBalanceFunction();
             }
@@ -109,14 +109,14 @@ namespace SolriRio.AI.Inference
     public class TFutureValueFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.__c__
+        public class __c__ : TIEUserFunction.n
         {
             public static TFutureValueFunction.__c__ __instance__;
             
             public __c__() : base()
             {
                 this.FInstanceTypeHandle = typeof(TFutureValueFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.__c__.__class__;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
 
             static __c__()
@@ -126,7 +126,7 @@ namespace SolriRio.AI.Inference
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TFutureValueFunction).TypeHandle);
             }
 
-            public override object NewInstance()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TFutureValueFunction();
             }
@@ -204,14 +204,14 @@ namespace SolriRio.AI.Inference
     public class TInterestPaymentFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.__c__
+        public class __c__ : TIEUserFunction.n
         {
             public static TInterestPaymentFunction.__c__ __instance__;
             
             public __c__() : base()
             {
                 this.FInstanceTypeHandle = typeof(TInterestPaymentFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.__c__.__class__;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
 
             static __c__()
@@ -221,7 +221,7 @@ namespace SolriRio.AI.Inference
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TInterestPaymentFunction).TypeHandle);
             }
 
-            public override object NewInstance()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TInterestPaymentFunction();
             }

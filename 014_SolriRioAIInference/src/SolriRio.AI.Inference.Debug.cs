@@ -30,5 +30,24 @@ namespace SolriRio.AI.Inference
                 base(message, innerException)
         {
         }
+
+        public EIEException(string message, object[] args) :
+                base(Borland.Vcl.Units.SysUtils.Format(message, args))
+        {
+        }
+
+        /// <summary>
+        /// The class reference of the engine's exception, handed to ERSException.CreateFmt.
+        /// </summary>
+        [CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+        public class g : ERSException.MetaClass
+        {
+            public static g mo = new EIEException.g();
+
+            public g()
+            {
+                FInstanceTypeHandle = typeof(EIEException).TypeHandle;
+            }
+        }
     }
 }

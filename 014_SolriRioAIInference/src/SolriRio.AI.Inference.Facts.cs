@@ -14,6 +14,12 @@ using SolriRio.AI.Inference.Units;
 namespace SolriRio.AI.Inference {
     [TUnitName("SolriRio.AI.Inference.IEFacts")]
     public partial class TFact : TFactPersistent, IFact, SolriRio.Common.ICloneable, IDisposable {
+        void SolriRio.Common.ICloneable.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
+        internal bool Disposed_;
+        internal int FID;
+        internal object FTag;
+        internal IFactTemplate FTemplate;
+        internal TFactValues FValues;
         /// <summary>
         /// Every value is cloned, so later changes to the source values never show up in this fact.
         /// </summary>
@@ -24,7 +30,7 @@ namespace SolriRio.AI.Inference {
                 string Key;
                 while (!Value.EOT) {
                     Key = Value.Next();
-                    this[Key] = (IIEValue)Value[Key].Clone();
+                    this[Key] = (IIEValue)Value.get_Item(Key).Clone();
                 }
             }
         }
@@ -101,9 +107,9 @@ namespace SolriRio.AI.Inference {
             // Both facts need a template, and it must be the same template object, not just one
             // with the same name.
             if (Template == null || AFact.Template == null)
-                throw new EIEException(IEConsts.SNoTemplate);
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoTemplate));
             if (Template != AFact.Template)
-                throw ERSException.CreateFmt((ERSException.ExceptionClass)EIEException.ErrorKind.Instance, IEConsts.SFactTemplatesDifferent, new object[] { Template.TemplateName, AFact.Template.TemplateName });
+                throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SFactTemplatesDifferent), new object[] { Template.TemplateName, AFact.Template.TemplateName });
             // Existing values are dropped first, so slots absent from AFact end up empty rather
             // than keeping old values.
             FValues.Clear();
@@ -193,7 +199,7 @@ namespace SolriRio.AI.Inference {
             TFactValueHashtableEntry FactHashEntry;
             IFactSlot Slot_ = null;
             if (Template == null)
-                throw new EIEException(IEConsts.SNoTemplate);
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoTemplate));
             FactHashEntry = Values.FindEntry(Index);
             // The entry is rebound when it has no slot yet or its slot names a different template,
             // as happens after the template changes.
@@ -267,13 +273,13 @@ namespace SolriRio.AI.Inference {
             TFactValueHashtableEntry FactHashEntry;
             IFactSlot Slot_ = null;
             if (Template == null)
-                throw new EIEException(IEConsts.SNoTemplate);
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoTemplate));
             FactHashEntry = Values.FindEntry(Index);
             // Slots are created on first read, holding a clone of the template default.
             if (FactHashEntry == null) {
                 // Names not in the template raise SInvalidSlotName.
                 if (!Template.ContainsSlot(Index, ref Slot_))
-                    throw ERSException.CreateFmt((ERSException.ExceptionClass)EIEException.ErrorKind.Instance, IEConsts.SInvalidSlotName, new object[] { Index });
+                    throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { Index });
                 FValues.Put(Index, (IIEValue)Slot_.SlotDefault.Clone());
                 FactHashEntry = Values.FindEntry(Index);
                 FactHashEntry.Slot = Slot_;
@@ -291,14 +297,14 @@ namespace SolriRio.AI.Inference {
             TFactValueHashtableEntry FactHashEntry;
             IFactSlot Slot_ = null;
             if (Template == null)
-                throw new EIEException(IEConsts.SNoTemplate);
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoTemplate));
             // Slot rebinding and value conversion happen only when the owning engine has tcDynamic
             // set.
             TypeCheckDynamic = Template.Owner is TInferenceEngine && (((TInferenceEngine)(Template.Owner)).TypeChecks & TTypeChecks.tcDynamic) != 0;
             FactHashEntry = Values.FindEntry(Index);
             if (FactHashEntry == null || (TypeCheckDynamic && (FactHashEntry.Slot == null || string.CompareOrdinal(FactHashEntry.Slot.GetTemplateName(), Template.TemplateName) != 0))) {
                 if (!Template.ContainsSlot(Index, ref Slot_))
-                    throw ERSException.CreateFmt((ERSException.ExceptionClass)EIEException.ErrorKind.Instance, IEConsts.SInvalidSlotName, new object[] { Index });
+                    throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { Index });
                 if (FactHashEntry == null) {
                     // A null value is stored as FCNil when the entry is first created.
                     if (Value == null)
@@ -314,7 +320,7 @@ namespace SolriRio.AI.Inference {
             if (TypeCheckDynamic && !FactHashEntry.Slot.IsValid(Value))
                 if (Value.DType == TIEType.dtInteger && (FactHashEntry.Slot.SlotType & TIETypes.dtFloat) != 0)
                     Value.AsFloat = Value.AsInteger;
-                else if (Value.DType >= TIEType.dtSymbol && Value.DType <= TIEType.dtString && (FactHashEntry.Slot.SlotType & TIETypes.dtFuzzy) != 0)
+                else if (Value.DType >= TIEType.dtAtom && Value.DType <= TIEType.dtString && (FactHashEntry.Slot.SlotType & TIETypes.dtFuzzy) != 0)
                     Value.AsFuzzy = FactHashEntry.Slot.ExtendedTypeInfo.FuzzyType.get_FuzzySetByName(Value.AsString);
                 else
                     throw new EIEException(FactHashEntry.Slot.GetInvalidValueString(Value));
@@ -407,6 +413,7 @@ namespace SolriRio.AI.Inference {
 
         protected internal override void AssignTo(MarshalByRefObject Dest) { base.AssignTo(Dest); }
         public TFact(TFactTemplate FactTemplate, [In] IFact Fact) : this((IFactTemplate)FactTemplate, Fact) { }
+        public TFact([In] IFactTemplate FactTemplate) : this(FactTemplate, null) { }
         public TFact([In] IFactTemplate FactTemplate, [In] IFact Fact) {
             // FID starts at -1, matching the DefaultValue(-1) on ID.
             FValues = new TFactValues(11u, 0.75f, 47u);
@@ -420,6 +427,7 @@ namespace SolriRio.AI.Inference {
         }
         [ComVisible(false)] [CLSCompliant(false)]
         public partial class Factory : TFactPersistent.FactPersistentMeta {
+            public static Factory Instance;
             public Factory() {
                 FInstanceTypeHandle = typeof(TFact).TypeHandle;
                 FClassParent = TFactPersistent.FactPersistentMeta.Instance;

@@ -17,6 +17,7 @@ namespace SolriRio.AI.Inference
     [TUnitName("SolriRio.AI.Inference.FuzzyLogicPackage")]
     public partial class TFuzzyOperationFunction : TIEUserFunction
     {
+        internal TFuzzyOperationFunctionType FFuzzyOperationFunctionType;
         
         /// <summary>
         /// This rebuilds the help text, the argument template and the minimum arity for the chosen
@@ -184,6 +185,7 @@ namespace SolriRio.AI.Inference
     [TUnitName("SolriRio.AI.Inference.FuzzyLogicPackage")]
     public partial class TRWFuzzyAutoTerms : TIEUserFunction
     {
+        internal TRWFuzzyAutoTermsType FRWFuzzyAutoTermsType;
         
         /// <summary>
         /// One class serves both the getter and the setter, told apart by kind. The getter takes no
@@ -268,6 +270,7 @@ namespace SolriRio.AI.Inference
     [TUnitName("SolriRio.AI.Inference.FuzzyLogicPackage")]
     public partial class TRWFuzzyThresholdFunction : TIEUserFunction
     {
+        internal TRWFuzzyThresholdFunctionType FRWFuzzyThresholdFunctionType;
         
         /// <summary>
         /// The getter kind takes no arguments and the setter kind exactly one number; the arity is
@@ -359,6 +362,7 @@ namespace SolriRio.AI.Inference
     [TUnitName("SolriRio.AI.Inference.FuzzyLogicPackage")]
     public partial class TRWActivationThresholdFunction : TIEUserFunction
     {
+        internal TRWActivationThresholdFunctionType FRWActivationThresholdFunctionType;
         
         /// <summary>
         /// The getter kind takes no arguments and the setter kind exactly one number; the arity is

@@ -71,6 +71,7 @@ namespace SolriRio.AI.Inference
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public partial class h : __na21253d601aa31a4612b438b
 		{
+			public static TIETokenPersistent.h mp;
 			#region Constructor
 			public h()
 			{
@@ -92,6 +93,13 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitName("SolriRio.AI.Inference.IEToken")]
     public partial class TIEToken : TIETokenPersistent, IReteToken
     {
+        internal int FCount;
+        internal IFact FFact;
+        internal int FNegatedCount;
+        internal IReteToken FParent;
+        internal int FSortCode;
+        internal float FStrength;
+        internal TTokenAction FTag;
 		#region Methods
 		/// <summary>
 		/// Copies every field of another token, including parent link and negated count; any other
@@ -233,6 +241,7 @@ namespace SolriRio.AI.Inference
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public partial class i : TIETokenPersistent.h
 		{
+			public static TIEToken.i mq;
 			#region Constructor
 			public i()
 			{
@@ -280,7 +289,7 @@ namespace SolriRio.AI.Inference
 		{
 			if (Value != Tag)
 			{
-				if ((Value != TTokenAction.taMatch) && (Fact == null))
+				if ((Value != TTokenAction.taClear) && (Fact == null))
 					throw new EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidTokenAction"));
 				FTag = Value;
 			}
@@ -389,6 +398,18 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitName("SolriRio.AI.Inference.IEToken")]
     public partial class TIETokenTree : System.MarshalByRefObject, IDisposable, __n55dcf512b8b3d981086a5e3e
     {
+        internal bool Disposed_;
+        internal bool FAllowNilBucket;
+        internal TObjectList FBuckets;
+        internal int FCount;
+        internal bool FEmpty;
+        internal string FFactIndex;
+        internal int FHash;
+        internal int FHighIndex;
+        internal int FLowIndex;
+        internal int FSubIndex;
+        internal int FTokenIndex;
+        internal bool FUseHashCode;
 		#region Properties
 		[System.ComponentModel.Browsable(false)]
 		public int Count => FCount;
@@ -683,6 +704,7 @@ namespace SolriRio.AI.Inference
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public partial class j : __na21253d601aa31a4612b438b
 		{
+			public static TIETokenTree.j mr;
 			#region Constructor
 			public j()
 			{

@@ -10,37 +10,38 @@ namespace SolriRio.AI.Inference
 	[TUnitName("SolriRio.AI.Inference.MiscPackage")]
 	public partial class TDecodeDateTimeFunction : TIEUserFunction
 	{
+		internal TDecodeDateTimeFunctionType FDecode;
 		internal void SetDecode([In]TDecodeDateTimeFunctionType Value)
 		{
 			FDecode = Value;
 			switch (Decode)
 			{
 				case TDecodeDateTimeFunctionType.ddtYear:
-					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{MiscPackage.DecodeYearComment, FunctionName});
+					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeYearComment), FunctionName});
 					ArgumentString = " <system-date-numeric-expression>";
 					break;
 				case TDecodeDateTimeFunctionType.ddtMonth:
-					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{MiscPackage.DecodeMonthComment, FunctionName});
+					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeMonthComment), FunctionName});
 					ArgumentString = " <system-date-numeric-expression>";
 					break;
 				case TDecodeDateTimeFunctionType.ddtDay:
-					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{MiscPackage.DecodeDayComment, FunctionName});
+					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeDayComment), FunctionName});
 					ArgumentString = " <system-date-numeric-expression>";
 					break;
 				case TDecodeDateTimeFunctionType.ddtHour:
-					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{MiscPackage.DecodeHourComment, FunctionName});
+					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeHourComment), FunctionName});
 					ArgumentString = " <system-time-numeric-expression>";
 					break;
 				case TDecodeDateTimeFunctionType.ddtMinute:
-					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{MiscPackage.DecodeMinuteComment, FunctionName});
+					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeMinuteComment), FunctionName});
 					ArgumentString = " <system-time-numeric-expression>";
 					break;
 				case TDecodeDateTimeFunctionType.ddtSecond:
-					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{MiscPackage.DecodeSecondComment, FunctionName});
+					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeSecondComment), FunctionName});
 					ArgumentString = " <system-time-numeric-expression>";
 					break;
 				case TDecodeDateTimeFunctionType.ddtMillisecond:
-					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{MiscPackage.DecodeMSecondComment, FunctionName});
+					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeMSecondComment), FunctionName});
 					ArgumentString = " <system-time-numeric-expression>";
 					break;
 			}
@@ -98,19 +99,19 @@ namespace SolriRio.AI.Inference
 			if (FunctionName != Value)
 			{
 				base.SetFunctionName(Value);
-				if (FunctionName == MiscPackage.DecodeYearFunctionName)
+				if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeYearFunctionName))
 					Decode = TDecodeDateTimeFunctionType.ddtYear;
-				else if (FunctionName == MiscPackage.DecodeMonthFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeMonthFunctionName))
 					Decode = TDecodeDateTimeFunctionType.ddtMonth;
-				else if (FunctionName == MiscPackage.DecodeDayFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeDayFunctionName))
 					Decode = TDecodeDateTimeFunctionType.ddtDay;
-				else if (FunctionName == MiscPackage.DecodeHourFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeHourFunctionName))
 					Decode = TDecodeDateTimeFunctionType.ddtHour;
-				else if (FunctionName == MiscPackage.DecodeMinFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeMinFunctionName))
 					Decode = TDecodeDateTimeFunctionType.ddtMinute;
-				else if (FunctionName == MiscPackage.DecodeSecFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeSecFunctionName))
 					Decode = TDecodeDateTimeFunctionType.ddtSecond;
-				else if (FunctionName == MiscPackage.DecodeMSecFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeMSecFunctionName))
 					Decode = TDecodeDateTimeFunctionType.ddtMillisecond;
 			}
 		}
@@ -124,7 +125,7 @@ namespace SolriRio.AI.Inference
 			// Written to the field, not the property, so SetDecode does not run before a function
 			// name exists to put in the comment.
 			FDecode = TDecodeDateTimeFunctionType.ddtMonth;
-			FunctionName = MiscPackage.DecodeYearFunctionName;
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.DecodeYearFunctionName);
 		}
 		
 		public override void InitMetaData()
@@ -157,20 +158,21 @@ namespace SolriRio.AI.Inference
 	[TUnitName("SolriRio.AI.Inference.MiscPackage")]
 	public partial class TEncodeDateTimeFunction : TIEUserFunction
 	{
+		internal TEncodeDateTimeFunctionType FEncode;
 		internal void SetEncode([In]TEncodeDateTimeFunctionType Value)
 		{
 			FEncode = Value;
 			switch (Encode)
 			{
 				case TEncodeDateTimeFunctionType.edtDate:
-					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{MiscPackage.EncodeDateComment, FunctionName});
+					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.EncodeDateComment), FunctionName});
 					ArgumentString = " <year-integer-expression> [<month-integer-expression> [<day-integer-expression>]]";
 					// The maximum argument count follows the kind, three for a date and four for a
 					// time, while InitMetaData fixes only the minimum of one.
 					SetMaxArgumentCount(3);
 					break;
 				case TEncodeDateTimeFunctionType.edtTime:
-					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{MiscPackage.EncodeTimeComment, FunctionName});
+					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.EncodeTimeComment), FunctionName});
 					ArgumentString = " <hour-integer-expression> [<minute-integer-expression> [<second-integer-expression> [<millisecond-integer-expression>]]]";
 					SetMaxArgumentCount(4);
 					break;
@@ -231,9 +233,9 @@ namespace SolriRio.AI.Inference
 			if (Value != FunctionName)
 			{
 				base.SetFunctionName(Value);
-				if (FunctionName == MiscPackage.EncodeDateFunctionName)
+				if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.EncodeDateFunctionName))
 					Encode = TEncodeDateTimeFunctionType.edtDate;
-				else if (FunctionName == MiscPackage.EncodeTimeFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.EncodeTimeFunctionName))
 					Encode = TEncodeDateTimeFunctionType.edtTime;
 			}
 		}
@@ -246,7 +248,7 @@ namespace SolriRio.AI.Inference
 		public TEncodeDateTimeFunction() : base()
 		{
 			FEncode = TEncodeDateTimeFunctionType.edtTime;
-			FunctionName = MiscPackage.EncodeDateFunctionName;
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.EncodeDateFunctionName);
 		}
 		
 		public override void InitMetaData()
@@ -278,19 +280,20 @@ namespace SolriRio.AI.Inference
 	[TUnitName("SolriRio.AI.Inference.MiscPackage")]
 	public partial class TSystemDateTimeFunction : TIEUserFunction
 	{
+		internal TSystemDateTimeFunctionType FDateTimeType;
 		internal void SetDateTimeType([In]TSystemDateTimeFunctionType Value)
 		{
 			FDateTimeType = Value;
 			switch (DateTimeType)
 			{
 				case TSystemDateTimeFunctionType.sdtDateTime:
-					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{MiscPackage.SystemDateTimeComment, FunctionName});
+					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.SystemDateTimeComment), FunctionName});
 					break;
 				case TSystemDateTimeFunctionType.sdtDate:
-					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{MiscPackage.SystemDateComment, FunctionName});
+					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.SystemDateComment), FunctionName});
 					break;
 				case TSystemDateTimeFunctionType.sdtTime:
-					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{MiscPackage.SystemTimeComment, FunctionName});
+					Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.SystemTimeComment), FunctionName});
 					break;
 			}
 		}
@@ -321,11 +324,11 @@ namespace SolriRio.AI.Inference
 			if (Value != FunctionName)
 			{
 				base.SetFunctionName(Value);
-				if (FunctionName == MiscPackage.SystemDateTimeFunctionName)
+				if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.SystemDateTimeFunctionName))
 					DateTimeType = TSystemDateTimeFunctionType.sdtDateTime;
-				else if (FunctionName == MiscPackage.SystemDateFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.SystemDateFunctionName))
 					DateTimeType = TSystemDateTimeFunctionType.sdtDate;
-				else if (FunctionName == MiscPackage.SystemTimeFunctionName)
+				else if (FunctionName == Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.SystemTimeFunctionName))
 					DateTimeType = TSystemDateTimeFunctionType.sdtTime;
 			}
 		}
@@ -337,7 +340,7 @@ namespace SolriRio.AI.Inference
 		public TSystemDateTimeFunction() : base()
 		{
 			FDateTimeType = TSystemDateTimeFunctionType.sdtTime;
-			FunctionName = MiscPackage.SystemDateTimeFunctionName;
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), MiscPackage.SystemDateTimeFunctionName);
 		}
 		
 		public override void InitMetaData()

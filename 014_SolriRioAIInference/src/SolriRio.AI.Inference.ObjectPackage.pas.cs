@@ -200,6 +200,15 @@ namespace SolriRio.AI.Inference
   [Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.ObjectPackage")]
   public class TObjectPackage : TUserPackage
   {
+    /// <summary>The package's class reference (the design-time palette registers it).</summary>
+    [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+    public class MetaTObjectPackage : TUserPackage.cf
+    {
+      public static MetaTObjectPackage Instance = new MetaTObjectPackage();
+      public MetaTObjectPackage() { FInstanceTypeHandle = typeof(TObjectPackage).TypeHandle; FClassParent = TUserPackage.cf.pn; }
+      public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) => new TObjectPackage(AOwner);
+    }
+
     protected internal override void CreateFunctions()
     {
       // The base call comes first, so its functions are added before these.

@@ -35,7 +35,7 @@ namespace SolriRio.AI.Inference
 		/// Restores CallType from file.
 		/// </summary>
 		/// <param name="Reader"></param>
-		protected internal override void ReadData(TReader Reader)
+		protected override void ReadData(TReader Reader)
 		{
 			FCallType = (TCallType)(Reader.ReadInteger());
 		}
@@ -44,7 +44,7 @@ namespace SolriRio.AI.Inference
 		/// Stores CallType to file.
 		/// </summary>
 		/// <param name="Writer"></param>
-		protected internal override void WriteData(TWriter Writer)
+		protected override void WriteData(TWriter Writer)
 		{
 			// The call type is narrowed to a byte and written as a single integer. ReadData reads
 			// back that one integer, so both methods must keep the same layout or stored networks

@@ -21,6 +21,7 @@ namespace SolriRio.AI.Inference {
 	[TUnitNameAttribute("SolriRio.AI.Inference.ReteNetwork")]
 	public class TReteNetwork: TGGraph
 	{
+		internal bool Disposed_;
 		/// <summary>
 		/// The stack with the alpha nodes root.
 		/// </summary>
@@ -78,10 +79,10 @@ namespace SolriRio.AI.Inference {
 		public new TNotifyEvent OnChange
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			get => base.OnChange;
+			get => base.get_OnChange();
 
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			set => base.OnChange = value;
+			set => base.set_OnChange(value);
 		}
 
 		/// <summary>
@@ -90,10 +91,10 @@ namespace SolriRio.AI.Inference {
 		public new TNodeNotifyEvent OnNodeChange
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			get => base.OnNodeChange;
+			get => base.get_OnNodeChange();
 
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			set => base.OnNodeChange = value;
+			set => base.set_OnNodeChange(value);
 		}
 
 		/// <summary>
@@ -199,9 +200,9 @@ namespace SolriRio.AI.Inference {
 				{
 					// Recompiling replaces the rule's node list with a new one. Use counts of
 					// nodes in the old list are not decremented here.
-					if ((RuleNodes.ContainsKey(Rule)) && (RuleNodes[Rule] != null))
-						TObjectHelper.Free(RuleNodes[Rule]);
-					RuleNodes[Rule] = new TList();
+					if ((RuleNodes.ContainsKey(Rule)) && (RuleNodes.get_Item(Rule) != null))
+						TObjectHelper.Free(RuleNodes.get_Item(Rule));
+					RuleNodes.set_Item(Rule, new TList());
 					try
 					{
 						// Registers this network for the rule's removal notice, so that
@@ -295,7 +296,7 @@ namespace SolriRio.AI.Inference {
 					RuleNodes.Reset();
 					while (!RuleNodes.EOT)
 					{
-						var NodeList = RuleNodes[RuleNodes.Next()] as TList;
+						var NodeList = RuleNodes.get_Item(RuleNodes.Next()) as TList;
 						if (NodeList != null)
 						{
 							for (I = NodeList.Count - 1; I >= 0; I--)
@@ -347,7 +348,7 @@ namespace SolriRio.AI.Inference {
         /// <summary>
         /// Destrói a instância da classe TReteNetwork e libera a memória utilizada.
         /// </summary>
-		public override void Destroy()
+		public override void Dispose()
 		{
 			// Guards against a second destroy, because the fields are set to null after they are
 			// freed.
@@ -358,10 +359,10 @@ namespace SolriRio.AI.Inference {
 				while (!FRuleNodes.EOT)
 				{
 					object Key = RuleNodes.Next();
-					if (RuleNodes[Key] != null)
+					if (RuleNodes.get_Item(Key) != null)
 					{
-						TObjectHelper.Free(RuleNodes[Key]);
-						RuleNodes[Key] = null;
+						TObjectHelper.Free(RuleNodes.get_Item(Key));
+						RuleNodes.set_Item(Key, null);
 					}
 				}
 				FRuleNodes.Free();
@@ -370,7 +371,7 @@ namespace SolriRio.AI.Inference {
 				FRoots.Free();
 				FRoots = null;
 
-				base.Destroy();
+				base.Dispose();
 				Disposed_ = true;
 			}
 		}
@@ -387,10 +388,10 @@ namespace SolriRio.AI.Inference {
 				while (!FRuleNodes.EOT)
 				{
 					object Key = RuleNodes.Next();
-					if (RuleNodes[Key] != null)
+					if (RuleNodes.get_Item(Key) != null)
 					{
-						TObjectHelper.Free(RuleNodes[Key]);
-						RuleNodes[Key] = null;
+						TObjectHelper.Free(RuleNodes.get_Item(Key));
+						RuleNodes.set_Item(Key, null);
 					}
 				}
 				FRuleNodes.Clear();
@@ -423,7 +424,7 @@ namespace SolriRio.AI.Inference {
 					RuleNodes.Reset();
 					while (!RuleNodes.EOT)
 					{
-						var NodeList = RuleNodes[RuleNodes.Next()] as TList;
+						var NodeList = RuleNodes.get_Item(RuleNodes.Next()) as TList;
 						if (NodeList != null)
 						{
 							for (I = NodeList.Count - 1; I >= 0; I--)
@@ -586,10 +587,10 @@ namespace SolriRio.AI.Inference {
 		internal TList GetRuleNodesList(TRule Index)
 		{
 			TList result;
-            if (((object)RuleNodes[Index]) == null)
+            if (((object)RuleNodes.get_Item(Index)) == null)
                 result = null;
             else
-                result = RuleNodes[Index] as TList;
+                result = RuleNodes.get_Item(Index) as TList;
 			return result;
 		}
 
@@ -643,7 +644,7 @@ namespace SolriRio.AI.Inference {
 				AddTreeNode(ref Record, TreeNode, ANode[I].ToNode as TReteNode, ANode[I]);
 		}
 
-		protected internal override void AssignTo(MarshalByRefObject Dest)
+		protected override void AssignTo(MarshalByRefObject Dest)
 		{
 			if (Dest is TTreeNodes)
 			{
@@ -812,7 +813,7 @@ namespace SolriRio.AI.Inference {
 						{
 							string VariableName = AArgument.AsString;
 							if (!(Engine as TInferenceEngine).GlobalVariables.ContainsKey(VariableName, ref AArgument))
-								throw ERSException.CreateFmt(EIEException.g.mo, IEConsts.SUnknownVariable, new object[] { VariableName });
+								throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SUnknownVariable), new object[] { VariableName });
 						}
 						break;
 					case TIEType.dtFunCall:
@@ -838,7 +839,7 @@ namespace SolriRio.AI.Inference {
 		}
 
 		//Notificação de remoção para os RuleSet
-		protected internal override void Notification(Component AComponent, TOperation Operation)
+		protected override void Notification(Component AComponent, TOperation Operation)
 		{
 			base.Notification(AComponent, Operation);
             switch (Operation)
@@ -859,7 +860,7 @@ namespace SolriRio.AI.Inference {
 		{
 			// NewNode creates nodes of whichever NodeClass is set, so each pass selects its class
 			// before it creates nodes.
-			NodeClass = (TGGraphNode.__nb2d24fa3d5ad2bb90dbd7c31) NodeMatchClass;
+			NodeClass = (TGGraphNode.TGGraphNodeClass) NodeMatchClass;
 			TIEPatternMatchTest APattern;
 			TIEPattern APatternMatch;
 			IIEValue AValue;
@@ -884,9 +885,9 @@ namespace SolriRio.AI.Inference {
 				Args[0]= false;
                 Args[1]= false;
 				if (DefTemplate)
-					TerminalNode = CreateSuccessor(null, TPatternMatchTest.pmtIsDef, Rule, Args, AValue) as TPatternMatchNode;
+					TerminalNode = CreateSuccessor(null, TPatternMatchTest.pmtFailTest, Rule, Args, AValue) as TPatternMatchNode;
 				else
-					TerminalNode = CreateSuccessor(null, TPatternMatchTest.pmtIsFact, Rule, Args, AValue) as TPatternMatchNode;
+					TerminalNode = CreateSuccessor(null, TPatternMatchTest.pmtTestClassType, Rule, Args, AValue) as TPatternMatchNode;
 				RuleRoots.Add(TerminalNode);
 				if (!DefTemplate)
 				{
@@ -902,7 +903,7 @@ namespace SolriRio.AI.Inference {
 								Args[0]= APatternMatch[ISlot];
                                 Args[1]= APattern.MultiSlotSubIndex;
                                 Args[2]= false;
-								TerminalNode = CreateSuccessor(TerminalNode, TPatternMatchTest.pmtMultiSlot, Rule, Args) as TPatternMatchNode;
+								TerminalNode = CreateSuccessor(TerminalNode, TPatternMatchTest.pmtTestMultiSlotMultiField, Rule, Args) as TPatternMatchNode;
 							}
 						}
 					}
@@ -915,7 +916,7 @@ namespace SolriRio.AI.Inference {
 							Args[0]= APatternMatch[ISlot];
                             Args[1]= APatternMatch.get_SlotLength(ISlot);
                             Args[2]= false;
-							TerminalNode = CreateSuccessor(TerminalNode, TPatternMatchTest.pmtLength, Rule, Args) as TPatternMatchNode;
+							TerminalNode = CreateSuccessor(TerminalNode, TPatternMatchTest.pmtTestMultiSlotLength, Rule, Args) as TPatternMatchNode;
 						}
 					}
 					//Cria o fan-out/testes do AlphaBranch
@@ -924,7 +925,7 @@ namespace SolriRio.AI.Inference {
 						for (int ITest = 0; ITest <= APatternMatch.get_SlotTestCount(ISlot) - 1; ITest++)
 						{
 							APattern = APatternMatch.get_SlotTest(ISlot, ITest);
-							if (APattern.SlotTestType == TIEPatternMatchTest.pmTestEqual)
+							if (APattern.SlotTestType == TSlotTestType.sttEquals)
 							{
 								if (APattern.MultiSlotSubIndex == -1)
 									PatternMatchType = TPatternMatchTest.pmtTestEqual;
@@ -1009,20 +1010,20 @@ namespace SolriRio.AI.Inference {
                                                         Args[1]= APatternMatch[ISlot2];
                                                         Args[2]= APattern.MultiSlotSubIndex;
                                                         Args[3]= APattern2.MultiSlotSubIndex;
-														if (APattern.SlotTestType == TIEPatternMatchTest.pmTestEqual)
+														if (APattern.SlotTestType == TSlotTestType.sttEquals)
 														{
-															if (APattern2.SlotTestType == TIEPatternMatchTest.pmTestEqual)
-																Terminals[I] = CreateSuccessor(Terminals[I] as TReteNode, TPatternMatchTest.pmtTestSlotEqual, Rule, Args) as TPatternMatchNode;
+															if (APattern2.SlotTestType == TSlotTestType.sttEquals)
+																Terminals[I] = CreateSuccessor(Terminals[I] as TReteNode, TPatternMatchTest.pmtTestSlotValueEqual, Rule, Args) as TPatternMatchNode;
 															else
-																Terminals[I] = CreateSuccessor(Terminals[I] as TReteNode, TPatternMatchTest.pmtTestSlotNotEqual, Rule, Args) as TPatternMatchNode;
+																Terminals[I] = CreateSuccessor(Terminals[I] as TReteNode, TPatternMatchTest.pmtTestSlotValueNotEqual, Rule, Args) as TPatternMatchNode;
 														}
 														else
 														{
 															// Both tests negated gives no node, because two "not
 															// equal" tests on one variable imply no relation
 															// between the slots.
-															if (APattern2.SlotTestType == TIEPatternMatchTest.pmTestEqual)
-																Terminals[I] = CreateSuccessor(Terminals[I] as TReteNode, TPatternMatchTest.pmtTestSlotNotEqual, Rule, Args) as TPatternMatchNode;
+															if (APattern2.SlotTestType == TSlotTestType.sttEquals)
+																Terminals[I] = CreateSuccessor(Terminals[I] as TReteNode, TPatternMatchTest.pmtTestSlotValueNotEqual, Rule, Args) as TPatternMatchNode;
 														}
 													}
 												}
@@ -1059,9 +1060,9 @@ namespace SolriRio.AI.Inference {
 					APatternMatch = Rule.Patterns[I];
 					bool DefTemplate = string.CompareOrdinal(APatternMatch.Name, IEConsts.STestCE) == 0;
 					if (DefTemplate)
-                        NodeClass = (TGGraphNode.__nb2d24fa3d5ad2bb90dbd7c31)NodeTestClass;
+                        NodeClass = (TGGraphNode.TGGraphNodeClass)NodeTestClass;
 					else
-						NodeClass = (TGGraphNode.__nb2d24fa3d5ad2bb90dbd7c31)NodeJoinClass;
+						NodeClass = (TGGraphNode.TGGraphNodeClass)NodeJoinClass;
 					JoinNode = NewNode() as TTestNode;
 					try
 					{
@@ -1084,7 +1085,7 @@ namespace SolriRio.AI.Inference {
                                         {
                                             BindingInfo = Rule.get_BindingByName(APattern.SlotValue.AsString);
                                             if (BindingInfo == null)
-                                                throw ERSException.CreateFmt(EIEException.g.mo, IEConsts.SCorruptedVariable, new object[] { APattern.SlotValue.AsString });
+                                                throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SCorruptedVariable), new object[] { APattern.SlotValue.AsString });
                                             // Only variables bound in another pattern become join
                                             // tests; those bound in this pattern were handled in
                                             // the second pass.
@@ -1100,7 +1101,7 @@ namespace SolriRio.AI.Inference {
                                         if (APattern.SlotValue.DType == TIEType.dtFunCall)
                                         {
                                             if (APatternMatch.FactTemplate.BackwardChaining)
-                                                throw ERSException.CreateFmt(EIEException.g.mo, IEConsts.SBackChainFuncallPatterns, new object[] { APatternMatch.Name });
+                                                throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SBackChainFuncallPatterns), new object[] { APatternMatch.Name });
                                             var Value = new TIEValue(Evaluate(APattern.SlotValue.AsFunCall, Rule));
                                             if ((DefTemplate) || HasMorePatterns(Value.AsFunCall, I))
                                                 JoinNode.AddTest(APattern.SlotTestType, APatternMatch[ISlot], APattern.MultiSlotSubIndex, Value);
@@ -1166,7 +1167,7 @@ namespace SolriRio.AI.Inference {
 						//Atualiza os encadeamentos para o número de padrões negados
 						for (ISlot = 1; ISlot <= APatternMatch.NegatedCount - 1; ISlot++)
 						{
-                            NodeClass = (TGGraphNode.__nb2d24fa3d5ad2bb90dbd7c31)NodeJoinClass;
+                            NodeClass = (TGGraphNode.TGGraphNodeClass)NodeJoinClass;
 							var NegatedJoin = NewNode() as TJoinNode;
 							NegatedJoin.NegatedPattern = APatternMatch.NegatedCount - ISlot > 0;
 							NegatedJoin.HashKey = HashKey;
@@ -1203,7 +1204,7 @@ namespace SolriRio.AI.Inference {
 		protected internal virtual void ProcessFourthPass(TRule Rule, TList RuleRoots, TList Terminals)
 		{
 			TPatternMatchTerminalNode TerminalNode;
-			NodeClass = (TGGraphNode.__nb2d24fa3d5ad2bb90dbd7c31) NodeTerminalClass;
+			NodeClass = (TGGraphNode.TGGraphNodeClass) NodeTerminalClass;
 			TReteNode LastNode = Terminals[Rule.Patterns.Count - 1] as TReteNode;
 			TerminalNode = NewNode() as TPatternMatchTerminalNode;
 			TerminalNode.Rule = Rule;

@@ -40,8 +40,8 @@ namespace SolriRio.AI.Inference {
 		public override void InitMetaData()
   {
 			base.InitMetaData();
-			FunctionName = StandardPackage.GtOrEqFunctionName;
-			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)StandardPackage.GtOrEqComment, (object)FunctionName }));
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.GtOrEqFunctionName);
+			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.GtOrEqComment), (object)FunctionName }));
 			ArgumentString = " <numeric-expression> <numeric-expression>+";
 			SetMinArgumentCount(2);
 		}
@@ -69,8 +69,8 @@ namespace SolriRio.AI.Inference {
 		public override void InitMetaData()
   {
 			base.InitMetaData();
-			FunctionName = StandardPackage.HaltFunctionName;
-			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)StandardPackage.HaltComment, (object)FunctionName }));
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.HaltFunctionName);
+			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.HaltComment), (object)FunctionName }));
 			SetMaxArgumentCount(0);
 		}
 		
@@ -94,7 +94,7 @@ namespace SolriRio.AI.Inference {
 			IIEValue res;
 			//  Determine location of delimiters (then & else) 
 			if (!FunCall[1].Equals(IEValue.FCThen)) {
-				throw new EIEException(SysUtils.Format(IEConsts.SSyntaxError, (new object[] { (object)IEConsts.SMissingThen })));
+				throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SSyntaxError), (new object[] { (object)Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SMissingThen) })));
 			}
 			Result = FunCall[0].Resolve(Context); //  Get result of test expression 
 			// Any test result other than false, including numbers and strings, selects the 'then'
@@ -147,8 +147,8 @@ namespace SolriRio.AI.Inference {
 		public override void InitMetaData()
   {
 			base.InitMetaData();
-			FunctionName = StandardPackage.IfFunctionName;
-			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)StandardPackage.IfComment, (object)FunctionName }));
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.IfFunctionName);
+			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.IfComment), (object)FunctionName }));
 			ArgumentString = " <predicate-expression> then <expression>+ [else <expression>+]";
 			SetMinArgumentCount(2);
 		}
@@ -176,8 +176,8 @@ namespace SolriRio.AI.Inference {
 		public override void InitMetaData()
   {
 			base.InitMetaData();
-			FunctionName = StandardPackage.LoadFunctionName;
-			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)StandardPackage.LoadComment, (object)FunctionName }));
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.LoadFunctionName);
+			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.LoadComment), (object)FunctionName }));
 			ArgumentString = " <filename>";
 			SetMaxArgumentCount(1);
 			SetMinArgumentCount(1);
@@ -206,8 +206,8 @@ namespace SolriRio.AI.Inference {
 		public override void InitMetaData()
   {
 			base.InitMetaData();
-			FunctionName = StandardPackage.LoadFactsFunctionName;
-			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)StandardPackage.LoadFactsComment, (object)FunctionName }));
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.LoadFactsFunctionName);
+			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.LoadFactsComment), (object)FunctionName }));
 			ArgumentString = " <filename>";
 			SetMaxArgumentCount(1);
 			SetMinArgumentCount(1);
@@ -251,8 +251,8 @@ namespace SolriRio.AI.Inference {
 		public override void InitMetaData()
   {
 			base.InitMetaData();
-			FunctionName = StandardPackage.LtFunctionName;
-			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)StandardPackage.LtComment, (object)FunctionName }));
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.LtFunctionName);
+			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.LtComment), (object)FunctionName }));
 			ArgumentString = " <numeric-expression> <numeric-expression>+";
 			SetMinArgumentCount(2);
 		}
@@ -297,8 +297,8 @@ namespace SolriRio.AI.Inference {
 		public override void InitMetaData()
   {
 			base.InitMetaData();
-			FunctionName = StandardPackage.LtOrEqFunctionName;
-			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)StandardPackage.LtOrEqComment, (object)FunctionName }));
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.LtOrEqFunctionName);
+			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.LtOrEqComment), (object)FunctionName }));
 			ArgumentString = " <numeric-expression> <numeric-expression>+";
 			SetMinArgumentCount(2);
 		}
@@ -326,7 +326,7 @@ namespace SolriRio.AI.Inference {
 			// match on the first candidate gives 0. When nothing matches, the result is false.
 			for (I = 1; I <= FunCall.ArgumentCount - 1; I++) {
 				if (Val.Equals(FunCall[I].Resolve(Context))) {
-					Result = new TIEValue(I - 1, TIEType.dtNumeric);
+					Result = new TIEValue(I - 1, TIEType.dtInteger);
 					return;
 				}
 			}
@@ -336,8 +336,8 @@ namespace SolriRio.AI.Inference {
 		public override void InitMetaData()
   {
 			base.InitMetaData();
-			FunctionName = StandardPackage.MemberFunctionName;
-			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)StandardPackage.MemberFunctionComment, (object)FunctionName }));
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.MemberFunctionName);
+			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.MemberFunctionComment), (object)FunctionName }));
 			ArgumentString = " <to-find-expression> <expression>+";
 			SetMaxArgumentCount(int.MaxValue);
 			SetMinArgumentCount(2);
@@ -367,7 +367,7 @@ namespace SolriRio.AI.Inference {
 			// effects of that expression happen twice when the fact is missing.
 			F = ((TInferenceEngine)Context.Engine).Facts.get_FactById(FunCall[0].Resolve(Context).AsFactId);
 			if (F == null) {
-				throw new EIEException(SysUtils.Format(IEConsts.SNoSuchFact, (new object[] { (object)FunCall[0].Resolve(Context).AsFactId })));
+				throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoSuchFact), (new object[] { (object)FunCall[0].Resolve(Context).AsFactId })));
 			}
 			((TInferenceEngine)Context.Engine).BeginFactModify(F);
 			try {
@@ -428,8 +428,8 @@ namespace SolriRio.AI.Inference {
 		public override void InitMetaData()
   {
 			base.InitMetaData();
-			FunctionName = StandardPackage.ModifyFunctionName;
-			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)StandardPackage.ModifyComment, (object)FunctionName }));
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.ModifyFunctionName);
+			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.ModifyComment), (object)FunctionName }));
 			ArgumentString = " <fact-index> (<slot-name> <expression>)+";
 			SetMinArgumentCount(1);
 		}
@@ -472,8 +472,8 @@ namespace SolriRio.AI.Inference {
 		public override void InitMetaData()
   {
 			base.InitMetaData();
-			FunctionName = StandardPackage.NeqFunctionName;
-			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)StandardPackage.NeqComment, (object)FunctionName }));
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.NeqFunctionName);
+			Comment = SysUtils.Format(IEConsts.CommentFormat, (new object[] { (object)Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.NeqComment), (object)FunctionName }));
 			ArgumentString = " <expression> <expression>*";
 			SetMinArgumentCount(1);
 		}

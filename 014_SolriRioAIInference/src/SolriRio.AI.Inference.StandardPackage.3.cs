@@ -54,6 +54,7 @@ namespace SolriRio.AI.Inference
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public partial class m : TIEUserFunction.n
 		{
+			public static TAndFunction.m mu;
 			#region Constructor
 			public m()
 			{

@@ -64,9 +64,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = StandardPackage.BindFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.BindFunctionName);
             var obj = new object[2];
-            obj[0] = Units.StandardPackage.BindComment;
+            obj[0] = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.BindComment);
             obj[1] = FunctionName;
             Comment = SysUtils.Format(IEConsts.CommentFormat, obj);
             ArgumentString = " <variable> <expression>";
@@ -135,9 +135,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = Units.StandardPackage.ClearFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ClearFunctionName);
             var obj = new object[2];
-            obj[0] = Units.StandardPackage.ClearComment;
+            obj[0] = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ClearComment);
             obj[1] = FunctionName;
             Comment = SysUtils.Format(IEConsts.CommentFormat, obj);
             SetMaxArgumentCount(0);
@@ -200,9 +200,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = Units.StandardPackage.ClearStorageFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ClearStorageFunctionName);
             var obj = new object[2];
-            obj[0] = Units.StandardPackage.ClearStorageComment;
+            obj[0] = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ClearStorageComment);
             obj[1] = FunctionName;
             Comment = SysUtils.Format(IEConsts.CommentFormat, obj);
             SetMaxArgumentCount(0);
@@ -275,9 +275,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = Units.StandardPackage.CloseFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.CloseFunctionName);
             var obj = new object[2];
-            obj[0] = Units.StandardPackage.CloseComment;
+            obj[0] = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.CloseComment);
             obj[1] = FunctionName;
             Comment = SysUtils.Format(IEConsts.CommentFormat, obj);
             ArgumentString = " [<logical-name>+]";
@@ -342,7 +342,7 @@ namespace SolriRio.AI.Inference
                 // already handled in earlier iterations stay changed.
                 if ((SysUtils.CompareStr(name_, IEConsts.STestCE) == 0) || (SysUtils.CompareStr(name_, "not") == 0))
                 {
-                    throw ERSException.CreateFmt(EIEException.g.mo, Units.IEConsts.SBackChainCE, new object[] { name_ });
+                    throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SBackChainCE), new object[] { name_ });
                 }
 
                 IFactTemplate template_;
@@ -371,9 +371,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = Units.StandardPackage.DoBackwardChainingFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.DoBackwardChainingFunctionName);
             var obj = new object[2];
-            obj[0] = Units.StandardPackage.DoBackwardChainingComment;
+            obj[0] = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.DoBackwardChainingComment);
             obj[1] = FunctionName;
             Comment = SysUtils.Format(IEConsts.CommentFormat, obj);
             ArgumentString = " <fact-template-name>*";
@@ -441,9 +441,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = Units.StandardPackage.DribbleOnFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.DribbleOnFunctionName);
             var obj = new object[2];
-            obj[0] = Units.StandardPackage.DribbleOnComment;
+            obj[0] = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.DribbleOnComment);
             obj[1] = FunctionName;
             Comment = SysUtils.Format(IEConsts.CommentFormat, obj);
             ArgumentString = " <filename>";
@@ -512,9 +512,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = Units.StandardPackage.DribbleOffFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.DribbleOffFunctionName);
             var obj = new object[2];
-            obj[0] = Units.StandardPackage.DribbleOffComment;
+            obj[0] = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.DribbleOffComment);
             obj[1] = FunctionName;
             Comment = SysUtils.Format(IEConsts.CommentFormat, obj);
             SetMaxArgumentCount(0);
@@ -580,7 +580,7 @@ namespace SolriRio.AI.Inference
             {
                 // The argument is resolved a second time only to put the missing ID into the error
                 // message.
-                throw ERSException.CreateFmt(EIEException.g.mo, Units.IEConsts.SNoSuchFact, new object[] { FunCall[0].Resolve(Context).AsFactId });
+                throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SNoSuchFact), new object[] { FunCall[0].Resolve(Context).AsFactId });
             }
 
             // The stored fact is never modified. Only the clone is changed and then asserted.
@@ -620,9 +620,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = Units.StandardPackage.DuplicateFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.DuplicateFunctionName);
             var obj = new object[2];
-            obj[0] = Units.StandardPackage.DuplicateComment;
+            obj[0] = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.DuplicateComment);
             // Both bounds are validated before Call runs, so the loop below can index FunCall[0]
             // and FunCall[1] without checking the count.
             obj[1] = FunctionName;
@@ -699,9 +699,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = Units.StandardPackage.EqFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.EqFunctionName);
             var obj = new object[2];
-            obj[0] = Units.StandardPackage.EqComment;
+            obj[0] = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.EqComment);
             obj[1] = FunctionName;
             Comment = SysUtils.Format(IEConsts.CommentFormat, obj);
             ArgumentString = " <expression> <expression>+";
@@ -777,9 +777,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = Units.StandardPackage.EqStarFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.EqStarFunctionName);
             var obj = new object[2];
-            obj[0] = Units.StandardPackage.EqStarComment;
+            obj[0] = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.EqStarComment);
             obj[1] = FunctionName;
             Comment = SysUtils.Format(IEConsts.CommentFormat, obj);
             ArgumentString = " <expression> <expression>+";

@@ -655,7 +655,7 @@ namespace SolriRio.AI.Inference
       }
 
       // The only difference from the string version is the symbol type of the result.
-      Result = new TIEValue(LB, TIEType.dtSymbol);
+      Result = new TIEValue(LB, TIEType.dtAtom);
     }
 
     public override void InitMetaData()

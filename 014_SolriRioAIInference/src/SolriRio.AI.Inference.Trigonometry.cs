@@ -27,7 +27,7 @@ namespace SolriRio.AI.Inference
         /// can create instances by class reference.
         /// </summary>
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.__c__
+        public class __c__ : TIEUserFunction.n
         {
             public static TTanHFunction.__c__ __instance__;
             
@@ -36,7 +36,7 @@ namespace SolriRio.AI.Inference
                 // Records which concrete type NewInstance builds; it must match the enclosing
                 // class or class-reference creation yields the wrong function.
                 this.FInstanceTypeHandle = typeof(TTanHFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.__c__.__class__;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
 
             /// <summary>
@@ -50,7 +50,7 @@ namespace SolriRio.AI.Inference
                 RuntimeHelpers.RunClassConstructor(typeof(TTanHFunction).TypeHandle);
             }
 
-            public override object NewInstance()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TTanHFunction();
             }
@@ -135,14 +135,14 @@ namespace SolriRio.AI.Inference
     public class TTanFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.__c__
+        public class __c__ : TIEUserFunction.n
         {
             public static TTanFunction.__c__ __instance__;
             
             public __c__() : base()
             {
                 this.FInstanceTypeHandle = typeof(TTanFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.__c__.__class__;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
 
             static __c__()
@@ -152,7 +152,7 @@ namespace SolriRio.AI.Inference
                 RuntimeHelpers.RunClassConstructor(typeof(TTanFunction).TypeHandle);
             }
 
-            public override object NewInstance()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TTanFunction();
             }
@@ -216,14 +216,14 @@ namespace SolriRio.AI.Inference
     public class TSinHFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.__c__
+        public class __c__ : TIEUserFunction.n
         {
             public static TSinHFunction.__c__ __instance__;
             
             public __c__() : base()
             {
                 this.FInstanceTypeHandle = typeof(TSinHFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.__c__.__class__;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
 
             static __c__()
@@ -233,7 +233,7 @@ namespace SolriRio.AI.Inference
                 RuntimeHelpers.RunClassConstructor(typeof(TSinHFunction).TypeHandle);
             }
 
-            public override object NewInstance()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TSinHFunction();
             }
@@ -296,14 +296,14 @@ namespace SolriRio.AI.Inference
     public class TSinFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.__c__
+        public class __c__ : TIEUserFunction.n
         {
             public static TSinFunction.__c__ __instance__;
             
             public __c__() : base()
             {
                 this.FInstanceTypeHandle = typeof(TSinFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.__c__.__class__;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
 
             static __c__()
@@ -313,7 +313,7 @@ namespace SolriRio.AI.Inference
                 RuntimeHelpers.RunClassConstructor(typeof(TSinFunction).TypeHandle);
             }
 
-            public override object NewInstance()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TSinFunction();
             }
@@ -374,14 +374,14 @@ namespace SolriRio.AI.Inference
     public class TSecHFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.__c__
+        public class __c__ : TIEUserFunction.n
         {
             public static TSecHFunction.__c__ __instance__;
             
             public __c__() : base()
             {
                 this.FInstanceTypeHandle = typeof(TSecHFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.__c__.__class__;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
 
             static __c__()
@@ -391,7 +391,7 @@ namespace SolriRio.AI.Inference
                 RuntimeHelpers.RunClassConstructor(typeof(TSecHFunction).TypeHandle);
             }
 
-            public override object NewInstance()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TSecHFunction();
             }
@@ -415,7 +415,7 @@ namespace SolriRio.AI.Inference
 
             // Example: x = 0 gives 1/cosh(0) = 1. Because cosh(x) is at least 1, a NaN argument is
             // the case that reaches the throw.
-            Result = new TIEValue(double.IsFinite(tempVar = (1.0 / Math.Cosh(FunCall[0].Resolve(Context).AsNumeric))) ? tempVar : throw new OverflowException());
+            Result = new TIEValue(FloatCheck.IsFinite(tempVar = (1.0 / Math.Cosh(FunCall[0].Resolve(Context).AsNumeric))) ? tempVar : throw new OverflowException());
         }
 
         public override void InitMetaData()
@@ -460,14 +460,14 @@ namespace SolriRio.AI.Inference
     public class TSecFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.__c__
+        public class __c__ : TIEUserFunction.n
         {
             public static TSecFunction.__c__ __instance__;
             
             public __c__() : base()
             {
                 this.FInstanceTypeHandle = typeof(TSecFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.__c__.__class__;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
 
             static __c__()
@@ -477,7 +477,7 @@ namespace SolriRio.AI.Inference
                 RuntimeHelpers.RunClassConstructor(typeof(TSecFunction).TypeHandle);
             }
 
-            public override object NewInstance()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TSecFunction();
             }
@@ -500,7 +500,7 @@ namespace SolriRio.AI.Inference
             // Example: x = 0 gives 1. Where cos(x) is exactly zero the quotient is infinite and
             // the exception is thrown; at pi/2 in floating point, cos is tiny but not zero, so a
             // huge finite value is returned.
-            Result = new TIEValue(double.IsFinite(tempVar = (1.0 / System.Cos(FunCall[0].Resolve(Context).AsNumeric))) ? tempVar : throw new OverflowException());
+            Result = new TIEValue(FloatCheck.IsFinite(tempVar = (1.0 / System.Cos(FunCall[0].Resolve(Context).AsNumeric))) ? tempVar : throw new OverflowException());
         }
 
         public override void InitMetaData()
@@ -545,14 +545,14 @@ namespace SolriRio.AI.Inference
     public class TRadGradFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.__c__
+        public class __c__ : TIEUserFunction.n
         {
             public static TRadGradFunction.__c__ __instance__;
             
             public __c__() : base()
             {
                 this.FInstanceTypeHandle = typeof(TRadGradFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.__c__.__class__;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
 
             static __c__()
@@ -562,7 +562,7 @@ namespace SolriRio.AI.Inference
                 RuntimeHelpers.RunClassConstructor(typeof(TRadGradFunction).TypeHandle);
             }
 
-            public override object NewInstance()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TRadGradFunction();
             }

@@ -19,14 +19,14 @@ namespace SolriRio.AI.Inference
     public class TTrigonometryPackage : TUserPackage
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TUserPackage.__c__
+        public class __c__ : TUserPackage.cf
         {
             public static TTrigonometryPackage.__c__ __instance__;
             
             public __c__() : base()
             {
                 this.FInstanceTypeHandle = typeof(TTrigonometryPackage).TypeHandle;
-                this.FClassParent = TUserPackage.__c__.__class__;
+                this.FClassParent = TUserPackage.cf.pn;
             }
 
             static __c__()
@@ -36,7 +36,7 @@ namespace SolriRio.AI.Inference
                 RuntimeHelpers.RunClassConstructor(typeof(TTrigonometryPackage).TypeHandle);
             }
 
-            public override object NewInstance(Component AOwner)
+            public override object __n44d8890f883820620ec58307(Component AOwner)
             {
                 return new TTrigonometryPackage(AOwner);
             }

@@ -5,8 +5,6 @@ namespace SolriRio.AI.Inference
     using Borland.Vcl.Units;
     using SolriRio.AI.FuzzyLogic;
     using SolriRio.AI.Inference.Units;
-    using SolriRio.Common.Data.Fields;
-    using SolriRio.Common.Utils;
     
     // Translated from file IEFuzzyLogic.pas
     // SolriRio.AI.Inference.IEFuzzyLogic
@@ -62,6 +60,19 @@ namespace SolriRio.AI.Inference
         public TIEFuzzySet([In] IFuzzyVariable Variable, [In] string Name) : 
                 base(Variable, Name)
         {
+        }
+
+        /// <summary>
+        /// The class reference the engine's fuzzy variables create their sets with.
+        /// </summary>
+        [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+        public new class MetaClass : TIFuzzySet.MetaClass
+        {
+            public static new readonly MetaClass Instance = new MetaClass();
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(TIEFuzzySet).TypeHandle;
+            }
         }
     }
 }

@@ -21,7 +21,7 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
       {
         // Each activation is cloned, so the agenda holds its own copies and the source agenda
         // keeps its objects.
-        this.AddActivation(((TActivation) Value.get_Data(i)).Clone());
+        this.AddActivation(((TActivation) Value[i]).Clone());
       }
     }
     else
@@ -32,7 +32,7 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
   
   internal TActivation  GetActivation(  Int32 Index)
   {
-    return this.Agenda.get_Data(Index) as TActivation;
+    return this.Agenda[Index] as TActivation;
   }
   
   internal IFact  GetFactPendingAssertions(  Int32 Index)
@@ -103,92 +103,92 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
   
   internal TParseEvent  GetOnParse()
   {
-    return this.FParser.OnParse;
+    return this.FParser.get_OnParse();
   }
   
   internal TParseFactEvent  GetOnParseFact()
   {
-    return this.FParser.OnParseFact;
+    return this.FParser.get_OnParseFact();
   }
   
   internal TParseFactSetEvent  GetOnParseFactSet()
   {
-    return this.FParser.OnParseFactSet;
+    return this.FParser.get_OnParseFactSet();
   }
   
   internal TParseFactTemplateEvent  GetOnParseFactTemplate()
   {
-    return this.FParser.OnParseFactTemplate;
+    return this.FParser.get_OnParseFactTemplate();
   }
   
   internal TParseFunCallEvent  GetOnParseFunCall()
   {
-    return this.FParser.OnParseFunCall;
+    return this.FParser.get_OnParseFunCall();
   }
   
   internal TParseFunctionEvent  GetOnParseFunction()
   {
-    return this.FParser.OnParseFunction;
+    return this.FParser.get_OnParseFunction();
   }
   
   internal TParseVariableEvent  GetOnParseVariable()
   {
-    return this.FParser.OnParseVariable;
+    return this.FParser.get_OnParseVariable();
   }
   
   internal TParsePatternEvent  GetOnParsePattern()
   {
-    return this.FParser.OnParsePattern;
+    return this.FParser.get_OnParsePattern();
   }
   
   internal TParseRuleEvent  GetOnParseRule()
   {
-    return this.FParser.OnParseRule;
+    return this.FParser.get_OnParseRule();
   }
   
   internal void  SetOnParse(  [In] TParseEvent Value)
   {
-    this.FParser.OnParse = Value;
+    this.FParser.set_OnParse(Value);
   }
   
   internal void  SetOnParseFact(  [In] TParseFactEvent Value)
   {
-    this.FParser.OnParseFact = Value;
+    this.FParser.set_OnParseFact(Value);
   }
   
   internal void  SetOnParseFactSet(  [In] TParseFactSetEvent Value)
   {
-    this.FParser.OnParseFactSet = Value;
+    this.FParser.set_OnParseFactSet(Value);
   }
   
   internal void  SetOnParseFactTemplate(  [In] TParseFactTemplateEvent Value)
   {
-    this.FParser.OnParseFactTemplate = Value;
+    this.FParser.set_OnParseFactTemplate(Value);
   }
   
   internal void  SetOnParseFunCall(  [In] TParseFunCallEvent Value)
   {
-    this.FParser.OnParseFunCall = Value;
+    this.FParser.set_OnParseFunCall(Value);
   }
   
   internal void  SetOnParseFunction(  [In] TParseFunctionEvent Value)
   {
-    this.FParser.OnParseFunction = Value;
+    this.FParser.set_OnParseFunction(Value);
   }
   
   internal void  SetOnParseVariable(  [In] TParseVariableEvent Value)
   {
-    this.FParser.OnParseVariable = Value;
+    this.FParser.set_OnParseVariable(Value);
   }
   
   internal void  SetOnParsePattern(  [In] TParsePatternEvent Value)
   {
-    this.FParser.OnParsePattern = Value;
+    this.FParser.set_OnParsePattern(Value);
   }
   
   internal void  SetOnParseRule(  [In] TParseRuleEvent Value)
   {
-    this.FParser.OnParseRule = Value;
+    this.FParser.set_OnParseRule(Value);
   }
   
   internal void  SetGlobalVariables(  [In] TGlobalVariables Value)
@@ -232,32 +232,32 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
   
   internal TParseDefinedTypeEvent  GetOnParseDefinedType()
   {
-    return this.FParser.OnParseDefinedType;
+    return this.FParser.get_OnParseDefinedType();
   }
   
   internal void  SetOnParseDefinedType(  [In] TParseDefinedTypeEvent Value)
   {
-    this.FParser.OnParseDefinedType = Value;
+    this.FParser.set_OnParseDefinedType(Value);
   }
   
   internal TParseFuzzySetEvent  GetOnParseFuzzySet()
   {
-    return this.FParser.OnParseFuzzySet;
+    return this.FParser.get_OnParseFuzzySet();
   }
   
   internal TParseFuzzyVariableEvent  GetOnParseFuzzyVariable()
   {
-    return this.FParser.OnParseFuzzyVariable;
+    return this.FParser.get_OnParseFuzzyVariable();
   }
   
   internal void  SetOnParseFuzzySet(  [In] TParseFuzzySetEvent Value)
   {
-    this.FParser.OnParseFuzzySet = Value;
+    this.FParser.set_OnParseFuzzySet(Value);
   }
   
   internal void  SetOnParseFuzzyVariable(  [In] TParseFuzzyVariableEvent Value)
   {
-    this.FParser.OnParseFuzzyVariable = Value;
+    this.FParser.set_OnParseFuzzyVariable(Value);
   }
   
   internal void  SetFactDuplication(  [In] Boolean Value)
@@ -273,12 +273,12 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
   
   internal TParseSingletonsEvent  GetOnParseSingletons()
   {
-    return this.FParser.OnParseSingletons;
+    return this.FParser.get_OnParseSingletons();
   }
   
   internal void  SetOnParseSingletons(  [In] TParseSingletonsEvent Value)
   {
-    this.FParser.OnParseSingletons = Value;
+    this.FParser.set_OnParseSingletons(Value);
   }
   
   internal void  SetFuzzyEqualsThreshold(  [In] Single Value)
@@ -319,7 +319,7 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
     this.Parser.Assign(Value);
   }
 
-  internal void  SetTokenizerType(  [In] TGTextStream.__n547151e19556adad619f86aa Value)
+  internal void  SetTokenizerType(  [In] TGTextStream.bm Value)
   {
     // A null tokenizer type is ignored and leaves the current one in place.
     if (!Object.Equals(Value, this.TokenizerType) && Value != null)
@@ -338,7 +338,7 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
     if (!Object.Equals(Value, this.FParserType) && Value != null)
     {
       FParserType = Value;
-      this.Parser.Free();
+      this.Parser?.Free();
       FParser = this.NewParser(null);
     }
   }
@@ -475,7 +475,7 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
   {
     // Listeners are told before the rule leaves the Rete network, so they can still see it in its
     // registered state.
-    if (this.OnRemoveRule != null) this.OnRemoveRule(this, Rule);
+    if (this.FOnRemoveRule != null) this.FOnRemoveRule(this, Rule);
     this.Rete.RemoveRule(Rule);
     // The rule is freed only if it is not already being destroyed and this engine owns it. This
     // avoids freeing it a second time, and it leaves alone rules owned by another component.
@@ -487,7 +487,7 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
     var Token = default(IReteToken);
     var Fact = this.Facts[Index];
     if (this.FOnRetraction != null) this.FOnRetraction(this, Fact);
-    Token = new TIEToken(TTokenAction.taRetract, Fact);
+    Token = new TIEToken(TTokenAction.taRemove, Fact);
     // The retract token runs through the Rete network while the fact is still in the list. The
     // fact at Index is removed only after that.
     this.Rete.ProcessToken(Token);
@@ -637,8 +637,8 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
     result += string.Concat("; Number of Rules:            ", SysUtils.IntToStr(this.Rules.Count), GStreams.NewLineString);
     result += string.Concat("; Number of Fact Sets:        ", SysUtils.IntToStr(this.FactSets.Count), GStreams.NewLineString);
     result += string.Concat("; Number of Facts:            ", SysUtils.IntToStr(this.Facts.Count), GStreams.NewLineString);
-    if (this.FactDuplication) result += string.Concat("(set-fact-duplication FALSE)", GStreams.NewLineString);
-    else result += string.Concat("(set-fact-duplication TRUE)", GStreams.NewLineString);
+    if (this.FactDuplication) result += string.Concat("(set-fact-duplication TRUE)", GStreams.NewLineString);
+    else result += string.Concat("(set-fact-duplication FALSE)", GStreams.NewLineString);
     // Sections appear only when they have entries. They are ordered so that globals, types and
     // templates come before the rules and facts that use them.
     if (this.GlobalVariables.Count > 0)
@@ -682,7 +682,7 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
       result += string.Concat(GStreams.NewLineString, "; *************************", GStreams.NewLineString);
       result += string.Concat("; Facts ", GStreams.NewLineString, GStreams.NewLineString);
       // All facts are written inside a single assert call, one indented fact per line.
-      result += string.Concat("(", SolriRio.AI.Inference.Units.StandardPackage.AssertFunctionName, GStreams.NewLineString);
+      result += string.Concat("(", Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), SolriRio.AI.Inference.Units.StandardPackage.AssertFunctionName), GStreams.NewLineString);
       for (var i = 0; i <= this.Facts.Count - 1; i++)
       {
         result += string.Concat(GStreams.IndentString, this.Facts[i].ToString(), GStreams.NewLineString);

@@ -9,6 +9,11 @@ namespace SolriRio.AI.Inference {
 
     [Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.ReteNetwork")]
     public partial class TJoinNode : SolriRio.AI.Inference.TTestNode {
+        internal bool Disposed_;
+        internal TIETokenTree FLeftMemory;
+        internal TIEPattern FPattern;
+        internal TIETokenTree FRightMemory;
+        internal TRule FRule;
         internal bool FNegatedPattern;
         internal int FMatches;
         internal bool FUnique;
@@ -541,10 +546,22 @@ namespace SolriRio.AI.Inference {
             this.FLeftSubIndex = -1;
         }
 
+        [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+        public class bi : TTestNode.bj
+        {
+          public static bi oq = new TJoinNode.bi();
+          public bi()
+          {
+            FInstanceTypeHandle = typeof(TJoinNode).TypeHandle;
+            FClassParent = TTestNode.bj.os;
+          }
+          public override object __n44d8890f883820620ec58307(TGCustomGraph Graph) => new TJoinNode(Graph);
+        }
+
         /// <summary>
         /// The memories are freed only once. Later calls do nothing because Disposed_ is set.
         /// </summary>
-        public override void Destroy() {
+        public override void Dispose() {
             if (!this.Disposed_) {
                 if ((this.LeftMemory != null))
                     this.FLeftMemory.Free();
@@ -552,7 +569,7 @@ namespace SolriRio.AI.Inference {
                 if ((this.FRightMemory != null))
                     this.FRightMemory.Free();
                 this.FRightMemory = null;
-                base.Destroy();
+                base.Dispose();
                 this.Disposed_ = true;
             }
         }
@@ -793,6 +810,7 @@ namespace SolriRio.AI.Inference {
 
     [Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.ReteNetwork")]
     public class TTestNode : SolriRio.AI.Inference.TReteNode {
+        internal bool Disposed_;
         internal Borland.Vcl.TObjectList FTests;
         internal SolriRio.AI.Inference.TIESlotTest GetTest(int Index) {
             return (this.FTests.get_Items(Index) as SolriRio.AI.Inference.TIESlotTest);
@@ -865,11 +883,23 @@ namespace SolriRio.AI.Inference {
             this.FTests = new Borland.Vcl.TObjectList();
         }
 
-        public override void Destroy() {
+        [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+        public class bj : TReteNode.bg
+        {
+          public static bj os = new TTestNode.bj();
+          public bj()
+          {
+            FInstanceTypeHandle = typeof(TTestNode).TypeHandle;
+            FClassParent = TReteNode.bg.oo;
+          }
+          public override object __n44d8890f883820620ec58307(TGCustomGraph Graph) => new TTestNode(Graph);
+        }
+
+        public override void Dispose() {
             if (!this.Disposed_) {
                 this.FTests.Free();
                 this.FTests = null;
-                base.Destroy();
+                base.Dispose();
                 this.Disposed_ = true;
             }
         }
@@ -998,6 +1028,7 @@ namespace SolriRio.AI.Inference {
 
     [Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.IEFacts")]
     public partial class TSlotTests : Borland.Vcl.TObjectList {
+        internal TIEPattern FPattern;
         internal SolriRio.AI.Inference.TIEPatternMatchTest GetItem(int Index) {
             return ((SolriRio.AI.Inference.TIEPatternMatchTest)(base.get_Items(Index)));
         }
@@ -1010,7 +1041,7 @@ namespace SolriRio.AI.Inference {
         /// The pattern is notified first, and only then is a deleted test freed by hand.
         /// OwnsObjects is false, so the list itself never frees items.
         /// </summary>
-        protected override void Notify(object Instance, Borland.Vcl.TListNotification Action) {
+        protected internal override void Notify(object Instance, Borland.Vcl.TListNotification Action) {
             base.Notify(Instance, Action);
             this.Pattern.TestNotification(Instance as SolriRio.AI.Inference.TIEPatternMatchTest, Action);
             if ((Action == Borland.Vcl.TListNotification.lnDeleted)) (Instance as SolriRio.AI.Inference.TIEPatternMatchTest).Free();

@@ -207,6 +207,30 @@ namespace SolriRio.AI.Inference
   public delegate void TParseFactEvent(object Sender, IFact Fact);
 
   [TUnitName("SolriRio.AI.Inference.IEParser")]
+  public delegate void TParseFactSetEvent(object Sender, TFactSet FactSet);
+
+  [TUnitName("SolriRio.AI.Inference.IEParser")]
+  public delegate void TParsePatternEvent(object Sender, TIEPattern Pattern);
+
+  [TUnitName("SolriRio.AI.Inference.IEParser")]
+  public delegate void TParseRuleEvent(object Sender, TRule Rule);
+
+  [TUnitName("SolriRio.AI.Inference.ReteNetwork")]
+  public delegate void TActivationEvent(object Sender, TActivation Activation);
+
+  [TUnitName("SolriRio.AI.Inference.InferenceEngine")]
+  public delegate void TAgendaEvent(object Sender, int Index, TActivation Activation);
+
+  [TUnitName("SolriRio.AI.Inference.InferenceEngine")]
+  public delegate void TRuleEvent(object Sender, TRule Rule);
+
+  [TUnitName("SolriRio.AI.Inference.IERule")]
+  public delegate void TRuleFireEvent(object Sender, TIEContext Context);
+
+  [TUnitName("SolriRio.AI.Inference.IEPackages")]
+  public delegate void TCallEvent(object Sender, IFunCall FunCall, TIEContext Context, ref IIEValue Result);
+
+  [TUnitName("SolriRio.AI.Inference.IEParser")]
   public delegate void TParseFactTemplateEvent(object Sender, IFactTemplate FactTemplate);
 
   [TUnitName("SolriRio.AI.Inference.IEParser")]
@@ -429,6 +453,7 @@ namespace SolriRio.AI.Inference
   }
 
     #region Class TIETokenPersistent
+#if DUPLICATE_COPY // copy of TIETokenPersistent; the one built is in SolriRio.AI.Inference.IEToken.cs
 
     /// <summary>
     /// Base class for tokens; it gives TPersistent-style behaviour on a MarshalByRefObject by
@@ -612,6 +637,7 @@ namespace SolriRio.AI.Inference
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.IEToken).TypeHandle);
       }
     }
+#endif
     #endregion Class TIETokenPersistent
 
 }

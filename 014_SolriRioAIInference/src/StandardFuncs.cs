@@ -49,8 +49,8 @@ namespace SolriRio.AI.Inference
       public override void InitMetaData()
       {
          base.InitMetaData();
-         FunctionName = Units.StandardPackage.EqualsFunctionName;
-         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Units.StandardPackage.EqualsComment, FunctionName});
+         FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.EqualsFunctionName);
+         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.EqualsComment), FunctionName});
          ArgumentString = " <numeric-expression> <numeric-expression>+";
          // With one argument the loop does not run and the result is true. No maximum is set.
          SetMinArgumentCount(1);
@@ -86,8 +86,8 @@ namespace SolriRio.AI.Inference
       public override void InitMetaData()
       {
          base.InitMetaData();
-         FunctionName = Units.StandardPackage.ExitFunctionName;
-         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Units.StandardPackage.ExitComment, FunctionName});
+         FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ExitFunctionName);
+         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ExitComment), FunctionName});
          SetMaxArgumentCount(0);
       }
    }
@@ -128,8 +128,8 @@ namespace SolriRio.AI.Inference
       public override void InitMetaData()
       {
          base.InitMetaData();
-         FunctionName = Units.StandardPackage.ExtractGlobalFunctionName;
-         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Units.StandardPackage.ExtractGlobalComment, FunctionName});
+         FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ExtractGlobalFunctionName);
+         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ExtractGlobalComment), FunctionName});
          ArgumentString = " <variable-name>";
          SetMaxArgumentCount(1);
          SetMinArgumentCount(1);
@@ -165,8 +165,8 @@ namespace SolriRio.AI.Inference
       public override void InitMetaData()
       {
          base.InitMetaData();
-         FunctionName = Units.StandardPackage.FetchFunctionName;
-         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Units.StandardPackage.FetchComment, FunctionName});
+         FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.FetchFunctionName);
+         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.FetchComment), FunctionName});
          ArgumentString = " <lexeme-expression>";
          SetMaxArgumentCount(1);
          SetMinArgumentCount(1);
@@ -221,8 +221,8 @@ namespace SolriRio.AI.Inference
       public override void InitMetaData()
       {
          base.InitMetaData();
-         FunctionName = Units.StandardPackage.ForEachFunctionName;
-         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Units.StandardPackage.ForEachComment, FunctionName});
+         FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ForEachFunctionName);
+         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ForEachComment), FunctionName});
          ArgumentString = " <variable-name> <list-expression> <expression>*";
          // Only the variable name and the list are required. Any number of body expressions may
          // follow.
@@ -233,6 +233,7 @@ namespace SolriRio.AI.Inference
    [TUnitName("SolriRio.AI.Inference.StandardPackage")]
    public partial class TFormatFunction : TIEUserFunction
    {
+       internal string FText;
 
       static TFormatFunction()
       {
@@ -278,8 +279,8 @@ namespace SolriRio.AI.Inference
       public override void InitMetaData()
       {
          base.InitMetaData();
-         FunctionName = Units.StandardPackage.FormatFunctionName;
-         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Units.StandardPackage.FormatComment, FunctionName});
+         FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.FormatFunctionName);
+         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.FormatComment), FunctionName});
          ArgumentString = " <logical-name> <string-expression> <expression>*";
          SetMinArgumentCount(2);
       }
@@ -312,14 +313,14 @@ namespace SolriRio.AI.Inference
          base.Call(FunCall, Context, ref Result);
          // Each call asks the engine for a new symbol with the prefix "gen", typed as a symbol.
          Result = new TIEValue(((TInferenceEngine)Context.Engine).GenerateSymbol("gen"),
-            TIEType.dtSymbol);
+            TIEType.dtAtom);
       }
 
       public override void InitMetaData()
       {
          base.InitMetaData();
-         FunctionName = Units.StandardPackage.GenSymStarFunctionName;
-         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Units.StandardPackage.GenSymStarComment, FunctionName});
+         FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.GenSymStarFunctionName);
+         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.GenSymStarComment), FunctionName});
          SetMaxArgumentCount(0);
       }
    }
@@ -352,8 +353,8 @@ namespace SolriRio.AI.Inference
       public override void InitMetaData()
       {
          base.InitMetaData();
-         FunctionName = Units.StandardPackage.GetFactDuplicationFunctionName;
-         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Units.StandardPackage.GetFactDuplicationComment, FunctionName});
+         FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.GetFactDuplicationFunctionName);
+         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.GetFactDuplicationComment), FunctionName});
          SetMaxArgumentCount(0);
       }
    }
@@ -400,7 +401,7 @@ namespace SolriRio.AI.Inference
             {
                // Any other argument type raises an error that names the type given and the
                // accepted types.
-               throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance,Units.IEConsts.SInvalidArgType,new object[] {TypInfo.GetEnumName(typeof(TIEType),(int)Arg.DType),
+               throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo,Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SInvalidArgType),new object[] {TypInfo.GetEnumName(typeof(TIEType),(int)Arg.DType),
                         Units.IEHelperFunctions.SetToString(TIETypes.dtFactId | TIETypes.dtFact,", ",false)});
             }
          }
@@ -408,7 +409,7 @@ namespace SolriRio.AI.Inference
          // An id with no matching fact raises an error that quotes the argument, instead of
          // returning nil.
          if(theFact == null)
-            throw  SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance,Units.IEConsts.SNoSuchFact,new object[] {Arg.ToString()});
+            throw  SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo,Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SNoSuchFact),new object[] {Arg.ToString});
          // Without a second argument, the slot named by SDefaultSlotName is read. The value is
          // cloned before it is returned.
          Result = (IIEValue)theFact[(FunCall.ArgumentCount > 1 ? FunCall[1].Resolve(Context).AsString : Units.IEConsts.SDefaultSlotName)].Clone();
@@ -417,8 +418,8 @@ namespace SolriRio.AI.Inference
       public override void InitMetaData()
       {
          base.InitMetaData();
-         FunctionName = Units.StandardPackage.GetSlotValueFunctionName;
-         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Units.StandardPackage.GetSlotValueFunctionComment, FunctionName});
+         FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.GetSlotValueFunctionName);
+         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.GetSlotValueFunctionComment), FunctionName});
          ArgumentString = " <fact-id-expression>|<fact-expression> [<slot-name-expression> ]";
          SetMaxArgumentCount(2);
          SetMinArgumentCount(1);
@@ -466,8 +467,8 @@ namespace SolriRio.AI.Inference
       public override void InitMetaData()
       {
          base.InitMetaData();
-         FunctionName = Units.StandardPackage.GtFunctionName;
-         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Units.StandardPackage.GtComment, FunctionName});
+         FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.GtFunctionName);
+         Comment = SysUtils.Format(Units.IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.GtComment), FunctionName});
          ArgumentString = " <numeric-expression> <numeric-expression>+";
          // At least two numbers are needed so that there is at least one pair to compare.
          SetMinArgumentCount(2);

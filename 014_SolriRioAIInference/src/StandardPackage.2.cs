@@ -60,14 +60,15 @@ namespace SolriRio.AI.Inference
         }
         
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class TInsertMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        public new partial class TInsertMFFunctionClassType : TIEUserFunction.n
         {
+            public static TInsertMFFunction.TInsertMFFunctionClassType m_ClassReference;
             public TInsertMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TInsertMFFunction).TypeHandle;
                 // FClassParent links this class reference to the TIEUserFunction reference,
                 // keeping the class hierarchy visible to code that walks it.
-                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
             
             /// <summary>
@@ -79,7 +80,7 @@ namespace SolriRio.AI.Inference
                 TInsertMFFunction.TInsertMFFunctionClassType.m_ClassReference = new TInsertMFFunction.TInsertMFFunctionClassType();
             }
             
-            public override object Create()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TInsertMFFunction();
             }
@@ -124,12 +125,13 @@ namespace SolriRio.AI.Inference
         }
         
         [ComVisible(false), CLSCompliant(false)]
-        public new partial class TLengthMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        public new partial class TLengthMFFunctionClassType : TIEUserFunction.n
         {
+            public static TLengthMFFunction.TLengthMFFunctionClassType m_ClassReference;
             public TLengthMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TLengthMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
             
             static TLengthMFFunctionClassType()
@@ -137,7 +139,7 @@ namespace SolriRio.AI.Inference
                 TLengthMFFunction.TLengthMFFunctionClassType.m_ClassReference = new TLengthMFFunction.TLengthMFFunctionClassType();
             }
             
-            public override object Create()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TLengthMFFunction();
             }
@@ -197,12 +199,13 @@ namespace SolriRio.AI.Inference
         }
         
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class TMemberMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        public new partial class TMemberMFFunctionClassType : TIEUserFunction.n
         {
+            public static TMemberMFFunction.TMemberMFFunctionClassType m_ClassReference;
             public TMemberMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TMemberMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
             
             static TMemberMFFunctionClassType()
@@ -210,7 +213,7 @@ namespace SolriRio.AI.Inference
                 TMemberMFFunction.TMemberMFFunctionClassType.m_ClassReference = new TMemberMFFunction.TMemberMFFunctionClassType();
             }
             
-            public override object Create()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TMemberMFFunction();
             }
@@ -256,12 +259,13 @@ namespace SolriRio.AI.Inference
         }
         
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class TNthMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        public new partial class TNthMFFunctionClassType : TIEUserFunction.n
         {
+            public static TNthMFFunction.TNthMFFunctionClassType m_ClassReference;
             public TNthMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TNthMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
             
             static TNthMFFunctionClassType()
@@ -269,7 +273,7 @@ namespace SolriRio.AI.Inference
                 TNthMFFunction.TNthMFFunctionClassType.m_ClassReference = new TNthMFFunction.TNthMFFunctionClassType();
             }
             
-            public override object Create()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TNthMFFunction();
             }
@@ -303,7 +307,7 @@ namespace SolriRio.AI.Inference
             // EIEException with both bounds in the message.
             if (start > finish)
             {
-                throw ERSException.CreateFmt(EIEException.TIEExceptionClassType.m_ClassReference, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
+                throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
             }
             f1 = FunCall[0].Resolve(Context).AsList;
             for (i = 0; i <= (f1.ValueCount - 1); i++)
@@ -342,12 +346,13 @@ namespace SolriRio.AI.Inference
         }
         
         [ComVisible(false), CLSCompliant(false)]
-        public new partial class TReplaceMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        public new partial class TReplaceMFFunctionClassType : TIEUserFunction.n
         {
+            public static TReplaceMFFunction.TReplaceMFFunctionClassType m_ClassReference;
             public TReplaceMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TReplaceMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
             
             static TReplaceMFFunctionClassType()
@@ -355,7 +360,7 @@ namespace SolriRio.AI.Inference
                 TReplaceMFFunction.TReplaceMFFunctionClassType.m_ClassReference = new TReplaceMFFunction.TReplaceMFFunctionClassType();
             }
             
-            public override object Create()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TReplaceMFFunction();
             }
@@ -400,12 +405,13 @@ namespace SolriRio.AI.Inference
         }
         
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class TRestMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        public new partial class TRestMFFunctionClassType : TIEUserFunction.n
         {
+            public static TRestMFFunction.TRestMFFunctionClassType m_ClassReference;
             public TRestMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TRestMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
             
             static TRestMFFunctionClassType()
@@ -413,7 +419,7 @@ namespace SolriRio.AI.Inference
                 TRestMFFunction.TRestMFFunctionClassType.m_ClassReference = new TRestMFFunction.TRestMFFunctionClassType();
             }
             
-            public override object Create()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TRestMFFunction();
             }
@@ -446,7 +452,7 @@ namespace SolriRio.AI.Inference
             // reject identical bound pairs.
             if (start > finish)
             {
-                throw ERSException.CreateFmt(EIEException.TIEExceptionClassType.m_ClassReference, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
+                throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
             }
             f1 = FunCall[0].Resolve(Context).AsList;
             // No clamping is applied, so every index from start to finish is read from f1.
@@ -475,12 +481,13 @@ namespace SolriRio.AI.Inference
         }
         
         [ComVisible(false), CLSCompliant(false)]
-        public new partial class TSubSeqMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        public new partial class TSubSeqMFFunctionClassType : TIEUserFunction.n
         {
+            public static TSubSeqMFFunction.TSubSeqMFFunctionClassType m_ClassReference;
             public TSubSeqMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TSubSeqMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
             
             static TSubSeqMFFunctionClassType()
@@ -488,7 +495,7 @@ namespace SolriRio.AI.Inference
                 TSubSeqMFFunction.TSubSeqMFFunctionClassType.m_ClassReference = new TSubSeqMFFunction.TSubSeqMFFunctionClassType();
             }
             
-            public override object Create()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TSubSeqMFFunction();
             }
@@ -582,12 +589,13 @@ namespace SolriRio.AI.Inference
         }
         
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class TSubSetpMFFunctionClassType : TIEUserFunction.TIEUserFunctionClassType
+        public new partial class TSubSetpMFFunctionClassType : TIEUserFunction.n
         {
+            public static TSubSetpMFFunction.TSubSetpMFFunctionClassType m_ClassReference;
             public TSubSetpMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TSubSetpMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.TIEUserFunctionClassType.m_ClassReference;
+                this.FClassParent = TIEUserFunction.n.mv;
             }
             
             static TSubSetpMFFunctionClassType()
@@ -595,7 +603,7 @@ namespace SolriRio.AI.Inference
                 TSubSetpMFFunction.TSubSetpMFFunctionClassType.m_ClassReference = new TSubSetpMFFunction.TSubSetpMFFunctionClassType();
             }
             
-            public override object Create()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TSubSetpMFFunction();
             }

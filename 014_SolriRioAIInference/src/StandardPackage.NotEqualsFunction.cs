@@ -75,6 +75,7 @@ namespace SolriRio.AI.Inference
         public class ds
             : TIEUserFunction.n
         {
+            public static TNotEqualsFunction.ds qz;
             public ds()
             {
                 // The factory records which function type it builds.

@@ -71,6 +71,7 @@ namespace SolriRio.AI.Inference
         public class dt
             : TIEUserFunction.n
         {
+            public static TNotFunction.dt ra;
             public dt()
             {
                 FInstanceTypeHandle = typeof(TNotFunction).TypeHandle;

@@ -126,6 +126,7 @@ namespace SolriRio.AI.Inference
         public class du
             : TIEUserFunction.n
         {
+            public static TOpenFunction.du rb;
             public du()
             {
                 FInstanceTypeHandle = typeof(TOpenFunction).TypeHandle;

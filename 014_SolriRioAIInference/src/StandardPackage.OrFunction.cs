@@ -74,6 +74,7 @@ namespace SolriRio.AI.Inference
         public class dv
             : TIEUserFunction.n
         {
+            public static TOrFunction.dv rc;
             public dv()
             {
                 FInstanceTypeHandle = typeof(TOrFunction).TypeHandle;

@@ -20,6 +20,7 @@ namespace SolriRio.AI.Inference
     public partial class TPrintOutFunction
         : TIEUserFunction
     {
+        internal string FText;
         /// <summary>
         /// Joins arguments 1 onward into Text and sends it to the output named by argument 0. It
         /// always returns nil.
@@ -96,6 +97,7 @@ namespace SolriRio.AI.Inference
         public class dw
             : TIEUserFunction.n
         {
+            public static TPrintOutFunction.dw rd;
             public dw()
             {
                 FInstanceTypeHandle = typeof(TPrintOutFunction).TypeHandle;

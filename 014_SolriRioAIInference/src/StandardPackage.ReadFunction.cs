@@ -66,6 +66,7 @@ namespace SolriRio.AI.Inference
         public class dx
             : TIEUserFunction.n
         {
+            public static TReadFunction.dx re;
             public dx()
             {
                 FInstanceTypeHandle = typeof(TReadFunction).TypeHandle;

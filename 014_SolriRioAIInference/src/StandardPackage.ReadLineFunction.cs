@@ -68,6 +68,7 @@ namespace SolriRio.AI.Inference
         public class dy
             : TIEUserFunction.n
         {
+            public static TReadLineFunction.dy rf;
             public dy()
             {
                 FInstanceTypeHandle = typeof(TReadLineFunction).TypeHandle;

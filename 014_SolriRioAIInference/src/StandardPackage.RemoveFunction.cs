@@ -65,6 +65,7 @@ namespace SolriRio.AI.Inference
         public class dz
             : TIEUserFunction.n
         {
+            public static TRemoveFunction.dz rg;
             public dz()
             {
                 FInstanceTypeHandle = typeof(TRemoveFunction).TypeHandle;

@@ -65,6 +65,7 @@ namespace SolriRio.AI.Inference
         public class ea
             : TIEUserFunction.n
         {
+            public static TRenameFunction.ea rh;
             public ea()
             {
                 FInstanceTypeHandle = typeof(TRenameFunction).TypeHandle;

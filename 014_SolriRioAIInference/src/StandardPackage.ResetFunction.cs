@@ -64,6 +64,7 @@ namespace SolriRio.AI.Inference
         public class eb
             : TIEUserFunction.n
         {
+            public static TResetFunction.eb ri;
             public eb()
             {
                 FInstanceTypeHandle = typeof(TResetFunction).TypeHandle;

@@ -63,7 +63,7 @@ namespace SolriRio.AI.Inference
 			{
 				// Any unrecognised selection raises an argument error naming the given text, and
 				// the watch flags are left unchanged.
-				throw ERSException.CreateFmt((ERSException.TRSErrorCode) EIEException.TIEErrorCode.ieeArgument, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SCannotWatch"), new object[] { Selection });
+				throw ERSException.CreateFmt((ERSException.MetaClass) EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SCannotWatch"), new object[] { Selection });
 			}
 
 			// The function yields true on success. Failure is reported only through the exception.
@@ -132,7 +132,7 @@ namespace SolriRio.AI.Inference
 			else
 			{
 				// An unknown selection raises an argument error and leaves the flags unchanged.
-				throw ERSException.CreateFmt((ERSException.TRSErrorCode) EIEException.TIEErrorCode.ieeArgument, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SCannotUnWatch"), new object[] { FunCall[0].AsString });
+				throw ERSException.CreateFmt((ERSException.MetaClass) EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SCannotUnWatch"), new object[] { FunCall[0].AsString });
 			}
 
 			Result = IEValue.FCTrue;
@@ -359,7 +359,7 @@ namespace SolriRio.AI.Inference
 			// Indices are zero-based and inclusive. A reversed range raises an argument error
 			// before the multifield is even resolved.
 			if (Index1 > Index2)
-				throw ERSException.CreateFmt((ERSException.TRSErrorCode) EIEException.TIEErrorCode.ieeArgument, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] { Index1, Index2 });
+				throw ERSException.CreateFmt((ERSException.MetaClass) EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] { Index1, Index2 });
 			// A new multifield is built from every element outside Index1..Index2; the input list
 			// is not modified. With (a b c d), 1 and 2 the result is (a d). A range lying wholly
 			// outside the list deletes nothing.
@@ -432,7 +432,7 @@ namespace SolriRio.AI.Inference
 					{
 						// Copy is 1-based, so this takes the Index-1 characters before the space.
 						// For "ab  cd", Index is 3 and the word is "ab".
-						IIEValue NewWord = new TIEValue(Borland.Delphi.Units.System.Copy(Field, 1, Index - 1), TIEType.WordValue);
+						IIEValue NewWord = new TIEValue(Borland.Delphi.Units.System.Copy(Field, 1, Index - 1), TIEType.dtAtom);
 						Result.AsList.Add(NewWord);
 						// The remainder starts at the space itself. TrimLeft then removes the
 						// whole run of spaces, so "ab  cd" leaves "cd" and doubled spaces never
@@ -446,7 +446,7 @@ namespace SolriRio.AI.Inference
 					} while (Index > 0);
 				// The last word, or a string with no space at all, has no space after it, so it is
 				// added here after the loop.
-				IIEValue NewWord2 = new TIEValue(Field, TIEType.WordValue);
+				IIEValue NewWord2 = new TIEValue(Field, TIEType.dtAtom);
 				Result.AsList.Add(NewWord2);
 			}
 		}
@@ -556,7 +556,7 @@ namespace SolriRio.AI.Inference
 					S = S + " " + Mf[i].Resolve(Context).AsString;
 			// The result is typed as a string value, unlike mf-explode, which produces word
 			// values.
-			Result = new TIEValue(S, TIEType.StringValue);
+			Result = new TIEValue(S, TIEType.dtString);
 		}
 
 		public override void InitMetaData()

@@ -14,6 +14,11 @@ namespace SolriRio.AI.Inference
     [Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.ReteNetwork")]
     public partial class TActivation : MarshalByRefObject, IDisposable, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
     {
+        internal bool Disposed_;
+        internal TPatternMatchTerminalNode FNode;
+        internal TRule FRule;
+        internal float FStrength;
+        internal IReteToken FToken;
         /// <summary>
         /// Routes the VCL persistence call through TPersistentHelper, because this class derives
         /// from MarshalByRefObject rather than from a persistent base class.

@@ -14,17 +14,17 @@ namespace SolriRio.AI.Inference
   {
     internal TActivation GetActivations(int Index)
     {
-      return base.get_Data(Index) as TActivation;
+      return base[Index] as TActivation;
     }
     internal void SetActivations(int Index, TActivation Value)
     {
-      base.set_Data(Index, Value);
+      base[Index] = Value;
     }
     protected internal virtual int FindInsertion(TActivation Activation)
     {
       return -1;
     }
-    protected internal override void PutData(int Index, object AObject)
+    protected override void PutData(int Index, object AObject)
     {
       // Only activations may be stored as data, so the typed indexer's cast never silently yields
       // null for a foreign object.
@@ -47,7 +47,7 @@ namespace SolriRio.AI.Inference
         Position = base.Add(Activation.ToString());
       else
         Insert(Position, Activation.ToString());
-      base.set_Data(Position, Activation);
+      base[Position] = Activation;
       return Position;
     }
     /// <summary>

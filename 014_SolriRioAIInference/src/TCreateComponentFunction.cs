@@ -31,9 +31,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = ObjectPackage.CreateComponentFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.CreateComponentFunctionName);
             Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {
-                ObjectPackage.CreateComponentComment,
+                Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.CreateComponentComment),
                 FunctionName });
             ArgumentString = " <TComponentClass-expression> <TComponent-expression> [<TWinControl-expression>]";
             SetMaxArgumentCount(3);

@@ -13,14 +13,15 @@ namespace SolriRio.AI.Inference
     public partial class TCreateFuzzySetFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public partial class CreateFuzzySetFunctionMeta : TIEUserFunction.UserFunctionClass
+        public partial class CreateFuzzySetFunctionMeta : TIEUserFunction.n
         {
+            public static CreateFuzzySetFunctionMeta Instance;
             public CreateFuzzySetFunctionMeta()
             {
                 FInstanceTypeHandle = typeof(TCreateFuzzySetFunction).TypeHandle;
                 // The parent metaclass comes from TIEUserFunction, so inheritance checks on this
                 // function reach its base.
-                FClassParent = TIEUserFunction.UserFunctionClass.mv;
+                FClassParent = TIEUserFunction.n.mv;
             }
             static CreateFuzzySetFunctionMeta()
             {
@@ -53,7 +54,7 @@ namespace SolriRio.AI.Inference
             // carries its own variable.
             switch (DataType)
             {
-                case TIEType.dtSymbol:
+                case TIEType.dtAtom:
                 case TIEType.dtString:
                     VariableType = ((TInferenceEngine)(object)Context.Engine).DefinedTypes.get_Item(Result.AsString).FuzzyType;
                     break;

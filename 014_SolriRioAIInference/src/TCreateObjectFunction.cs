@@ -17,14 +17,14 @@ namespace SolriRio.AI.Inference
         {           
             base.Call(FunCall, Context, ref Result);
             // The error message is given the function name.
-            throw new EIEException(IEConsts.SMissingComponent, new object[] { FunctionName });
+            throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SMissingComponent), new object[] { FunctionName });
         }
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = ObjectPackage.CreateObjectFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.CreateObjectFunctionName);
             Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {
-                ObjectPackage.CreateObjectComment,
+                Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.CreateObjectComment),
                 FunctionName });
             ArgumentString = " <TClass-expression>";
             SetMaxArgumentCount(1);

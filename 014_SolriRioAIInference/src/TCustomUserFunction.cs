@@ -3,6 +3,10 @@ namespace SolriRio.AI.Inference
     [Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.IEPackages")]
     public partial class TCustomUserFunction : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.__n540d45434920155a96117943, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
     {
+        internal bool Disposed_;
+        internal TInferenceEngine FEngine;
+        internal TIEInnerFunction FInnerFunction;
+        internal TCallEvent FOnCall;
         private const int ComponentStateDestroying = 16;
 
         internal void SetEngine([System.Runtime.InteropServices.In()] TInferenceEngine Value)
@@ -216,7 +220,7 @@ namespace SolriRio.AI.Inference
             FInnerFunction = new TIEInnerFunction(this);
             // The inner function starts with the component's Name so it is never unnamed before
             // FunctionName is set.
-            FInnerFunction.FunctionName = Name;
+            FInnerFunction.FunctionName = Borland.Vcl.TComponentHelper.GetName(this);
         }
 
         /// <param name="AName">
@@ -226,7 +230,7 @@ namespace SolriRio.AI.Inference
         {
             Borland.Vcl.TComponentHelper.Create(this, AOwner);
             FInnerFunction = new TIEInnerFunction(this);
-            FInnerFunction.FunctionName = Name;
+            FInnerFunction.FunctionName = Borland.Vcl.TComponentHelper.GetName(this);
             // Goes through the property so the given name replaces the default taken from Name.
             FunctionName = AName;
         }

@@ -25,6 +25,7 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitName("SolriRio.AI.Inference.InferenceEngine")]
 	public partial class TEngineVariables : TValueHashTable
 	{
+		internal TInferenceEngine FEngine;
 	//------------------------------------------------------------
 	// Property accessor and modifer methods
 
@@ -56,7 +57,7 @@ namespace SolriRio.AI.Inference
 	//------------------------------------------------------------
 	// Other protected & private fields and methods
 
-		protected internal override void DefineProperties(Borland.Vcl.TFiler Filer)
+		protected override void DefineProperties(Borland.Vcl.TFiler Filer)
 		{
 		//	Variables
 			base.DefineProperties(Filer);
@@ -132,6 +133,7 @@ namespace SolriRio.AI.Inference
 		[CLSCompliant(false)]
 		public class bu : TValueHashTable.bv
 		{
+			public static TEngineVariables.bu pd;
 			public bu() : base()
 			{
 				FInstanceTypeHandle = (typeof(TEngineVariables)).TypeHandle;
@@ -144,7 +146,7 @@ namespace SolriRio.AI.Inference
 				pd = new TEngineVariables.bu();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor((typeof(TEngineVariables)).TypeHandle);
 			}
-			public override object __n44d8890f883820620ec58307(TInferenceEngine AEngine)
+			public virtual object __n44d8890f883820620ec58307(TInferenceEngine AEngine)
 			{
 				return new TEngineVariables(AEngine);
 			}

@@ -13,7 +13,7 @@ using Borland.Vcl.Units;
 namespace SolriRio.AI.Inference
 {
     [TUnitName("SolriRio.AI.Inference.IEFacts")]
-    public partial class TFactPersistent : MarshalByRefObject, IEngineEvents
+    public partial class TFactPersistent : MarshalByRefObject, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
     {
         /// <summary>
         /// Release goes through the shared helper rather than direct disposal, so this object
@@ -68,14 +68,14 @@ namespace SolriRio.AI.Inference
             TObjectHelper.Dispatch(this, ref Message);
         }
         /// <summary>
-        /// The explicit IEngineEvents members forward to these protected virtual methods, so
+        /// The explicit Borland.Vcl.__n55dcf512b8b3d981086a5e3e members forward to these protected virtual methods, so
         /// subclass overrides are reached through the interface too.
         /// </summary>
         protected internal virtual void AssignTo(MarshalByRefObject Dest)
         {
             TPersistentHelper.AssignTo(this, Dest);
         }
-        void IEngineEvents.AssignTo(MarshalByRefObject Dest)
+        void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }
@@ -83,7 +83,7 @@ namespace SolriRio.AI.Inference
         {
             TPersistentHelper.DefineProperties(this, Filer);
         }
-        void IEngineEvents.DefineProperties(TFiler Filer)
+        void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -91,7 +91,7 @@ namespace SolriRio.AI.Inference
         {
             return TPersistentHelper.GetOwner(this);
         }
-        MarshalByRefObject IEngineEvents.GetOwner()
+        MarshalByRefObject Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
         {
             return this.GetOwner();
         }
@@ -127,6 +127,7 @@ namespace SolriRio.AI.Inference
         [CLSCompliant(false), ComVisible(false)]
         public partial class FactPersistentMeta : __na21253d601aa31a4612b438b
         {
+            public static FactPersistentMeta Instance;
             public FactPersistentMeta()
             {
                 // The handle ties this metaclass to TFactPersistent, so class queries through it

@@ -8,6 +8,7 @@ namespace SolriRio.AI.Inference
 {
   public partial class TFactSetFacts: SolriRio.Common.TIStringList
   {
+      internal TFactSet FFactSet;
     internal new IFact GetData(int Index)
     {
       return (IFact) base.GetData(Index);

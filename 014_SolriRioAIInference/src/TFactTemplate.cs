@@ -12,6 +12,21 @@ namespace SolriRio.AI.Inference
     [TUnitName("SolriRio.AI.Inference.IEFacts")]
     public class TFactTemplate : TFactTemplatePersistent, IFactTemplate, SolriRio.Common.ICloneable, IDisposable
     {
+        void SolriRio.Common.ICloneable.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
+        internal bool Disposed_;
+        internal bool FBackwardChaining;
+        internal string FComment;
+        internal TStringList FFactSlotNames;
+        internal TIStringHashTable FFactSlots;
+        internal int FHashCode;
+        internal bool FIsFuzzy;
+        internal bool FNeedHashCode;
+        internal bool FNeedIsFuzzy;
+        internal bool FOrdered;
+        internal System.ComponentModel.Component FOwner;
+        internal IFactTemplate FParent;
+        internal object FTag;
+        internal string FTemplateName;
         static TFactTemplate()
         {
             RuntimeHelpers.RunClassConstructor(typeof(IEFacts).TypeHandle);
@@ -31,13 +46,14 @@ namespace SolriRio.AI.Inference
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTFactTemplate : TFactTemplatePersistent.ab
+        public class MetaTFactTemplate : TFactTemplatePersistent.MetaClass
         {
+            public static TFactTemplate.MetaTFactTemplate ni;
             public MetaTFactTemplate()
                 : base()
             {
                 FInstanceTypeHandle = typeof(TFactTemplate).TypeHandle;
-                this.FClassParent = TFactTemplatePersistent.ab.nj;
+                this.FClassParent = TFactTemplatePersistent.MetaClass.Instance;
             }
 
             static MetaTFactTemplate()
@@ -379,14 +395,14 @@ namespace SolriRio.AI.Inference
             // A multislot default must be a list value; null and non-list defaults are rejected
             // before the name is checked.
             if (DefaultValue == null)
-                throw new EIEException(IEConsts.SBadSlotType);
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SBadSlotType));
 
             if (DefaultValue.DType != SolriRio.AI.Inference.TIEType.dtList)
-                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, IEConsts.SInvalidDefaultMultislotValue, new object[] { DefaultValue.AsString });
+                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidDefaultMultislotValue), new object[] { DefaultValue.AsString });
 
             // A name that is empty or only whitespace is rejected.
             if (string.IsNullOrEmpty(Borland.Vcl.Units.SysUtils.Trim(SlotName)))
-                throw new EIEException(IEConsts.SBadSlotName);
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SBadSlotName));
 
             IFactSlot TheSlot;
             object tmp = null;
@@ -396,7 +412,7 @@ namespace SolriRio.AI.Inference
                 // An existing single-value slot cannot be turned into a multislot; only its
                 // default is replaced when it already holds a list.
                 if (TheSlot.SlotDefault != null && TheSlot.SlotDefault.DType != SolriRio.AI.Inference.TIEType.dtList)
-                    throw new EIEException(IEConsts.SInvalidExistingSlotChange);
+                    throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidExistingSlotChange));
 
                 TheSlot.SlotDefault = DefaultValue;
             }
@@ -417,11 +433,11 @@ namespace SolriRio.AI.Inference
         public virtual void AddSlot([In] string SlotName, [In] IIEValue DefaultValue)
         {
             if (DefaultValue == null)
-                throw new EIEException(IEConsts.SBadSlotType);
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SBadSlotType));
 
             // List defaults belong to AddMultiSlot; this overload accepts single values only.
             if (DefaultValue.DType == SolriRio.AI.Inference.TIEType.dtList)
-                throw new EIEException(IEConsts.SInvalidSlotDefault);
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotDefault));
 
             IFactSlot TheSlot;
             object tmp = null;
@@ -430,7 +446,7 @@ namespace SolriRio.AI.Inference
                 TheSlot = (IFactSlot)(tmp);
                 // An existing multislot cannot be downgraded to a single-value slot.
                 if (TheSlot.SlotDefault != null && TheSlot.SlotDefault.DType == SolriRio.AI.Inference.TIEType.dtList)
-                    throw new EIEException(IEConsts.SInvalidExistingMultiSlotChange);
+                    throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidExistingMultiSlotChange));
 
                 TheSlot.SlotDefault = DefaultValue;
             }
@@ -496,7 +512,7 @@ namespace SolriRio.AI.Inference
                 {
                     // The cache is not marked valid afterwards, so each call rescans while
                     // NeedIsFuzzy stays set.
-                    if (((IFactSlot)FactSlots.get_ItemByIndex(I)).Fuzzy)
+                    if (((IFactSlot)FactSlots[I]).Fuzzy)
                     {
                         FIsFuzzy = true;
                         break;
@@ -507,10 +523,13 @@ namespace SolriRio.AI.Inference
 
         }
 
-        public override MarshalByRefObject GetOwner()
+        protected internal override MarshalByRefObject GetOwner()
         {
             return FOwner;
         }
+
+        MarshalByRefObject IFactTemplate.GetOwner() => GetOwner();
+        MarshalByRefObject IFactTemplate.Owner => FOwner;
 
         public IFactTemplate GetParent()
         {
@@ -528,7 +547,7 @@ namespace SolriRio.AI.Inference
             // An unknown slot name throws instead of returning null; use ContainsSlot to test
             // first.
             if (FactSlots.ContainsKey(Index, ref tmp) == false)
-                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, IEConsts.SInvalidSlotName, new object[] { Index });
+                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { Index });
             return (IFactSlot)(tmp);
         }
 
@@ -568,7 +587,7 @@ namespace SolriRio.AI.Inference
             // The key must equal the slot's own name, with null and empty treated alike, so the
             // table never indexes a slot under a different name.
             if ((Value.Name ?? "") != (Index ?? ""))
-                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, IEConsts.SNoIndexNameMatch, new object[] { Index, Value.Name });
+                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoIndexNameMatch), new object[] { Index, Value.Name });
             FactSlots.set_Item(Index, Value);
         }
 
@@ -591,7 +610,7 @@ namespace SolriRio.AI.Inference
                 // example a result of 1 reports the space character.
                 int ChStr = IEHelperFunctions.ContainsCharacters(NewName, " '\"#()[]?:$&;<>");
                 if (ChStr > 0)
-                    throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, IEConsts.SUnexpectedCharacters, new object[] { NewName, " '\"#()[]?:$&;<>"[ChStr - 1] });
+                    throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SUnexpectedCharacters), new object[] { NewName, " '\"#()[]?:$&;<>"[ChStr - 1] });
 
                 // The engine is told of the rename while TemplateName still holds the old name, so
                 // it can move its entry before the field changes.
@@ -627,9 +646,9 @@ namespace SolriRio.AI.Inference
             {
                 // Matches by reference to the defined type object; the first matching slot wins
                 // and null is returned when none match.
-                if ((object)((IFactSlot)FactSlots.get_ItemByIndex(I)).ExtendedTypeInfo == (object)DefType)
+                if ((object)((IFactSlot)FactSlots[I]).ExtendedTypeInfo == (object)DefType)
                 {
-                    r = (IFactSlot)FactSlots.get_ItemByIndex(I);
+                    r = (IFactSlot)FactSlots[I];
                     break;
                 }
             }
@@ -653,7 +672,7 @@ namespace SolriRio.AI.Inference
                 FNeedHashCode = true;
             }
             else
-                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, IEConsts.SInvalidSlotName, new object[] { SlotName });
+                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { SlotName });
         }
 
         public virtual void ClearSlots()
@@ -676,10 +695,10 @@ namespace SolriRio.AI.Inference
             // The fact must already belong to this exact template instance; a null template or an
             // equal but different instance is rejected.
             if (Fact.Template == null)
-                throw new EIEException(IEConsts.SNoTemplate);
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoTemplate));
 
             if ((object)Fact.Template != (object)this)
-                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, IEConsts.SFactTemplatesDifferent, new object[] { Fact.Template.TemplateName, TemplateName });
+                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SFactTemplatesDifferent), new object[] { Fact.Template.TemplateName, TemplateName });
 
             IStringIterator It = SlotNames;
             while (It.HasMoreElements())

@@ -2,7 +2,7 @@ using System;
 namespace SolriRio.AI.Inference
 {
 	[global::Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.IEFacts")]
-	public partial class TFactTemplatePersistent : global::System.MarshalByRefObject, global::Borland.Vcl.IPersistentHelper
+	public partial class TFactTemplatePersistent : global::System.MarshalByRefObject, global::Borland.Vcl.__n55dcf512b8b3d981086a5e3e
 	{
 		/// <summary>
 		/// Each overridable member forwards to TPersistentHelper so that this class, which derives
@@ -17,7 +17,7 @@ namespace SolriRio.AI.Inference
 		/// The explicit interface members route back into the virtual methods, so an override in a
 		/// subclass is honoured even when the helper calls through IPersistentHelper.
 		/// </summary>
-		void Borland.Vcl.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest)
+		void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(System.MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -25,7 +25,7 @@ namespace SolriRio.AI.Inference
 		{
 			global::Borland.Vcl.TPersistentHelper.DefineProperties(this, (global::Borland.Vcl.TFiler)Filer);
 		}
-		void Borland.Vcl.IPersistentHelper.DefineProperties(Borland.Vcl.TFiler Filer)
+		void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(Borland.Vcl.TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -33,7 +33,7 @@ namespace SolriRio.AI.Inference
 		{
 			return global::Borland.Vcl.TPersistentHelper.GetOwner(this);
 		}
-		global::System.MarshalByRefObject Borland.Vcl.IPersistentHelper.GetOwner()
+		global::System.MarshalByRefObject Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
 		{
 			return this.GetOwner();
 		}
@@ -130,6 +130,7 @@ namespace SolriRio.AI.Inference
 		[global::System.CLSCompliantAttribute(false)]
 		public partial class MetaClass : global::Borland.Delphi.TClass
 		{
+			public static SolriRio.AI.Inference.TFactTemplatePersistent.MetaClass Instance;
 			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TFactTemplatePersistent).TypeHandle;

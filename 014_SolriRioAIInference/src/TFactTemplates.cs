@@ -63,11 +63,11 @@ namespace SolriRio.AI.Inference
         /// <include file='..\include\InferenceEngine.xml' path='doc/member[@name="GetItemByIndex"]'/>
         internal IFactTemplate GetItemByIndex(int Index)
         {
-            return (IFactTemplate)base.get_ItemByIndex(Index);
+            return (IFactTemplate)base[Index];
         }
 
         /// <include file='..\include\InferenceEngine.xml' path='doc/member[@name="AssignTo"]'/>
-        protected internal override void AssignTo(System.MarshalByRefObject Dest)
+        protected override void AssignTo(System.MarshalByRefObject Dest)
         {
             // Assigning to a TTreeNodes uses its owning tree view, so both targets end up showing
             // the whole collection.
@@ -82,7 +82,7 @@ namespace SolriRio.AI.Inference
 
         /// <include file='..\include\InferenceEngine.xml' path='doc/member[@name="PutValue"]'/>
         [return: IInterface]
-        protected internal override object PutValue([In] object Key, [In, IInterface] object Value)
+        protected override object PutValue([In] object Key, [In, IInterface] object Value)
         {
             IFactTemplate Value1 = null; object Result;
 
@@ -111,7 +111,7 @@ namespace SolriRio.AI.Inference
                         return Replace(Value1, Template);
                     case TDuplicateConstructs.dcError:
                         throw new EIEException(
-                            SysUtils.Format(IEConsts.SDuplicateTemplateNames, new object[] { Template.TemplateName }));
+                            SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SDuplicateTemplateNames), new object[] { Template.TemplateName }));
                 }
             }
             Result = base.PutValue(Key, Value);
@@ -121,7 +121,7 @@ namespace SolriRio.AI.Inference
         }
 
         /// <include file='..\include\InferenceEngine.xml' path='doc/member[@name="DefineProperties"]'/>
-        protected internal override void DefineProperties(TFiler Filer)
+        protected override void DefineProperties(TFiler Filer)
         {
             base.DefineProperties(Filer);
             // The property is written only when there are templates, so an empty collection leaves
@@ -454,9 +454,9 @@ namespace SolriRio.AI.Inference
                         // Only templates whose Parent is non-null are graph nodes, so this lookup
                         // returns null when the parent is a root template already written above;
                         // such a node then gets no incoming edge.
-                        TGGraphNode Node = Graph.FindNode(get_Item(Graph.get_Node(Cntr).Caption).Parent.TemplateName);
+                        TGGraphNode Node = Graph.FindNode(get_Item(Graph[Cntr].Caption).Parent.TemplateName);
                         if (Node != null)
-                            Node.AddEdge(Graph.get_Node(Cntr));
+                            Node.AddEdge(Graph[Cntr]);
                     }
                     //topological node order representing correct template inheritance
                     TStrings Order = Graph.TopologicalOrder(null);
@@ -465,7 +465,7 @@ namespace SolriRio.AI.Inference
                         // The order is built before this check, so a cycle in the inheritance is
                         // reported here and nothing from the graph part is appended to the result.
                         if (!Graph.Acyclic)
-                            throw new EIEException(IEConsts.SFactTemplateInheritanceCorrupt);
+                            throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SFactTemplateInheritanceCorrupt));
                         for (int Cntr = 0, Last = Order.Count - 1; Cntr <= Last; Cntr++)
                             Result = Result + get_Item(Order.get_Strings(Cntr)).ToString() + GStreams.NewLineString;
                     }

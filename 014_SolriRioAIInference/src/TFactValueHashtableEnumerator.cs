@@ -9,6 +9,12 @@ namespace SolriRio.AI.Inference
 {
     public partial class TFactValueHashtableEnumerator : global::SolriRio.Common.IInterfaceIterator, global::SolriRio.Common.IStringIterator
     {
+        [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+        public class TMetaClass : global::Borland.Delphi.TClass
+        {
+            public static TMetaClass Instance = new TMetaClass();
+            public TMetaClass() { FInstanceTypeHandle = typeof(TFactValueHashtableEnumerator).TypeHandle; }
+        }
         internal int FIndex;
         internal global::SolriRio.AI.Inference.TFactValues FTable;
         internal global::SolriRio.AI.Inference.TFactValueHashtableEntry FEntry;
@@ -98,7 +104,7 @@ namespace SolriRio.AI.Inference
         {
             global::SolriRio.AI.Inference.TFactValueHashtableEntry local_e = NextEntry();
             if (local_e == null)
-                throw new global::SolriRio.Common.EGHashtableError(global::SolriRio.Common.Units.GHashTable.SNoElement);
+                throw new global::SolriRio.Common.EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), global::SolriRio.Common.Units.GHashTable.SNoElement));
 
             return local_e.Item;
         }
@@ -107,7 +113,7 @@ namespace SolriRio.AI.Inference
         public object CurrentElement()
         {
             if (OldEntry == null)
-                throw new global::SolriRio.Common.EGHashtableError(global::SolriRio.Common.Units.GHashTable.SNoElement);
+                throw new global::SolriRio.Common.EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), global::SolriRio.Common.Units.GHashTable.SNoElement));
 
             return OldEntry.Item;
         }
@@ -115,7 +121,7 @@ namespace SolriRio.AI.Inference
         public string CurrentKey()
         {
             if (OldEntry == null)
-                throw new global::SolriRio.Common.EGHashtableError(global::SolriRio.Common.Units.GHashTable.SNoElement);
+                throw new global::SolriRio.Common.EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), global::SolriRio.Common.Units.GHashTable.SNoElement));
 
             return ((SolriRio.Common.TGHashtableEntry)OldEntry).Key as string;
         }
@@ -133,7 +139,7 @@ namespace SolriRio.AI.Inference
         {
             global::SolriRio.AI.Inference.TFactValueHashtableEntry local_e = NextEntry();
             if (local_e == null)
-                throw new global::SolriRio.Common.EGHashtableError(global::SolriRio.Common.Units.GHashTable.SNoElement);
+                throw new global::SolriRio.Common.EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), global::SolriRio.Common.Units.GHashTable.SNoElement));
 
             return ((SolriRio.Common.TGHashtableEntry)local_e).Key as string;
         }

@@ -43,11 +43,11 @@ namespace SolriRio.AI.Inference
         protected internal global::SolriRio.AI.Inference.IIEValue GetValue([System.Runtime.InteropServices.In] Object Key)
         {
             if (Empty)
-                throw new global::SolriRio.Common.EGHashtableError(global::SolriRio.Common.Units.GHashTable.STableEmpty);
+                throw new global::SolriRio.Common.EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), global::SolriRio.Common.Units.GHashTable.STableEmpty));
 
             global::SolriRio.Common.TGHashtableEntry local_entry = FindEntry(Key as string);
             if (local_entry == null)
-                throw global::SolriRio.Common.EGHashtableError.CreateFmt(global::SolriRio.Common.EGHashtableError.TMetaClass.Instance, global::SolriRio.Common.Units.GHashTable.SNoStringElement, new object[] { Key });
+                throw global::SolriRio.Common.EGHashtableError.CreateFmt(new global::SolriRio.Common.EGHashtableError.MetaClass(), Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), global::SolriRio.Common.Units.GHashTable.SNoStringElement), new object[] { Key });
 
             return ((global::SolriRio.AI.Inference.TFactValueHashtableEntry)local_entry).Item;
         }
@@ -56,7 +56,7 @@ namespace SolriRio.AI.Inference
         /// Overridden so that entries created by the base class carry an Item and Slot; the casts
         /// elsewhere in this class depend on it.
         /// </summary>
-        protected internal override global::SolriRio.Common.TGHashtableEntry NewHashtableEntry()
+        protected override global::SolriRio.Common.TGHashtableEntry NewHashtableEntry()
         {
             return new global::SolriRio.AI.Inference.TFactValueHashtableEntry();
         }
@@ -71,7 +71,7 @@ namespace SolriRio.AI.Inference
             global::SolriRio.AI.Inference.IIEValue result;
 
             if (Key == null)
-                throw new global::SolriRio.Common.EGHashtableError(global::SolriRio.Common.Units.GHashTable.SNullArgument);
+                throw new global::SolriRio.Common.EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), global::SolriRio.Common.Units.GHashTable.SNullArgument));
 
             // The owner is told before the table changes, so it can throw and veto the change
             // while the table is still untouched.
@@ -126,10 +126,10 @@ namespace SolriRio.AI.Inference
         protected internal global::SolriRio.AI.Inference.IIEValue RemoveValue([System.Runtime.InteropServices.In] Object Key)
         {
             if (Empty)
-                throw new global::SolriRio.Common.EGHashtableError(global::SolriRio.Common.Units.GHashTable.STableEmpty);
+                throw new global::SolriRio.Common.EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), global::SolriRio.Common.Units.GHashTable.STableEmpty));
 
             if (Key == null)
-                throw new global::SolriRio.Common.EGHashtableError(global::SolriRio.Common.Units.GHashTable.SNullArgument);
+                throw new global::SolriRio.Common.EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), global::SolriRio.Common.Units.GHashTable.SNullArgument));
 
             if (Owner != null)
                 Owner.RemoveValue(this, Key);
@@ -141,7 +141,7 @@ namespace SolriRio.AI.Inference
 
             local_hash = HashCode(Key, (int)Capacity);
             if ((int)local_hash < 0 && local_hash >= Capacity)
-                throw new global::SolriRio.Common.EGHashtableError(global::SolriRio.Common.Units.GHashTable.SOutOfRange);
+                throw new global::SolriRio.Common.EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), global::SolriRio.Common.Units.GHashTable.SOutOfRange));
 
             local_e = Table[(int)local_hash];
             local_previous = null;
@@ -183,7 +183,7 @@ namespace SolriRio.AI.Inference
                 local_e = local_e.Next;
             }
 
-            throw global::SolriRio.Common.EGHashtableError.CreateFmt(global::SolriRio.Common.EGHashtableError.TMetaClass.Instance, global::SolriRio.Common.Units.GHashTable.SNoStringElement, new object[] { Key });
+            throw global::SolriRio.Common.EGHashtableError.CreateFmt(new global::SolriRio.Common.EGHashtableError.MetaClass(), Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), global::SolriRio.Common.Units.GHashTable.SNoStringElement), new object[] { Key });
         }
 
         protected internal global::SolriRio.AI.Inference.TFactValueHashtableEntry FindEntry([System.Runtime.InteropServices.In] string Key)
@@ -340,13 +340,13 @@ namespace SolriRio.AI.Inference
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new Borland.Vcl.TNotifyEvent get_OnChange()
         {
-            return base.OnChange;
+            return base.get_OnChange();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new void set_OnChange(Borland.Vcl.TNotifyEvent Value)
         {
-            base.OnChange = Value;
+            base.set_OnChange(Value);
         }
 
         /// <summary>

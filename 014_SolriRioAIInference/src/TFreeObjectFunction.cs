@@ -22,9 +22,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = ObjectPackage.FreeObjectFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.FreeObjectFunctionName);
             Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {
-                ObjectPackage.FreeObjectComment,
+                Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.FreeObjectComment),
                 FunctionName });
             ArgumentString = " <TObject-expression>*";
             SetMinArgumentCount(1);

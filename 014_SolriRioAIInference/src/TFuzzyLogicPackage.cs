@@ -88,6 +88,7 @@ namespace SolriRio.AI.Inference {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class kk : TUserPackage.cf {
+            public static TFuzzyLogicPackage.kk xo;
             
             /// <summary>
             /// Stores the single class-handle instance in xo, then forces the package's own class

@@ -40,7 +40,7 @@ namespace SolriRio.AI.Inference
 
                 // A missing owner is an error, while a name that is not found only yields false.
                 if (AOwner == null)
-                    throw new EIEException(IEConsts.SMissingComponent, new object[] { FunctionName });
+                    throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SMissingComponent), new object[] { FunctionName });
 
                 Result.AsObject = TComponentHelper.FindComponent(AOwner, CompName);
             }
@@ -52,9 +52,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = ObjectPackage.GetComponentFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.GetComponentFunctionName);
             Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {
-                ObjectPackage.GetComponentComment,
+                Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.GetComponentComment),
                 FunctionName });
             ArgumentString = " [<component-name>] | \r\n [<TComponent-expression> <component-name>]";
             SetMaxArgumentCount(2);

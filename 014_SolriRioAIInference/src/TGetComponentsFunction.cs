@@ -27,7 +27,7 @@ namespace SolriRio.AI.Inference
             // Raises an error when there is no owner, so callers never get an empty list in place
             // of a missing owner.
             if (AOwner == null)
-                throw new EIEException(IEConsts.SMissingComponent, new object[] { FunctionName });
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SMissingComponent), new object[] { FunctionName });
 
             // The result is a list holding one object value for each owned component, in index
             // order; an owner with no components gives an empty list.
@@ -44,9 +44,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = ObjectPackage.GetComponentsFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.GetComponentsFunctionName);
             Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { 
-            ObjectPackage.GetComponentsComment, 
+            Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.GetComponentsComment), 
             FunctionName});
             ArgumentString = " [<TComponent-expression>]";
             SetMaxArgumentCount(1);

@@ -35,9 +35,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = ObjectPackage.GetPropertiesFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.GetPropertiesFunctionName);
             Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {
-                ObjectPackage.GetPropertiesComment,
+                Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.GetPropertiesComment),
                 FunctionName });
             ArgumentString = " <TObject-expression>";
             SetMaxArgumentCount(1);

@@ -72,9 +72,9 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = ObjectPackage.GetPropertyFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.GetPropertyFunctionName);
             Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {
-                ObjectPackage.GetPropertyComment,
+                Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.ObjectPackage), ObjectPackage.GetPropertyComment),
                 FunctionName });
             ArgumentString = " <TObject-expression> <property-name>";
             SetMaxArgumentCount(2);

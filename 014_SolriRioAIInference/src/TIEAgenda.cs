@@ -6,6 +6,7 @@ namespace SolriRio.AI.Inference
 {
   public partial class TIEAgenda: TActivationAgenda
   {
+      internal TInferenceEngine FEngine;
     /// <summary>
     /// Returns the position for the activation, chosen from its rule's salience, so the agenda
     /// stays ordered by priority. -1 means append, used for an empty agenda or when there is no

@@ -14,6 +14,31 @@ namespace SolriRio.AI.Inference
 {
     public partial class TIEDefinedType : TIEDefinedTypePersistent, IIEDefinedType, SolriRio.Common.ICloneable, IDisposable
     {
+        void SolriRio.Common.ICloneable.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
+        TNotifyEvent IIEDefinedType.OnChange { get => get_OnChange(); set => set_OnChange(value); }
+        internal bool Disposed_;
+        internal IIEDefinedType FAncestor;
+        internal TIETypes FBaseTypes;
+        internal bool FCardinalityLimited;
+        internal string FComment;
+        internal TStrings FConstraintAtoms;
+        internal TValueVector FConstraintFloats;
+        internal TList FConstraintIntegers;
+        internal TValueConstraints FConstraints;
+        internal TStrings FConstraintStrings;
+        internal IFuzzyVariable FFuzzyType;
+        internal bool FImplicit;
+        internal int FMaxCardinality;
+        internal double FMaxRange;
+        internal int FMinCardinality;
+        internal double FMinRange;
+        internal string FName;
+        internal TNotifyEvent FOnChange;
+        internal bool FRangeLimited;
+        internal IReasoner FReasoner;
+        internal object FTag;
+        internal string FUnits;
+        internal int FUpdateCount;
         /// <summary>
         /// A TStrings target receives one pretty-printed line. A TTreeNode with no owner gets text
         /// only, while an owned node or a TTreeNodes collection gets the full subtree.
@@ -77,7 +102,7 @@ namespace SolriRio.AI.Inference
 
                 // Should have been caught by the previous statements!  
                 default : 
-                throw new EIEException(SysUtils.Format(IEConsts.SInvalidConstraint, new object[] { Name, TypInfo.GetEnumName(typeof(TIEType), (int)Value.DType).Substring(2) }));
+                throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidConstraint), new object[] { Name, TypInfo.GetEnumName(typeof(TIEType), (int)Value.DType).Substring(2) }));
             }  // switch
 
             // Check for base type constraint
@@ -408,7 +433,7 @@ namespace SolriRio.AI.Inference
         public string GetConstraintAtom(int Index)
         {
             if (ConstraintAtoms == null)
-                throw new EIEException(SysUtils.Format(IEConsts.SNoSuchConstraint, new object[] { Name, "Atom" }));
+                throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoSuchConstraint), new object[] { Name, "Atom" }));
             return ConstraintAtoms[Index];
         }
 
@@ -423,7 +448,7 @@ namespace SolriRio.AI.Inference
         public double GetConstraintFloat(int Index)
         {
             if (ConstraintFloats == null)
-                throw new EIEException(SysUtils.Format(IEConsts.SNoSuchConstraint, new object[] { Name, "Float" }));
+                throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoSuchConstraint), new object[] { Name, "Float" }));
             return ConstraintFloats[Index].AsFloat;
         }
 
@@ -448,7 +473,7 @@ namespace SolriRio.AI.Inference
         public int GetConstraintInteger(int Index)
         {
             if (ConstraintIntegers == null)
-                throw new EIEException(SysUtils.Format(IEConsts.SNoSuchConstraint, new object[] { Name, "Integer" }));
+                throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoSuchConstraint), new object[] { Name, "Integer" }));
             return (int)ConstraintIntegers[Index];
         }
 
@@ -473,7 +498,7 @@ namespace SolriRio.AI.Inference
         public string GetConstraintString(int Index)
         {
             if (ConstraintStrings == null)
-                throw new EIEException(SysUtils.Format(IEConsts.SNoSuchConstraint, new object[] { Name, "String" }));
+                throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoSuchConstraint), new object[] { Name, "String" }));
             return ConstraintStrings[Index];
         }
 
@@ -514,7 +539,7 @@ namespace SolriRio.AI.Inference
             if (Value != BaseTypes)
             {
                 if ((Value & TIETypes.dtFuzzy) != 0 && Value != TIETypes.dtFuzzy)
-                    throw new EIEException(IEConsts.SCannotMixFuzzy);
+                    throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SCannotMixFuzzy));
                 FBaseTypes = Value;
                 FBaseTypes &= IEConsts.IESlotTypesWithFuzzy;
                 // Fuzzy special case
@@ -771,7 +796,7 @@ namespace SolriRio.AI.Inference
                     do
                     {
                         if ((object)LClassType == this)
-                            throw new EIEException(SysUtils.Format(IEConsts.STypeInheritanceLoop, new object[] { Name }));
+                            throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.STypeInheritanceLoop), new object[] { Name }));
                         LClassType = LClassType.Ancestor;
                     }
                     while (!(LClassType == null));
@@ -813,7 +838,7 @@ namespace SolriRio.AI.Inference
 
         public string GetValueToString(IIEValue Value )
         {
-            return Value.ToString();
+            return Value.ToString;
         }
 
         /// <exception cref="EIEException">EIEException</exception>
@@ -826,7 +851,7 @@ namespace SolriRio.AI.Inference
             C = GetValueConstraint(Value);
             if (((int)Constraints & (1 << (int)C)) == 0)
             {
-                throw new EIEException(SysUtils.Format(IEConsts.SInvalidConstraint, new object[] { Name, TypInfo.GetEnumName(typeof(TIEType), (int)Value.DType).Substring(2) }));
+                throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidConstraint), new object[] { Name, TypInfo.GetEnumName(typeof(TIEType), (int)Value.DType).Substring(2) }));
             }
             switch (C)
             {
@@ -1062,7 +1087,7 @@ namespace SolriRio.AI.Inference
         public void DeleteConstraint(int Index, TValueConstraint Constraint )
         {
             if (((int)Constraints & (1 << (int)Constraint)) == 0)
-                throw new EIEException(SysUtils.Format(IEConsts.SNoSuchConstraint, new object[] { Name, TypInfo.GetEnumName(typeof(TValueConstraint), (int)Constraint).Substring(2) }));
+                throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoSuchConstraint), new object[] { Name, TypInfo.GetEnumName(typeof(TValueConstraint), (int)Constraint).Substring(2) }));
             switch (Constraint)
             {
                 case TValueConstraint.vcAtom :
@@ -1209,11 +1234,11 @@ namespace SolriRio.AI.Inference
                     }
                 }
                 else
-                    result = SysUtils.Format(IEConsts.SInvalidValue, new object[] { Value.ToString(), SysUtils.Format(IEConsts.SListCardinalityError, new object[] { MinCardinality, MaxCardinality }) });
+                    result = SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidValue), new object[] { Value.ToString, SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SListCardinalityError), new object[] { MinCardinality, MaxCardinality }) });
             }
             else
             if ((BaseTypes & TIETypes.dtFuzzy) != 0)
-                result = SysUtils.Format(IEConsts.SInvalidValue, new object[] { Value.ToString(), IEConsts.SInvalidFuzzyValue });
+                result = SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidValue), new object[] { Value.ToString, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidFuzzyValue) });
             else
             {
                 // Long masks are used so that type ordinals up to 63 fit in the shift. The
@@ -1228,13 +1253,13 @@ namespace SolriRio.AI.Inference
                             valid = IsConstraint(Value, ref Constraint);
                     }
                     if (!valid)
-                        result = SysUtils.Format(IEConsts.SInvalidValue, new object[] { Value.ToString(), IEConsts.SNotAllowedValue });
+                        result = SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidValue), new object[] { Value.ToString, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNotAllowedValue) });
                     else
                     if (RangeLimited && ((long)IEConsts.IENumericTypes & (1L << (int)Value.DType)) != 0 && !(Value.AsNumeric >= MinRange && Value.AsNumeric <= MaxRange))
-                        result = SysUtils.Format(IEConsts.SInvalidValue, new object[] { Value.ToString(), SysUtils.Format(IEConsts.SOutOfRangeError, new object[] { MinRange, MaxRange }) });
+                        result = SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidValue), new object[] { Value.ToString, SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SOutOfRangeError), new object[] { MinRange, MaxRange }) });
                 }
                 else
-                    result = SysUtils.Format(IEConsts.SInvalidValue, new object[] { Value.ToString(), SysUtils.Format(IEConsts.SNotCorrectType, new object[] { SysUtils.UpperCase(IEHelperFunctions.SetToString(BaseTypes, ", ", false)), Value.ToString(), TypInfo.GetEnumName(typeof(TIEType), (int)Value.DType) }) });
+                    result = SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidValue), new object[] { Value.ToString, SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNotCorrectType), new object[] { SysUtils.UpperCase(IEHelperFunctions.SetToString(BaseTypes, ", ", false)), Value.ToString, TypInfo.GetEnumName(typeof(TIEType), (int)Value.DType) }) });
             }
             return result;
         }
@@ -1665,7 +1690,7 @@ namespace SolriRio.AI.Inference
                     // heading.
                     Node = Nodes.AddChildObject(Node, "Fuzzy Terms: ", Self);
                     for (I = 0; I < Self.FuzzyType.Count; I++)
-                        Nodes.AddChildObject(Node, Self.FuzzyType.get_FuzzySet(I).ToString(), Self);
+                        Nodes.AddChildObject(Node, Self.FuzzyType[I].ToString(), Self);
                 }
             }
             finally

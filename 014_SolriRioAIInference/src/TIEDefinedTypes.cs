@@ -5,6 +5,7 @@ namespace SolriRio.AI.Inference
 	[global::Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.InferenceEngine")]
 	public partial class TIEDefinedTypes : global::SolriRio.Common.TIStringHashTable
 	{
+		internal TInferenceEngine FEngine;
 		/// <summary>
 		/// The typed accessors cast whatever the base table holds to IIEDefinedType.
 		/// </summary>
@@ -17,7 +18,7 @@ namespace SolriRio.AI.Inference
 		internal global::SolriRio.AI.Inference.IIEDefinedType GetItemByIndex(int Index)
 		{
 			{
-				return (global::SolriRio.AI.Inference.IIEDefinedType)base.get_ItemByIndex(Index);
+				return (global::SolriRio.AI.Inference.IIEDefinedType)base[Index];
 			}
 		}
 		internal void SetItem(string Key, [global::System.Runtime.InteropServices.InAttribute()] global::SolriRio.AI.Inference.IIEDefinedType Value)
@@ -30,7 +31,7 @@ namespace SolriRio.AI.Inference
 		/// An edit control gets the type names one per line; a string list gets them through
 		/// Assign; any other target falls back to the base behaviour.
 		/// </summary>
-		protected internal override void AssignTo(global::System.MarshalByRefObject Dest)
+		protected override void AssignTo(global::System.MarshalByRefObject Dest)
 		{
 			{
 				if (((object)Dest) is global::Borland.Vcl.TCustomEdit || ((object)Dest) is global::Borland.Vcl.TStrings)
@@ -50,7 +51,7 @@ namespace SolriRio.AI.Inference
 							}
 							else
 							{
-								(global::Borland.Delphi.Units.System.GetHelper((object)Dest, typeof(global::Borland.Vcl.TPersistentHelper)) as global::Borland.Vcl.IPersistentHelper).Assign((global::System.MarshalByRefObject)TempSL);
+								global::Borland.Vcl.TPersistentHelper.Assign((global::System.MarshalByRefObject)Dest, (global::System.MarshalByRefObject)TempSL);
 							}
 						}
 						finally
@@ -73,7 +74,7 @@ namespace SolriRio.AI.Inference
 		/// added.
 		/// </summary>
 		[return: global::Borland.Delphi.IInterfaceAttribute()]
-		protected internal override object PutValue([global::System.Runtime.InteropServices.InAttribute()] object Key, [global::System.Runtime.InteropServices.InAttribute(), global::Borland.Delphi.IInterfaceAttribute()] object Value)
+		protected override object PutValue([global::System.Runtime.InteropServices.InAttribute()] object Key, [global::System.Runtime.InteropServices.InAttribute(), global::Borland.Delphi.IInterfaceAttribute()] object Value)
 		{
 			{
 				object STDResult = null;
@@ -117,7 +118,7 @@ namespace SolriRio.AI.Inference
 							// Any other setting not listed falls through and stores the new value.
 							if (Duplicates == global::SolriRio.AI.Inference.TDuplicateConstructs.dcError)
 							{
-								throw global::SolriRio.Common.ERSException.CreateFmt((global::SolriRio.Common.ERSException.MetaClass)global::SolriRio.AI.Inference.EIEException.MetaClass.Instance, global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SDuplicateDefTypeNames"), new object[] { DefinedType.Name });
+								throw global::SolriRio.Common.ERSException.CreateFmt((global::SolriRio.Common.ERSException.MetaClass)global::SolriRio.AI.Inference.EIEException.g.mo, global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SDuplicateDefTypeNames"), new object[] { DefinedType.Name });
 							}
 						}
 					}
@@ -174,7 +175,7 @@ namespace SolriRio.AI.Inference
 				return STDResult;
 			}
 		}
-		protected internal override void DefineProperties(global::Borland.Vcl.TFiler Filer)
+		protected override void DefineProperties(global::Borland.Vcl.TFiler Filer)
 		{
 			{
 				base.DefineProperties(Filer);
@@ -457,10 +458,10 @@ namespace SolriRio.AI.Inference
 					{
 						// Only types with an ancestor are nodes, so an ancestor that has no
 						// ancestor itself finds no node and adds no edge.
-						LNode = DependencyGraph.FindNode(this.get_Item(DependencyGraph.get_Node(I1).Caption).Ancestor.Name);
+						LNode = DependencyGraph.FindNode(this.get_Item(DependencyGraph[I1].Caption).Ancestor.Name);
 						if (LNode != null)
 						{
-							LNode.AddEdge(DependencyGraph.get_Node(I1));
+							LNode.AddEdge(DependencyGraph[I1]);
 						}
 					}
 					TopologicalList = ((global::SolriRio.Common.TGCustomGraph)DependencyGraph).TopologicalOrder((global::Borland.Vcl.TStrings)null);
@@ -533,19 +534,20 @@ namespace SolriRio.AI.Inference
 		}
 		[global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[global::System.CLSCompliantAttribute(false)]
-		public partial class MetaClass : global::SolriRio.Common.TIStringHashTable.MetaClass
+		public partial class MetaClass : global::SolriRio.Common.TGStringHashtable.cm
 		{
+			public static SolriRio.AI.Inference.TIEDefinedTypes.MetaClass Instance;
 			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TIEDefinedTypes).TypeHandle;
-				FClassParent = global::SolriRio.Common.TIStringHashTable.MetaClass.Instance;
+				FClassParent = global::SolriRio.Common.TGStringHashtable.cm.ic;
 			}
 			static MetaClass()
 			{
 				Instance = new global::SolriRio.AI.Inference.TIEDefinedTypes.MetaClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIEDefinedTypes).TypeHandle);
 			}
-			public override object CreateInstance(global::SolriRio.AI.Inference.TInferenceEngine AEngine)
+			public virtual object CreateInstance(global::SolriRio.AI.Inference.TInferenceEngine AEngine)
 			{
 				return new global::SolriRio.AI.Inference.TIEDefinedTypes(AEngine);
 			}

@@ -17,6 +17,20 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitName("SolriRio.AI.Inference.IEFacts")]
 	public partial class TIEPattern : MarshalByRefObject, IDisposable, TPersistent
 	{
+		internal bool Disposed_;
+		internal string FBoundName;
+		internal string FComment;
+		internal bool FExplicit;
+		internal IFactTemplate FFactTemplate;
+		internal string FName;
+		internal int FNegatedCount;
+		internal int FNumORConstraints;
+		internal int FNumSlotTests;
+		internal TNotifyEvent FOnChange;
+		internal System.ComponentModel.Component FOwner;
+		internal TGStringList FTests;
+		internal bool FUnique;
+		internal int FUpdateCount;
 		/// <summary>
 		/// Removing only clears the handler when it is the one stored. Adding replaces any earlier
 		/// handler.
@@ -236,10 +250,10 @@ namespace SolriRio.AI.Inference
 						Tests.Add(Value.get_Strings(i));
 
 					if (ExtSys)
-						if (((TGStringList) Value).get_Data(i) == null)
+						if (((TGStringList) Value)[i] == null)
 							set_SlotLength(i, 0);
 						else
-							set_SlotLength(i, (int) ((TGStringList) Value).get_Data(i));
+							set_SlotLength(i, (int) ((TGStringList) Value)[i]);
 				}
 			} finally { EndUpdate(); }
 		}
@@ -249,10 +263,10 @@ namespace SolriRio.AI.Inference
 		/// </summary>
 		internal int GetSlotLength(int Index)
 		{
-			if (((TGStringList) FTests).get_Data(Index) == null)
+			if (((TGStringList) FTests)[Index] == null)
 				return 0;
 
-			return (int)((TGStringList) FTests).get_Data(Index);
+			return (int)((TGStringList) FTests)[Index];
 		}
 		#endregion
 
@@ -289,10 +303,10 @@ namespace SolriRio.AI.Inference
 		protected internal virtual void AddTest([TIEName] string SlotName, TIEPatternMatchTest Test)
 		{
 			if (FactTemplate == null)
-				throw new EIEException(IEConsts.SNoTemplate);
+				throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoTemplate));
             
 			if (!FactTemplate.ContainsSlot(SlotName))
-				throw ERSException.CreateFmt(EIEException.g.mo, IEConsts.SInvalidSlotName, new object[] { SlotName } );
+				throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { SlotName } );
 
             int Index = Tests.IndexOf(SlotName);
 
@@ -342,7 +356,7 @@ namespace SolriRio.AI.Inference
 		protected internal virtual void SetBoundName([In] [TIEName] string Value)
 		{
 			if (Negated && Name == IEConsts.STestCE)
-				throw new EIEException(IEConsts.SInvalidPatternBinding);
+				throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidPatternBinding));
             
 			if (Value != FBoundName) {
 				FBoundName = Value;
@@ -389,7 +403,7 @@ namespace SolriRio.AI.Inference
 		protected internal virtual void SetSlotLength(int Index, [In] int Value)
 		{
 			if (Value != get_SlotLength(Index))
-				((TGStringList) FTests).set_Data(Index, Value);
+				((TGStringList) FTests)[Index] = Value;
 		}
 
 		/// <summary>
@@ -677,7 +691,7 @@ namespace SolriRio.AI.Inference
 											Tests.Add(CreatePatternMatchTest(this, TSlotTestType.sttEquals, PrevIndex, Value));
        
 											// OR
-											IFunCall Call = new TFunctionCall((TInferenceEngine) ((TRule) Owner).Engine, StandardPackage.OrFunctionName);
+											IFunCall Call = new TFunctionCall((TInferenceEngine) ((TRule) Owner).Engine, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.OrFunctionName));
                                             // An OR test starts a new disjunct, and the
                                             // conjunctive tests right after it join it through
                                             // AND. Example: group tests "1", OR "2", AND "3" give
@@ -694,7 +708,7 @@ namespace SolriRio.AI.Inference
                                                 if (ORCount == 1)
                                                     Call.AddArgument(SlotTests[j].ConvertToFunCall((TInferenceEngine) ((TRule) Owner).Engine, Value));
                                                 else {
-                                                    IFunCall AndCall = new TFunctionCall((TInferenceEngine) ((TRule) Owner).Engine, StandardPackage.AndFunctionName);
+                                                    IFunCall AndCall = new TFunctionCall((TInferenceEngine) ((TRule) Owner).Engine, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), StandardPackage.AndFunctionName));
                                                     for (z = j; z <= j + ORCount - 1; z++)
                                                         AndCall.AddArgument(SlotTests[z].ConvertToFunCall((TInferenceEngine) ((TRule) Owner).Engine, Value));
 
@@ -863,6 +877,7 @@ namespace SolriRio.AI.Inference
 		[CLSCompliant(false), ComVisible(false)]
 		public class z : TClass
 		{
+			public static TIEPattern.z nh;
 			public virtual object __n44d8890f883820620ec58307(Component AOwner, [In] string AName, TFactTemplate AFactTemplate, int ANegatedCount)
 			{
 				return new TIEPattern(AOwner, AName, AFactTemplate, ANegatedCount);

@@ -15,6 +15,10 @@ namespace SolriRio.AI.Inference
     [Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.IEFacts")]
     public partial class TIEPatternMatchTest : TIESlotTest
     {
+        internal bool FConjunction;
+        internal int FMultiSlotSubIndex;
+        internal TIEPattern FPattern;
+        internal IIEValue FSlotValue;
         internal void SetSlotValue([In] IIEValue Value)
         {
             // Stores a clone, so later changes to the caller's value do not affect this test.

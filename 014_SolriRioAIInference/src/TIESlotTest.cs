@@ -15,6 +15,7 @@ namespace SolriRio.AI.Inference
     [Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.IESlotTest")]
     public abstract partial class TIESlotTest : MarshalByRefObject, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
     {
+        internal TSlotTestType FSlotTestType;
         /// <summary>
         /// Copies only the test type from another slot test. Other sources go to the VCL assign
         /// logic.
@@ -33,6 +34,11 @@ namespace SolriRio.AI.Inference
         {
             Borland.Vcl.TPersistentHelper.Create(this);
         }
+
+        /// <summary>
+        /// Tests the slot against the bindings of AContext; each kind of test says how.
+        /// </summary>
+        public abstract bool PerformTest(TIEContext AContext);
 
         public virtual TIESlotTest Clone()
         {

@@ -14,6 +14,16 @@ namespace SolriRio.AI.Inference
 {
     public partial class TIEUserFunction : System.MarshalByRefObject, IUserFunction, SolriRio.Common.IDTStreamable, IDisposable
     {
+        int IUserFunction.MaxArgumentCount { get => MaxArgumentCount; set => SetMaxArgumentCount(value); }
+        int IUserFunction.MinArgumentCount { get => MinArgumentCount; set => SetMinArgumentCount(value); }
+        void IUserFunction.SetFunctionName(string Value) => SetFunctionName(Value);
+        internal bool Disposed_;
+        internal string FArgumentString;
+        internal string FComment;
+        internal string FFunctionName;
+        internal int FMaxArgumentCount;
+        internal int FMinArgumentCount;
+        internal TBaseReasonerList FReasoners;
         #region setters
 
         internal void SetReasoners([In] TBaseReasonerList Value)
@@ -209,10 +219,10 @@ namespace SolriRio.AI.Inference
         {
             int ArgCount = FunCall.ArgumentCount;
             if (ArgCount < MinArgumentCount)
-                throw new EIEException(Borland.Vcl.Units.SysUtils.Format(IEConsts.STooFewArgs,
+                throw new EIEException(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.STooFewArgs),
                                                                          new object[] { FunctionName }));
             if (ArgCount > MaxArgumentCount)
-                throw new EIEException(Borland.Vcl.Units.SysUtils.Format(IEConsts.STooManyArgs,
+                throw new EIEException(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.STooManyArgs),
                                                                          new object[] { FunctionName }));
 
             Call(FunCall, (TIEContext)Context, ref Result);
@@ -292,5 +302,30 @@ namespace SolriRio.AI.Inference
         }
 
         #endregion Reasoner interface
+
+        /// <summary>
+        /// The class reference of the user functions; each function's own class reference derives
+        /// from it and creates that function.
+        /// </summary>
+        [ComVisible(false), CLSCompliant(false)]
+        public class n : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public static n mv;
+            // The class references of the trigonometry functions, set by their own class constructors.
+            public static n vw, vx, vy, vz, wa, wb, wc, wd, we, wf, wg, wh;
+
+            public n()
+            {
+                FInstanceTypeHandle = typeof(TIEUserFunction).TypeHandle;
+            }
+
+            static n()
+            {
+                mv = new TIEUserFunction.n();
+                RuntimeHelpers.RunClassConstructor(typeof(TIEUserFunction).TypeHandle);
+            }
+
+            public override object __n44d8890f883820620ec58307() => new TIEUserFunction();
+        }
     }
 }

@@ -9,7 +9,7 @@ using SolriRio.Common.Units;
 
 namespace SolriRio.AI.Inference
 {
-    public partial class TInferenceEngine : System.ComponentModel.Component, IReasoner, IFuzzyParser, ISingletonsParser, IDisposable, IComponentSupport, IEngineEvents
+    public partial class TInferenceEngine : System.ComponentModel.Component, IReasoner, IFuzzyParser, ISingletonsParser, IDisposable, Borland.Vcl.__n540d45434920155a96117943, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
     {
 		 
 		/// <summary>
@@ -32,7 +32,7 @@ namespace SolriRio.AI.Inference
 		{
 			// The created stream is read through an "as" cast, so a tokenizer type that is not a
 			// TGTextStream yields null here.
-			TStream Result = TokenizerType.Create(FileName, Mode) as TGTextStream;
+			TStream Result = TokenizerType.__n44d8890f883820620ec58307(FileName, Mode) as TGTextStream;
 			if (Result is TIEClipsStream)
 			{
 				((TIEClipsStream)Result).Owner = this;
@@ -53,13 +53,14 @@ namespace SolriRio.AI.Inference
 				EvalSalience = this.EvalSalience;
 				// Salience is evaluated when the activation is added only below
 				// SalienceEvaluationEveryCycle.
-				if (EvalSalience < TSalience.SalienceEvaluationEveryCycle)
+				if (EvalSalience < TSalience.sEveryTime)
 				{
 					Activation.Rule.EvaluateSalience();
 				}
 				IndexOfActivation = Agenda.Add(Activation);
 				if ((Watch & TConstructWatches.cwActivation) != 0 && FOnPrintOut != null)
 				{
+					FactIds = Activation.Rule.RuleName + " : " + Activation.Token.ToFactsString;
 					PrintOut("", "==> Activation: " + FactIds + GStreams.NewLineString);
 				}
 				if (FOnAddActivation != null)
@@ -145,7 +146,7 @@ namespace SolriRio.AI.Inference
 			{
 				if (Rules.ContainsKey(NewRuleName))
 				{
-					throw ERSException.CreateFmt((ERSException.ExceptionClass)EIEException.ErrorKind.mo, SolriRio.AI.Inference.Units.IEConsts.SDuplicateRuleNames, new object[] { NewRuleName });
+					throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SDuplicateRuleNames), new object[] { NewRuleName });
 				}
 				// FUpdatingHT stays set for the whole move and is cleared in finally even if the
 				// move throws.
@@ -154,9 +155,9 @@ namespace SolriRio.AI.Inference
 				{
 					// Adding under the new key before removing the old one keeps the rule held
 					// under at least one name throughout.
-					Rules.Put(NewRuleName, Rules[OldRuleName]);
+					Rules.Put(NewRuleName, Rules.get_Item(OldRuleName));
 					Rules.Remove(OldRuleName);
-					Rules[NewRuleName].RuleName = NewRuleName;
+					Rules.get_Item(NewRuleName).RuleName = NewRuleName;
 				}
 				finally
 				{
@@ -183,7 +184,7 @@ namespace SolriRio.AI.Inference
 			// Every asserted fact needs a template; a missing one throws before any state changes.
 			if (Fact.Template == null)
 			{
-				throw new EIEException(SolriRio.AI.Inference.Units.IEConsts.SNoTemplate);
+				throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNoTemplate));
 			}
 			if (Fact.Template.Fuzzy)
 			{
@@ -228,7 +229,7 @@ namespace SolriRio.AI.Inference
 			{
 				PrintOut("", " ==> " + Fact.ToIDString + GStreams.NewLineString);
 			}
-			Token = new TIEToken(TTokenAction.taAssert, Fact);
+			Token = new TIEToken(TTokenAction.taAdd, Fact);
 			Rete.ProcessToken(Token);
 			if (Result != -1)
 			{
@@ -462,20 +463,20 @@ namespace SolriRio.AI.Inference
 			{
 				switch (FuzzyCorrelationMethod)
 				{
-					case TFuzzyCorrelationMethod.fcMassOfAssumption:
-						BFH = TBaseFuzzyHedge.Scale;
+					case TFuzzyCorrelationMethod.fcmProduct:
+						BFH = TBaseFuzzyHedge.bfhMultiply;
 						break;
-					case TFuzzyCorrelationMethod.fcMiddleOfMaxima:
-						BFH = TBaseFuzzyHedge.Assumption;
+					case TFuzzyCorrelationMethod.fcmMinimum:
+						BFH = TBaseFuzzyHedge.bfhCutGreater;
 						break;
 					default:
-						BFH = TBaseFuzzyHedge.Scale;
+						BFH = TBaseFuzzyHedge.bfhMultiply;
 						break;
 				}
 				// Raised only for a correlation other than 1.0 that no handler took.
 				if (!Fact.Template.Fuzzy)
 				{
-					throw new EIEException(SolriRio.AI.Inference.Units.IEConsts.SNotFuzzyFact);
+					throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotFuzzyFact));
 				}
 				SlotNames = Fact.SlotNames;
 				while (SlotNames.HasMoreElements())
@@ -519,7 +520,7 @@ namespace SolriRio.AI.Inference
 				FuzzyOperation(Fact1, Fact2, true);
 			}
 		}
-		public virtual void FuzzyIntersection(IIEValue Value1, IIEValue Value2, TFuzzyOperation Operation = TFuzzyOperation.foStandard)
+		public virtual void FuzzyIntersection(IIEValue Value1, IIEValue Value2, TFuzzyOperation Operation = TFuzzyOperation.foZadeh)
 		{
 			int I;
 			// On mismatched types, or lists of different length, Value1 is left unchanged and no
@@ -543,7 +544,7 @@ namespace SolriRio.AI.Inference
 				}
 			}
 		}
-		public virtual void FuzzyUnion(IIEValue Value1, IIEValue Value2, TFuzzyOperation Operation = TFuzzyOperation.foStandard)
+		public virtual void FuzzyUnion(IIEValue Value1, IIEValue Value2, TFuzzyOperation Operation = TFuzzyOperation.foZadeh)
 		{
 			int I;
 			if (Value1.DType == Value2.DType)
@@ -667,7 +668,7 @@ namespace SolriRio.AI.Inference
 			Iter.Reset();
 			while (!Iter.EOT)
 			{
-				Line = DefinedTypes[Iter.Next()].ToString() + GStreams.NewLineString;
+				Line = DefinedTypes.get_Item(Iter.Next()).ToString() + GStreams.NewLineString;
 				HelperFunctions.WriteStringToStream(Stream, Line);
 			}
 		}
@@ -800,7 +801,7 @@ namespace SolriRio.AI.Inference
 			Iter.Reset();
 			while (!Iter.EOT)
 			{
-				Line = FactTemplates[Iter.Next()].ToString() + GStreams.NewLineString;
+				Line = FactTemplates.get_Item(Iter.Next()).ToString() + GStreams.NewLineString;
 				HelperFunctions.WriteStringToStream(Stream, Line);
 			}
 		}
@@ -854,7 +855,7 @@ namespace SolriRio.AI.Inference
 			Iter.Reset();
 			while (!Iter.EOT)
 			{
-				Line = Rules[Iter.Next()].ToString() + GStreams.NewLineString;
+				Line = Rules.get_Item(Iter.Next()).ToString() + GStreams.NewLineString;
 				HelperFunctions.WriteStringToStream(Stream, Line);
 			}
 		}
@@ -882,7 +883,7 @@ namespace SolriRio.AI.Inference
 			TIStack Stack = default(TIStack);
 			IValueVector mfResult;
 			IIEValue VectorValue;
-			mfResult = mf(ref Holder, Expression);
+			mfResult = ParseFuzzyExpression(ref Holder, Expression);
 			// An empty list in the first entry returns FCNilList without evaluating anything
 			// further.
 			if (mfResult[0].AsList.ValueCount == 0)
@@ -897,14 +898,14 @@ namespace SolriRio.AI.Inference
 					// One entry yields a single value; several yield a list of values.
 					if (mfResult.ValueCount == 1)
 					{
-						Result = mh(ref Holder, this, mfResult[0].AsList, Stack);
+						Result = EvalFuzzyStack(ref Holder, this, mfResult[0].AsList, Stack);
 					}
 					else
 					{
 						Result = new TIEValue((IValueVector)new TValueVector());
 						for (I = 0; I <= mfResult.ValueCount - 1; I++)
 						{
-							VectorValue = mh(ref Holder, this, mfResult[I].AsList, Stack);
+							VectorValue = EvalFuzzyStack(ref Holder, this, mfResult[I].AsList, Stack);
 							// Any FCNil entry makes the whole result FCNil and stops the loop.
 							// With three entries where the second gives FCNil, the third is never
 							// evaluated.

@@ -78,7 +78,7 @@ namespace SolriRio.AI.Inference
         
         [System.ComponentModel.BrowsableAttribute(true)]
         [System.ComponentModel.DefaultValueAttribute(((short)(0)))]
-        public SolriRio.AI.Inference.Units.TDuplicateConstructs DuplicateConstructs
+        public SolriRio.AI.Inference.TDuplicateConstructs DuplicateConstructs
         {
             get
             {
@@ -92,7 +92,7 @@ namespace SolriRio.AI.Inference
         
         [System.ComponentModel.BrowsableAttribute(true)]
         [System.ComponentModel.DefaultValueAttribute(((short)(511)))]
-        public SolriRio.AI.FuzzyLogic.Units.TFunctionPackages Packages
+        public SolriRio.AI.Inference.TFunctionPackages Packages
         {
             get
             {
@@ -191,7 +191,7 @@ namespace SolriRio.AI.Inference
         }
         
         [System.ComponentModel.BrowsableAttribute(true)]
-        public SolriRio.AI.Inference.Units.TIEDefinedTypes DefinedTypes
+        public SolriRio.AI.Inference.TIEDefinedTypes DefinedTypes
         {
             get
             {
@@ -205,7 +205,7 @@ namespace SolriRio.AI.Inference
         }
         
         [System.ComponentModel.BrowsableAttribute(true)]
-        public SolriRio.AI.Inference.Units.TFactTemplates FactTemplates
+        public SolriRio.AI.Inference.TFactTemplates FactTemplates
         {
             get
             {
@@ -218,16 +218,17 @@ namespace SolriRio.AI.Inference
             }
         }
         
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public SolriRio.AI.Inference.Units.TFacts get_Facts()
+        public SolriRio.AI.Inference.TFacts Facts
+        {
+        get
         {
             return this.FFacts;
         }
         
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public void set_Facts([System.Runtime.InteropServices.InAttribute()] SolriRio.AI.Inference.Units.TFacts Value)
+        set
         {
-            this.SetFacts(Value);
+            this.SetFacts(value);
+        }
         }
         
         /// <summary>
@@ -239,7 +240,7 @@ namespace SolriRio.AI.Inference
         }
         
         [System.ComponentModel.BrowsableAttribute(true)]
-        public SolriRio.AI.Inference.Units.TGlobalVariables GlobalVariables
+        public SolriRio.AI.Inference.TGlobalVariables GlobalVariables
         {
             get
             {
@@ -254,7 +255,7 @@ namespace SolriRio.AI.Inference
         
         [System.ComponentModel.BrowsableAttribute(true)]
         [System.ComponentModel.DefaultValueAttribute(((short)(0)))]
-        public SolriRio.AI.Inference.Units.TErrorHandling ParserErrorHandling
+        public SolriRio.AI.Inference.TErrorHandling ParserErrorHandling
         {
             get
             {
@@ -283,7 +284,7 @@ namespace SolriRio.AI.Inference
         }
         
         [System.ComponentModel.BrowsableAttribute(true)]
-        public SolriRio.AI.Inference.Units.TRules Rules
+        public SolriRio.AI.Inference.TRules Rules
         {
             get
             {
@@ -312,7 +313,7 @@ namespace SolriRio.AI.Inference
         
         [System.ComponentModel.BrowsableAttribute(true)]
         [System.ComponentModel.DefaultValueAttribute(((short)(0)))]
-        public SolriRio.AI.Inference.Units.TSearchStrategy Strategy
+        public SolriRio.AI.Inference.TSearchStrategy Strategy
         {
             get
             {
@@ -342,7 +343,7 @@ namespace SolriRio.AI.Inference
         
         [System.ComponentModel.DefaultValueAttribute(((short)(1)))]
         [System.ComponentModel.BrowsableAttribute(true)]
-        public SolriRio.AI.Inference.Units.TTypeChecks TypeChecks
+        public SolriRio.AI.Inference.TTypeChecks TypeChecks
         {
             get
             {
@@ -356,7 +357,7 @@ namespace SolriRio.AI.Inference
         }
         
         [System.ComponentModel.BrowsableAttribute(true)]
-        public SolriRio.AI.Inference.Units.TConstructWatches Watch
+        public SolriRio.AI.Inference.TConstructWatches Watch
         {
             get
             {
@@ -789,7 +790,7 @@ namespace SolriRio.AI.Inference
             SolriRio.AI.FuzzyLogic.TFuzzyOperation operation = default(SolriRio.AI.FuzzyLogic.TFuzzyOperation);
             bool result;
             TIEType valueType = Value.DType;
-            if((valueType == TIEType.dtVariable) || (valueType == TIEType.dtFunCall) || (valueType == TIEType.dtList) || (valueType == TIEType.dtFuzzy) || (valueType == TIEType.dtFuzzyList) || (valueType == TIEType.dtFact))
+            if((valueType == TIEType.dtVariable) || (valueType == TIEType.dtFunCall) || (valueType == TIEType.dtList) || (valueType == TIEType.dtFuzzy) || (valueType == TIEType.dtSingletons) || (valueType == TIEType.dtFact))
             {
                 result = true;
             }
@@ -880,7 +881,7 @@ namespace SolriRio.AI.Inference
         /// bracket directly. When Frame.Context is set, each token is resolved against it before it
         /// is classified.
         /// </summary>
-        private static IValueVector ParseFuzzyExpression([System.Runtime.InteropServices.InAttribute()] ref a Frame, [System.Runtime.InteropServices.InAttribute()] IValueVector Expression)
+        private static IValueVector ParseFuzzyExpression([System.Runtime.InteropServices.InAttribute()] ref VariableHolder Frame, [System.Runtime.InteropServices.InAttribute()] IValueVector Expression)
         {
             SolriRio.Common.TIStack stack;
             int unboundParens;
@@ -979,7 +980,7 @@ namespace SolriRio.AI.Inference
                     }
                     else
                     {
-                        if((token.DType == TIEType.dtInteger) || (token.DType == TIEType.dtFloat) || (token.DType == TIEType.dtVariable) || (token.DType == TIEType.dtFunCall) || (token.DType == TIEType.dtFuzzy) || (token.DType == TIEType.dtFuzzyList) || (token.DType == TIEType.dtFact))
+                        if((token.DType == TIEType.dtInteger) || (token.DType == TIEType.dtFloat) || (token.DType == TIEType.dtVariable) || (token.DType == TIEType.dtFunCall) || (token.DType == TIEType.dtFuzzy) || (token.DType == TIEType.dtSingletons) || (token.DType == TIEType.dtFact))
                         {
                             if(lastWasOperand)
                             {
@@ -1007,7 +1008,7 @@ namespace SolriRio.AI.Inference
                         {
                             // Any token type not listed above, such as a bare list, is rejected
                             // with the token's text in the message.
-                            throw SolriRio.Common.ERSException.CreateFmt((SolriRio.Common.ERSException.__n80f18f23f0ca6aa98d0173de)EIEException.g.mo, SolriRio.AI.Inference.Units.IEConsts.SInvalidFuzzyToken, new Object[] {token.ToString()});
+                            throw SolriRio.Common.ERSException.CreateFmt((SolriRio.Common.ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SInvalidFuzzyToken), new Object[] {token.ToString});
                         }
                     }
                 }
@@ -1032,7 +1033,7 @@ namespace SolriRio.AI.Inference
         {
             if(UnboundParens > 0)
             {
-                throw new EIEException(SolriRio.AI.Inference.Units.IEConsts.SMissingFuzzyCloseBracket);
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SMissingFuzzyCloseBracket));
             }
             while(!Stack.Empty)
             {

@@ -23,7 +23,7 @@ namespace SolriRio.AI.Inference
         /// Evaluates a postfix fuzzy expression: fuzzy-valued items are pushed onto Stack and each
         /// keyword pops its operands. The single value left on top is the result.
         /// </summary>
-        private static IIEValue EvalFuzzyStack([In] ref a frame, [In] TInferenceEngine Self, [In] IValueVector NewExpr, TIStack Stack)
+        private static IIEValue EvalFuzzyStack([In] ref VariableHolder frame, [In] TInferenceEngine Self, [In] IValueVector NewExpr, TIStack Stack)
         {
             IIEValue item;
             IIEValue operand;
@@ -35,7 +35,7 @@ namespace SolriRio.AI.Inference
             for (int index = 0; index < NewExpr.ValueCount; index++)
             {
                 item = NewExpr[index];
-                if (TInferenceEngine.mc(item))
+                if (TInferenceEngine.IsFuzzyOperand(item))
                 {
                     // A nested item that does not evaluate to a fuzzy set aborts evaluation, and
                     // the whole expression is returned unevaluated as a plain value.
@@ -57,7 +57,7 @@ namespace SolriRio.AI.Inference
                         // A defined set is cloned before hedging so the set held by the operand's
                         // source is not modified.
                         if (operand.AsFuzzy.Defined)
-                            operand.AsFuzzy = (IFuzzySet)((ICloneable)operand.AsFuzzy).Clone();
+                            operand.AsFuzzy = (IFuzzySet)((SolriRio.Common.ICloneable)operand.AsFuzzy).Clone();
                         operand.AsFuzzy.Hedge(hedge);
                         Stack.Add(operand);
                     }
@@ -70,7 +70,7 @@ namespace SolriRio.AI.Inference
                             throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingFuzzyOperand"), new object[] { item.AsAtom });
                         target = (IIEValue)Stack.Pop();
                         if (target.AsFuzzy.Defined)
-                            target.AsFuzzy = (IFuzzySet)((ICloneable)target.AsFuzzy).Clone();
+                            target.AsFuzzy = (IFuzzySet)((SolriRio.Common.ICloneable)target.AsFuzzy).Clone();
                         target.AsFuzzy.Hedge(hedgeOperator, operand.AsFuzzy.MeanOfMaxima(), hedgeFlag);
                         Stack.Add(target);
                     }
@@ -95,7 +95,28 @@ namespace SolriRio.AI.Inference
             // holding a value.
             return (IIEValue)Stack.Pop();
         }
-        private static void FireAgendaItem([In] ref e frame, [In] TInferenceEngine Self, int Index)
+        /// <summary>
+        /// Fires the activation at Index of the agenda and removes it.
+        /// </summary>
+        protected internal virtual void FireActivation(int Index)
+        {
+            StringHolder Frame = default(StringHolder);
+            FireAgendaItem(ref Frame, this, Index);
+        }
+
+        /// <summary>
+        /// Evaluates the salience of every activation's rule again and rebuilds the agenda in that
+        /// order, through TempAgenda (made on first use; the caller frees it).
+        /// </summary>
+        protected internal virtual TIEAgenda ReevaluateSalience(TIEAgenda TempAgenda)
+        {
+            StringHolder Frame = default(StringHolder);
+            for (int I = 0; I <= Agenda.Count - 1; I++)
+                get_AgendaItem(I).Rule.EvaluateSalience();
+            return AssignTempAgenda(this, ref Frame, TempAgenda);
+        }
+
+        private static void FireAgendaItem([In] ref StringHolder frame, [In] TInferenceEngine Self, int Index)
         {
             // The item being fired stays reachable through FCurrentAgendaItem until the finally
             // block frees it.
@@ -128,13 +149,13 @@ namespace SolriRio.AI.Inference
                 // The agenda item is freed even when Fire throws, so it must not be used after
                 // this call.
                 Self.FCurrentAgendaItem.Free();
-                Self.FCurrentAgendaItem = (TIEAgendaItem)null;
+                Self.FCurrentAgendaItem = (TActivation)null;
             }
             // The count only advances on a normal return, because a throw from Fire skips this
             // line. checked makes an overflow throw instead of wrapping.
             Self.FStatNumRulesFired = checked(Self.FStatNumRulesFired + 1);
         }
-        private static TIEAgenda AssignTempAgenda([In] TInferenceEngine Self, [In] ref e frame, [In] TIEAgenda TempAgenda)
+        private static TIEAgenda AssignTempAgenda([In] TInferenceEngine Self, [In] ref StringHolder frame, [In] TIEAgenda TempAgenda)
         {
             TIEAgenda agenda = TempAgenda;
             // FreeData is switched off while copying so that no data is freed during the copy. The

@@ -13,7 +13,7 @@ using SolriRio.AI.Inference.Units;
 namespace SolriRio.AI.Inference
 {
   #region Class TInferenceEngine
-  public partial class TInferenceEngine : TComponent, IReasoner, IFuzzyParser, ISingletonsParser
+  public partial class TInferenceEngine : System.ComponentModel.Component, IReasoner, IFuzzyParser, ISingletonsParser
   {
     #region IFuzzyParser Methods
   /// <summary>
@@ -55,7 +55,7 @@ namespace SolriRio.AI.Inference
         case TIEType.dtString  :
         case TIEType.dtAtom    :
           if (Variable == null) 
-            throw new EIEException(IEConsts.SUndefinedFuzzyVariable);
+            throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SUndefinedFuzzyVariable));
           // An empty atom is treated the same as the empty fuzzy set name; any other name must
           // already exist on the variable or the call throws.
           if ((Term.AsAtom.CompareTo("") == 0) ||
@@ -69,7 +69,7 @@ namespace SolriRio.AI.Inference
           else
             Result = new TIEValue(Variable.ContainsFuzzySet(Term.AsAtom)); 
           if (Result.AsFuzzy == null) 
-            throw new EIEException(String.Format(IEConsts.SInvalidFuzzyToken, new Object[] 
+            throw new EIEException(String.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidFuzzyToken), new Object[] 
               {
                 Term.ToString
               }));
@@ -141,7 +141,7 @@ namespace SolriRio.AI.Inference
           // evaluating inside a context.
           if (Context == null) Result = IEValue.FCNil;
           else
-            throw new EIEException(String.Format(IEConsts.SInvalidFuzzyToken, new Object[] 
+            throw new EIEException(String.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidFuzzyToken), new Object[] 
               {
                 Term.ToString
               }));
@@ -264,11 +264,11 @@ namespace SolriRio.AI.Inference
           // Kinds that exist in the enum but have no case here are reported by name; values
           // outside the enum are reported by their number.
           if (Enum.IsDefined(typeof(TIEType), Kind))
-            throw new EIEException(String.Format(IEConsts.SParseTypeError, new Object[] 
+            throw new EIEException(String.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SParseTypeError), new Object[] 
               {
                 TypInfo.GetEnumName(typeof(TIEType), (int)Kind)
               }));
-          throw new EIEException(String.Format(IEConsts.SParseTypeError, new Object[] 
+          throw new EIEException(String.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SParseTypeError), new Object[] 
             {
               "Unknown Type (" + SysUtils.IntToStr((int)Kind) + ")"
             }));
@@ -281,7 +281,7 @@ namespace SolriRio.AI.Inference
     /// parse. The tokenizer is freed before the old stream is put back, and the string stream is
     /// freed last because the tokenizer reads from it.
     /// </summary>
-    public virtual void Parse([In] String AString, [DefaultParameterValue(true)] bool Execute/*=true*/)
+    public virtual void Parse([In] String AString, bool Execute = true)
     {
       TStringStream LocalStream = new TRSStringStream(AString);
       try

@@ -8,6 +8,102 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.InferenceEngine")]
 	public partial class TInferenceEngine : System.ComponentModel.Component, SolriRio.AI.Inference.IReasoner, SolriRio.AI.FuzzyLogic.IFuzzyParser, SolriRio.AI.Inference.ISingletonsParser
 	{
+		// Backing fields of the engine's properties and state, used by all its partial files.
+		internal bool Disposed_;
+		internal TIEAgenda FAgenda;
+		internal Borland.Vcl.TCriticalSection FCriticalSection;
+		internal TActivation FCurrentAgendaItem;
+		internal TIEDefinedTypes FDefinedTypes;
+		internal TDuplicateConstructs FDuplicateConstructs;
+		internal TSalience FEvalSalience;
+		internal bool FFactDuplication;
+		internal int FFactIdCounter;
+		internal TFacts FFacts;
+		internal TFactSets FFactSets;
+		internal Borland.Vcl.TInterfaceList FFactsPendingAssertions;
+		internal Borland.Vcl.TInterfaceList FFactsPendingRetractions;
+		internal TFactTemplates FFactTemplates;
+		internal bool FFuzzyAutoTerms;
+		internal SolriRio.AI.FuzzyLogic.TFuzzyCorrelationMethod FFuzzyCorrelationMethod;
+		internal float FFuzzyEqualsThreshold;
+		internal SolriRio.AI.FuzzyLogic.TFuzzyInferenceMethod FFuzzyInferenceMethod;
+		internal TIEContext FGlobalContext;
+		internal TGlobalVariables FGlobalVariables;
+		internal bool FHalt;
+		internal TIEPattern FInitialFactPattern;
+		internal TIETokenizerStream FInputStream;
+		internal TIOStreams FIOStreams;
+		internal float FMinActivationStrength;
+		internal bool FModifyingFact;
+		internal IFact FNullFact;
+		internal Borland.Vcl.TStream FOutputStream;
+		internal TFunctionPackages FPackages;
+		internal TIEParser FParser;
+		internal TErrorHandling FParserErrorHandling;
+		internal int FParserMaxErrors;
+		internal TIEParser.bw FParserType;
+		internal bool FResetGlobals;
+		internal TReteNetwork FRete;
+		internal int FRuleIdCounter;
+		internal TRules FRules;
+		internal int FStatMaxActivations;
+		internal int FStatMaxFacts;
+		internal float FStatMeanActivations;
+		internal float FStatMeanFacts;
+		internal int FStatNumRulesFired;
+		internal double FStatRunTime;
+		internal TEngineVariables FStorage;
+		internal TSearchStrategy FStrategy;
+		internal int FSymbolIndex;
+		internal SolriRio.Common.TGTextStream.bm FTokenizerType;
+		internal TTypeChecks FTypeChecks;
+		internal bool FUpdatingHT;
+		internal TUserFunctions FUserFunctions;
+		internal float FVersion;
+		internal TConstructWatches FWatch;
+		internal TAgendaEvent FOnAddActivation;
+		internal Borland.Vcl.TNotifyEvent FOnAddDefaultPackages;
+		internal TIEDefinedTypeEvent FOnAddDefinedType;
+		internal TRuleEvent FOnAddRule;
+		internal TUserFunctionEvent FOnAddUserFunction;
+		internal TFactEvent FOnAssertion;
+		internal Borland.Vcl.TNotifyEvent FOnClear;
+		internal Borland.Vcl.TNotifyEvent FOnClearDefinedTypes;
+		internal Borland.Vcl.TNotifyEvent FOnClearFacts;
+		internal Borland.Vcl.TNotifyEvent FOnClearFactTemplates;
+		internal Borland.Vcl.TNotifyEvent FOnClearRules;
+		internal TInferenceEvent FOnEndInference;
+		internal TFuzzyCorrelationEvent FOnFuzzyCorrelation;
+		internal TFactCombineEvent FOnFuzzyInference;
+		internal TFactTemplateEvent FOnNewFactTemplate;
+		internal TPrintOutEvent FOnPrintOut;
+		internal TReadLineEvent FOnReadLine;
+		internal TReadTokenEvent FOnReadToken;
+		internal TAgendaEvent FOnRemoveActivation;
+		internal TIEDefinedTypeEvent FOnRemoveDefinedType;
+		internal TFactTemplateEvent FOnRemoveFactTemplate;
+		internal TRuleEvent FOnRemoveRule;
+		internal TUserFunctionEvent FOnRemoveUserFunction;
+		internal Borland.Vcl.TNotifyEvent FOnReset;
+		internal TFactEvent FOnRetraction;
+		internal TRuleEvent FOnRuleFired;
+		internal Borland.Vcl.TNotifyEvent FOnStartInference;
+
+		// The reasoner's function table by name, and the component's notification, on the engine's own methods.
+		IUserFunction IReasoner.this[[TIEName] string Index] { get => GetUserFunction(Index); set => SetUserFunction(Index, value); }
+		void Borland.Vcl.__n540d45434920155a96117943.Notification(System.ComponentModel.Component AComponent, Borland.Vcl.TOperation Operation) => Notification(AComponent, Operation);
+
+		/// <summary>
+		/// The engine's class reference (FindComponentType looks an owner's engine up with it).
+		/// </summary>
+		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+		public class t : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public static t nb = new t();
+			public t() { FInstanceTypeHandle = typeof(TInferenceEngine).TypeHandle; }
+			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) => new TInferenceEngine(AOwner);
+		}
+
 		protected internal virtual void FuzzyOperation([System.Runtime.InteropServices.In] SolriRio.AI.Inference.IFact Fact1, [System.Runtime.InteropServices.In] SolriRio.AI.Inference.IFact Fact2, [System.Runtime.InteropServices.DefaultParameterValue(true)] bool Union)
 		{
 			SolriRio.AI.FuzzyLogic.TFuzzyOperation CompOper = default(SolriRio.AI.FuzzyLogic.TFuzzyOperation);
@@ -16,47 +112,47 @@ namespace SolriRio.AI.Inference
 
 			if (Fact1.Template != Fact2.Template)
 			{
-				throw SolriRio.Common.ERSException.CreateFmt(EIEException.Meta.Instance, SolriRio.AI.Inference.Units.IEConsts.SInvalidFuzzyUnionTemplate, new System.Object[]{Fact1.Template.TemplateName, Fact2.Template.TemplateName});
+				throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SInvalidFuzzyUnionTemplate), new System.Object[]{Fact1.Template.TemplateName, Fact2.Template.TemplateName});
 			}
 
 			// Both facts share one template, so checking Fact1's template covers both facts.
 			if (((Convert.ToBoolean((Fact1.Template.Fuzzy) ? 0 : 1))))
 			{
-				throw new EIEException(SolriRio.AI.Inference.Units.IEConsts.SNotFuzzyFact);
+				throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotFuzzyFact));
 			}
 
 			// The inference method chooses the set operator pair used for every fuzzy slot.
 			// Unknown methods fall back to min/max, the same as Mamdani.
 			switch ((FuzzyInferenceMethod))
 			{
-				case SolriRio.AI.FuzzyLogic.TFuzzyInferenceMethod.fiMamdani:
+				case SolriRio.AI.FuzzyLogic.TFuzzyInferenceMethod.fimMinMax:
 
-				CompOper = SolriRio.AI.FuzzyLogic.TFuzzyOperation.foMinMax;
-
-				break;
-				case SolriRio.AI.FuzzyLogic.TFuzzyInferenceMethod.fiLarsen:
-
-				CompOper = SolriRio.AI.FuzzyLogic.TFuzzyOperation.foProdSum;
+				CompOper = SolriRio.AI.FuzzyLogic.TFuzzyOperation.foZadeh;
 
 				break;
-				case SolriRio.AI.FuzzyLogic.TFuzzyInferenceMethod.fiTSK:
+				case SolriRio.AI.FuzzyLogic.TFuzzyInferenceMethod.fimProduct:
 
-				CompOper = SolriRio.AI.FuzzyLogic.TFuzzyOperation.foMinSum;
-
-				break;
-				case SolriRio.AI.FuzzyLogic.TFuzzyInferenceMethod.fiSugeno:
-
-				CompOper = SolriRio.AI.FuzzyLogic.TFuzzyOperation.foCoGProd;
+				CompOper = SolriRio.AI.FuzzyLogic.TFuzzyOperation.foProduct;
 
 				break;
-				case SolriRio.AI.FuzzyLogic.TFuzzyInferenceMethod.fiTsukamoto:
+				case SolriRio.AI.FuzzyLogic.TFuzzyInferenceMethod.fimAdditive:
 
-				CompOper = SolriRio.AI.FuzzyLogic.TFuzzyOperation.foCoGMin;
+				CompOper = SolriRio.AI.FuzzyLogic.TFuzzyOperation.foSum;
+
+				break;
+				case SolriRio.AI.FuzzyLogic.TFuzzyInferenceMethod.fimMean:
+
+				CompOper = SolriRio.AI.FuzzyLogic.TFuzzyOperation.foMean;
+
+				break;
+				case SolriRio.AI.FuzzyLogic.TFuzzyInferenceMethod.fimBoundedSum:
+
+				CompOper = SolriRio.AI.FuzzyLogic.TFuzzyOperation.foBoundedSum;
 
 				break;
 				default:
 
-				CompOper = SolriRio.AI.FuzzyLogic.TFuzzyOperation.foMinMax;
+				CompOper = SolriRio.AI.FuzzyLogic.TFuzzyOperation.foZadeh;
 
 				break;
 			}
@@ -169,7 +265,7 @@ namespace SolriRio.AI.Inference
 		{
 			// ParserType is a class reference created with this engine and the stream. The parser
 			// takes the engine's current error settings each time it is created.
-			SolriRio.AI.Inference.TIEParser result = ((ParserType.Invoke(this, Stream) as SolriRio.AI.Inference.TIEParser));
+			SolriRio.AI.Inference.TIEParser result = ((ParserType.__n44d8890f883820620ec58307(this, Stream) as SolriRio.AI.Inference.TIEParser));
 			result.ErrorHandling = ParserErrorHandling;
 			result.MaxErrors = ParserMaxErrors;
 
@@ -178,7 +274,7 @@ namespace SolriRio.AI.Inference
 
 		protected internal virtual Borland.Vcl.TStream NewTokenizer([System.Runtime.InteropServices.In] Borland.Vcl.TStream Stream)
 		{
-			Borland.Vcl.TStream result = ((TokenizerType.Invoke(Stream) as SolriRio.Common.TGTextStream));
+			Borland.Vcl.TStream result = ((TokenizerType.__n44d8890f883820620ec58307(Stream) as SolriRio.Common.TGTextStream));
 			// Only the CLIPS tokenizer stream needs a back reference to the engine.
 			if (result is SolriRio.AI.Inference.TIEClipsStream)
 			{
@@ -368,7 +464,7 @@ namespace SolriRio.AI.Inference
 							// UpdateDependencies can then reparse the text against the new
 							// template under the same name and pass the old fact to
 							// UpdateDependentFact.
-							FilterFacts.set_Data(FilterFacts.Add(Facts[i].ToString()), Facts[i]);
+							FilterFacts[FilterFacts.Add(Facts[i].ToString())] = Facts[i];
 							Facts.Delete(i);
 						}
 					}
@@ -473,7 +569,7 @@ namespace SolriRio.AI.Inference
 									// DType. Only defaults whose type bit is set are reparsed
 									// against the slot's new type. For example, DType 3 tests bit
 									// 3, which is (mask >> 3) & 1.
-									if (Convert.ToBoolean(((SolriRio.AI.Inference.Units.IEConsts.IEReparseTypes >> (( int) (fs.SlotDefault.DType))) & 1)))
+									if (Convert.ToBoolean((((uint)SolriRio.AI.Inference.Units.IEConsts.IEReparseTypes >> (( int) (fs.SlotDefault.DType))) & 1)))
 									{
 										fs.SlotDefault = ParseValue(fs.SlotDefault.ToString, fs);
 									}
@@ -627,7 +723,7 @@ namespace SolriRio.AI.Inference
 
 		protected internal virtual void SetActivation(int Index, [System.Runtime.InteropServices.In] SolriRio.AI.Inference.TActivation Value)
 		{
-			Agenda.set_Data(Index, Value);
+			Agenda[Index] = Value;
 		}
 
 		protected internal virtual void SetStrategy([System.Runtime.InteropServices.In] SolriRio.AI.Inference.TSearchStrategy Value)
@@ -681,14 +777,14 @@ namespace SolriRio.AI.Inference
 				{
 					try
 					{
-						if (Dependencies.get_Data(i) != null)
+						if (Dependencies[i] != null)
 						{
 							// Entries that carry an IFact were facts. Entries with other data or
 							// with null data are treated as constructs and parsed as text.
-							if ((Dependencies.get_Data(i) as SolriRio.AI.Inference.IFact) != null)
+							if ((Dependencies[i] as SolriRio.AI.Inference.IFact) != null)
 							{
 								SolriRio.AI.Inference.IFact newFact = ParseFact(Dependencies.get_Strings(i));
-								SolriRio.AI.Inference.IFact oldFact = ((Dependencies.get_Data(i) as SolriRio.AI.Inference.IFact));
+								SolriRio.AI.Inference.IFact oldFact = ((Dependencies[i] as SolriRio.AI.Inference.IFact));
 								UpdateDependentFact(oldFact, newFact);
 							}
 							else
@@ -778,7 +874,7 @@ namespace SolriRio.AI.Inference
 				// Type checks are off while templates, functions, facts and rules are copied,
 				// because entries may refer to each other before all of them exist. The source's
 				// setting is restored in the finally block.
-				TypeChecks = SolriRio.AI.Inference.TTypeChecks.tcNone;
+				TypeChecks = (SolriRio.AI.Inference.TTypeChecks)0;
 
 				try
 				{

@@ -11,6 +11,10 @@ namespace SolriRio.AI.Inference {
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.IEPackages")]
     public class TInterpretedFunction : TIEUserFunction, IInterpretedFunction, IUserFunction {
+        internal bool Disposed_;
+        internal TValueVector FArguments;
+        internal int FOrder;
+        internal TValueVector FStatements;
         
         protected internal override void Call(IFunCall FunCall, TIEContext Context, ref IIEValue Result) {
             int N;
@@ -358,6 +362,7 @@ namespace SolriRio.AI.Inference {
         [CLSCompliantAttribute(false)]
         [ComVisibleAttribute(false)]
         public class TInterpretedFunctionMeta : TIEUserFunction.n {
+            public static TInterpretedFunctionMeta xv;
             public TInterpretedFunctionMeta() {
                 this.FInstanceTypeHandle = typeof(TInterpretedFunction).TypeHandle;
                 this.FClassParent = TIEUserFunction.n.mv;

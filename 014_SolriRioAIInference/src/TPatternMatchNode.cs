@@ -56,6 +56,73 @@ namespace SolriRio.AI.Inference
       }
       return Matched;
     }
+    /// <summary>
+    /// Runs this node's test on the token's newest fact and passes a matching token on. A clear
+    /// token carries no fact and always reaches the children.
+    /// </summary>
+    public override bool CallNode([In] IReteToken Token, TCallType CallType)
+    {
+      if (Token.Tag == TTokenAction.taClear)
+      {
+        this.CallChildren(Token);
+        return true;
+      }
+      IFact Fact = Token.Fact;
+      bool Negated = false;
+      IIEValue SlotValue;
+      switch (PatternMatchTest)
+      {
+        case TPatternMatchTest.pmtTestClassType:
+          // The pattern's name must be the fact's template name.
+          if (string.CompareOrdinal(Fact.Template.TemplateName, Value.AsString) != 0)
+            return false;
+          this.CallChildren(Token);
+          return true;
+        case TPatternMatchTest.pmtTestMultiSlotMultiField:
+          if (Fact[(string)Arguments[0]].DType != TIEType.dtList)
+            return false;
+          this.CallChildren(Token);
+          return true;
+        case TPatternMatchTest.pmtTestMultiSlotLength:
+          SlotValue = Fact[(string)Arguments[0]];
+          if (SlotValue.DType != TIEType.dtList || SlotValue.AsList.ValueCount != (int)Arguments[1])
+            return false;
+          this.CallChildren(Token);
+          return true;
+        case TPatternMatchTest.pmtTestNotEqual:
+        case TPatternMatchTest.pmtTestMultiSlotNotEqual:
+          Negated = true;
+          goto case TPatternMatchTest.pmtTestEqual;
+        case TPatternMatchTest.pmtTestEqual:
+        case TPatternMatchTest.pmtTestMultiSlotEqual:
+          SlotValue = Fact[(string)Arguments[0]];
+          if ((int)Arguments[1] != -1)
+            SlotValue = SlotValue.AsList[(int)Arguments[1]];
+          IIEValue Expected = Value;
+          if (Value.DType == TIEType.dtFunCall)
+          {
+            // The call is bound to this fact's slots on a copy, and its result is compared.
+            Context.Token = Token;
+            Expected = Evaluate((IFunCall)((SolriRio.Common.ICloneable)Value.AsFunCall).Clone(), Token, Fact).Execute(Context);
+          }
+          return CallChildren(Token, Expected, SlotValue, Negated);
+        case TPatternMatchTest.pmtTestSlotValueNotEqual:
+          Negated = true;
+          goto case TPatternMatchTest.pmtTestSlotValueEqual;
+        case TPatternMatchTest.pmtTestSlotValueEqual:
+          // Two slots of the same fact hold the same variable.
+          IIEValue Left = Fact[(string)Arguments[0]];
+          IIEValue Right = Fact[(string)Arguments[1]];
+          if ((int)Arguments[2] != -1)
+            Left = Left.AsList[(int)Arguments[2]];
+          if ((int)Arguments[3] != -1)
+            Right = Right.AsList[(int)Arguments[3]];
+          return CallChildren(Token, Left, Right, Negated);
+        default:
+          // pmtFailTest (the root of a test CE) and pmtUnknown match no fact.
+          return false;
+      }
+    }
     protected internal virtual void SetPatternMatchTest(TPatternMatchTest Value)
     {
       if (Value != FPatternMatchTest)
@@ -197,6 +264,18 @@ namespace SolriRio.AI.Inference
     }
     public TPatternMatchNode(SolriRio.Common.TGCustomGraph Graph): base(Graph)
     {
+    }
+
+    [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+    public class bq : TReteNode.bg
+    {
+      public static bq oz = new TPatternMatchNode.bq();
+      public bq()
+      {
+        FInstanceTypeHandle = typeof(TPatternMatchNode).TypeHandle;
+        FClassParent = TReteNode.bg.oo;
+      }
+      public override object __n44d8890f883820620ec58307(SolriRio.Common.TGCustomGraph Graph) => new TPatternMatchNode(Graph);
     }
   }
 }

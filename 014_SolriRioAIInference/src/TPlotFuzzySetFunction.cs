@@ -48,11 +48,11 @@ namespace SolriRio.AI.Inference
                 case TIEType.dtInteger:
                 case TIEType.dtFactId:
                     Fact = ((TInferenceEngine)Context.Engine).Facts.get_FactById(FunCallValue.AsFactId);
-                    if (Fact == null) { throw new EIEException(SysUtils.Format(IEConsts.SNoSuchFact, new object[1] { FunCallValue.ToString() })); }
+                    if (Fact == null) { throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoSuchFact), new object[1] { FunCallValue.ToString })); }
 
                     FactFuzzySet = IEHelperFunctions.GetFuzzySlot(Fact);
 
-                    if (FactFuzzySet == null) { throw new EIEException(IEConsts.SNotFuzzyFact); }
+                    if (FactFuzzySet == null) { throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNotFuzzyFact)); }
 
                     FuzzyVariable = FactFuzzySet.Variable;
                     // A fact plots its fuzzy slot, not every set of its variable.
@@ -82,7 +82,7 @@ namespace SolriRio.AI.Inference
             // Runs after clamping, so a range lying wholly outside the variable's bounds is
             // rejected here too, as is an empty range, which would otherwise make DegreeStep zero
             // or negative.
-            if (LowLimit >= HighLimit) { throw new EIEException(SysUtils.Format(IEConsts.SInvalidLowHiLimits, new object[2] { LowLimit, HighLimit })); }
+            if (LowLimit >= HighLimit) { throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidLowHiLimits), new object[2] { LowLimit, HighLimit })); }
 
             I = (int)Rows.GetUpperBound(0);
             // Byte 0 of each row holds its printable length, 50, so the decode below reads only
@@ -108,7 +108,7 @@ namespace SolriRio.AI.Inference
 
                     if (FactFuzzySet.Variable != FuzzyVariable)
                     {
-                        throw new EIEException(SysUtils.Format(IEConsts.SDifferentFuzzyVariables, new object[4] { FuzzySet.Name, FuzzyVariable.Name, FactFuzzySet.Name, FactFuzzySet.Variable.Name }));
+                        throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SDifferentFuzzyVariables), new object[4] { FuzzySet.Name, FuzzyVariable.Name, FactFuzzySet.Name, FactFuzzySet.Variable.Name }));
                     }
 
                     ++ValueCounter;
@@ -135,11 +135,11 @@ namespace SolriRio.AI.Inference
                 VariableSetCounter = 0;
                 for (VariableCounter = 0; VariableCounter <= (FuzzyVariable.Count - 1); ++VariableCounter)
                 {
-                    VariableFuzzySet = FuzzyVariable.get_FuzzySet(VariableCounter);
+                    VariableFuzzySet = FuzzyVariable[VariableCounter];
                     // Undefined sets take neither a plot character nor a legend entry, so
                     // characters are assigned only to defined sets in order.
                     if (VariableFuzzySet.Defined == false) { continue; }
-                    if (FuzzySet == null) { FuzzySet = FuzzyVariable.get_FuzzySet(VariableCounter); }
+                    if (FuzzySet == null) { FuzzySet = FuzzyVariable[VariableCounter]; }
 
                     ++VariableSetCounter;
                     if (VariableSetCounter > PlotChars.Data.Length) { PlotChar = (AnsiChar)(PlotChars.Data)[PlotChars.Data.Length - 1]; }
@@ -181,8 +181,8 @@ namespace SolriRio.AI.Inference
         {
             base.InitMetaData();
 
-            FunctionName = FuzzyLogicPackage.PlotFuzzySetFunctionName;
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[2] { FuzzyLogicPackage.PlotFuzzySetFunctionComment, FunctionName });
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), FuzzyLogicPackage.PlotFuzzySetFunctionName);
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[2] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), FuzzyLogicPackage.PlotFuzzySetFunctionComment), FunctionName });
             ArgumentString = " <io-stream-identifier-string-expression> <plot-chars-string-expression> <low-limit-numeric-expression> <high-limit-numeric-expression> <fuzzy-variable-name-expression>|<fuzzy-value-expression>|<fact-id-expression>|<fact-expression>+";
 
             SetMaxArgumentCount(int.MaxValue);

@@ -6,11 +6,12 @@ namespace SolriRio.AI.Inference
 {
   public partial class TReasonerList: TBaseReasonerList
   {
+      internal TCustomReasonerOwner FOwner;
     /// <summary>
     /// Every add or remove is forwarded to the owner. Owner must be non-null, since there is no
     /// guard here.
     /// </summary>
-    protected internal override void Notify(object Item, Borland.Vcl.TListNotification Action)
+    protected override void Notify(object Item, Borland.Vcl.TListNotification Action)
     {
       Owner.ReasonerNotification((IReasoner) Item, Action);
     }

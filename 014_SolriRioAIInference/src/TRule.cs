@@ -4,9 +4,28 @@ using System.ComponentModel;
 namespace SolriRio.AI.Inference {
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.IERule")]
 	public partial class TRule : Component, Borland.Vcl.__n540d45434920155a96117943, Borland.Vcl.__n55dcf512b8b3d981086a5e3e, IDisposable {
+		internal bool Disposed_;
+		internal TRuleActionList FActions;
+		internal Borland.Vcl.TObjectList FBindings;
+		internal string FComment;
+		internal string FCompilation;
+		internal bool FEnabled;
+		internal System.ComponentModel.Component FEngine;
+		internal bool FHasFired;
+		internal int FID;
+		internal Borland.Vcl.TNotifyEvent FOnChange;
+		internal bool FOneShot;
+		internal TRuleFireEvent FOnFire;
+		internal TRulePatternList FPatterns;
+		internal string FRuleName;
+		internal int FSalience;
+		internal IIEValue FSalienceValue;
+		internal string FText;
+		internal int FUpdateCount;
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
 		public partial class w : Borland.Delphi.__na21253d601aa31a4612b438b {
+			public static SolriRio.AI.Inference.TRule.w ne;
 			public w() {
 				FInstanceTypeHandle = typeof(TRule).TypeHandle;
 			}
@@ -184,7 +203,7 @@ namespace SolriRio.AI.Inference {
 										Test.SlotValue.AsMultiVariable = Value;
 									}
 								} else if (Test.SlotTestType == TSlotTestType.sttNotEquals) {
-									throw Common.ERSException.CreateFmt((Common.ERSException.__n80f18f23f0ca6aa98d0173de)EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNegatedVariable"), new object[]{Test.SlotValue.AsString});
+									throw Common.ERSException.CreateFmt((Common.ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNegatedVariable"), new object[]{Test.SlotValue.AsString});
 								}
 								// Only the first occurrence of a variable creates a binding; later
 								// occurrences find it via IndexOfBinding and become join tests.
@@ -285,7 +304,7 @@ namespace SolriRio.AI.Inference {
 				// minus one.
 				pos = SolriRio.AI.Inference.Units.IEHelperFunctions.ContainsCharacters(Value, " '\"#()[]?:$&;<>");
 				if (pos > 0) {
-					throw Common.ERSException.CreateFmt((Common.ERSException.__n80f18f23f0ca6aa98d0173de)EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnexpectedCharacters"), new object[]{Value, " '\"#()[]?:$&;<>"[pos - 1]});
+					throw Common.ERSException.CreateFmt((Common.ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnexpectedCharacters"), new object[]{Value, " '\"#()[]?:$&;<>"[pos - 1]});
 				}
 				oldname = RuleName;
 				FRuleName = Value;
@@ -483,7 +502,7 @@ namespace SolriRio.AI.Inference {
 						// A pattern binding holds the fact's address; other bindings take a slot
 						// value, or one element of a multislot when SubIndex is not -1.
 						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Bind.SlotIndex, SolriRio.AI.Inference.Units.IEConsts.SPatternBinding) == 0) {
-							Bind.Value = new TIEValue(Fact.ID, TIEType.dtFactAddress);
+							Bind.Value = new TIEValue(Fact.ID, TIEType.dtFactId);
 						} else if (Bind.SubIndex == -1) {
 							Bind.Value = Fact[Bind.SlotIndex];
 						} else {
@@ -494,7 +513,7 @@ namespace SolriRio.AI.Inference {
 				}
 			}
 			// The rule's own name is bound last, so actions can refer to the rule firing them.
-			Context.AddLocalBinding(SolriRio.AI.Inference.Units.IEConsts.SRuleBinding, new TIEValue(RuleName, TIEType.dtSymbol));
+			Context.AddLocalBinding(SolriRio.AI.Inference.Units.IEConsts.SRuleBinding, new TIEValue(RuleName, TIEType.dtAtom));
 		}
 		public virtual void Fire([System.Runtime.InteropServices.In] IReteToken Token) {
 			if (!(this.Engine is TInferenceEngine)) {

@@ -13,10 +13,12 @@ namespace SolriRio.AI.Inference
 	[Borland.Delphi.TUnitName("SolriRio.AI.Inference.InferenceEngine")]
 	public partial class TRules : TGStringHashtable
 	{
+		internal TInferenceEngine FEngine;
+		internal bool FSorted;
 		internal TRule GetItem(string Key)
 		{
 			TRule Result = default(TRule);
-			Result = base[Key] as TRule;
+			Result = base.get_Item(Key) as TRule;
 			return Result;
 		}
 		
@@ -26,18 +28,18 @@ namespace SolriRio.AI.Inference
 				if (Value == null)
 				 Remove(Key);
 				else
-				 base[Key] = Value;
+				 base.set_Item(Key, Value);
 			}
 		}
 		
 		internal TRule GetItemByIndex(int Index)
 		{
 			TRule Result = default(TRule);
-			Result = base.get_ItemByIndex(Index) as TRule;
+			Result = base[Index] as TRule;
 			return Result;
 		}
 		
-		protected internal override void AssignTo(System.MarshalByRefObject Dest)
+		protected override void AssignTo(System.MarshalByRefObject Dest)
 		{
 			if (Dest is TTreeNodes) {
 				(Dest as TTreeNodes).BeginUpdate();
@@ -73,7 +75,7 @@ namespace SolriRio.AI.Inference
 			 base.AssignTo(Dest);
 		}
 		
-		protected internal override object PutValue(object Key, object Value)
+		protected override object PutValue(object Key, object Value)
 		{
 			object Result = default(object);
 			TRule LocalRule = default(TRule);
@@ -93,7 +95,7 @@ namespace SolriRio.AI.Inference
 					case TDuplicateConstructs.dcIgnore:
 						return Result;
 					case TDuplicateConstructs.dcError:
-						throw ERSException.CreateFmt(EIEException.g.mo, IEConsts.SDuplicateRuleNames, new object[] { Key as string });
+						throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SDuplicateRuleNames), new object[] { Key as string });
 				}
 			}
 			
@@ -103,13 +105,13 @@ namespace SolriRio.AI.Inference
 			Result = base.PutValue(Key, Value);
 			// Compilation text is printed only when compilation watching is on and a print handler
 			// is assigned.
-			if ((Engine.Watch & TConstructWatches.cwCompilation) != 0 && Engine.OnPrintOut != null)
+			if ((Engine.Watch & TConstructWatches.cwCompilation) != 0 && Engine.get_OnPrintOut() != null)
 			 Engine.PrintOut("", NewRule.Compilation + GStreams.NewLineString);
 			Engine.AddRule(NewRule);
 			return Result;
 		}
 		
-		protected internal override void DefineProperties(TFiler Filer)
+		protected override void DefineProperties(TFiler Filer)
 		{
 			base.DefineProperties(Filer);
 			// Rules are written only when the table holds at least one, so an empty table stores

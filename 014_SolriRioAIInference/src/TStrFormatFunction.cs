@@ -20,17 +20,17 @@ namespace SolriRio.AI.Inference
             for (int I = 1; I <= FunCall.ArgumentCount - 1; I++)
                 OtherArgs.Add(FunCall[I].Resolve(Context));
 
-            Result = new TIEValue(IEHelperFunctions.CLIPSFormat(FunCall[0].AsString, OtherArgs), TIEType.etString);
+            Result = new TIEValue(IEHelperFunctions.CLIPSFormat(FunCall[0].AsString, OtherArgs), TIEType.dtString);
 
         }
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = StringPackage.StrFormatFunctionName;
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StringPackage), StringPackage.StrFormatFunctionName);
 
             Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]
             {
-                StringPackage.StrFormatFunctionComment,
+                Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StringPackage), StringPackage.StrFormatFunctionComment),
                 FunctionName
             });
             ArgumentString = "<string-expression> <expression>+";

@@ -9,6 +9,15 @@ namespace SolriRio.AI.Inference
   /// </summary>
   public class TStringPackage : TUserPackage
     {
+      /// <summary>The package's class reference (the design-time palette registers it).</summary>
+      [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+      public class MetaTStringPackage : TUserPackage.cf
+      {
+        public static MetaTStringPackage Instance = new MetaTStringPackage();
+        public MetaTStringPackage() { FInstanceTypeHandle = typeof(TStringPackage).TypeHandle; FClassParent = TUserPackage.cf.pn; }
+        public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) => new TStringPackage(AOwner);
+      }
+
       /// <summary>
       /// Each function added here is registered with this package; the set must not hold two
       /// functions with the same name.

@@ -5,6 +5,7 @@ namespace SolriRio.AI.Inference
 	[global::Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.FuzzyLogicPackage")]
 	public partial class TUniverseOfDiscourseFunction : global::SolriRio.AI.Inference.TIEUserFunction
 	{
+		internal TUniverseOfDiscourseFunctionType FUniverseOfDiscourseFunctionType;
 		/// <summary>
 		/// Setting the kind also rewrites the help comment and the argument text; all four kinds
 		/// take the same argument forms.
@@ -74,7 +75,7 @@ namespace SolriRio.AI.Inference
 
 					default:
 						{
-							throw global::SolriRio.Common.ERSException.CreateFmt((global::SolriRio.Common.ERSException.MetaClass)global::SolriRio.AI.Inference.EIEException.MetaClass.Instance, global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidArgType"), new object[] { global::SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(Result.DType), global::SolriRio.AI.Inference.Units.IEHelperFunctions.SetToString(global::SolriRio.AI.Inference.TIETypes.dtAtom | global::SolriRio.AI.Inference.TIETypes.dtString | global::SolriRio.AI.Inference.TIETypes.dtFuzzy, ", ", false) });
+							throw global::SolriRio.Common.ERSException.CreateFmt((global::SolriRio.Common.ERSException.MetaClass)global::SolriRio.AI.Inference.EIEException.g.mo, global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidArgType"), new object[] { global::SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(Result.DType), global::SolriRio.AI.Inference.Units.IEHelperFunctions.SetToString(global::SolriRio.AI.Inference.TIETypes.dtAtom | global::SolriRio.AI.Inference.TIETypes.dtString | global::SolriRio.AI.Inference.TIETypes.dtFuzzy, ", ", false) });
 						}
 				}
 				// Result is replaced with a fresh value, so the value resolved from the argument
@@ -191,12 +192,13 @@ namespace SolriRio.AI.Inference
 		}
 		[global::System.CLSCompliantAttribute(false)]
 		[global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public partial class MetaClass : global::SolriRio.AI.Inference.TIEUserFunction.MetaClass
+		public partial class MetaClass : global::SolriRio.AI.Inference.TIEUserFunction.n
 		{
+			public static SolriRio.AI.Inference.TUniverseOfDiscourseFunction.MetaClass Instance;
 			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TUniverseOfDiscourseFunction).TypeHandle;
-				FClassParent = global::SolriRio.AI.Inference.TIEUserFunction.MetaClass.Instance;
+				FClassParent = global::SolriRio.AI.Inference.TIEUserFunction.n.mv;
 			}
 			static MetaClass()
 			{
@@ -205,7 +207,7 @@ namespace SolriRio.AI.Inference
 				Instance = new global::SolriRio.AI.Inference.TUniverseOfDiscourseFunction.MetaClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TUniverseOfDiscourseFunction).TypeHandle);
 			}
-			public override object CreateInstance()
+			public override object __n44d8890f883820620ec58307()
 			{
 				return new global::SolriRio.AI.Inference.TUniverseOfDiscourseFunction();
 			}

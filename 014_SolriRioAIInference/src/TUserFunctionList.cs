@@ -8,19 +8,20 @@ namespace SolriRio.AI.Inference
 {
   public partial class TUserFunctionList: SolriRio.Common.TIList
   {
+      internal TUserPackage FPackage;
     internal IUserFunction GetItem(int Index)
     {
-      return (IUserFunction) base.get_Items(Index);
+      return (IUserFunction) base[Index];
     }
     internal void SetItem(int Index, IUserFunction Value)
     {
-      base.set_Items(Index, Value);
+      base[Index] = Value;
     }
     /// <summary>
     /// Tells the package about changes before the base handling. A list with no package just skips
     /// the callback.
     /// </summary>
-    protected internal override void Notify(object Item, Borland.Vcl.TListNotification Action)
+    protected override void Notify(object Item, Borland.Vcl.TListNotification Action)
     {
       if (Package != null)
         Package.FunctionNotification((IUserFunction) Item, Action);

@@ -15,14 +15,16 @@ namespace SolriRio.AI.Inference
 {
     public partial class TUserFunctions : TIStringHashTable
     {
+        internal TInferenceEngine FEngine;
+        internal int FNumInterpreted;
         internal IUserFunction GetItem([In] string Key)
         {
-            return (IUserFunction)base[Key];
+            return (IUserFunction)base.get_Item(Key);
         }
 
         internal void SetItem([In] string Key, [In] IUserFunction Value)
         {
-            base[Key] = (object)Value;
+            base.set_Item(Key, (object)Value);
         }
 
         /// <summary>
@@ -43,7 +45,7 @@ namespace SolriRio.AI.Inference
         }
 
         [return: IInterface]
-        protected internal override object PutValue([In] object Key, [In][IInterface] object Value)
+        protected override object PutValue([In] object Key, [In][IInterface] object Value)
         {
             // The key must equal the function's own name, otherwise SWrongFunctionName is thrown.
             // This keeps Key and FunctionName interchangeable for later lookups and removal.

@@ -6,7 +6,6 @@ using Borland.Delphi;
 using Borland.Vcl;
 using SolriRio.Common;
 using SolriRio.AI.FuzzyLogic;
-using SolriRio.AI.Inference.IE;
 
 namespace SolriRio.AI.Inference {
 
@@ -28,10 +27,10 @@ namespace SolriRio.AI.Inference {
                 protected bool Disposed_;
 
                 [ComVisible(false), CLSCompliant(false)]
-                public class cf : TCustomReasonerOwner.cg {
+                public class cf : TCustomReasonerOwner.TCustomReasonerOwnerClass {
                     public cf() {
                         FInstanceTypeHandle = typeof(TUserPackage).TypeHandle;
-                        FClassParent = TCustomReasonerOwner.cg.po;
+                        FClassParent = TCustomReasonerOwner.TCustomReasonerOwnerClass.po;
                     }
                     override public object __n44d8890f883820620ec58307(Component AOwner) {
                         return new TUserPackage(AOwner);
@@ -213,7 +212,7 @@ namespace SolriRio.AI.Inference {
                 }
                 
 
-                protected override void Notification(Component AComponent, TOperation Operation) {
+                protected internal override void Notification(Component AComponent, TOperation Operation) {
                     base.Notification(AComponent, Operation);
                     if (Operation == TOperation.opRemove) {
                         // A removed engine goes through the Engine setter so its reasoner link and
@@ -225,7 +224,7 @@ namespace SolriRio.AI.Inference {
                 }
                 
 
-                protected override void DefineProperties(TFiler Filer) {
+                protected internal override void DefineProperties(TFiler Filer) {
                     base.DefineProperties(Filer);
                     Filer.DefineProperty("PackageFunctions", LoadFunctionsProperty, StoreFunctionsProperty, true);
                 }

@@ -112,5 +112,16 @@ namespace SolriRio.AI.Inference
     public TValueHashTable([In] [DefaultParameterValue(101u)] uint NewCapacity, [In] [DefaultParameterValue(0.75f)] float NewLoadFactor, [In] [DefaultParameterValue(47u)] uint MaximumCapacity): base(NewCapacity, NewLoadFactor, MaximumCapacity)
     {
     }
+    [ComVisible(false)]
+    [CLSCompliant(false)]
+    public class bv : SolriRio.Common.TGStringHashtable.cm
+    {
+      public static TValueHashTable.bv pe = new TValueHashTable.bv();
+      public bv()
+      {
+        FInstanceTypeHandle = typeof(TValueHashTable).TypeHandle;
+        FClassParent = SolriRio.Common.TGStringHashtable.cm.ic;
+      }
+    }
   }
 }

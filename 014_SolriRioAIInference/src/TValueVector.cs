@@ -13,6 +13,7 @@ namespace SolriRio.AI.Inference
     /// </summary>
     public class TValueVector : global::SolriRio.Common.TIList, SolriRio.AI.Inference.IValueVector, SolriRio.Common.ICloneable
     {
+        void SolriRio.Common.ICloneable.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
         internal Object FTag;
 
         /// <summary>
@@ -21,7 +22,7 @@ namespace SolriRio.AI.Inference
         /// </summary>
         public virtual void Assign(System.MarshalByRefObject Source)
         {
-            throw global::SolriRio.Common.ERSException.CreateFmt((global::SolriRio.Common.ERSException.TMetaClass)global::SolriRio.AI.Inference.EIEException.TMetaClass.Instance, global::Borland.Vcl.Units.RTLConsts.SAssignError, new object[] { global::Borland.Delphi.TObjectHelper.ClassName(global::Borland.Delphi.TObjectHelper.ClassType(this)), global::Borland.Delphi.TObjectHelper.ClassName(global::Borland.Delphi.TObjectHelper.ClassType(Source)) });
+            throw global::SolriRio.Common.ERSException.CreateFmt((global::SolriRio.Common.ERSException.MetaClass)global::SolriRio.AI.Inference.EIEException.g.mo, global::Borland.Vcl.Units.RTLConsts.SAssignError, new object[] { global::Borland.Delphi.TObjectHelper.ClassName(global::Borland.Delphi.TObjectHelper.ClassType(this)), global::Borland.Delphi.TObjectHelper.ClassName(global::Borland.Delphi.TObjectHelper.ClassType(Source)) });
         }
 
         /// <summary>
@@ -198,7 +199,7 @@ namespace SolriRio.AI.Inference
 
             result = "";
             for (int local_i = 0; local_i < base.Count; local_i++)
-                result = result + this[local_i].ToString() + " ";
+                result = result + this[local_i].ToString + " ";
 
             return result;
         }
@@ -292,7 +293,7 @@ namespace SolriRio.AI.Inference
             return;
         }
 
-        protected internal override void AssignTo(System.MarshalByRefObject Dest)
+        protected override void AssignTo(System.MarshalByRefObject Dest)
         {
             base.AssignTo(Dest);
             return;

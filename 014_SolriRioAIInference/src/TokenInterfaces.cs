@@ -7,7 +7,6 @@ namespace SolriRio.AI.Inference
     using Borland.Delphi;
     using SolriRio.AI.FuzzyLogic;
     using SolriRio.Common;
-    using SolriRio.Common.Utility;
 
     /// <summary>
     /// A tagged value whose DType says which of the As properties holds the real content; reading
@@ -21,6 +20,9 @@ namespace SolriRio.AI.Inference
 
         [System.ComponentModel.BrowsableAttribute(false)]
         String AsAtom { get; [param: In] set; }
+
+        [System.ComponentModel.BrowsableAttribute(false)]
+        Borland.Delphi.TClass AsClass { get; [param: In] set; }
 
         /// <summary>
         /// Shares the multi-slot wording of AsMultiSlot but holds an integer.

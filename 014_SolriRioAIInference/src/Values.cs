@@ -17,6 +17,12 @@ namespace SolriRio.AI.Inference
     [TUnitNameAttribute("SolriRio.AI.Inference.IEValue")]
     public partial class TSingletonsVector : TBugPersistent, ISingletonsVector, SolriRio.Common.ICloneable, IDisposable
     {
+        void SolriRio.Common.ICloneable.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
+        internal bool Disposed_;
+        internal ISingletonsParser FParser;
+        internal object FTag;
+        internal TValueVector FXItems;
+        internal TValueVector FYItems;
         protected internal TValueVector XItems
         {
             get { return FXItems; }
@@ -382,7 +388,7 @@ namespace SolriRio.AI.Inference
                     {
                         __result = "";
                         for (i = 0, tmp2 = Count - 1; i <= tmp2; ++i)
-                            __result = (__result + "(") + this[i].ToString() + " " + get_YValues(i).ToString() + ") ";
+                            __result = (__result + "(") + this[i].ToString + " " + get_YValues(i).ToString + ") ";
                     }
                 }
                 else
@@ -397,6 +403,7 @@ namespace SolriRio.AI.Inference
     [TUnitNameAttribute("SolriRio.AI.Inference.FuzzyLogicPackage")]
     public partial class TRWFuzzyCorrelationFunction : TIEUserFunction
     {
+        internal TRWFuzzyCorrelationFunctionType FRWFuzzyCorrelationFunctionType;
         internal void SetRWFuzzyCorrelationFunctionType([In] TRWFuzzyCorrelationFunctionType Value)
         {
 
@@ -499,6 +506,7 @@ namespace SolriRio.AI.Inference
     [TUnitNameAttribute("SolriRio.AI.Inference.FuzzyLogicPackage")]
     public partial class TRWFuzzyInferenceFunction : TIEUserFunction
     {
+        internal TRWFuzzyInferenceFunctionType FRWFuzzyInferenceFunctionType;
         internal void SetRWFuzzyInferenceFunctionType([In] TRWFuzzyInferenceFunctionType Value)
         {
 
@@ -601,6 +609,7 @@ namespace SolriRio.AI.Inference
     [TUnitNameAttribute("SolriRio.AI.Inference.FuzzyLogicPackage")]
     public partial class TFuzzyAssertFunction : TIEUserFunction
     {
+        internal TFuzzyAssertFunctionType FFuzzyAssertFunctionType;
         internal void SetFuzzyAssertFunctionType([In] TFuzzyAssertFunctionType Value)
         {
 
@@ -661,7 +670,7 @@ namespace SolriRio.AI.Inference
                     locFactID = ((TInferenceEngine)(Context.Engine)).Assert(locFact, locInferenceMethod, (FuzzyAssertFunctionType == TFuzzyAssertFunctionType.fafAssertUnconditional));
                 };
                 if (locFactID != -1)
-                    Result = new TIEValue(locFactID, TIEType.dtFactID);
+                    Result = new TIEValue(locFactID, TIEType.dtFactId);
                 else
                     Result = IEValue.FCFalse;
             }

@@ -11,7 +11,7 @@ namespace SolriRio.AI.Inference
 		/// passed as a string, so a key of any other type reaches the engine as null.
 		/// </summary>
 		[return: Borland.Delphi.IInterface()]
-		protected internal override object PutValue([System.Runtime.InteropServices.InAttribute()] object Key, [System.Runtime.InteropServices.InAttribute()] [Borland.Delphi.IInterface()] object Value)
+		protected override object PutValue([System.Runtime.InteropServices.InAttribute()] object Key, [System.Runtime.InteropServices.InAttribute()] [Borland.Delphi.IInterface()] object Value)
 		{
 			object Result = base.PutValue(Key, Value);
 			this.Engine.ResetGlobalVariable(Key as string, (SolriRio.AI.Inference.IIEValue)Value);
@@ -77,6 +77,7 @@ namespace SolriRio.AI.Inference
 		[System.CLSCompliantAttribute(false)]
 		public partial class bt : SolriRio.AI.Inference.TEngineVariables.bu
 		{
+			public static SolriRio.AI.Inference.TGlobalVariables.bt pc;
 			public bt() : base()
 			{
 				this.FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TGlobalVariables).TypeHandle;

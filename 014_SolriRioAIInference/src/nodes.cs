@@ -9,6 +9,8 @@ using SolriRio.Common;
 namespace SolriRio.AI.Inference {
 
 public partial class TPatternMatchTerminalNode : TReteNode {
+    internal bool Disposed_;
+    internal TRule FRule;
   internal Boolean FInitialized;
   internal TList FActivations;
 
@@ -26,7 +28,7 @@ public partial class TPatternMatchTerminalNode : TReteNode {
     FActivations.Delete(Index);
     Rete.Deactivate(Activation);
   }
-  internal protected override void FastClear() {
+  protected override void FastClear() {
     base.FastClear();
     FActivations.Clear();
   }
@@ -51,13 +53,25 @@ public partial class TPatternMatchTerminalNode : TReteNode {
     : base(Graph) {
     FActivations = new TList();
   }
-  public override void Destroy() {
+
+  [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+  public class bf : TReteNode.bg
+  {
+    public static bf om = new TPatternMatchTerminalNode.bf();
+    public bf()
+    {
+      FInstanceTypeHandle = typeof(TPatternMatchTerminalNode).TypeHandle;
+      FClassParent = TReteNode.bg.oo;
+    }
+    public override object __n44d8890f883820620ec58307(TGCustomGraph Graph) => new TPatternMatchTerminalNode(Graph);
+  }
+  public override void Dispose() {
     if (!Disposed_) {
       // Withdraws every activation from the network before the list is freed.
       if (FActivations != null) StandDown();
       FActivations.Free();
       FActivations = null;
-      base.Destroy();
+      base.Dispose();
       Disposed_ = true;
     }
   }
@@ -152,6 +166,8 @@ public partial class TPatternMatchTerminalNode : TReteNode {
 }
 
 public abstract partial class TReteNode : TGLinkedGraphNode {
+    internal bool Disposed_;
+    internal TIEContext FContext;
   internal Int32 FRuleUseCount;
   public abstract Boolean CallNode([In()]IReteToken Token, TCallType CallType);
   internal TReteNetwork GetRete() {
@@ -169,15 +185,15 @@ public abstract partial class TReteNode : TGLinkedGraphNode {
         FRuleUseCount = Value;
   }
   internal TReteEdge GetEdge(Int32 Index) {
-    return base.get_Edge(Index) as TReteEdge;
+    return base[Index] as TReteEdge;
   }
-  internal protected override void AddingEdgeFrom(TGGraphNode ANode, TGGraphEdge AnEdge) {
+  protected override void AddingEdgeFrom(TGGraphNode ANode, TGGraphEdge AnEdge) {
     // A node that had no incoming edges was a root; it stops being one once its first incoming
     // edge is added.
     if ((InDegree == 0) && (Rete != null)) Rete.Roots.Remove(this);
     base.AddingEdgeFrom(ANode, AnEdge);
   }
-  internal protected override void RemovingEdgeFrom(TGGraphNode ANode, TGGraphEdge AnEdge) {
+  protected override void RemovingEdgeFrom(TGGraphNode ANode, TGGraphEdge AnEdge) {
     // The base removes the edge first so that InDegree reflects the removal before the root check.
     base.RemovingEdgeFrom(ANode, AnEdge);
     //update the root count if necessary
@@ -223,7 +239,7 @@ public abstract partial class TReteNode : TGLinkedGraphNode {
     }
     return FunCall;
   }
-  protected internal override  TGGraphEdge NewEdge(TGGraphNode NodeFrom, TGGraphNode NodeTo) {
+  protected override  TGGraphEdge NewEdge(TGGraphNode NodeFrom, TGGraphNode NodeTo) {
     return new TReteEdge(NodeFrom, NodeTo);
   }
   public override void Assign(MarshalByRefObject Source) {
@@ -236,11 +252,22 @@ public abstract partial class TReteNode : TGLinkedGraphNode {
     // Each node pushes its own context on the engine's global context; Destroy frees it.
     FContext = ((TInferenceEngine)(Graph as TReteNetwork).Engine).GlobalContext.Push();
   }
-  public override void Destroy() {
+
+  [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+  public class bg : TGLinkedGraphNode.TGLinkedGraphNodeMeta
+  {
+    public static bg oo = new TReteNode.bg();
+    public bg()
+    {
+      FInstanceTypeHandle = typeof(TReteNode).TypeHandle;
+      FClassParent = TGLinkedGraphNode.TGLinkedGraphNodeMeta.ia;
+    }
+  }
+  public override void Dispose() {
     if (!Disposed_) {
       FContext.Free();
       FContext = null;
-      base.Destroy();
+      base.Dispose();
       Disposed_ = true;
     }
   }

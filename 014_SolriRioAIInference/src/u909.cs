@@ -10,6 +10,13 @@ namespace SolriRio.AI.Inference {
     
     [TUnitNameAttribute("SolriRio.AI.Inference.IEParser")]
     public partial class TIEStreamToken : TIEStreamTokenPersistent, IStreamToken, SolriRio.Common.ICloneable {
+        void SolriRio.Common.ICloneable.AssignTo(System.MarshalByRefObject Dest) => AssignTo(Dest);
+        internal int FDataType;
+        internal int FLineNumber;
+        internal double FNumber;
+        internal object FTag;
+        internal string FText;
+        internal string FWhitespace;
         /// <summary>
         /// Forces the parser unit's class constructor to run before any token is used.
         /// </summary>
@@ -327,8 +334,13 @@ namespace SolriRio.AI.Inference {
         /// <summary>
         /// This interface property is write-only and forwards to SetValue.
         /// </summary>
-        IIEValue IStreamToken.Value {
-            set { this.SetValue(value); }
+        void IStreamToken.set_Value(IIEValue Value) {
+            this.SetValue(Value);
+        }
+
+        string IStreamToken.Whitespace {
+            get { return FWhitespace; }
+            set { FWhitespace = value; }
         }
         
         [System.ComponentModel.BrowsableAttribute(true)]
@@ -380,6 +392,7 @@ namespace SolriRio.AI.Inference {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class kn : TIEStreamTokenPersistent.ko {
+            public static TIEStreamToken.kn xr;
             /// <summary>
             /// Links this handle to the TIEStreamToken type and to the parent's handle, so ancestry
             /// queries walk up through TIEStreamTokenPersistent.
@@ -517,6 +530,7 @@ namespace SolriRio.AI.Inference {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class ko : Borland.Delphi.__na21253d601aa31a4612b438b {
+            public static TIEStreamTokenPersistent.ko xs;
             public ko() {
                         FInstanceTypeHandle = typeof(TIEStreamTokenPersistent).TypeHandle;
             }

@@ -20,6 +20,8 @@ namespace SolriRio
 				/// positive infinity and negative infinity alike, so callers see a single exception
 				/// type for all three.
 				/// </summary>
+				internal static bool IsFinite(double value) => !(double.IsNaN(value) || double.IsInfinity(value));
+
 				internal static double Finite(double value)
 				{
 					if (double.IsNaN(value) || double.IsInfinity(value))
@@ -38,6 +40,7 @@ namespace SolriRio
 				[System.Runtime.InteropServices.ComVisible(false)]
 				public class je : SolriRio.AI.Inference.TIEUserFunction.n
 				{
+					public static SolriRio.AI.Inference.TCycleRadFunction.je wi;
 					public je()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TCycleRadFunction).TypeHandle;
@@ -119,6 +122,7 @@ namespace SolriRio
 				[System.Runtime.InteropServices.ComVisible(false)]
 				public class jf : SolriRio.AI.Inference.TIEUserFunction.n
 				{
+					public static SolriRio.AI.Inference.TDegGradFunction.jf wj;
 					public jf()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TDegGradFunction).TypeHandle;
@@ -184,6 +188,7 @@ namespace SolriRio
 				[System.Runtime.InteropServices.ComVisible(false)]
 				public class jg : SolriRio.AI.Inference.TIEUserFunction.n
 				{
+					public static SolriRio.AI.Inference.TDegRadFunction.jg wk;
 					public jg()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TDegRadFunction).TypeHandle;
@@ -246,6 +251,7 @@ namespace SolriRio
 				[System.Runtime.InteropServices.ComVisible(false)]
 				public class jh : SolriRio.AI.Inference.TIEUserFunction.n
 				{
+					public static SolriRio.AI.Inference.TDistanceFunction.jh wl;
 					public jh()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TDistanceFunction).TypeHandle;
@@ -342,6 +348,7 @@ namespace SolriRio
 				[System.Runtime.InteropServices.ComVisible(false)]
 				public class ji : SolriRio.AI.Inference.TIEUserFunction.n
 				{
+					public static SolriRio.AI.Inference.TDistanceSqrFunction.ji wm;
 					public ji()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TDistanceSqrFunction).TypeHandle;
@@ -427,6 +434,7 @@ namespace SolriRio
 				[System.Runtime.InteropServices.ComVisible(false)]
 				public class jj : SolriRio.AI.Inference.TIEUserFunction.n
 				{
+					public static SolriRio.AI.Inference.TDistanceManhattanFunction.jj wn;
 					public jj()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TDistanceManhattanFunction).TypeHandle;
@@ -514,6 +522,7 @@ namespace SolriRio
 				[System.Runtime.InteropServices.ComVisible(false)]
 				public class jk : SolriRio.AI.Inference.TIEUserFunction.n
 				{
+					public static SolriRio.AI.Inference.TGradDegFunction.jk wo;
 					public jk()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TGradDegFunction).TypeHandle;
@@ -579,6 +588,7 @@ namespace SolriRio
 				[System.Runtime.InteropServices.ComVisible(false)]
 				public class jl : SolriRio.AI.Inference.TIEUserFunction.n
 				{
+					public static SolriRio.AI.Inference.TGradRadFunction.jl wp;
 					public jl()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TGradRadFunction).TypeHandle;
@@ -641,6 +651,7 @@ namespace SolriRio
 				[System.Runtime.InteropServices.ComVisible(false)]
 				public class jm : SolriRio.AI.Inference.TIEUserFunction.n
 				{
+					public static SolriRio.AI.Inference.THypotenuseFunction.jm wq;
 					public jm()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.THypotenuseFunction).TypeHandle;
@@ -708,6 +719,7 @@ namespace SolriRio
 				[System.Runtime.InteropServices.ComVisible(false)]
 				public class jn : SolriRio.AI.Inference.TIEUserFunction.n
 				{
+					public static SolriRio.AI.Inference.TRadCycleFunction.jn wr;
 					public jn()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TRadCycleFunction).TypeHandle;
@@ -770,6 +782,7 @@ namespace SolriRio
 				[System.Runtime.InteropServices.ComVisible(false)]
 				public class jo : SolriRio.AI.Inference.TIEUserFunction.n
 				{
+					public static SolriRio.AI.Inference.TRadDegFunction.jo ws;
 					public jo()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TRadDegFunction).TypeHandle;

@@ -118,18 +118,18 @@ namespace SolriRio.AI.Inference.Units
         public static void RegisterFunctions()
         {
             // A new financial function needs a name key, a description key and a line here.
-            Classes.RegisterClass(TDoubleDecliningBalanceFunction.Meta.Instance);
-            Classes.RegisterClass(TFutureValueFunction.Meta.Instance);
-            Classes.RegisterClass(TInterestPaymentFunction.Meta.Instance);
-            Classes.RegisterClass(TInterestRateFunction.Meta.Instance);
-            Classes.RegisterClass(TInternalRateOfReturnFunction.Meta.Instance);
-            Classes.RegisterClass(TNetPresentValueFunction.Meta.Instance);
-            Classes.RegisterClass(TNumberOfPeriodsFunction.Meta.Instance);
-            Classes.RegisterClass(TPaymentFunction.Meta.Instance);
-            Classes.RegisterClass(TPeriodPaymentFunction.Meta.Instance);
-            Classes.RegisterClass(TPresentValueFunction.Meta.Instance);
-            Classes.RegisterClass(TSLNDepreciationFunction.Meta.Instance);
-            Classes.RegisterClass(TSYDDepreciationFunction.Meta.Instance);
+            Classes.RegisterClass(TDoubleDecliningBalanceFunction.__c__.__instance__);
+            Classes.RegisterClass(TFutureValueFunction.__c__.__instance__);
+            Classes.RegisterClass(TInterestPaymentFunction.__c__.__instance__);
+            Classes.RegisterClass(TInterestRateFunction.MetaTInterestRateFunction.Instance);
+            Classes.RegisterClass(TInternalRateOfReturnFunction.MetaTInternalRateOfReturnFunction.Instance);
+            Classes.RegisterClass(TNetPresentValueFunction.MetaTNetPresentValueFunction.Instance);
+            Classes.RegisterClass(TNumberOfPeriodsFunction.MetaTNumberOfPeriodsFunction.Instance);
+            Classes.RegisterClass(TPaymentFunction.MetaTPaymentFunction.Instance);
+            Classes.RegisterClass(TPeriodPaymentFunction.MetaTPeriodPaymentFunction.Instance);
+            Classes.RegisterClass(TPresentValueFunction.MetaTPresentValueFunction.Instance);
+            Classes.RegisterClass(TSLNDepreciationFunction.MetaTSLNDepreciationFunction.Instance);
+            Classes.RegisterClass(TSYDDepreciationFunction.MetaTSYDDepreciationFunction.Instance);
         }
     }
 }

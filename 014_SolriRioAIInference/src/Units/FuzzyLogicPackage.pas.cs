@@ -217,19 +217,19 @@ public const string BetaShapeComment = "SolriRio.AI.Inference.FuzzyLogicPackage:
                 // Each entry passes the class's Meta.Instance object rather than a type. A
                 // function class left out here can still be created in code, but it cannot be
                 // found by class name when saved data is read back.
-                Classes.RegisterClass(TUniverseOfDiscourseFunction.UniverseOfDiscourseFunctionMeta.Instance);
-    Classes.RegisterClass(TPlotFuzzySetFunction.PlotFuzzySetFunctionMeta.Instance);
+                Classes.RegisterClass(TUniverseOfDiscourseFunction.MetaClass.Instance);
+    Classes.RegisterClass(typeof(TPlotFuzzySetFunction));
     Classes.RegisterClass(TCreateFuzzySetFunction.CreateFuzzySetFunctionMeta.Instance);
-    Classes.RegisterClass(TCreateFuzzyShapeFunction.CreateFuzzyShapeFunctionMeta.Instance);
-    Classes.RegisterClass(TDefuzzifyFunction.DefuzzifyFunctionMeta.Instance);
-    Classes.RegisterClass(TGetFuzzyFunction.GetFuzzyFunctionMeta.Instance);
-    Classes.RegisterClass(TRWFuzzyCorrelationFunction.RWFuzzyCorrelationFunctionMeta.Instance);
-    Classes.RegisterClass(TRWFuzzyInferenceFunction.RWFuzzyInferenceFunctionMeta.Instance);
-    Classes.RegisterClass(TFuzzyAssertFunction.FuzzyAssertFunctionMeta.Instance);
-    Classes.RegisterClass(TFuzzyOperationFunction.FuzzyOperationFunctionMeta.Instance);
-    Classes.RegisterClass(TRWFuzzyAutoTerms.RWFuzzyAutoTermsMeta.Instance);
-    Classes.RegisterClass(TRWFuzzyThresholdFunction.RWFuzzyThresholdFunctionMeta.Instance);
-    Classes.RegisterClass(TRWActivationThresholdFunction.RWActivationThresholdFunctionMeta.Instance);
+    Classes.RegisterClass(typeof(TCreateFuzzyShapeFunction));
+    Classes.RegisterClass(typeof(TDefuzzifyFunction));
+    Classes.RegisterClass(typeof(TGetFuzzyFunction));
+    Classes.RegisterClass(typeof(TRWFuzzyCorrelationFunction));
+    Classes.RegisterClass(typeof(TRWFuzzyInferenceFunction));
+    Classes.RegisterClass(typeof(TFuzzyAssertFunction));
+    Classes.RegisterClass(typeof(TFuzzyOperationFunction));
+    Classes.RegisterClass(typeof(TRWFuzzyAutoTerms));
+    Classes.RegisterClass(typeof(TRWFuzzyThresholdFunction));
+    Classes.RegisterClass(typeof(TRWActivationThresholdFunction));
 }
 
                   private static class FunctionTypeHolder

@@ -90,10 +90,10 @@ namespace SolriRio.AI.Inference.Units
                             Result += " " + SysUtils.IntToStr(Value.AsInteger);
                             break;
                         case TIEType.dtList:
-                            Result += " " + "(" + Value.ToString() + ")";
+                            Result += " " + "(" + Value.ToString + ")";
                             break;
                         default:
-                            Result += " " + Value.ToString();
+                            Result += " " + Value.ToString;
                             break;
                     }
                 }
@@ -123,7 +123,7 @@ namespace SolriRio.AI.Inference.Units
                             Result = SysUtils.Format(Spec, new object[] { Value.AsExternalAddress }) + Rest;
                             break;
                         case 's':
-                            Result = SysUtils.Format(Spec, new object[] { Value.ToString() }) + Rest;
+                            Result = SysUtils.Format(Spec, new object[] { Value.ToString }) + Rest;
                             break;
                     }
                 }
@@ -309,20 +309,20 @@ namespace SolriRio.AI.Inference.Units
                     IFact Fact = ((TInferenceEngine) Context.Engine).Facts.get_FactById(InternalValue.AsFactId);
                     if (Fact == null)
                     {
-                        throw new EIEException(SysUtils.Format(IEConsts.SNoSuchFact,
-                                                               new object[] { InternalValue.ToString() }));
+                        throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoSuchFact),
+                                                               new object[] { InternalValue.ToString }));
                     }
                     Result = GetFuzzySlot(Fact);
                     if (Result == null)
                     {
-                        throw new EIEException(IEConsts.SNotFuzzyFact);
+                        throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNotFuzzyFact));
                     }
                     break;
                 case TIEType.dtFact:
                     Result = GetFuzzySlot(InternalValue.AsFact);
                     if (Result == null)
                     {
-                        throw new EIEException(IEConsts.SNotFuzzyFact);
+                        throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNotFuzzyFact));
                     }
                     break;
                 default:
@@ -465,7 +465,7 @@ namespace SolriRio.AI.Inference.Units
                     int I = Borland.Vcl.Units.TypInfo.GetEnumValue(TypeInfo, Prefix + P);
                     if (I == -1)
                     {
-                        throw new System.Exception(SysUtils.Format(SInvalidSetItem, new object[] { Prefix + P }));
+                        throw new System.Exception(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEHelperFunctions), SInvalidSetItem), new object[] { Prefix + P }));
                     }
                     else if (I < 32)
                     {
@@ -512,7 +512,7 @@ namespace SolriRio.AI.Inference.Units
         public static MarshalByRefObject ReadPersistent(TReader Reader)
         {
             TOuterComponent j = new TOuterComponent(null);
-            throw new System.Exception(IEConsts.SNotDOTNETAvailable);
+            throw new System.Exception(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNotDOTNETAvailable));
         }
 
         /// <summary>
@@ -534,5 +534,30 @@ namespace SolriRio.AI.Inference.Units
                 }
             }
         }
+	}
+
+	/// <summary>
+	/// A component that carries one persistent object in its Inner property, so the object can be
+	/// streamed with the component writer and read back with the reader.
+	/// </summary>
+	public class TOuterComponent : Component
+	{
+		internal MarshalByRefObject FInner;
+
+		public TOuterComponent(Component AOwner)
+		{
+			TComponentHelper.Create(this, AOwner);
+		}
+
+		public MarshalByRefObject Inner
+		{
+			get { return FInner; }
+			set { FInner = value; }
+		}
+
+		public void Free()
+		{
+			TObjectHelper.Free(this);
+		}
 	}
 }

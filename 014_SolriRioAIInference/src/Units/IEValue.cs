@@ -41,24 +41,24 @@ namespace SolriRio.AI.Inference.Units
 
         private static void InitializeConstants()
         {
-            FCTrue = new TIEValue("TRUE", TIEType.dtSymbol);
-            FCFalse = new TIEValue("FALSE", TIEType.dtSymbol);
+            FCTrue = new TIEValue("TRUE", TIEType.dtAtom);
+            FCFalse = new TIEValue("FALSE", TIEType.dtAtom);
             // FCNil and FCEmptyString are separate instances with equal content, so only reference
             // checks tell them apart.
-            FCNil = new TIEValue("", TIEType.dtSymbol);
+            FCNil = new TIEValue("", TIEType.dtAtom);
             // FCNilList holds a single shared empty vector, so it must not be modified.
             FCNilList = new TIEValue((IValueVector) new TValueVector());
-            FCCatch = new TIEValue("catch", TIEType.dtSymbol);
-            FCExcept = new TIEValue("except", TIEType.dtSymbol);
-            FCFinally = new TIEValue("finally", TIEType.dtSymbol);
-            FCElse = new TIEValue("else", TIEType.dtSymbol);
-            FCDo = new TIEValue("do", TIEType.dtSymbol);
-            FCEOF = new TIEValue("EOF", TIEType.dtSymbol);
-            FCThen = new TIEValue("then", TIEType.dtSymbol);
+            FCCatch = new TIEValue("catch", TIEType.dtAtom);
+            FCExcept = new TIEValue("except", TIEType.dtAtom);
+            FCFinally = new TIEValue("finally", TIEType.dtAtom);
+            FCElse = new TIEValue("else", TIEType.dtAtom);
+            FCDo = new TIEValue("do", TIEType.dtAtom);
+            FCEOF = new TIEValue("EOF", TIEType.dtAtom);
+            FCThen = new TIEValue("then", TIEType.dtAtom);
             // PI and zero are float values; the other keywords are symbols, with TRUE, FALSE and
             // EOF in upper case and the rest in lower case.
             FCPI = new TIEValue(3.141592653589793);
-            FCEmptyString = new TIEValue("", TIEType.dtSymbol);
+            FCEmptyString = new TIEValue("", TIEType.dtAtom);
             FCZero = new TIEValue(0.0);
         }
     }

@@ -133,29 +133,29 @@ namespace SolriRio.AI.Inference.Units
     /// RegisterClass for the same classes.
     /// </summary>
     public static void RegisterMathFunctions() {
-      Borland.Vcl.Units.Classes.RegisterClass(TAbsFunction.gq.tx);
-      Borland.Vcl.Units.Classes.RegisterClass(TIntegerDivideFunction.gr.ty);
-      Borland.Vcl.Units.Classes.RegisterClass(TDivideFunction.gs.tz);
-      Borland.Vcl.Units.Classes.RegisterClass(TExpFunction.gt.ua);
-      Borland.Vcl.Units.Classes.RegisterClass(TExptFunction.gu.ub);
-      Borland.Vcl.Units.Classes.RegisterClass(TFloatFunction.gv.uc);
-      Borland.Vcl.Units.Classes.RegisterClass(TIntegerFunction.gw.ud);
-      Borland.Vcl.Units.Classes.RegisterClass(TLogFunction.gx.ue);
-      Borland.Vcl.Units.Classes.RegisterClass(TLog10Function.gy.uf);
-      Borland.Vcl.Units.Classes.RegisterClass(TMaxFunction.gz.ug);
-      Borland.Vcl.Units.Classes.RegisterClass(TMinFunction.ha.uh);
-      Borland.Vcl.Units.Classes.RegisterClass(TMinusFunction.hb.ui);
-      Borland.Vcl.Units.Classes.RegisterClass(TModFunction.hc.uj);
-      Borland.Vcl.Units.Classes.RegisterClass(TPiFunction.hd.uk);
-      Borland.Vcl.Units.Classes.RegisterClass(TPlusFunction.he.ul);
-      Borland.Vcl.Units.Classes.RegisterClass(TRandomFunction.hf.um);
-      Borland.Vcl.Units.Classes.RegisterClass(TRoundFunction.hg.un);
-      Borland.Vcl.Units.Classes.RegisterClass(TSeedFunction.hh.uo);
-      Borland.Vcl.Units.Classes.RegisterClass(TSqrtFunction.hi.up);
-      Borland.Vcl.Units.Classes.RegisterClass(TTimesFunction.hj.uq);
+      Borland.Vcl.Units.Classes.RegisterClass(TAbsFunction.InstanceType.instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TIntegerDivideFunction.InstanceType.instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TDivideFunction.InstanceType.instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TExpFunction.InstanceType.instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TExptFunction.InstanceType.instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TFloatFunction.InstanceType.instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TIntegerFunction.InstanceType.instance);
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TLogFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TLog10Function));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TMaxFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TMinFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TMinusFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TModFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TPiFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TPlusFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TRandomFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TRoundFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TSeedFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(TSqrtFunction.MetaClass.Instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TTimesFunction.MetaClass.Instance);
       // Randomize is registered last, although its keys sit between Random and Round. When adding
       // a function, add a call here and both of its keys above.
-      Borland.Vcl.Units.Classes.RegisterClass(TRandomizeFunction.hk.ur);
+      Borland.Vcl.Units.Classes.RegisterClass(TRandomizeFunction.MetaClass.Instance);
     }
   }
 }

@@ -93,17 +93,17 @@ namespace SolriRio.AI.Inference.Units
     /// call repeats RegisterClass for the same classes.
     /// </summary>
     public static void RegisterObjectFunctions() {
-      Borland.Vcl.Units.Classes.RegisterClass(TCreateComponentFunction.hw.vd);
-      Borland.Vcl.Units.Classes.RegisterClass(TCreateObjectFunction.hx.ve);
-      Borland.Vcl.Units.Classes.RegisterClass(TExecuteActionFunction.hy.vf);
-      Borland.Vcl.Units.Classes.RegisterClass(TFreeObjectFunction.hz.vg);
-      Borland.Vcl.Units.Classes.RegisterClass(TGetComponentFunction.ia.vh);
-      Borland.Vcl.Units.Classes.RegisterClass(TGetComponentsFunction.ib.vi);
-      Borland.Vcl.Units.Classes.RegisterClass(TGetPropertyFunction.ic.vj);
-      Borland.Vcl.Units.Classes.RegisterClass(TGetPropertiesFunction.id.vk);
-      Borland.Vcl.Units.Classes.RegisterClass(TSetPropertyFunction.ie.vl);
-      Borland.Vcl.Units.Classes.RegisterClass(TGetClassFunction.ig.vm);
-      Borland.Vcl.Units.Classes.RegisterClass(TIsClassFunction.ih.vn);
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TCreateComponentFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TCreateObjectFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TExecuteActionFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TFreeObjectFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TGetComponentFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TGetComponentsFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TGetPropertyFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TGetPropertiesFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TSetPropertyFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TGetClassFunction));
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TIsClassFunction));
     }
   }
 }

@@ -78,15 +78,15 @@ namespace SolriRio.AI.Inference.Units
     /// differs from its place among the keys.
     /// </summary>
     public static void RegisterStringFunctions() {
-      Borland.Vcl.Units.Classes.RegisterClass(TLowerCaseFunction.hm.ut);
-      Borland.Vcl.Units.Classes.RegisterClass(TStrCatFunction.hn.uu);
-      Borland.Vcl.Units.Classes.RegisterClass(TStrCompFunction.ho.uv);
-      Borland.Vcl.Units.Classes.RegisterClass(TStrIndexFunction.hp.uw);
-      Borland.Vcl.Units.Classes.RegisterClass(TStrLengthFunction.hq.ux);
-      Borland.Vcl.Units.Classes.RegisterClass(TSubStringFunction.hr.uy);
-      Borland.Vcl.Units.Classes.RegisterClass(TSymCatFunction.hs.uz);
-      Borland.Vcl.Units.Classes.RegisterClass(TUpperCaseFunction.ht.va);
-      Borland.Vcl.Units.Classes.RegisterClass(TStrFormatFunction.hu.vb);
+      Borland.Vcl.Units.Classes.RegisterClass(TLowerCaseFunction.MetaClass.Instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TStrCatFunction.MetaClass.Instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TStrCompFunction.MetaClass.Instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TStrIndexFunction.MetaClass.Instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TStrLengthFunction.MetaClass.Instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TSubStringFunction.MetaClass.Instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TSymCatFunction.MetaClass.Instance);
+      Borland.Vcl.Units.Classes.RegisterClass(TUpperCaseFunction.MetaClass.Instance);
+      Borland.Vcl.Units.Classes.RegisterClass(typeof(TStrFormatFunction));
     }
   }
 }

@@ -79,6 +79,7 @@ namespace SolriRio.AI.Inference
         /// copy refers to the same variable.
         /// </summary>
         public global::SolriRio.AI.FuzzyLogic.IFuzzyVariable Variable;
+        public global::SolriRio.AI.Inference.TIEContext Context;
     }
 
     [global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto)]

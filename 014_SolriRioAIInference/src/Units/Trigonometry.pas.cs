@@ -208,48 +208,48 @@ namespace SolriRio.AI.Inference.Units
             // not repeat their key's member name exactly: TACscHFunction goes with
             // ACschFunctionName, and TDistanceManhattanFunction goes with
             // ManhattanDistanceFunctionName. Pair classes and keys by meaning, not by spelling.
-            Classes.RegisterClass(TACosFunction.Meta.Instance);
-            Classes.RegisterClass(TACosHFunction.Meta.Instance);
-            Classes.RegisterClass(TACotFunction.Meta.Instance);
-            Classes.RegisterClass(TACotHFunction.Meta.Instance);
-            Classes.RegisterClass(TACscFunction.Meta.Instance);
-            Classes.RegisterClass(TACscHFunction.Meta.Instance);
-            Classes.RegisterClass(TASecFunction.Meta.Instance);
-            Classes.RegisterClass(TASecHFunction.Meta.Instance);
-            Classes.RegisterClass(TASinFunction.Meta.Instance);
-            Classes.RegisterClass(TASinHFunction.Meta.Instance);
-            Classes.RegisterClass(TATanFunction.Meta.Instance);
-            Classes.RegisterClass(TATan2Function.Meta.Instance);
-            Classes.RegisterClass(TATanHFunction.Meta.Instance);
-            Classes.RegisterClass(TCosFunction.Meta.Instance);
-            Classes.RegisterClass(TCosHFunction.Meta.Instance);
-            Classes.RegisterClass(TCotFunction.Meta.Instance);
-            Classes.RegisterClass(TCotHFunction.Meta.Instance);
-            Classes.RegisterClass(TCscFunction.Meta.Instance);
-            Classes.RegisterClass(TCscHFunction.Meta.Instance);
+            Classes.RegisterClass(typeof(TACosFunction));
+            Classes.RegisterClass(typeof(TACosHFunction));
+            Classes.RegisterClass(typeof(TACotFunction));
+            Classes.RegisterClass(typeof(TACotHFunction));
+            Classes.RegisterClass(typeof(TACscFunction));
+            Classes.RegisterClass(typeof(TACscHFunction));
+            Classes.RegisterClass(typeof(TASecFunction));
+            Classes.RegisterClass(new TASecHFunction.TASecHFunctionClass());
+            Classes.RegisterClass(new TASinFunction.TASinFunctionClass());
+            Classes.RegisterClass(new TASinHFunction.TASinHFunctionClass());
+            Classes.RegisterClass(new TATanFunction.TATanFunctionClass());
+            Classes.RegisterClass(new TATan2Function.TATan2FunctionClass());
+            Classes.RegisterClass(new TATanHFunction.TATanHFunctionClass());
+            Classes.RegisterClass(new TCosFunction.TCosFunctionClass());
+            Classes.RegisterClass(new TCosHFunction.TCosHFunctionClass());
+            Classes.RegisterClass(new TCotFunction.TCotFunctionClass());
+            Classes.RegisterClass(new TCotHFunction.TCotHFunctionClass());
+            Classes.RegisterClass(new TCscFunction.TCscFunctionClass());
+            Classes.RegisterClass(new TCscHFunction.TCscHFunctionClass());
             // The angle conversions (CycleRad, DegGrad, DegRad, GradDeg, GradRad, RadCycle,
             // RadDeg, RadGrad) are registered among the other functions in alphabetical order, not
             // as a separate group.
-            Classes.RegisterClass(TCycleRadFunction.Meta.Instance);
-            Classes.RegisterClass(TDegGradFunction.Meta.Instance);
-            Classes.RegisterClass(TDegRadFunction.Meta.Instance);
+            Classes.RegisterClass(TCycleRadFunction.je.wi);
+            Classes.RegisterClass(TDegGradFunction.jf.wj);
+            Classes.RegisterClass(TDegRadFunction.jg.wk);
             // The distance functions and Hypotenuse are registered with the trigonometric ones, so
             // this package provides them too.
-            Classes.RegisterClass(TDistanceFunction.Meta.Instance);
-            Classes.RegisterClass(TDistanceSqrFunction.Meta.Instance);
-            Classes.RegisterClass(TDistanceManhattanFunction.Meta.Instance);
-            Classes.RegisterClass(TGradDegFunction.Meta.Instance);
-            Classes.RegisterClass(TGradRadFunction.Meta.Instance);
-            Classes.RegisterClass(THypotenuseFunction.Meta.Instance);
-            Classes.RegisterClass(TRadCycleFunction.Meta.Instance);
-            Classes.RegisterClass(TRadDegFunction.Meta.Instance);
-            Classes.RegisterClass(TRadGradFunction.Meta.Instance);
-            Classes.RegisterClass(TSecFunction.Meta.Instance);
-            Classes.RegisterClass(TSecHFunction.Meta.Instance);
-            Classes.RegisterClass(TSinFunction.Meta.Instance);
-            Classes.RegisterClass(TSinHFunction.Meta.Instance);
-            Classes.RegisterClass(TTanFunction.Meta.Instance);
-            Classes.RegisterClass(TTanHFunction.Meta.Instance);
+            Classes.RegisterClass(TDistanceFunction.jh.wl);
+            Classes.RegisterClass(TDistanceSqrFunction.ji.wm);
+            Classes.RegisterClass(TDistanceManhattanFunction.jj.wn);
+            Classes.RegisterClass(TGradDegFunction.jk.wo);
+            Classes.RegisterClass(TGradRadFunction.jl.wp);
+            Classes.RegisterClass(THypotenuseFunction.jm.wq);
+            Classes.RegisterClass(TRadCycleFunction.jn.wr);
+            Classes.RegisterClass(TRadDegFunction.jo.ws);
+            Classes.RegisterClass(TRadGradFunction.__c__.__instance__);
+            Classes.RegisterClass(TSecFunction.__c__.__instance__);
+            Classes.RegisterClass(TSecHFunction.__c__.__instance__);
+            Classes.RegisterClass(TSinFunction.__c__.__instance__);
+            Classes.RegisterClass(TSinHFunction.__c__.__instance__);
+            Classes.RegisterClass(TTanFunction.__c__.__instance__);
+            Classes.RegisterClass(TTanHFunction.__c__.__instance__);
         }
     }
 }
