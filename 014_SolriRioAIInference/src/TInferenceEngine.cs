@@ -954,12 +954,12 @@ namespace SolriRio.AI.Inference
 		{
 			Borland.Vcl.TComponentHelper.Create(this, AOwner);
 
+			FParserMaxErrors = 10;
 			ParserType = (SolriRio.AI.Inference.TIEClipsParser.Meta.Instance);
 			TokenizerType = (SolriRio.AI.Inference.TIEClipsStream.Meta.Instance);
 
 			FVersion = 2.1f;
 			FIOStreams = (TIOStreams) CreateIEObject(SolriRio.AI.Inference.TIEObjectType.otIOStreams);
-			FParserMaxErrors = 10;
 			FFuzzyEqualsThreshold = 0.01f;
 			FResetGlobals = true;
 			FGlobalVariables = (SolriRio.AI.Inference.TGlobalVariables) CreateIEObject(SolriRio.AI.Inference.TIEObjectType.otGlobalVariables);

@@ -159,6 +159,28 @@ namespace SolriRio.Tests
             }
         }
 
+        // job 38: a fuzzy slot takes the term's fuzzy set, a rule matches it, a second fact of the template
+        // is joined to the first (their union), and the set is plotted
+        [Fact]
+        public void FuzzySlots_MatchJoinAndPlot()
+        {
+            var output = new StringBuilder();
+            var engine = Engine(output, "(deftype temp extends (type FUZZY) (values (term hot (s 25 35)))) " +
+                "(deftemplate reading (slot t (type temp))) (defrule cool (reading (t hot)) => (printout t \"cool\" crlf))");
+            engine.Reset();
+            engine.Assert("(reading (t hot))");
+            engine.Assert("(reading (t hot))");
+            Assert.Equal(2, engine.Facts.Count);
+            IIEValue t = engine.Facts[1]["t"];
+            Assert.Equal(TIEType.dtFuzzy, t.DType);
+            Assert.Equal(1.0, t.AsFuzzy.DegreeOfMembership(35), 3);
+            engine.Run();
+            engine.PlotFuzzySet("t", t, 0, 40);
+            string text = Text(output);
+            Assert.StartsWith("cool\n", text);
+            Assert.Contains("hot(*)", text);
+        }
+
         // job 39: a defined type limits a slot; a value out of its range or of another type is refused
         [Fact]
         public void DefinedTypes_CheckSlotValues()
