@@ -1040,8 +1040,8 @@ namespace SolriRio.AI.Inference
 				// Clear runs while the collections still exist. Every event is unhooked first so
 				// that no handler fires during teardown.
 				Clear();
-				FInputStream.Free();
-				FOutputStream.Free();
+				FInputStream?.Free();
+				FOutputStream?.Free();
 				FRules.Free();
 				FRules = null;
 
@@ -1076,13 +1076,13 @@ namespace SolriRio.AI.Inference
 				FStorage = null;
 				// The parser's stream is freed separately and set to null before the parser itself
 				// is freed.
-				FParser.Stream.Free();
+				FParser.Stream?.Free();
 				FParser.Stream = null;
 				FParser.Free();
 				FParser = null;
 				FIOStreams.Free();
 				FIOStreams = null;
-				FCriticalSection.Free();
+				FCriticalSection?.Free();
 				FCriticalSection = null;
 				base.Dispose();
 
