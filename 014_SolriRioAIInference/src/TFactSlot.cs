@@ -133,7 +133,7 @@ namespace SolriRio.AI.Inference
             Result.Assign(this);
             return Result;
         }
-        public bool Equals([In] object AValue)
+        public override bool Equals([In] object AValue)
         {
             IFactSlot Slot = AValue as IFactSlot;
             return Slot != null && string.Equals(Slot.Name, FName, StringComparison.OrdinalIgnoreCase) && Slot.SlotType == FSlotType

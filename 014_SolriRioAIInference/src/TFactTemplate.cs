@@ -343,7 +343,7 @@ namespace SolriRio.AI.Inference
             return supportsResult ? Equals((object)Tpl) : false;
         }
 
-        public System.Boolean Equals([In, IInterface] object Value)
+        public override System.Boolean Equals([In, IInterface] object Value)
         {
             bool r = Value == (object)this;
             if (!r)
