@@ -253,8 +253,10 @@ namespace Borland.Vcl
                 else
                 {
                     var fld = target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase);
-                    if (fld == null) { if (Ignorable(name)) return; throw Error("property " + path + " does not exist on " + target.GetType().Name); }
-                    type = fld.FieldType; set = v => fld.SetValue(target, v); get = () => fld.GetValue(target);
+                    var ev = fld == null ? target.GetType().GetEvent(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase) : null;
+                    if (fld != null) { type = fld.FieldType; set = v => fld.SetValue(target, v); get = () => fld.GetValue(target); }
+                    else if (ev != null) { type = ev.EventHandlerType; set = v => Units.TypInfo.SetMethodProp(target, ev.Name, new TMethod { Code = v }); get = () => null; }
+                    else { if (Ignorable(name)) return; throw Error("property " + path + " does not exist on " + target.GetType().Name); }
                 }
                 if (value is Collection_ coll)
                 {

@@ -86,12 +86,15 @@ namespace Borland.Vcl.Units
         }
         static IEnumerable<PropertyInfo> Props(Type t) =>
             t.GetProperties(BindingFlags.Instance | BindingFlags.Public).Where(p => p.GetIndexParameters().Length == 0);
-        public static bool IsPublishedProp(object Instance, string PropName) => Instance != null && Instance.GetType().GetProperty(PropName, Published) != null;
+        public static bool IsPublishedProp(object Instance, string PropName) =>
+            Instance != null && (Instance.GetType().GetProperty(PropName, Published) != null || Instance.GetType().GetEvent(PropName, Published) != null);
         public static TTypeKind PropType(object Instance, string PropName) => KindOf(Prop(Instance, PropName).PropertyType);
         public static MemberInfo[] GetPropList(object AObject) => Props(AObject.GetType()).Cast<MemberInfo>().ToArray();
+        /// <summary>The published properties of the kinds asked for; method kinds take the events too.</summary>
         public static MemberInfo[] GetPropList(Type TypeInfo, TTypeKinds TypeKinds, bool SortList)
         {
             var l = Props(TypeInfo).Where(p => ((int)TypeKinds & (1 << (int)KindOf(p.PropertyType))) != 0).Cast<MemberInfo>();
+            if (((int)TypeKinds & (1 << (int)TTypeKind.tkMethod)) != 0) l = l.Concat(TypeInfo.GetEvents(BindingFlags.Instance | BindingFlags.Public));
             return (SortList ? l.OrderBy(p => p.Name, StringComparer.OrdinalIgnoreCase) : l).ToArray();
         }
         public static TTypeData GetTypeData(Type TypeInfo) => new TTypeData(TypeInfo);
@@ -129,13 +132,24 @@ namespace Borland.Vcl.Units
             else v = Convert.ChangeType(Value, t, SysUtils.Inv);
             p.SetValue(Instance, v);
         }
-        /// <summary>The handler of an event property (a property or field of a delegate type).</summary>
+        /// <summary>The handler of an event property: a property of a delegate type, or an event read through its get_ method.</summary>
         public static TMethod GetMethodProp(object Instance, string PropName)
         {
-            var d = GetPropValue(Instance, PropName) as Delegate;
+            var t = Instance.GetType();
+            var d = (t.GetProperty(PropName, Published) != null ? GetPropValue(Instance, PropName)
+                    : t.GetMethod("get_" + PropName, Published, null, Type.EmptyTypes, null)?.Invoke(Instance, null)) as Delegate;
             return new TMethod { Code = d, Data = d?.Target };
         }
-        public static void SetMethodProp(object Instance, string PropName, TMethod Value) => Prop(Instance, PropName).SetValue(Instance, Value.Code);
+        /// <summary>Sets the handler: the property, the event's set_ method, or else the event's handler list.</summary>
+        public static void SetMethodProp(object Instance, string PropName, TMethod Value)
+        {
+            var t = Instance.GetType();
+            if (t.GetProperty(PropName, Published) != null) { Prop(Instance, PropName).SetValue(Instance, Value.Code); return; }
+            var e = t.GetEvent(PropName, Published) ?? throw new EPropertyError(RTLConsts.SInvalidPropertyValue + ": " + PropName);
+            var set = t.GetMethod("set_" + PropName, Published, null, new[] { e.EventHandlerType }, null);
+            if (set != null) set.Invoke(Instance, new[] { Value.Code });
+            else if (Value.Code is Delegate d) e.AddEventHandler(Instance, d);
+        }
     }
     public class EPropertyError : Exception { public EPropertyError(string Msg) : base(Msg) { } }
 
