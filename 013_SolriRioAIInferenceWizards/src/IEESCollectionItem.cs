@@ -75,6 +75,13 @@ namespace SolriRio.AI.Inference.Wizards
 
     public class TIEESStructureItem : TGCollectionItem
     {
+        /// <summary>The class reference of TIEESStructureItem.</summary>
+        public class TIEESStructureItemMeta : TGCollectionItem.t
+        {
+            public static TIEESStructureItemMeta Instance = new TIEESStructureItemMeta();
+            public TIEESStructureItemMeta() { FInstanceTypeHandle = typeof(TIEESStructureItem).TypeHandle; FClassParent = TGCollectionItem.t.fl; }
+            public override object __n44d8890f883820620ec58307(TCollection Collection) => new TIEESStructureItem(Collection);
+        }
         internal string FName;
         internal TStrings FDescription;
         internal bool FEnabled;
@@ -86,7 +93,7 @@ namespace SolriRio.AI.Inference.Wizards
         /// The character check and the no-op comparison treat null and empty as equal. Rejected
         /// names throw before FName changes, so the old name stays.
         /// </summary>
-        internal void SetName([In] string Value) { if ((Value ?? "") != (FName ?? "")) { if (IEHelperFunctions.ContainsCharacters(Value, " '\"#()[]?:$&;<>") > 0) throw ERSException.CreateFmt(typeof(EIEException), IEConsts.SInvalidName, new object[] { Value }); FName = Value; Change(); }; }
+        internal void SetName([In] string Value) { if ((Value ?? "") != (FName ?? "")) { if (IEHelperFunctions.ContainsCharacters(Value, " '\"#()[]?:$&;<>") > 0) throw ERSException.CreateFmt(EIEException.g.mo, IEConsts.SInvalidName, new object[] { Value }); FName = Value; Change(); }; }
         internal void SetEnabled([In] bool Value) { if (Value != Enabled) { FEnabled = Value; Change(); }; }
         /// <summary>
         /// Null when the item is detached or its collection is not owned by a domain.
@@ -185,6 +192,11 @@ namespace SolriRio.AI.Inference.Wizards
         internal TIEESProblemTypes FProblemTypes;
         internal TStrings FSubDomainDescription;
         internal int FUpdateCount;
+        internal TIEESTypes FDefTypes;
+        internal TIEESDescriptions FDescriptions;
+        internal TIEESFactTemplates FFactTemplates;
+        internal TIEESFacts FFacts;
+        internal TIEESRules FRules;
         internal TIEESDomains GetCollection() { return base.Collection as TIEESDomains; }
         /// <summary>
         /// The setters in this group copy contents into the collection this domain already owns.
@@ -269,10 +281,10 @@ namespace SolriRio.AI.Inference.Wizards
                     // The current items are discarded first. Each engine entry then gets a new
                     // item, which copies the entry through Assign.
                     DefTypes.Clear(); Facts.Clear(); FactTemplates.Clear(); Rules.Clear();
-                    for (int i = 0; i < engine.DefinedTypes.Count; i++) DefTypes.Add().Assign(engine.DefinedTypes.get_ItemByIndex(i));
-                    for (int i = 0; i < engine.FactTemplates.Count; i++) FactTemplates.Add().Assign(engine.FactTemplates.get_ItemByIndex(i));
-                    for (int i = 0; i < engine.Facts.Count; i++) Facts.Add().Assign(engine.Facts.get_Items(i));
-                    for (int i = 0; i < engine.Rules.Count; i++) Rules.Add().Assign(engine.Rules.get_ItemByIndex(i));
+                    for (int i = 0; i < engine.DefinedTypes.Count; i++) DefTypes.Add().Assign(engine.DefinedTypes[i]);
+                    for (int i = 0; i < engine.FactTemplates.Count; i++) FactTemplates.Add().Assign(engine.FactTemplates[i]);
+                    for (int i = 0; i < engine.Facts.Count; i++) Facts.Add().Assign(engine.Facts[i]);
+                    for (int i = 0; i < engine.Rules.Count; i++) Rules.Add().Assign(engine.Rules[i]);
                 }
                 finally {EndUpdate();};
             }

@@ -68,6 +68,8 @@ namespace SolriRio.AI.Inference.Wizards
     [Borland.Delphi.TUnitName("SolriRio.AI.Inference.Wizards.IEExpertSystemWizard")]
     public partial class TIEESDescriptions : TOwnedCollection
     {
+        internal TNotifyEvent FOnChange;
+        private bool Disposed_;
         static TIEESDescriptions()
         {
             RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.Wizards.Units.IEExpertSystemWizard).TypeHandle);
@@ -174,6 +176,7 @@ namespace SolriRio.AI.Inference.Wizards
 		[CLSCompliant(false), ComVisible(false)]
 		public partial class TIEESDescriptionsMeta : Borland.Vcl.TOwnedCollection.__n8a68af197ef94bce945cea73
 		{
+			public static TIEESDescriptionsMeta Instance;
 			static TIEESDescriptionsMeta()
 			{
 				// Instance is assigned before the collection's class constructor runs, so it is
@@ -294,6 +297,7 @@ namespace SolriRio.AI.Inference.Wizards
         [ComVisible(false), CLSCompliant(false)]
         public partial class TIEESStructureItemsMeta : Borland.Vcl.TOwnedCollection.__n8a68af197ef94bce945cea73
 		{
+			public static TIEESStructureItemsMeta Instance;
 			static TIEESStructureItemsMeta()
 			{
 				Instance = new TIEESStructureItems.TIEESStructureItemsMeta();
@@ -391,6 +395,7 @@ namespace SolriRio.AI.Inference.Wizards
         [ComVisible(false), CLSCompliant(false)]
         public partial class TIEESTypesMeta : TIEESStructureItems.TIEESStructureItemsMeta
 		{
+			public static new TIEESTypesMeta Instance;
 			static TIEESTypesMeta()
 			{
 				Instance = new TIEESTypes.TIEESTypesMeta();
@@ -488,6 +493,7 @@ namespace SolriRio.AI.Inference.Wizards
         [CLSCompliant(false), ComVisible(false)]
         public partial class TIEESFactTemplatesMeta : TIEESStructureItems.TIEESStructureItemsMeta
 		{
+			public static new TIEESFactTemplatesMeta Instance;
 			static TIEESFactTemplatesMeta()
 			{
 				Instance = new TIEESFactTemplates.TIEESFactTemplatesMeta();
@@ -605,7 +611,7 @@ namespace SolriRio.AI.Inference.Wizards.Units
 			Int32 k;
 			if (Int32.TryParse(Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out k))
 			{
-				return new TIEValue(k, TIEType.ieInteger);
+				return new TIEValue(k, TIEType.dtInteger);
 			}
 			Double D;
 			if (Double.TryParse(Text, NumberStyles.Float, CultureInfo.InvariantCulture, out D))
@@ -623,7 +629,7 @@ namespace SolriRio.AI.Inference.Wizards.Units
 				Boolean Quoted = Text.Length > 1 && Text[0] == '"' && Text[Text.Length - 1] == '"';
 				if (!Quoted)
 				{
-					return new TIEValue(Text, TIEType.ieSymbol);
+					return new TIEValue(Text, TIEType.dtAtom);
 				}
 			}
 			// Quoted text loses its outer quotes. Unquoted text with spaces is kept whole as a
@@ -632,7 +638,7 @@ namespace SolriRio.AI.Inference.Wizards.Units
 			{
 				Text = Text.Substring(1, Text.Length - 2);
 			}
-			return new TIEValue(Text, TIEType.ieString);
+			return new TIEValue(Text, TIEType.dtString);
 		}
 
 		/// <summary>

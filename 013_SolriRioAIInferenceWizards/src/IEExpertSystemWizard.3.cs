@@ -10,6 +10,12 @@ using SolriRio.AI.Inference;
 namespace SolriRio.AI.Inference.Wizards {
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.Wizards.IEExpertSystemWizard")]
 	public class TIEExpertSystemWizard : Component {
+		/// <summary>The class reference of TIEExpertSystemWizard.</summary>
+		public class TIEExpertSystemWizardMeta : Borland.Delphi.TMetaClass
+		{
+			public static TIEExpertSystemWizardMeta Instance = new TIEExpertSystemWizardMeta();
+			public TIEExpertSystemWizardMeta() { FInstanceTypeHandle = typeof(TIEExpertSystemWizard).TypeHandle; }
+		}
 		#region Private/Protected methods
 		internal void SetEngine(TInferenceEngine Value) {
 			if ( !Object.Equals(Value, FEngine) ) {
@@ -211,6 +217,10 @@ namespace SolriRio.AI.Inference.Wizards {
 		public TNotifyEvent FOnChange;
 		private bool Disposed_;
 	}
+	// Constructor-only copies of the item classes, left out of the build: the full copies built are
+	// TIEESDescriptionItem, TIEESStructureItem, TIEESDomain (IEESCollectionItem.cs) and TIEESTypeItem,
+	// TIEESFactTemplateItem (InferenceOptimizedD100.cs).
+#if IEWIZ_UNIT_COPIES
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.Wizards.IEExpertSystemWizard")] 
 	public class TIEESDescriptionItem : TCollectionItem {
 		public TIEESDescriptionItem(TCollection Collection) : base(Collection) {
@@ -237,4 +247,5 @@ namespace SolriRio.AI.Inference.Wizards {
 		}
 	}
 
+#endif
 }

@@ -17,6 +17,13 @@ namespace SolriRio.AI.Inference.Wizards
 	[TUnitName("SolriRio.AI.Inference.Wizards.IEExpertSystemWizard")]
 	public class TIEESTemplateSlotItem : TGCollectionItem
 	{
+		/// <summary>The class reference of TIEESTemplateSlotItem.</summary>
+		public class TIEESTemplateSlotItemMeta : TGCollectionItem.t
+		{
+			public static TIEESTemplateSlotItemMeta Instance = new TIEESTemplateSlotItemMeta();
+			public TIEESTemplateSlotItemMeta() { FInstanceTypeHandle = typeof(TIEESTemplateSlotItem).TypeHandle; FClassParent = TGCollectionItem.t.fl; }
+			public override object __n44d8890f883820620ec58307(TCollection Collection) => new TIEESTemplateSlotItem(Collection);
+		}
 		internal string FValue;
 		internal TIEESTypeItem FSlotType;
 		internal string FName;
@@ -155,7 +162,7 @@ namespace SolriRio.AI.Inference.Wizards
 			return Result;
 		}
 
-		protected internal override void Notification(TGCollectionItem Item)
+		protected override void Notification(TGCollectionItem Item)
 		{
 			base.Notification(Item);
 			if (System.Object.Equals(Item, FSlotType))
@@ -444,6 +451,7 @@ namespace SolriRio.AI.Inference.Wizards
 		internal int FSalience;
 		internal TStrings FActions;
 		internal bool FRuleEnabled;
+		internal TIEESRulePatterns FPatterns;
 
 		internal TIEESRules GetCollection()
 		{

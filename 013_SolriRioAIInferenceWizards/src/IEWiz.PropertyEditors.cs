@@ -13,6 +13,12 @@ namespace SolriRio.AI.Inference.Wizards
     [TUnitName("SolriRio.AI.Inference.Wizards.IEWizPropertyEditors")]
     public class TSlotItemProperty : TPropertyEditor
     {
+        /// <summary>The class reference of TSlotItemProperty.</summary>
+        public class TSlotItemPropertyMeta : Borland.Delphi.TMetaClass
+        {
+            public static TSlotItemPropertyMeta Instance = new TSlotItemPropertyMeta();
+            public TSlotItemPropertyMeta() { FInstanceTypeHandle = typeof(TSlotItemProperty).TypeHandle; }
+        }
         static TSlotItemProperty()
         {
             // Forces the unit's class constructor to run before this editor is used, so the unit's
@@ -77,6 +83,12 @@ namespace SolriRio.AI.Inference.Wizards
     [TUnitName("SolriRio.AI.Inference.Wizards.IEWizPropertyEditors")]
     public class TStructureItemProperty : TPropertyEditor
     {
+        /// <summary>The class reference of TStructureItemProperty.</summary>
+        public class TStructureItemPropertyMeta : Borland.Delphi.TMetaClass
+        {
+            public static TStructureItemPropertyMeta Instance = new TStructureItemPropertyMeta();
+            public TStructureItemPropertyMeta() { FInstanceTypeHandle = typeof(TStructureItemProperty).TypeHandle; }
+        }
         static TStructureItemProperty()
         {
             RuntimeHelpers.RunClassConstructor(typeof(IEWizPropertyEditors).TypeHandle);

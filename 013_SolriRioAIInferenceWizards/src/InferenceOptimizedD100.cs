@@ -17,6 +17,12 @@ namespace SolriRio.AI.Inference.Wizards
 
     #region Types
 
+	/// <summary>
+	/// Point counts for a term's curve (CreatePIFunctionValues' Num): PieceWise gives the inner
+	/// terms three points (0, 1 at the centre, 0), linear pieces like the two-point shoulders.
+	/// </summary>
+	public static class TPolyType { public const int PieceWise = 3; }
+
 	[TUnitName("SolriRio.AI.Inference.Wizards.IEExpertSystemWizard")]
 	public class TIEESTypeItem : TIEESStructureItem
 	{
@@ -190,7 +196,7 @@ namespace SolriRio.AI.Inference.Wizards
 				((Dest as TIEDefinedType).Units) = Units;
 				if ( Fuzzy )
 				{
-					((Dest as TIEDefinedType).BaseTypes) = IEConsts.IESlotFuzzyType;
+					((Dest as TIEDefinedType).BaseTypes) = TIETypes.dtFuzzy;
 					((Dest as TIEDefinedType).MinRange) = MinRange;
 					((Dest as TIEDefinedType).MaxRange) = MaxRange;
 					if ( Terms.Count > 0 )
@@ -246,22 +252,22 @@ namespace SolriRio.AI.Inference.Wizards
 					{
 						// Each base kind selected in IETypes enables the matching constraint kind,
 						// so every term can be stored as a constraint whatever kind it parses to.
-						if ( (IETypes & IEConsts.IEAtomType) != 0 )
+						if ( (IETypes & TIETypes.dtAtom) != 0 )
 						{
 							((Dest as TIEDefinedType).Constraints) = (Dest as TIEDefinedType).Constraints | TValueConstraints.vcAtom;
 						}
 						
-						if ( (IETypes & IEConsts.IEStringType) != 0 )
+						if ( (IETypes & TIETypes.dtString) != 0 )
 						{
 							((Dest as TIEDefinedType).Constraints) = (Dest as TIEDefinedType).Constraints | TValueConstraints.vcString;
 						}
 						
-						if ( (IETypes & IEConsts.IEIntegerType) != 0 )
+						if ( (IETypes & TIETypes.dtInteger) != 0 )
 						{
 							((Dest as TIEDefinedType).Constraints) = (Dest as TIEDefinedType).Constraints | TValueConstraints.vcInteger;
 						}
 						
-						if ( (IETypes & IEConsts.IEFloatType) != 0 )
+						if ( (IETypes & TIETypes.dtFloat) != 0 )
 						{
 							((Dest as TIEDefinedType).Constraints) = (Dest as TIEDefinedType).Constraints | TValueConstraints.vcFloat;
 						}
@@ -328,7 +334,7 @@ namespace SolriRio.AI.Inference.Wizards
 				{
 					for ( int I = 0; I <= Source.FuzzyType.Count - 1; I ++ )
 					{
-						Terms.Add( Source.FuzzyType.get_FuzzySet(I).Name ) ;
+						Terms.Add( Source.FuzzyType[I].Name ) ;
 					}
 				}
 				else 
@@ -337,7 +343,7 @@ namespace SolriRio.AI.Inference.Wizards
 					{
 						for ( int I = 0; I <= Source.ConstraintAtomsCount - 1; I ++ )
 						{
-							Terms.Add( Source.get_ConstraintAtom(I) ) ;
+							Terms.Add( Source[I] ) ;
 						}
 					}
 					
@@ -571,6 +577,7 @@ namespace SolriRio.AI.Inference.Wizards
 
 		internal bool FOrdered ;
 		internal TIEESTypeItem FOrderedType ;
+		internal TIEESTemplateSlots FSlots;
 
         #endregion Protected fields
 
@@ -635,7 +642,7 @@ namespace SolriRio.AI.Inference.Wizards
 				{
 					(Dest as TFactTemplate).AddMultiSlot( IEConsts.SDefaultSlotName, IEValue.FCNilList ) ;
 					if ( OrderedType != null )
-						((Dest as TFactTemplate).get_Slot(IEConsts.SDefaultSlotName).ExtendedTypeInfo) = OrderedType.GetType( ) ;
+						((Dest as TFactTemplate)[IEConsts.SDefaultSlotName].ExtendedTypeInfo) = OrderedType.GetType( ) ;
 				}
 				else 
 					for ( int I = 0; I <= Slots.Count - 1; I ++ )
@@ -648,7 +655,7 @@ namespace SolriRio.AI.Inference.Wizards
 				base.AssignTo( Dest ) ;
 		}
 
-		protected internal override void Notification( TGCollectionItem Item )
+		protected override void Notification( TGCollectionItem Item )
 		{
 			base.Notification( Item ) ;
 			if ( object.Equals( Item, OrderedType) )
@@ -718,11 +725,11 @@ namespace SolriRio.AI.Inference.Wizards
 			OrderedType = null;
 			// The ordered type is matched by name among this domain's types; without a domain or a
 			// matching name the template stays ordered with no type.
-			if ( Ordered && Source.get_Slot(IEConsts.SDefaultSlotName).ExtendedTypeInfo != null )
+			if ( Ordered && Source[IEConsts.SDefaultSlotName].ExtendedTypeInfo != null )
 			{
 				if ( Collection != null && Collection.Domain != null )
 				{
-					int P = Collection.Domain.DefTypes.IndexOf( Source.get_Slot(IEConsts.SDefaultSlotName).ExtendedTypeInfo.Name ) ;
+					int P = Collection.Domain.DefTypes.IndexOf( Source[IEConsts.SDefaultSlotName].ExtendedTypeInfo.Name ) ;
 					if ( P > -1 )
 						OrderedType = Collection.Domain.DefTypes[ P ];
 				}

@@ -11,6 +11,7 @@ namespace SolriRio.AI.Inference.Wizards {
     [TUnitName("SolriRio.AI.Inference.Wizards.IEExpertSystemWizard")]
     public class TIEESFactItem : TIEESStructureItem {
         internal TIEESFactTemplateItem FTemplate;
+        internal TIEESFactSlots FSlots;
         internal TIEESFacts GetCollection() {
             return base.Collection as TIEESFacts;
         }
@@ -40,7 +41,7 @@ namespace SolriRio.AI.Inference.Wizards {
                 if((object)Template == null) {
                     for(i = 0; i <= Slots.Count-1; i++) {
                         if(! ((object)Slots[i].Slot == null)) {
-                            ((Dest as TFact)).set_Value(Slots[i].Slot.Name, Units.IEExpertSystemWizard.GetValueFromString(Slots[i].Values.Text, Slots[i].Slot.MultiSlot, Engine));
+                            ((Dest as TFact))[Slots[i].Slot.Name] = Units.IEExpertSystemWizard.GetValueFromString(Slots[i].Values.Text, Slots[i].Slot.MultiSlot, Engine);
                         }
                     }
                 }else {
@@ -49,9 +50,9 @@ namespace SolriRio.AI.Inference.Wizards {
                     // rather than a parsed value.
                     if(Template.Ordered && ((object)Template.OrderedType == null)) {
                         if(string.IsNullOrEmpty(Slots[0].Values.Text)) {
-                            ((Dest as TFact)).set_Value(IEConsts.SDefaultSlotName, IEValue.FCNilList);
+                            ((Dest as TFact))[IEConsts.SDefaultSlotName] = IEValue.FCNilList;
                         }else {
-                            ((Dest as TFact)).set_Value(IEConsts.SDefaultSlotName, Units.IEExpertSystemWizard.GetValueFromString(Slots[0].Values.Text, true, Engine));
+                            ((Dest as TFact))[IEConsts.SDefaultSlotName] = Units.IEExpertSystemWizard.GetValueFromString(Slots[0].Values.Text, true, Engine);
                         }
                     }else{
                         for(i = 0; i <= Slots.Count-1; i++) {
@@ -62,30 +63,30 @@ namespace SolriRio.AI.Inference.Wizards {
                                 // value.
                                 if((object)Engine != null && (Slots[i].Slot.DefinedType && Slots[i].Slot.SlotType.Fuzzy)) {
                                     if(! string.IsNullOrEmpty(SysUtils.Trim(Slots[i].Values.Text))) {
-                                        ((Dest as TFact)).set_Value(Slots[i].Slot.Name, Engine.EvalFuzzyExpression((((Dest as TFact)).Template.get_Slot(Slots[i].Slot.Name)).ExtendedTypeInfo.FuzzyType, Slots[i].Values.Text, Engine.GlobalContext));
+                                        ((Dest as TFact))[Slots[i].Slot.Name] = Engine.EvalFuzzyExpression((((Dest as TFact)).Template[Slots[i].Slot.Name]).ExtendedTypeInfo.FuzzyType, Slots[i].Values.Text, Engine.GlobalContext);
                                     }
                                 }else{
                                     IIEValue value = Units.IEExpertSystemWizard.GetValueFromString(Slots[i].Values.Text, Slots[i].Slot.MultiSlot, Engine);
                                     if((object)value == null) {
                                         if(Slots[i].Slot.MultiSlot) {
-                                            ((Dest as TFact)).set_Value(Slots[i].Slot.Name, IEValue.FCNilList);
+                                            ((Dest as TFact))[Slots[i].Slot.Name] = IEValue.FCNilList;
                                         }else {
-                                            ((Dest as TFact)).set_Value(Slots[i].Slot.Name, IEValue.FCNil);
+                                            ((Dest as TFact))[Slots[i].Slot.Name] = IEValue.FCNil;
                                         }
-                                    }else if((value.DType != TIEType.TPresentSymbol) || ! string.IsNullOrEmpty(value.AsAtom)) {
-                                        ((Dest as TFact)).set_Value(Slots[i].Slot.Name, value);
+                                    }else if((value.DType != TIEType.dtAtom) || ! string.IsNullOrEmpty(value.AsAtom)) {
+                                        ((Dest as TFact))[Slots[i].Slot.Name] = value;
                                     }
                                 }
                             }else if(Template.Ordered && (((object)Engine != null) && Template.OrderedType.Fuzzy)) {
                                 if(! string.IsNullOrEmpty(SysUtils.Trim(Slots[i].Values.Text))) {
-                                    ((Dest as TFact)).set_Value(IEConsts.SDefaultSlotName, Engine.EvalFuzzyExpression(((Dest as TFact)).Template.get_Slot(IEConsts.SDefaultSlotName).ExtendedTypeInfo.FuzzyType, Slots[i].Values.Text, Engine.GlobalContext));
+                                    ((Dest as TFact))[IEConsts.SDefaultSlotName] = Engine.EvalFuzzyExpression(((Dest as TFact)).Template[IEConsts.SDefaultSlotName].ExtendedTypeInfo.FuzzyType, Slots[i].Values.Text, Engine.GlobalContext);
                                 }
                             }else{
                                 IIEValue value = Units.IEExpertSystemWizard.GetValueFromString(Slots[i].Values.Text, true, Engine);
                                 if((object)value == null) {
-                                    ((Dest as TFact)).set_Value(IEConsts.SDefaultSlotName, IEValue.FCNilList);
+                                    ((Dest as TFact))[IEConsts.SDefaultSlotName] = IEValue.FCNilList;
                                 }else {
-                                    ((Dest as TFact)).set_Value(IEConsts.SDefaultSlotName, value);
+                                    ((Dest as TFact))[IEConsts.SDefaultSlotName] = value;
                                 }
                             }
                         }
@@ -107,7 +108,7 @@ namespace SolriRio.AI.Inference.Wizards {
             }
             return result;
         }
-        protected internal override void Notification(TGCollectionItem Item) {
+        protected override void Notification(TGCollectionItem Item) {
             base.Notification(Item);
             // When the linked template is freed, the link is cleared through the property so slots
             // are updated and the change is reported.
@@ -201,7 +202,7 @@ try {
                 if(i > -1) {
                     Template = Collection.Domain.FactTemplates[i];
                     if(Template.Ordered) {
-                        Slots[0].Values.Text = Source.get_Value(IEConsts.SDefaultSlotName).ToString();
+                        Slots[0].Values.Text = Source[IEConsts.SDefaultSlotName].ToString;
                     }else{
                         IStringIterator iter = Source.SlotNames;
                         while(iter.HasMoreElements()) {
@@ -211,11 +212,11 @@ try {
                                 // without an item get a new one bound to the template slot.
                                 int j = Slots.IndexOf(iter.CurrentElement());
                                 if(j > -1) {
-                                    Slots[j].Values.Text = Source.get_Value(iter.CurrentElement()).ToString();
+                                    Slots[j].Values.Text = Source[iter.CurrentElement()].ToString;
                                 }else {
                                     TIEESFactSlotItem item = Slots.Add();
                                     item.Slot = Template.Slots[i];
-                                    item.Values.Text = Source.get_Value(iter.CurrentElement()).ToString();
+                                    item.Values.Text = Source[iter.CurrentElement()].ToString;
                                 }
                             }
                         }
@@ -225,7 +226,7 @@ try {
         }
         public TIEESFactItem(TCollection Collection) : base(Collection) {
             FName = DisplayName;
-            FSlots = new TIEESFactSlots(this, TIEESFactSlotItem.t.ay);
+            FSlots = new TIEESFactSlots(this, TIEESFactSlotItem.TIEESFactSlotItemMeta.Instance);
         }
         /// <summary>
         /// Clearing the template first removes the free-notification link before the slots and the
@@ -405,11 +406,11 @@ namespace SolriRio.AI.Inference.Wizards {
             TIEPatternMatchTest lastTest = null;
             TIEPatternMatchTest test;
             for(int i = Index; i <= Tests.Count-1; i++) {
-                test = Tests.get_Items(i);
+                test = Tests.get_Items(i) as TIEPatternMatchTest;
                 if((object)lastTest == null) {
                     lastTest = test;
                     // The first test fixes Equals and MatchAll for the whole group.
-                    Equals = (((TIESlotTest)(lastTest)).SlotTestType == TSlotTestType.tstPosition);
+                    Equals = (((TIESlotTest)(lastTest)).SlotTestType == TSlotTestType.sttEquals);
                     MatchAll = lastTest.Conjunction;
                 }else if(((lastTest.Conjunction != test.Conjunction) || (((TIESlotTest)(lastTest)).SlotTestType != ((TIESlotTest)(test)).SlotTestType))) {
                     Index = i;
@@ -417,10 +418,10 @@ namespace SolriRio.AI.Inference.Wizards {
                 }
                 // A positional test whose value is a variable sets the variable name instead of
                 // adding a value; a later variable in the same group replaces the earlier one.
-                if((((TIESlotTest)(test)).SlotTestType == TSlotTestType.tstPosition) && IsVariableType(test.SlotValue.DType)) {
+                if((((TIESlotTest)(test)).SlotTestType == TSlotTestType.sttEquals) && IsVariableType(test.SlotValue.DType)) {
                     FVarName = test.SlotValue.AsAtom;
                 }else{
-                    Values.Add(test.SlotValue.ToString());
+                    Values.Add(test.SlotValue.ToString);
                 }
             }
             Index = Tests.Count;
@@ -505,6 +506,12 @@ namespace SolriRio.AI.Inference.Wizards {
     }
     [TUnitName("SolriRio.AI.Inference.Wizards.IEWizPropertyEditors")]
     public class TIEWizardEditor : Borland.Vcl.Design.TComponentEditor {
+        /// <summary>The class reference of TIEWizardEditor.</summary>
+        public class TIEWizardEditorMeta : Borland.Delphi.TMetaClass
+        {
+            public static TIEWizardEditorMeta Instance = new TIEWizardEditorMeta();
+            public TIEWizardEditorMeta() { FInstanceTypeHandle = typeof(TIEWizardEditor).TypeHandle; }
+        }
         public override void ExecuteVerb(int Index) {
             // The dialog is created for each invocation and freed in the finally block even when
             // loading throws; Index is ignored because only one verb exists.

@@ -11,6 +11,13 @@ namespace SolriRio.AI.Inference.Wizards
 {
     public class TIEESFactSlotItem : TGCollectionItem
     {
+        /// <summary>The class reference of TIEESFactSlotItem.</summary>
+        public class TIEESFactSlotItemMeta : TGCollectionItem.t
+        {
+            public static TIEESFactSlotItemMeta Instance = new TIEESFactSlotItemMeta();
+            public TIEESFactSlotItemMeta() { FInstanceTypeHandle = typeof(TIEESFactSlotItem).TypeHandle; FClassParent = TGCollectionItem.t.fl; }
+            public override object __n44d8890f883820620ec58307(TCollection Collection) => new TIEESFactSlotItem(Collection);
+        }
             /// <summary>
             /// Source of slot name and type terms; cleared through Notification when the slot is
             /// freed.
@@ -61,7 +68,7 @@ namespace SolriRio.AI.Inference.Wizards
 			return Result;
         }
 
-        protected internal override void Notification(TGCollectionItem Item)
+        protected override void Notification(TGCollectionItem Item)
         {
             base.Notification(Item);
             if (Equals(Slot, Item)) Slot = null;

@@ -11,6 +11,13 @@ namespace SolriRio.AI.Inference.Wizards
 {
     public partial class TIEESRulePatternItem : TGCollectionItem
     {
+        /// <summary>The class reference of TIEESRulePatternItem.</summary>
+        public class TIEESRulePatternItemMeta : TGCollectionItem.t
+        {
+            public static TIEESRulePatternItemMeta Instance = new TIEESRulePatternItemMeta();
+            public TIEESRulePatternItemMeta() { FInstanceTypeHandle = typeof(TIEESRulePatternItem).TypeHandle; FClassParent = TGCollectionItem.t.fl; }
+            public override object __n44d8890f883820620ec58307(TCollection Collection) => new TIEESRulePatternItem(Collection);
+        }
             /// <summary>
             /// Set by Exists and added as 2 to the pattern's control count in GetPattern, so
             /// Negated plus Exists gives 3.
@@ -21,6 +28,7 @@ namespace SolriRio.AI.Inference.Wizards
             internal TIEESFactTemplateItem FTemplate;
             internal TStrings FTest;
             internal bool FTestPattern;
+            internal TIEESPatternSlots FSlots;
 
         internal TIEESRulePatterns GetCollection()
         {
@@ -134,7 +142,7 @@ namespace SolriRio.AI.Inference.Wizards
 							if (Slots[i].Slot.MultiSlot) AnItemIndex = 0;
 							else AnItemIndex = IEConsts.NoSubIndex;
 						    if (!string.IsNullOrEmpty(Slots[i].VarName)) ((TIEPattern)Dest).AddTest(Slots[i].Slot.Name, 
-								(IIEValue)new TIEValue(Slots[i].VarName,TIEType.ietSymbol),
+								(IIEValue)new TIEValue(Slots[i].VarName,TIEType.dtVariable),
 								AnItemIndex, false,true);
 						    // The last argument is true for the first and last value and for every
 						    // value when MatchAll is set, so with three values and MatchAll off
@@ -151,7 +159,7 @@ namespace SolriRio.AI.Inference.Wizards
 							AnItemIndex = 0;
                             if (!string.IsNullOrEmpty(Slots[i].VarName)) 
                                 ((TIEPattern)Dest).AddTest(IEConsts.SDefaultSlotName, 
-								(IIEValue)new TIEValue(Slots[i].VarName, TIEType.ietSymbol),
+								(IIEValue)new TIEValue(Slots[i].VarName, TIEType.dtVariable),
 								AnItemIndex, false, true);
 						    for (int _inner_n = 0; _inner_n <= Slots[i].Values.Count - 1; _inner_n++)
 							{
@@ -179,7 +187,7 @@ namespace SolriRio.AI.Inference.Wizards
 			return Result;
         }
 
-        protected internal override void Notification(TGCollectionItem Item)
+        protected override void Notification(TGCollectionItem Item)
         {
             base.Notification(Item);
             if (Equals(Template, Item)) Template = null;
@@ -303,7 +311,7 @@ namespace SolriRio.AI.Inference.Wizards
 						TIEESPatternSlotItem aSlot = Slots.Add();
 						if (Template != null)
 						{
-							int TheSlotIndex = Template.Slots.IndexOf(((TIEPattern)Source).get_SlotName(aSlotIndex));
+							int TheSlotIndex = Template.Slots.IndexOf(((TIEPattern)Source)[aSlotIndex]);
 							if (TheSlotIndex > -1) aSlot.Slot = Template.Slots[TheSlotIndex];
 						}
 						aSlot.AssignTests(((TIEPattern)Source).get_SlotTests(aSlotIndex), ref i);
