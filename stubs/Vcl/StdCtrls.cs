@@ -208,7 +208,12 @@ namespace Borland.Vcl
         }
         public int SelCount { get { int n = 0; foreach (var b in FSelected) if (b) n++; return n; } }
         public bool get_Selected(int Index) { Check(Index); return FSelected[Index]; }
-        public void set_Selected(int Index, bool Value) { Check(Index); FSelected[Index] = Value; if (Value && !MultiSelect) ItemIndex = Index; }
+        /// <summary>Selects item Index; -1 stands for every item (LB_SETSEL).</summary>
+        public void set_Selected(int Index, bool Value)
+        {
+            if (Index == -1) { for (int i = 0; i < FSelected.Count; i++) FSelected[i] = Value; return; }
+            Check(Index); FSelected[Index] = Value; if (Value && !MultiSelect) ItemIndex = Index;
+        }
         public void Clear() => ResetContent();
         public void ClearSelection() { for (int i = 0; i < FSelected.Count; i++) FSelected[i] = false; FItemIndex = -1; }
         public void SelectAll() { for (int i = 0; i < FSelected.Count; i++) FSelected[i] = true; }
