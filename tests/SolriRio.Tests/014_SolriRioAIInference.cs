@@ -232,5 +232,15 @@ namespace SolriRio.Tests
             engine.Run();
             Assert.Equal("1\n", Text(output));
         }
+
+        // job 32: a syntax error is reported with its line
+        [Fact]
+        public void Parse_ReportsSyntaxErrorWithItsLine()
+        {
+            var engine = Engine(new StringBuilder());
+            var error = Assert.Throws<EIEParseException>(() =>
+                engine.Parse("(deftemplate a (slot x))\n(defrule r\n  (a (x ?x))\n  = (printout t ?x))"));
+            Assert.Equal(4, error.LineNumber);
+        }
     }
 }
