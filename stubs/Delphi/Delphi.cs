@@ -97,15 +97,16 @@ namespace Borland.Delphi
     }
 
     /// <summary>
-    /// Delphi's class reference ("class of TObject"): names the class whose instances it makes
-    /// (FInstanceTypeHandle), its parent class, and the virtual constructor.
+    /// Delphi's class reference ("class of TObject"), as TMetaClass: names the class whose instances it
+    /// makes (FInstanceTypeHandle), its parent class, and the virtual constructor. Every class reference is
+    /// one, whichever of its names (TMetaClass, TClass, __na21253...) the parts derive theirs from.
     /// </summary>
-    public class TClass
+    public class TMetaClass
     {
         public RuntimeTypeHandle FInstanceTypeHandle;
         public TClass FClassParent;
-        public TClass() { }
-        public TClass(Type t) { FInstanceTypeHandle = t.TypeHandle; }
+        public TMetaClass() { }
+        public TMetaClass(Type t) { FInstanceTypeHandle = t.TypeHandle; }
         public Type InstanceType() => Type.GetTypeFromHandle(FInstanceTypeHandle);
 
         /// <summary>The virtual constructor.</summary>
@@ -115,10 +116,19 @@ namespace Borland.Delphi
         public object Create() => __n44d8890f883820620ec58307();
         public object Create(global::System.ComponentModel.Component AOwner) => __n44d8890f883820620ec58307(AOwner);
         public string ClassName() => InstanceType().Name;
-        public bool InheritsFrom(TClass AClass) => TObjectHelper.InheritsFrom(this, AClass);
+        public bool InheritsFrom(TMetaClass AClass) => TObjectHelper.InheritsFrom(this, AClass);
         public override string ToString() => ClassName();
+    }
+
+    /// <summary>The class reference under the name TClass.</summary>
+    public class TClass : TMetaClass
+    {
+        public TClass() { }
+        public TClass(Type t) : base(t) { }
 
         static readonly Dictionary<Type, TClass> classes = new Dictionary<Type, TClass>();
+        /// <summary>A class reference as a TClass (one of another name is wrapped).</summary>
+        public static TClass From(TMetaClass c) => c == null ? null : c as TClass ?? new __na21253d601aa31a4612b438b(c.InstanceType());
 
         /// <summary>
         /// The class reference of a type: its own nested metaclass where it has one (its static
@@ -129,26 +139,26 @@ namespace Borland.Delphi
             if (t == null) return null;
             lock (classes)
                 if (classes.TryGetValue(t, out var c)) return c;
-            TClass found = null;
+            TMetaClass found = null;
             foreach (var nt in t.GetNestedTypes(BindingFlags.Public | BindingFlags.NonPublic))
             {
-                if (!typeof(TClass).IsAssignableFrom(nt) || nt.IsAbstract || nt.ContainsGenericParameters) continue;
+                if (!typeof(TMetaClass).IsAssignableFrom(nt) || nt.IsAbstract || nt.ContainsGenericParameters) continue;
                 foreach (var f in nt.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                    if (typeof(TClass).IsAssignableFrom(f.FieldType) && f.GetValue(null) is TClass m && m.InstanceType() == t)
+                    if (typeof(TMetaClass).IsAssignableFrom(f.FieldType) && f.GetValue(null) is TMetaClass m && m.InstanceType() == t)
                     { found = m; break; }
                 if (found == null && nt.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
                 {
-                    try { var m = (TClass)Activator.CreateInstance(nt, true); if (m.InstanceType() == t) found = m; } catch { }
+                    try { var m = (TMetaClass)Activator.CreateInstance(nt, true); if (m.InstanceType() == t) found = m; } catch { }
                 }
                 if (found != null) break;
             }
-            if (found == null) found = new __na21253d601aa31a4612b438b(t);
+            var r = found as TClass ?? new __na21253d601aa31a4612b438b(t);
             lock (classes)
             {
                 if (classes.TryGetValue(t, out var c)) return c;
-                classes[t] = found;
+                classes[t] = r;
             }
-            return found;
+            return r;
         }
     }
 
@@ -159,12 +169,6 @@ namespace Borland.Delphi
         public __na21253d601aa31a4612b438b(Type t) : base(t) { }
     }
 
-    /// <summary>TClass under another name.</summary>
-    public class TMetaClass : __na21253d601aa31a4612b438b
-    {
-        public TMetaClass() { }
-        public TMetaClass(Type t) : base(t) { }
-    }
 
     /// <summary>Marks a message handler: the method Dispatch calls for message Id.</summary>
     [AttributeUsage(AttributeTargets.Method)]
@@ -175,26 +179,26 @@ namespace Borland.Delphi
     {
         public static __na21253d601aa31a4612b438b ClassType(this object Self)
         {
-            if (Self is TClass c) return c as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(c.InstanceType());
+            if (Self is TMetaClass c) return c as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(c.InstanceType());
             var m = TClass.Of(Self.GetType());
             return m as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(Self.GetType());
         }
-        public static string ClassName(TClass Self) => Self.InstanceType().Name;
-        public static string ClassName(object Self) => Self is TClass c ? c.InstanceType().Name : Self.GetType().Name;
-        public static bool ClassNameIs(TClass Self, string Name) => string.Equals(ClassName(Self), Name, StringComparison.OrdinalIgnoreCase);
+        public static string ClassName(TMetaClass Self) => Self.InstanceType().Name;
+        public static string ClassName(object Self) => Self is TMetaClass c ? c.InstanceType().Name : Self.GetType().Name;
+        public static bool ClassNameIs(TMetaClass Self, string Name) => string.Equals(ClassName(Self), Name, StringComparison.OrdinalIgnoreCase);
         public static bool ClassNameIs(object Self, string Name) => string.Equals(ClassName(Self), Name, StringComparison.OrdinalIgnoreCase);
-        public static __na21253d601aa31a4612b438b ClassParent(TClass Self)
+        public static __na21253d601aa31a4612b438b ClassParent(TMetaClass Self)
         {
             var p = Self.FClassParent ?? TClass.Of(Self.InstanceType().BaseType);
             return p == null ? null : p as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(p.InstanceType());
         }
-        public static Type ClassInfo(TClass Self) => Self.InstanceType();
-        public static Type ClassInfo(object Self) => Self is TClass c ? c.InstanceType() : Self.GetType();
-        public static bool InheritsFrom(TClass Self, TClass AClass) =>
+        public static Type ClassInfo(TMetaClass Self) => Self.InstanceType();
+        public static Type ClassInfo(object Self) => Self is TMetaClass c ? c.InstanceType() : Self.GetType();
+        public static bool InheritsFrom(TMetaClass Self, TMetaClass AClass) =>
             Self != null && AClass != null && AClass.InstanceType().IsAssignableFrom(Self.InstanceType());
-        public static MemberInfo MethodAddress(TClass Self, string AName) =>
+        public static MemberInfo MethodAddress(TMetaClass Self, string AName) =>
             Self.InstanceType().GetMethod(AName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase);
-        public static string MethodName(TClass Self, MemberInfo ACode) => ACode?.Name ?? "";
+        public static string MethodName(TMetaClass Self, MemberInfo ACode) => ACode?.Name ?? "";
         public static object FieldAddress(object Self, string AName) =>
             Self.GetType().GetField(AName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase)?.GetValue(Self);
         public static void Free(object Self) { (Self as IDisposable)?.Dispose(); }

@@ -96,14 +96,14 @@ namespace Borland.Vcl.Design.Units
     public class DesignIntf
     {
         /// <summary>What RegisterComponentEditor recorded: component class, editor class.</summary>
-        public static readonly List<KeyValuePair<TClass, TClass>> ComponentEditors = new List<KeyValuePair<TClass, TClass>>();
+        public static readonly List<KeyValuePair<TMetaClass, TMetaClass>> ComponentEditors = new List<KeyValuePair<TMetaClass, TMetaClass>>();
         /// <summary>A property editor registration.</summary>
-        public class TPropertyEditorEntry { public Type PropertyType; public TClass ComponentClass; public string PropertyName; public TClass EditorClass; }
+        public class TPropertyEditorEntry { public Type PropertyType; public TMetaClass ComponentClass; public string PropertyName; public TMetaClass EditorClass; }
         public static readonly List<TPropertyEditorEntry> PropertyEditors = new List<TPropertyEditorEntry>();
 
-        public static void RegisterComponentEditor(TClass ComponentClass, TClass ComponentEditor) =>
-            ComponentEditors.Add(new KeyValuePair<TClass, TClass>(ComponentClass, ComponentEditor));
-        public static void RegisterPropertyEditor(Type PropertyType, TClass ComponentClass, string PropertyName, TClass EditorClass) =>
+        public static void RegisterComponentEditor(TMetaClass ComponentClass, TMetaClass ComponentEditor) =>
+            ComponentEditors.Add(new KeyValuePair<TMetaClass, TMetaClass>(ComponentClass, ComponentEditor));
+        public static void RegisterPropertyEditor(Type PropertyType, TMetaClass ComponentClass, string PropertyName, TMetaClass EditorClass) =>
             PropertyEditors.Add(new TPropertyEditorEntry { PropertyType = PropertyType, ComponentClass = ComponentClass, PropertyName = PropertyName ?? "", EditorClass = EditorClass });
 
         /// <summary>The component editor registered last for the component's class or its nearest ancestor, made for Component.</summary>

@@ -21,7 +21,7 @@ namespace Borland.Vcl
     public class EListError : Exception
     {
         public EListError(string Msg) : base(Msg) { }
-        public static Exception CreateFmt(TClass Self, string Msg, params object[] Args) => ExceptionHelper.CreateFmt(Self, Msg, Args);
+        public static Exception CreateFmt(TMetaClass Self, string Msg, params object[] Args) => ExceptionHelper.CreateFmt(Self, Msg, Args);
         /// <summary>CreateFmt called without a class reference: an EListError.</summary>
         public enum TCreateFmtMarker { Value }
         public static Exception CreateFmt(TCreateFmtMarker Self, string Msg, params object[] Args) => new EListError(Units.SysUtils.Format(Msg, Args));
@@ -756,15 +756,15 @@ namespace Borland.Vcl.Units
         /// <summary>What RegisterComponents recorded: the palette page of each class, in order.</summary>
         public static readonly List<KeyValuePair<string, TClass>> Palette = new List<KeyValuePair<string, TClass>>();
 
-        public static void RegisterClass(TClass AClass) { lock (classes) classes[AClass.InstanceType().Name] = AClass; }
+        public static void RegisterClass(TMetaClass AClass) { lock (classes) classes[AClass.InstanceType().Name] = TClass.From(AClass); }
         public static void RegisterClass(System.Type AClass) => RegisterClass(TClass.Of(AClass));
-        public static void RegisterClasses(TClass[] AClasses) { foreach (var c in AClasses) RegisterClass(c); }
+        public static void RegisterClasses(TMetaClass[] AClasses) { foreach (var c in AClasses) RegisterClass(c); }
         public static TClass GetClass(string AClassName) { lock (classes) return classes.TryGetValue(AClassName ?? "", out var c) ? c : null; }
         public static TClass FindClass(string ClassName) =>
             GetClass(ClassName) ?? throw new EClassNotFound(SysUtils.Format(RTLConsts.SClassNotFound, new object[] { ClassName }));
-        public static void RegisterComponents(string Page, TClass[] ComponentClasses)
+        public static void RegisterComponents(string Page, TMetaClass[] ComponentClasses)
         {
-            foreach (var c in ComponentClasses) { RegisterClass(c); lock (Palette) Palette.Add(new KeyValuePair<string, TClass>(Page, c)); }
+            foreach (var c in ComponentClasses) { RegisterClass(c); lock (Palette) Palette.Add(new KeyValuePair<string, TClass>(Page, TClass.From(c))); }
         }
 
         /// <summary>Sorts Count items by index with the given compare and exchange (quicksort).</summary>

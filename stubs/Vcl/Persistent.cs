@@ -234,7 +234,7 @@ namespace Borland.Vcl
             if (AOwner != null) InsertComponent(AOwner, Self);
         }
         /// <summary>The class's virtual constructor, under AOwner.</summary>
-        public static Component Create(TClass AClass, Component AOwner) => (Component)AClass.__n44d8890f883820620ec58307(AOwner);
+        public static Component Create(TMetaClass AClass, Component AOwner) => (Component)AClass.__n44d8890f883820620ec58307(AOwner);
 
         public static Component get_Owner(Component Self) => Of(Self).Owner;
         public static MarshalByRefObject GetOwner(Component Self) => Of(Self).Owner;

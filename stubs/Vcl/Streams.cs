@@ -14,7 +14,7 @@ namespace Borland.Vcl
     public class EStreamError : Exception
     {
         public EStreamError(string Msg) : base(Msg) { }
-        public static Exception CreateFmt(TClass Self, string Msg, params object[] Args) => ExceptionHelper.CreateFmt(Self, Msg, Args);
+        public static Exception CreateFmt(TMetaClass Self, string Msg, params object[] Args) => ExceptionHelper.CreateFmt(Self, Msg, Args);
     }
     public class EFOpenError : EStreamError { public EFOpenError(string Msg) : base(Msg) { } }
     public class EReadError : EStreamError { public EReadError(string Msg) : base(Msg) { } }

@@ -22,11 +22,11 @@ namespace Borland.Vcl
     /// <summary>Constructors of Delphi's Exception for any exception class reference.</summary>
     public static class ExceptionHelper
     {
-        public static Exception Create(TClass Self, string Msg) =>
+        public static Exception Create(TMetaClass Self, string Msg) =>
             (Exception)Activator.CreateInstance(Self?.InstanceType() ?? typeof(Exception), new object[] { Msg });
-        public static Exception CreateFmt(TClass Self, string Msg, params object[] Args) => Create(Self, Units.SysUtils.Format(Msg, Args));
-        public static Exception CreateHelp(TClass Self, string Msg, int AHelpContext) => Create(Self, Msg);
-        public static Exception CreateFmtHelp(TClass Self, string Msg, object[] Args, int AHelpContext) => CreateFmt(Self, Msg, Args);
+        public static Exception CreateFmt(TMetaClass Self, string Msg, params object[] Args) => Create(Self, Units.SysUtils.Format(Msg, Args));
+        public static Exception CreateHelp(TMetaClass Self, string Msg, int AHelpContext) => Create(Self, Msg);
+        public static Exception CreateFmtHelp(TMetaClass Self, string Msg, object[] Args, int AHelpContext) => CreateFmt(Self, Msg, Args);
     }
 }
 
