@@ -133,11 +133,20 @@ namespace SolriRio.AI.Inference
             Result.Assign(this);
             return Result;
         }
+        /// <summary>
+        /// Defaults compare as the template's text writes them (a nil or empty default writes none):
+        /// an engine copies its templates through that text.
+        /// </summary>
         public override bool Equals([In] object AValue)
         {
             IFactSlot Slot = AValue as IFactSlot;
             return Slot != null && string.Equals(Slot.Name, FName, StringComparison.OrdinalIgnoreCase) && Slot.SlotType == FSlotType
-                && (Slot.SlotDefault == null ? FSlotDefault == null : FSlotDefault != null && Slot.SlotDefault.Equals(FSlotDefault));
+                && DefaultText(Slot) == DefaultText(this);
+        }
+        static string DefaultText(IFactSlot Slot)
+        {
+            IEClipsParser.TSlotContext Context = new IEClipsParser.TSlotContext { FactSlot = Slot };
+            return IEClipsParser.GetDefaultString(ref Context) ?? "";
         }
         public override int GetHashCode() => (FName ?? "").ToUpperInvariant().GetHashCode();
         public object GetTag() => FTag;

@@ -101,9 +101,11 @@ namespace SolriRio.AI.Inference
           IIEValue Expected = Value;
           if (Value.DType == TIEType.dtFunCall)
           {
-            // The call is bound to this fact's slots on a copy, and its result is compared.
+            // A :(call) constraint is a predicate, bound to this fact's slots on a copy: it passes
+            // when its result is not FALSE (negated: when it is FALSE).
             Context.Token = Token;
             Expected = Evaluate((IFunCall)((SolriRio.Common.ICloneable)Value.AsFunCall).Clone(), Token, Fact).Execute(Context);
+            return CallChildren(Token, Expected, Units.IEValue.FCFalse, !Negated);
           }
           return CallChildren(Token, Expected, SlotValue, Negated);
         case TPatternMatchTest.pmtTestSlotValueNotEqual:

@@ -214,9 +214,9 @@ public abstract partial class TReteNode : TGLinkedGraphNode {
         IIEValue IEValue = default(IIEValue);
         switch (FunCall[I].DType) {
           case TIEType.dtFunCall:
-            // Nested calls are evaluated first and replaced in place, so FunCall itself is changed
-            // and returned.
-            FunCall[I].AsFunCall = Evaluate(FunCall[I].AsFunCall, Token, Fact);
+            // Nested calls are bound on a copy, which replaces them in FunCall (itself a copy) and is
+            // returned; the rule's own nested calls stay unbound.
+            FunCall[I].AsFunCall = Evaluate((IFunCall)FunCall[I].AsFunCall.Clone(), Token, Fact);
             break;
           case TIEType.dtObject:
             if (FunCall[I].AsObject is TBindingInfo) {

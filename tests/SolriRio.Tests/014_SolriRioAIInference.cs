@@ -242,5 +242,32 @@ namespace SolriRio.Tests
                 engine.Parse("(deftemplate a (slot x))\n(defrule r\n  (a (x ?x))\n  = (printout t ?x))"));
             Assert.Equal(4, error.LineNumber);
         }
+
+        // job 32: slot constraints: predicate, not, or, return value, negated pattern
+        [Theory]
+        [InlineData("(n ?x&:(> ?x 2))", "3\n")]
+        [InlineData("(n ?x&~1&~3)", "2\n")]
+        [InlineData("(n ?x&~2|3)", "3\n1\n")]
+        [InlineData("(n ?x) (n =(+ ?x 1))", "2\n1\n")]
+        [InlineData("(n ?x) (not (m ?x))", "3\n1\n")]
+        public void Rule_SlotConstraints(string patterns, string printed)
+        {
+            Assert.Equal(printed, Run("(deffacts f (n 1) (n 2) (n 3) (m 2)) (defrule r " + patterns + " => (printout t ?x crlf))"));
+        }
+
+        // An engine copies another (templates through their text, then the facts); a slot default with no
+        // text (an empty symbol, as the wizard gives) copies as no default and the templates stay equal
+        [Fact]
+        public void Engine_AssignCopiesTemplatesAndFacts()
+        {
+            var source = Engine(new StringBuilder());
+            var template = new TFactTemplate(source, "p");
+            new TFactSlot(template) { Name = "n", SlotDefault = new TIEValue("", TIEType.dtAtom) };
+            source.FactTemplates.Add(template);
+            source.Assert("(p (n x))");
+            var copy = new TInferenceEngine(null);
+            copy.Assign(source);
+            Assert.Equal("x", copy.Facts[copy.Facts.Count - 1]["n"].AsString);
+        }
     }
 }
