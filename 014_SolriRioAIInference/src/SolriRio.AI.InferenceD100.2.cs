@@ -637,8 +637,9 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
     result += string.Concat("; Number of Rules:            ", SysUtils.IntToStr(this.Rules.Count), GStreams.NewLineString);
     result += string.Concat("; Number of Fact Sets:        ", SysUtils.IntToStr(this.FactSets.Count), GStreams.NewLineString);
     result += string.Concat("; Number of Facts:            ", SysUtils.IntToStr(this.Facts.Count), GStreams.NewLineString);
-    if (this.FactDuplication) result += string.Concat("(set-fact-duplication TRUE)", GStreams.NewLineString);
-    else result += string.Concat("(set-fact-duplication FALSE)", GStreams.NewLineString);
+    // The rule language's flag is the negation of FactDuplication (as set-/get-fact-duplication read it).
+    if (this.FactDuplication) result += string.Concat("(set-fact-duplication FALSE)", GStreams.NewLineString);
+    else result += string.Concat("(set-fact-duplication TRUE)", GStreams.NewLineString);
     // Sections appear only when they have entries. They are ordered so that globals, types and
     // templates come before the rules and facts that use them.
     if (this.GlobalVariables.Count > 0)

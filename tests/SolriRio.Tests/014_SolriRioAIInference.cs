@@ -147,10 +147,13 @@ namespace SolriRio.Tests
             string file = Path.GetTempFileName();
             try
             {
-                Engine(new StringBuilder(), People).SaveToFile(file);
+                var saved = Engine(new StringBuilder(), People);
+                saved.FactDuplication = true;
+                saved.SaveToFile(file);
                 var output = new StringBuilder();
                 var engine = Engine(output);
                 engine.LoadFromFile(file);
+                Assert.True(engine.FactDuplication);
                 Assert.Equal("Bob\nAnn\n1156\n34\n", Run(engine, output));
             }
             finally
