@@ -11,7 +11,7 @@ namespace SolriRio.AI.Inference.Wizards {
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.Wizards.IEExpertSystemWizard")]
 	public class TIEExpertSystemWizard : Component {
 		/// <summary>The class reference of TIEExpertSystemWizard.</summary>
-		public class TIEExpertSystemWizardMeta : Borland.Delphi.TMetaClass
+		public class TIEExpertSystemWizardMeta : Borland.Delphi.TClass
 		{
 			public static TIEExpertSystemWizardMeta Instance = new TIEExpertSystemWizardMeta();
 			public TIEExpertSystemWizardMeta() { FInstanceTypeHandle = typeof(TIEExpertSystemWizard).TypeHandle; }
