@@ -39,7 +39,7 @@ namespace SolriRio.Charts
     public enum ChartOptionFlags : byte
     {
         coColorEachPoint = 1, coShowInLegend = 2, coAllowSingleValue = 4,
-        coUseVerticalOffset = 8, coLabelEachPoint = 16, coHideShadow = 32
+        coUseVerticalOffset = 8, coLabelEachPoint = 16, coHideShadow = 32, coClickable = 64
     }
 
     [Serializable]
@@ -177,7 +177,7 @@ namespace SolriRio.Charts
     public enum TChartOption : byte
     {
         coColorEachPoint, coShowInLegend, coAllowSingleValue,
-        coUseVerticalOffset, coLabelEachPoint, coHideShadow
+        coUseVerticalOffset, coLabelEachPoint, coHideShadow, coClickable
     }
 
     [Serializable]
@@ -186,7 +186,7 @@ namespace SolriRio.Charts
     public enum TChartOptions : byte
     {
         coColorEachPoint = 1, coShowInLegend = 2, coAllowSingleValue = 4,
-        coUseVerticalOffset = 8, coLabelEachPoint = 16, coHideShadow = 32
+        coUseVerticalOffset = 8, coLabelEachPoint = 16, coHideShadow = 32, coClickable = 64
     }
 
     public enum TChartUserAction : byte { cuaZoom, cuaPan, cuaSelection }
