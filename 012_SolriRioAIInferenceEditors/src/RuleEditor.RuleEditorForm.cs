@@ -123,6 +123,10 @@ namespace SolriRio.AI.Inference.Editors
 
 		internal bool FEnableTypeEditor;
 
+		internal TDefinedTypesDialog FTypesDialog;
+
+		internal TFactTemplatesDialog FFactTemplatesDialog;
+
 
 		#endregion
 		#region internal methods
@@ -280,7 +284,7 @@ namespace SolriRio.AI.Inference.Editors
 				RuleVariables.Clear();
 				for (int Count = 0; Count <= CurrentRule.BindingCount-1; Count++)
 				{
-					RuleVariables.Add(CurrentRule.get_Binding(Count).Name);
+					RuleVariables.Add(CurrentRule[Count].Name);
 				}
 			}
 		} // UpdateRuleEditor
@@ -405,7 +409,7 @@ namespace SolriRio.AI.Inference.Editors
 							}
 							else
 							{
-								Value = IE.Parser.GenerateVariable(RuleVariables, IE.FactTemplates[DragObject.AsFactSlot.GetTemplateName()], DragObject.AsFactSlot.Name, false);
+								Value = IE.Parser.GenerateVariable(RuleVariables, IE.FactTemplates.get_Item(DragObject.AsFactSlot.GetTemplateName()), DragObject.AsFactSlot.Name, false);
 							}
 							result = Value.ToString();
 						}
@@ -414,11 +418,11 @@ namespace SolriRio.AI.Inference.Editors
 							TIEPattern Pattern;
 							if (DragObject.DragType == TIEDragType.idtTemplate) 
 							{
-								Pattern = new TIEPattern(null, DragObject.AsTemplate.TemplateName, IE.FactTemplates[DragObject.AsTemplate.TemplateName], 0);
+								Pattern = new TIEPattern(null, DragObject.AsTemplate.TemplateName, IE.FactTemplates.get_Item(DragObject.AsTemplate.TemplateName), 0);
 							}
 							else
 							{
-								Pattern = new TIEPattern(null, DragObject.AsFactSlot.GetTemplateName(), IE.FactTemplates[DragObject.AsFactSlot.GetTemplateName()], 0);
+								Pattern = new TIEPattern(null, DragObject.AsFactSlot.GetTemplateName(), IE.FactTemplates.get_Item(DragObject.AsFactSlot.GetTemplateName()), 0);
 							}
 							try
 							{
@@ -452,7 +456,7 @@ namespace SolriRio.AI.Inference.Editors
 								{
 									if (cbVariableAssign.Checked) 
 									{
-										Value = IE.Parser.GenerateVariable(RuleVariables, IE.FactTemplates[DragObject.AsFactSlot.GetTemplateName()], DragObject.AsFactSlot.GetTemplateName(), DragObject.AsFactSlot.Name, true);
+										Value = IE.Parser.GenerateVariable(RuleVariables, IE.FactTemplates.get_Item(DragObject.AsFactSlot.GetTemplateName()), DragObject.AsFactSlot.GetTemplateName(), DragObject.AsFactSlot.Name, true);
 										RuleVariables.Add(Value.AsString );
 										Pattern.BoundName = Value.AsString;
 									}
@@ -518,7 +522,7 @@ namespace SolriRio.AI.Inference.Editors
 		{
 			IIEValue result;
 
-			result = new TIEValue(GenerateUniqueBinding(AName), TIEType.ietBinding);
+			result = new TIEValue(GenerateUniqueBinding(AName), TIEType.dtVariable);
 			return result;
 		} // GenerateUniqueVariable
 
@@ -601,7 +605,7 @@ namespace SolriRio.AI.Inference.Editors
 			// The engine is copied into this form's own instance rather than shared. Type checks
 			// are then forced on for both patterns and actions.
 			FIE.Assign(Value);
-			FIE.TypeChecks = TTypeChecks.tcLHSPatterns | TTypeChecks.tcRHSActions;
+			FIE.TypeChecks = TTypeChecks.tcStatic;
 		} // SetIE
 
 		internal void SetOptions(TIEDialogOptions Value)
@@ -609,35 +613,35 @@ namespace SolriRio.AI.Inference.Editors
 			if (Value != Options) 
 			{
 				FOptions = Value;
-				sbToolbar.Visible = !(Options == TIEDialogOptions.modNone);
-				actNewRule.Visible = ((int) (Options) & (int) (TIEDialogOptions.modNew)) != 0;
-				actClearRules.Visible = ((int) (Options) & (int) (TIEDialogOptions.modNew)) != 0;
-				actOpenFile.Visible = ((int) (Options) & (int) (TIEDialogOptions.modOpen)) != 0;
-				actSaveFile.Visible = ((int) (Options) & (int) (TIEDialogOptions.modSave)) != 0;
-				actSaveAsFile.Visible = ((int) (Options) & (int) (TIEDialogOptions.modSaveAs)) != 0;
-				actPrint.Visible = ((int) (Options) & (int) (TIEDialogOptions.modPrint)) != 0;
-				actPrinterSetup.Visible = ((int) (Options) & (int) (TIEDialogOptions.modPrinterSetup)) != 0;
+				sbToolbar.Visible = !(Options == 0);
+				actNewRule.Visible = ((int) (Options) & (int) (TIEDialogOptions.doNew)) != 0;
+				actClearRules.Visible = ((int) (Options) & (int) (TIEDialogOptions.doNew)) != 0;
+				actOpenFile.Visible = ((int) (Options) & (int) (TIEDialogOptions.doOpen)) != 0;
+				actSaveFile.Visible = ((int) (Options) & (int) (TIEDialogOptions.doSave)) != 0;
+				actSaveAsFile.Visible = ((int) (Options) & (int) (TIEDialogOptions.doSaveAs)) != 0;
+				actPrint.Visible = ((int) (Options) & (int) (TIEDialogOptions.doPrint)) != 0;
+				actPrinterSetup.Visible = ((int) (Options) & (int) (TIEDialogOptions.doPrintSetup)) != 0;
 				int Left;
 				// Toolbar buttons are laid out left to right so hidden buttons leave no gap. With
 				// New enabled, the file buttons start two button widths plus a 6-pixel gap to the
 				// right of New.
 				Left = sbNewRule.Left;
-				if (((int) (Options) & (int) (TIEDialogOptions.modNew)) != 0) 
+				if (((int) (Options) & (int) (TIEDialogOptions.doNew)) != 0) 
 				{
 					Left = sbNewRule.Left + 2 * sbNewRule.Width + 6;
 				}
 				sbOpenFile.Left = Left;
-				if (((int) (Options) & (int) (TIEDialogOptions.modOpen)) != 0) 
+				if (((int) (Options) & (int) (TIEDialogOptions.doOpen)) != 0) 
 				{
 					Left = Left + sbNewRule.Width;
 				}
 				sbSaveFile.Left = Left;
-				if (((int) (Options) & (int) (TIEDialogOptions.modSave)) != 0) 
+				if (((int) (Options) & (int) (TIEDialogOptions.doSave)) != 0) 
 				{
 					Left = Left + sbNewRule.Width;
 				}
 				sbSaveAsFile.Left = Left;
-				if (((int) (Options) & (int) (TIEDialogOptions.modSaveAs)) != 0) 
+				if (((int) (Options) & (int) (TIEDialogOptions.doSaveAs)) != 0) 
 				{
 					Left = Left + sbNewRule.Width;
 				}
@@ -648,7 +652,7 @@ namespace SolriRio.AI.Inference.Editors
 					Left = Left + 6;
 				}
 				sbPrint.Left = Left;
-				if (((int) (Options) & (int) (TIEDialogOptions.modPrint)) != 0) 
+				if (((int) (Options) & (int) (TIEDialogOptions.doPrint)) != 0) 
 				{
 					Left = Left + sbNewRule.Width;
 				}
@@ -831,7 +835,7 @@ namespace SolriRio.AI.Inference.Editors
 			// and the tree and list fill happen only on the first show.
 			RuleEditorForm.FirstShow = true;
 			sbDelete.Caption = "";
-			FOptions = TIEDialogOptions.modNew | TIEDialogOptions.modOpen | TIEDialogOptions.modSave | TIEDialogOptions.modSaveAs | TIEDialogOptions.modPrint | TIEDialogOptions.modPrinterSetup;
+			FOptions = TIEDialogOptions.doNew | TIEDialogOptions.doOpen | TIEDialogOptions.doSave | TIEDialogOptions.doSaveAs | TIEDialogOptions.doPrint | TIEDialogOptions.doPrintSetup;
 			FPrintMargin = IEConsts.DefaultPrintMargin;
 		} // FormCreate
 
@@ -919,9 +923,9 @@ namespace SolriRio.AI.Inference.Editors
 				// Ordered templates and top-level nodes drag the whole template. Deeper nodes
 				// climb to level 1 and drag that slot, or the template when the name is not a
 				// slot.
-				if (FactTemplates[Node.Data as string].Ordered || Node.Level == 0) 
+				if (FactTemplates.get_Item(Node.Data as string).Ordered || Node.Level == 0) 
 				{
-					DragObject = new TIEDragObject(FactTemplates[Node.Data as string]);
+					DragObject = TIEDragObject.FromInterface(FactTemplates.get_Item(Node.Data as string));
 				}
 				else
 				{
@@ -929,13 +933,13 @@ namespace SolriRio.AI.Inference.Editors
 					{
 						Node = Node.Parent;
 					}
-					if (!FactTemplates[Node.Data as string].ContainsSlot(Node.Text)) 
+					if (!FactTemplates.get_Item(Node.Data as string).ContainsSlot(Node.Text)) 
 					{
-						DragObject = new TIEDragObject(FactTemplates[Node.Data as string]);
+						DragObject = TIEDragObject.FromInterface(FactTemplates.get_Item(Node.Data as string));
 					}
 					else
 					{
-						DragObject = new TIEDragObject(FactTemplates[Node.Data as string][Node.Text]);
+						DragObject = TIEDragObject.FromInterface(FactTemplates.get_Item(Node.Data as string)[Node.Text]);
 					}
 				}
 			}
@@ -1070,7 +1074,7 @@ namespace SolriRio.AI.Inference.Editors
 			UpdateCurrentRule();
 			if (IE.Rules.ContainsKey(CurrentRule.RuleName)) 
 			{
-				throw new EIEException(IEConsts.SDuplicateRuleNames, new object[]{ CurrentRule.RuleName });
+				throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SDuplicateRuleNames), new object[]{ CurrentRule.RuleName });
 			}
 			Rule = new TRule(IE);
 			Rule.Assign(CurrentRule);
@@ -1201,7 +1205,7 @@ namespace SolriRio.AI.Inference.Editors
 				{
 					throw new System.Exception("Trouble finding " + lbFunctions.Items[lbFunctions.ItemIndex]);
 				}
-				DragObject = new TIEDragObject(IE.UserFunctions[lbFunctions.Items[lbFunctions.ItemIndex]]);
+				DragObject = TIEDragObject.FromInterface(IE.UserFunctions[lbFunctions.Items[lbFunctions.ItemIndex]]);
 			}
 		} // lbFunctionsStartDrag
 
@@ -1300,7 +1304,7 @@ namespace SolriRio.AI.Inference.Editors
 			TListBox lbFunctions = ((TListBox) Sender);
 			if (lbFunctions.ItemIndex != -1 && eEdit.Visible) 
 			{
-				TIEDragObject tempObject = new TIEDragObject(IE.UserFunctions[lbFunctions.Items[lbFunctions.ItemIndex]]);
+				TIEDragObject tempObject = TIEDragObject.FromInterface(IE.UserFunctions[lbFunctions.Items[lbFunctions.ItemIndex]]);
 				try
 				{
 					eEditDragDrop(eEdit, tempObject, 0, 0);
@@ -1340,11 +1344,11 @@ namespace SolriRio.AI.Inference.Editors
 				}
 				// Engine events are hooked only after the initial fill, so the bulk load does not
 				// also fire OnAddRule per rule.
-				FIE.OnAddRule = OnAddRule;
-				FIE.OnRemoveRule = OnRemoveRule;
-				FIE.OnNewFactTemplate = OnNewFactTemplate;
-				FIE.OnAddUserFunction = OnAddUserFunction;
-				FIE.OnRemoveUserFunction = OnRemoveUserFunction;
+				FIE.set_OnAddRule(OnAddRule);
+				FIE.set_OnRemoveRule(OnRemoveRule);
+				FIE.set_OnNewFactTemplate(OnNewFactTemplate);
+				FIE.set_OnAddUserFunction(OnAddUserFunction);
+				FIE.set_OnRemoveUserFunction(OnRemoveUserFunction);
 				tvFactTemplates.Items.Assign(IE.FactTemplates);
 				lbFunctions.Items.Assign(IE.UserFunctions);
 				if (MultiEdit) 
@@ -1697,6 +1701,11 @@ namespace SolriRio.AI.Inference.Editors
 		public TRulesEditDlg(System.ComponentModel.Component AOwner): base(AOwner)
 		{
 		} // Create
+
+		[Borland.Delphi.TIdentifier("CreateNew")]
+		public TRulesEditDlg(System.ComponentModel.Component AOwner, int Dummy, TCustomForm.__n42ae3995bb5a27f8201ec102 CreateMode): base(AOwner, Dummy, CreateMode)
+		{
+		} // CreateNew
 
 		#endregion
 	} // TRulesEditDlg

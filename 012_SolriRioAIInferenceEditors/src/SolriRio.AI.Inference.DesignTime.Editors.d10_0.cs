@@ -15,6 +15,9 @@ namespace SolriRio.AI.Inference.Editors
 	[TUnitName("SolriRio.AI.Inference.Editors.IEDialogs")]
 	public partial class TFunctionsDialog : Component, Borland.Vcl.__n540d45434920155a96117943, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
 	{
+		internal TUserPackage FPackage;
+		internal string FCaption;
+
 		#region Methods
 		/// <summary>
 		/// The owner passed here is handed to TComponentHelper.Create. The parameterless
@@ -598,7 +601,7 @@ namespace SolriRio.AI.Inference.Editors
 		 ComVisible(false)]
 		public class r : __na21253d601aa31a4612b438b
 		{
-			internal static r MetaInstance;
+			public static r MetaInstance;
 
 			#region Methods
 			/// <summary>

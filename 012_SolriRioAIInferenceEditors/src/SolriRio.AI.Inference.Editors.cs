@@ -18,6 +18,17 @@ namespace SolriRio.AI.Inference.Editors
         /// </summary>
         private const int mrOk = 1;
 
+        internal TInferenceEngine FEngine;
+        internal TForm FConsoleDlg;
+        internal bool FAllowCheats;
+        internal string FCaption;
+        internal bool FDialog;
+        internal bool FEchoInput;
+        internal string FInputCursor;
+        internal TValidActions FValidActions;
+        internal TValidViews FValidViews;
+        internal bool Disposed_;
+
         /// <summary>
         /// Changing the engine drops any console window, because that window was built around the
         /// previous engine. Setting the same engine again does nothing, so an open window survives.
@@ -772,6 +783,7 @@ namespace SolriRio.AI.Inference.Editors
         [ComVisible(false), CLSCompliant(false)]
         public class o : __na21253d601aa31a4612b438b
         {
+            public static o av;
             public o()
             {
                 this.FInstanceTypeHandle = typeof(TConsoleDialog).TypeHandle;

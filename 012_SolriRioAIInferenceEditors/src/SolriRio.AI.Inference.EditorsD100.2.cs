@@ -31,6 +31,7 @@ namespace SolriRio.AI.Inference.Editors
 		internal TInferenceEngine FIE;
 		internal bool FEnforceVarNames;
 		internal bool FModified;
+		internal bool Disposed_;
 
 		#endregion
 		
@@ -74,7 +75,7 @@ namespace SolriRio.AI.Inference.Editors
 				{
 					// Any one of the listed characters makes the name invalid, e.g. "my var" or
 					// "a(b)".
-					throw new EIEException(Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.SInvalidVariableName, new object[] {
+					throw new EIEException(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SInvalidVariableName), new object[] {
 						grid.get_Cells(grid.Col, grid.Row)} ));
 				}
 				
@@ -213,7 +214,7 @@ namespace SolriRio.AI.Inference.Editors
 			// FValues is owned by this dialog and freed in Destroy.
 			FValues = new TValueHashTable(101, 0.75f, 47);
 			// Any change to FValues refreshes the grid.
-			FValues.OnChange = new Borland.Vcl.TNotifyEvent(ChangeValues);
+			FValues.set_OnChange(new Borland.Vcl.TNotifyEvent(ChangeValues));
 			// The dialog owns FIE. IE's setter only copies settings into it.
 			FIE = new TInferenceEngine(this);
 		}
@@ -257,7 +258,7 @@ namespace SolriRio.AI.Inference.Editors
 						// value cell is not empty.
 						if (Borland.Vcl.Units.SysUtils.CompareStr(Borland.Vcl.Units.SysUtils.Trim(sgValues.get_Cells(0, i)), "") == 0 && Borland.Vcl.Units.SysUtils.CompareStr(sgValues.get_Cells(1, i), "") != 0)
 						{
-							throw new EIEException(SolriRio.AI.Inference.Units.IEConsts.SMissingName);
+							throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SMissingName));
 						}
 						// Rows where both cells are empty are skipped, so a trailing blank row
 						// adds nothing.
@@ -373,30 +374,6 @@ namespace SolriRio.AI.Inference.Editors
 	#endregion
 }
 
-
-namespace Borland.Vcl.Units
-{
-	internal sealed class Windows
-	{
-		#region Constructors
-
-		/// <summary>
-		/// This runs the System and Types units first, then this unit's own initialization.
-		/// </summary>
-		static Windows()
-		{
-			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
-			Initialization();
-		}
-		
-		internal static void Initialization()
-		{
-		}
-		
-		#endregion
-	}
-}
 
 
 namespace SolriRio.AI.Inference.Editors.Units

@@ -14,6 +14,10 @@ namespace SolriRio.AI.Inference.Editors
 	[TUnitName("SolriRio.AI.Inference.Editors.IEDialogs")]
 	public partial class TGlobalVariablesDialog : Component, __n540d45434920155a96117943, __n55dcf512b8b3d981086a5e3e
 	{
+		internal TInferenceEngine FEngine;
+		internal string FCaption;
+		internal bool FUpdateVariablesOnly;
+
 		/// <summary>
 		/// Class-reference object for this component; ax holds its single shared instance.
 		/// </summary>
@@ -21,6 +25,8 @@ namespace SolriRio.AI.Inference.Editors
 		[ComVisible(false)]
 		public class MetaClass : __na21253d601aa31a4612b438b
 		{
+			public static MetaClass ax;
+
 			protected internal virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID)
 			{
 				TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);

@@ -3,20 +3,13 @@ using System.Runtime.CompilerServices;
 using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
-using Borland.Vcl.Design;
-using Borland.Vcl.Design.DesignEditors;
-using Borland.Vcl.Design.DesignIntf;
 using Borland.Vcl.Units;
-using SolriRio.AI.FuzzyLogicD100;
-using SolriRio.AI.InferenceD100;
 using SolriRio.AI.Inference.Editors.Units;
-using SolriRio.CommonD100;
-using SolriRio.VCL.ControlsD100;
 
 namespace SolriRio.AI.Inference.Editors
 {
 	[Borland.Delphi.TUnitName("SolriRio.AI.Inference.Editors.RuleEditorForm")]
-	public class TIEDragObject : TDragObject
+	public partial class TIEDragObject : TDragObject
 	{
 		
 		internal object FIEObject;

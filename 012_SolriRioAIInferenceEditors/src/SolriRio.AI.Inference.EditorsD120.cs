@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace SolriRio.AI.Inference.Editors {
     [Borland.Delphi.TUnitName( "SolriRio.AI.Inference.Editors.TypeEditorForm" )]
-    public class TIETypesEditDlg : Borland.Vcl.TForm 
+    public partial class TIETypesEditDlg : Borland.Vcl.TForm 
     {
         public Borland.Vcl.TBitBtn bbOk;
         public Borland.Vcl.TBitBtn bbCancel;
@@ -71,9 +71,9 @@ namespace SolriRio.AI.Inference.Editors {
           // The engine is owned by the form, and its add, clear and remove events keep the tree in
           // step with DefinedTypes; the tree is never edited directly elsewhere.
           FIE = new TInferenceEngine( this );
-          FIE.OnAddDefinedType = InferenceEngine1AddDefinedType;
-          FIE.OnClearDefinedTypes = InferenceEngine1ClearDefinedTypes;
-          FIE.OnRemoveDefinedType = InferenceEngine1RemoveDefinedType;
+          FIE.set_OnAddDefinedType(InferenceEngine1AddDefinedType);
+          FIE.set_OnClearDefinedTypes(InferenceEngine1ClearDefinedTypes);
+          FIE.set_OnRemoveDefinedType(InferenceEngine1RemoveDefinedType);
     
           IETypeEditorFrame1.IE = IE;
           // The embedded frame must not change a type's kind here, only its details.
@@ -84,9 +84,9 @@ namespace SolriRio.AI.Inference.Editors {
           // Every option bit is set directly on the field without going through SetOptions, so the
           // toolbar keeps its designed layout on first display.
           FOptions = 
-        TIEDialogOptions.deoNew | TIEDialogOptions.deoFileOpen |
-        TIEDialogOptions.deoFileSave | TIEDialogOptions.deoFileSaveAs |
-        TIEDialogOptions.deoPrint | TIEDialogOptions.deoPrinterSetup;
+        TIEDialogOptions.doNew | TIEDialogOptions.doOpen |
+        TIEDialogOptions.doSave | TIEDialogOptions.doSaveAs |
+        TIEDialogOptions.doPrint | TIEDialogOptions.doPrintSetup;
         
           FPrintMargin = SolriRio.AI.Inference.Units.IEConsts.DefaultPrintMargin;
           ActiveControl = IETypeEditorFrame1.eTypeName;
@@ -154,7 +154,7 @@ namespace SolriRio.AI.Inference.Editors {
           // already there.
           if( IE.DefinedTypes.ContainsKey( IETypeEditorFrame1.CType.Name ) )
             throw new EIEException( Borland.Vcl.Units.SysUtils.Format(
-              SolriRio.AI.Inference.Units.IEConsts.SDuplicateDefTypeNames,
+              Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SDuplicateDefTypeNames),
               new object[] { IETypeEditorFrame1.CType.Name } ) );
     
           // A clone is stored so that later edits in the frame do not change the registered type.
@@ -403,28 +403,28 @@ namespace SolriRio.AI.Inference.Editors {
             FOptions = Value;
             // The whole toolbar is hidden when no option bits are set.
             sbToolbar.Visible = Options != 0;
-            actNew.Visible = (int)(Options & TIEDialogOptions.deoNew) != 0;
-            // Clear has no option bit of its own and follows deoNew.
-            actClear.Visible = (int)(Options & TIEDialogOptions.deoNew) != 0;
-            actOpenFile.Visible = (int)(Options & TIEDialogOptions.deoFileOpen) != 0;
-            actSaveFile.Visible = (int)(Options & TIEDialogOptions.deoFileSave) != 0;
-            actSaveAsFile.Visible = (int)(Options & TIEDialogOptions.deoFileSaveAs) != 0;
-            actPrint.Visible = (int)(Options & TIEDialogOptions.deoPrint) != 0;
-            actPrinterSetup.Visible = (int)(Options & TIEDialogOptions.deoPrinterSetup) != 0;
+            actNew.Visible = (int)(Options & TIEDialogOptions.doNew) != 0;
+            // Clear has no option bit of its own and follows doNew.
+            actClear.Visible = (int)(Options & TIEDialogOptions.doNew) != 0;
+            actOpenFile.Visible = (int)(Options & TIEDialogOptions.doOpen) != 0;
+            actSaveFile.Visible = (int)(Options & TIEDialogOptions.doSave) != 0;
+            actSaveAsFile.Visible = (int)(Options & TIEDialogOptions.doSaveAs) != 0;
+            actPrint.Visible = (int)(Options & TIEDialogOptions.doPrint) != 0;
+            actPrinterSetup.Visible = (int)(Options & TIEDialogOptions.doPrintSetup) != 0;
             int x = sbNew.Left;
             // Buttons are laid out left to right, each shown one moving the next over by one
             // width, with 6 pixel gaps between groups. Example: Left 4 and width 23 with New and
             // Open set put Open at 4+46+6=56 and Save at 79.
-            if( (int)(Options & TIEDialogOptions.deoNew) != 0 ) x = sbNew.Left + 2*sbNew.Width + 6;
+            if( (int)(Options & TIEDialogOptions.doNew) != 0 ) x = sbNew.Left + 2*sbNew.Width + 6;
             sbOpenFile.Left = x;
-            if( (int)(Options & TIEDialogOptions.deoFileOpen) != 0 ) x += sbNew.Width;
+            if( (int)(Options & TIEDialogOptions.doOpen) != 0 ) x += sbNew.Width;
             sbSaveFile.Left = x;
-            if( (int)(Options & TIEDialogOptions.deoFileSave) != 0 ) x += sbNew.Width;
+            if( (int)(Options & TIEDialogOptions.doSave) != 0 ) x += sbNew.Width;
             sbSaveAsFile.Left = x;
-            if( (int)(Options & TIEDialogOptions.deoFileSaveAs) != 0 ) x += sbNew.Width;
+            if( (int)(Options & TIEDialogOptions.doSaveAs) != 0 ) x += sbNew.Width;
             if( x > sbNew.Left ) x += 6;
             sbPrint.Left = x;
-            if( (int)(Options & TIEDialogOptions.deoPrint) != 0 ) x += sbNew.Width;
+            if( (int)(Options & TIEDialogOptions.doPrint) != 0 ) x += sbNew.Width;
             sbPrintSetup.Left = x;
           }
         }
@@ -509,6 +509,12 @@ namespace SolriRio.AI.Inference.Editors {
 
       public TIETypesEditDlg(System.ComponentModel.Component AOwner)
         : base(AOwner)
+      {
+      }
+
+      [Borland.Delphi.TIdentifier("CreateNew")]
+      public TIETypesEditDlg(System.ComponentModel.Component AOwner, int Dummy, Borland.Vcl.TCustomForm.__n42ae3995bb5a27f8201ec102 CreateMode)
+        : base(AOwner, Dummy, CreateMode)
       {
       }
           }

@@ -10,8 +10,11 @@ using SolriRio.AI.Inference.Editors.Units;
 namespace SolriRio.AI.Inference.Editors
 {
 	[TUnitName("SolriRio.AI.Inference.Editors.IEDialogs")]
-	public partial class TDefinedTypesDialog : System.ComponentModel.Component, IHasOwner, IHasInstance
+	public partial class TDefinedTypesDialog : System.ComponentModel.Component, __n540d45434920155a96117943, __n55dcf512b8b3d981086a5e3e
 	{
+		internal TInferenceEngine FEngine;
+		internal string FCaption;
+
 		/// <summary>
 		/// Swaps which engine will tell this component about being freed. The old engine's
 		/// registration is dropped before the field changes, so it will not call back into this
@@ -56,7 +59,7 @@ namespace SolriRio.AI.Inference.Editors
 		/// Explicit interface members forward to the protected virtual methods, so overrides in
 		/// subclasses are reached when the framework calls through the interface.
 		/// </summary>
-		void Borland.Vcl.IHasOwner.Notification(Component AComponent, TOperation Operation)
+		void Borland.Vcl.__n540d45434920155a96117943.Notification(Component AComponent, TOperation Operation)
 		{
 			Notification(AComponent, Operation);
 		}
@@ -70,7 +73,7 @@ namespace SolriRio.AI.Inference.Editors
 			bool Result;
 			if (Engine == null)
 			{
-				throw new EIEException(Borland.Delphi.Units.System.LoadResourceString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
+				throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
 			}
 			// The dialog is owned by Application, but the finally block below frees it on every
 			// path, including when ShowModal or the write-back throws.
@@ -155,7 +158,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TComponentHelper.SetName(this, NewName);
 		}
 		
-		void Borland.Vcl.IHasOwner.SetName(string NewName)
+		void Borland.Vcl.__n540d45434920155a96117943.SetName(string NewName)
 		{
 			SetName(NewName);
 		}
@@ -208,7 +211,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TComponentHelper.DefineProperties(this, Filer);
 		}
 		
-		void Borland.Vcl.IHasInstance.DefineProperties(TFiler Filer)
+		void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(TFiler Filer)
 		{
 			DefineProperties(Filer);
 		}
@@ -218,7 +221,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TComponentHelper.GetChildren(this, Proc, Root);
 		}
 		
-		void Borland.Vcl.IHasOwner.GetChildren(TGetChildProc Proc, Component Root)
+		void Borland.Vcl.__n540d45434920155a96117943.GetChildren(TGetChildProc Proc, Component Root)
 		{
 			GetChildren(Proc, Root);
 		}
@@ -228,7 +231,7 @@ namespace SolriRio.AI.Inference.Editors
 			return Borland.Vcl.TComponentHelper.GetChildOwner(this);
 		}
 		
-		Component Borland.Vcl.IHasOwner.GetChildOwner()
+		Component Borland.Vcl.__n540d45434920155a96117943.GetChildOwner()
 		{
 			return GetChildOwner();
 		}
@@ -238,7 +241,7 @@ namespace SolriRio.AI.Inference.Editors
 			return Borland.Vcl.TComponentHelper.GetChildParent(this);
 		}
 		
-		Component Borland.Vcl.IHasOwner.GetChildParent()
+		Component Borland.Vcl.__n540d45434920155a96117943.GetChildParent()
 		{
 			return GetChildParent();
 		}
@@ -248,7 +251,7 @@ namespace SolriRio.AI.Inference.Editors
 			return Borland.Vcl.TComponentHelper.GetOwner(this);
 		}
 		
-		MarshalByRefObject Borland.Vcl.IHasInstance.GetOwner()
+		MarshalByRefObject Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
 		{
 			return GetOwner();
 		}
@@ -268,7 +271,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TComponentHelper.Loaded(this);
 		}
 		
-		void Borland.Vcl.IHasOwner.Loaded()
+		void Borland.Vcl.__n540d45434920155a96117943.Loaded()
 		{
 			Loaded();
 		}
@@ -278,7 +281,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TComponentHelper.PaletteCreated(this);
 		}
 		
-		void Borland.Vcl.IHasOwner.PaletteCreated()
+		void Borland.Vcl.__n540d45434920155a96117943.PaletteCreated()
 		{
 			PaletteCreated();
 		}
@@ -288,7 +291,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TComponentHelper.ReadState(this, Reader);
 		}
 		
-		void Borland.Vcl.IHasOwner.ReadState(TReader Reader)
+		void Borland.Vcl.__n540d45434920155a96117943.ReadState(TReader Reader)
 		{
 			ReadState(Reader);
 		}
@@ -318,7 +321,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TComponentHelper.SetChildOrder(this, Child, Order);
 		}
 		
-		void Borland.Vcl.IHasOwner.SetChildOrder(Component Child, int Order)
+		void Borland.Vcl.__n540d45434920155a96117943.SetChildOrder(Component Child, int Order)
 		{
 			SetChildOrder(Child, Order);
 		}
@@ -328,7 +331,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TComponentHelper.Updating(this);
 		}
 		
-		void Borland.Vcl.IHasOwner.Updating()
+		void Borland.Vcl.__n540d45434920155a96117943.Updating()
 		{
 			Updating();
 		}
@@ -338,7 +341,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TComponentHelper.Updated(this);
 		}
 		
-		void Borland.Vcl.IHasOwner.Updated()
+		void Borland.Vcl.__n540d45434920155a96117943.Updated()
 		{
 			Updated();
 		}
@@ -348,7 +351,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 		}
 		
-		void Borland.Vcl.IHasOwner.ValidateRename(Component AComponent, string CurName, string NewName)
+		void Borland.Vcl.__n540d45434920155a96117943.ValidateRename(Component AComponent, string CurName, string NewName)
 		{
 			ValidateRename(AComponent, CurName, NewName);
 		}
@@ -358,7 +361,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TComponentHelper.ValidateContainer(this, AComponent);
 		}
 		
-		void Borland.Vcl.IHasOwner.ValidateContainer(Component AComponent)
+		void Borland.Vcl.__n540d45434920155a96117943.ValidateContainer(Component AComponent)
 		{
 			ValidateContainer(AComponent);
 		}
@@ -368,7 +371,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TComponentHelper.ValidateInsert(this, AComponent);
 		}
 		
-		void Borland.Vcl.IHasOwner.ValidateInsert(Component AComponent)
+		void Borland.Vcl.__n540d45434920155a96117943.ValidateInsert(Component AComponent)
 		{
 			ValidateInsert(AComponent);
 		}
@@ -378,7 +381,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TComponentHelper.WriteState(this, Writer);
 		}
 		
-		void Borland.Vcl.IHasOwner.WriteState(TWriter Writer)
+		void Borland.Vcl.__n540d45434920155a96117943.WriteState(TWriter Writer)
 		{
 			WriteState(Writer);
 		}
@@ -491,7 +494,7 @@ namespace SolriRio.AI.Inference.Editors
 			Borland.Vcl.TPersistentHelper.AssignTo(this, Dest);
 		}
 		
-		void Borland.Vcl.IHasInstance.AssignTo(MarshalByRefObject Dest)
+		void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(MarshalByRefObject Dest)
 		{
 			AssignTo(Dest);
 		}
@@ -519,8 +522,9 @@ namespace SolriRio.AI.Inference.Editors
 		/// and the static CreateInstance methods in it build new dialog components.
 		/// </summary>
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public class c : TInstData
+		public class c : __na21253d601aa31a4612b438b
 		{
+			public static c ai;
 			public c() : base()
 			{
 				FInstanceTypeHandle = typeof(TDefinedTypesDialog).TypeHandle;
@@ -580,10 +584,10 @@ namespace SolriRio.AI.Inference.Editors
 			return Result;
 		}
 		
-		[return: TAliasType(typeof(TInstData))]
-		public TInstData ClassType()
+		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
+		public __na21253d601aa31a4612b438b ClassType()
 		{
-			TInstData Result;
+			__na21253d601aa31a4612b438b Result;
 			Result = TObjectHelper.ClassType(this);
 			return Result;
 		}
@@ -604,10 +608,10 @@ namespace SolriRio.AI.Inference.Editors
 		}
 		
 		[Borland.Delphi.TMethod(4)]
-		[return: TAliasType(typeof(TInstData))]
-		public static TInstData ClassParent(TDefinedTypesDialog.c Self)
+		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
+		public static __na21253d601aa31a4612b438b ClassParent(TDefinedTypesDialog.c Self)
 		{
-			TInstData Result;
+			__na21253d601aa31a4612b438b Result;
 			Result = TObjectHelper.ClassParent(Self);
 			return Result;
 		}
@@ -621,7 +625,7 @@ namespace SolriRio.AI.Inference.Editors
 		}
 		
 		[Borland.Delphi.TMethod(4)]
-		public static bool InheritsFrom(TDefinedTypesDialog.c Self, TInstData AClass)
+		public static bool InheritsFrom(TDefinedTypesDialog.c Self, __na21253d601aa31a4612b438b AClass)
 		{
 			bool Result;
 			Result = TObjectHelper.InheritsFrom(Self, AClass);

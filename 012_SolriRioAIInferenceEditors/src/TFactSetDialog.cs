@@ -19,6 +19,11 @@ namespace SolriRio.AI.Inference.Editors
     [TUnitNameAttribute("SolriRio.AI.Inference.Editors.IEDialogs")]
     public partial class TFactSetDialog : Component, __n540d45434920155a96117943, __n55dcf512b8b3d981086a5e3e
     {
+        internal TFactSet FFactSet;
+        internal string FCaption;
+        internal bool FEnableFactTemplateEditor;
+        internal bool FEnableTypeEditor;
+
         /// <summary>
         /// The free notification follows the reference. It is dropped on the old fact set and asked
         /// for on the new one, so only the current fact set can clear it when freed. Assigning the
@@ -114,7 +119,7 @@ namespace SolriRio.AI.Inference.Editors
                         num4++;
                         do
                         {
-                            editDlg.Facts.Add(this.FactSet.get_Fact(num2));
+                            editDlg.Facts.Add(this.FactSet[num2]);
                             num2++;
                         }
                         while (num2 != num4);
@@ -149,9 +154,8 @@ namespace SolriRio.AI.Inference.Editors
                     this.FactSet.Facts.Clear();
                     TFacts facts = editDlg.Facts;
                     num2 = 0;
-                    // The count is read through the TIFixedList view of the edited facts. The loop
-                    // bounds work as in the copy loop above.
-                    num4 = ((TIFixedList)facts).Count - 1;
+                    // The loop bounds work as in the copy loop above.
+                    num4 = facts.Count - 1;
                     if (num4 >= num2)
                     {
                         num4++;
@@ -161,7 +165,7 @@ namespace SolriRio.AI.Inference.Editors
                             // fact set's own engine, so the fact set never holds the editor's fact
                             // objects. This runs after the types and templates have been written
                             // back, so the text is read against them.
-                            this.FactSet.AddFact((this.FactSet.Engine as TInferenceEngine).ParseFact(facts.get_Items(num2).ToString()));
+                            this.FactSet.AddFact((this.FactSet.Engine as TInferenceEngine).ParseFact(facts[num2].ToString()));
                             num2++;
                         }
                         while (num2 != num4);
@@ -694,6 +698,7 @@ namespace SolriRio.AI.Inference.Editors
         [ComVisibleAttribute(false), CLSCompliantAttribute(false)]
         public partial class p : __na21253d601aa31a4612b438b
         {
+            public static p aw;
             /// <summary>
             /// Each p instance records TFactSetDialog as the type it creates.
             /// </summary>

@@ -16,6 +16,10 @@ namespace SolriRio.AI.Inference.Editors
     {
         private const int ModalResultOk = 1;
 
+        internal TInferenceEngine FEngine;
+        internal string FCaption;
+        internal bool FEnableTypeEditor;
+
         /// <summary>
         /// The equality guard stops the same engine from being registered twice. The old engine is
         /// unregistered before the field changes, and the new one is registered after. The engine

@@ -84,6 +84,7 @@ namespace SolriRio.AI.Inference.Editors
 		internal int FPrintMargin;
 		internal TIEDialogOptions FOptions;
 		internal bool FEnableTypeEditor;
+		internal TDefinedTypesDialog FTypesDialog;
 		
 		/// <summary>
 		/// Stores the application's previous OnHint handler so FormDestroy can restore it. Engine
@@ -95,23 +96,23 @@ namespace SolriRio.AI.Inference.Editors
 			SolriRio.AI.Inference.Editors.Units.FactTemplateEditorForm.OldOnHint = Borland.Vcl.Units.Forms.Application.OnHint;
 			Borland.Vcl.Units.Forms.Application.OnHint = OnHint;
 			FIE = new TInferenceEngine(this);
-			FIE.TypeChecks = TTypeChecks.TCFactTemplates;
+			FIE.TypeChecks = TTypeChecks.tcStatic;
 			
-			FIE.OnAddDefinedType = InferenceEngine1AddDefinedType;
-			FIE.OnClearDefinedTypes = InferenceEngine1ClearDefinedTypes;
+			FIE.set_OnAddDefinedType(InferenceEngine1AddDefinedType);
+			FIE.set_OnClearDefinedTypes(InferenceEngine1ClearDefinedTypes);
 			
-			FIE.OnRemoveDefinedType = InferenceEngine1RemoveDefinedType;
+			FIE.set_OnRemoveDefinedType(InferenceEngine1RemoveDefinedType);
 			
 			IETypeEditorFrame1.IE = IE;
 			IETypeEditorFrame1.AllowTypeChange = true;
-			IETypeEditorFrame1.OnChange = TypeOnChange;
+			IETypeEditorFrame1.set_OnChange(TypeOnChange);
 			IETypeEditorFrame1.EnableNonImplicitEditing = false;
 			
 			FTypesDialog = new TDefinedTypesDialog(this);
 			TypesDialog.Engine = this.IE;
 			TypesDialog.Caption = "Edit Defined Types";
 			
-			FOptions = TIEDialogOptions.AllOptions;
+			FOptions = TIEDialogOptions.doNew | TIEDialogOptions.doOpen | TIEDialogOptions.doSave | TIEDialogOptions.doSaveAs | TIEDialogOptions.doPrint | TIEDialogOptions.doPrintSetup;
 			FEnableTypeEditor = true;
 			
 			FPrintMargin = SolriRio.AI.Inference.Units.IEConsts.DefaultPrintMargin;
@@ -162,7 +163,7 @@ namespace SolriRio.AI.Inference.Editors
 						}
 						// Re-clicking the slot already being edited returns early, so the clone
 						// and any unsaved typing in the slot fields are not replaced.
-						if ((CurrentFactSlot ?? null) != null && CurrentFactSlot.Equals(FactTemplate.get_Slot(Node.Text)))
+						if ((CurrentFactSlot ?? null) != null && CurrentFactSlot.Equals(FactTemplate[Node.Text]))
 						{
 							return;
 						}
@@ -190,7 +191,7 @@ namespace SolriRio.AI.Inference.Editors
 					{
 						// The slot is edited on a clone. Changes reach the template only through
 						// Assign in AddTypeAndValue, and only to the slot still named OldSlotName.
-						FCurrentFactSlot = FactTemplate.get_Slot(Node.Text).Clone() as IFactSlot;
+						FCurrentFactSlot = FactTemplate[Node.Text].Clone() as IFactSlot;
 						pnlSlot.Visible = true;
 						eSlotName.Text = CurrentFactSlot.Name;
 						OldSlotName = CurrentFactSlot.Name;
@@ -620,7 +621,7 @@ namespace SolriRio.AI.Inference.Editors
 						// further checks run.
 						if (!IETypeEditorFrame1.CType.IsValid(Value))
 						{
-							throw new EIEException(Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.SInvalidSlotDefault, new object[] { Value.ToString }));
+							throw new EIEException(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SInvalidSlotDefault), new object[] { Value.ToString }));
 						}
 					}
 					
@@ -640,8 +641,8 @@ namespace SolriRio.AI.Inference.Editors
 						{
 							switch (Value.DType)
 							{
-								case TIEType.Function:
-								case TIEType.List:
+								case TIEType.dtFunCall:
+								case TIEType.dtList:
 									break;
 								default:
 									// A single scalar default becomes a one-element list. The
@@ -659,14 +660,14 @@ namespace SolriRio.AI.Inference.Editors
 						// Check the Default value for value fix.
 						if (cbDefaultDynamic.Checked)
 						{
-							if (Value.DType != TIEType.Function)
+							if (Value.DType != TIEType.dtFunCall)
 							{
-								throw new EIEException(Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType, new object[] { "function call", Value.ToString, Borland.Vcl.Units.TypInfo.GetEnumName(typeof(TIEType), (int)Value.DType) }));
+								throw new EIEException(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "function call", Value.ToString, Borland.Vcl.Units.TypInfo.GetEnumName(typeof(TIEType), (int)Value.DType) }));
 							}
 						}
 						else
 						{
-							if (Value.DType == TIEType.Function)
+							if (Value.DType == TIEType.dtFunCall)
 							{
 								// A static default given as a function call is evaluated once, in
 								// the engine's global context. Its result is stored and checked
@@ -680,7 +681,7 @@ namespace SolriRio.AI.Inference.Editors
 							{
 								if (((int)SlotType & 32768) == 0 || ((int)SolriRio.AI.Inference.Units.IEConsts.IENumericTypes & (1 << (int)Value.DType)) == 0)
 								{
-									throw new EIEException(Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType, new object[] { Borland.Vcl.Units.SysUtils.UpperCase(SolriRio.AI.Inference.Units.IEHelperFunctions.SetToString(SlotType, ", ", false)), Value.ToString, Borland.Vcl.Units.TypInfo.GetEnumName(typeof(TIEType), (int)Value.DType) }));
+									throw new EIEException(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { Borland.Vcl.Units.SysUtils.UpperCase(SolriRio.AI.Inference.Units.IEHelperFunctions.SetToString(SlotType, ", ", false)), Value.ToString, Borland.Vcl.Units.TypInfo.GetEnumName(typeof(TIEType), (int)Value.DType) }));
 								}
 							}
 						}
@@ -707,7 +708,7 @@ namespace SolriRio.AI.Inference.Editors
 					
 					if (FactTemplate.ContainsSlot(OldSlotName))
 					{
-						FactTemplate.get_Slot(OldSlotName).Assign(CurrentFactSlot);
+						FactTemplate[OldSlotName].Assign(CurrentFactSlot);
 					}
 				}
 				catch (System.Exception E)
@@ -773,7 +774,7 @@ namespace SolriRio.AI.Inference.Editors
 		void SetSlotTypes([In] IIEValue Value, [In] TIETypes SlotTypes)
 		{
 			// A function-call default is shown as a dynamic default.
-			cbDefaultDynamic.Checked = Value.DType == TIEType.Function;
+			cbDefaultDynamic.Checked = Value.DType == TIEType.dtFunCall;
 			actMultiSlot.Checked = (SlotTypes & SolriRio.AI.Inference.Units.IEConsts.IEMultiSlotTypes) != 0;
 			IETypeEditorFrame1.ReadFactSlot(CurrentFactSlot);
 		}
@@ -828,33 +829,33 @@ namespace SolriRio.AI.Inference.Editors
 			if (Value != Options)
 			{
 				FOptions = Value;
-				sbToolbar.Visible = Options != TIEDialogOptions.NoneOption;
-				actNew.Visible = (Options & TIEDialogOptions.NewOption) != 0;
-				actClear.Visible = (Options & TIEDialogOptions.NewOption) != 0;
-				actOpenFile.Visible = (Options & TIEDialogOptions.LoadOption) != 0;
-				actSaveFile.Visible = (Options & TIEDialogOptions.SaveOption) != 0;
-				actSaveAsFile.Visible = (Options & TIEDialogOptions.SaveAsOption) != 0;
-				actPrint.Visible = (Options & TIEDialogOptions.PrintOption) != 0;
-				actPrinterSetup.Visible = (Options & TIEDialogOptions.PrintSetupOption) != 0;
+				sbToolbar.Visible = Options != 0;
+				actNew.Visible = (Options & TIEDialogOptions.doNew) != 0;
+				actClear.Visible = (Options & TIEDialogOptions.doNew) != 0;
+				actOpenFile.Visible = (Options & TIEDialogOptions.doOpen) != 0;
+				actSaveFile.Visible = (Options & TIEDialogOptions.doSave) != 0;
+				actSaveAsFile.Visible = (Options & TIEDialogOptions.doSaveAs) != 0;
+				actPrint.Visible = (Options & TIEDialogOptions.doPrint) != 0;
+				actPrinterSetup.Visible = (Options & TIEDialogOptions.doPrintSetup) != 0;
 				int Position = sbNew.Left;
-				if ((Options & TIEDialogOptions.NewOption) != 0)
+				if ((Options & TIEDialogOptions.doNew) != 0)
 				{
 					// New and Clear take two button widths, followed by a 6-pixel gap. For
 					// example, with sbNew at Left 0 and Width 23, Open starts at 52.
 					Position = sbNew.Left + 2 * sbNew.Width + 6;
 				}
 				sbOpenFile.Left = Position;
-				if ((Options & TIEDialogOptions.LoadOption) != 0)
+				if ((Options & TIEDialogOptions.doOpen) != 0)
 				{
 					Position = Position + sbNew.Width;
 				}
 				sbSaveFile.Left = Position;
-				if ((Options & TIEDialogOptions.SaveOption) != 0)
+				if ((Options & TIEDialogOptions.doSave) != 0)
 				{
 					Position = Position + sbNew.Width;
 				}
 				sbSaveAsFile.Left = Position;
-				if ((Options & TIEDialogOptions.SaveAsOption) != 0)
+				if ((Options & TIEDialogOptions.doSaveAs) != 0)
 				{
 					Position = Position + sbNew.Width;
 				}
@@ -865,7 +866,7 @@ namespace SolriRio.AI.Inference.Editors
 					Position = Position + 6;
 				}
 				sbPrint.Left = Position;
-				if ((Options & TIEDialogOptions.PrintOption) != 0)
+				if ((Options & TIEDialogOptions.doPrint) != 0)
 				{
 					Position = Position + sbNew.Width;
 				}
@@ -1026,7 +1027,7 @@ namespace SolriRio.AI.Inference.Editors
 		
 		
 		[TIdentifier("CreateNew")]
-		public TFactTemplatesEditDlg(System.ComponentModel.Component AOwner, int Dummy = 0, [In()] TCustomForm.TCreateMode CreateMode = 0) : base(AOwner, Dummy, CreateMode)
+		public TFactTemplatesEditDlg(System.ComponentModel.Component AOwner, int Dummy = 0, [In()] TCustomForm.__n42ae3995bb5a27f8201ec102 CreateMode = 0) : base(AOwner, Dummy, CreateMode)
 		{ }
 	}
 }

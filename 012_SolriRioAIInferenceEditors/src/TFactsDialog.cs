@@ -8,6 +8,10 @@ namespace SolriRio.AI.Inference.Editors
 
 	[Borland.Delphi.TUnitNameAttribute("SolriRio.AI.Inference.Editors.IEDialogs")]
 	public partial class TFactsDialog : System.ComponentModel.Component {
+		internal SolriRio.AI.Inference.TInferenceEngine FEngine;
+		internal string FCaption;
+		internal bool FEnableFactTemplateEditor;
+		internal bool FEnableTypeEditor;
 		/// <summary>
 		/// Moves the free notification from the old engine to the new one, so only the current
 		/// engine can clear this reference when it is destroyed. Assigning the same engine again is
@@ -55,7 +59,7 @@ namespace SolriRio.AI.Inference.Editors
 			// Without an engine there is nothing to edit, so this fails before any dialog is
 			// created.
 			if(Object.Equals(Engine,null)) {
-				throw new EIEException(Borland.Delphi.Units.System.GetResourceString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
+				throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
 			}
 			LDlg = new TFactsEditDlg(Borland.Vcl.Units.Forms.Application);
 			try {
@@ -156,7 +160,7 @@ namespace SolriRio.AI.Inference.Editors
 		/// give this Component the VCL component behaviour (naming, streaming, ownership,
 		/// notifications).
 		/// </summary>
-		[return: Borland.Vcl.TComponentNameAttribute()]protected internal string GetName() { 
+		[return: Borland.Vcl.TComponentName()]protected internal string GetName() { 
 			string RESULT = default(string);
 			
 			
@@ -165,13 +169,13 @@ namespace SolriRio.AI.Inference.Editors
 				return RESULT;
 			
 		}
-		[return: Borland.Vcl.TComponentNameAttribute()]public string get_Name() {
+		[return: Borland.Vcl.TComponentName()]public string get_Name() {
 			return GetName();
 		}
-		protected internal virtual void SetName([Borland.Vcl.TComponentNameAttribute()] string NewName) {
+		protected internal virtual void SetName([Borland.Vcl.TComponentName()] string NewName) {
 			Borland.Vcl.TComponentHelper.SetName(this, NewName);
 		}
-		public void set_Name([Borland.Vcl.TComponentNameAttribute()] string NewName) {
+		public void set_Name([Borland.Vcl.TComponentName()] string NewName) {
 			SetName(NewName);
 		}
 		public bool stored_Name() { 
@@ -206,7 +210,7 @@ namespace SolriRio.AI.Inference.Editors
 		protected internal void SetTag([Borland.Vcl.VariantAttribute()] object Value) {
 			Borland.Vcl.TComponentHelper.SetTag(this, Value);
 		}
-		protected internal void ChangeName([Borland.Vcl.TComponentNameAttribute()] string NewName) {
+		protected internal void ChangeName([Borland.Vcl.TComponentName()] string NewName) {
 			Borland.Vcl.TComponentHelper.ChangeName(this, NewName);
 		}
 		protected internal virtual void DefineProperties(Borland.Vcl.TFiler Filer) {
@@ -534,6 +538,7 @@ namespace SolriRio.AI.Inference.Editors
 		}
 		[System.CLSCompliantAttribute(false)][System.Runtime.InteropServices.ComVisible(false)]
 		public partial class TFactsDialogClass : Borland.Delphi.TClass {
+			public static TFactsDialogClass ar;
 			public TFactsDialogClass() {
 				FInstanceTypeHandle = typeof(TFactsDialog).TypeHandle;
 			}

@@ -24,10 +24,17 @@ public partial class TFactsEditDlg  : TForm
   internal bool FEnableTypeEditor;
   internal int FPrintMargin;
   internal TIEDialogOptions FOptions;
+  internal TDefinedTypesDialog FTypesDialog;
+  internal TFactTemplatesDialog FFactTemplatesDialog;
 
   #endregion
 
   public TFactsEditDlg(Component AOwner) : base(AOwner)
+{
+}
+
+  [TIdentifier("CreateNew")]
+  public TFactsEditDlg(Component AOwner, int Dummy, TCustomForm.__n42ae3995bb5a27f8201ec102 CreateMode) : base(AOwner, Dummy, CreateMode)
 {
 }
 
@@ -39,7 +46,7 @@ public partial class TFactsEditDlg  : TForm
     FactEditorForm.OldOnHint = Forms.Application.OnHint;
     Forms.Application.OnHint = OnHint;
     FIE = new TInferenceEngine((Component)this);
-    FIE.TypeChecks = TTypeChecks.tcFormat|TTypeChecks.tcRange;
+    FIE.TypeChecks = TTypeChecks.tcStatic|TTypeChecks.tcDynamic;
     // IDs are preserved so the IDs stored in the list rows keep matching the engine's facts across
     // loads and reassertion.
     FIE.Facts.PreserveIDs = true;
@@ -52,7 +59,7 @@ public partial class TFactsEditDlg  : TForm
     TStringGrid Grid = sgSlots;
     Grid.set_Cells(0, 0, "Slot");
     Grid.set_Cells(1, 0, "Value");
-    FOptions = TIEDialogOptions.ieoNew | TIEDialogOptions.ieoOpen | TIEDialogOptions.ieoSave | TIEDialogOptions.ieoSaveAs | TIEDialogOptions.ieoPrint | TIEDialogOptions.ieoPrintSetup;
+    FOptions = TIEDialogOptions.doNew | TIEDialogOptions.doOpen | TIEDialogOptions.doSave | TIEDialogOptions.doSaveAs | TIEDialogOptions.doPrint | TIEDialogOptions.doPrintSetup;
     FEnableFactTemplateEditor = true;
     FEnableTypeEditor = true;
     FPrintMargin = IEConsts.DefaultPrintMargin;
@@ -90,10 +97,10 @@ public partial class TFactsEditDlg  : TForm
 {
     Forms.Application.OnHint = FactEditorForm.OldOnHint;
     CurrentFact = null;
-    IE.OnAssertion = null;
-    IE.OnRetraction = null;
-    IE.OnNewFactTemplate = null;
-    IE.OnRemoveFactTemplate = null;
+    IE.set_OnAssertion(null);
+    IE.set_OnRetraction(null);
+    IE.set_OnNewFactTemplate(null);
+    IE.set_OnRemoveFactTemplate(null);
 }
   
   /// <summary>
@@ -210,7 +217,7 @@ public partial class TFactsEditDlg  : TForm
           lbFacts.Clear();
           for (I = 0; I <= IE.Facts.Count - 1; I++)
           {
-            AddFact(IE.Facts.get_Items(I));
+            AddFact(IE.Facts[I]);
           }
           break;
         case 1 :
@@ -219,7 +226,7 @@ public partial class TFactsEditDlg  : TForm
           lbFacts.Clear();
           for (I = 0; I <= IE.Facts.Count - 1; I++)
           {
-            AddFact(IE.Facts.get_Items(I));
+            AddFact(IE.Facts[I]);
           }
           // Sorting is switched on only after filling, so the rows are sorted once; with ID order
           // the row text starts with the ID string, so it sorts by ID.
@@ -231,7 +238,7 @@ public partial class TFactsEditDlg  : TForm
           lbFacts.Clear();
           for (I = 0; I <= IE.Facts.Count - 1; I++)
           {
-            AddFact(IE.Facts.get_Items(I));
+            AddFact(IE.Facts[I]);
           }
           lbFacts.Sorted = true;
           break;
@@ -270,18 +277,18 @@ public partial class TFactsEditDlg  : TForm
     {
       // Listeners are detached while loading so each loaded fact does not add a row one by one;
       // the list is rebuilt once from the engine afterwards.
-      IE.OnAssertion = null;
-      IE.OnRetraction = null;
-      IE.OnClearFacts = null;
+      IE.set_OnAssertion(null);
+      IE.set_OnRetraction(null);
+      IE.set_OnClearFacts(null);
       try
       {
         IE.LoadFacts(OpenDialog1.FileName);
       }
       finally
       {
-        IE.OnAssertion = OnAssertion;
-        IE.OnRetraction = OnRetraction;
-        IE.OnClearFacts = OnClearFacts;
+        IE.set_OnAssertion(OnAssertion);
+        IE.set_OnRetraction(OnRetraction);
+        IE.set_OnClearFacts(OnClearFacts);
         // The rebuild runs in the finally block so the list matches the engine even when loading
         // fails partway.
         rgSortByClick(rgSortBy);
@@ -312,11 +319,11 @@ public partial class TFactsEditDlg  : TForm
     if (FirstShow)
     {
       FirstShow = false;
-      IE.OnAssertion = OnAssertion;
-      IE.OnRetraction = OnRetraction;
-      IE.OnClearFacts = OnClearFacts;
-      IE.OnNewFactTemplate = OnNewFactTemplate;
-      IE.OnRemoveFactTemplate = OnRemoveFactTemplate;
+      IE.set_OnAssertion(OnAssertion);
+      IE.set_OnRetraction(OnRetraction);
+      IE.set_OnClearFacts(OnClearFacts);
+      IE.set_OnNewFactTemplate(OnNewFactTemplate);
+      IE.set_OnRemoveFactTemplate(OnRemoveFactTemplate);
       cbFactTemplates.Items.Assign(IE.FactTemplates);
       rgSortByClick(rgSortBy);
     }
@@ -453,7 +460,7 @@ public partial class TFactsEditDlg  : TForm
         {
           SlotNames.NextElement();
           Grid.set_Cells(0, R, SlotNames.CurrentElement());
-          Grid.set_Cells(1, R, Fact.get_Value(SlotNames.CurrentElement()).ToString);
+          Grid.set_Cells(1, R, Fact[SlotNames.CurrentElement()].ToString);
           R = R + 1;
         }
       }
@@ -586,7 +593,7 @@ public partial class TFactsEditDlg  : TForm
       // With no template the grid has a name row and a single default-slot row, so the fact is
       // rebuilt as text "(name value)" and parsed; rows 2 and 3 hold those two cells.
       mmFactEditor.Text = "("+sgSlots.get_Cells(1, 2)+" "+sgSlots.get_Cells(1, 3)+")";
-      IIEValue LIEV = IE.Parse(mmFactEditor.Text, TIEType.ieFact);
+      IIEValue LIEV = IE.Parse(mmFactEditor.Text, TIEType.dtFact);
       FCurrentFact = IE.GlobalContext.Resolve(LIEV.AsFact);
       cbFactTemplates.Items.IndexOf(CurrentFact.Template.TemplateName);
     }
@@ -595,7 +602,7 @@ public partial class TFactsEditDlg  : TForm
       // A template holding the default slot takes its whole value from grid row 2 as one text run,
       // so it is parsed as a fact rather than set slot by slot.
       mmFactEditor.Text = "("+CurrentFact.Template.TemplateName+" "+sgSlots.get_Cells(1, 2)+")";
-      IIEValue LIEV = IE.Parse(mmFactEditor.Text, TIEType.ieFact);
+      IIEValue LIEV = IE.Parse(mmFactEditor.Text, TIEType.dtFact);
       FCurrentFact = IE.GlobalContext.Resolve(LIEV.AsFact);
       cbFactTemplates.Items.IndexOf(CurrentFact.Template.TemplateName);
     }
@@ -612,7 +619,7 @@ public partial class TFactsEditDlg  : TForm
         // fact rather than resetting it.
         if (sgSlots.get_Cells(1, I)!="")
         {
-          CurrentFact.set_Value(SlotNames.CurrentElement(), IE.ParseValue(sgSlots.get_Cells(1, I)).Resolve(IE.GlobalContext));
+          CurrentFact[SlotNames.CurrentElement()] = IE.ParseValue(sgSlots.get_Cells(1, I)).Resolve(IE.GlobalContext);
         }
         I = I + 1;
       }
@@ -637,7 +644,7 @@ public partial class TFactsEditDlg  : TForm
     // hooked to this form; type checks are set again afterwards because Assign may have changed
     // them.
     FIE.Assign(Value);
-    FIE.TypeChecks = TTypeChecks.tcFormat|TTypeChecks.tcRange;
+    FIE.TypeChecks = TTypeChecks.tcStatic|TTypeChecks.tcDynamic;
 }
   
   internal void SetOptions(TIEDialogOptions Value)
@@ -647,33 +654,33 @@ public partial class TFactsEditDlg  : TForm
       FOptions = Value;
       // Buttons are laid out left to right from the New button, each shown button moving the next
       // one by one button width, plus a 6 pixel gap after each group.
-      sbToolbar.Visible =!(Options==TIEDialogOptions.ieoNone);
-      actNew.Visible = (Options&TIEDialogOptions.ieoNew)!=0;
-      actClear.Visible = (Options&TIEDialogOptions.ieoNew)!=0;
-      actOpenFile.Visible = (Options&TIEDialogOptions.ieoOpen)!=0;
-      actSaveFile.Visible = (Options&TIEDialogOptions.ieoSave)!=0;
-      actSaveAsFile.Visible = (Options&TIEDialogOptions.ieoSaveAs)!=0;
-      actPrint.Visible = (Options&TIEDialogOptions.ieoPrint)!=0;
-      actPrinterSetup.Visible = (Options&TIEDialogOptions.ieoPrintSetup)!=0;
+      sbToolbar.Visible =!(Options==0);
+      actNew.Visible = (Options&TIEDialogOptions.doNew)!=0;
+      actClear.Visible = (Options&TIEDialogOptions.doNew)!=0;
+      actOpenFile.Visible = (Options&TIEDialogOptions.doOpen)!=0;
+      actSaveFile.Visible = (Options&TIEDialogOptions.doSave)!=0;
+      actSaveAsFile.Visible = (Options&TIEDialogOptions.doSaveAs)!=0;
+      actPrint.Visible = (Options&TIEDialogOptions.doPrint)!=0;
+      actPrinterSetup.Visible = (Options&TIEDialogOptions.doPrintSetup)!=0;
       int Left = sbNew.Left;
-      if ((Options&TIEDialogOptions.ieoNew)!=0)
+      if ((Options&TIEDialogOptions.doNew)!=0)
       {
         // The New group holds two buttons, New and Clear, so the next group starts two widths and
         // a gap further on.
         Left = sbNew.Left+(2*sbNew.Width)+6;
       }
       sbOpenFile.Left = Left;
-      if ((Options&TIEDialogOptions.ieoOpen)!=0)
+      if ((Options&TIEDialogOptions.doOpen)!=0)
       {
         Left += sbNew.Width;
       }
       sbSaveFile.Left = Left;
-      if ((Options&TIEDialogOptions.ieoSave)!=0)
+      if ((Options&TIEDialogOptions.doSave)!=0)
       {
         Left += sbNew.Width;
       }
       sbSaveAsFile.Left = Left;
-      if ((Options&TIEDialogOptions.ieoSaveAs)!=0)
+      if ((Options&TIEDialogOptions.doSaveAs)!=0)
       {
         Left += sbNew.Width;
       }
@@ -682,7 +689,7 @@ public partial class TFactsEditDlg  : TForm
         Left = Left+6;
       }
       sbPrint.Left = Left;
-      if ((Options&TIEDialogOptions.ieoPrint)!=0)
+      if ((Options&TIEDialogOptions.doPrint)!=0)
       {
         Left += sbNew.Width;
       }

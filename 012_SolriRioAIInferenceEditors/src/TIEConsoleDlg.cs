@@ -17,11 +17,11 @@ namespace SolriRio.AI.Inference.Editors
 	public partial class TIEConsoleDlg : Borland.Vcl.TForm
 	{
 		/// <summary>
-		/// Bit mask with one bit per view, from ivViewAgenda up to ivViewRuleBase. If the four
+		/// Bit mask with one bit per view, from vvAgenda up to vvRules. If the four
 		/// views have ordinals 0..3, this is (1 &lt;&lt; 4) - 1 = 15. It is used to test whether
 		/// every view is enabled.
 		/// </summary>
-		private const int AllViews = (1 << ((int)TValidView.ivViewRuleBase + 1)) - 1;
+		private const int AllViews = (1 << ((int)TValidView.vvRules + 1)) - 1;
 		public Borland.Vcl.TOpenDialog OpenDialog;
 		public Borland.Vcl.TSaveDialog SaveDialog;
 		public Borland.Vcl.TToolBar ToolBar1;
@@ -129,6 +129,10 @@ namespace SolriRio.AI.Inference.Editors
 		internal TInferenceEngine FEventsIE;
 		internal TInferenceEngine FInferenceEngine1;
 		internal int FTemplateId;
+		internal TDefinedTypesDialog FTypesDialog1;
+		internal TFactsDialog FFactsDialog1;
+		internal TFactTemplatesDialog FFactTemplatesDialog1;
+		internal TRulesDialog FRulesDialog1;
 		public void FileNew1Execute(System.Object Sender)
 		{
 			// A hidden action can still reach this handler, for example through a shortcut. It
@@ -177,8 +181,8 @@ namespace SolriRio.AI.Inference.Editors
 			// clean line.
 			FLastPrintOut = SysUtils.TrimRight(Text);
 			mmOutput.Lines.Add(FLastPrintOut);
-			if (EventsIE != null && EventsIE.OnPrintOut != null)
-				EventsIE.OnPrintOut(Sender, OutID, Text);
+			if (EventsIE != null && EventsIE.get_OnPrintOut() != null)
+				EventsIE.get_OnPrintOut()(Sender, OutID, Text);
 		}
 		public void InferenceEngine1ReadLine(System.Object Sender, string InID, ref string Text)
 		{
@@ -189,8 +193,8 @@ namespace SolriRio.AI.Inference.Editors
 				SysUtils.Abort();
 			}
 			mmOutput.Lines.Add(Text);
-			if (EventsIE != null && EventsIE.OnReadLine != null)
-				EventsIE.OnReadLine(Sender, InID, ref Text);
+			if (EventsIE != null && EventsIE.get_OnReadLine() != null)
+				EventsIE.get_OnReadLine()(Sender, InID, ref Text);
 		}
 		public void InferenceEngine1ReadToken(System.Object Sender, string InID, ref IStreamToken Token)
 		{
@@ -203,8 +207,8 @@ namespace SolriRio.AI.Inference.Editors
 			Token = new TIEStreamToken();
 			// The typed text is parsed by the engine into a value before it is wrapped as a token.
 			Token.SetValue(InferenceEngine1.ParseValue(AString));
-			if (EventsIE != null && EventsIE.OnReadToken != null)
-				EventsIE.OnReadToken(Sender, InID, ref Token);
+			if (EventsIE != null && EventsIE.get_OnReadToken() != null)
+				EventsIE.get_OnReadToken()(Sender, InID, ref Token);
 		}
 		public void InferenceEngine1AddActivation(System.Object Sender, [In] int Index, [In] TActivation Activation)
 		{
@@ -214,8 +218,8 @@ namespace SolriRio.AI.Inference.Editors
 				lbAgenda.Items.Insert(Index, Activation.ToString());
 			IERun.Enabled = true;
 			IEStep.Enabled = true;
-			if (EventsIE != null && EventsIE.OnAddActivation != null)
-				EventsIE.OnAddActivation(Sender, Index, Activation);
+			if (EventsIE != null && EventsIE.get_OnAddActivation() != null)
+				EventsIE.get_OnAddActivation()(Sender, Index, Activation);
 		}
 		public void InferenceEngine1RemoveActivation(System.Object Sender, [In] int Index, [In] TActivation Activation)
 		{
@@ -225,8 +229,8 @@ namespace SolriRio.AI.Inference.Editors
 			// is read from the sender, the engine that raised the event.
 			IERun.Enabled = 0 < ((TStrings)((TInferenceEngine)Sender).Agenda).Count;
 			IEStep.Enabled = IERun.Enabled;
-			if (EventsIE != null && EventsIE.OnRemoveActivation != null)
-				EventsIE.OnRemoveActivation(Sender, Index, Activation);
+			if (EventsIE != null && EventsIE.get_OnRemoveActivation() != null)
+				EventsIE.get_OnRemoveActivation()(Sender, Index, Activation);
 		}
 		public void InferenceEngine1AddRule(System.Object Sender, TRule Rule)
 		{
@@ -234,14 +238,14 @@ namespace SolriRio.AI.Inference.Editors
 				lbRules.Items.AddObject(Rule.RuleName + " \"" + Rule.Comment + "\"", Rule);
 			else
 				lbRules.Items.AddObject(Rule.RuleName, Rule);
-			if (EventsIE != null && EventsIE.OnAddRule != null)
-				EventsIE.OnAddRule(Sender, Rule);
+			if (EventsIE != null && EventsIE.get_OnAddRule() != null)
+				EventsIE.get_OnAddRule()(Sender, Rule);
 		}
 		public void InferenceEngine1RemoveRule(System.Object Sender, TRule Rule)
 		{
 			lbRules.Items.Delete(lbRules.Items.IndexOfObject(Rule));
-			if (EventsIE != null && EventsIE.OnRemoveRule != null)
-				EventsIE.OnRemoveRule(Sender, Rule);
+			if (EventsIE != null && EventsIE.get_OnRemoveRule() != null)
+				EventsIE.get_OnRemoveRule()(Sender, Rule);
 		}
 		public void InferenceEngine1NewFactTemplate(System.Object Sender, [In] IFactTemplate Template)
 		{
@@ -253,8 +257,8 @@ namespace SolriRio.AI.Inference.Editors
 			// The counter moves on only after the id has been used, so ids start at 0 and are
 			// unique until the template list is cleared.
 			FTemplateId++;
-			if (EventsIE != null && EventsIE.OnNewFactTemplate != null)
-				EventsIE.OnNewFactTemplate(Sender, Template);
+			if (EventsIE != null && EventsIE.get_OnNewFactTemplate() != null)
+				EventsIE.get_OnNewFactTemplate()(Sender, Template);
 		}
 		public void InferenceEngine1RemoveFactTemplate(System.Object Sender, [In] IFactTemplate Template)
 		{
@@ -263,26 +267,26 @@ namespace SolriRio.AI.Inference.Editors
 			int I = lbFactTemplates.Items.IndexOfObject(((SolriRio.Common.ICloneable)Template).Tag);
 			if (I > -1)
 				lbFactTemplates.Items.Delete(I);
-			if (EventsIE != null && EventsIE.OnRemoveFactTemplate != null)
-				EventsIE.OnRemoveFactTemplate(Sender, Template);
+			if (EventsIE != null && EventsIE.get_OnRemoveFactTemplate() != null)
+				EventsIE.get_OnRemoveFactTemplate()(Sender, Template);
 		}
 		public void InferenceEngine1Assertion(System.Object Sender, [In] IFact Fact)
 		{
 			lbFacts.Items.AddObject(Fact.ToIDString, Fact.ID);
-			if (EventsIE != null && EventsIE.OnAssertion != null)
-				EventsIE.OnAssertion(Sender, Fact);
+			if (EventsIE != null && EventsIE.get_OnAssertion() != null)
+				EventsIE.get_OnAssertion()(Sender, Fact);
 		}
 		public void InferenceEngine1Retraction(System.Object Sender, [In] IFact Fact)
 		{
 			lbFacts.Items.Delete(lbFacts.Items.IndexOfObject(Fact.ID));
-			if (EventsIE != null && EventsIE.OnRetraction != null)
-				EventsIE.OnRetraction(Sender, Fact);
+			if (EventsIE != null && EventsIE.get_OnRetraction() != null)
+				EventsIE.get_OnRetraction()(Sender, Fact);
 		}
 		public void InferenceEngine1ClearFacts(System.Object Sender)
 		{
 			lbFacts.Items.Clear();
-			if (EventsIE != null && EventsIE.OnClearFacts != null)
-				EventsIE.OnClearFacts(Sender);
+			if (EventsIE != null && EventsIE.get_OnClearFacts() != null)
+				EventsIE.get_OnClearFacts()(Sender);
 		}
 		public void InferenceEngine1ClearFactTemplates(System.Object Sender)
 		{
@@ -290,14 +294,14 @@ namespace SolriRio.AI.Inference.Editors
 			// Ids restart at 0 only when every template row is gone, so no live row can share an
 			// id with a new one.
 			FTemplateId = 0;
-			if (EventsIE != null && EventsIE.OnClearFactTemplates != null)
-				EventsIE.OnClearFactTemplates(Sender);
+			if (EventsIE != null && EventsIE.get_OnClearFactTemplates() != null)
+				EventsIE.get_OnClearFactTemplates()(Sender);
 		}
 		public void InferenceEngine1ClearRules(System.Object Sender)
 		{
 			lbRules.Items.Clear();
-			if (EventsIE != null && EventsIE.OnClearRules != null)
-				EventsIE.OnClearRules(Sender);
+			if (EventsIE != null && EventsIE.get_OnClearRules() != null)
+				EventsIE.get_OnClearRules()(Sender);
 		}
 		public void IEStepExecute(System.Object Sender)
 		{
@@ -318,8 +322,8 @@ namespace SolriRio.AI.Inference.Editors
 			lbAgenda.Items.Clear();
 			IERun.Enabled = false;
 			IEStep.Enabled = false;
-			if (EventsIE != null && EventsIE.OnClear != null)
-				EventsIE.OnClear(Sender);
+			if (EventsIE != null && EventsIE.get_OnClear() != null)
+				EventsIE.get_OnClear()(Sender);
 		}
 		/// <summary>
 		/// Detaches every handler so the engine, which may belong to the caller and outlive this
@@ -328,40 +332,40 @@ namespace SolriRio.AI.Inference.Editors
 		public void FormDestroy(System.Object Sender)
 		{
 			TInferenceEngine Engine = InferenceEngine1;
-			Engine.OnAddDefaultPackages = null;
-			Engine.OnAddActivation = null;
-			Engine.OnAddRule = null;
-			Engine.OnAddUserFunction = null;
-			Engine.OnAssertion = null;
-			Engine.OnClear = null;
-			Engine.OnClearFactTemplates = null;
-			Engine.OnClearRules = null;
-			Engine.OnClearFacts = null;
-			Engine.OnEndInference = null;
-			Engine.OnStartInference = null;
-			Engine.OnNewFactTemplate = null;
-			Engine.OnParse = null;
-			Engine.OnParseFact = null;
-			Engine.OnParseFactSet = null;
-			Engine.OnParseFactTemplate = null;
-			Engine.OnParseFunction = null;
-			Engine.OnParseFunCall = null;
-			Engine.OnParseFuzzySet = null;
-			Engine.OnParseFuzzyVariable = null;
-			Engine.OnParseSingletons = null;
-			Engine.OnParseVariable = null;
-			Engine.OnParsePattern = null;
-			Engine.OnParseRule = null;
-			Engine.OnPrintOut = null;
-			Engine.OnReadLine = null;
-			Engine.OnReadToken = null;
-			Engine.OnRemoveActivation = null;
-			Engine.OnRemoveRule = null;
-			Engine.OnRemoveFactTemplate = null;
-			Engine.OnRemoveUserFunction = null;
-			Engine.OnRetraction = null;
-			Engine.OnRuleFired = null;
-			Engine.OnReset = null;
+			Engine.set_OnAddDefaultPackages(null);
+			Engine.set_OnAddActivation(null);
+			Engine.set_OnAddRule(null);
+			Engine.set_OnAddUserFunction(null);
+			Engine.set_OnAssertion(null);
+			Engine.set_OnClear(null);
+			Engine.set_OnClearFactTemplates(null);
+			Engine.set_OnClearRules(null);
+			Engine.set_OnClearFacts(null);
+			Engine.set_OnEndInference(null);
+			Engine.set_OnStartInference(null);
+			Engine.set_OnNewFactTemplate(null);
+			Engine.set_OnParse(null);
+			Engine.set_OnParseFact(null);
+			Engine.set_OnParseFactSet(null);
+			Engine.set_OnParseFactTemplate(null);
+			Engine.set_OnParseFunction(null);
+			Engine.set_OnParseFunCall(null);
+			Engine.set_OnParseFuzzySet(null);
+			Engine.set_OnParseFuzzyVariable(null);
+			Engine.set_OnParseSingletons(null);
+			Engine.set_OnParseVariable(null);
+			Engine.set_OnParsePattern(null);
+			Engine.set_OnParseRule(null);
+			Engine.set_OnPrintOut(null);
+			Engine.set_OnReadLine(null);
+			Engine.set_OnReadToken(null);
+			Engine.set_OnRemoveActivation(null);
+			Engine.set_OnRemoveRule(null);
+			Engine.set_OnRemoveFactTemplate(null);
+			Engine.set_OnRemoveUserFunction(null);
+			Engine.set_OnRetraction(null);
+			Engine.set_OnRuleFired(null);
+			Engine.set_OnReset(null);
 		}
 		public void btnSubmitClick(System.Object Sender)
 		{
@@ -423,8 +427,8 @@ namespace SolriRio.AI.Inference.Editors
 			FLocal = true;
 			EchoInput = true;
 			InputCursor = ">";
-			// Enables every action bit up to ivaFileView.
-			FValidActions = (TValidActions)((1 << ((int)TValidAction.ivaFileView + 1)) - 1);
+			// Enables every action bit up to vaFileView.
+			FValidActions = (TValidActions)((1 << ((int)TValidAction.vaFileView + 1)) - 1);
 			FValidViews = (TValidViews)AllViews;
 			// Saves the designed group box heights so they can be restored once views are hidden
 			// and shown again.
@@ -433,21 +437,21 @@ namespace SolriRio.AI.Inference.Editors
 			// Creates an engine only if the constructor has not already supplied one.
 			if (FInferenceEngine1 == null)
 				FInferenceEngine1 = new TInferenceEngine(this);
-			InferenceEngine1.OnAddActivation = InferenceEngine1AddActivation;
-			InferenceEngine1.OnAddRule = InferenceEngine1AddRule;
-			InferenceEngine1.OnAssertion = InferenceEngine1Assertion;
-			InferenceEngine1.OnClear = InferenceEngine1Clear;
-			InferenceEngine1.OnClearFacts = InferenceEngine1ClearFacts;
-			InferenceEngine1.OnClearFactTemplates = InferenceEngine1ClearFactTemplates;
-			InferenceEngine1.OnClearRules = InferenceEngine1ClearRules;
-			InferenceEngine1.OnNewFactTemplate = InferenceEngine1NewFactTemplate;
-			InferenceEngine1.OnPrintOut = InferenceEngine1PrintOut;
-			InferenceEngine1.OnReadLine = InferenceEngine1ReadLine;
-			InferenceEngine1.OnReadToken = InferenceEngine1ReadToken;
-			InferenceEngine1.OnRemoveActivation = InferenceEngine1RemoveActivation;
-			InferenceEngine1.OnRemoveFactTemplate = InferenceEngine1RemoveFactTemplate;
-			InferenceEngine1.OnRemoveRule = InferenceEngine1RemoveRule;
-			InferenceEngine1.OnRetraction = InferenceEngine1Retraction;
+			InferenceEngine1.set_OnAddActivation(InferenceEngine1AddActivation);
+			InferenceEngine1.set_OnAddRule(InferenceEngine1AddRule);
+			InferenceEngine1.set_OnAssertion(InferenceEngine1Assertion);
+			InferenceEngine1.set_OnClear(InferenceEngine1Clear);
+			InferenceEngine1.set_OnClearFacts(InferenceEngine1ClearFacts);
+			InferenceEngine1.set_OnClearFactTemplates(InferenceEngine1ClearFactTemplates);
+			InferenceEngine1.set_OnClearRules(InferenceEngine1ClearRules);
+			InferenceEngine1.set_OnNewFactTemplate(InferenceEngine1NewFactTemplate);
+			InferenceEngine1.set_OnPrintOut(InferenceEngine1PrintOut);
+			InferenceEngine1.set_OnReadLine(InferenceEngine1ReadLine);
+			InferenceEngine1.set_OnReadToken(InferenceEngine1ReadToken);
+			InferenceEngine1.set_OnRemoveActivation(InferenceEngine1RemoveActivation);
+			InferenceEngine1.set_OnRemoveFactTemplate(InferenceEngine1RemoveFactTemplate);
+			InferenceEngine1.set_OnRemoveRule(InferenceEngine1RemoveRule);
+			InferenceEngine1.set_OnRetraction(InferenceEngine1Retraction);
 			FTypesDialog1 = new TDefinedTypesDialog(this);
 			TypesDialog1.Caption = "Edit Defined Types...";
 			FFactsDialog1 = new TFactsDialog(this);
@@ -508,7 +512,7 @@ namespace SolriRio.AI.Inference.Editors
 		internal void SetViewEvents()
 		{
 			int I;
-			if (0 != ((int)ValidViews & (1 << (int)TValidView.ivViewAgenda)))
+			if (0 != ((int)ValidViews & (1 << (int)TValidView.vvAgenda)))
 			{
 				// BeginUpdate and EndUpdate in try/finally stop the list repainting once per item
 				// and always end the update, even if an item fails.
@@ -533,7 +537,7 @@ namespace SolriRio.AI.Inference.Editors
 					lbAgenda.Items.EndUpdate();
 				}
 			}
-			if (0 != ((int)ValidViews & (1 << (int)TValidView.ivViewFactBase)) && InferenceEngine1.OnAssertion == null)
+			if (0 != ((int)ValidViews & (1 << (int)TValidView.vvFacts)) && InferenceEngine1.get_OnAssertion() == null)
 			{
 				lbFacts.Items.BeginUpdate();
 				try
@@ -541,15 +545,15 @@ namespace SolriRio.AI.Inference.Editors
 					lbFacts.Items.Clear();
 					// The handlers are attached before the refill. That way later assertions and
 					// retractions keep the rebuilt list current.
-					InferenceEngine1.OnAssertion = InferenceEngine1Assertion;
-					InferenceEngine1.OnRetraction = InferenceEngine1Retraction;
+					InferenceEngine1.set_OnAssertion(InferenceEngine1Assertion);
+					InferenceEngine1.set_OnRetraction(InferenceEngine1Retraction);
 					I = 0;
 					int stop = InferenceEngine1.Facts.Count - 1;
 					if (I <= stop)
 					{
 						do
 						{
-							InferenceEngine1Assertion(InferenceEngine1, InferenceEngine1.Facts.get_Items(I));
+							InferenceEngine1Assertion(InferenceEngine1, InferenceEngine1.Facts[I]);
 							I++;
 						}
 						while (I <= stop);
@@ -562,24 +566,24 @@ namespace SolriRio.AI.Inference.Editors
 			}
 			else
 			{
-				InferenceEngine1.OnAssertion = null;
-				InferenceEngine1.OnRetraction = null;
+				InferenceEngine1.set_OnAssertion(null);
+				InferenceEngine1.set_OnRetraction(null);
 			}
-			if (0 != ((int)ValidViews & (1 << (int)TValidView.ivViewFactTemplates)) && InferenceEngine1.OnNewFactTemplate == null)
+			if (0 != ((int)ValidViews & (1 << (int)TValidView.vvFactTemplates)) && InferenceEngine1.get_OnNewFactTemplate() == null)
 			{
 				lbFactTemplates.Items.BeginUpdate();
 				try
 				{
 					lbFactTemplates.Items.Clear();
-					InferenceEngine1.OnNewFactTemplate = InferenceEngine1NewFactTemplate;
-					InferenceEngine1.OnRemoveFactTemplate = InferenceEngine1RemoveFactTemplate;
+					InferenceEngine1.set_OnNewFactTemplate(InferenceEngine1NewFactTemplate);
+					InferenceEngine1.set_OnRemoveFactTemplate(InferenceEngine1RemoveFactTemplate);
 					I = 0;
 					int stop = InferenceEngine1.FactTemplates.Count - 1;
 					if (I <= stop)
 					{
 						do
 						{
-							InferenceEngine1NewFactTemplate(InferenceEngine1, InferenceEngine1.FactTemplates.get_ItemByIndex(I));
+							InferenceEngine1NewFactTemplate(InferenceEngine1, InferenceEngine1.FactTemplates[I]);
 							I++;
 						}
 						while (I <= stop);
@@ -592,24 +596,24 @@ namespace SolriRio.AI.Inference.Editors
 			}
 			else
 			{
-				InferenceEngine1.OnNewFactTemplate = null;
-				InferenceEngine1.OnRemoveFactTemplate = null;
+				InferenceEngine1.set_OnNewFactTemplate(null);
+				InferenceEngine1.set_OnRemoveFactTemplate(null);
 			}
-			if (0 != ((int)ValidViews & (1 << (int)TValidView.ivViewRuleBase)) && InferenceEngine1.OnAddRule == null)
+			if (0 != ((int)ValidViews & (1 << (int)TValidView.vvRules)) && InferenceEngine1.get_OnAddRule() == null)
 			{
 				lbRules.Items.BeginUpdate();
 				try
 				{
 					lbRules.Items.Clear();
-					InferenceEngine1.OnAddRule = InferenceEngine1AddRule;
-					InferenceEngine1.OnRemoveRule = InferenceEngine1RemoveRule;
+					InferenceEngine1.set_OnAddRule(InferenceEngine1AddRule);
+					InferenceEngine1.set_OnRemoveRule(InferenceEngine1RemoveRule);
 					I = 0;
 					int stop = InferenceEngine1.Rules.Count - 1;
 					if (I <= stop)
 					{
 						do
 						{
-							InferenceEngine1AddRule(InferenceEngine1, InferenceEngine1.Rules.get_ItemByIndex(I));
+							InferenceEngine1AddRule(InferenceEngine1, InferenceEngine1.Rules[I]);
 							I++;
 						}
 						while (I <= stop);
@@ -622,8 +626,8 @@ namespace SolriRio.AI.Inference.Editors
 			}
 			else
 			{
-				InferenceEngine1.OnAddRule = null;
-				InferenceEngine1.OnRemoveRule = null;
+				InferenceEngine1.set_OnAddRule(null);
+				InferenceEngine1.set_OnRemoveRule(null);
 			}
 		}
 		/// <summary>
@@ -635,18 +639,18 @@ namespace SolriRio.AI.Inference.Editors
 			if (ValidActions != Value)
 			{
 				FValidActions = Value;
-				FileNew1.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.ivaFileNew));
-				FileOpen1.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.ivaFileOpen));
-				FileSave1.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.ivaFileSave));
-				FileSaveAs1.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.ivaFileSaveAs));
-				FileView1.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.ivaFileView));
-				EditTypes.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.ivaEditTypes));
-				EditFacts.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.ivaEditFacts));
-				EditFactTemplates.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.ivaEditFactTemplates));
-				EditRules.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.ivaEditRules));
-				IERun.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.ivaIERun));
-				IEStep.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.ivaIEStep));
-				IEReset.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.ivaIEReset));
+				FileNew1.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.vaFileNew));
+				FileOpen1.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.vaFileOpen));
+				FileSave1.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.vaFileSave));
+				FileSaveAs1.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.vaFileSaveAs));
+				FileView1.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.vaFileView));
+				EditTypes.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.vaEditTypes));
+				EditFacts.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.vaEditFacts));
+				EditFactTemplates.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.vaEditFactTemplates));
+				EditRules.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.vaEditRules));
+				IERun.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.vaIERun));
+				IEStep.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.vaIERunOneStep));
+				IEReset.Visible = 0 != ((int)ValidActions & (1 << (int)TValidAction.vaIEReset));
 				File1.Visible = IEHelperFunctions.IsSubmenuVisible(File1);
 				Engine1.Visible = IEHelperFunctions.IsSubmenuVisible(Engine1);
 			}
@@ -794,7 +798,15 @@ namespace SolriRio.AI.Inference.Editors
 			// Always creates a fresh engine of the same runtime type as the one passed in, with a
 			// null owner. In local mode that copy is the one the console works on, so the caller's
 			// engine is not changed.
+			// FormCreate ran inside base(): it wired this form's handlers and the four dialogs to
+			// an engine of its own. They move to the fresh engine here.
+			TInferenceEngine FormEngine = FInferenceEngine1;
 			FInferenceEngine1 = System.Activator.CreateInstance(InferenceEngine.GetType(), new object[] { null }) as TInferenceEngine;
+			IEHelperFunctions.SwapEvents(FInferenceEngine1, FormEngine);
+			FactsDialog1.Engine = InferenceEngine1;
+			FactTemplatesDialog1.Engine = InferenceEngine1;
+			RulesDialog1.Engine = InferenceEngine1;
+			TypesDialog1.Engine = InferenceEngine1;
 			FLocal = Local;
 			// In local mode the console gets a copy of the caller's knowledge base. Otherwise the
 			// console drives the caller's own engine.
@@ -810,10 +822,11 @@ namespace SolriRio.AI.Inference.Editors
 				IEHelperFunctions.SwapEvents(FEventsIE, InferenceEngine1);
 				FInferenceEngine1 = InferenceEngine;
 				// These dialogs already exist because FormCreate has run by this point. They must
-				// be re-pointed because FormCreate bound them to the engine created at line 711.
+				// be re-pointed to the caller's engine.
 				FactsDialog1.Engine = InferenceEngine1;
 				FactTemplatesDialog1.Engine = InferenceEngine1;
 				RulesDialog1.Engine = InferenceEngine1;
+				TypesDialog1.Engine = InferenceEngine1;
 				IEHelperFunctions.SwapEvents(InferenceEngine1, FEventsIE);
 				// The caller's engine may already hold data that raised no events on this form, so
 				// each list is filled by calling the same handlers directly.
@@ -848,7 +861,7 @@ namespace SolriRio.AI.Inference.Editors
 					{
 						do
 						{
-							InferenceEngine1Assertion(InferenceEngine1, InferenceEngine1.Facts.get_Items(I));
+							InferenceEngine1Assertion(InferenceEngine1, InferenceEngine1.Facts[I]);
 							I++;
 						}
 						while (I <= stop);
@@ -868,7 +881,7 @@ namespace SolriRio.AI.Inference.Editors
 					{
 						do
 						{
-							InferenceEngine1NewFactTemplate(InferenceEngine1, InferenceEngine1.FactTemplates.get_ItemByIndex(I));
+							InferenceEngine1NewFactTemplate(InferenceEngine1, InferenceEngine1.FactTemplates[I]);
 							I++;
 						}
 						while (I <= stop);
@@ -888,7 +901,7 @@ namespace SolriRio.AI.Inference.Editors
 					{
 						do
 						{
-							InferenceEngine1AddRule(InferenceEngine1, InferenceEngine1.Rules.get_ItemByIndex(I));
+							InferenceEngine1AddRule(InferenceEngine1, InferenceEngine1.Rules[I]);
 							I++;
 						}
 						while (I <= stop);
@@ -1042,23 +1055,23 @@ namespace SolriRio.AI.Inference.Editors
 		private static Borland.Vcl.TGroupBox GetTheOnlyView([In] TIEConsoleDlg Self)
 		{
 			Borland.Vcl.TGroupBox Result = null;
-			if (0 != ((int)Self.ValidViews & (1 << (int)TValidView.ivViewAgenda)))
+			if (0 != ((int)Self.ValidViews & (1 << (int)TValidView.vvAgenda)))
 				Result = Self.gbAgenda;
-			if (0 != ((int)Self.ValidViews & (1 << (int)TValidView.ivViewFactBase)))
+			if (0 != ((int)Self.ValidViews & (1 << (int)TValidView.vvFacts)))
 			{
 				if (Result != null)
 					return null;
 				else
 					Result = Self.gbFactBase;
 			}
-			if (0 != ((int)Self.ValidViews & (1 << (int)TValidView.ivViewFactTemplates)))
+			if (0 != ((int)Self.ValidViews & (1 << (int)TValidView.vvFactTemplates)))
 			{
 				if (Result != null)
 					return null;
 				else
 					Result = Self.gbFactTemplates;
 			}
-			if (0 != ((int)Self.ValidViews & (1 << (int)TValidView.ivViewRuleBase)))
+			if (0 != ((int)Self.ValidViews & (1 << (int)TValidView.vvRules)))
 			{
 				if (Result != null)
 					Result = null;
@@ -1070,16 +1083,16 @@ namespace SolriRio.AI.Inference.Editors
 		
 		/// <summary>
 		/// Returns the enabled view with the highest ordinal. If none is enabled it returns
-		/// ivViewAgenda, but SetLayout then hides every box anyway.
+		/// vvAgenda, but SetLayout then hides every box anyway.
 		/// </summary>
 		private static TValidView FindAnyView([In] TIEConsoleDlg Self)
 		{
-			for (int View = (int)TValidView.ivViewRuleBase; View >= (int)TValidView.ivViewAgenda; View--)
+			for (int View = (int)TValidView.vvRules; View >= (int)TValidView.vvAgenda; View--)
 			{
 				if (0 != ((int)Self.ValidViews & (1 << View)))
 					return (TValidView)View;
 			}
-			return TValidView.ivViewAgenda;
+			return TValidView.vvAgenda;
 		}
 		
 		/// <summary>
@@ -1101,22 +1114,22 @@ namespace SolriRio.AI.Inference.Editors
 				Self.RestoreViewHeights(Self.FViewHeights);
 				switch (FindAnyView(Self))
 				{
-					case TValidView.ivViewAgenda:
+					case TValidView.vvAgenda:
 						{
 							Self.gbAgenda.Align = Borland.Vcl.TAlign.alClient;
 						}
 						break;
-					case TValidView.ivViewFactBase:
+					case TValidView.vvFacts:
 						{
 							Self.gbFactBase.Align = Borland.Vcl.TAlign.alClient;
 						}
 						break;
-					case TValidView.ivViewFactTemplates:
+					case TValidView.vvFactTemplates:
 						{
 							Self.gbFactTemplates.Align = Borland.Vcl.TAlign.alClient;
 						}
 						break;
-					case TValidView.ivViewRuleBase:
+					case TValidView.vvRules:
 						{
 							Self.gbRules.Align = Borland.Vcl.TAlign.alClient;
 						}
@@ -1125,10 +1138,10 @@ namespace SolriRio.AI.Inference.Editors
 			}
 			// Visibility is set after alignment, so hidden boxes keep their place in the stacking
 			// order for when they are shown again.
-			Self.gbRules.Visible = 0 != ((int)Self.ValidViews & (1 << (int)TValidView.ivViewRuleBase));
-			Self.gbFactTemplates.Visible = 0 != ((int)Self.ValidViews & (1 << (int)TValidView.ivViewFactTemplates));
-			Self.gbFactBase.Visible = 0 != ((int)Self.ValidViews & (1 << (int)TValidView.ivViewFactBase));
-			Self.gbAgenda.Visible = 0 != ((int)Self.ValidViews & (1 << (int)TValidView.ivViewAgenda));
+			Self.gbRules.Visible = 0 != ((int)Self.ValidViews & (1 << (int)TValidView.vvRules));
+			Self.gbFactTemplates.Visible = 0 != ((int)Self.ValidViews & (1 << (int)TValidView.vvFactTemplates));
+			Self.gbFactBase.Visible = 0 != ((int)Self.ValidViews & (1 << (int)TValidView.vvFacts));
+			Self.gbAgenda.Visible = 0 != ((int)Self.ValidViews & (1 << (int)TValidView.vvAgenda));
 		}
 	}
 }

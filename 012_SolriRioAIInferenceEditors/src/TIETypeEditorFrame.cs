@@ -16,7 +16,7 @@ namespace SolriRio.AI.Inference.Editors
     using Controls = Borland.Vcl.Units.Controls;
 
     [TUnitName("SolriRio.AI.Inference.Editors.TypeEditorFrame")]
-    public class TIETypeEditorFrame : TFrame
+    public partial class TIETypeEditorFrame : TFrame
     {
         public TLabel lblTypeName;
         public TActionList ActionList1;
@@ -150,9 +150,9 @@ namespace SolriRio.AI.Inference.Editors
                 // A fuzzy type excludes every other base type. Turning fuzzy off restores whatever
                 // is still checked in the slot list.
                 if (Action.Checked)
-                    CType.BaseTypes = TIETypes.tFuzzy;
+                    CType.BaseTypes = TIETypes.dtFuzzy;
                 else
-                    CType.BaseTypes = GetSlotTypes() & ~(TIETypes.tFuzzy);
+                    CType.BaseTypes = GetSlotTypes() & ~(TIETypes.dtFuzzy);
             }
             else if (object.Equals(Sender, actCardinalityLimited))
                 CType.CardinalityLimited = Action.Checked;
@@ -242,7 +242,7 @@ namespace SolriRio.AI.Inference.Editors
                 SavedName = CType.Name;
                 try
                 {
-                    ((SolriRio.Common.ICloneable)CType).Assign((object)IE.DefinedTypes[ComboBox.Items.get_Strings(ComboBox.ItemIndex)]);
+                    ((SolriRio.Common.ICloneable)CType).Assign((object)IE.DefinedTypes.get_Item(ComboBox.Items.get_Strings(ComboBox.ItemIndex)));
                 }
                 finally
                 {
@@ -269,8 +269,8 @@ namespace SolriRio.AI.Inference.Editors
                         // BaseTypes uses one bit per TIEType, so 1 << DType tests direct
                         // membership.
                         actAddAllowedValue.Enabled = ((int)CType.BaseTypes & (1 << (byte)DType)) != 0
-                            || DType == TIEType.tSymbol && (CType.BaseTypes & TIETypes.tString) != 0
-                            || (DType == TIEType.tInteger || DType == TIEType.tFloat) && (CType.BaseTypes & TIETypes.tFloat) != 0;
+                            || DType == TIEType.dtAtom && (CType.BaseTypes & TIETypes.dtString) != 0
+                            || (DType == TIEType.dtInteger || DType == TIEType.dtFloat) && (CType.BaseTypes & TIETypes.dtFloat) != 0;
                         break;
                     }
 
@@ -278,7 +278,7 @@ namespace SolriRio.AI.Inference.Editors
                     {
                         // On the strings page any text counts as a string, so a number or symbol
                         // is converted to its text.
-                        if (V.DType != TIEType.tString)
+                        if (V.DType != TIEType.dtString)
                             V.AsString = V.ToString;
                         actAddAllowedValue.Enabled = true;
                         break;
@@ -286,19 +286,19 @@ namespace SolriRio.AI.Inference.Editors
 
                 case 1:
                     {
-                        actAddAllowedValue.Enabled = V.DType != TIEType.tString;
+                        actAddAllowedValue.Enabled = V.DType != TIEType.dtString;
                         break;
                     }
 
                 case 3:
                     {
-                        actAddAllowedValue.Enabled = V.DType == TIEType.tInteger;
+                        actAddAllowedValue.Enabled = V.DType == TIEType.dtInteger;
                         break;
                     }
 
                 case 4:
                     {
-                        actAddAllowedValue.Enabled = V.DType == TIEType.tInteger || V.DType == TIEType.tFloat;
+                        actAddAllowedValue.Enabled = V.DType == TIEType.dtInteger || V.DType == TIEType.dtFloat;
                         break;
                     }
             }
@@ -420,9 +420,9 @@ namespace SolriRio.AI.Inference.Editors
             int i;
             EnableEditing();
             if (object.Equals(OwnerForm.ActiveControl, eFuzzyTerm))
-                eFuzzyTerm.get_OnExit()(eFuzzyTerm);
+                eFuzzyTerm.OnExit(eFuzzyTerm);
             else if (object.Equals(OwnerForm.ActiveControl, eFuzzyExpression))
-                eFuzzyExpression.get_OnExit()(eFuzzyExpression);
+                eFuzzyExpression.OnExit(eFuzzyExpression);
             // Finds the first unused default name: with Term1 and Term2 present, the new set is
             // Term3.
             for (i = 1; (object)CType.FuzzyType.ContainsFuzzySet("Term" + SysUtils.IntToStr(i)) != null; i++)
@@ -445,18 +445,18 @@ namespace SolriRio.AI.Inference.Editors
             EnableEditing();
             if (lbFuzzyTerms.ItemIndex == -1)
             {
-                TNotifyEvent SaveOnChange = ((TEdit)Sender).get_OnChange();
+                TNotifyEvent SaveOnChange = ((TEdit)Sender).OnChange;
                 try
                 {
-                    ((TEdit)Sender).set_OnChange(null);
+                    ((TEdit)Sender).OnChange = null;
                     S = ((TEdit)Sender).Text;
-                    actNewFuzzy.get_OnExecute()(actNewFuzzy);
+                    actNewFuzzy.OnExecute(actNewFuzzy);
                     ((TEdit)Sender).Text = S;
                     ((TEdit)Sender).SelStart = S == null ? 0 : S.Length;
                 }
                 finally
                 {
-                    ((TEdit)Sender).set_OnChange(SaveOnChange);
+                    ((TEdit)Sender).OnChange = SaveOnChange;
                 }
             }
             else
@@ -528,42 +528,42 @@ namespace SolriRio.AI.Inference.Editors
                 // the click is applied.
                 ToggleFocus();
                 EnableEditing();
-                P = ((TRSChartPanel)Sender).ScreenToChart(Controls.Mouse.CursorPos);
+                P = ((TRSChartPanel)Sender).ScreenToChart(Borland.Vcl.Units.Controls.Mouse.CursorPos);
                 if (NumPoints == 0)
                 {
                     switch (FuzzyDrawMode)
                     {
-                        case TFuzzySetType.ftLinear:
+                        case TFuzzySetType.fstUserDefined:
                             {
                                 eFuzzyExpression.Text = FuzzySet.ValuesToString;
                                 break;
                             }
 
-                        case TFuzzySetType.ftTriangular:
+                        case TFuzzySetType.fstTriangle:
                             {
                                 eFuzzyExpression.Text = "(tri ";
                                 break;
                             }
 
-                        case TFuzzySetType.ftSigmoid:
+                        case TFuzzySetType.fstDeclineCurve:
                             {
                                 eFuzzyExpression.Text = "(z ";
                                 break;
                             }
 
-                        case TFuzzySetType.ftPI:
+                        case TFuzzySetType.fstPICurve:
                             {
                                 eFuzzyExpression.Text = "(pi ";
                                 break;
                             }
 
-                        case TFuzzySetType.ftBeta:
+                        case TFuzzySetType.fstBetaCurve:
                             {
                                 eFuzzyExpression.Text = "(beta ";
                                 break;
                             }
 
-                        case TFuzzySetType.ftSingleton:
+                        case TFuzzySetType.fstGrowthCurve:
                             {
                                 eFuzzyExpression.Text = "(s ";
                                 break;
@@ -573,35 +573,35 @@ namespace SolriRio.AI.Inference.Editors
 
                 switch (FuzzyDrawMode)
                 {
-                    case TFuzzySetType.ftLinear:
+                    case TFuzzySetType.fstUserDefined:
                         {
                             FuzzySet.Add(FuzzySeries1.HorizontalAxis.PixelToAxis(P.X), FuzzySeries1.VerticalAxis.PixelToAxis(P.Y));
                             Change(null);
                             break;
                         }
 
-                    case TFuzzySetType.ftTriangular:
-                    case TFuzzySetType.ftSigmoid:
-                    case TFuzzySetType.ftSingleton:
+                    case TFuzzySetType.fstTriangle:
+                    case TFuzzySetType.fstDeclineCurve:
+                    case TFuzzySetType.fstGrowthCurve:
                         {
                             // Triangular takes three x values and the other modes take two; extra
                             // clicks are ignored.
-                            if (NumPoints == 3 || NumPoints == 2 && FuzzyDrawMode != TFuzzySetType.ftTriangular)
+                            if (NumPoints == 3 || NumPoints == 2 && FuzzyDrawMode != TFuzzySetType.fstTriangle)
                                 return;
                             eFuzzyExpression.Text = eFuzzyExpression.Text + SysUtils.Format("%.4f", new object[] { FuzzySeries1.HorizontalAxis.PixelToAxis(P.X) }) + " ";
                             FNumPoints = FNumPoints + 1;
-                            if (FuzzyDrawMode == TFuzzySetType.ftTriangular && NumPoints == 3 || FuzzyDrawMode != TFuzzySetType.ftTriangular && NumPoints == 2)
+                            if (FuzzyDrawMode == TFuzzySetType.fstTriangle && NumPoints == 3 || FuzzyDrawMode != TFuzzySetType.fstTriangle && NumPoints == 2)
                             {
                                 eFuzzyExpression.Text = eFuzzyExpression.Text + ")";
-                                eFuzzyExpression.get_OnExit()(eFuzzyExpression);
+                                eFuzzyExpression.OnExit(eFuzzyExpression);
                                 FNumPoints = 0;
                             }
 
                             break;
                         }
 
-                    case TFuzzySetType.ftPI:
-                    case TFuzzySetType.ftBeta:
+                    case TFuzzySetType.fstPICurve:
+                    case TFuzzySetType.fstBetaCurve:
                         {
                             if (NumPoints == 0)
                                 eFuzzyExpression.Text = eFuzzyExpression.Text + SysUtils.Format("%.4f", new object[] { FuzzySeries1.HorizontalAxis.PixelToAxis(P.X) }) + " ";
@@ -613,7 +613,7 @@ namespace SolriRio.AI.Inference.Editors
                             if (NumPoints == 2)
                             {
                                 eFuzzyExpression.Text = eFuzzyExpression.Text + ")";
-                                eFuzzyExpression.get_OnExit()(eFuzzyExpression);
+                                eFuzzyExpression.OnExit(eFuzzyExpression);
                                 FNumPoints = 0;
                             }
 
@@ -636,26 +636,26 @@ namespace SolriRio.AI.Inference.Editors
             IIEValue V;
             string S;
             TPoint P;
-            if (FuzzyDrawMode != TFuzzySetType.ftLinear && FuzzySet != null)
+            if (FuzzyDrawMode != TFuzzySetType.fstUserDefined && FuzzySet != null)
             {
-                if (FuzzyDrawMode == TFuzzySetType.ftTriangular && NumPoints >= 0 && (NumPoints < 2 || NumPoints == 3))
+                if (FuzzyDrawMode == TFuzzySetType.fstTriangle && NumPoints >= 0 && (NumPoints < 2 || NumPoints == 3))
                     return;
-                if (FuzzyDrawMode != TFuzzySetType.ftTriangular && (NumPoints == 0 || NumPoints == 2))
+                if (FuzzyDrawMode != TFuzzySetType.fstTriangle && (NumPoints == 0 || NumPoints == 2))
                     return;
-                P = ((TRSChartPanel)Sender).ScreenToChart(Controls.Mouse.CursorPos);
+                P = ((TRSChartPanel)Sender).ScreenToChart(Borland.Vcl.Units.Controls.Mouse.CursorPos);
                 S = eFuzzyExpression.Text;
                 switch (FuzzyDrawMode)
                 {
-                    case TFuzzySetType.ftTriangular:
-                    case TFuzzySetType.ftSigmoid:
-                    case TFuzzySetType.ftSingleton:
+                    case TFuzzySetType.fstTriangle:
+                    case TFuzzySetType.fstDeclineCurve:
+                    case TFuzzySetType.fstGrowthCurve:
                         {
                             S = S + SysUtils.Format("%.4f", new object[] { FuzzySeries1.HorizontalAxis.PixelToAxis(P.X) }) + ")";
                             break;
                         }
 
-                    case TFuzzySetType.ftPI:
-                    case TFuzzySetType.ftBeta:
+                    case TFuzzySetType.fstPICurve:
+                    case TFuzzySetType.fstBetaCurve:
                         {
                             S = S + SysUtils.Format("%.4f", new object[] { Math.Abs(LastX - FuzzySeries1.HorizontalAxis.PixelToAxis(P.X)) }) + ")";
                             break;
@@ -720,7 +720,7 @@ namespace SolriRio.AI.Inference.Editors
                     case 8:
                     case 46:
                         {
-                            actDeleteAllowedValue.get_OnExecute()(actDeleteAllowedValue);
+                            actDeleteAllowedValue.OnExecute(actDeleteAllowedValue);
                             break;
                         }
                 }
@@ -742,7 +742,7 @@ namespace SolriRio.AI.Inference.Editors
             {
                 case 13:
                     {
-                        actAddAllowedValue.get_OnExecute()(actAddAllowedValue);
+                        actAddAllowedValue.OnExecute(actAddAllowedValue);
                         SysUtils.Abort();
                         break;
                     }
@@ -755,7 +755,7 @@ namespace SolriRio.AI.Inference.Editors
             {
                 case 13:
                     {
-                        actNewFuzzy.get_OnExecute()(actNewFuzzy);
+                        actNewFuzzy.OnExecute(actNewFuzzy);
                         break;
                     }
             }
@@ -829,37 +829,37 @@ namespace SolriRio.AI.Inference.Editors
                 {
                     switch (FuzzyDrawMode)
                     {
-                        case TFuzzySetType.ftLinear:
+                        case TFuzzySetType.fstUserDefined:
                             {
                                 eFuzzyExpression.Text = FuzzySet.ValuesToString;
                                 break;
                             }
 
-                        case TFuzzySetType.ftTriangular:
+                        case TFuzzySetType.fstTriangle:
                             {
                                 eFuzzyExpression.Text = "(tri ";
                                 break;
                             }
 
-                        case TFuzzySetType.ftSigmoid:
+                        case TFuzzySetType.fstDeclineCurve:
                             {
                                 eFuzzyExpression.Text = "(z ";
                                 break;
                             }
 
-                        case TFuzzySetType.ftPI:
+                        case TFuzzySetType.fstPICurve:
                             {
                                 eFuzzyExpression.Text = "(pi ";
                                 break;
                             }
 
-                        case TFuzzySetType.ftBeta:
+                        case TFuzzySetType.fstBetaCurve:
                             {
                                 eFuzzyExpression.Text = "(beta ";
                                 break;
                             }
 
-                        case TFuzzySetType.ftSingleton:
+                        case TFuzzySetType.fstGrowthCurve:
                             {
                                 eFuzzyExpression.Text = "(s ";
                                 break;
@@ -960,16 +960,16 @@ namespace SolriRio.AI.Inference.Editors
             // Tries integer, then float. If both fail, text without a space becomes a symbol and
             // text with a space becomes a string.
             if (E == 0)
-                result = new TIEValue(I, TIEType.tInteger);
+                result = new TIEValue(I, TIEType.dtInteger);
             else
             {
                 double D = ValFloat(Text, out E);
                 if (E == 0)
                     result = new TIEValue(D);
                 else if (Borland.Delphi.Units.System.Pos(" ", Text) == 0)
-                    result = new TIEValue(Text, TIEType.tSymbol);
+                    result = new TIEValue(Text, TIEType.dtAtom);
                 else
-                    result = new TIEValue(Text, TIEType.tString);
+                    result = new TIEValue(Text, TIEType.dtString);
             }
 
             return result;
@@ -1034,7 +1034,7 @@ namespace SolriRio.AI.Inference.Editors
                 if (FuzzySet.Count > 0)
                     Series.Values.Add(FuzzySet.XMinimum, FuzzySet.get_YValues(0), "", (TColor)(-1));
                 for (var i = 0; i <= FuzzySet.Count - 1; i++)
-                    Series.Values.Add(FuzzySet.get_XValues(i), FuzzySet.get_YValues(i), "", (TColor)(-1));
+                    Series.Values.Add(FuzzySet[i], FuzzySet.get_YValues(i), "", (TColor)(-1));
 
                 if (FuzzySet.Count > 0)
                     Series.Values.Add(FuzzySet.XMaximum, FuzzySet.get_YValues(FuzzySet.Count - 1), "", (TColor)(-1));
@@ -1051,21 +1051,21 @@ namespace SolriRio.AI.Inference.Editors
             int n = 0;
             for (var i = 0; i <= CType.FuzzyType.Count - 1; i++)
             {
-                if (CType.FuzzyType.get_FuzzySet(i).Defined)
+                if (CType.FuzzyType[i].Defined)
                 {
                     if (n < chFuzzy.Charts.Count - 1 && object.Equals(chFuzzy.Charts.get_Items(n), FuzzySeries1))
                         n++;
-                    if (FuzzySet == null || string.CompareOrdinal(CType.FuzzyType.get_FuzzySet(i).Name, FuzzySet.Name) != 0)
+                    if (FuzzySet == null || string.CompareOrdinal(CType.FuzzyType[i].Name, FuzzySet.Name) != 0)
                     {
                         if (n < chFuzzy.Charts.Count - 1)
                         {
-                            chFuzzy.Charts.get_Items(n).Visible = actShowAllFuzzy.Checked;
-                            if (chFuzzy.Charts.get_Items(n).Visible)
-                                PlotFuzzy(CType.FuzzyType.get_FuzzySet(i), (TRSLineChart)chFuzzy.Charts.get_Items(n));
+                            chFuzzy.Charts[n].Visible = actShowAllFuzzy.Checked;
+                            if (chFuzzy.Charts[n].Visible)
+                                PlotFuzzy(CType.FuzzyType[i], (TRSLineChart)chFuzzy.Charts[n]);
                         }
                     }
                     else if (n < chFuzzy.Charts.Count - 1)
-                        chFuzzy.Charts.get_Items(n).Visible = false;
+                        chFuzzy.Charts[n].Visible = false;
                     n++;
                 }
             }
@@ -1138,7 +1138,7 @@ namespace SolriRio.AI.Inference.Editors
             {
                 switch (FuzzyDrawMode)
                 {
-                    case TFuzzySetType.ftLinear:
+                    case TFuzzySetType.fstUserDefined:
                         {
                             eFuzzyExpression.Text = FuzzySet.ValuesToString;
                             break;
@@ -1167,7 +1167,7 @@ namespace SolriRio.AI.Inference.Editors
                 cbAncestorType.ItemIndex = cbAncestorType.Items.IndexOf(CType.Ancestor.Name);
             eUnits.Text = CType.Units;
             mmComment.Text = CType.Comment;
-            actFuzzy.Checked = (CType.BaseTypes & TIETypes.tFuzzy) != 0;
+            actFuzzy.Checked = (CType.BaseTypes & TIETypes.dtFuzzy) != 0;
             if (!actFuzzy.Checked)
             {
                 for (var i = 0; i <= clbSlotTypes.Items.Count - 1; i++)
@@ -1183,7 +1183,7 @@ namespace SolriRio.AI.Inference.Editors
             eMinRange.Text = SysUtils.Format("%.4f", new object[] { CType.MinRange });
             eMaxRange.Text = SysUtils.Format("%.4f", new object[] { CType.MaxRange });
             cbLimitRange.Checked = CType.RangeLimited;
-            tsRange.TabVisible = (CType.BaseTypes & (TIETypes.tInteger | TIETypes.tFloat | TIETypes.tFuzzy)) != 0;
+            tsRange.TabVisible = (CType.BaseTypes & (TIETypes.dtInteger | TIETypes.dtFloat | TIETypes.dtFuzzy)) != 0;
             pnlBaseTypes.Visible = !actFuzzy.Checked;
             tsFuzzy.TabVisible = actFuzzy.Checked;
             if (actFuzzy.Checked)
@@ -1200,8 +1200,8 @@ namespace SolriRio.AI.Inference.Editors
                     lbFuzzyTerms.Items.Clear();
                     for (var i = 0; i <= CType.FuzzyType.Count - 1; i++)
                     {
-                        if (CType.FuzzyType.get_FuzzySet(i).Defined)
-                            lbFuzzyTerms.Items.Add(CType.FuzzyType.get_FuzzySet(i).Name);
+                        if (CType.FuzzyType[i].Defined)
+                            lbFuzzyTerms.Items.Add(CType.FuzzyType[i].Name);
                     }
 
                     if (FuzzySet == null)
@@ -1224,7 +1224,7 @@ namespace SolriRio.AI.Inference.Editors
                 // Keeps one chart series per listed term plus one, with FuzzySeries1 re-added
                 // last. Extra series are freed and missing ones are created as non-clickable.
                 while (chFuzzy.Charts.Count > lbFuzzyTerms.Items.Count + 1)
-                    chFuzzy.Charts.get_Items(chFuzzy.Charts.Count - 1).Free();
+                    chFuzzy.Charts[chFuzzy.Charts.Count - 1].Free();
                 {
                     var LastIndex = lbFuzzyTerms.Items.Count;
                     for (var i = chFuzzy.Charts.Count; i <= LastIndex; i++)
@@ -1243,12 +1243,12 @@ namespace SolriRio.AI.Inference.Editors
 
             // The Allowed Values tab appears only for atomic base types. The per-kind pages follow
             // the individual bits.
-            tsAllowedValues.TabVisible = (CType.BaseTypes & (TIETypes.tString | TIETypes.tSymbol | TIETypes.tInteger | TIETypes.tFloat)) != 0;
+            tsAllowedValues.TabVisible = (CType.BaseTypes & (TIETypes.dtString | TIETypes.dtAtom | TIETypes.dtInteger | TIETypes.dtFloat)) != 0;
             tsAnyAllowed.TabVisible = tsAllowedValues.TabVisible;
-            tsSymbolsAllowed.TabVisible = (CType.BaseTypes & TIETypes.tSymbol) != 0;
-            tsStringsAllowed.TabVisible = (CType.BaseTypes & TIETypes.tString) != 0;
-            tsIntegersAllowed.TabVisible = (CType.BaseTypes & TIETypes.tInteger) != 0;
-            tsFloatsAllowed.TabVisible = (CType.BaseTypes & TIETypes.tFloat) != 0;
+            tsSymbolsAllowed.TabVisible = (CType.BaseTypes & TIETypes.dtAtom) != 0;
+            tsStringsAllowed.TabVisible = (CType.BaseTypes & TIETypes.dtString) != 0;
+            tsIntegersAllowed.TabVisible = (CType.BaseTypes & TIETypes.dtInteger) != 0;
+            tsFloatsAllowed.TabVisible = (CType.BaseTypes & TIETypes.dtFloat) != 0;
             if (tsAllowedValues.TabVisible)
                 UpdateConstraints();
         }
@@ -1446,7 +1446,7 @@ namespace SolriRio.AI.Inference.Editors
                 case TValueConstraint.vcAtom:
                     {
                         for (int I = 0; I <= Self.CType.ConstraintAtomsCount - 1; I++)
-                            Self.lbAllowed.Items.Add(Self.CType.get_ConstraintAtom(I));
+                            Self.lbAllowed.Items.Add(Self.CType[I]);
                         break;
                     }
 

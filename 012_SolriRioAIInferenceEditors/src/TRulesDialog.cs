@@ -22,6 +22,7 @@ namespace SolriRio.AI.Inference.Editors
         [ComVisible(false)]
         public class m:__na21253d601aa31a4612b438b
         {
+            public static m at;
             /// <summary>
             /// Every instance records TRulesDialog's type handle, so it describes this component
             /// class.
@@ -43,6 +44,13 @@ namespace SolriRio.AI.Inference.Editors
         /// window, counts as not confirmed.
         /// </summary>
         private const int ModalResultOk = 1;
+
+        internal TInferenceEngine FEngine;
+        internal TRule FRule;
+        internal string FCaption;
+        internal bool FMultiEdit;
+        internal bool FEnableFactTemplateEditor;
+        internal bool FEnableTypeEditor;
 
         /// <summary>
         /// The equality check keeps a repeated assignment from unregistering and registering again.

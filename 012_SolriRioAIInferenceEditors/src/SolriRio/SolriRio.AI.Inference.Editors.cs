@@ -16,7 +16,7 @@ namespace SolriRio {
                 /// <summary>
                 /// Represents the VCL: SolriRio.AI.Inference.Editors.FunctionsEditorForm.TFunctionsEditDlg</summary>
                 [TUnitName("SolriRio.AI.Inference.Editors.FunctionsEditorForm")]
-                public class TFunctionsEditDlg : TForm {
+                public partial class TFunctionsEditDlg : TForm {
                     
                     #region Published Fields
                     

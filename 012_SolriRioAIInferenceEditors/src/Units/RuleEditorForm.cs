@@ -51,6 +51,10 @@ namespace SolriRio.AI.Inference.Editors
         /// <summary>
         /// dragging a function
         /// </summary>
-        idtFunction = 4
+        idtFunction = 4,
+        /// <summary>
+        /// dragging a defined type
+        /// </summary>
+        idtDefType = 5
     }
 }

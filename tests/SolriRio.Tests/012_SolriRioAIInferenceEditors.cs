@@ -1,0 +1,210 @@
+using System;
+using System.Linq;
+using System.Text;
+using Borland.Vcl;
+using SolriRio.AI.Inference;
+using SolriRio.AI.Inference.Editors;
+using Xunit;
+using Msg = Borland.Vcl.Units.Messages;
+
+namespace SolriRio.Tests
+{
+    // The dialogs run headless: the stand-in's modal hook plays the user on each form they open.
+    public class InferenceEditors012 : IDisposable
+    {
+        const string Shop = @"
+(deftemplate item (slot name) (slot stock (default 0)))
+(deftemplate order (slot item) (slot count (default 1)))
+(deffacts pens (item (name pen) (stock 10)))
+(deffacts books (item (name book) (stock 0)))
+(defglobal ?*discount* = 10)
+(defrule listed (item (name ?n)) => (printout t ?n "" listed"" crlf))
+(defrule ordered (order (item ?i)) => (printout t ?i "" ordered"" crlf))";
+
+        static TInferenceEngine Engine()
+        {
+            var engine = new TInferenceEngine(null);
+            engine.Parse(Shop, true);
+            engine.Reset();
+            return engine;
+        }
+        static void Click(TControl c) { c.Perform(Msg.WM_LBUTTONDOWN, 0, 0); c.Perform(Msg.WM_LBUTTONUP, 0, 0); }
+        static void ClickRow(TCustomListBox l, int row) { int at = ((row * l.ItemHeight + 1) << 16) | 1; l.Perform(Msg.WM_LBUTTONDOWN, 0, at); l.Perform(Msg.WM_LBUTTONUP, 0, at); }
+        static void SetSlot(TStringGrid g, string slot, string value) { for (int r = 0; r < g.RowCount; r++) if (g.get_Cells(0, r) == slot) g.set_Cells(1, r, value); }
+        static void Play<T>(Action<T> user) where T : TCustomForm => Borland.Vcl.Units.Forms.Application.ModalHook = f => user((T)f);
+        static string[] Rules(TInferenceEngine e) => Enumerable.Range(0, e.Rules.Count).Select(i => e.Rules[i].RuleName).ToArray();
+        static string[] Facts(TInferenceEngine e) => Enumerable.Range(0, e.Facts.Count).Select(i => e.Facts[i].ToString()).ToArray();
+        public void Dispose() => Borland.Vcl.Units.Forms.Application.ModalHook = null;
+
+        // job 41: a type made in the types dialog reaches the engine on OK
+        [Fact]
+        public void DefinedTypes_NewTypeAddedOnOk()
+        {
+            var engine = Engine();
+            Play<TIETypesEditDlg>(d => { Click(d.sbNew); d.IETypeEditorFrame1.eTypeName.Text = "price"; Click(d.sbAdd); Click(d.bbOk); });
+            Assert.True(new TDefinedTypesDialog(null) { Engine = engine }.Execute());
+            Assert.NotNull(engine.DefinedTypes.get_Item("price"));
+        }
+
+        // job 42: a fact typed into the slot grid is asserted, a listed one retracted
+        [Fact]
+        public void Facts_AssertedAndRetractedOnOk()
+        {
+            var engine = Engine();
+            Play<TFactsEditDlg>(d =>
+            {
+                d.cbFactTemplates.ItemIndex = d.cbFactTemplates.Items.IndexOf("order"); d.cbFactTemplates.OnChange(d.cbFactTemplates);
+                Click(d.sbNew); SetSlot(d.sgSlots, "item", "pen"); SetSlot(d.sgSlots, "count", "3"); Click(d.bbAdd);
+                ClickRow(d.lbFacts, Enumerable.Range(0, d.lbFacts.Items.Count).First(i => d.lbFacts.Items[i].Contains("book")));
+                Click(d.bbDelete); Click(d.bbOk);
+            });
+            Assert.True(new TFactsDialog(null) { Engine = engine }.Execute());
+            var facts = Facts(engine);
+            Assert.Contains(facts, f => f.Contains("order") && f.Contains("pen") && f.Contains("3"));
+            Assert.DoesNotContain(facts, f => f.Contains("book"));
+        }
+
+        // job 43: the facts edited for a fact set are parsed back into it
+        [Fact]
+        public void FactSet_FactsWrittenBackOnOk()
+        {
+            var set = new TFactSet(null) { Engine = Engine() };
+            set.Facts.Add("(order (item book) (count 1))");
+            Play<TFactsEditDlg>(d =>
+            {
+                d.cbFactTemplates.ItemIndex = d.cbFactTemplates.Items.IndexOf("order"); d.cbFactTemplates.OnChange(d.cbFactTemplates);
+                Click(d.sbNew); SetSlot(d.sgSlots, "item", "pen"); Click(d.bbAdd); Click(d.bbOk);
+            });
+            Assert.True(new TFactSetDialog(null) { FactSet = set }.Execute());
+            Assert.Equal(2, set.Facts.Count);
+            Assert.Contains("pen", set.Facts.Text);
+        }
+
+        // job 44: a template made with a slot in the templates dialog reaches the engine
+        [Fact]
+        public void FactTemplates_NewTemplateWithSlotOnOk()
+        {
+            var engine = Engine();
+            Play<TFactTemplatesEditDlg>(d =>
+            {
+                Click(d.sbNew); d.eName.Text = "customer";
+                Click(d.bbNewSlot); Click(d.tvFactTemplates); d.eSlotName.Text = "name";
+                Click(d.bbOk);
+            });
+            Assert.True(new TFactTemplatesDialog(null) { Engine = engine }.Execute());
+            Assert.True(engine.FactTemplates.get_Item("customer").ContainsSlot("name"));
+        }
+
+        // job 45: a rule typed into the IF/THEN lists is added and another deleted; the new rule fires
+        [Fact]
+        public void Rules_AddAndDeleteOnOk()
+        {
+            var engine = Engine();
+            Play<TRulesEditDlg>(d =>
+            {
+                Click(d.sbNewRule); d.eName.Text = "count";
+                d.lbIF.Items.Text = "(order (count ?c))";
+                d.lbTHEN.Items.Text = "(printout t \"order of \" ?c crlf)";
+                Click(d.sbAdd);
+                for (d.tvRules.Selected = d.tvRules.Items.GetFirstNode(); d.tvRules.Selected.Text != "listed"; d.tvRules.Selected = d.tvRules.Selected.GetNext()) { }
+                Click(d.sbDelete); Click(d.bbOk);
+            });
+            Assert.True(new TRulesDialog(null) { Engine = engine }.Execute());
+            Assert.Equal(new[] { "count", "ordered" }, Rules(engine).OrderBy(r => r).ToArray());
+            var output = new StringBuilder();
+            engine.set_OnPrintOut((s, id, text) => output.Append(text));
+            engine.Assert("(order (item pen) (count 5))");
+            engine.Run();
+            Assert.Contains("order of 5", output.ToString());
+        }
+
+        // job 45, one rule: the edited copy is assigned to the rule on OK
+        [Fact]
+        public void Rules_SingleRuleEditedOnOk()
+        {
+            var engine = Engine();
+            var rule = engine.Rules.get_Item("listed");
+            Play<TRulesEditDlg>(d => { d.eComment.Text = "what we have"; Click(d.bbOk); });
+            Assert.True(new TRulesDialog(null) { Engine = engine, MultiEdit = false, Rule = rule }.Execute());
+            Assert.Equal("what we have", rule.Comment);
+        }
+
+        // Cancel leaves the engine as it was, whatever was done in the dialog
+        [Fact]
+        public void Cancel_LeavesEngineUnchanged()
+        {
+            var engine = Engine();
+            var rules = Rules(engine); var facts = Facts(engine);
+            Play<TRulesEditDlg>(d => { d.tvRules.Selected = d.tvRules.Items.GetFirstNode(); Click(d.sbDelete); Click(d.bbCancel); });
+            Assert.False(new TRulesDialog(null) { Engine = engine }.Execute());
+            Play<TFactsEditDlg>(d => { Click(d.sbClear); Click(d.bbCancel); });
+            Assert.False(new TFactsDialog(null) { Engine = engine }.Execute());
+            Assert.Equal(rules, Rules(engine));
+            Assert.Equal(facts, Facts(engine));
+        }
+
+        // every dialog needs its engine (or fact set, rule, package) before it opens
+        [Fact]
+        public void Execute_WithoutEngineRaises()
+        {
+            Assert.Throws<EIEException>(() => new TDefinedTypesDialog(null).Execute());
+            Assert.Throws<EIEException>(() => new TFactsDialog(null).Execute());
+            Assert.Throws<EIEException>(() => new TFactSetDialog(null).Execute());
+            Assert.Throws<EIEException>(() => new TRulesDialog(null) { Engine = Engine(), MultiEdit = false }.Execute());
+            Assert.Throws<EIEException>(() => new TFunctionsDialog(null).Execute());
+            Assert.Throws<EIEException>(() => new TConsoleDialog(null).Execute());
+        }
+
+        // job 46: the functions moved to the right-hand list become the package's functions
+        [Fact]
+        public void Functions_PackageKeepsChosenFunctions()
+        {
+            var package = new TStringPackage(null);
+            Play<TFunctionsEditDlg>(d =>
+            {
+                Click(d.ExAllBtn);
+                d.SrcList.set_Selected(d.SrcList.Items.IndexOf("upcase"), true); Click(d.IncludeBtn);
+                Click(d.OKBtn);
+            });
+            Assert.True(new TFunctionsDialog(null) { Package = package }.Execute());
+            Assert.Equal(1, package.Functions.Count);
+            Assert.Equal("upcase", package.Functions[0].FunctionName);
+        }
+
+        // job 47: a global changed in the grid reaches the engine; a value without a name is refused
+        [Fact]
+        public void GlobalVariables_ValueChangedOnOkAndNamelessRefused()
+        {
+            var engine = Engine();
+            Play<TValueEditDlg>(d => { var g = d.sgValues; g.Col = 1; g.set_Cells(1, 0, "15"); g.Row = 1; Click(d.bbOk); });
+            Assert.True(new TGlobalVariablesDialog(null) { Engine = engine, UpdateVariablesOnly = true }.Execute());
+            Assert.Equal("15", engine.GlobalVariables[engine.GlobalVariables.get_KeyByIndex(0)].ToString);
+            Play<TValueEditDlg>(d => { var g = d.sgValues; g.RowCount = 2; g.set_Cells(1, 1, "5"); g.Row = 0; Click(d.bbOk); });
+            Assert.Throws<EIEException>(() => new TGlobalVariablesDialog(null) { Engine = engine }.Execute());
+        }
+
+        // job 48: typed commands run in the console; its output, agenda and facts views follow the engine
+        [Fact]
+        public void Console_RunsTypedCommandsAndShowsOutput()
+        {
+            var engine = Engine();
+            string agenda = null, output = null; int facts = 0;
+            Play<TIEConsoleDlg>(c =>
+            {
+                c.mmInput.Lines.Text = "(reset)"; Click(c.btnSubmit);
+                agenda = c.lbAgenda.Items.Text; facts = c.lbFacts.Items.Count;
+                Click(c.tbRunOneStep); Click(c.tbRun);
+                c.mmInput.Lines.Text = "(assert (order (item pen)))"; Click(c.btnSubmit); Click(c.tbRun);
+                output = c.mmOutput.Lines.Text;
+                Click(c.bbOk);
+            });
+            Assert.True(new TConsoleDialog(null) { Engine = engine }.Execute());
+            Assert.Contains("listed", agenda);
+            Assert.Equal(3, facts);
+            Assert.Contains("pen listed", output);
+            Assert.Contains("book listed", output);
+            Assert.Contains("pen ordered", output);
+            Assert.Contains(Facts(engine), f => f.Contains("order"));
+        }
+    }
+}
