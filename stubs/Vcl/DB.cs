@@ -131,9 +131,11 @@ namespace Borland.Vcl
         public int RecNo { get => FRecNo + 1; set => MoveTo(value - 1); }
         public bool Eof => FEof;
         public bool IsEmpty => FRecords.Count == 0;
+        /// <summary>A record being edited or inserted is posted before the cursor moves.</summary>
+        public void CheckBrowseMode() { CheckActive(); if (FEditBuffer != null) Post(); }
         void MoveTo(int i)
         {
-            CheckActive();
+            CheckBrowseMode();
             int old = FRecNo;
             FBof = i < 0; FEof = i >= FRecords.Count;
             FRecNo = Math.Max(0, Math.Min(i, FRecords.Count - 1));
