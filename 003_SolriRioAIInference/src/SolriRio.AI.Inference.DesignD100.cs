@@ -252,7 +252,7 @@ namespace SolriRio.AI.Inference
         RuleSelectFrame.clbSelections.Tag = ( object ) RuleSelectFrame.mmSelectDesc ;
         RuleFactTemplateChoiceFrame.cbChoices.Tag = ( object ) RuleFactTemplateChoiceFrame.mmChoiceDesc ;
         RulePatternSlotChoiceFrame.cbChoices.Tag = ( object ) RulePatternSlotChoiceFrame.mmChoiceDesc ;
-        RulePatternSlotValuesFrame.OnGetTerm = new TGetTermEvent ( GetSlotTerm )  ;
+        RulePatternSlotValuesFrame.set_OnGetTerm ( new TGetTermEvent ( GetSlotTerm ) ) ;
         FactsSelectFrame.clbSelections.Tag = ( object ) FactsSelectFrame.mmSelectDesc ;
         FactChoiceFrame.cbChoices.Tag = ( object ) FactChoiceFrame.mmChoiceDesc ;
         Wiz.ItemIndex = 0 ;
@@ -289,7 +289,7 @@ namespace SolriRio.AI.Inference
       
       public void actFinishExecute(object Sender)
       {
-        ModalResult = Borland.Vcl.TModalResult.mrOk ;
+        ModalResult = (int)Borland.Vcl.TModalResult.mrOk ;
       }
       
       public void actHelpExecute(object Sender)
@@ -407,11 +407,11 @@ namespace SolriRio.AI.Inference
           {
             if ( (int)( lState & TOwnerDrawState.odSelected ) != 0 )
             {
-              lbControl.Canvas.Brush.Color = TColor.Purple ;
+              lbControl.Canvas.Brush.Color = TColor.clPurple ;
             }
             else
             {
-              lbControl.Canvas.Brush.Color = TColor.Red ;
+              lbControl.Canvas.Brush.Color = TColor.clRed ;
             }
           }
         }
@@ -1992,7 +1992,7 @@ namespace SolriRio.AI.Inference
           case TWizSection.wsTypeTypes :
             // The range question only applies when the type allows integers or floats. For any
             // other type choice, the range page is skipped.
-            if ( ( (int)( GetIETypes ( TypeTypesCheckFrame.clbSelections ) ) & ( 1 << (int)TIEType.ietInteger | 1 << (int)TIEType.ietFloat ) ) != 0 )
+            if ( ( (int)( GetIETypes ( TypeTypesCheckFrame.clbSelections ) ) & ( 1 << (int)TIEType.dtInteger | 1 << (int)TIEType.dtFloat ) ) != 0 )
             {
               Section = TWizSection.wsTypeRange;
             }

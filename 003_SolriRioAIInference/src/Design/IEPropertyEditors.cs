@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Design;
@@ -41,6 +42,12 @@ public TIEClassProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, A
 [TUnitNameAttribute("SolriRio.AI.Inference.Design.IEPropertyEditors")]
 	public class TDefinedTypesProperty : TIEClassProperty
 	{
+		/// <summary>The class reference of TDefinedTypesProperty.</summary>
+		public class MetaTDefinedTypesProperty : Borland.Delphi.TMetaClass
+		{
+			public static MetaTDefinedTypesProperty Instance = new MetaTDefinedTypesProperty();
+			public MetaTDefinedTypesProperty() : base(typeof(TDefinedTypesProperty)) { }
+		}
 		public override void Edit()
 		{
 			var Dlg = new TDefinedTypesDialog(Borland.Vcl.Units.Forms.Application);
@@ -49,7 +56,7 @@ public TIEClassProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, A
 				// The dialog edits the whole engine that owns the types, so its edits reach past
 				// the one property value.
 				Dlg.Engine = (GetObjectValue() as TIEDefinedTypes).Engine;
-				Dlg.Caption = (Dlg.Engine.Name) + (".DefinedTypes - Types Editor");
+				Dlg.Caption = (TComponentHelper.GetName(Dlg.Engine)) + (".DefinedTypes - Types Editor");
 				// Modified is called only when the dialog returns true, so a cancelled dialog
 				// leaves the designer unchanged.
 				if (Dlg.Execute())
@@ -80,6 +87,12 @@ public TDefinedTypesProperty(IDesigner ADesigner, int APropCount) : base(ADesign
 [TUnitNameAttribute("SolriRio.AI.Inference.Design.IEPropertyEditors")]
 	public class TFactsProperty : TIEClassProperty
 	{
+		/// <summary>The class reference of TFactsProperty.</summary>
+		public class MetaTFactsProperty : Borland.Delphi.TMetaClass
+		{
+			public static MetaTFactsProperty Instance = new MetaTFactsProperty();
+			public MetaTFactsProperty() : base(typeof(TFactsProperty)) { }
+		}
 		/// <summary>
 		/// The same property can hold engine facts or the facts of a fact set, and each kind opens
 		/// its own dialog.
@@ -95,7 +108,7 @@ public TDefinedTypesProperty(IDesigner ADesigner, int APropCount) : base(ADesign
 				try
 				{
 					Dlg.Engine = (TheProperty as TFacts).Engine;
-					Dlg.Caption = (Dlg.Engine.Name) + (".Facts - Fact Editor");
+					Dlg.Caption = (TComponentHelper.GetName(Dlg.Engine)) + (".Facts - Fact Editor");
 					if (Dlg.Execute())
 					{
 						Modified();
@@ -112,7 +125,7 @@ public TDefinedTypesProperty(IDesigner ADesigner, int APropCount) : base(ADesign
 				try
 				{
 					Dlg.FactSet = (TheProperty as TFactSetFacts).FactSet;
-					Dlg.Caption = (Dlg.FactSet.Name) + (".Facts - Fact Editor");
+					Dlg.Caption = (TComponentHelper.GetName(Dlg.FactSet)) + (".Facts - Fact Editor");
 					if (Dlg.Execute())
 					{
 						Modified();
@@ -140,13 +153,19 @@ public TFactsProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APr
 [TUnitNameAttribute("SolriRio.AI.Inference.Design.IEPropertyEditors")]
 	public class TFactTemplatesProperty : TIEClassProperty
 	{
+		/// <summary>The class reference of TFactTemplatesProperty.</summary>
+		public class MetaTFactTemplatesProperty : Borland.Delphi.TMetaClass
+		{
+			public static MetaTFactTemplatesProperty Instance = new MetaTFactTemplatesProperty();
+			public MetaTFactTemplatesProperty() : base(typeof(TFactTemplatesProperty)) { }
+		}
 		public override void Edit()
 		{
 			var Dlg = new TFactTemplatesDialog(Borland.Vcl.Units.Forms.Application);
 			try
 			{
 				Dlg.Engine = (GetObjectValue() as TFactTemplates).Engine;
-				Dlg.Caption = (Dlg.Engine.Name) + (".FactTemplates - Fact Template Editor");
+				Dlg.Caption = (TComponentHelper.GetName(Dlg.Engine)) + (".FactTemplates - Fact Template Editor");
 				if (Dlg.Execute())
 				{
 					Modified();
@@ -171,13 +190,19 @@ public TFactTemplatesProperty(IDesigner ADesigner, int APropCount) : base(ADesig
 [TUnitNameAttribute("SolriRio.AI.Inference.Design.IEPropertyEditors")]
 	public class TRulesProperty : TIEClassProperty
 	{
+		/// <summary>The class reference of TRulesProperty.</summary>
+		public class MetaTRulesProperty : Borland.Delphi.TMetaClass
+		{
+			public static MetaTRulesProperty Instance = new MetaTRulesProperty();
+			public MetaTRulesProperty() : base(typeof(TRulesProperty)) { }
+		}
 		public override void Edit()
 		{
 			var Dlg = new TRulesDialog(Borland.Vcl.Units.Forms.Application);
 			try
 			{
 				Dlg.Engine = (GetObjectValue() as TRules).Engine;
-				Dlg.Caption = (Dlg.Engine.Name) + (".Rules - Rule Editor");
+				Dlg.Caption = (TComponentHelper.GetName(Dlg.Engine)) + (".Rules - Rule Editor");
 				if (Dlg.Execute())
 				{
 					Modified();
@@ -202,6 +227,12 @@ public TRulesProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APr
 [TUnitNameAttribute("SolriRio.AI.Inference.Design.IEPropertyEditors")]
 	public class TRuleEditor : TComponentEditor
 	{
+		/// <summary>The class reference of TRuleEditor.</summary>
+		public class MetaTRuleEditor : Borland.Delphi.TMetaClass
+		{
+			public static MetaTRuleEditor Instance = new MetaTRuleEditor();
+			public MetaTRuleEditor() : base(typeof(TRuleEditor)) { }
+		}
 		/// <summary>
 		/// There is only one verb, so Index is ignored.
 		/// </summary>
@@ -249,13 +280,19 @@ public TRuleEditor(Component AComponent, IDesigner ADesigner) : base(AComponent,
 [TUnitNameAttribute("SolriRio.AI.Inference.Design.IEPropertyEditors")]
 	public class TFunctionsProperty : TIEClassProperty
 	{
+		/// <summary>The class reference of TFunctionsProperty.</summary>
+		public class MetaTFunctionsProperty : Borland.Delphi.TMetaClass
+		{
+			public static MetaTFunctionsProperty Instance = new MetaTFunctionsProperty();
+			public MetaTFunctionsProperty() : base(typeof(TFunctionsProperty)) { }
+		}
 		public override void Edit()
 		{
 			var Dlg = new TFunctionsDialog(Borland.Vcl.Units.Forms.Application);
 			try
 			{
 				// The caption needs the package as TCustomReasonerOwner so that it can read Name.
-				Dlg.Caption = "Functions Editor - " + (((TCustomReasonerOwner)(GetObjectValue() as TUserFunctionList).Package).Name);
+				Dlg.Caption = "Functions Editor - " + (TComponentHelper.GetName((TCustomReasonerOwner)(GetObjectValue() as TUserFunctionList).Package));
 				Dlg.Package = (GetObjectValue() as TUserFunctionList).Package;
 				if (Dlg.Execute())
 				{
@@ -282,6 +319,12 @@ public TFunctionsProperty(IDesigner ADesigner, int APropCount) : base(ADesigner,
 [TUnitNameAttribute("SolriRio.AI.Inference.Design.IEPropertyEditors")]
 	public class TEngineProperty : TComponentProperty
 	{
+		/// <summary>The class reference of TEngineProperty.</summary>
+		public class MetaTEngineProperty : Borland.Delphi.TMetaClass
+		{
+			public static MetaTEngineProperty Instance = new MetaTEngineProperty();
+			public MetaTEngineProperty() : base(typeof(TEngineProperty)) { }
+		}
 		public override void GetValues(TGetStrProc Proc)
 		{
 			// The drop-down lists only those components on the form that are TInferenceEngine.
@@ -295,6 +338,12 @@ public TEngineProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, AP
 [TUnitNameAttribute("SolriRio.AI.Inference.Design.IEPropertyEditors")]
 	public class TInferenceEngineEditor : TComponentEditor
 	{
+		/// <summary>The class reference of TInferenceEngineEditor.</summary>
+		public class MetaTInferenceEngineEditor : Borland.Delphi.TMetaClass
+		{
+			public static MetaTInferenceEngineEditor Instance = new MetaTInferenceEngineEditor();
+			public MetaTInferenceEngineEditor() : base(typeof(TInferenceEngineEditor)) { }
+		}
 		/// <summary>
 		/// Index 0 starts the wizard; any other index opens the console.
 		/// </summary>

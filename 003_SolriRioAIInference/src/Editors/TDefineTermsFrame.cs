@@ -130,7 +130,7 @@ namespace SolriRio.AI.Inference.Editors {
       global::SolriRio.AI.Inference.IIEValue V = this.GetTerm(this.eAllowed.Text);
       // Add returns the new item's index. Selecting it means the state refresh below sees the new
       // last item as the current one.
-      this.lbAllowed.ItemIndex = this.lbAllowed.Items.Add(V.ToString());
+      this.lbAllowed.ItemIndex = this.lbAllowed.Items.Add(V.ToString);
       this.actDelete.Enabled = (!(this.lbAllowed.ItemIndex == -1));
       this.actClear.Enabled = (this.lbAllowed.Items.Count > 0);
       // The same enable rules are repeated in each handler. Delete needs a selection, Clear needs
@@ -246,7 +246,7 @@ namespace SolriRio.AI.Inference.Editors {
         // fails here and drops to the floating-point attempt.
         if ((Code == 0)) {
           result = new global::SolriRio.AI.Inference.TIEValue(I, 
-              global::SolriRio.AI.Inference.TIEType.ieInteger);
+              global::SolriRio.AI.Inference.TIEType.dtInteger);
         }
         else {
           D = global::Borland.Delphi.Units.System.__nc2c159e84b433db553fafc5e(Text, ref Code);
@@ -255,11 +255,11 @@ namespace SolriRio.AI.Inference.Editors {
           }
           else if ((global::Borland.Delphi.Units.System.Pos(" ", Text) == 0)) {
             result = new global::SolriRio.AI.Inference.TIEValue(Text, 
-                global::SolriRio.AI.Inference.TIEType.ieSymbol);
+                global::SolriRio.AI.Inference.TIEType.dtAtom);
           }
           else {
             result = new global::SolriRio.AI.Inference.TIEValue(Text, 
-                global::SolriRio.AI.Inference.TIEType.ieString);
+                global::SolriRio.AI.Inference.TIEType.dtString);
           }
         }
       }

@@ -112,21 +112,21 @@ public static void Register()
 {
 // Registered with no property name, so each editor below applies to every property of the named
 // type on that component class; only the entries with a name are limited to that one property.
-Borland.Vcl.Design.Units.DesignIntf.RegisterComponentEditor(TRule.MetaTRule.Instance, TRuleEditor.MetaTRuleEditor.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterComponentEditor(TInferenceEngine.MetaTInferenceEngine.Instance, TInferenceEngineEditor.MetaTInferenceEngineEditor.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TIEDefinedTypes), TInferenceEngine.MetaTInferenceEngine.Instance, "", TDefinedTypesProperty.MetaTDefinedTypesProperty.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TFacts), TInferenceEngine.MetaTInferenceEngine.Instance, "", TFactsProperty.MetaTFactsProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterComponentEditor(TRule.w.ne, TRuleEditor.MetaTRuleEditor.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterComponentEditor(TInferenceEngine.t.nb, TInferenceEngineEditor.MetaTInferenceEngineEditor.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TIEDefinedTypes), TInferenceEngine.t.nb, "", TDefinedTypesProperty.MetaTDefinedTypesProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TFacts), TInferenceEngine.t.nb, "", TFactsProperty.MetaTFactsProperty.Instance);
 // A TStrings editor is limited to the "Facts" property of TFactSet, so other string-list
 // properties on fact sets keep the IDE's stock editor.
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(Borland.Vcl.TStrings), TFactSet.MetaTFactSet.Instance, "Facts", TFactsProperty.MetaTFactsProperty.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TFactTemplates), TInferenceEngine.MetaTInferenceEngine.Instance, "", TFactTemplatesProperty.MetaTFactTemplatesProperty.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TRules), TInferenceEngine.MetaTInferenceEngine.Instance, "Rules", TRulesProperty.MetaTRulesProperty.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TUserFunctionList), TUserPackage.MetaTUserPackage.Instance, "", TFunctionsProperty.MetaTFunctionsProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(Borland.Vcl.TStrings), TFactSet.bx.pg, "Facts", TFactsProperty.MetaTFactsProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TFactTemplates), TInferenceEngine.t.nb, "", TFactTemplatesProperty.MetaTFactTemplatesProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TRules), TInferenceEngine.t.nb, "Rules", TRulesProperty.MetaTRulesProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TUserFunctionList), TUserPackage.cf.pn, "", TFunctionsProperty.MetaTFunctionsProperty.Instance);
 // Both Engine editors are keyed on System.ComponentModel.Component, the declared type of the
 // Engine property, and limited by name so no other component-typed property on TRule or TFactSet
 // picks up the engine editor.
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(System.ComponentModel.Component), TRule.MetaTRule.Instance, "Engine", TEngineProperty.MetaTEngineProperty.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(System.ComponentModel.Component), TFactSet.MetaTFactSet.Instance, "Engine", TEngineProperty.MetaTEngineProperty.Instance);}
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(System.ComponentModel.Component), TRule.w.ne, "Engine", TEngineProperty.MetaTEngineProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(System.ComponentModel.Component), TFactSet.bx.pg, "Engine", TEngineProperty.MetaTEngineProperty.Instance);}
 
 public static void Initialization()
 {
@@ -168,33 +168,35 @@ public static void Register()
 {
 // Every class goes on the same "AI" palette page, one call per class; the page name is a literal
 // repeated in each call, so renaming the page means changing every line.
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TInferenceEngine.MetaTInferenceEngine.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TRule.MetaTRule.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TFactSet.MetaTFactSet.Instance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TInferenceEngine.t.nb});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TRule.w.ne});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TFactSet.bx.pg});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TUserFunction.MetaTUserFunction.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TFuzzyLogicPackage.MetaTFuzzyLogicPackage.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TMathPackage.MetaTMathPackage.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TMiscPackage.MetaTMiscPackage.Instance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TFuzzyLogicPackage.kk.xo});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TMathPackage.MetaClass.Instance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TMiscPackage.MetaClass.tr});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TObjectPackage.MetaTObjectPackage.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TPredicatePackage.MetaTPredicatePackage.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TStandardPackage.MetaTStandardPackage.Instance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TPredicatePackage.InstanceType.instance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TStandardPackage.TStandardPackageClass.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TStringPackage.MetaTStringPackage.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TBusinessPackage.MetaTBusinessPackage.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TTrigonometryPackage.MetaTTrigonometryPackage.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TUserPackage.MetaTUserPackage.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactsDialog.MetaTFactsDialog.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactSetDialog.MetaTFactSetDialog.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactTemplatesDialog.MetaTFactTemplatesDialog.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TRulesDialog.MetaTRulesDialog.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFunctionsDialog.MetaTFunctionsDialog.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TConsoleDialog.MetaTConsoleDialog.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TDefinedTypesDialog.MetaTDefinedTypesDialog.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TGlobalVariablesDialog.MetaTGlobalVariablesDialog.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Wizards.TIEExpertSystemWizard.MetaTIEExpertSystemWizard.Instance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TTrigonometryPackage.__c__.__instance__});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TUserPackage.cf.pn});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactsDialog.TFactsDialogClass.ar});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactSetDialog.p.aw});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactTemplatesDialog.MetaClass.Instance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TRulesDialog.m.at});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFunctionsDialog.r.MetaInstance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TConsoleDialog.o.av});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TDefinedTypesDialog.c.ai});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TGlobalVariablesDialog.MetaClass.ax});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Wizards.TIEExpertSystemWizard.TIEExpertSystemWizardMeta.Instance});
 // Property and component editors are registered only as part of this palette registration;
 // IEPropertyEditors.Register is called from nowhere else, so dropping this call leaves the
 // components on the palette with the stock editors only.
-IEPropertyEditors.Register();}
+IEPropertyEditors.Register();
+// The wizard's own component and property editors (013) join the host through this package too.
+SolriRio.AI.Inference.Wizards.Units.IEWizPropertyEditors.Register();}
 
 public static void Initialization()
 {

@@ -1,0 +1,107 @@
+using System.ComponentModel;
+using System.Linq;
+using Borland.Vcl;
+using Borland.Vcl.Design;
+using Borland.Vcl.Design.Units;
+using Borland.Vcl.Units;
+using SolriRio.AI.Inference;
+using SolriRio.AI.Inference.Design;
+using SolriRio.AI.Inference.Design.Units;
+using SolriRio.AI.Inference.Editors;
+using SolriRio.AI.Inference.Wizards;
+using Xunit;
+using Msg = Borland.Vcl.Units.Messages;
+
+namespace SolriRio.Tests
+{
+    public class Part003DesignTests
+    {
+        class Designer : IDesigner
+        {
+            public Component Root; public int Modifications;
+            public void Modified() => Modifications++;
+            public Component GetRoot() => Root;
+            public void GetComponentNames(TTypeData TypeData, TGetStrProc Proc) { }
+        }
+        static void Click(TControl c) { c.Perform(Msg.WM_LBUTTONDOWN, 0, 0); c.Perform(Msg.WM_LBUTTONUP, 0, 0); }
+
+        // the user walks from the type list to the generated expert system, adding a template person(name), and finishes
+        static void NewTemplateAndFinish(TExpertSystemWizDlg d)
+        {
+            Click(d.TypeSelectFrame.btnSkip);
+            Click(d.btnNext); Click(d.btnNext);                              // template agenda, instructions
+            var list = d.FTSelectFrame.clbSelections;
+            list.ItemIndex = list.Items.Count - 1;                           // "Create New Fact Template..."
+            Click(d.btnNext);
+            d.FTNameFrame.geName.Text = "person"; Click(d.btnNext);
+            d.FTOrderedYesNoFrame.Answer = false; Click(d.btnNext);
+            d.FTSlotsFrame.eAllowed.Text = "name"; d.FTSlotsFrame.actAdd.Execute(); Click(d.btnNext);
+            Click(d.btnNext);                                                // not a multislot
+            d.FTSlotDefinedYesNoFrame.Answer = false; Click(d.btnNext);
+            var kinds = d.FTSlotTypesCheckFrame.clbSelections;
+            kinds.set_Checked(Enumerable.Range(0, kinds.Items.Count).First(i => TIEType.dtAtom.Equals(kinds.Items.get_Objects(i))), true);
+            Click(d.btnNext); Click(d.btnNext); Click(d.btnNext);            // kinds, default value, template summary
+            Click(d.FTSelectFrame.btnSkip);
+            Click(d.btnNext); Click(d.btnNext); Click(d.RuleSelectFrame.btnSkip);
+            Click(d.btnNext); Click(d.btnNext); Click(d.FactsSelectFrame.btnSkip);
+            Click(d.btnNext); Click(d.btnNext);                              // finish agenda, validation
+            Assert.Equal(TWizSection.wsFinishSummary, d.Section);
+            Click(d.btnNext);                                                // Finish
+        }
+
+        [Fact]
+        public void Job50_WizardDialogBuildsAnExpertSystemFromItsPages()
+        {
+            string text = null;
+            Forms.Application.ModalHook = f =>
+            {
+                var w = (TExpertSystemWizDlg)f;
+                for (int i = 0; i < 7; i++) Click(w.btnNext);                // welcome .. type instructions
+                NewTemplateAndFinish(w);
+                text = w.IESummaryFrame.mmDesc.Text;
+            };
+            var d = new TExpertSystemWizDlg(null);
+            Assert.Equal(Controls.mrOk, d.ShowModal());
+            Assert.Contains("(deftemplate person", text);
+        }
+
+        [Fact]
+        public void Job51_RegisterPutsTheComponentsOnThePaletteAndTheEditorsInPlace()
+        {
+            InferenceEngineReg.Register();
+            var ai = Classes.Palette.Where(p => p.Key == "AI").Select(p => p.Value.ClassName()).ToList();
+            Assert.Contains("TInferenceEngine", ai);
+            Assert.Contains("TIEExpertSystemWizard", ai);
+            Assert.Equal(23, ai.Distinct().Count());
+            var engine = new TInferenceEngine(null);
+            Assert.IsType<TInferenceEngineEditor>(DesignIntf.GetComponentEditor(engine, null));
+            Assert.IsType<TRulesProperty>(DesignIntf.GetPropertyEditor(engine, "Rules", null));
+            Assert.IsType<TIEWizardEditor>(DesignIntf.GetComponentEditor(new TIEExpertSystemWizard(null), null));
+        }
+
+        [Fact]
+        public void Job52_EngineEditorRunsTheWizardAndCancelLeavesTheEngineAlone()
+        {
+            InferenceEngineReg.Register();
+            var engine = new TInferenceEngine(null);
+            var designer = new Designer();
+            TComponentEditor editor = DesignIntf.GetComponentEditor(engine, designer);
+
+            int templates = engine.FactTemplates.Count;
+            Forms.Application.ModalHook = f => { };                           // the user cancels
+            editor.ExecuteVerb(0);
+            Assert.Equal(templates, engine.FactTemplates.Count);
+            Assert.Equal(0, designer.Modifications);
+
+            Forms.Application.ModalHook = f =>
+            {
+                var d = (TExpertSystemWizDlg)f;
+                for (int i = 0; i < 7; i++) Click(d.btnNext);
+                NewTemplateAndFinish(d);
+            };
+            editor.ExecuteVerb(0);
+            Assert.Equal(1, designer.Modifications);
+            Assert.NotNull(engine.FindFactTemplate("person"));
+        }
+    }
+}
