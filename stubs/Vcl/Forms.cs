@@ -194,7 +194,6 @@ namespace Borland.Vcl
         public TColor HintColor { get; set; } = TColor.clInfoBk;
         public bool ShowHint { get; set; } = true;
         public string Title { get; set; } = "";
-        public TForm MainForm { get; set; }
         /// <summary>Headless message loop: runs the timers that are due.</summary>
         public void ProcessMessages() => TTimer.RunDue();
         public void HideHint() { }
