@@ -27,17 +27,11 @@ using Object = System.Object;
 namespace SolriRio.Charts
 {
     /// <summary>
-    /// RSCheckFinite stands for the floating-point overflow check of the Delphi code: a sum that is
-    /// infinite or NaN raises OverflowException instead of reaching the axes.
+    /// RSCheckFinite is the chart's overflow check (TRSBarChart.CheckFinite) in the form its callers use.
     /// </summary>
     internal static class RSChartMath
     {
-        internal static double RSCheckFinite(this double Value)
-        {
-            if (double.IsInfinity(Value) || double.IsNaN(Value))
-                throw new OverflowException();
-            return Value;
-        }
+        internal static double RSCheckFinite(this double Value) => TRSBarChart.CheckFinite(Value);
     }
 
     [global::Borland.Delphi.TUnitNameAttribute("SolriRio.Charts.RSCharts")]

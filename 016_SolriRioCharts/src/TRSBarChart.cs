@@ -308,7 +308,7 @@ namespace SolriRio.Charts
 		/// Rejects NaN and infinity before a value reaches AxisToPixel, turning them into an
 		/// OverflowException instead of a pixel coordinate.
 		/// </summary>
-		private static double CheckFinite(double Value)
+		internal static double CheckFinite(double Value)
 		{
 			if (double.IsNaN(Value) || double.IsInfinity(Value))
 			{

@@ -53,9 +53,9 @@ namespace SolriRio.Examples
             data.Post();
             Print("after appending Jul and setting Jan's " + names[2] + " to 5", bar, line2, pie);
 
-            Save(barPanel, dir, "db_bar");
-            Save(linePanel, dir, "db_line");
-            Save(piePanel, dir, "db_pie");
+            Part016.Save(barPanel, dir, "db_bar");
+            Part016.Save(linePanel, dir, "db_line");
+            Part016.Save(piePanel, dir, "db_pie");
         }
 
         static void Print(string title, params TRSCustomChart[] charts)
@@ -72,15 +72,6 @@ namespace SolriRio.Examples
             panel.Header.Text = title;
             panel.Legend.Visible = true;
             return panel;
-        }
-
-        static void Save(TRSChartPanel panel, string dir, string name)
-        {
-            var bmp = new TBitmap(panel.Width, panel.Height);
-            panel.PaintTo(bmp.Canvas, 0, 0);
-            string file = Path.Combine(dir, "chart_" + name + ".png");
-            bmp.SaveToFile(file);
-            Console.WriteLine(file);
         }
     }
 }

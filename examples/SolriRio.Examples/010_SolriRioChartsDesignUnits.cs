@@ -31,11 +31,7 @@ namespace SolriRio.Examples
             panel.LeftAxis.LabelStyle = TAxisLabelStyle.alsValue;
             for (int i = 1; i <= 5; i++) bar.Values.Add(i * i, "v" + i, (TColor)(-1), -1);
 
-            var bmp = new TBitmap(panel.Width, panel.Height);
-            panel.PaintTo(bmp.Canvas, 0, 0);
-            string file = Path.Combine(dir, "chart_registered.png");
-            bmp.SaveToFile(file);
-            Console.WriteLine(file);
+            Part016.Save(panel, dir, "registered");
         }
     }
 }

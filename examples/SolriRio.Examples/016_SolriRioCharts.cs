@@ -138,7 +138,7 @@ namespace SolriRio.Examples
             panel.Perform(right ? Messages.WM_RBUTTONUP : Messages.WM_LBUTTONUP, keys & ~(MK_LBUTTON | MK_RBUTTON), (y2 << 16) | x2);
         }
 
-        static void Save(TRSChartPanel panel, string dir, string name)
+        internal static void Save(TRSChartPanel panel, string dir, string name)
         {
             var bmp = new TBitmap(panel.Width, panel.Height);
             panel.PaintTo(bmp.Canvas, 0, 0);
