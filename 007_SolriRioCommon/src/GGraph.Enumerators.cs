@@ -1,4 +1,4 @@
-// The graph enumerators of the newer build (017 GGraph.pas.cs), built with the graphs they enumerate.
+// The graph enumerators of the newer build, moved here from 017 GGraph.pas.cs to be built with the graphs they enumerate.
 using Borland.Delphi;
 using Borland.Vcl;
 using SolriRio.Common.Units;

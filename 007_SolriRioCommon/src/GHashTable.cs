@@ -4,9 +4,23 @@ using System;
   // ハッシュテーブル反復子
   [global::Borland.Delphi.TUnitNameAttribute("SolriRio.Common.GHashTable")]
   public partial class TGHashtableEnumerator : IIterator {
-    public System.Object GetCurrent() { return CurrentElement(); }
-    public bool MoveNext() { bool _result = HasMoreElements(); if (_result) NextElement(); return _result; }
-    [System.ComponentModel.Browsable(false)] public Object Current { get { return GetCurrent(); } }
+    public System.Object GetCurrent()
+    {
+      return CurrentElement();
+    }
+
+    public bool MoveNext()
+    {
+      bool _result = HasMoreElements();
+      if (_result) NextElement();
+      return _result;
+    }
+
+    [System.ComponentModel.Browsable(false)]
+    public Object Current
+    {
+      get { return GetCurrent(); }
+    }
     internal TGCustomHashtable FTable;
     internal bool FKeys;
     internal int FIndex;
@@ -243,8 +257,6 @@ using System;
   // 文字列ハッシュテーブル反復子
   [global::Borland.Delphi.TUnitNameAttribute("SolriRio.Common.GHashTable")]
   public class TGStringHashTableEnumerator : TGHashtableEnumerator,IStringIterator {
-    [System.ComponentModel.Browsable(false)] public new string Current { get { return GetCurrent(); } }
-    public new string GetCurrent() { return CurrentElement() as string; }
     /// <summary>
     /// Returns null when the last element was not a string, for example an item value while
     /// enumerating values.

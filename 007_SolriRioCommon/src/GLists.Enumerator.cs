@@ -1,4 +1,4 @@
-// TGCustomLinkedListEnumerator of the newer build (018 GLists.cs), built with TGCustomLinkedList.
+// TGCustomLinkedListEnumerator of the newer build, moved here from 018 GLists.cs to be built with TGCustomLinkedList.
 using System;
 
 using System.Collections.Generic;

@@ -575,7 +575,7 @@ namespace SolriRio.Common
             TGCustomTreeNode Result = null;
             try
             {
-                // The node goes through the int tag as well; if nothing in the subtree lists it as
+                // The node goes through the tag as well; if nothing in the subtree lists it as
                 // a child, the traversal ends without aborting and the result is null.
                 Traverse(CurrentNode, new TTreeIterator(MatchChild), TraversalOrder, Node);
                 Result = null;

@@ -1,4 +1,4 @@
-// The list enumerators of the newer build (017 InterfaceCollections.cs), built with the lists they enumerate.
+// The list enumerators of the newer build, moved here from 017 InterfaceCollections.cs to be built with the lists they enumerate.
 using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;

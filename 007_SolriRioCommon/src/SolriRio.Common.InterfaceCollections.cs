@@ -17,7 +17,8 @@ namespace SolriRio.Common {
         }
         public bool MoveNext()
         {
-            // Advances through NextElement and discards the item. Current reads it back.
+            // Advances through NextElement and discards the item. Current reads it back through
+            // OldEntry.
             bool _result = HasMoreElements();
             if (_result) NextElement();
             return _result;

@@ -12,12 +12,6 @@ namespace SolriRio.Common
     [Borland.Delphi.TUnitName( "SolriRio.Common.GHashTable" )]
     public partial class TGCustomHashtable : System.MarshalByRefObject, IDisposable, TPersistent
     {
-        /// <summary>
-        /// The newer build's constructor; the maximum capacity (47 by default) is not used by the table.
-        /// </summary>
-        public TGCustomHashtable([In][DefaultParameterValue(101u)]uint NewCapacity, [In][DefaultParameterValue(0.75f)]float NewLoadFactor, [In][DefaultParameterValue(47u)]uint MaximumCapacity) : this(NewCapacity, NewLoadFactor)
-        {
-        }
         protected bool Disposed_;
         internal TGHashtableEntry FCachedEntry;
         internal int FCachedHashIndex;

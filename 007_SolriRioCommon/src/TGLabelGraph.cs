@@ -15,12 +15,19 @@ namespace SolriRio.Common
   [Borland.Delphi.TUnitName("SolriRio.Common.GGraph")]
   public class TGLabelGraph : TGCustomGraph, IDisposable
   {
-    public TGLabelGraphNodesEnumerator GetEnumerator()
-    {
-      return new TGLabelGraphNodesEnumerator(FNodes, true);
+    /// <summary>
+    /// Get an enumerator for the nodes
+    /// 
+    /// </summary>
+    /// <returns>TGLabelGraphNodesEnumerator</returns>
+    public TGLabelGraphNodesEnumerator GetEnumerator() {
+      TGLabelGraphNodesEnumerator Result;
+
+      Result = new TGLabelGraphNodesEnumerator(FNodes, true);
+      return Result;
     }
     protected bool Disposed_;
-        internal TGStringHashtable FNodes;
+    internal TGStringHashtable FNodes;
     public TGLabelGraph(Component AOwner) : base(AOwner) 
     {
       // Node table starts with 101 buckets and a load factor of 0.75.

@@ -10,7 +10,7 @@ namespace SolriRio.Common
     internal int FCapacity;
     internal int FCount;
     internal object[] FList;
-    internal object[] FSpace = new object[25];
+    internal object[] FSpace;
     /// <summary>
     /// Valid indexes are 0 to Count - 1. Slots between Count and Capacity are not readable.
     /// </summary>
@@ -129,10 +129,6 @@ namespace SolriRio.Common
     }
     
     /// <summary>
-    /// The list works directly in the caller's array and does not allocate its own storage. Size
-    /// becomes the fixed capacity, so Heap must hold at least Size slots.
-    /// </summary>
-    /// <summary>
     /// Without a heap of its own the list keeps its items in FSpace.
     /// </summary>
     public TIFixedList() : this(null, 0)
@@ -141,6 +137,10 @@ namespace SolriRio.Common
       FCapacity = FSpace.Length;
     }
 
+    /// <summary>
+    /// The list works directly in the caller's array and does not allocate its own storage. Size
+    /// becomes the fixed capacity, so Heap must hold at least Size slots.
+    /// </summary>
     public TIFixedList([System.Runtime.InteropServices.In] object[] Heap, [System.Runtime.InteropServices.In] int Size) : base()
     {
       FSpace = new object[25];

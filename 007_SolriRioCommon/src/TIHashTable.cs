@@ -5,15 +5,12 @@ namespace SolriRio.Common
   [Borland.Delphi.TUnitName("SolriRio.Common.InterfaceCollections")]
   public partial class TIHashTable : TGCustomHashtable
   {
+    /// <summary>
+    /// Lets foreach walk the items through TIHashtableEnumerator.
+    /// </summary>
     public TIHashtableEnumerator GetEnumerator()
     {
         return new TIHashtableEnumerator(this);
-    }
-    /// <summary>
-    /// The newer build's constructor; the maximum capacity (47 by default) is not used by the table.
-    /// </summary>
-    public TIHashTable([System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(101u)]uint NewCapacity, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(0.75f)]float NewLoadFactor, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(47u)]uint MaximumCapacity) : this(NewCapacity, NewLoadFactor)
-    {
     }
     /// <summary>
     /// Key lookup behind the key indexer. It throws rather than returning null when the table is

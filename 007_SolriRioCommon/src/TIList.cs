@@ -35,13 +35,12 @@ namespace SolriRio.Common
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class bq : TGInterfaceList.MetaTGInterfaceList
+		public partial class bq : TGInterfaceList.br
 		{
-			public static bq hh;
 			public bq()
 			{
 				FInstanceTypeHandle = typeof(TIList).TypeHandle;
-				FClassParent = TGInterfaceList.MetaTGInterfaceList.Instance;
+				FClassParent = TGInterfaceList.br.hi;
 			}
 
 			static bq()

@@ -801,12 +801,16 @@ namespace SolriRio.Common
     [TUnitName("SolriRio.Common.GGraph")]
     public partial class TGGraph : TGCustomGraph, IDisposable
     {
-        public TGGraphNodesEnumerator GetEnumerator()
-        {
+        /// <summary>
+        /// Get an enumerator for the nodes
+        ///
+        /// </summary>
+        /// <returns>TGraphNodesEnumerator</returns>
+        public TGGraphNodesEnumerator GetEnumerator() {
             return new TGGraphNodesEnumerator(FNodes);
         }
         protected bool Disposed_;
-                internal TObjectList FNodes;
+        internal TObjectList FNodes;
         protected internal TObjectList Nodes
         {
             get

@@ -1,4 +1,5 @@
 using System;
+using Borland.Delphi;
 
 namespace SolriRio.Common
 {
@@ -238,31 +239,83 @@ namespace SolriRio.Common
     ss3DRoundSquare
   }
 
+  /// <summary>
+  /// The 24 shape styles need 24 bits, so the underlying type is uint. For example
+  /// ss3DRoundSquare at ordinal 23 is 8388608.
+  /// </summary>
+  [Serializable]
+  [TUnitName("SolriRio.Common.RSGraphics")]
+  [TSetElementType(typeof(TRSShapeStyle))]
   [Flags]
   public enum TRSShapeStyles : uint
   {
-    ssRectangle = 1, ssEllipse = 2, ssImage = 4, ssDiamond = 8, ssLeftTriangle = 16, ssRightTriangle = 32,
-    ssUpTriangle = 64, ssDownTriangle = 128, ssRoundRect = 256, ssSquare = 512, ssCircle = 1024, ssRoundSquare = 2048,
-    ss3DRectangle = 4096, ss3DEllipse = 8192, ss3DImage = 16384, ss3DDiamond = 32768, ss3DLeftTriangle = 65536,
-    ss3DRightTriangle = 131072, ss3DUpTriangle = 262144, ss3DDownTriangle = 524288, ss3DRoundRect = 1048576,
-    ss3DSquare = 2097152, ss3DCircle = 4194304, ss3DRoundSquare = 8388608
+    ssRectangle = 1,
+    ssEllipse = 2,
+    ssImage = 4,
+    ssDiamond = 8,
+    ssLeftTriangle = 16,
+    ssRightTriangle = 32,
+    ssUpTriangle = 64,
+    ssDownTriangle = 128,
+    ssRoundRect = 256,
+    ssSquare = 512,
+    ssCircle = 1024,
+    ssRoundSquare = 2048,
+    ss3DRectangle = 4096,
+    ss3DEllipse = 8192,
+    ss3DImage = 16384,
+    ss3DDiamond = 32768,
+    ss3DLeftTriangle = 65536,
+    ss3DRightTriangle = 131072,
+    ss3DUpTriangle = 262144,
+    ss3DDownTriangle = 524288,
+    ss3DRoundRect = 1048576,
+    ss3DSquare = 2097152,
+    ss3DCircle = 4194304,
+    ss3DRoundSquare = 8388608
+
   }
 
+  [TUnitName("SolriRio.Common.HelperFunctions")]
+  public delegate Boolean TCompareStringsFunction(String ASubText, String AText);
+
+  [TUnitName("SolriRio.Common.HelperFunctions")]
   public enum TCompareStringsOption : byte
   {
-    csoStartsWith, csoEndsWith, csoContains, csoEquals
+    csoStartsWith,
+    csoEndsWith,
+    csoContains,
+    csoEquals
   }
 
-  public delegate bool TCompareStringsFunction(string ASubText, string AText);
-
+  /// <summary>
+  /// Defines a value used when sorting values.
+  /// </summary>
+  [TUnitName("SolriRio.Common.Structures")]
   public enum TSortOrder : byte
   {
-    soAscending, soDescending
+    /// <summary>
+    /// Ascending order.
+    /// </summary>
+    soAscending,
+
+    /// <summary>
+    /// Descending order.
+    /// </summary>
+    soDescending
   }
 
+  [TUnitName("SolriRio.Common.RSGraphics")]
   public enum TConnectionPoint : byte
   {
-    cpTop, cpTopRight, cpRight, cpBottomRight, cpBottom, cpBottomLeft, cpLeft, cpTopLeft
+    cpTop,
+    cpTopRight,
+    cpRight,
+    cpBottomRight,
+    cpBottom,
+    cpBottomLeft,
+    cpLeft,
+    cpTopLeft
   }
 
   public enum TRegExMatchType : byte

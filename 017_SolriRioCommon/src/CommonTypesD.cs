@@ -59,43 +59,11 @@ namespace SolriRio.Common
         bsWrite
     };
 
-    //
-    // TCollectionItemCompareEvent is a collection item comparing method
-    //
-    [TUnitName("SolriRio.Common.Structures")]
-    public delegate Int32 TCollectionItemCompareEvent(Object Sender, TCollectionItem Item1,
-        TCollectionItem Item2);
-
     [TUnitName("SolriRio.Common.DataStructures")]
     public delegate Int32 TCompareFunc(Object Object1, Object Object2);
 
-    [TUnitName("SolriRio.Common.HelperFunctions")]
-    public delegate Boolean TCompareStringsFunction(String ASubText, String AText);
-
-    [TUnitName("SolriRio.Common.HelperFunctions")]
-    public enum TCompareStringsOption : byte
-    {
-        csoStartsWith,
-        csoEndsWith,
-        csoContains,
-        csoEquals
-    }
-
     [TUnitName("SolriRio.Common.Structures")]
     public delegate Int32 TCompareTextProc(String S1, String S2);
-
-    [TUnitName("SolriRio.Common.RSGraphics")]
-    public enum TConnectionPoint : byte
-    {
-        cpTop,
-        cpTopRight,
-        cpRight,
-        cpBottomRight,
-        cpBottom,
-        cpBottomLeft,
-        cpLeft,
-        cpTopLeft
-    }
 
     [TUInt32Subrange(0u, 359u, typeof(ushort))]
     [TUnitName("SolriRio.Common.RSGraphics")]
@@ -299,54 +267,5 @@ namespace SolriRio.Common
         ssSquare,
         ssCircle,
         ssRoundSquare,
-        ss3DRectangle,
-        ss3DEllipse,
-        ss3DImage,
-        ss3DDiamond,
-        ss3DLeftTriangle,
-        ss3DRightTriangle,
-        ss3DUpTriangle,
-        ss3DDownTriangle,
-        ss3DRoundRect,
-        ss3DSquare,
-        ss3DCircle,
-        ss3DRoundSquare
-    }
-
-    /// <summary>
-    /// The 24 shape styles need 24 bits, so the underlying type is uint. For example
-    /// ss3DRoundSquare at ordinal 23 is 8388608.
-    /// </summary>
-    [Serializable]
-    [TUnitName("SolriRio.Common.RSGraphics")]
-    [TSetElementType(typeof(TRSShapeStyle))]
-    [Flags]
-    public enum TRSShapeStyles : uint
-    {
-        ssRectangle = 1,
-        ssEllipse = 2,
-        ssImage = 4,
-        ssDiamond = 8,
-        ssLeftTriangle = 16,
-        ssRightTriangle = 32,
-        ssUpTriangle = 64,
-        ssDownTriangle = 128,
-        ssRoundRect = 256,
-        ssSquare = 512,
-        ssCircle = 1024,
-        ssRoundSquare = 2048,
-        ss3DRectangle = 4096,
-        ss3DEllipse = 8192,
-        ss3DImage = 16384,
-        ss3DDiamond = 32768,
-        ss3DLeftTriangle = 65536,
-        ss3DRightTriangle = 131072,
-        ss3DUpTriangle = 262144,
-        ss3DDownTriangle = 524288, 
-        ss3DRoundRect = 1048576,
-        ss3DSquare = 2097152,
-        ss3DCircle = 4194304,
-        ss3DRoundSquare = 8388608
-
     }
 }

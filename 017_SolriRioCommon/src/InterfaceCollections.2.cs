@@ -118,8 +118,6 @@ namespace SolriRio.Common
 		[return: IInterface]
 		public object First() => Get(0);
 
-		public TIFixedListEnumerator GetEnumerator() => new TIFixedListEnumerator(this);
-
 		/// <summary>
 		/// Matches by reference identity, not by Equals. Returns -1 when the item is absent or the
 		/// list is empty.
@@ -470,8 +468,6 @@ namespace SolriRio.Common
 
 		[return: IInterface]
 		public object First() => Get(0);
-
-		public TGInterfaceListEnumerator GetEnumerator() => new TGInterfaceListEnumerator(this);
 
 		/// <summary>
 		/// Matches with object.Equals, unlike the fixed list, which matches by reference identity.

@@ -300,11 +300,6 @@ namespace SolriRio.Common
       if (UpdateCount == 0) Change();
     }
 
-    public TGGraphEdgesEnumerator GetEnumerator()
-    {
-      return new TGGraphEdgesEnumerator(Edges);
-    }
-
     public int IndexOfEdgeTo(TGGraphNode ANode)
     {
       int Result = 0;

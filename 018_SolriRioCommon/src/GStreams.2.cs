@@ -653,10 +653,6 @@ namespace SolriRio.Common
     {
     }
 
-    public TBaseStreamTokenList([In] object[] Heap, [In] int Size) : base(Heap, Size)
-    {
-    }
-
     #region Properties
 
     [Browsable(false)]

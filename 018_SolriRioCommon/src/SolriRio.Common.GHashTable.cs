@@ -52,24 +52,6 @@ namespace SolriRio.Common
 
 
 		#region Method(s)
-		public System.Object GetCurrent()
-		{
-			return CurrentElement();
-		}
-
-		public bool MoveNext()
-		{
-			bool _result = HasMoreElements();
-			if (_result) NextElement();
-			return _result;
-		}
-
-		[System.ComponentModel.Browsable(false)]
-		public Object Current
-		{
-			get { return GetCurrent(); }
-		}
-
 		[System.ComponentModel.Browsable(false)]
 		public int Count
 		{

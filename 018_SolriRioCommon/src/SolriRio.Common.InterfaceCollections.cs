@@ -234,12 +234,6 @@ namespace SolriRio.Common
 
 
 		#region Method(s)
-		[return: IInterface]
-		public System.Object GetCurrent()
-		{
-			return CurrentElement();
-		}
-
 		bool IIterator.HasMoreElements()
 		{
 			return this.HasMoreElements();
@@ -248,22 +242,6 @@ namespace SolriRio.Common
 		bool IInterfaceIterator.HasMoreElements()
 		{
 			return this.HasMoreElements();
-		}
-
-		public bool MoveNext()
-		{
-			// Advances through NextElement and discards the item. Current reads it back through
-			// OldEntry.
-			bool _result = HasMoreElements();
-			if (_result) NextElement();
-			return _result;
-		}
-
-		[System.ComponentModel.Browsable(false), IInterface]
-		public Object Current
-		{
-			[return: IInterface]
-			get { return GetCurrent(); }
 		}
 
 		[System.ComponentModel.Browsable(false)]

@@ -1,4 +1,4 @@
-// TSortedCollection, which only this newer build has (from Structures.2.cs, whose other types 007 holds).
+// TSortedCollection, which only this newer build has: moved here from Structures.2.cs (whose other types 007 holds), its compare event from 017 CommonTypesD.cs.
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
@@ -8,7 +8,12 @@ using Borland.Delphi;
 
 namespace SolriRio.Common
 {
-	public delegate int TCollectionItemCompareEvent(object Sender, TCollectionItem Item1, TCollectionItem Item2);
+	//
+	// TCollectionItemCompareEvent is a collection item comparing method
+	//
+	[TUnitName("SolriRio.Common.Structures")]
+	public delegate Int32 TCollectionItemCompareEvent(Object Sender, TCollectionItem Item1,
+		TCollectionItem Item2);
 
 	/// TSortedCollection 
 	/// <summary>		

@@ -458,13 +458,6 @@ namespace SolriRio.Common
         }
         #endregion
 
-        #region GetEnumerator
-        public TGCustomLinkedListEnumerator GetEnumerator()
-        {
-            return new TGCustomLinkedListEnumerator(this);
-        }
-        #endregion
-
         #region IndexOfItem
         /// <summary>
         /// Returns the zero-based position of the first node whose Item equals AnObject, or -1.

@@ -246,15 +246,6 @@ namespace SolriRio.Common {
         }
 
         /// <summary>
-        /// Get an enumerator for the nodes
-        /// 
-        /// </summary>
-        /// <returns>TGraphNodesEnumerator</returns>
-        public TGGraphNodesEnumerator GetEnumerator() {
-            return new TGGraphNodesEnumerator(FNodes);
-        }
-
-        /// <summary>
         /// Return an iterator over the nodes in the graph
         /// 
         /// </summary>

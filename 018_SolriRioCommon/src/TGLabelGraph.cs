@@ -262,18 +262,6 @@ namespace SolriRio.Common {
         }
         
         /// <summary>
-        /// Get an enumerator for the nodes
-        /// 
-        /// </summary>
-        /// <returns>TGLabelGraphNodesEnumerator</returns>
-        public TGLabelGraphNodesEnumerator GetEnumerator() {
-          TGLabelGraphNodesEnumerator Result;
-
-            Result = new TGLabelGraphNodesEnumerator(FNodes, true);
-            return Result;
-        }
-
-        /// <summary>
         /// Return an iterator over the nodes in the graph
         /// 
         /// </summary>

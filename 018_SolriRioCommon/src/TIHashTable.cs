@@ -334,14 +334,6 @@ namespace SolriRio.Common
 			return Result;
 		}
 
-		/// <summary>
-		/// Lets foreach walk the items through TIHashtableEnumerator.
-		/// </summary>
-		public TIHashtableEnumerator GetEnumerator()
-		{
-			return new TIHashtableEnumerator(this);
-		}
-
 		[return: IInterface]
 		public object Get([In]object Key)
 		{

@@ -53,7 +53,7 @@ namespace SolriRio.Examples
             ht.Put("k1", "v1"); ht.Put(42, "answer");
             var hi = new TGHashIntTable(101u, 0.75f);
             for (int i = 0; i < 200; i++) hi.Put(i, i * i);
-            var hs = new TGStringHashtable(101u, 0.75f, 47u);
+            var hs = new TGStringHashtable(101u, 0.75f);
             foreach (var (k, v) in new[] { ("red", 1), ("green", 2), ("blue", 3) }) hs.Put(k, v);
             Console.WriteLine($"  object keys: k1 -> {ht.Get("k1")}, 42 -> {ht.Get(42)}; int keys: 200 entries, 150 -> {hi.Get(150)}, capacity grew to {hi.Capacity}");
             foreach (var type in new[] { TGHashType.htDivision, TGHashType.htTruncation, TGHashType.htMidSquare, TGHashType.htFolding })
@@ -68,7 +68,7 @@ namespace SolriRio.Examples
             Console.WriteLine($"  remove green -> keys{names}, contains blue {hs.ContainsKey("blue")}");
 
             Job(6, "hash tables of interfaces");
-            var ih = new TIHashTable(101u, 0.75f, 47u);
+            var ih = new TIHashTable(101u, 0.75f);
             var ish = new TIStringHashTable(11u, 0.75f, 47u);
             ih.Put(1, new TRSVector(1, 2, 3)); ish.Put("origin", new TRSVector(0, 0, 0)); ish.Put("unit", new TRSVector(1, 0, 0));
             Console.WriteLine($"  object key 1 -> {((TRSVector)ih.Get(1)).ToCommaString()}; string key unit -> {((TRSVector)ish.Get("unit")).ToCommaString()}, {ish.Count} entries");

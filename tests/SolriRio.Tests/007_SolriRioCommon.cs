@@ -89,7 +89,7 @@ namespace SolriRio.Tests
         [Fact]
         public void InterfaceHashtables()
         {
-            var ih = new TIHashTable(101u, 0.75f, 47u); var ish = new TIStringHashTable(11u, 0.75f, 47u);
+            var ih = new TIHashTable(101u, 0.75f); var ish = new TIStringHashTable(11u, 0.75f, 47u);
             var v = new TRSVector(1, 2, 3);
             ih.Put(7, v); ish.Put("v", v);
             Assert.Same(v, ih.Get(7)); Assert.Same(v, ish.Get("v"));

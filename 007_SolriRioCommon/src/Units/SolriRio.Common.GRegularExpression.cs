@@ -67,7 +67,7 @@ namespace SolriRio.Common.Units
 
 		public const sbyte ScanString = -2;
 
-		// The patterns of the newer build (017 Units/GRegularExpression.cs).
+		// The patterns of the newer build, moved here from 017 Units/GRegularExpression.cs.
 		/// <summary>
 		/// Contains a %s placeholder and must be formatted with the inner pattern before use. For
 		/// example, "abc" becomes "(abc)?".
