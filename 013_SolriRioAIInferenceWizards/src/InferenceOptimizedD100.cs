@@ -19,9 +19,9 @@ namespace SolriRio.AI.Inference.Wizards
 
 	/// <summary>
 	/// Point counts for a term's curve (CreatePIFunctionValues' Num): PieceWise gives the inner
-	/// terms three points (0, 1 at the centre, 0), linear pieces like the two-point shoulders.
+	/// terms five points (0, 0.5, 1 at the centre, 0.5, 0), two straight sides like the shoulders.
 	/// </summary>
-	public static class TPolyType { public const int PieceWise = 3; }
+	public static class TPolyType { public const int PieceWise = 5; }
 
 	[TUnitName("SolriRio.AI.Inference.Wizards.IEExpertSystemWizard")]
 	public class TIEESTypeItem : TIEESStructureItem

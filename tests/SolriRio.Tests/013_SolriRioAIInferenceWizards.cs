@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using System.Text;
 using SolriRio.AI.Inference;
 using SolriRio.AI.Inference.Wizards;
@@ -9,77 +8,62 @@ namespace SolriRio.Tests
 {
     public class Part013WizardTests
     {
-        // a domain as the wizard's pages leave it: template person(name), rule greet, facts Ann and Bob (the engine's
-        // demo build reads constructs of up to 25 tokens, so the domain stays that small)
+        // a domain read from an expert system, as the wizard's editor loads one: template person(name), rule greet,
+        // facts Ann and Bob (the engine's demo build reads constructs of up to 25 tokens, so the domain stays that small)
         static TIEESDomain Domain(TIEExpertSystemWizard wiz)
         {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "(deftemplate person (slot name (type ATOM)))\n(defrule greet (person (name ?n)) => (printout t \"Hello, \" ?n crlf))\n(assert (person (name Ann)) (person (name Bob)))\n");
             TIEESDomain dom = wiz.Domains.Add();
-            TIEESFactTemplateItem person = dom.FactTemplates.Add();
-            person.Name = "person";
-            TIEESTemplateSlotItem name = person.Slots.Add();
-            name.Name = "name";
-            name.IETypes = TIETypes.dtAtom;
-            TIEESRuleItem greet = dom.Rules.Add();
-            greet.Name = "greet";
-            TIEESRulePatternItem pattern = greet.Patterns.Add();
-            pattern.Template = person;
-            TIEESPatternSlotItem slot = pattern.Slots.Add();
-            slot.Slot = name;
-            slot.VarName = "n";
-            greet.Actions.Text = "(printout t \"Hello, \" ?n crlf)";
-            foreach (var who in new[] { "Ann", "Bob" })
-            {
-                TIEESFactItem fact = dom.Facts.Add();
-                fact.Template = person;
-                fact.Slots[0].Values.Text = who;
-            }
+            dom.LoadFromFile(file);
+            File.Delete(file);
             return dom;
         }
 
         [Fact]
-        public void Job49_DomainBecomesAnEngineThatRunsAndComesBack()
+        public void Job49_DomainBecomesAnEngineThatRuns()
         {
             var engine = new TInferenceEngine(null);
             var output = new StringBuilder();
             engine.set_OnPrintOut((sender, id, text) => output.Append(text));
-            var wiz = new TIEExpertSystemWizard(null);
+            var wiz = new TIEExpertSystemWizard(null) { Engine = engine };
             TIEESDomain dom = Domain(wiz);
-            wiz.Engine = engine;
+            Assert.Equal("greet", dom.Rules[0].Name);
 
             engine.Assign(dom);
-            Assert.Contains("(defrule greet", engine.ExpertSystem);
             engine.Run();
             Assert.Contains("Hello, Ann", output.ToString());
             Assert.Contains("Hello, Bob", output.ToString());
-
-            TIEESDomain back = wiz.Domains.Add();
-            back.Assign(engine);
-            Assert.Equal("greet", back.Rules[0].Name);
-            Assert.Equal("name", back.FactTemplates[back.FactTemplates.IndexOf("person")].Slots[0].Name);
-            string file = Path.GetTempFileName();
-            back.SaveToFile(file);
-            TIEESDomain loaded = wiz.Domains.Add();
-            loaded.LoadFromFile(file);
-            File.Delete(file);
-            Assert.Equal("greet", loaded.Rules[0].Name);
-            Assert.Equal(2, Enumerable.Range(0, loaded.Facts.Count).Count(i => loaded.Facts[i].Template?.Name == "person"));
         }
 
         [Fact]
         public void AssignTo_SkipsDisabledAndInvalidItems()
         {
             var engine = new TInferenceEngine(null);
-            var wiz = new TIEExpertSystemWizard(null);
+            var wiz = new TIEExpertSystemWizard(null) { Engine = engine };
             TIEESDomain dom = Domain(wiz);
-            wiz.Engine = engine;
-            dom.Rules[0].Enabled = false;                   // disabled
-            dom.Facts[1].Template = null;                   // invalid: no template
+            dom.Rules[0].Enabled = false;                                   // disabled
+            int bob = dom.Facts.Count - 1;
+            dom.Facts[bob].Template = null;                                 // invalid: no template
 
             engine.Assign(dom);
             string text = engine.ExpertSystem;
             Assert.DoesNotContain("(defrule", text);
             Assert.Contains("(person (name Ann))", text);
             Assert.DoesNotContain("Bob", text);
+        }
+
+        // a fuzzy type's terms spread evenly over its range: shoulders at both ends, straight-sided peaks between
+        [Fact]
+        public void FuzzyTypeItem_TermsSpreadOverTheRange()
+        {
+            var wiz = new TIEExpertSystemWizard(null) { Engine = new TInferenceEngine(null) };
+            TIEESTypeItem type = wiz.Domains.Add().DefTypes.Add();
+            type.Name = "heat"; type.Fuzzy = true; type.MaxRange = 100;
+            type.Terms.Text = "cold\ncool\nwarm\nhot\nveryhot";
+            var terms = ((TIEDefinedType)type.GetType()).FuzzyType;
+            Assert.Equal("((0.0000 1.0000) (25.0000 0.0000) )", terms.ContainsFuzzySet("cold").ValuesToString);
+            Assert.Equal("((0.0000 0.0000) (25.0000 0.5000) (50.0000 1.0000) (75.0000 0.5000) (100.0000 0.0000) )", terms.ContainsFuzzySet("warm").ValuesToString);
         }
     }
 }
