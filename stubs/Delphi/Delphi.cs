@@ -116,7 +116,6 @@ namespace Borland.Delphi
         public object Create() => __n44d8890f883820620ec58307();
         public object Create(global::System.ComponentModel.Component AOwner) => __n44d8890f883820620ec58307(AOwner);
         public string ClassName() => InstanceType().Name;
-        public bool InheritsFrom(TMetaClass AClass) => TObjectHelper.InheritsFrom(this, AClass);
         public override string ToString() => ClassName();
     }
 

@@ -45,8 +45,6 @@ namespace Borland.Delphi.Units
         public static int __n5c13c701d68c16d38d30a747(string s1, string s2) => string.CompareOrdinal(s1 ?? "", s2 ?? "");
         public static int CompareStrings(string s1, string s2) => __n5c13c701d68c16d38d30a747(s1, s2);
         public static int CompareStr(string s1, string s2) => __n5c13c701d68c16d38d30a747(s1, s2);
-        /// <summary>Compares two AnsiString byte arrays.</summary>
-        public static int __n25771004376e0fdcc7e13a4e(byte[] a, byte[] b) => __n5c13c701d68c16d38d30a747(__n295aa26e710f203661a48328(a), __n295aa26e710f203661a48328(b));
         /// <summary>Pos: the 1-based place of Substr in S, 0 when absent.</summary>
         public static int Pos(string Substr, string S) => string.IsNullOrEmpty(Substr) || S == null ? 0 : S.IndexOf(Substr, global::System.StringComparison.Ordinal) + 1;
         /// <summary>Copy: Count characters of S from the 1-based Index.</summary>
@@ -61,13 +59,6 @@ namespace Borland.Delphi.Units
         public static string __n01099a39ceadec72a6323f3a(char c) => c.ToString();
         public static string __n01099a39ceadec72a6323f3a(AnsiChar c) => __n295aa26e710f203661a48328(new[] { (byte)c });
         public static string __n52585a4b315c98648166f32b(char c) => c.ToString();
-        /// <summary>Sets the character at the 0-based Index of S.</summary>
-        public static void __ncafe2d68e7e29d260da0ace1(ref string S, int Index, char c)
-        {
-            var a = (S ?? "").ToCharArray();
-            a[Index] = c;
-            S = new string(a);
-        }
         /// <summary>AnsiString bytes to string and back.</summary>
         public static string __n295aa26e710f203661a48328(byte[] Data) => Data == null ? "" : global::System.Text.Encoding.Default.GetString(Data);
         public static byte[] __nb13b4484d67b9c3774c37499(string S) => global::System.Text.Encoding.Default.GetBytes(S ?? "");
@@ -130,36 +121,12 @@ namespace Borland.Delphi.Units
         public static int Random(int Range) => Range <= 0 ? 0 : random.Next(Range);
 
         // ---- sets stored as byte arrays or bit masks ----
-        /// <summary>Set assignment: Dest := Source (Size bytes).</summary>
-        public static void __ndb8827b9a3a58a4c9f8879b9(ref byte[] Dest, byte[] Source, int Size)
-        {
-            var r = new byte[Size];
-            if (Source != null) global::System.Array.Copy(Source, r, global::System.Math.Min(Size, Source.Length));
-            Dest = r;
-        }
-        /// <summary>Set union: Dest := Dest + Source (Size bytes).</summary>
-        public static void __nbe32fdd6695499eda9bd64ae(ref byte[] Dest, byte[] Source, int Size)
-        {
-            var r = new byte[Size];
-            for (int i = 0; i < Size; i++)
-                r[i] = (byte)((Dest != null && i < Dest.Length ? Dest[i] : 0) | (Source != null && i < Source.Length ? Source[i] : 0));
-            Dest = r;
-        }
         /// <summary>Converts a set between two set types: element offsets Low, sizes in bytes.</summary>
         public static ulong __n6ffda8d2dab056e496fa4ef9(ulong Value, int SrcSize, int SrcLow, int DstSize, int DstLow)
         {
             int shift = SrcLow - DstLow;
             ulong v = shift >= 0 ? Value << shift : Value >> -shift;
             return DstSize >= 8 ? v : v & ((1UL << (DstSize * 8)) - 1);
-        }
-        /// <summary>Copy of a dynamic array: Count elements from Index.</summary>
-        public static global::System.Array __n3a8482493ccbe8810db9bb43(global::System.Array Source, global::System.RuntimeTypeHandle ElementType, int Index, int Count)
-        {
-            var t = global::System.Type.GetTypeFromHandle(ElementType);
-            if (Source == null) return global::System.Array.CreateInstance(t, 0);
-            var r = global::System.Array.CreateInstance(t, Count);
-            global::System.Array.Copy(Source, 0, r, 0, global::System.Math.Min(Count, Source.Length));
-            return r;
         }
 
         // ---- exceptions ----
@@ -178,10 +145,7 @@ namespace Borland.Delphi.Units
             var t = global::System.Type.GetTypeFromHandle(Handle);
             return TClass.Of(t) as __na21253d601aa31a4612b438b ?? new __na21253d601aa31a4612b438b(t);
         }
-        public static __na21253d601aa31a4612b438b GetMetaFromHandle(global::System.RuntimeTypeHandle Handle) => __nd4cd7ea24a2e75b168225417(Handle);
         public static __na21253d601aa31a4612b438b ClassTypeInfo(global::System.Type T) => __nd4cd7ea24a2e75b168225417(T.TypeHandle);
         public static __na21253d601aa31a4612b438b ClassType(object Obj) => TObjectHelper.ClassType(Obj);
-        /// <summary>The class helper (TPersistentHelper...) for an object: it assigns to the object.</summary>
-        public static object GetHelper(object Obj, global::System.Type Helper) => new Borland.Vcl.PersistentHelperOf((global::System.MarshalByRefObject)Obj);
     }
 }

@@ -15,7 +15,6 @@ namespace Borland.Vcl
     public enum TListAssignOp { laCopy, laAnd, laOr, laXor, laSrcUnique, laDestUnique }
     public enum TDuplicates { dupIgnore, dupAccept, dupError }
     public enum TCollectionNotification { cnAdded, cnExtracting, cnDeleting }
-    public delegate int TListSortCompare(object Item1, object Item2);
     public delegate int TStringListSortCompare(TStringList List, int Index1, int Index2);
 
     public class EListError : Exception
@@ -59,7 +58,6 @@ namespace Borland.Vcl
                 while (FList.Count > value) Delete(FList.Count - 1);
             }
         }
-        public int Capacity { get => FList.Capacity; set { if (value >= FList.Count) FList.Capacity = value; } }
         public object this[int Index] { get => get_Items(Index); set => set_Items(Index, value); }
         public object get_Items(int Index) { Check(Index); return FList[Index]; }
         public void set_Items(int Index, object Item)
@@ -71,8 +69,6 @@ namespace Borland.Vcl
             if (old != null) Notify(old, TListNotification.lnDeleted);
             if (Item != null) Notify(Item, TListNotification.lnAdded);
         }
-        public object Get(int Index) => get_Items(Index);
-        public void Put(int Index, object Item) => set_Items(Index, Item);
 
         public int Add(object Item)
         {
@@ -122,9 +118,6 @@ namespace Borland.Vcl
         }
         public object First() => get_Items(0);
         public object Last() => get_Items(FList.Count - 1);
-        public TList Expand() { if (FList.Count == FList.Capacity) FList.Capacity = FList.Capacity + 16; return this; }
-        public void Pack() { FList.RemoveAll(x => x == null); }
-        public void Sort(TListSortCompare Compare) { Units.Classes.QuickSort(FList.Count, (a, b) => Compare(FList[a], FList[b]), (a, b) => Exchange(a, b)); }
         /// <summary>Assign: copy ListA (laCopy), or combine this list with ListA (or ListA with ListB) as sets.</summary>
         public void Assign(TList ListA, TListAssignOp AOperator = TListAssignOp.laCopy, TList ListB = null)
         {
@@ -217,7 +210,6 @@ namespace Borland.Vcl
         public void Exchange(int Index1, int Index2) { Check(Index1); Check(Index2); var t = FList[Index1]; FList[Index1] = FList[Index2]; FList[Index2] = t; }
         public object First() => get_Items(0);
         public object Last() => get_Items(FList.Count - 1);
-        public TInterfaceList Expand() => this;
         public void Put(int Index, object Item) => set_Items(Index, Item);
         public int GetCapacity() => FList.Capacity;
         public void SetCapacity(int NewCapacity) => Capacity = NewCapacity;
@@ -472,8 +464,8 @@ namespace Borland.Vcl
             if (NewCapacity < FList.Count) throw new EStringListError(Units.SysUtils.Format(Units.RTLConsts.SListCapacityError, new object[] { NewCapacity }));
             FCapacity = NewCapacity;
         }
-        /// <summary>A full list grows through SetCapacity: by a quarter past 64 items, by 16 past 8, else by 4.</summary>
-        void Grow() => SetCapacity(FCapacity + (FCapacity > 64 ? FCapacity / 4 : FCapacity > 8 ? 16 : 4));
+        /// <summary>A full list grows through SetCapacity (which a descendant may cap): it doubles.</summary>
+        void Grow() => SetCapacity(FCapacity == 0 ? 4 : FCapacity * 2);
         protected internal virtual void InsertItem(int Index, string S, object AObject)
         {
             Changing();
@@ -513,15 +505,14 @@ namespace Borland.Vcl
         /// <summary>Binary search of a sorted list: true when found; Index is where S is or belongs.</summary>
         public virtual bool Find(string S, ref int Index)
         {
-            int l = 0, h = FList.Count - 1; bool found = false;
-            while (l <= h)
+            int lo = 0, hi = FList.Count;
+            while (lo < hi)
             {
-                int i = (l + h) >> 1, c = CompareStrings(FList[i].S, S);
-                if (c < 0) l = i + 1;
-                else { h = i - 1; if (c == 0) { found = true; if (Duplicates != TDuplicates.dupAccept) l = i; } }
+                int mid = lo + (hi - lo) / 2;
+                if (CompareStrings(FList[mid].S, S) < 0) lo = mid + 1; else hi = mid;
             }
-            Index = l;
-            return found;
+            Index = lo;
+            return lo < FList.Count && CompareStrings(FList[lo].S, S) == 0;
         }
         public override int IndexOf(string S)
         {
@@ -533,7 +524,12 @@ namespace Borland.Vcl
         {
             if (FList.Count < 2) return;
             Changing();
-            Units.Classes.QuickSort(FList.Count, (a, b) => Compare(this, a, b), (a, b) => { var t = FList[a]; FList[a] = FList[b]; FList[b] = t; });
+            // Orders the positions by Compare (which reads the list as it stands), then moves the items.
+            var order = new List<int>();
+            for (int i = 0; i < FList.Count; i++) order.Add(i);
+            order.Sort((a, b) => a == b ? 0 : Compare(this, a, b));
+            var items = order.ConvertAll(i => FList[i]);
+            FList.Clear(); FList.AddRange(items);
             Changed();
         }
         public virtual void Sort() => CustomSort((L, a, b) => L.CompareStrings(L.FList[a].S, L.FList[b].S));
@@ -554,8 +550,6 @@ namespace Borland.Vcl
             public static implicit operator __n60825413b35711fca7359582(Type t) =>
                 TClass.Of(t) as __n60825413b35711fca7359582 ?? new __n60825413b35711fca7359582(t);
         }
-        /// <summary>TCollectionItemClass under another name.</summary>
-        public class ClassRefType : __n60825413b35711fca7359582 { }
 
         internal TCollection FCollection;
         int FID;
@@ -652,7 +646,6 @@ namespace Borland.Vcl
             return FItems[Index];
         }
         public void set_Items(int Index, TCollectionItem Value) => get_Items(Index).Assign(Value);
-        public TCollectionItem GetItem(int Index) => get_Items(Index);
         public override void Assign(MarshalByRefObject Source)
         {
             if (Source is TCollection c)
@@ -708,8 +701,6 @@ namespace Borland.Vcl
             public virtual object __n44d8890f883820620ec58307(MarshalByRefObject AOwner, TCollectionItem.__n60825413b35711fca7359582 ItemClass) =>
                 Activator.CreateInstance(InstanceType(), new object[] { AOwner, ItemClass });
         }
-        /// <summary>The metaclass under another name.</summary>
-        public class __Class : __n8a68af197ef94bce945cea73 { }
         readonly MarshalByRefObject FOwner;
         public TOwnedCollection(MarshalByRefObject AOwner, TCollectionItem.__n60825413b35711fca7359582 ItemClass) : base(ItemClass) { FOwner = AOwner; }
         protected internal override MarshalByRefObject GetOwner() => FOwner;
@@ -731,8 +722,6 @@ namespace Borland.Vcl
         }
         public bool get_Bits(int Index) { if (Index < 0) throw new EBitsError(Units.RTLConsts.SBitsIndexError); return Index < FBits.Count && FBits[Index]; }
         public void set_Bits(int Index, bool Value) { if (Index < 0) throw new EBitsError(Units.RTLConsts.SBitsIndexError); if (Index >= Size) Size = Index + 1; FBits[Index] = Value; }
-        public bool this[int Index] { get => get_Bits(Index); set => set_Bits(Index, value); }
-        public void Free() => TObjectHelper.Free(this);
     }
     public class EBitsError : Exception { public EBitsError(string Msg) : base(Msg) { } }
 
@@ -767,30 +756,5 @@ namespace Borland.Vcl.Units
             foreach (var c in ComponentClasses) { RegisterClass(c); lock (Palette) Palette.Add(new KeyValuePair<string, TClass>(Page, TClass.From(c))); }
         }
 
-        /// <summary>Sorts Count items by index with the given compare and exchange (quicksort).</summary>
-        internal static void QuickSort(int Count, Func<int, int, int> Compare, Action<int, int> Exchange)
-        {
-            void Sort(int L, int R)
-            {
-                while (L < R)
-                {
-                    int I = L, J = R, P = (L + R) >> 1;
-                    do
-                    {
-                        while (Compare(I, P) < 0) I++;
-                        while (Compare(J, P) > 0) J--;
-                        if (I <= J)
-                        {
-                            if (I != J) Exchange(I, J);
-                            if (P == I) P = J; else if (P == J) P = I;
-                            I++; J--;
-                        }
-                    } while (I <= J);
-                    if (L < J) Sort(L, J);
-                    L = I;
-                }
-            }
-            Sort(0, Count - 1);
-        }
     }
 }

@@ -30,9 +30,6 @@ namespace Borland.Vcl
     public interface __n529e580687b6b2426e710764 { void AssignTo(MarshalByRefObject Dest); void DefineProperties(TFiler Filer); MarshalByRefObject GetOwner(); }
     public interface IPersistent { void AssignTo(MarshalByRefObject Dest); void DefineProperties(TFiler Filer); MarshalByRefObject GetOwner(); }
     public interface TPersistent { void AssignTo(MarshalByRefObject Dest); void DefineProperties(TFiler Filer); MarshalByRefObject GetOwner(); }
-    public interface IVclPersistent { void AssignTo(MarshalByRefObject Dest); void DefineProperties(TFiler Filer); MarshalByRefObject GetOwner(); }
-    public interface IPersistentImplementation { void AssignTo(MarshalByRefObject Dest); void DefineProperties(TFiler Filer); MarshalByRefObject GetOwner(); }
-    public interface IPersistentHelper { void AssignTo(MarshalByRefObject Dest); void DefineProperties(TFiler Filer); MarshalByRefObject GetOwner(); }
     public interface IProperties { void AssignTo(MarshalByRefObject Dest); void DefineProperties(TFiler Filer); MarshalByRefObject GetOwner(); }
 
     // The component interface: the virtuals of TComponent, under the names the parts use.
@@ -45,22 +42,6 @@ namespace Borland.Vcl
         void ValidateContainer(Component AComponent); void ValidateInsert(Component AComponent); void WriteState(TWriter Writer);
     }
     public interface __nee4b568280f14116b953c323
-    {
-        void GetChildren(TGetChildProc Proc, Component Root); Component GetChildOwner(); Component GetChildParent();
-        void Loaded(); void Notification(Component AComponent, TOperation Operation); void PaletteCreated();
-        void ReadState(TReader Reader); void SetChildOrder(Component Child, int Order); void SetName(string NewName);
-        void Updating(); void Updated(); void ValidateRename(Component AComponent, string CurName, string NewName);
-        void ValidateContainer(Component AComponent); void ValidateInsert(Component AComponent); void WriteState(TWriter Writer);
-    }
-    public interface IComponentImplementation
-    {
-        void GetChildren(TGetChildProc Proc, Component Root); Component GetChildOwner(); Component GetChildParent();
-        void Loaded(); void Notification(Component AComponent, TOperation Operation); void PaletteCreated();
-        void ReadState(TReader Reader); void SetChildOrder(Component Child, int Order); void SetName(string NewName);
-        void Updating(); void Updated(); void ValidateRename(Component AComponent, string CurName, string NewName);
-        void ValidateContainer(Component AComponent); void ValidateInsert(Component AComponent); void WriteState(TWriter Writer);
-    }
-    public interface IVclComponent
     {
         void GetChildren(TGetChildProc Proc, Component Root); Component GetChildOwner(); Component GetChildParent();
         void Loaded(); void Notification(Component AComponent, TOperation Operation); void PaletteCreated();
@@ -100,14 +81,6 @@ namespace Borland.Vcl
             System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e).Throw();
             return e;
         }
-    }
-
-    /// <summary>The object GetHelper hands out: assigns to the object it was made for.</summary>
-    public class PersistentHelperOf
-    {
-        readonly MarshalByRefObject target;
-        public PersistentHelperOf(MarshalByRefObject target) { this.target = target; }
-        public void Assign(MarshalByRefObject Source) => TPersistentHelper.Assign(target, Source);
     }
 
     /// <summary>TPersistent's methods for any object (VCL.NET's TPersistentHelper).</summary>
@@ -161,7 +134,7 @@ namespace Borland.Vcl
     /// A TPersistent of the stand-in: the virtuals the parts override, reachable through each name of
     /// the persistent interface.
     /// </summary>
-    public class TPersistentObject : MarshalByRefObject, __n55dcf512b8b3d981086a5e3e, __n529e580687b6b2426e710764, IPersistent, TPersistent
+    public class TPersistentObject : MarshalByRefObject, TPersistent
     {
         public virtual void Assign(MarshalByRefObject Source) => TPersistentHelper.Assign((object)this, Source);
         protected internal virtual void AssignTo(MarshalByRefObject Dest) => TPersistentHelper.AssignTo(this, Dest);
@@ -169,15 +142,6 @@ namespace Borland.Vcl
         protected internal virtual MarshalByRefObject GetOwner() => null;
         public virtual string GetNamePath() => TObjectHelper.ClassName(this);
         public void Free() => TObjectHelper.Free(this);
-        void __n55dcf512b8b3d981086a5e3e.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
-        void __n55dcf512b8b3d981086a5e3e.DefineProperties(TFiler Filer) => DefineProperties(Filer);
-        MarshalByRefObject __n55dcf512b8b3d981086a5e3e.GetOwner() => GetOwner();
-        void __n529e580687b6b2426e710764.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
-        void __n529e580687b6b2426e710764.DefineProperties(TFiler Filer) => DefineProperties(Filer);
-        MarshalByRefObject __n529e580687b6b2426e710764.GetOwner() => GetOwner();
-        void IPersistent.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
-        void IPersistent.DefineProperties(TFiler Filer) => DefineProperties(Filer);
-        MarshalByRefObject IPersistent.GetOwner() => GetOwner();
         void TPersistent.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
         void TPersistent.DefineProperties(TFiler Filer) => DefineProperties(Filer);
         MarshalByRefObject TPersistent.GetOwner() => GetOwner();
@@ -194,15 +158,8 @@ namespace Borland.Vcl
         public IEnumerator GetEnumerator() => this;
     }
 
-    /// <summary>The site a component lives on in a container (unused while headless).</summary>
-    public class TComponentSite : ISite
-    {
-        public IComponent Component { get; set; }
-        public IContainer Container => null;
-        public bool DesignMode => false;
-        public object GetService(Type serviceType) => null;
-        public string Name { get; set; }
-    }
+    /// <summary>The site a component lives on in a container (none while headless).</summary>
+    public class TComponentSite { }
 
     /// <summary>TComponent's methods for any System.ComponentModel.Component (VCL.NET's TComponentHelper).</summary>
     public static class TComponentHelper
@@ -242,7 +199,6 @@ namespace Borland.Vcl
         public static int get_ComponentCount(Component Self) => Of(Self).Components.Count;
         public static Component get_Components(Component Self, int Index) => Of(Self).Components[Index];
         public static string GetName(Component Self) => Of(Self).Name;
-        public static string get_Name(Component Self) => Of(Self).Name;
         public static bool stored_Name(Component Self) => true;
         public static object GetTag(Component Self) => Of(Self).Tag;
         public static void SetTag(Component Self, object Value) { Of(Self).Tag = Value; }
@@ -400,7 +356,7 @@ namespace Borland.Vcl
     /// TComponent as the stand-in's own components (controls, actions, dialogs, data sets...) have it: a
     /// System.ComponentModel.Component whose TComponent virtuals the parts override.
     /// </summary>
-    public class TComponentBase : Component, IComponentImplementation, __n540d45434920155a96117943, IPersistent, __n55dcf512b8b3d981086a5e3e, IDisposable
+    public class TComponentBase : Component, __n540d45434920155a96117943, __n55dcf512b8b3d981086a5e3e, IDisposable
     {
         public TComponentBase(Component AOwner) { TComponentHelper.Create(this, AOwner); }
 
@@ -408,16 +364,10 @@ namespace Borland.Vcl
         public object Tag { get => TComponentHelper.GetTag(this); set => TComponentHelper.SetTag(this, value); }
         public Component Owner => TComponentHelper.get_Owner(this);
         public TComponentState ComponentState => TComponentHelper.get_ComponentState(this);
-        public Component get_Components(int Index) => TComponentHelper.get_Components(this, Index);
-        public Component FindComponent(string AName) => TComponentHelper.FindComponent(this, AName);
         public void FreeNotification(Component AComponent) => TComponentHelper.FreeNotification(this, AComponent);
         public void RemoveFreeNotification(Component AComponent) => TComponentHelper.RemoveFreeNotification(this, AComponent);
-        public void InsertComponent(Component AComponent) => TComponentHelper.InsertComponent(this, AComponent);
-        public void RemoveComponent(Component AComponent) => TComponentHelper.RemoveComponent(this, AComponent);
-        public void DestroyComponents() => TComponentHelper.DestroyComponents(this);
         public TComponentEnumerator GetEnumerator() => new TComponentEnumerator(this);
         public void Free() => TObjectHelper.Free(this);
-        public bool stored_Name() => true;
 
         protected internal virtual void SetName(string NewName) => TComponentHelper.SetName(this, NewName);
         protected internal virtual void Notification(Component AComponent, TOperation Operation) => TComponentHelper.Notification(this, AComponent, Operation);
@@ -449,21 +399,6 @@ namespace Borland.Vcl
         bool destroyed;
         public new virtual void Dispose() => Destroy();
 
-        void IComponentImplementation.GetChildren(TGetChildProc Proc, Component Root) => GetChildren(Proc, Root);
-        Component IComponentImplementation.GetChildOwner() => GetChildOwner();
-        Component IComponentImplementation.GetChildParent() => GetChildParent();
-        void IComponentImplementation.Loaded() => Loaded();
-        void IComponentImplementation.Notification(Component AComponent, TOperation Operation) => Notification(AComponent, Operation);
-        void IComponentImplementation.PaletteCreated() => PaletteCreated();
-        void IComponentImplementation.ReadState(TReader Reader) => ReadState(Reader);
-        void IComponentImplementation.SetChildOrder(Component Child, int Order) => SetChildOrder(Child, Order);
-        void IComponentImplementation.SetName(string NewName) => SetName(NewName);
-        void IComponentImplementation.Updating() => Updating();
-        void IComponentImplementation.Updated() => Updated();
-        void IComponentImplementation.ValidateRename(Component AComponent, string CurName, string NewName) => ValidateRename(AComponent, CurName, NewName);
-        void IComponentImplementation.ValidateContainer(Component AComponent) => ValidateContainer(AComponent);
-        void IComponentImplementation.ValidateInsert(Component AComponent) => ValidateInsert(AComponent);
-        void IComponentImplementation.WriteState(TWriter Writer) => WriteState(Writer);
         void __n540d45434920155a96117943.GetChildren(TGetChildProc Proc, Component Root) => GetChildren(Proc, Root);
         Component __n540d45434920155a96117943.GetChildOwner() => GetChildOwner();
         Component __n540d45434920155a96117943.GetChildParent() => GetChildParent();
@@ -479,9 +414,6 @@ namespace Borland.Vcl
         void __n540d45434920155a96117943.ValidateContainer(Component AComponent) => ValidateContainer(AComponent);
         void __n540d45434920155a96117943.ValidateInsert(Component AComponent) => ValidateInsert(AComponent);
         void __n540d45434920155a96117943.WriteState(TWriter Writer) => WriteState(Writer);
-        void IPersistent.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
-        void IPersistent.DefineProperties(TFiler Filer) => DefineProperties(Filer);
-        MarshalByRefObject IPersistent.GetOwner() => GetOwner();
         void __n55dcf512b8b3d981086a5e3e.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
         void __n55dcf512b8b3d981086a5e3e.DefineProperties(TFiler Filer) => DefineProperties(Filer);
         MarshalByRefObject __n55dcf512b8b3d981086a5e3e.GetOwner() => GetOwner();
