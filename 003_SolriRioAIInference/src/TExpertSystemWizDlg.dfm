@@ -24,729 +24,700 @@ object ExpertSystemWizDlg: TExpertSystemWizDlg
       Action = actHelp
     end
   end
-  object pnlQuestions: TPanel
+  object pcQuestions: TPageControl
     Align = alClient
-    object pcQuestions: TPageControl
-      Align = alClient
-      OnChange = pcQuestionsChange
-      object tsWelcome: TTabSheet
-        inline WelcomeDescFrame: TDescFrame
-          Align = alClient
-          inherited gbIntro: TGroupBox
-            Caption = 'Welcome'
-          end
-          inherited btnSkip: TButton
-            OnClick = WelcomeDescFramebtnSkipClick
-          end
+    OnChange = pcQuestionsChange
+    object tsWelcome: TTabSheet
+      inline WelcomeDescFrame: TDescFrame
+        Align = alClient
+        inherited gbIntro: TGroupBox
+          Caption = 'Welcome'
+        end
+        inherited btnSkip: TButton
+          OnClick = WelcomeDescFramebtnSkipClick
         end
       end
-      object tsDomain: TTabSheet
-        object pcDomain: TPageControl
-          Align = alClient
-          OnChange = pcDomainChange
-          object tsDomainBookmark: TTabSheet
-            inline DomainAgendaFrame: TAgendaFrame
-              Align = alClient
+    end
+    object tsDomain: TTabSheet
+      object pcDomain: TPageControl
+        Align = alClient
+        OnChange = pcDomainChange
+        object tsDomainBookmark: TTabSheet
+          inline DomainAgendaFrame: TAgendaFrame
+            Align = alClient
+          end
+        end
+        object tsDomainIntro: TTabSheet
+          inline DomainInstructionFrame: TDescFrame
+            Align = alClient
+            inherited gbIntro: TGroupBox
+              Caption = 'Problem Domain'
+            end
+            inherited btnSkip: TButton
+              OnClick = WelcomeDescFramebtnSkipClick
             end
           end
-          object tsDomainIntro: TTabSheet
-            inline DomainInstructionFrame: TDescFrame
-              Align = alClient
-              inherited gbIntro: TGroupBox
-                Caption = 'Problem Domain'
-              end
-              inherited btnSkip: TButton
-                OnClick = WelcomeDescFramebtnSkipClick
-              end
+        end
+        object tsSelectDomain: TTabSheet
+          inline DomainChoiceFrame: TChoiceFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Which problem domain is your expert system for?'
+            end
+            inherited rgChoices: TRadioGroup
+              OnClick = DomainChoiceFramergChoicesClick
             end
           end
-          object tsSelectDomain: TTabSheet
-            inline DomainChoiceFrame: TChoiceFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Which problem domain is your expert system for?'
-              end
-              inherited rgChoices: TRadioGroup
-                OnClick = DomainChoiceFramergChoicesClick
-              end
+        end
+        object tsSelectSubdomain: TTabSheet
+          inline SubdomainChoiceFrame: TChoiceFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Which subdomain?'
+            end
+            inherited rgChoices: TRadioGroup
+              OnClick = SubdomainChoiceFramergChoicesClick
             end
           end
-          object tsSelectSubdomain: TTabSheet
-            inline SubdomainChoiceFrame: TChoiceFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Which subdomain?'
-              end
-              inherited rgChoices: TRadioGroup
-                OnClick = SubdomainChoiceFramergChoicesClick
-              end
+        end
+        object tsDomainDescriptions: TTabSheet
+          inline DomainDescFrame: TDescFrame
+            Align = alClient
+            inherited gbIntro: TGroupBox
+              Caption = 'Domain'
             end
-          end
-          object tsDomainDescriptions: TTabSheet
-            inline DomainDescFrame: TDescFrame
-              Align = alClient
-              inherited gbIntro: TGroupBox
-                Caption = 'Domain'
-              end
-              inherited btnSkip: TButton
-                OnClick = WelcomeDescFramebtnSkipClick
-              end
+            inherited btnSkip: TButton
+              OnClick = WelcomeDescFramebtnSkipClick
             end
           end
         end
       end
-      object tsTypes: TTabSheet
-        object pcTypes: TPageControl
-          Align = alClient
-          OnChange = pcTypesChange
-          object tsTypesAgenda: TTabSheet
-            inline TypesAgendaFrame: TAgendaFrame
-              Align = alClient
-            end
+    end
+    object tsTypes: TTabSheet
+      object pcTypes: TPageControl
+        Align = alClient
+        OnChange = pcTypesChange
+        object tsTypesAgenda: TTabSheet
+          inline TypesAgendaFrame: TAgendaFrame
+            Align = alClient
           end
-          object tsTypesIntro: TTabSheet
-            inline TypesInstructionFrame: TDescFrame
-              Align = alClient
-              inherited gbIntro: TGroupBox
-                Caption = 'Types'
-              end
-              inherited btnSkip: TButton
-                OnClick = WelcomeDescFramebtnSkipClick
-              end
+        end
+        object tsTypesIntro: TTabSheet
+          inline TypesInstructionFrame: TDescFrame
+            Align = alClient
+            inherited gbIntro: TGroupBox
+              Caption = 'Types'
             end
-          end
-          object tsSelectTypes: TTabSheet
-            inline TypeSelectFrame: TSelectFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Select a type to edit, or create a new one'
-              end
-              inherited clbSelections: TCheckListBox
-                OnClick = TypeSelectFrameclbSelectionsClick
-                OnClickCheck = TypeSelectFrameclbSelectionsClickCheck
-                OnDrawItem = TypeSelectFrameclbSelectionsDrawItem
-              end
-              inherited btnSkip: TButton
-                OnClick = TypeSelectFramebtnSkipClick
-              end
-            end
-          end
-          object tsTypeName: TTabSheet
-            inline TypeNameFrame: TEnterNameFrame
-              Align = alClient
-              inherited gbEnterName: TGroupBox
-                Caption = 'What is the name of the type?'
-              end
-            end
-          end
-          object tsTypeUnits: TTabSheet
-            inline TypeUnitsFrame: TEnterNameFrame
-              Align = alClient
-              inherited gbEnterName: TGroupBox
-                Caption = 'In what units are its values given?'
-              end
-            end
-          end
-          object tsFuzzyType: TTabSheet
-            inline TypeFuzzyYesNoFrame: TYesNoFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Is it a fuzzy type?'
-              end
-            end
-          end
-          object tsTypeTypes: TTabSheet
-            inline TypeTypesCheckFrame: TCheckFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Which kinds of values may it hold?'
-              end
-            end
-          end
-          object tsTypeRange: TTabSheet
-            inline TypeRangeYesNoFrame: TYesNoFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Is its range limited?'
-              end
-              inherited rgChoices: TRadioGroup
-                OnClick = TypeRangeYesNoFramergChoicesClick
-              end
-            end
-            object gbTypeRange: TGroupBox
-              Caption = 'Range'
-              Align = alBottom
-              object lblTypeMinRange: TLabel
-                Caption = 'Minimum'
-              end
-              object eTypeMinRange: TEdit
-                Text = '0'
-                OnExit = eTypeMinRangeExit
-                OnKeyPress = eTypeMinRangeKeyPress
-              end
-              object lblTypeMaxRange: TLabel
-                Caption = 'Maximum'
-              end
-              object eTypeMaxRange: TEdit
-                Text = '0'
-                OnExit = eTypeMinRangeExit
-                OnKeyPress = eTypeMinRangeKeyPress
-              end
-            end
-          end
-          object tsTypeCardinality: TTabSheet
-            inline TypeCardinalityYesNoFrame: TYesNoFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Is its number of values limited?'
-              end
-              inherited rgChoices: TRadioGroup
-                OnClick = TypeCardinalityYesNoFramergChoicesClick
-              end
-            end
-            object gbTypeCardinality: TGroupBox
-              Caption = 'Cardinality'
-              Align = alBottom
-              object lblTypeMinCardinality: TLabel
-                Caption = 'Minimum'
-              end
-              object eTypeMinCardinality: TEdit
-                Text = '0'
-                OnExit = eTypeMinCardinalityExit
-                OnKeyPress = eTypeMinCardinalityKeyPress
-              end
-              object lblTypeMaxCardinality: TLabel
-                Caption = 'Maximum'
-              end
-              object eTypeMaxCardinality: TEdit
-                Text = '0'
-                OnExit = eTypeMinCardinalityExit
-                OnKeyPress = eTypeMinCardinalityKeyPress
-              end
-            end
-          end
-          object tsTypeTerms: TTabSheet
-            inline TypeDefineTermsFrame: TDefineTermsFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'What are the terms (fuzzy sets) of the type?'
-              end
-              inherited btnAddAllowedValue: TButton
-                OnClick = TypeDefineTermsFramebtnAddAllowedValueClick
-              end
-            end
-          end
-          object tsTypeEnumerations: TTabSheet
-            inline TypeDefineEnumerationFrame: TDefineTermsFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Which values are allowed (none: any value)?'
-              end
-            end
-          end
-          object tsTypeSummary: TTabSheet
-            inline TypeSummaryFrame: TSummaryFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Type summary'
-              end
+            inherited btnSkip: TButton
+              OnClick = WelcomeDescFramebtnSkipClick
             end
           end
         end
-      end
-      object tsFactTemplates: TTabSheet
-        object pcFactTemplates: TPageControl
-          Align = alClient
-          OnChange = pcFactTemplatesChange
-          object tsFactTemplatesAgenda: TTabSheet
-            inline FactTemplatesAgendaFrame: TAgendaFrame
-              Align = alClient
+        object tsSelectTypes: TTabSheet
+          inline TypeSelectFrame: TSelectFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Select a type to edit, or create a new one'
             end
-          end
-          object tsFactTemplatesIntro: TTabSheet
-            inline FactTemplatesInstructionFrame: TDescFrame
-              Align = alClient
-              inherited gbIntro: TGroupBox
-                Caption = 'Fact Templates'
-              end
-              inherited btnSkip: TButton
-                OnClick = WelcomeDescFramebtnSkipClick
-              end
+            inherited clbSelections: TCheckListBox
+              OnClick = TypeSelectFrameclbSelectionsClick
+              OnClickCheck = TypeSelectFrameclbSelectionsClickCheck
+              OnDrawItem = TypeSelectFrameclbSelectionsDrawItem
             end
-          end
-          object tsSelectFT: TTabSheet
-            inline FTSelectFrame: TSelectFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Select a fact template to edit, or create a new one'
-              end
-              inherited clbSelections: TCheckListBox
-                OnClick = TypeSelectFrameclbSelectionsClick
-                OnClickCheck = TypeSelectFrameclbSelectionsClickCheck
-                OnDrawItem = TypeSelectFrameclbSelectionsDrawItem
-              end
-              inherited btnSkip: TButton
-                OnClick = FTSelectFramebtnSkipClick
-              end
-            end
-          end
-          object tsFTName: TTabSheet
-            inline FTNameFrame: TEnterNameFrame
-              Align = alClient
-              inherited gbEnterName: TGroupBox
-                Caption = 'What is the name of the fact template?'
-              end
-            end
-          end
-          object tsFTOrdered: TTabSheet
-            inline FTOrderedYesNoFrame: TYesNoFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Is it an ordered fact template (one list of values, no named slots)?'
-              end
-            end
-          end
-          object tsFTOrderedType: TTabSheet
-            inline FTOrderedTypeFrame: TComboChoiceFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Which type do its values have?'
-              end
-              inherited cbChoices: TComboBox
-                OnChange = FTSlotDefinedTypeFramecbChoicesChange
-              end
-            end
-          end
-          object tsFTSlots: TTabSheet
-            inline FTSlotsFrame: TDefineTermsFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'What are the names of its slots?'
-              end
-              inherited actAdd: TAction
-                OnExecute = FTSlotsFrameactAddExecute
-              end
-              inherited actDelete: TAction
-                OnExecute = FTSlotsFrameactDeleteExecute
-              end
-              inherited actClear: TAction
-                OnExecute = FTSlotsFrameactClearExecute
-              end
-              inherited actMoveUp: TAction
-                OnExecute = FTSlotsFrameactMoveUpExecute
-              end
-              inherited actMoveDown: TAction
-                OnExecute = FTSlotsFrameactMoveDownExecute
-              end
-            end
-            object btnSkipFTSlots: TButton
-              Caption = 'S&kip Slots'
-              Align = alBottom
-              OnClick = btnSkipFTSlotsClick
-            end
-          end
-          object tsFTSlotMultislot: TTabSheet
-            object lblSlotName1: TLabel
-              Align = alTop
-            end
-            inline FTSlotMultislotYesNoFrame: TYesNoFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Does the slot hold several values (a multislot)?'
-              end
-            end
-          end
-          object tsFTSlotDefined: TTabSheet
-            object lblSlotName2: TLabel
-              Align = alTop
-            end
-            inline FTSlotDefinedYesNoFrame: TYesNoFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Are its values of a type defined above?'
-              end
-            end
-          end
-          object tsFTSlotDefinedType: TTabSheet
-            object lblSlotName3: TLabel
-              Align = alTop
-            end
-            inline FTSlotDefinedTypeFrame: TComboChoiceFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Which type?'
-              end
-              inherited cbChoices: TComboBox
-                OnChange = FTSlotDefinedTypeFramecbChoicesChange
-              end
-            end
-          end
-          object tsFTSlotTypes: TTabSheet
-            object lblSlotName4: TLabel
-              Align = alTop
-            end
-            inline FTSlotTypesCheckFrame: TCheckFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Which kinds of values may it hold?'
-              end
-            end
-          end
-          object tsFTSlotValue: TTabSheet
-            object lblSlotName5: TLabel
-              Align = alTop
-            end
-            inline FTSlotValueFrame: TEnterNameFrame
-              Align = alClient
-              inherited gbEnterName: TGroupBox
-                Caption = 'What is its default value?'
-              end
-            end
-            inline FTSlotDefaultDynamicYesNoFrame: TYesNoFrame
-              Align = alClient
-              Align = alBottom
-              inherited gbChoices: TGroupBox
-                Caption = 'Is the default evaluated each time a fact is made (dynamic)?'
-              end
-            end
-          end
-          object tsFTSummary: TTabSheet
-            inline FTSummaryFrame: TSummaryFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Fact template summary'
-              end
+            inherited btnSkip: TButton
+              OnClick = TypeSelectFramebtnSkipClick
             end
           end
         end
-      end
-      object tsInitialFacts: TTabSheet
-        object pcFacts: TPageControl
-          Align = alClient
-          OnChange = pcFactsChange
-          object tsFactsAgenda: TTabSheet
-            inline FactsAgendaFrame: TAgendaFrame
-              Align = alClient
-            end
-          end
-          object tsFactsIntro: TTabSheet
-            inline FactsInstructionFrame: TDescFrame
-              Align = alClient
-              inherited gbIntro: TGroupBox
-                Caption = 'Initial Facts'
-              end
-              inherited btnSkip: TButton
-                OnClick = WelcomeDescFramebtnSkipClick
-              end
-            end
-          end
-          object tsSelectFacts: TTabSheet
-            inline FactsSelectFrame: TSelectFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Select a fact to edit, or create a new one'
-              end
-              inherited clbSelections: TCheckListBox
-                OnClick = TypeSelectFrameclbSelectionsClick
-                OnClickCheck = TypeSelectFrameclbSelectionsClickCheck
-                OnDrawItem = TypeSelectFrameclbSelectionsDrawItem
-              end
-              inherited btnSkip: TButton
-                OnClick = FactsSelectFramebtnSkipClick
-              end
-            end
-          end
-          object tsFactName: TTabSheet
-            inline FactChoiceFrame: TComboChoiceFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Which fact template is the fact made from?'
-              end
-              inherited cbChoices: TComboBox
-                OnChange = FTSlotDefinedTypeFramecbChoicesChange
-              end
-            end
-          end
-          object tsFactSlots: TTabSheet
-            inline FactSlotsFrame: TSummaryFrame
-              Align = alClient
-              Align = alTop
-              inherited gbSelections: TGroupBox
-                Caption = 'What are the values of its slots?'
-              end
-            end
-            object sgSlots: TStringGrid
-              Align = alClient
-              ColCount = 2
-              RowCount = 2
-              FixedCols = 0
-              Options = [goFixedVertLine, goFixedHorzLine, goVertLine, goHorzLine, goEditing]
-            end
-          end
-          object tsFactSummary: TTabSheet
-            inline FactSummaryFrame: TSummaryFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Fact summary'
-              end
+        object tsTypeName: TTabSheet
+          inline TypeNameFrame: TEnterNameFrame
+            Align = alClient
+            inherited gbEnterName: TGroupBox
+              Caption = 'What is the name of the type?'
             end
           end
         end
-      end
-      object tsRules: TTabSheet
-        object pcRules: TPageControl
-          Align = alClient
-          OnChange = pcRulesChange
-          object tsRulesAgenda: TTabSheet
-            inline RulesAgendaFrame: TAgendaFrame
-              Align = alClient
+        object tsTypeUnits: TTabSheet
+          inline TypeUnitsFrame: TEnterNameFrame
+            Align = alClient
+            inherited gbEnterName: TGroupBox
+              Caption = 'In what units are its values given?'
             end
           end
-          object tsRulesIntro: TTabSheet
-            inline RulesInstructionFrame: TDescFrame
-              Align = alClient
-              inherited gbIntro: TGroupBox
-                Caption = 'Rules'
-              end
-              inherited btnSkip: TButton
-                OnClick = WelcomeDescFramebtnSkipClick
-              end
+        end
+        object tsFuzzyType: TTabSheet
+          inline TypeFuzzyYesNoFrame: TYesNoFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Is it a fuzzy type?'
             end
           end
-          object tsSelectRules: TTabSheet
-            inline RuleSelectFrame: TSelectFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Select a rule to edit, or create a new one'
-              end
-              inherited clbSelections: TCheckListBox
-                OnClick = TypeSelectFrameclbSelectionsClick
-                OnClickCheck = TypeSelectFrameclbSelectionsClickCheck
-                OnDrawItem = TypeSelectFrameclbSelectionsDrawItem
-              end
-              inherited btnSkip: TButton
-                OnClick = RuleSelectFramebtnSkipClick
-              end
+        end
+        object tsTypeTypes: TTabSheet
+          inline TypeTypesCheckFrame: TCheckFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Which kinds of values may it hold?'
             end
           end
-          object tsRuleName: TTabSheet
-            inline RuleNameFrame: TEnterNameFrame
-              Align = alClient
-              inherited gbEnterName: TGroupBox
-                Caption = 'What is the name of the rule?'
-              end
+        end
+        object tsTypeRange: TTabSheet
+          inline TypeRangeYesNoFrame: TYesNoFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Is its range limited?'
+            end
+            inherited rgChoices: TRadioGroup
+              OnClick = TypeRangeYesNoFramergChoicesClick
             end
           end
-          object tsRuleEnabled: TTabSheet
-            inline RuleEnabledYesNoFrame: TYesNoFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Is the rule enabled?'
-              end
+          object gbTypeRange: TGroupBox
+            Caption = 'Range'
+            Align = alBottom
+            object lblTypeMinRange: TLabel
+              Caption = 'Minimum'
             end
-          end
-          object tsRuleOneShot: TTabSheet
-            inline RuleOneShotYesNoFrame: TYesNoFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Does the rule fire only once (one-shot)?'
-              end
-            end
-          end
-          object tsRuleSalience: TTabSheet
-            inline RuleSalienceFrame: TYesNoFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'How important is the rule (salience)?'
-              end
-              inherited rgChoices: TRadioGroup
-                Items.Strings = (
-                  'Very low (-20)'
-                  'Low (-10)'
-                  'Normal (0)'
-                  'High (10)'
-                  'Very high (20)')
-                OnClick = RuleSalienceFramergChoicesClick
-              end
-            end
-            object eSalienceLevel: TEdit
-              Align = alBottom
+            object eTypeMinRange: TEdit
               Text = '0'
-              OnChange = eSalienceLevelChange
-              OnKeyPress = eSalienceLevelKeyPress
+              OnExit = eTypeMinRangeExit
+              OnKeyPress = eTypeMinRangeKeyPress
+            end
+            object lblTypeMaxRange: TLabel
+              Caption = 'Maximum'
+            end
+            object eTypeMaxRange: TEdit
+              Text = '0'
+              OnExit = eTypeMinRangeExit
+              OnKeyPress = eTypeMinRangeKeyPress
             end
           end
-          object tsRulePatterns: TTabSheet
-            inline RulePatternsFrame: TDefineTermsFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'What are the patterns (conditions) of the rule?'
-              end
+        end
+        object tsTypeCardinality: TTabSheet
+          inline TypeCardinalityYesNoFrame: TYesNoFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Is its number of values limited?'
             end
-            object bbNewPattern: TBitBtn
-              Action = actNewPattern
-            end
-            object btnSkip: TButton
-              Caption = 'S&kip Patterns'
-              OnClick = btnSkipClick
+            inherited rgChoices: TRadioGroup
+              OnClick = TypeCardinalityYesNoFramergChoicesClick
             end
           end
-          object tsRuleTestPattern: TTabSheet
-            inline RuleTestPatternYesNoFrame: TYesNoFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Is the pattern a test (a function call)?'
-              end
+          object gbTypeCardinality: TGroupBox
+            Caption = 'Cardinality'
+            Align = alBottom
+            object lblTypeMinCardinality: TLabel
+              Caption = 'Minimum'
+            end
+            object eTypeMinCardinality: TEdit
+              Text = '0'
+              OnExit = eTypeMinCardinalityExit
+              OnKeyPress = eTypeMinCardinalityKeyPress
+            end
+            object lblTypeMaxCardinality: TLabel
+              Caption = 'Maximum'
+            end
+            object eTypeMaxCardinality: TEdit
+              Text = '0'
+              OnExit = eTypeMinCardinalityExit
+              OnKeyPress = eTypeMinCardinalityKeyPress
             end
           end
-          object tsRuleTestPatternFunction: TTabSheet
-            inline RuleTestPatternFrame: TSummaryFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'What is the test? e.g. (> ?x 10)'
-              end
+        end
+        object tsTypeTerms: TTabSheet
+          inline TypeDefineTermsFrame: TDefineTermsFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'What are the terms (fuzzy sets) of the type?'
+            end
+            inherited btnAddAllowedValue: TButton
+              OnClick = TypeDefineTermsFramebtnAddAllowedValueClick
             end
           end
-          object tsRPFactTemplate: TTabSheet
-            inline RuleFactTemplateChoiceFrame: TComboChoiceFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Which fact template does the pattern match?'
-              end
-              inherited cbChoices: TComboBox
-                OnChange = RuleFactTemplateChoiceFramecbChoicesChange
-              end
+        end
+        object tsTypeEnumerations: TTabSheet
+          inline TypeDefineEnumerationFrame: TDefineTermsFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Which values are allowed (none: any value)?'
             end
           end
-          object tsRPVarName: TTabSheet
-            inline RuleVarNameYesNoFrame: TYesNoFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Is the matched fact bound to a variable?'
-              end
-              inherited rgChoices: TRadioGroup
-                OnClick = RuleVarNameYesNoFramergChoicesClick
-              end
-            end
-            object gePatternBoundName: TGEdit
-              Align = alBottom
-            end
-          end
-          object tsRPSlots: TTabSheet
-            inline RulePatternSlotsFrame: TDefineTermsFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Which slots does the pattern test?'
-              end
-            end
-            object bbNewSlot: TBitBtn
-              Action = actNewPatternSlot
-            end
-            object btnSkipPatternSlots: TButton
-              Caption = 'S&kip Slots'
-              OnClick = btnSkipPatternSlotsClick
-            end
-          end
-          object tsRulePatternSlot: TTabSheet
-            inline RulePatternSlotChoiceFrame: TComboChoiceFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Which slot?'
-              end
-            end
-          end
-          object tsRPSlotVarName: TTabSheet
-            inline RulePatternSlotVarNameYesNoFrame: TYesNoFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Is the slot value bound to a variable?'
-              end
-              inherited rgChoices: TRadioGroup
-                OnClick = RulePatternSlotVarNameYesNoFramergChoicesClick
-              end
-            end
-            object geSlotBoundName: TGEdit
-              Align = alBottom
-            end
-          end
-          object tsRPSlotEquals: TTabSheet
-            inline RulePatternSlotEqualsYesNoFrame: TYesNoFrame
-              Align = alClient
-              inherited gbChoices: TGroupBox
-                Caption = 'Must the slot equal the values (No: must differ)?'
-              end
-            end
-          end
-          object tsRPSlotValues: TTabSheet
-            inline RulePatternSlotValuesFrame: TDefineTermsFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Which values are tested?'
-              end
-            end
-            object rgRPSlotMatchAllAny: TRadioGroup
-              Align = alBottom
-              Items.Strings = (
-                'Match all values'
-                'Match any value')
-            end
-          end
-          object tsRuleActions: TTabSheet
-            inline RuleActionsFrame: TSummaryFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'What are the actions of the rule? e.g. (printout t "hello" crlf)'
-              end
-            end
-          end
-          object tsRuleSummary: TTabSheet
-            inline RuleSummaryFrame: TSummaryFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Rule summary'
-              end
+        end
+        object tsTypeSummary: TTabSheet
+          inline TypeSummaryFrame: TSummaryFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Type summary'
             end
           end
         end
       end
-      object tsFinal: TTabSheet
-        object pcSummary: TPageControl
-          Align = alClient
-          OnChange = pcSummaryChange
-          object tsSummaryAgenda: TTabSheet
-            inline SummaryAgendaFrame: TAgendaFrame
-              Align = alClient
+    end
+    object tsFactTemplates: TTabSheet
+      object pcFactTemplates: TPageControl
+        Align = alClient
+        OnChange = pcFactTemplatesChange
+        object tsFactTemplatesAgenda: TTabSheet
+          inline FactTemplatesAgendaFrame: TAgendaFrame
+            Align = alClient
+          end
+        end
+        object tsFactTemplatesIntro: TTabSheet
+          inline FactTemplatesInstructionFrame: TDescFrame
+            Align = alClient
+            inherited gbIntro: TGroupBox
+              Caption = 'Fact Templates'
+            end
+            inherited btnSkip: TButton
+              OnClick = WelcomeDescFramebtnSkipClick
             end
           end
-          object tsValidate: TTabSheet
-            object tvValidate: TTreeView
-              Align = alClient
-              PopupMenu = PopupMenu1
-              OnClick = tvValidateClick
-              OnCustomDrawItem = tvValidateCustomDrawItem
+        end
+        object tsSelectFT: TTabSheet
+          inline FTSelectFrame: TSelectFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Select a fact template to edit, or create a new one'
             end
-            object Panel1: TPanel
-              Align = alRight
-              object btnCorrect: TButton
-                Action = actCorrect
-              end
-              object GroupBox1: TGroupBox
-                Caption = 'Enable'
-                object btnEnableAll: TButton
-                  Action = actEnableAll
-                end
-                object btnEnableDependencies: TButton
-                  Action = actEnableSelected
-                end
-              end
+            inherited clbSelections: TCheckListBox
+              OnClick = TypeSelectFrameclbSelectionsClick
+              OnClickCheck = TypeSelectFrameclbSelectionsClickCheck
+              OnDrawItem = TypeSelectFrameclbSelectionsDrawItem
+            end
+            inherited btnSkip: TButton
+              OnClick = FTSelectFramebtnSkipClick
             end
           end
-          object tsSummary: TTabSheet
-            inline IESummaryFrame: TSummaryFrame
-              Align = alClient
-              inherited gbSelections: TGroupBox
-                Caption = 'Your expert system'
-              end
+        end
+        object tsFTName: TTabSheet
+          inline FTNameFrame: TEnterNameFrame
+            Align = alClient
+            inherited gbEnterName: TGroupBox
+              Caption = 'What is the name of the fact template?'
+            end
+          end
+        end
+        object tsFTOrdered: TTabSheet
+          inline FTOrderedYesNoFrame: TYesNoFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Is it an ordered fact template (one list of values, no named slots)?'
+            end
+          end
+        end
+        object tsFTOrderedType: TTabSheet
+          inline FTOrderedTypeFrame: TComboChoiceFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Which type do its values have?'
+            end
+            inherited cbChoices: TComboBox
+              OnChange = FTSlotDefinedTypeFramecbChoicesChange
+            end
+          end
+        end
+        object tsFTSlots: TTabSheet
+          inline FTSlotsFrame: TDefineTermsFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'What are the names of its slots?'
+            end
+            inherited actAdd: TAction
+              OnExecute = FTSlotsFrameactAddExecute
+            end
+            inherited actDelete: TAction
+              OnExecute = FTSlotsFrameactDeleteExecute
+            end
+            inherited actClear: TAction
+              OnExecute = FTSlotsFrameactClearExecute
+            end
+            inherited actMoveUp: TAction
+              OnExecute = FTSlotsFrameactMoveUpExecute
+            end
+            inherited actMoveDown: TAction
+              OnExecute = FTSlotsFrameactMoveDownExecute
+            end
+          end
+          object btnSkipFTSlots: TButton
+            Caption = 'S&kip Slots'
+            Align = alBottom
+            OnClick = btnSkipFTSlotsClick
+          end
+        end
+        object tsFTSlotMultislot: TTabSheet
+          inline FTSlotMultislotYesNoFrame: TYesNoFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Does the slot hold several values (a multislot)?'
+            end
+          end
+        end
+        object tsFTSlotDefined: TTabSheet
+          inline FTSlotDefinedYesNoFrame: TYesNoFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Are its values of a type defined above?'
+            end
+          end
+        end
+        object tsFTSlotDefinedType: TTabSheet
+          inline FTSlotDefinedTypeFrame: TComboChoiceFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Which type?'
+            end
+            inherited cbChoices: TComboBox
+              OnChange = FTSlotDefinedTypeFramecbChoicesChange
+            end
+          end
+        end
+        object tsFTSlotTypes: TTabSheet
+          inline FTSlotTypesCheckFrame: TCheckFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Which kinds of values may it hold?'
+            end
+          end
+        end
+        object tsFTSlotValue: TTabSheet
+          inline FTSlotValueFrame: TEnterNameFrame
+            Align = alClient
+            inherited gbEnterName: TGroupBox
+              Caption = 'What is its default value?'
+            end
+          end
+          inline FTSlotDefaultDynamicYesNoFrame: TYesNoFrame
+            Align = alBottom
+            inherited gbChoices: TGroupBox
+              Caption = 'Is the default evaluated each time a fact is made (dynamic)?'
+            end
+          end
+        end
+        object tsFTSummary: TTabSheet
+          inline FTSummaryFrame: TSummaryFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Fact template summary'
+            end
+          end
+        end
+      end
+    end
+    object tsInitialFacts: TTabSheet
+      object pcFacts: TPageControl
+        Align = alClient
+        OnChange = pcFactsChange
+        object tsFactsAgenda: TTabSheet
+          inline FactsAgendaFrame: TAgendaFrame
+            Align = alClient
+          end
+        end
+        object tsFactsIntro: TTabSheet
+          inline FactsInstructionFrame: TDescFrame
+            Align = alClient
+            inherited gbIntro: TGroupBox
+              Caption = 'Initial Facts'
+            end
+            inherited btnSkip: TButton
+              OnClick = WelcomeDescFramebtnSkipClick
+            end
+          end
+        end
+        object tsSelectFacts: TTabSheet
+          inline FactsSelectFrame: TSelectFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Select a fact to edit, or create a new one'
+            end
+            inherited clbSelections: TCheckListBox
+              OnClick = TypeSelectFrameclbSelectionsClick
+              OnClickCheck = TypeSelectFrameclbSelectionsClickCheck
+              OnDrawItem = TypeSelectFrameclbSelectionsDrawItem
+            end
+            inherited btnSkip: TButton
+              OnClick = FactsSelectFramebtnSkipClick
+            end
+          end
+        end
+        object tsFactName: TTabSheet
+          inline FactChoiceFrame: TComboChoiceFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Which fact template is the fact made from?'
+            end
+            inherited cbChoices: TComboBox
+              OnChange = FTSlotDefinedTypeFramecbChoicesChange
+            end
+          end
+        end
+        object tsFactSlots: TTabSheet
+          object sgSlots: TStringGrid
+            Align = alClient
+            ColCount = 2
+            RowCount = 2
+            FixedCols = 0
+            Options = [goFixedVertLine, goFixedHorzLine, goVertLine, goHorzLine, goEditing]
+          end
+        end
+        object tsFactSummary: TTabSheet
+          inline FactSummaryFrame: TSummaryFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Fact summary'
+            end
+          end
+        end
+      end
+    end
+    object tsRules: TTabSheet
+      object pcRules: TPageControl
+        Align = alClient
+        OnChange = pcRulesChange
+        object tsRulesAgenda: TTabSheet
+          inline RulesAgendaFrame: TAgendaFrame
+            Align = alClient
+          end
+        end
+        object tsRulesIntro: TTabSheet
+          inline RulesInstructionFrame: TDescFrame
+            Align = alClient
+            inherited gbIntro: TGroupBox
+              Caption = 'Rules'
+            end
+            inherited btnSkip: TButton
+              OnClick = WelcomeDescFramebtnSkipClick
+            end
+          end
+        end
+        object tsSelectRules: TTabSheet
+          inline RuleSelectFrame: TSelectFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Select a rule to edit, or create a new one'
+            end
+            inherited clbSelections: TCheckListBox
+              OnClick = TypeSelectFrameclbSelectionsClick
+              OnClickCheck = TypeSelectFrameclbSelectionsClickCheck
+              OnDrawItem = TypeSelectFrameclbSelectionsDrawItem
+            end
+            inherited btnSkip: TButton
+              OnClick = RuleSelectFramebtnSkipClick
+            end
+          end
+        end
+        object tsRuleName: TTabSheet
+          inline RuleNameFrame: TEnterNameFrame
+            Align = alClient
+            inherited gbEnterName: TGroupBox
+              Caption = 'What is the name of the rule?'
+            end
+          end
+        end
+        object tsRuleEnabled: TTabSheet
+          inline RuleEnabledYesNoFrame: TYesNoFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Is the rule enabled?'
+            end
+          end
+        end
+        object tsRuleOneShot: TTabSheet
+          inline RuleOneShotYesNoFrame: TYesNoFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Does the rule fire only once (one-shot)?'
+            end
+          end
+        end
+        object tsRuleSalience: TTabSheet
+          inline RuleSalienceFrame: TYesNoFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'How important is the rule (salience)?'
+            end
+            inherited rgChoices: TRadioGroup
+              Items.Strings = (
+                'Very low (-20)'
+                'Low (-10)'
+                'Normal (0)'
+                'High (10)'
+                'Very high (20)')
+              OnClick = RuleSalienceFramergChoicesClick
+            end
+          end
+          object eSalienceLevel: TEdit
+            Align = alBottom
+            Text = '0'
+            OnChange = eSalienceLevelChange
+            OnKeyPress = eSalienceLevelKeyPress
+          end
+        end
+        object tsRulePatterns: TTabSheet
+          inline RulePatternsFrame: TDefineTermsFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'What are the patterns (conditions) of the rule?'
+            end
+          end
+          object bbNewPattern: TBitBtn
+            Action = actNewPattern
+          end
+          object btnSkip: TButton
+            Caption = 'S&kip Patterns'
+            OnClick = btnSkipClick
+          end
+        end
+        object tsRuleTestPattern: TTabSheet
+          inline RuleTestPatternYesNoFrame: TYesNoFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Is the pattern a test (a function call)?'
+            end
+          end
+        end
+        object tsRuleTestPatternFunction: TTabSheet
+          inline RuleTestPatternFrame: TSummaryFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'What is the test? e.g. (> ?x 10)'
+            end
+          end
+        end
+        object tsRPFactTemplate: TTabSheet
+          inline RuleFactTemplateChoiceFrame: TComboChoiceFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Which fact template does the pattern match?'
+            end
+            inherited cbChoices: TComboBox
+              OnChange = RuleFactTemplateChoiceFramecbChoicesChange
+            end
+          end
+        end
+        object tsRPVarName: TTabSheet
+          inline RuleVarNameYesNoFrame: TYesNoFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Is the matched fact bound to a variable?'
+            end
+            inherited rgChoices: TRadioGroup
+              OnClick = RuleVarNameYesNoFramergChoicesClick
+            end
+          end
+          object gePatternBoundName: TGEdit
+            Align = alBottom
+          end
+        end
+        object tsRPSlots: TTabSheet
+          inline RulePatternSlotsFrame: TDefineTermsFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Which slots does the pattern test?'
+            end
+          end
+          object bbNewSlot: TBitBtn
+            Action = actNewPatternSlot
+          end
+          object btnSkipPatternSlots: TButton
+            Caption = 'S&kip Slots'
+            OnClick = btnSkipPatternSlotsClick
+          end
+        end
+        object tsRulePatternSlot: TTabSheet
+          inline RulePatternSlotChoiceFrame: TComboChoiceFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Which slot?'
+            end
+          end
+        end
+        object tsRPSlotVarName: TTabSheet
+          inline RulePatternSlotVarNameYesNoFrame: TYesNoFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Is the slot value bound to a variable?'
+            end
+            inherited rgChoices: TRadioGroup
+              OnClick = RulePatternSlotVarNameYesNoFramergChoicesClick
+            end
+          end
+          object geSlotBoundName: TGEdit
+            Align = alBottom
+          end
+        end
+        object tsRPSlotEquals: TTabSheet
+          inline RulePatternSlotEqualsYesNoFrame: TYesNoFrame
+            Align = alClient
+            inherited gbChoices: TGroupBox
+              Caption = 'Must the slot equal the values (No: must differ)?'
+            end
+          end
+        end
+        object tsRPSlotValues: TTabSheet
+          inline RulePatternSlotValuesFrame: TDefineTermsFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Which values are tested?'
+            end
+          end
+          object rgRPSlotMatchAllAny: TRadioGroup
+            Align = alBottom
+            Items.Strings = (
+              'Match all values'
+              'Match any value')
+          end
+        end
+        object tsRuleActions: TTabSheet
+          inline RuleActionsFrame: TSummaryFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'What are the actions of the rule? e.g. (printout t "hello" crlf)'
+            end
+          end
+        end
+        object tsRuleSummary: TTabSheet
+          inline RuleSummaryFrame: TSummaryFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Rule summary'
+            end
+          end
+        end
+      end
+    end
+    object tsFinal: TTabSheet
+      object pcSummary: TPageControl
+        Align = alClient
+        OnChange = pcSummaryChange
+        object tsSummaryAgenda: TTabSheet
+          inline SummaryAgendaFrame: TAgendaFrame
+            Align = alClient
+          end
+        end
+        object tsValidate: TTabSheet
+          object tvValidate: TTreeView
+            Align = alClient
+            PopupMenu = PopupMenu1
+            OnClick = tvValidateClick
+            OnCustomDrawItem = tvValidateCustomDrawItem
+          end
+          object Panel1: TPanel
+            Align = alRight
+            object btnCorrect: TButton
+              Action = actCorrect
+            end
+            object btnEnableAll: TButton
+              Action = actEnableAll
+            end
+            object btnEnableDependencies: TButton
+              Action = actEnableSelected
+            end
+          end
+        end
+        object tsSummary: TTabSheet
+          inline IESummaryFrame: TSummaryFrame
+            Align = alClient
+            inherited gbSelections: TGroupBox
+              Caption = 'Your expert system'
             end
           end
         end
@@ -770,10 +741,6 @@ object ExpertSystemWizDlg: TExpertSystemWizDlg
     object actHelp: TAction
       Caption = '&Help'
       OnExecute = actHelpExecute
-    end
-    object actSkip: TAction
-      Caption = '&Skip'
-      OnExecute = actSkipExecute
     end
     object actNewPattern: TAction
       Caption = 'New &Pattern'

@@ -98,10 +98,6 @@ object FactsEditDlg: TFactsEditDlg
     ModalResult = 2
   end
   object ActionList1: TActionList
-    object actNewTempFact: TAction
-      Caption = 'New fact'
-      OnExecute = actNewTempFactExecute
-    end
     object actAddFact: TAction
       Caption = 'Add'
       Enabled = False

@@ -171,10 +171,6 @@ object IEConsoleDlg: TIEConsoleDlg
       Enabled = False
       OnExecute = IEStepExecute
     end
-    object Help: TAction
-      Caption = '&Help'
-      OnExecute = HelpExecute
-    end
   end
   object MainMenu1: TMainMenu
     object File1: TMenuItem

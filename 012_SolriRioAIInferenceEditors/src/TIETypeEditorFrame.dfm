@@ -33,15 +33,11 @@ object IETypeEditorFrame: TIETypeEditorFrame
       object cbAncestorType: TComboBox
         OnChange = cbAncestorTypeChange
       end
-      object pnlUnits: TPanel
-        object eUnits: TEdit
-          OnChange = eUnitsChange
-        end
+      object eUnits: TEdit
+        OnChange = eUnitsChange
       end
-      object pnlComment: TPanel
-        object mmComment: TMemo
-          OnChange = eUnitsChange
-        end
+      object mmComment: TMemo
+        OnChange = eUnitsChange
       end
     end
     object tsCardinality: TTabSheet

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using Borland.Vcl;
 using Borland.Vcl.Design;
@@ -25,9 +26,10 @@ namespace SolriRio.Tests
         }
         static void Click(TControl c) { c.Perform(Msg.WM_LBUTTONDOWN, 0, 0); c.Perform(Msg.WM_LBUTTONUP, 0, 0); }
 
-        // the user walks from the type list to the generated expert system, adding a template person(name), and finishes
+        // the user walks from the welcome page to the generated expert system, adding a template person(name), and finishes
         static void NewTemplateAndFinish(TExpertSystemWizDlg d)
         {
+            for (int i = 0; i < 7; i++) Click(d.btnNext);                    // welcome .. type instructions
             Click(d.TypeSelectFrame.btnSkip);
             Click(d.btnNext); Click(d.btnNext);                              // template agenda, instructions
             var list = d.FTSelectFrame.clbSelections;
@@ -50,22 +52,6 @@ namespace SolriRio.Tests
         }
 
         [Fact]
-        public void Job50_WizardDialogBuildsAnExpertSystemFromItsPages()
-        {
-            string text = null;
-            Forms.Application.ModalHook = f =>
-            {
-                var w = (TExpertSystemWizDlg)f;
-                for (int i = 0; i < 7; i++) Click(w.btnNext);                // welcome .. type instructions
-                NewTemplateAndFinish(w);
-                text = w.IESummaryFrame.mmDesc.Text;
-            };
-            var d = new TExpertSystemWizDlg(null);
-            Assert.Equal(Controls.mrOk, d.ShowModal());
-            Assert.Contains("(deftemplate person", text);
-        }
-
-        [Fact]
         public void Job51_RegisterPutsTheComponentsOnThePaletteAndTheEditorsInPlace()
         {
             InferenceEngineReg.Register();
@@ -76,11 +62,11 @@ namespace SolriRio.Tests
             var engine = new TInferenceEngine(null);
             Assert.IsType<TInferenceEngineEditor>(DesignIntf.GetComponentEditor(engine, null));
             Assert.IsType<TRulesProperty>(DesignIntf.GetPropertyEditor(engine, "Rules", null));
-            Assert.IsType<TIEWizardEditor>(DesignIntf.GetComponentEditor(new TIEExpertSystemWizard(null), null));
         }
 
+        // job 50: the engine's editor opens the wizard (verb 0); Cancel leaves the engine, Finish gives it the new template
         [Fact]
-        public void Job52_EngineEditorRunsTheWizardAndCancelLeavesTheEngineAlone()
+        public void Job50_EngineEditorRunsTheWizardAndCancelLeavesTheEngineAlone()
         {
             InferenceEngineReg.Register();
             var engine = new TInferenceEngine(null);
@@ -93,15 +79,33 @@ namespace SolriRio.Tests
             Assert.Equal(templates, engine.FactTemplates.Count);
             Assert.Equal(0, designer.Modifications);
 
-            Forms.Application.ModalHook = f =>
-            {
-                var d = (TExpertSystemWizDlg)f;
-                for (int i = 0; i < 7; i++) Click(d.btnNext);
-                NewTemplateAndFinish(d);
-            };
+            Forms.Application.ModalHook = f => NewTemplateAndFinish((TExpertSystemWizDlg)f);
             editor.ExecuteVerb(0);
             Assert.Equal(1, designer.Modifications);
             Assert.NotNull(engine.FindFactTemplate("person"));
+        }
+
+        // job 52: the wizard component's editor loads a domain from an expert system file; the inspector's drop-downs
+        // then set a rule pattern's template and its slot by name
+        [Fact]
+        public void Job52_WizardEditorLoadsADomainAndItsDropDownsPickTemplateAndSlot()
+        {
+            InferenceEngineReg.Register();
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "(deftemplate person (slot name))");
+            var wiz = new TIEExpertSystemWizard(null);
+            var designer = new Designer();
+            Forms.Application.DialogHook = dlg => { ((TOpenDialog)dlg).FileName = file; return true; };
+            DesignIntf.GetComponentEditor(wiz, designer).ExecuteVerb(0);
+            Forms.Application.DialogHook = null;
+            File.Delete(file);
+            Assert.Equal(1, designer.Modifications);
+
+            TIEESRulePatternItem pattern = wiz.Domains[0].Rules.Add().Patterns.Add();
+            DesignIntf.GetPropertyEditor(pattern, "Template", designer).SetValue("person");
+            TIEESPatternSlotItem slot = pattern.Slots.Add();
+            DesignIntf.GetPropertyEditor(slot, "Slot", designer).SetValue("name");
+            Assert.Equal("name", slot.Slot.Name);
         }
     }
 }

@@ -1,31 +1,21 @@
 object ComboChoiceFrame: TComboChoiceFrame
   object gbChoices: TGroupBox
     Align = alClient
-    object mmChoicesText: TMemo
+    object rgChoices: TRadioGroup
       Align = alTop
-      ReadOnly = True
+      Items.Strings = (
+        'Choose one'
+        'None')
+      OnClick = rgChoicesClick
     end
-    object Splitter3: TSplitter
+    object cbChoices: TComboBox
       Align = alTop
+      Style = csDropDownList
+      OnChange = cbChoicesChange
     end
-    object Panel4: TPanel
+    object mmChoiceDesc: TMemo
       Align = alClient
-      object rgChoices: TRadioGroup
-        Align = alTop
-        Items.Strings = (
-          'Choose one'
-          'None')
-        OnClick = rgChoicesClick
-      end
-      object cbChoices: TComboBox
-        Align = alTop
-        Style = csDropDownList
-        OnChange = cbChoicesChange
-      end
-      object mmChoiceDesc: TMemo
-        Align = alClient
-        ReadOnly = True
-      end
+      ReadOnly = True
     end
   end
 end

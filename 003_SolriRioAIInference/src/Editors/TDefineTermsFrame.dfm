@@ -1,50 +1,33 @@
 object DefineTermsFrame: TDefineTermsFrame
   object gbSelections: TGroupBox
     Align = alClient
-    object mmSelectText: TMemo
-      Align = alTop
-      ReadOnly = True
+    object eAllowed: TGEdit
+      OnChange = eAllowedChange
     end
-    object Splitter1: TSplitter
-      Align = alTop
+    object Panel2: TPanel
+      Align = alRight
+      object btnAddAllowedValue: TButton
+        Action = actAdd
+      end
+      object btnDeleteAllowedValue: TButton
+        Action = actDelete
+      end
+      object btnClearAllowedValues: TButton
+        Action = actClear
+      end
+      object BitBtn1: TBitBtn
+        Action = actMoveUp
+      end
+      object BitBtn2: TBitBtn
+        Action = actMoveDown
+      end
     end
-    object Panel1: TPanel
+    object lbAllowed: TListBox
       Align = alClient
-      object eAllowed: TGEdit
-        OnChange = eAllowedChange
-      end
-      object pnlAllowed: TPanel
-        Align = alClient
-        object lbAllowed: TListBox
-          Align = alClient
-          OnClick = lbAllowedClick
-        end
-        object Splitter2: TSplitter
-          Align = alRight
-        end
-        object Panel2: TPanel
-          Align = alRight
-          object btnAddAllowedValue: TButton
-            Action = actAdd
-          end
-          object btnDeleteAllowedValue: TButton
-            Action = actDelete
-          end
-          object btnClearAllowedValues: TButton
-            Action = actClear
-          end
-          object BitBtn1: TBitBtn
-            Action = actMoveUp
-          end
-          object BitBtn2: TBitBtn
-            Action = actMoveDown
-          end
-        end
-      end
+      OnClick = lbAllowedClick
     end
   end
   object ActionList1: TActionList
-    Images = ImageList1
     object actAdd: TAction
       Caption = '&Add'
       Enabled = False
@@ -70,7 +53,5 @@ object DefineTermsFrame: TDefineTermsFrame
       Enabled = False
       OnExecute = actMoveDownExecute
     end
-  end
-  object ImageList1: TImageList
   end
 end

@@ -1,21 +1,11 @@
 object YesNoFrame: TYesNoFrame
   object gbChoices: TGroupBox
     Align = alClient
-    object mmChoicesText: TMemo
-      Align = alTop
-      ReadOnly = True
-    end
-    object Splitter3: TSplitter
-      Align = alTop
-    end
-    object Panel4: TPanel
+    object rgChoices: TRadioGroup
       Align = alClient
-      object rgChoices: TRadioGroup
-        Align = alClient
-        Items.Strings = (
-          'Yes'
-          'No')
-      end
+      Items.Strings = (
+        'Yes'
+        'No')
     end
   end
 end
