@@ -113,8 +113,8 @@ namespace SolriRio.Common
         }
         
         /// <summary>
-        /// The oldest entry is at the opposite end from where Push adds; does nothing on an empty
-        /// list and always returns null.
+        /// The oldest entry is at the opposite end from where Push adds; returns the deleted name,
+        /// or null on an empty list.
         /// </summary>
         public virtual string DeleteOldest()
         {
