@@ -16,7 +16,6 @@ namespace Borland.Vcl
             get => FActionList;
             set { if (FActionList == value) return; FActionList?.FActions.Remove(this); FActionList = value; value?.FActions.Add(this); }
         }
-        public int Index => FActionList?.FActions.IndexOf(this) ?? -1;
         public override bool HasParent() => FActionList != null;
         public override Component GetParentComponent() => FActionList;
         public override void SetParentComponent(Component Value) { if (Value is TActionList l) ActionList = l; }
@@ -31,11 +30,7 @@ namespace Borland.Vcl
         public bool Checked { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
-        public string Hint { get; set; } = "";
-        public int ImageIndex { get; set; } = -1;
-        public int ShortCut { get; set; }
         public int HelpContext { get; set; }
-        public int GroupIndex { get; set; }
         public bool AutoCheck { get; set; }
         /// <summary>Runs OnExecute unless disabled (AutoCheck toggles Checked first).</summary>
         public override bool Execute()
@@ -52,7 +47,6 @@ namespace Borland.Vcl
     {
         internal readonly List<TContainedAction> FActions = new List<TContainedAction>();
         public TActionList(Component AOwner) : base(AOwner) { }
-        public TCustomImageList Images { get; set; }
         public TNotifyEvent OnChange { get; set; }
         protected internal override void GetChildren(TGetChildProc Proc, Component Root) { foreach (var a in FActions.ToArray()) if (a.Owner == Root) Proc(a); }
     }

@@ -1,26 +1,15 @@
-// Stand-in for Borland's unit Buttons (Borland.Vcl): the bitmap button (a TButton with a glyph and a
-// kind) and the speed button (a graphic control that clicks and can stay down). Headless.
+// Stand-in for Borland's unit Buttons (Borland.Vcl): the bitmap button (a TButton with a
+// style) and the speed button (a graphic control that clicks and can stay down). Headless.
 // Written from the callers in this project; not Borland's code.
 using System.ComponentModel;
 
 namespace Borland.Vcl
 {
-    public enum TBitBtnKind { bkCustom, bkOK, bkCancel, bkHelp, bkYes, bkNo, bkClose, bkAbort, bkRetry, bkIgnore, bkAll }
-    public enum TButtonLayout { blGlyphLeft, blGlyphRight, blGlyphTop, blGlyphBottom }
     public enum TButtonStyle { bsAutoDetect, bsWin31, bsNew }
 
     public class TBitBtn : TButton
     {
-        static readonly int[] kindResults = { 0, 1, 2, 0, 6, 7, 0, 3, 4, 5, 8 };
-        TBitBtnKind FKind;
         public TBitBtn(Component AOwner) : base(AOwner) { }
-        /// <summary>The kind sets the button's ModalResult (OK, Cancel, Yes...).</summary>
-        public TBitBtnKind Kind { get => FKind; set { FKind = value; if (value != TBitBtnKind.bkCustom) ModalResult = kindResults[(int)value]; } }
-        public TBitmap Glyph { get; set; } = new TBitmap();
-        public int NumGlyphs { get; set; } = 1;
-        public TButtonLayout Layout { get; set; }
-        public int Margin { get; set; } = -1;
-        public int Spacing { get; set; } = 4;
         public TButtonStyle Style { get; set; }
     }
 
@@ -30,12 +19,8 @@ namespace Borland.Vcl
         public TSpeedButton(Component AOwner) : base(AOwner) { Width = 23; Height = 22; }
         public int GroupIndex { get; set; }
         public bool AllowAllUp { get; set; }
-        public bool Flat { get; set; }
         public TBitmap Glyph { get; set; } = new TBitmap();
         public int NumGlyphs { get; set; } = 1;
-        public TButtonLayout Layout { get; set; }
-        public int Margin { get; set; } = -1;
-        public int Spacing { get; set; } = 4;
         /// <summary>Down: in a group, putting one button down lets the others up.</summary>
         public bool Down
         {

@@ -7,12 +7,9 @@ namespace Borland.Vcl
 {
     public class TCheckListBox : TCustomListBox
     {
-        readonly Dictionary<object, TCheckBoxState> FStates = new Dictionary<object, TCheckBoxState>();
         readonly List<TCheckBoxState> FState = new List<TCheckBoxState>();
         public TCheckListBox(Component AOwner) : base(AOwner) { }
         public TNotifyEvent OnClickCheck { get; set; }
-        public bool AllowGrayed { get; set; }
-        public bool Flat { get; set; } = true;
         void Sync() { while (FState.Count < Items.Count) FState.Add(TCheckBoxState.cbUnchecked); while (FState.Count > Items.Count) FState.RemoveAt(FState.Count - 1); }
         public TCheckBoxState get_State(int Index) { Sync(); return FState[Index]; }
         public void set_State(int Index, TCheckBoxState Value) { Sync(); FState[Index] = Value; }

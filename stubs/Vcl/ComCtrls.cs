@@ -49,7 +49,6 @@ namespace Borland.Vcl
         public TNotifyEvent OnChange { get; set; }
         public TTabChangingEvent OnChanging { get; set; }
         public TTabGetImageEvent OnGetImageIndex { get; set; }
-        public TCustomImageList Images { get; set; }
         public TTabStyle Style { get; set; }
         public int PageCount => FPages.Count;
         public TTabSheet get_Pages(int Index) => FPages[Index];
@@ -78,15 +77,6 @@ namespace Borland.Vcl
             }
         }
         public int ActivePageIndex { get => FActivePage == null ? -1 : FPages.IndexOf(FActivePage); set => ActivePage = value >= 0 && value < FPages.Count ? FPages[value] : null; }
-        public int TabIndex { get => FActivePage?.TabIndex ?? -1; set { foreach (var p in FPages) if (p.TabIndex == value) { ChangePage(p); return; } } }
-        /// <summary>Turns to Page as the user does: OnChanging may refuse, OnChange follows.</summary>
-        internal void ChangePage(TTabSheet Page)
-        {
-            if (!CanChange()) return;
-            ActivePage = Page;
-            Change();
-        }
-        protected internal virtual bool CanChange() { bool allow = true; OnChanging?.Invoke(this, ref allow); return allow; }
         protected internal virtual void Change() => OnChange?.Invoke(this);
         /// <summary>The image of tab TabIndex: its page's ImageIndex, which OnGetImageIndex may change.</summary>
         protected internal virtual int GetImageIndex(int TabIndex)
@@ -115,7 +105,7 @@ namespace Borland.Vcl
         }
     }
 
-    public enum TNodeAttachMode { naAdd, naAddFirst, naAddChild, naAddChildFirst, naInsert }
+    enum TNodeAttachMode { naAdd, naAddChild }
     public enum TSortType { stNone, stData, stText, stBoth }
     public delegate void TTVChangedEvent(object Sender, TTreeNode Node);
     public delegate void TTVChangingEvent(object Sender, TTreeNode Node, ref bool AllowChange);
@@ -141,9 +131,7 @@ namespace Borland.Vcl
         public TCustomTreeView TreeView => FOwner.FTreeView;
         public TTreeNode Parent => FParent;
         public int Count => FChildren.Count;
-        public TTreeNode get_Item(int Index) => FChildren[Index];
         [System.Runtime.CompilerServices.IndexerName("Children")] public TTreeNode this[int Index] => FChildren[Index];
-        public int Index => Siblings.IndexOf(this);
         public int AbsoluteIndex => FOwner.IndexOf(this);
         public int Level { get { int l = 0; for (var p = FParent; p != null; p = p.FParent) l++; return l; } }
         List<TTreeNode> Siblings => FParent?.FChildren ?? FOwner.FRoots;
@@ -157,9 +145,7 @@ namespace Borland.Vcl
             return null;
         }
         public bool Selected { get => TreeView?.Selected == this; set { if (value && TreeView != null) TreeView.Selected = this; } }
-        public bool Focused { get; set; }
         public void Expand(bool Recurse) { Expanded = true; if (Recurse) foreach (var c in FChildren) c.Expand(true); }
-        public void Collapse(bool Recurse) { Expanded = false; if (Recurse) foreach (var c in FChildren) c.Collapse(true); }
         /// <summary>The node's row in the tree view (its text only, or the whole row).</summary>
         public TRect DisplayRect(bool TextOnly)
         {
@@ -172,11 +158,6 @@ namespace Borland.Vcl
         public void Delete() => FOwner.Delete(this);
         public void DeleteChildren() { foreach (var c in FChildren.ToArray()) FOwner.Delete(c); }
         public bool HasAsParent(TTreeNode Value) { for (var p = FParent; p != null; p = p.FParent) if (p == Value) return true; return false; }
-        public void MoveTo(TTreeNode Destination, TNodeAttachMode Mode)
-        {
-            Siblings.Remove(this);
-            FOwner.Attach(this, Destination, Mode);
-        }
         public override void Assign(MarshalByRefObject Source)
         {
             if (Source is TTreeNode n) { Text = n.Text; Data = n.Data; ImageIndex = n.ImageIndex; SelectedIndex = n.SelectedIndex; StateIndex = n.StateIndex; }
@@ -201,41 +182,18 @@ namespace Borland.Vcl
         public TTreeNode get_Item(int Index) { int i = 0; foreach (var n in All()) if (i++ == Index) return n; throw new EListError(Units.SysUtils.Format(Units.RTLConsts.SListIndexError, new object[] { Index })); }
         [System.Runtime.CompilerServices.IndexerName("Nodes")] public TTreeNode this[int Index] => get_Item(Index);
         public int IndexOf(TTreeNode Node) { int i = 0; foreach (var n in All()) { if (n == Node) return i; i++; } return -1; }
-        internal void Attach(TTreeNode node, TTreeNode relative, TNodeAttachMode mode)
-        {
-            node.FParent = null;
-            List<TTreeNode> list; int at;
-            switch (mode)
-            {
-                case TNodeAttachMode.naAddChild:
-                case TNodeAttachMode.naAddChildFirst:
-                    if (relative == null) { list = FRoots; } else { list = relative.FChildren; node.FParent = relative; }
-                    at = mode == TNodeAttachMode.naAddChild ? list.Count : 0;
-                    break;
-                case TNodeAttachMode.naInsert:
-                    node.FParent = relative?.FParent; list = relative?.FParent?.FChildren ?? FRoots;
-                    at = relative == null ? list.Count : list.IndexOf(relative);
-                    break;
-                default:
-                    node.FParent = relative?.FParent; list = relative?.FParent?.FChildren ?? FRoots;
-                    at = mode == TNodeAttachMode.naAdd ? list.Count : 0;
-                    break;
-            }
-            list.Insert(at, node);
-        }
+        /// <summary>A new last node: a child of relative (naAddChild) or its sibling (naAdd); a root without relative.</summary>
         TTreeNode New(TTreeNode relative, string S, object Ptr, TNodeAttachMode mode)
         {
             var n = new TTreeNode(this) { Text = S, Data = Ptr };
-            Attach(n, relative, mode);
-            FTreeView?.Added(n);
+            n.FParent = mode == TNodeAttachMode.naAddChild ? relative : relative?.FParent;
+            (n.FParent?.FChildren ?? FRoots).Add(n);
             return n;
         }
         public TTreeNode Add(TTreeNode Sibling, string S) => New(Sibling, S, null, TNodeAttachMode.naAdd);
         public TTreeNode AddObject(TTreeNode Sibling, string S, object Ptr) => New(Sibling, S, Ptr, TNodeAttachMode.naAdd);
         public TTreeNode AddChild(TTreeNode Parent, string S) => New(Parent, S, null, TNodeAttachMode.naAddChild);
         public TTreeNode AddChildObject(TTreeNode Parent, string S, object Ptr) => New(Parent, S, Ptr, TNodeAttachMode.naAddChild);
-        public TTreeNode Insert(TTreeNode Sibling, string S) => New(Sibling, S, null, TNodeAttachMode.naInsert);
-        public TTreeNode InsertObject(TTreeNode Sibling, string S, object Ptr) => New(Sibling, S, Ptr, TNodeAttachMode.naInsert);
         public void Delete(TTreeNode Node)
         {
             if (Node == null) return;
@@ -272,9 +230,9 @@ namespace Borland.Vcl
         readonly TControlCanvas FCanvas = new TControlCanvas();
         public TCanvas Canvas => FCanvas;
         public bool ReadOnly { get; set; }
-        public bool HideSelection { get; set; } = true;
-        public TSortType SortType { get; set; }
-        public TCustomImageList Images { get; set; }
+        TSortType FSortType;
+        /// <summary>Sorting by text (stText, stBoth) sorts the nodes there and then.</summary>
+        public TSortType SortType { get => FSortType; set { FSortType = value; if (value == TSortType.stText || value == TSortType.stBoth) AlphaSort(); } }
         public int Indent { get; set; } = 19;
         public TTreeNode Selected
         {
@@ -289,8 +247,6 @@ namespace Borland.Vcl
                 OnChange?.Invoke(this, value);
             }
         }
-        public TTreeNode TopItem => FItems.GetFirstNode();
-        internal void Added(TTreeNode n) { }
         internal void Deleting(TTreeNode n) { if (FSelected == n || (FSelected != null && FSelected.HasAsParent(n))) FSelected = null; OnDeletion?.Invoke(this, n); }
         public void FullExpand() { foreach (TTreeNode n in FItems) n.Expanded = true; }
         public void FullCollapse() { foreach (TTreeNode n in FItems) n.Expanded = false; }
@@ -309,23 +265,19 @@ namespace Borland.Vcl
         internal override void PaintWindow(TBitmap bmp)
         {
             base.PaintWindow(bmp);
-            FCanvas.Target = bmp;
-            try
+            FCanvas.PaintOn(bmp, this, () =>
             {
                 int y = 0;
                 foreach (TTreeNode n in FItems)
                 {
                     if (!Shown(n)) continue;
-                    FCanvas.Font = Font;
-                    FCanvas.Brush.Color = n == FSelected ? TColor.clHighlight : Color;
-                    FCanvas.Font.Color = n == FSelected ? TColor.clHighlightText : Font.Color;
+                    FCanvas.ItemColours(this, n == FSelected);
                     bool draw = true;
                     OnCustomDrawItem?.Invoke(this, n, n == FSelected ? TCustomDrawState.cdsSelected : 0, ref draw);
                     if (draw) FCanvas.TextOut(4 + n.Level * Indent, y, n.Text);
                     y += RowHeight;
                 }
-            }
-            finally { FCanvas.Target = null; }
+            });
         }
     }
     public class TTreeView : TCustomTreeView { public TTreeView(Component AOwner) : base(AOwner) { } }
@@ -337,7 +289,6 @@ namespace Borland.Vcl
         string FText = "";
         public string Text { get => FText; set { FText = value ?? ""; Changed(false); } }
         public int Width { get; set; } = 50;
-        public TAlignment Alignment { get; set; }
     }
     public class TStatusPanels : TCollection
     {
@@ -345,7 +296,6 @@ namespace Borland.Vcl
         public TStatusPanels(TStatusBar StatusBar) : base(typeof(TStatusPanel)) { FStatusBar = StatusBar; }
         public new TStatusPanel this[int Index] => (TStatusPanel)get_Items(Index);
         public new TStatusPanel get_Items(int Index) => (TStatusPanel)base.get_Items(Index);
-        public new TStatusPanel Add() => (TStatusPanel)base.Add();
         protected internal override MarshalByRefObject GetOwner() => FStatusBar;
     }
     public class TStatusBar : TWinControl
@@ -372,7 +322,6 @@ namespace Borland.Vcl
         public TCustomImageList Images { get; set; }
         public int ButtonHeight { get; set; } = 22;
         public int ButtonWidth { get; set; } = 23;
-        public bool Flat { get; set; }
         protected internal override void AlignControls(TControl AControl, TRect Rect)
         {
             base.AlignControls(AControl, Rect);
@@ -386,8 +335,6 @@ namespace Borland.Vcl
         public TToolButtonStyle Style { get; set; }
         public int ImageIndex { get; set; } = -1;
         public bool Down { get; set; }
-        public bool AllowAllUp { get; set; }
-        public TMenuItem MenuItem { get; set; }
         protected internal override void Click() { if (Style == TToolButtonStyle.tbsCheck) Down = !Down; base.Click(); }
         protected internal override void Paint()
         {
@@ -404,9 +351,6 @@ namespace Borland.Vcl
         public string Text { get; set; } = "";
         int FWidth = 50;
         public int Width { get => FWidth; set { FWidth = value; ((Collection as THeaderSections)?.FHeader)?.SectionResized(this); } }
-        public int MinWidth { get; set; }
-        public int MaxWidth { get; set; } = 10000;
-        public TAlignment Alignment { get; set; }
         public THeaderSectionStyle Style { get; set; }
         public int Left { get { int x = 0; for (int i = 0; i < Index; i++) x += ((THeaderSection)Collection.get_Items(i)).Width; return x; } }
         public int Right => Left + Width;
@@ -417,7 +361,6 @@ namespace Borland.Vcl
         public THeaderSections(THeaderControl HeaderControl) : base(typeof(THeaderSection)) { FHeader = HeaderControl; }
         public new THeaderSection this[int Index] => (THeaderSection)get_Items(Index);
         public new THeaderSection get_Items(int Index) => (THeaderSection)base.get_Items(Index);
-        public new THeaderSection Add() => (THeaderSection)base.Add();
         protected internal override MarshalByRefObject GetOwner() => FHeader;
     }
     /// <summary>Column headers; a section's new width runs OnSectionResize.</summary>

@@ -37,7 +37,7 @@ namespace Borland.Vcl
 
     [AttributeUsage(AttributeTargets.All)] public class TCaptionAttribute : Attribute { }
     /// <summary>Marks a string that names a component (an attribute, and the base of the parts' own name kinds).</summary>
-    [AttributeUsage(AttributeTargets.All)] public class TComponentName : Attribute { public static Type GetImplType() => typeof(string); }
+    [AttributeUsage(AttributeTargets.All)] public class TComponentName : Attribute { }
     [AttributeUsage(AttributeTargets.All)] public class TImeNameAttribute : Attribute { }
 
     public delegate void TMouseEvent(object Sender, TMouseButton Button, TShiftState Shift, int X, int Y);
@@ -72,19 +72,27 @@ namespace Borland.Vcl
     }
 
     /// <summary>Minimum and maximum size of a control (0: none).</summary>
-    public class TSizeConstraints : TPersistentObject
-    {
-        public int MinWidth, MinHeight, MaxWidth, MaxHeight;
-        public TNotifyEvent OnChange;
-        public TSizeConstraints(TControl Control) { }
-    }
+    public class TSizeConstraints : TPersistentObject { }
 
     /// <summary>The canvas of a control: draws on the bitmap the control is being painted into.</summary>
     public class TControlCanvas : TCanvas
     {
         internal TBitmap Target;
-        public TControl Control;
         protected internal override SD.Graphics GetGraphics() => Target == null ? null : Target.Canvas.GetGraphics();
+        /// <summary>Runs paint with the canvas drawing on bmp, in the font of control c.</summary>
+        internal void PaintOn(TBitmap bmp, TControl c, Action paint)
+        {
+            Target = bmp;
+            try { Font = c.Font; paint(); }
+            finally { Target = null; }
+        }
+        /// <summary>The colours of an item of list control c: highlighted when selected.</summary>
+        internal void ItemColours(TControl c, bool selected)
+        {
+            Font = c.Font;
+            Brush.Color = selected ? TColor.clHighlight : c.Color;
+            Font.Color = selected ? TColor.clHighlightText : c.Font.Color;
+        }
     }
 
     /// <summary>A control: bounds, parent, visibility, font and colour, mouse events, messages.</summary>
@@ -184,7 +192,6 @@ namespace Borland.Vcl
             get => FParentFont;
             set { FParentFont = value; if (value && FParent != null) { FSettingFont = true; try { FFont.Assign(FParent.Font); } finally { FSettingFont = false; } } }
         }
-        public string Hint { get; set; } = "";
         public bool ShowHint { get; set; }
         public bool stored_ShowHint() => !ParentShowHint;
         public bool ParentShowHint { get; set; } = true;
@@ -225,7 +232,6 @@ namespace Borland.Vcl
             TObjectHelper.Dispatch(this, ref m);
             Message = (TMessage)m;
         }
-        public void Dispatch(ref object Message) => TObjectHelper.Dispatch(this, ref Message);
         /// <summary>What no handler took: mouse and key messages become the control's mouse and key events.</summary>
         public virtual void DefaultHandler(ref object Message)
         {
@@ -372,12 +378,6 @@ namespace Borland.Vcl
             AControl.FParent = null;
             Realign();
         }
-        internal void MoveControl(TControl AControl, int Index)
-        {
-            FControls.Remove(AControl);
-            FControls.Insert(Math.Min(Index, FControls.Count), AControl);
-            Realign();
-        }
         public bool ContainsControl(TControl Control)
         {
             for (var c = Control; c != null; c = c.Parent) if (c == this) return true;
@@ -413,7 +413,6 @@ namespace Borland.Vcl
         }
 
         // ---- focus and keys ----
-        public bool Focused() { var f = GetParentForm(this); return f != null && f.ActiveControl == this; }
         public virtual void SetFocus()
         {
             var f = GetParentForm(this);
@@ -431,7 +430,7 @@ namespace Borland.Vcl
         {
             switch (m.Msg)
             {
-                case Msg.WM_KEYDOWN: { ushort k = (ushort)m.WParam; KeyDown(ref k, 0); m.WParam = k; if (k != 0) { } break; }
+                case Msg.WM_KEYDOWN: { ushort k = (ushort)m.WParam; KeyDown(ref k, 0); m.WParam = k; break; }
                 case Msg.WM_KEYUP: { ushort k = (ushort)m.WParam; KeyUp(ref k, 0); m.WParam = k; break; }
                 case Msg.WM_CHAR: { char c = (char)m.WParam; KeyPress(ref c); m.WParam = c; if (c != 0) CharTyped(c); break; }
                 default: base.DefaultMessage(ref m); break;
@@ -470,30 +469,23 @@ namespace Borland.Vcl
     public class TGraphicControl : TControl
     {
         readonly TControlCanvas FCanvas = new TControlCanvas();
-        public TGraphicControl(Component AOwner) : base(AOwner) { FCanvas.Control = this; }
+        public TGraphicControl(Component AOwner) : base(AOwner) { }
         public TCanvas Canvas => FCanvas;
         protected internal virtual void Paint() { }
-        internal override void PaintInto(TBitmap bmp)
-        {
-            FCanvas.Target = bmp;
-            try { FCanvas.Font = Font; FCanvas.Brush.Color = Color; Paint(); }
-            finally { FCanvas.Target = null; }
-        }
+        internal override void PaintInto(TBitmap bmp) => FCanvas.PaintOn(bmp, this, () => { FCanvas.Brush.Color = Color; Paint(); });
     }
 
     /// <summary>A windowed control that paints itself (Paint) on its Canvas.</summary>
     public class TCustomControl : TWinControl
     {
         readonly TControlCanvas FCanvas = new TControlCanvas();
-        public TCustomControl(Component AOwner) : base(AOwner) { FCanvas.Control = this; }
+        public TCustomControl(Component AOwner) : base(AOwner) { }
         public TCanvas Canvas => FCanvas;
         protected internal virtual void Paint() { }
         internal override void PaintWindow(TBitmap bmp)
         {
             base.PaintWindow(bmp);
-            FCanvas.Target = bmp;
-            try { FCanvas.Font = Font; FCanvas.Brush.Color = Color; Paint(); }
-            finally { FCanvas.Target = null; }
+            FCanvas.PaintOn(bmp, this, () => { FCanvas.Brush.Color = Color; Paint(); });
         }
     }
 
@@ -532,7 +524,6 @@ namespace Borland.Vcl
     public class TMouse
     {
         public TPoint CursorPos { get; set; }
-        public TControl Capture { get; set; }
     }
 }
 
@@ -540,8 +531,8 @@ namespace Borland.Vcl.Units
 {
     public class Controls
     {
-        public const int mrNone = 0, mrOk = 1, mrCancel = 2, mrAbort = 3, mrRetry = 4, mrIgnore = 5, mrYes = 6, mrNo = 7, mrAll = 8, mrNoToAll = 9, mrYesToAll = 10;
-        public const TCursor crDefault = TCursor.crDefault, crHandPoint = TCursor.crHandPoint, crHourGlass = TCursor.crHourGlass, crHSplit = TCursor.crHSplit, crVSplit = TCursor.crVSplit, crCross = TCursor.crCross;
+        public const int mrOk = 1, mrCancel = 2, mrAbort = 3, mrRetry = 4, mrIgnore = 5, mrYes = 6, mrNo = 7, mrAll = 8, mrNoToAll = 9, mrYesToAll = 10;
+        public const TCursor crDefault = TCursor.crDefault, crHandPoint = TCursor.crHandPoint, crHSplit = TCursor.crHSplit, crVSplit = TCursor.crVSplit, crCross = TCursor.crCross;
         public static readonly TMouse Mouse = new TMouse();
         public static bool IsDragObject(object Sender) => Sender is TDragObject;
         /// <summary>The part of a hint after "|" (the whole hint when there is none).</summary>

@@ -141,8 +141,7 @@ namespace Borland.Vcl
         internal override void PaintWindow(TBitmap bmp)
         {
             base.PaintWindow(bmp);
-            ((TControlCanvas)Canvas).Target = bmp;
-            try { Canvas.Font = Font; OnPaint?.Invoke(this); } finally { ((TControlCanvas)Canvas).Target = null; }
+            ((TControlCanvas)Canvas).PaintOn(bmp, this, () => OnPaint?.Invoke(this));
         }
     }
 

@@ -13,17 +13,6 @@ namespace Borland.Vcl
         public int Height { get; set; } = 16;
         public int Count => FImages.Count;
         public TNotifyEvent OnChange { get; set; }
-        /// <summary>Adds Image (its mask is not kept); returns its index.</summary>
-        public int Add(TBitmap Image, TBitmap Mask)
-        {
-            var b = new TBitmap(Width, Height);
-            if (Image != null) b.Canvas.StretchDraw(new TRect(0, 0, Width, Height), Image);
-            FImages.Add(b);
-            OnChange?.Invoke(this);
-            return FImages.Count - 1;
-        }
-        public void Delete(int Index) { FImages.RemoveAt(Index); OnChange?.Invoke(this); }
-        public void Clear() { FImages.Clear(); OnChange?.Invoke(this); }
         public void Draw(TCanvas Canvas, int X, int Y, int Index, bool Enabled = true)
         {
             if (Index >= 0 && Index < FImages.Count) Canvas.Draw(X, Y, FImages[Index]);

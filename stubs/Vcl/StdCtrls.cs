@@ -189,7 +189,7 @@ namespace Borland.Vcl
         }
         void Check(int Index) { if (Index < 0 || Index >= FItems.Count) throw new EStringListError(Units.SysUtils.Format(Units.RTLConsts.SListIndexError, new object[] { Index })); }
 
-        public TCustomListBox(Component AOwner) : base(AOwner) { FStrings = new TListBoxStrings(this); FCanvas.Control = this; Color = TColor.clWindow; TabStop = true; Width = 121; Height = 97; }
+        public TCustomListBox(Component AOwner) : base(AOwner) { FStrings = new TListBoxStrings(this); Color = TColor.clWindow; TabStop = true; Width = 121; Height = 97; }
         public TStrings Items { get => FStrings; set => FStrings.Assign(value); }
         public TCanvas Canvas => FCanvas;
         public int Count => FItems.Count;
@@ -278,20 +278,15 @@ namespace Borland.Vcl
         internal override void PaintWindow(TBitmap bmp)
         {
             base.PaintWindow(bmp);
-            FCanvas.Target = bmp;
-            try
+            FCanvas.PaintOn(bmp, this, () =>
             {
                 for (int i = TopIndex; i < FItems.Count && (i - TopIndex) * ItemHeight < Height; i++)
                 {
-                    bool sel = FSelected[i];
-                    FCanvas.Font = Font;
-                    FCanvas.Brush.Color = sel ? TColor.clHighlight : Color;
-                    FCanvas.Font.Color = sel ? TColor.clHighlightText : Font.Color;
-                    DrawItem(i, ItemRect(i), sel ? TOwnerDrawState.odSelected : 0);
+                    FCanvas.ItemColours(this, FSelected[i]);
+                    DrawItem(i, ItemRect(i), FSelected[i] ? TOwnerDrawState.odSelected : 0);
                 }
                 Face.Frame(FCanvas, new TRect(0, 0, Width, Height), TColor.clBtnShadow);
-            }
-            finally { FCanvas.Target = null; }
+            });
         }
     }
     public class TListBox : TCustomListBox
