@@ -1,6 +1,6 @@
 // Stand-in for Borland's unit DB (Borland.Vcl): a data set that keeps its records in memory (the host
 // fills it through FieldDefs and AppendRecord), its fields, the data source, and the data link that is
-// told about each change (active, data set changed, layout, record, scroll).
+// told about each change (active, data set changed, record, scroll).
 // Written from the callers in this project; not Borland's code.
 using System;
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ namespace Borland.Vcl
 {
     public enum TFieldType { ftUnknown, ftString, ftSmallint, ftInteger, ftWord, ftBoolean, ftFloat, ftCurrency, ftBCD, ftDate, ftTime, ftDateTime, ftAutoInc = 14, ftMemo = 16, ftWideString = 24, ftLargeint = 25 }
     public enum TDataSetState { dsInactive, dsBrowse, dsEdit, dsInsert }
-    public enum TDataEvent { deFieldChange, deRecordChange, deDataSetChange, deDataSetScroll, deLayoutChange, deUpdateRecord, deUpdateState, deCheckBrowseMode }
+    public enum TDataEvent { deFieldChange, deDataSetChange, deDataSetScroll, deUpdateState }
     public class EDatabaseError : Exception { public EDatabaseError(string Msg) : base(Msg) { } }
 
     public class TFieldDef : TCollectionItem
@@ -34,8 +34,6 @@ namespace Borland.Vcl
             d.Name = Name; d.DataType = DataType; d.Size = Size; d.Required = Required;
             return d;
         }
-        public new TFieldDef get_Items(int Index) => (TFieldDef)base.get_Items(Index);
-        public new TFieldDef this[int Index] => get_Items(Index);
         protected internal override MarshalByRefObject GetOwner() => FDataSet;
     }
 
@@ -48,23 +46,15 @@ namespace Borland.Vcl
         public string FieldName { get; set; } = "";
         public TFieldType DataType { get; internal set; }
         public int Size { get; set; }
-        public string DisplayLabel { get; set; } = "";
-        public string DisplayName => DisplayLabel.Length > 0 ? DisplayLabel : FieldName;
         public bool Visible { get; set; } = true;
-        public TDataSet DataSet => FDataSet;
-        public int Index => FIndex;
         public object Value { get => FDataSet.GetValue(FIndex); set => FDataSet.SetValue(this, value); }
         public bool IsNull => Value == null;
         public double AsFloat { get => Value == null ? 0 : Value is TDateTime d ? d.Value : Convert.ToDouble(Value, CultureInfo.InvariantCulture); set => Value = value; }
-        public int AsInteger { get => Value == null ? 0 : Convert.ToInt32(Value, CultureInfo.InvariantCulture); set => Value = value; }
-        public bool AsBoolean { get => Value != null && Convert.ToBoolean(Value, CultureInfo.InvariantCulture); set => Value = value; }
-        public TDateTime AsDateTime { get => Value is TDateTime d ? d : Value is DateTime t ? t : new TDateTime(AsFloat); set => Value = value; }
         public string AsString
         {
             get => Value == null ? "" : Value is double f ? Units.SysUtils.FloatToStr(f) : Value is TDateTime d ? Units.SysUtils.DateTimeToStr(d) : Convert.ToString(Value, CultureInfo.InvariantCulture);
             set => Value = value;
         }
-        public void Clear() => Value = null;
     }
 
     /// <summary>The fields of a data set.</summary>
@@ -73,10 +63,8 @@ namespace Borland.Vcl
         internal readonly List<TField> FList = new List<TField>();
         public int Count => FList.Count;
         public TField get_Fields(int Index) => FList[Index];
-        public TField this[int Index] => FList[Index];
         public TField FindField(string FieldName) => FList.Find(f => string.Equals(f.FieldName, FieldName, StringComparison.OrdinalIgnoreCase));
         public TField FieldByName(string FieldName) => FindField(FieldName) ?? throw new EDatabaseError("Field '" + FieldName + "' not found");
-        public int IndexOf(TField Field) => FList.IndexOf(Field);
     }
 
     /// <summary>A data set in memory: open it with FieldDefs set, fill it with AppendRecord, walk it with First/Next.</summary>
@@ -87,7 +75,7 @@ namespace Borland.Vcl
         readonly TFields FFields = new TFields();
         internal readonly List<TDataSource> FDataSources = new List<TDataSource>();
         int FRecNo = -1, FDisableCount;
-        bool FEof = true, FBof = true, FPendingChange;
+        bool FEof = true, FPendingChange;
         object[] FEditBuffer;
         TDataSetState FState;
         readonly Dictionary<IntPtr, int> FBookmarks = new Dictionary<IntPtr, int>();
@@ -112,7 +100,7 @@ namespace Borland.Vcl
             foreach (TFieldDef d in FFieldDefs)
                 FFields.FList.Add(new TField(this) { FieldName = d.Name, DataType = d.DataType, Size = d.Size, FDataSet = this, FIndex = FFields.Count });
             FState = TDataSetState.dsBrowse;
-            FRecNo = FRecords.Count > 0 ? 0 : -1; FBof = true; FEof = FRecords.Count == 0;
+            FRecNo = FRecords.Count > 0 ? 0 : -1; FEof = FRecords.Count == 0;
             DataEvent(TDataEvent.deUpdateState, 0);
             AfterOpen?.Invoke(this);
         }
@@ -127,23 +115,20 @@ namespace Borland.Vcl
         }
         void CheckActive() { if (!Active) throw new EDatabaseError("Cannot perform this operation on a closed dataset"); }
 
-        public int RecordCount => FRecords.Count;
         public int RecNo { get => FRecNo + 1; set => MoveTo(value - 1); }
         public bool Eof => FEof;
-        public bool IsEmpty => FRecords.Count == 0;
         /// <summary>A record being edited or inserted is posted before the cursor moves.</summary>
         public void CheckBrowseMode() { CheckActive(); if (FEditBuffer != null) Post(); }
         void MoveTo(int i)
         {
             CheckBrowseMode();
             int old = FRecNo;
-            FBof = i < 0; FEof = i >= FRecords.Count;
+            FEof = i >= FRecords.Count;
             FRecNo = Math.Max(0, Math.Min(i, FRecords.Count - 1));
             if (FRecords.Count == 0) FRecNo = -1;
             if (FRecNo != old) { DataEvent(TDataEvent.deDataSetScroll, FRecNo - old); AfterScroll?.Invoke(this); }
         }
-        public void First() { MoveTo(0); FBof = true; FEof = FRecords.Count == 0; }
-        public void Last() { MoveTo(FRecords.Count - 1); FEof = true; FBof = FRecords.Count == 0; }
+        public void First() { MoveTo(0); FEof = FRecords.Count == 0; }
         public void Next() => MoveTo(FRecNo + 1);
 
         public TField FindField(string FieldName) => FFields.FindField(FieldName);
@@ -167,11 +152,10 @@ namespace Borland.Vcl
             var r = new object[FFields.Count];
             for (int i = 0; i < r.Length && Values != null && i < Values.Length; i++) r[i] = Values[i];
             FRecords.Add(r);
-            FRecNo = FRecords.Count - 1; FEof = FBof = false;
+            FRecNo = FRecords.Count - 1; FEof = false;
             DataEvent(TDataEvent.deDataSetChange, 0);
         }
         public void Append() { CheckActive(); FEditBuffer = new object[FFields.Count]; FState = TDataSetState.dsInsert; FRecNo = FRecords.Count; DataEvent(TDataEvent.deUpdateState, 0); }
-        public void Insert() => Append();
         public void Edit()
         {
             CheckActive();
@@ -184,18 +168,9 @@ namespace Borland.Vcl
         {
             if (FEditBuffer == null) return;
             if (FState == TDataSetState.dsInsert) { FRecords.Add(FEditBuffer); FRecNo = FRecords.Count - 1; } else FRecords[FRecNo] = FEditBuffer;
-            FEditBuffer = null; FState = TDataSetState.dsBrowse; FEof = FBof = false;
+            FEditBuffer = null; FState = TDataSetState.dsBrowse; FEof = false;
             DataEvent(TDataEvent.deDataSetChange, 0);
             AfterPost?.Invoke(this);
-        }
-        public void Cancel() { if (FEditBuffer == null) return; FEditBuffer = null; FState = TDataSetState.dsBrowse; FRecNo = Math.Min(FRecNo, FRecords.Count - 1); DataEvent(TDataEvent.deDataSetChange, 0); }
-        public void Delete()
-        {
-            CheckActive();
-            if (FRecNo < 0) return;
-            FRecords.RemoveAt(FRecNo);
-            FRecNo = Math.Min(FRecNo, FRecords.Count - 1); FEof = FRecords.Count == 0;
-            DataEvent(TDataEvent.deDataSetChange, 0);
         }
 
         // ---- bookmarks ----
@@ -276,7 +251,6 @@ namespace Borland.Vcl
         }
         public TDataSet DataSet => FDataSource?.DataSet;
         public bool Active => FActive;
-        public int RecordCount => DataSet?.RecordCount ?? 0;
         public bool ReadOnly { get; set; }
         internal void UpdateActive()
         {
@@ -292,8 +266,6 @@ namespace Borland.Vcl
                 case TDataEvent.deUpdateState: UpdateActive(); EditingChanged(); break;
                 case TDataEvent.deDataSetChange: if (FActive) DataSetChanged(); break;
                 case TDataEvent.deDataSetScroll: if (FActive) DataSetScrolled(Info); break;
-                case TDataEvent.deLayoutChange: if (FActive) LayoutChanged(); break;
-                case TDataEvent.deRecordChange:
                 case TDataEvent.deFieldChange: if (FActive) RecordChanged(Field); break;
             }
         }

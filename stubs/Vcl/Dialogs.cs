@@ -11,22 +11,13 @@ namespace Borland.Vcl
     public enum TMsgDlgType { mtWarning, mtError, mtInformation, mtConfirmation, mtCustom }
     public enum TMsgDlgBtn { mbYes, mbNo, mbOK, mbCancel, mbAbort, mbRetry, mbIgnore, mbAll, mbNoToAll, mbYesToAll, mbHelp }
     [Flags] public enum TMsgDlgButtons : ushort { mbYes = 1, mbNo = 2, mbOK = 4, mbCancel = 8, mbAbort = 16, mbRetry = 32, mbIgnore = 64, mbAll = 128, mbNoToAll = 256, mbYesToAll = 512, mbHelp = 1024 }
-    public enum TFindOption { frDown, frFindNext, frHideMatchCase, frHideWholeWord, frHideUpDown, frMatchCase, frDisableMatchCase, frDisableUpDown, frDisableWholeWord, frReplace, frReplaceAll, frWholeWord, frShowHelp }
+    public enum TFindOption { frDown, frFindNext, frHideMatchCase, frHideWholeWord, frHideUpDown, frMatchCase }
 
     /// <summary>A common dialog: headless, Execute asks Application.DialogHook (the host answers and fills it in); without a hook the user cancels.</summary>
     public class TCommonDialog : TComponentBase
     {
         public TCommonDialog(Component AOwner) : base(AOwner) { }
-        public int HelpContext { get; set; }
-        public TNotifyEvent OnShow { get; set; }
-        public TNotifyEvent OnClose { get; set; }
-        public virtual bool Execute()
-        {
-            OnShow?.Invoke(this);
-            bool r = Units.Forms.Application.DialogHook?.Invoke(this) ?? false;
-            OnClose?.Invoke(this);
-            return r;
-        }
+        public virtual bool Execute() => Units.Forms.Application.DialogHook?.Invoke(this) ?? false;
     }
     public class TOpenDialog : TCommonDialog
     {
@@ -34,8 +25,6 @@ namespace Borland.Vcl
         public string FileName { get; set; } = "";
         public string Filter { get; set; } = "";
         public string DefaultExt { get; set; } = "";
-        public string Title { get; set; } = "";
-        public int Options { get; set; }
     }
     public class TSaveDialog : TOpenDialog { public TSaveDialog(Component AOwner) : base(AOwner) { } }
     /// <summary>The find dialog: when the host answers yes, OnFind runs with FindText and Options.</summary>
@@ -51,7 +40,6 @@ namespace Borland.Vcl
     {
         public TPrintDialog(Component AOwner) : base(AOwner) { }
         public int Copies { get; set; } = 1;
-        public int Options { get; set; }
     }
     public class TPrinterSetupDialog : TCommonDialog { public TPrinterSetupDialog(Component AOwner) : base(AOwner) { } }
 }

@@ -74,8 +74,6 @@ namespace Borland.Vcl
     public class TSplitter : TGraphicControl
     {
         public TSplitter(Component AOwner) : base(AOwner) { Align = TAlign.alLeft; Width = 3; Cursor = TCursor.crHSplit; }
-        public int MinSize { get; set; } = 30;
-        public bool Beveled { get; set; }
     }
 
     public class TImage : TGraphicControl
@@ -84,8 +82,6 @@ namespace Borland.Vcl
         public TImage(Component AOwner) : base(AOwner) { Width = 105; Height = 105; }
         public bool Stretch { get; set; }
         public bool Center { get; set; }
-        public bool Transparent { get; set; }
-        public bool Proportional { get; set; }
         protected internal override void Paint()
         {
             var g = FPicture.Graphic;
@@ -109,7 +105,6 @@ namespace Borland.Vcl
         int FItemIndex = -1;
         public TCustomRadioGroup(Component AOwner) : base(AOwner) { }
         public TStrings Items { get => FItems; set => FItems.Assign(value); }
-        public int Columns { get; set; } = 1;
         public int ItemIndex
         {
             get => FItemIndex < FItems.Count ? FItemIndex : -1;

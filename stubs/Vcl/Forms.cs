@@ -11,7 +11,6 @@ namespace Borland.Vcl
 {
     public enum TCloseAction { caNone, caHide, caFree, caMinimize }
     public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
-    public enum TFormBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
     public delegate void TCloseEvent(object Sender, ref TCloseAction Action);
     public delegate void TCloseQueryEvent(object Sender, ref bool CanClose);
 
@@ -41,7 +40,6 @@ namespace Borland.Vcl
         {
             Visible = false;
             Width = 320; Height = 240;
-            Units.Forms.Screen.AddForm(this);
         }
 
         public TNotifyEvent OnCreate { get; set; }
@@ -53,14 +51,7 @@ namespace Borland.Vcl
         public TNotifyEvent OnPaint { get; set; }
         public TCloseEvent OnClose { get; set; }
         public TCloseQueryEvent OnCloseQuery { get; set; }
-        public TFormBorderStyle BorderStyle { get; set; } = TFormBorderStyle.bsSizeable;
         public TPosition Position { get; set; }
-        public TMainMenu Menu { get; set; }
-        public int PixelsPerInch { get; set; } = 96;
-        public bool OldCreateOrder { get; set; }
-        public int TextHeight { get; set; }
-        public TIcon Icon { get; set; }
-        public bool Active => Units.Forms.Screen.ActiveForm == this;
         public TCanvas Canvas { get; } = new TControlCanvas();
 
         /// <summary>The focused control; setting it moves the focus (OnExit of the old, OnEnter of the new).</summary>
@@ -76,7 +67,6 @@ namespace Borland.Vcl
                 value?.Enter();
             }
         }
-        public void FocusControl(TWinControl Control) => ActiveControl = Control;
 
         /// <summary>Setting a result other than mrNone ends ShowModal.</summary>
         public int ModalResult { get => FModalResult; set => FModalResult = value; }
@@ -179,7 +169,7 @@ namespace Borland.Vcl
         public TFrame(Component AOwner) : base(AOwner) { }
     }
 
-    /// <summary>The application: hints, the main form, and the host's modal hook.</summary>
+    /// <summary>The application: hints, the timers, and the host's modal and dialog hooks.</summary>
     public class TApplication : TComponentBase
     {
         string FHint = "";
@@ -191,30 +181,19 @@ namespace Borland.Vcl
         public TNotifyEvent OnHint { get; set; }
         public string Hint { get => FHint; set { FHint = value ?? ""; OnHint?.Invoke(this); } }
         public TColor HintColor { get; set; } = TColor.clInfoBk;
-        public bool ShowHint { get; set; } = true;
-        public string Title { get; set; } = "";
         /// <summary>Headless message loop: runs the timers that are due.</summary>
         public void ProcessMessages() => TTimer.RunDue();
-        public void HideHint() { }
-        public void ActivateHint(TPoint CursorPos) { }
-        public void Initialize() { }
-        public void Run() { }
     }
 
-    /// <summary>The screen: its size, the cursor, the forms.</summary>
+    /// <summary>The screen: its width, the cursor, the active form.</summary>
     public class TScreen : TComponentBase
     {
-        readonly List<TCustomForm> FForms = new List<TCustomForm>();
         public TScreen(Component AOwner) : base(AOwner) { }
         public TCursor Cursor { get; set; }
         public int Width { get; set; } = 1024;
-        public int Height { get; set; } = 768;
-        public int PixelsPerInch { get; set; } = 96;
         public TCustomForm ActiveForm { get; set; }
         public TWinControl ActiveControl => ActiveForm?.ActiveControl;
-        public TStrings Fonts { get; } = new TStringList();
-        internal void AddForm(TCustomForm f) => FForms.Add(f);
-        internal void RemoveForm(TCustomForm f) { FForms.Remove(f); if (ActiveForm == f) ActiveForm = null; }
+        internal void RemoveForm(TCustomForm f) { if (ActiveForm == f) ActiveForm = null; }
     }
 }
 
