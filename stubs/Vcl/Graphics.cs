@@ -30,13 +30,11 @@ namespace Borland.Vcl
         cl3DDkShadow = unchecked((int)0xFF000015), cl3DLight = unchecked((int)0xFF000016), clInfoText = unchecked((int)0xFF000017),
         clInfoBk = unchecked((int)0xFF000018),
     }
-    public enum TFontStyle { fsBold, fsItalic, fsUnderline, fsStrikeOut }
     [Flags] public enum TFontStyles { fsBold = 1, fsItalic = 2, fsUnderline = 4, fsStrikeOut = 8 }
     public enum TFontPitch { fpDefault, fpVariable, fpFixed }
     public enum TPenStyle { psSolid, psDash, psDot, psDashDot, psDashDotDot, psClear, psInsideFrame }
-    public enum TPenMode { pmBlack, pmWhite, pmNop, pmNot, pmCopy, pmNotCopy, pmMergePenNot, pmMaskPenNot, pmMergeNotPen, pmMaskNotPen, pmMerge, pmNotMerge, pmMask, pmNotMask, pmXor, pmNotXor }
     public enum TBrushStyle { bsSolid, bsClear, bsHorizontal, bsVertical, bsFDiagonal, bsBDiagonal, bsCross, bsDiagCross }
-    public enum TPixelFormat { pfDevice, pf1bit, pf4bit, pf8bit, pf15bit, pf16bit, pf24bit, pf32bit, pfCustom }
+    public enum TPixelFormat { }
     public enum TFontCharset : byte { }
 
     public struct tagRGBQUAD { public byte rgbBlue, rgbGreen, rgbRed, rgbReserved; }
@@ -138,14 +136,13 @@ namespace Borland.Vcl
 
     public class TPen : TGraphicsObject
     {
-        TColor FColor = TColor.clBlack; int FWidth = 1; TPenStyle FStyle; TPenMode FMode = TPenMode.pmCopy;
+        TColor FColor = TColor.clBlack; int FWidth = 1; TPenStyle FStyle;
         public TColor Color { get => FColor; set { if (FColor != value) { FColor = value; Changed(); } } }
         public int Width { get => FWidth; set { if (FWidth != value) { FWidth = value; Changed(); } } }
         public TPenStyle Style { get => FStyle; set { if (FStyle != value) { FStyle = value; Changed(); } } }
-        public TPenMode Mode { get => FMode; set { if (FMode != value) { FMode = value; Changed(); } } }
         public override void Assign(MarshalByRefObject Source)
         {
-            if (Source is TPen p) { FColor = p.FColor; FWidth = p.FWidth; FStyle = p.FStyle; FMode = p.FMode; Changed(); }
+            if (Source is TPen p) { FColor = p.FColor; FWidth = p.FWidth; FStyle = p.FStyle; Changed(); }
             else base.Assign(Source);
         }
         internal Pen Make()
@@ -208,9 +205,6 @@ namespace Borland.Vcl
         public TPen Pen { get => FPen; set => FPen.Assign(value); }
         public TBrush Brush { get => FBrush; set => FBrush.Assign(value); }
         public uint Handle => GdiHandles.Of(this);
-        public void Lock() { }
-        public void Unlock() { }
-        public void Refresh() { }
 
         SD.Graphics G()
         {
@@ -244,12 +238,6 @@ namespace Borland.Vcl
         {
             var g = G(); var pts = Pts(Points);
             if (g != null && pts.Length > 1 && FPen.Style != TPenStyle.psClear) using (var p = FPen.Make()) g.DrawLines(p, pts);
-            Changed();
-        }
-        public void PolyBezier(TPoint[] Points)
-        {
-            var g = G(); var pts = Pts(Points);
-            if (g != null && pts.Length >= 4 && FPen.Style != TPenStyle.psClear) using (var p = FPen.Make()) g.DrawBeziers(p, pts);
             Changed();
         }
         public void Polygon(TPoint[] Points)
@@ -392,27 +380,14 @@ namespace Borland.Vcl
     public abstract class TGraphic : TPersistentObject, IDisposable
     {
         public TNotifyEvent OnChange;
-        public bool Modified;
         bool FTransparent;
-        protected internal virtual void Changed(object Sender) { Modified = true; OnChange?.Invoke(this); }
+        protected internal virtual void Changed(object Sender) => OnChange?.Invoke(this);
         protected internal abstract void Draw(TCanvas ACanvas, TRect Rect);
         public abstract int Width { get; set; }
         public abstract int Height { get; set; }
         public abstract bool Empty { get; }
         public virtual bool Transparent { get => FTransparent; set { FTransparent = value; Changed(this); } }
-        public abstract void LoadFromFile(string FileName);
         public abstract void SaveToFile(string FileName);
-        public virtual void LoadFromStream(TStream Stream)
-        {
-            var b = new byte[Stream.Size - Stream.Position]; Stream.ReadBuffer(ref b, b.Length);
-            var tmp = System.IO.Path.GetTempFileName();
-            try { System.IO.File.WriteAllBytes(tmp, b); LoadFromFile(tmp); } finally { System.IO.File.Delete(tmp); }
-        }
-        public virtual void SaveToStream(TStream Stream)
-        {
-            var tmp = System.IO.Path.GetTempFileName();
-            try { SaveToFile(tmp); var b = System.IO.File.ReadAllBytes(tmp); Stream.WriteBuffer(b, b.Length); } finally { System.IO.File.Delete(tmp); }
-        }
         public virtual void Dispose() { }
     }
 
@@ -422,8 +397,6 @@ namespace Borland.Vcl
         internal Bitmap FImage;
         SD.Graphics FGraphics;
         TBitmapCanvas FCanvas;
-        public TPixelFormat PixelFormat = TPixelFormat.pf24bit;
-        public TColor TransparentColor = TColor.clDefault;
         public TBitmap() { }
         public TBitmap(int Width, int Height) { SetSize(Width, Height); }
         class TBitmapCanvas : TCanvas
@@ -455,12 +428,11 @@ namespace Borland.Vcl
         public override int Width { get => FImage?.Width ?? 0; set => SetSize(value, Height); }
         public override int Height { get => FImage?.Height ?? 0; set => SetSize(Width, value); }
         public override bool Empty => FImage == null;
-        public uint Handle => GdiHandles.Of(this);
         protected internal override void Draw(TCanvas ACanvas, TRect Rect)
         {
             FGraphics?.Flush();
-            var tc = TransparentColor == TColor.clDefault && FImage != null ? FromColor(FImage.GetPixel(0, FImage.Height - 1)) : TransparentColor;
-            ACanvas.DrawImage(FImage, Rect, Transparent, tc);
+            // a transparent bitmap leaves out the colour of its bottom-left pixel
+            ACanvas.DrawImage(FImage, Rect, Transparent, FImage == null ? TColor.clDefault : FromColor(FImage.GetPixel(0, FImage.Height - 1)));
         }
         static TColor FromColor(SD.Color c) => (TColor)(c.R | c.G << 8 | c.B << 16);
         public override void Assign(MarshalByRefObject Source)
@@ -469,20 +441,11 @@ namespace Borland.Vcl
             {
                 SetSize(0, 0);
                 if (b.FImage != null) { b.FGraphics?.Flush(); SetSize(b.Width, b.Height); using (var g = SD.Graphics.FromImage(FImage)) g.DrawImageUnscaled(b.FImage, 0, 0); }
-                Transparent = b.Transparent; TransparentColor = b.TransparentColor;
+                Transparent = b.Transparent;
                 Changed(this);
             }
             else if (Source is TGraphic gr && !gr.Empty) { SetSize(gr.Width, gr.Height); Canvas.Draw(0, 0, gr); }
             else base.Assign(Source);
-        }
-        public override void LoadFromFile(string FileName)
-        {
-            using (var img = Image.FromFile(FileName))
-            {
-                SetSize(0, 0); SetSize(img.Width, img.Height);
-                using (var g = SD.Graphics.FromImage(FImage)) g.DrawImage(img, 0, 0, img.Width, img.Height);
-            }
-            Changed(this);
         }
         /// <summary>Saves as PNG when the name ends in .png, else as a BMP.</summary>
         public override void SaveToFile(string FileName)
@@ -495,19 +458,10 @@ namespace Borland.Vcl
     }
 
     /// <summary>An icon, kept as its bitmap.</summary>
-    public class TIcon : TBitmap
-    {
-        public override void LoadFromFile(string FileName)
-        {
-            if (!FileName.EndsWith(".ico", StringComparison.OrdinalIgnoreCase)) { base.LoadFromFile(FileName); return; }
-            using (var ico = new Icon(FileName)) using (var bmp = ico.ToBitmap()) { SetSize(0, 0); SetSize(bmp.Width, bmp.Height); using (var g = SD.Graphics.FromImage(FImage)) { g.Clear(SD.Color.Transparent); g.DrawImage(bmp, 0, 0); } }
-        }
-    }
+    public class TIcon : TBitmap { }
 
     /// <summary>A metafile, kept as the bitmap drawn on it.</summary>
-    public class TMetafile : TBitmap
-    {
-    }
+    public class TMetafile : TBitmap { }
 
     /// <summary>Holds one graphic of any kind.</summary>
     public class TPicture : TPersistentObject, IDisposable
@@ -528,26 +482,8 @@ namespace Borland.Vcl
                 Changed(this);
             }
         }
-        T Force<T>() where T : TGraphic, new()
-        {
-            if (!(FGraphic is T)) { FGraphic?.Dispose(); FGraphic = new T { OnChange = Changed }; Changed(this); }
-            return (T)FGraphic;
-        }
-        public TBitmap Bitmap { get => Force<TBitmap>(); set => Graphic = value; }
-        public TIcon Icon { get => Force<TIcon>(); set => Graphic = value; }
         public int Width => FGraphic?.Width ?? 0;
         public int Height => FGraphic?.Height ?? 0;
-        public void LoadFromFile(string FileName)
-        {
-            var ext = System.IO.Path.GetExtension(FileName).ToLowerInvariant();
-            TGraphic g = ext == ".ico" ? new TIcon() : ext == ".wmf" || ext == ".emf" ? (TGraphic)new TMetafile() : new TBitmap();
-            g.LoadFromFile(FileName);
-            g.OnChange = Changed;
-            FGraphic?.Dispose();
-            FGraphic = g;
-            Changed(this);
-        }
-        public void SaveToFile(string FileName) => FGraphic?.SaveToFile(FileName);
         public override void Assign(MarshalByRefObject Source)
         {
             if (Source == null) Graphic = null;
@@ -568,12 +504,9 @@ namespace Borland.Vcl.Units
         public static readonly TFontData DefFontData = new TFontData { Name = "Tahoma", Height = -11 };
 
         public static TColor clBlack => TColor.clBlack;
-        public static TColor clRed => TColor.clRed;
-        public static TColor clBlue => TColor.clBlue;
         public static TColor clBtnFace => TColor.clBtnFace;
         public static TColor clBtnHighlight => TColor.clBtnHighlight;
         public static TColor clBtnShadow => TColor.clBtnShadow;
-        public static TColor clWhite => TColor.clWhite;
 
         static readonly Dictionary<int, int> systemColors = new Dictionary<int, int>
         {

@@ -25,7 +25,6 @@ namespace Borland.Vcl
         public int DefaultRowHeight { get; set; } = 24;
         public int GridLineWidth { get; set; } = 1;
         public TGridOptions Options { get; set; } = TGridOptions.goFixedVertLine | TGridOptions.goFixedHorzLine | TGridOptions.goVertLine | TGridOptions.goHorzLine | TGridOptions.goRangeSelect;
-        public TScrollStyle ScrollBars { get; set; } = TScrollStyle.ssBoth;
         public virtual int ColCount { get => FColCount; set { FColCount = Math.Max(1, value); SizeChanged(); } }
         public virtual int RowCount { get => FRowCount; set { FRowCount = Math.Max(1, value); SizeChanged(); } }
         protected internal virtual void SizeChanged() { if (FCol >= FColCount) FCol = FColCount - 1; if (FRow >= FRowCount) FRow = FRowCount - 1; }

@@ -17,27 +17,17 @@ namespace Borland.Vcl
         public bool Checked { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
-        public int GroupIndex { get; set; }
-        public int ImageIndex { get; set; } = -1;
-        public int ShortCut { get; set; }
-        public string Hint { get; set; } = "";
         public bool Default { get; set; }
         public bool AutoCheck { get; set; }
         public TBasicAction Action { get; set; }
         public TNotifyEvent OnClick { get; set; }
-        public TMenuItem Parent => FParent;
         public int Count => FItems.Count;
         public TMenuItem get_Items(int Index) => FItems[Index];
-        public TMenuItem this[int Index] => FItems[Index];
         public void Add(TMenuItem Item) => Insert(FItems.Count, Item);
         public void Insert(int Index, TMenuItem Item) { Item.FParent?.Remove(Item); FItems.Insert(Index, Item); Item.FParent = this; }
         public void Remove(TMenuItem Item) { FItems.Remove(Item); Item.FParent = null; }
-        public void Delete(int Index) => Remove(FItems[Index]);
-        public void Clear() { foreach (var i in FItems.ToArray()) { Remove(i); i.Free(); } }
-        public int IndexOf(TMenuItem Item) => FItems.IndexOf(Item);
         /// <summary>A separator line: the caption "-".</summary>
         public bool IsLine() => Caption == "-";
-        public TMenuItem Find(string ACaption) => FItems.Find(i => string.Equals(i.Caption.Replace("&", ""), ACaption.Replace("&", ""), StringComparison.OrdinalIgnoreCase));
         /// <summary>Runs the item: AutoCheck toggles it, then OnClick (or its action).</summary>
         public virtual void Click()
         {
@@ -54,7 +44,6 @@ namespace Borland.Vcl
     {
         public TMenu(Component AOwner) : base(AOwner) { Items = new TMenuItem(null) { }; }
         public TMenuItem Items { get; }
-        public TCustomImageList Images { get; set; }
     }
     public class TMainMenu : TMenu { public TMainMenu(Component AOwner) : base(AOwner) { } }
     public class TPopupMenu : TMenu

@@ -13,13 +13,11 @@ namespace Borland.Vcl
         public int Copies { get; set; } = 1;
         public int PageWidth => 794;
         public int PageHeight => 1123;
-        public bool Printing => FPage != null;
         public TCanvas Canvas => (FPage ?? (FPage = NewSheet())).Canvas;
         TBitmap NewSheet() => new TBitmap(PageWidth, PageHeight);
         public void BeginDoc() { Pages.Clear(); FPage = NewSheet(); }
         public void NewPage() { if (FPage != null) Pages.Add(FPage); FPage = NewSheet(); }
         public void EndDoc() { if (FPage != null) Pages.Add(FPage); FPage = null; }
-        public void Abort() { FPage = null; Pages.Clear(); }
     }
 }
 
