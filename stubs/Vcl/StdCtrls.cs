@@ -44,9 +44,6 @@ namespace Borland.Vcl
         public TCustomLabel(Component AOwner) : base(AOwner) { }
         public TAlignment Alignment { get; set; }
         public TTextLayout Layout { get; set; }
-        public bool Transparent { get; set; }
-        public bool WordWrap { get; set; }
-        public TWinControl FocusControl { get; set; }
         protected internal override void Paint() => Face.Caption(Canvas, this, ClientRect, Alignment, Layout == TTextLayout.tlCenter);
     }
     public class TLabel : TCustomLabel { public TLabel(Component AOwner) : base(AOwner) { } }
@@ -74,8 +71,6 @@ namespace Borland.Vcl
             set { int s = SelStart; Text = Text.Substring(0, s) + value + Text.Substring(s + SelLength); FSelStart = s + (value ?? "").Length; FSelLength = 0; Modified = true; }
         }
         public void SelectAll() { FSelStart = 0; FSelLength = Text.Length; }
-        public void Clear() => Text = "";
-        public void ClearSelection() => SelText = "";
         protected internal virtual void Change() => OnChange?.Invoke(this);
         public override void CMTextChanged(ref TMessage Message) { base.CMTextChanged(ref Message); Change(); }
         /// <summary>A typed character: backspace deletes before the caret, others replace the selection (upper/lower per CharCase).</summary>
@@ -151,10 +146,7 @@ namespace Borland.Vcl
             try { FLines.Text = Value; } finally { syncing = false; }
         }
         public TStrings Lines { get => FLines; set => FLines.Assign(value); }
-        public TScrollStyle ScrollBars { get; set; }
-        public bool WordWrap { get; set; } = true;
         public bool WantReturns { get; set; } = true;
-        public TAlignment Alignment { get; set; }
         internal override void CharTyped(char c) { if (c == '\r' && WantReturns) SelText = Environment.NewLine; else base.CharTyped(c); }
     }
     public class TMemo : TCustomMemo { public TMemo(Component AOwner) : base(AOwner) { } }
@@ -192,13 +184,10 @@ namespace Borland.Vcl
         public TCustomListBox(Component AOwner) : base(AOwner) { FStrings = new TListBoxStrings(this); Color = TColor.clWindow; TabStop = true; Width = 121; Height = 97; }
         public TStrings Items { get => FStrings; set => FStrings.Assign(value); }
         public TCanvas Canvas => FCanvas;
-        public int Count => FItems.Count;
         public bool Sorted { get => FSorted; set { FSorted = value; if (value) { var s = new TStringList(); s.Assign(FStrings); s.Sorted = true; FStrings.Assign(s); } } }
         public bool MultiSelect { get; set; }
         public TListBoxStyle Style { get; set; }
         public int ItemHeight { get; set; } = 13;
-        public int Columns { get; set; }
-        public TBorderStyle BorderStyle { get; set; } = TBorderStyle.bsSingle;
         public int TopIndex { get; set; }
         public TDrawItemEvent OnDrawItem { get; set; }
         public int ItemIndex
@@ -206,7 +195,6 @@ namespace Borland.Vcl
             get => FItemIndex < FItems.Count ? FItemIndex : -1;
             set { FItemIndex = value >= -1 && value < FItems.Count ? value : -1; for (int i = 0; i < FSelected.Count; i++) FSelected[i] = i == FItemIndex; }
         }
-        public int SelCount { get { int n = 0; foreach (var b in FSelected) if (b) n++; return n; } }
         public bool get_Selected(int Index) { Check(Index); return FSelected[Index]; }
         /// <summary>Selects item Index; -1 stands for every item (LB_SETSEL).</summary>
         public void set_Selected(int Index, bool Value)
@@ -215,8 +203,6 @@ namespace Borland.Vcl
             Check(Index); FSelected[Index] = Value; if (Value && !MultiSelect) ItemIndex = Index;
         }
         public void Clear() => ResetContent();
-        public void ClearSelection() { for (int i = 0; i < FSelected.Count; i++) FSelected[i] = false; FItemIndex = -1; }
-        public void SelectAll() { for (int i = 0; i < FSelected.Count; i++) FSelected[i] = true; }
         public int ItemAtPos(TPoint Pos, bool Existing) { int i = TopIndex + Pos.Y / Math.Max(1, ItemHeight); return i < FItems.Count ? i : Existing ? -1 : FItems.Count; }
         public TRect ItemRect(int Index) { int y = (Index - TopIndex) * ItemHeight; return new TRect(0, y, ClientWidth, y + ItemHeight); }
 
@@ -304,7 +290,6 @@ namespace Borland.Vcl
     public class TButtonControl : TWinControl
     {
         public TButtonControl(Component AOwner) : base(AOwner) { TabStop = true; }
-        public bool WordWrap { get; set; }
     }
     public class TButton : TButtonControl
     {
@@ -333,8 +318,6 @@ namespace Borland.Vcl
         public TCustomCheckBox(Component AOwner) : base(AOwner) { Width = 97; Height = 17; }
         public TCheckBoxState State { get => FState; set { if (FState != value) { FState = value; base.Click(); } } }
         public bool Checked { get => FState == TCheckBoxState.cbChecked; set => State = value ? TCheckBoxState.cbChecked : TCheckBoxState.cbUnchecked; }
-        public bool AllowGrayed { get; set; }
-        public TAlignment Alignment { get; set; } = TAlignment.taRightJustify;
         protected internal override void Click() => Checked = !Checked;
         internal override void PaintWindow(TBitmap bmp)
         {
@@ -373,12 +356,9 @@ namespace Borland.Vcl
         int FItemIndex = -1;
         public TCustomComboBox(Component AOwner) : base(AOwner) { Color = TColor.clWindow; TabStop = true; Width = 145; Height = 21; }
         public TNotifyEvent OnChange { get; set; }
-        public TNotifyEvent OnSelect { get; set; }
         public TStrings Items { get => FItems; set => FItems.Assign(value); }
         public TComboBoxStyle Style { get; set; }
         public bool Sorted { get => FItems.Sorted; set => FItems.Sorted = value; }
-        public int MaxLength { get; set; }
-        public TEditCharCase CharCase { get; set; }
         public int ItemIndex
         {
             get => FItemIndex < FItems.Count ? FItemIndex : -1;
@@ -389,17 +369,12 @@ namespace Borland.Vcl
             base.SetText(Value);
             FItemIndex = FItems.IndexOf(Value ?? "");
         }
-        public void Clear() { FItems.Clear(); FItemIndex = -1; base.SetText(""); }
         protected internal virtual void Change() => OnChange?.Invoke(this);
-        protected internal virtual void Select() { OnSelect?.Invoke(this); Change(); }
-        public override void CMTextChanged(ref TMessage Message) { base.CMTextChanged(ref Message); }
         internal override void CharTyped(char c)
         {
             if (Style == TComboBoxStyle.csDropDownList || c < ' ') return;
             SetText(Text + c); Change();
         }
-        /// <summary>Picks the item at Index, as the user choosing it in the list.</summary>
-        internal void Choose(int Index) { ItemIndex = Index; Select(); }
         internal override void PaintWindow(TBitmap bmp)
         {
             base.PaintWindow(bmp);
@@ -428,8 +403,6 @@ namespace Borland.Vcl
     public class TScrollBar : TWinControl
     {
         public TScrollBar(Component AOwner) : base(AOwner) { }
-        public int Min { get; set; }
-        public int Max { get; set; } = 100;
         public int Position { get; set; }
         public TNotifyEvent OnChange { get; set; }
     }

@@ -14,7 +14,6 @@ namespace Borland.Vcl
     public class EStreamError : Exception
     {
         public EStreamError(string Msg) : base(Msg) { }
-        public static Exception CreateFmt(TMetaClass Self, string Msg, params object[] Args) => ExceptionHelper.CreateFmt(Self, Msg, Args);
     }
     public class EFOpenError : EStreamError { public EFOpenError(string Msg) : base(Msg) { } }
     public class EReadError : EStreamError { public EReadError(string Msg) : base(Msg) { } }
@@ -57,14 +56,6 @@ namespace Borland.Vcl
             get { long p = Seek(0, TSeekOrigin.soCurrent), s = Seek(0, TSeekOrigin.soEnd); Seek(p, TSeekOrigin.soBeginning); return s; }
             set => SetSize(value);
         }
-        public long CopyFrom(TStream Source, long Count)
-        {
-            if (Count == 0) { Source.Position = 0; Count = Source.Size; }
-            var buf = new byte[Count];
-            Source.ReadBuffer(ref buf, (int)Count);
-            WriteBuffer(buf, (int)Count);
-            return Count;
-        }
         public void Free() => TObjectHelper.Free(this);
     }
 
@@ -89,11 +80,6 @@ namespace Borland.Vcl
     {
         public TMemoryStream() : base(new MemoryStream()) { }
         public byte[] Memory => ((MemoryStream)Handle).ToArray();
-        public void Clear() => Handle.SetLength(0);
-        public void LoadFromStream(TStream Stream) { Clear(); Stream.Position = 0; CopyFrom(Stream, 0); Position = 0; }
-        public void SaveToStream(TStream Stream) { var b = Memory; Stream.WriteBuffer(b, b.Length); }
-        public void LoadFromFile(string FileName) { Clear(); var b = File.ReadAllBytes(FileName); WriteBuffer(b, b.Length); Position = 0; }
-        public void SaveToFile(string FileName) => File.WriteAllBytes(FileName, Memory);
     }
 
     /// <summary>A file: Mode 0xFFFF (fmCreate) creates it, else the low bits open it to read, write or both.</summary>
@@ -123,12 +109,6 @@ namespace Borland.Vcl
         }
         public TStringStream(string AString) { var b = Encoding.Default.GetBytes(AString ?? ""); WriteBuffer(b, b.Length); Position = 0; }
         public string DataString => Encoding.Default.GetString(Memory);
-        public string ReadString(int Count)
-        {
-            var b = new byte[Math.Max(0, Math.Min(Count, (int)(Size - Position)))];
-            Read(ref b, 0, b.Length);
-            return Encoding.Default.GetString(b);
-        }
         public void WriteString(string AString) { var b = Encoding.Default.GetBytes(AString ?? ""); WriteBuffer(b, b.Length); }
     }
 
@@ -142,16 +122,13 @@ namespace Borland.Vcl
         protected TFiler(TStream Stream) { this.Stream = Stream; }
         /// <summary>An extra property the object streams itself: ReadData reads it, WriteData writes it when HasData.</summary>
         public abstract void DefineProperty(string Name, TReaderProc ReadData, TWriterProc WriteData, bool HasData);
-        public MarshalByRefObject Root;
-        public void Free() => TObjectHelper.Free(this);
         // value tags on the stream
-        internal const byte vaNull = 0, vaList = 1, vaInt = 2, vaString = 3, vaFalse = 4, vaTrue = 5, vaFloat = 6, vaIdent = 7;
+        internal const byte vaNull = 0, vaList = 1, vaInt = 2, vaString = 3, vaIdent = 7;
     }
 
-    /// <summary>Writes values as tagged items: integers, strings, booleans, floats, lists, components.</summary>
+    /// <summary>Writes values as tagged items: integers, strings, identifiers, lists, components.</summary>
     public class TWriter : TFiler
     {
-        public TWriter(TStream Stream, int BufSize) : base(Stream) { }
         public TWriter(TStream Stream) : base(Stream) { }
         void Tag(byte t) => Stream.WriteBuffer(new[] { t }, 1);
         void Raw(string s) { var b = Encoding.UTF8.GetBytes(s ?? ""); Stream.WriteBuffer(BitConverter.GetBytes(b.Length), 4); Stream.WriteBuffer(b, b.Length); }
@@ -180,7 +157,6 @@ namespace Borland.Vcl
     /// <summary>Reads back what TWriter wrote.</summary>
     public class TReader : TFiler
     {
-        public TReader(TStream Stream, int BufSize) : base(Stream) { }
         public TReader(TStream Stream) : base(Stream) { }
         byte Peek() { var b = new byte[1]; if (Stream.Read(ref b, 0, 1) != 1) return vaNull; Stream.Position -= 1; return b[0]; }
         byte Next() { var b = new byte[1]; Stream.ReadBuffer(ref b, 1); return b[0]; }
