@@ -28,7 +28,6 @@ namespace Borland.Vcl.Units
     {
         static string S(string key) => R.LoadResString(typeof(Consts), "Borland.Vcl.Consts:" + key);
         public static string SOutOfRange => S("SOutOfRange");
-        public static string SMaskEditErr => S("SMaskEditErr");
     }
 
     public class SysConst

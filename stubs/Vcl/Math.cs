@@ -39,8 +39,6 @@ namespace Borland.Vcl.Units
         public static int MaxIntValue(int[] Data) { int r = Data[0]; foreach (var d in Data) if (d > r) r = d; return r; }
         public static int Max(int A, int B) => M.Max(A, B);
         public static double Max(double A, double B) => M.Max(A, B);
-        public static int Min(int A, int B) => M.Min(A, B);
-        public static double Min(double A, double B) => M.Min(A, B);
 
         /// <summary>Equal within Epsilon; with Epsilon 0, within a resolution scaled to the values.</summary>
         public static bool SameValue(double A, double B, double Epsilon = 0)

@@ -96,7 +96,7 @@ namespace Borland.Vcl.Units
                         break;
                     case 'e': s = FloatE(ToDouble(a, Fmt), prec < 0 ? 15 : prec); break;
                     case 'f': s = Fixed(ToDouble(a, Fmt), prec < 0 ? 2 : prec, false); break;
-                    case 'n': s = Fixed(ToDouble(a, Fmt), prec < 0 ? 2 : prec, true); break;
+                    case 'n':
                     case 'm': s = Fixed(ToDouble(a, Fmt), prec < 0 ? 2 : prec, true); break;
                     case 'g': s = General(ToDouble(a, Fmt), prec < 0 ? 15 : global::System.Math.Max(prec, 1)); break;
                     case 'p': s = (a is IntPtr p ? p.ToInt64() : 0).ToString("X8"); break;
@@ -181,9 +181,8 @@ namespace Borland.Vcl.Units
         public static string TrimRight(string S) { S = S ?? ""; int i = S.Length; while (i > 0 && S[i - 1] <= ' ') i--; return S.Substring(0, i); }
         public static string UpperCase(string S) => (S ?? "").ToUpperInvariant();
         public static string LowerCase(string S) => (S ?? "").ToLowerInvariant();
-        public static int CompareStr(string S1, string S2) => string.CompareOrdinal(S1 ?? "", S2 ?? "");
+        public static int CompareStr(string S1, string S2) => Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(S1, S2);
         public static int CompareText(string S1, string S2) => string.CompareOrdinal(UpperCase(S1), UpperCase(S2));
-        public static bool SameStr(string S1, string S2) => CompareStr(S1, S2) == 0;
         public static bool SameText(string S1, string S2) => CompareText(S1, S2) == 0;
         public static int AnsiCompareStr(string S1, string S2) => string.Compare(S1 ?? "", S2 ?? "", CultureInfo.CurrentCulture, CompareOptions.None);
         public static int AnsiCompareText(string S1, string S2) => string.Compare(S1 ?? "", S2 ?? "", CultureInfo.CurrentCulture, CompareOptions.IgnoreCase);

@@ -43,7 +43,6 @@ namespace Borland.Vcl.Units
         public static TPoint Point(int AX, int AY) => new TPoint(AX, AY);
         public static TRect Rect(int ALeft, int ATop, int ARight, int ABottom) => new TRect(ALeft, ATop, ARight, ABottom);
         public static TRect Rect(TPoint ATopLeft, TPoint ABottomRight) => new TRect(ATopLeft.X, ATopLeft.Y, ABottomRight.X, ABottomRight.Y);
-        public static TRect Bounds(int ALeft, int ATop, int AWidth, int AHeight) => new TRect(ALeft, ATop, ALeft + AWidth, ATop + AHeight);
         public static TPoint CenterPoint(TRect Rect) => new TPoint((Rect.Left + Rect.Right) / 2, (Rect.Top + Rect.Bottom) / 2);
         public static bool OffsetRect(ref TRect Rect, int DX, int DY) { Rect.Left += DX; Rect.Right += DX; Rect.Top += DY; Rect.Bottom += DY; return true; }
         public static bool InflateRect(ref TRect Rect, int DX, int DY) { Rect.Left -= DX; Rect.Right += DX; Rect.Top -= DY; Rect.Bottom += DY; return true; }

@@ -12,7 +12,6 @@ namespace Borland.Vcl
         readonly object gate = new object();
         public void Enter() => Monitor.Enter(gate);
         public void Leave() => Monitor.Exit(gate);
-        public void Release() => Leave();
         public void Free() => Dispose();
         public void Dispose() { }
     }
@@ -27,7 +26,6 @@ namespace Borland.Vcl.Units
         /// <summary>Milliseconds since the system started.</summary>
         public static uint timeGetTime() => (uint)Environment.TickCount;
     }
-    public class SyncObjs { }
     public class Mask { }
     public class Utils { }
     public class StdCtrls { }
@@ -39,7 +37,6 @@ namespace Borland.Vcl.Units
     public class CheckLst { }
     public class Grids { }
     public class ActnList { }
-    public class StdActns { }
     public class Contnrs { }
     public class Db { }
 }

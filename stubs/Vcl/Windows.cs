@@ -7,13 +7,6 @@ using Borland.Delphi;
 
 namespace Borland.Vcl
 {
-    // handle kinds the compiler marked on parameters and results
-    [AttributeUsage(AttributeTargets.All)] public class HDCAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.All)] public class HWNDAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.All)] public class HFONTAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.All)] public class HRGNAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.All)] public class HGDIOBJAttribute : Attribute { }
-
     public struct tagLOGFONT
     {
         public int lfHeight, lfWidth, lfEscapement, lfOrientation, lfWeight;
@@ -25,7 +18,6 @@ namespace Borland.Vcl
         public int tmHeight, tmAscent, tmDescent, tmAveCharWidth, tmWeight;
         public byte tmPitchAndFamily;
     }
-    public struct _GRADIENT_TRIANGLE { public uint Vertex1, Vertex2, Vertex3; }
 }
 
 namespace Borland.Vcl.Units
