@@ -14,8 +14,7 @@ namespace Borland.Vcl.Design
     [Flags]
     public enum TPropertyAttributes
     {
-        paValueList = 1, paSubProperties = 2, paDialog = 4, paMultiSelect = 8, paAutoUpdate = 16, paSortList = 32,
-        paReadOnly = 64, paRevertable = 128, paFullWidthName = 256, paVolatileSubProperties = 512, paNotNestable = 1024
+        paValueList = 1, paSubProperties = 2, paDialog = 4, paMultiSelect = 8, paSortList = 32, paReadOnly = 64, paRevertable = 128
     }
 
     /// <summary>The form designer as an editor sees it: told of changes, names the components it holds.</summary>
@@ -80,7 +79,6 @@ namespace Borland.Vcl.Design
         readonly IDesigner FDesigner;
         public TComponentEditor(Component AComponent, IDesigner ADesigner) { FComponent = AComponent; FDesigner = ADesigner; }
         public Component Component => FComponent;
-        public IDesigner Designer => FDesigner;
         public IDesigner GetDesigner() => FDesigner;
         public virtual int GetVerbCount() => 0;
         public virtual string GetVerb(int Index) => "";

@@ -1,16 +1,14 @@
-// Stand-in for Borland's unit Buttons (Borland.Vcl): the bitmap button (a TButton with a
-// style) and the speed button (a graphic control that clicks and can stay down). Headless.
+// Stand-in for Borland's unit Buttons (Borland.Vcl): the bitmap button (here a plain
+// TButton) and the speed button (a graphic control that clicks and can stay down). Headless.
 // Written from the callers in this project; not Borland's code.
 using System.ComponentModel;
 
 namespace Borland.Vcl
 {
-    public enum TButtonStyle { bsAutoDetect, bsWin31, bsNew }
 
     public class TBitBtn : TButton
     {
         public TBitBtn(Component AOwner) : base(AOwner) { }
-        public TButtonStyle Style { get; set; }
     }
 
     public class TSpeedButton : TGraphicControl

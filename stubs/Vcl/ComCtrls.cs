@@ -11,7 +11,6 @@ namespace Borland.Vcl
 {
     public delegate void TTabChangingEvent(object Sender, ref bool AllowChange);
     public delegate void TTabGetImageEvent(object Sender, int TabIndex, ref int ImageIndex);
-    public enum TTabStyle { tsTabs, tsButtons, tsFlatButtons }
 
     /// <summary>A page of a TPageControl.</summary>
     public class TTabSheet : TWinControl
@@ -49,7 +48,6 @@ namespace Borland.Vcl
         public TNotifyEvent OnChange { get; set; }
         public TTabChangingEvent OnChanging { get; set; }
         public TTabGetImageEvent OnGetImageIndex { get; set; }
-        public TTabStyle Style { get; set; }
         public int PageCount => FPages.Count;
         public TTabSheet get_Pages(int Index) => FPages[Index];
         internal void InsertPage(TTabSheet Page)
@@ -110,7 +108,7 @@ namespace Borland.Vcl
     public delegate void TTVChangedEvent(object Sender, TTreeNode Node);
     public delegate void TTVChangingEvent(object Sender, TTreeNode Node, ref bool AllowChange);
     public delegate void TTVCompareEvent(object Sender, TTreeNode Node1, TTreeNode Node2, object Data, ref int Compare);
-    [Flags] public enum TCustomDrawState { cdsSelected = 1, cdsGrayed = 2, cdsDisabled = 4, cdsChecked = 8, cdsFocused = 16, cdsDefault = 32, cdsHot = 64, cdsMarked = 128, cdsIndeterminate = 256 }
+    [Flags] public enum TCustomDrawState { cdsSelected = 1 }
     public delegate void TTVCustomDrawItemEvent(TCustomTreeView Sender, TTreeNode Node, TCustomDrawState State, ref bool DefaultDraw);
 
     /// <summary>A node of a tree view: text, data, children.</summary>
@@ -315,35 +313,23 @@ namespace Borland.Vcl
         }
     }
 
-    public enum TToolButtonStyle { tbsButton, tbsCheck, tbsDropDown, tbsSeparator, tbsDivider }
     public class TToolBar : TWinControl
     {
         public TToolBar(Component AOwner) : base(AOwner) { Align = TAlign.alTop; Height = 29; }
-        public TCustomImageList Images { get; set; }
         public int ButtonHeight { get; set; } = 22;
         public int ButtonWidth { get; set; } = 23;
         protected internal override void AlignControls(TControl AControl, TRect Rect)
         {
             base.AlignControls(AControl, Rect);
             int x = 0;
-            foreach (var c in Controls) if (c is TToolButton b && b.Visible) { b.SetBounds(x, 0, b.Style == TToolButtonStyle.tbsSeparator || b.Style == TToolButtonStyle.tbsDivider ? 8 : ButtonWidth, ButtonHeight); x += b.Width; }
+            foreach (var c in Controls) if (c is TToolButton b && b.Visible) { b.SetBounds(x, 0, ButtonWidth, ButtonHeight); x += b.Width; }
         }
     }
     public class TToolButton : TGraphicControl
     {
         public TToolButton(Component AOwner) : base(AOwner) { Width = 23; Height = 22; }
-        public TToolButtonStyle Style { get; set; }
-        public int ImageIndex { get; set; } = -1;
-        public bool Down { get; set; }
-        protected internal override void Click() { if (Style == TToolButtonStyle.tbsCheck) Down = !Down; base.Click(); }
-        protected internal override void Paint()
-        {
-            var images = (Parent as TToolBar)?.Images;
-            if (images != null && ImageIndex >= 0) images.Draw(Canvas, (Width - images.Width) / 2, (Height - images.Height) / 2, ImageIndex);
-        }
     }
 
-    public enum THeaderSectionStyle { hsText, hsOwnerDraw }
     public delegate void TSectionNotifyEvent(THeaderControl HeaderControl, THeaderSection Section);
     public class THeaderSection : TCollectionItem
     {
@@ -351,7 +337,6 @@ namespace Borland.Vcl
         public string Text { get; set; } = "";
         int FWidth = 50;
         public int Width { get => FWidth; set { FWidth = value; ((Collection as THeaderSections)?.FHeader)?.SectionResized(this); } }
-        public THeaderSectionStyle Style { get; set; }
         public int Left { get { int x = 0; for (int i = 0; i < Index; i++) x += ((THeaderSection)Collection.get_Items(i)).Width; return x; } }
         public int Right => Left + Width;
     }

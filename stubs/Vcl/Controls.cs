@@ -12,22 +12,22 @@ using SD = System.Drawing;
 
 namespace Borland.Vcl
 {
-    public enum TAlign { alNone, alTop, alBottom, alLeft, alRight, alClient, alCustom }
+    public enum TAlign { alNone, alTop, alBottom, alLeft, alRight, alClient }
     public enum TAlignment { taLeftJustify, taRightJustify, taCenter }
-    [Flags] public enum TAnchors { akLeft = 1, akTop = 2, akRight = 4, akBottom = 8 }
+    [Flags] public enum TAnchors { akLeft = 1, akTop = 2 }
     public enum TMouseButton { mbLeft, mbRight, mbMiddle }
     [Flags] public enum TShiftState { ssShift = 1, ssAlt = 2, ssCtrl = 4, ssLeft = 8, ssRight = 16, ssMiddle = 32, ssDouble = 64 }
-    public enum TCursor : short { crDefault = 0, crNone = -1, crArrow = -2, crCross = -3, crIBeam = -4, crSizeNS = -7, crSizeWE = -9, crDrag = -12, crHourGlass = -11, crHSplit = -14, crVSplit = -15, crHandPoint = -21 }
-    public enum TBiDiMode { bdLeftToRight, bdRightToLeft, bdRightToLeftNoAlign, bdRightToLeftReadingOnly }
-    public enum TBevelCut { bvNone, bvLowered, bvRaised, bvSpace }
+    public enum TCursor : short { crDefault = 0, crCross = -3, crDrag = -12, crHSplit = -14, crVSplit = -15, crHandPoint = -21 }
+    public enum TBiDiMode { }
+    public enum TBevelCut { bvNone, bvLowered, bvRaised }
     [Flags] public enum TBevelEdges { beLeft = 1, beTop = 2, beRight = 4, beBottom = 8 }
-    public enum TBevelKind { bkNone, bkTile, bkSoft, bkFlat }
-    public enum TBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
-    public enum TDragKind { dkDrag, dkDock }
-    public enum TDragMode { dmManual, dmAutomatic }
-    public enum TDragState { dsDragEnter, dsDragLeave, dsDragMove }
+    public enum TBevelKind { }
+    public enum TBorderStyle { bsNone, bsSingle }
+    public enum TDragKind { }
+    public enum TDragMode { }
+    public enum TDragState { }
     public enum TImeMode { imDisable, imClose, imOpen, imDontCare }
-    [Flags] public enum TScalingFlags { sfLeft = 1, sfTop = 2, sfWidth = 4, sfHeight = 8, sfFont = 16 }
+    [Flags] public enum TScalingFlags { }
     public enum TModalResult { mrNone, mrOk, mrCancel, mrAbort, mrRetry, mrIgnore, mrYes, mrNo, mrAll, mrNoToAll, mrYesToAll }
 
     /// <summary>An integer the compiler kept under its Delphi subrange name.</summary>

@@ -10,7 +10,7 @@ using Borland.Delphi;
 
 namespace Borland.Vcl
 {
-    public enum TFieldType { ftUnknown, ftString, ftSmallint, ftInteger, ftWord, ftBoolean, ftFloat, ftCurrency, ftBCD, ftDate, ftTime, ftDateTime, ftAutoInc = 14, ftMemo = 16, ftWideString = 24, ftLargeint = 25 }
+    public enum TFieldType { ftString = 1, ftFloat = 6 }
     public enum TDataSetState { dsInactive, dsBrowse, dsEdit, dsInsert }
     public enum TDataEvent { deFieldChange, deDataSetChange, deDataSetScroll, deUpdateState }
     public class EDatabaseError : Exception { public EDatabaseError(string Msg) : base(Msg) { } }
@@ -46,7 +46,6 @@ namespace Borland.Vcl
         public string FieldName { get; set; } = "";
         public TFieldType DataType { get; internal set; }
         public int Size { get; set; }
-        public bool Visible { get; set; } = true;
         public object Value { get => FDataSet.GetValue(FIndex); set => FDataSet.SetValue(this, value); }
         public bool IsNull => Value == null;
         public double AsFloat { get => Value == null ? 0 : Value is TDateTime d ? d.Value : Convert.ToDouble(Value, CultureInfo.InvariantCulture); set => Value = value; }
@@ -196,7 +195,6 @@ namespace Borland.Vcl
     public class TDataSource : TComponentBase
     {
         TDataSet FDataSet;
-        bool FEnabled = true;
         internal readonly List<TDataLink> FLinks = new List<TDataLink>();
         public TDataSource(Component AOwner) : base(AOwner) { }
         public TNotifyEvent OnStateChange { get; set; }
@@ -212,8 +210,7 @@ namespace Borland.Vcl
                 foreach (var l in FLinks.ToArray()) l.UpdateActive();
             }
         }
-        public bool Enabled { get => FEnabled; set { FEnabled = value; foreach (var l in FLinks.ToArray()) l.UpdateActive(); } }
-        public TDataSetState State => FDataSet == null || !FEnabled ? TDataSetState.dsInactive : FDataSet.State;
+        public TDataSetState State => FDataSet == null ? TDataSetState.dsInactive : FDataSet.State;
         protected internal override void Notification(Component AComponent, TOperation Operation)
         {
             base.Notification(AComponent, Operation);
@@ -222,7 +219,6 @@ namespace Borland.Vcl
         internal void DataEvent(TDataEvent Event, int Info, TField Field)
         {
             if (Event == TDataEvent.deUpdateState) OnStateChange?.Invoke(this);
-            if (!FEnabled) return;
             foreach (var l in FLinks.ToArray()) l.DataEvent(Event, Info, Field);
         }
     }
@@ -251,7 +247,6 @@ namespace Borland.Vcl
         }
         public TDataSet DataSet => FDataSource?.DataSet;
         public bool Active => FActive;
-        public bool ReadOnly { get; set; }
         internal void UpdateActive()
         {
             bool a = FDataSource != null && FDataSource.State != TDataSetState.dsInactive;

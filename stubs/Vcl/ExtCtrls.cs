@@ -9,7 +9,7 @@ using Borland.Delphi;
 namespace Borland.Vcl
 {
     public enum TBevelShape { bsBox, bsFrame, bsTopLine, bsBottomLine, bsLeftLine, bsRightLine, bsSpacer }
-    public enum TBevelStyle { bsLowered, bsRaised }
+    public enum TBevelStyle { bsLowered }
 
     /// <summary>A panel: bevels, border and a centred caption; a container for other controls.</summary>
     public class TCustomPanel : TCustomControl

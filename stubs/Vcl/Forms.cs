@@ -9,8 +9,8 @@ using Borland.Delphi;
 
 namespace Borland.Vcl
 {
-    public enum TCloseAction { caNone, caHide, caFree, caMinimize }
-    public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
+    public enum TCloseAction { caNone, caHide, caFree }
+    public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter }
     public delegate void TCloseEvent(object Sender, ref TCloseAction Action);
     public delegate void TCloseQueryEvent(object Sender, ref bool CanClose);
 
@@ -24,7 +24,7 @@ namespace Borland.Vcl
     public class TCustomForm : TScrollingWinControl
     {
         /// <summary>How CreateNew makes the form (TCreateMode).</summary>
-        public enum __n42ae3995bb5a27f8201ec102 { fmSingle, fmStandAlone }
+        public enum __n42ae3995bb5a27f8201ec102 { fmSingle }
         TWinControl FActiveControl;
         int FModalResult;
         internal bool FModal;

@@ -16,23 +16,18 @@ namespace Borland.Vcl
     /// <summary>A colour: 0x00BBGGRR, or a system colour (0xFF0000nn).</summary>
     public enum TColor : int
     {
-        clBlack = 0x000000, clMaroon = 0x000080, clGreen = 0x008000, clOlive = 0x008080, clNavy = 0x800000,
-        clPurple = 0x800080, clTeal = 0x808000, clGray = 0x808080, clSilver = 0xC0C0C0, clRed = 0x0000FF,
-        clLime = 0x00FF00, clYellow = 0x00FFFF, clBlue = 0xFF0000, clFuchsia = 0xFF00FF, clAqua = 0xFFFF00,
-        clWhite = 0xFFFFFF, clLtGray = 0xC0C0C0, clDkGray = 0x808080, clNone = 0x1FFFFFFF, clDefault = 0x20000000,
-        clScrollBar = unchecked((int)0xFF000000), clBackground = unchecked((int)0xFF000001), clActiveCaption = unchecked((int)0xFF000002),
-        clInactiveCaption = unchecked((int)0xFF000003), clMenu = unchecked((int)0xFF000004), clWindow = unchecked((int)0xFF000005),
-        clWindowFrame = unchecked((int)0xFF000006), clMenuText = unchecked((int)0xFF000007), clWindowText = unchecked((int)0xFF000008),
-        clCaptionText = unchecked((int)0xFF000009), clActiveBorder = unchecked((int)0xFF00000A), clInactiveBorder = unchecked((int)0xFF00000B),
-        clAppWorkSpace = unchecked((int)0xFF00000C), clHighlight = unchecked((int)0xFF00000D), clHighlightText = unchecked((int)0xFF00000E),
-        clBtnFace = unchecked((int)0xFF00000F), clBtnShadow = unchecked((int)0xFF000010), clGrayText = unchecked((int)0xFF000011),
-        clBtnText = unchecked((int)0xFF000012), clInactiveCaptionText = unchecked((int)0xFF000013), clBtnHighlight = unchecked((int)0xFF000014),
-        cl3DDkShadow = unchecked((int)0xFF000015), cl3DLight = unchecked((int)0xFF000016), clInfoText = unchecked((int)0xFF000017),
+        clBlack = 0x000000, clGreen = 0x008000, clPurple = 0x800080, clTeal = 0x808000, clGray = 0x808080, clSilver = 0xC0C0C0,
+        clRed = 0x0000FF, clLime = 0x00FF00, clYellow = 0x00FFFF, clBlue = 0xFF0000, clFuchsia = 0xFF00FF, clAqua = 0xFFFF00,
+        clWhite = 0xFFFFFF, clNone = 0x1FFFFFFF, clDefault = 0x20000000, clWindow = unchecked((int)0xFF000005),
+        clWindowText = unchecked((int)0xFF000008), clActiveBorder = unchecked((int)0xFF00000A),
+        clInactiveBorder = unchecked((int)0xFF00000B), clHighlight = unchecked((int)0xFF00000D),
+        clHighlightText = unchecked((int)0xFF00000E), clBtnFace = unchecked((int)0xFF00000F),
+        clBtnShadow = unchecked((int)0xFF000010), clBtnHighlight = unchecked((int)0xFF000014),
         clInfoBk = unchecked((int)0xFF000018),
     }
     [Flags] public enum TFontStyles { fsBold = 1, fsItalic = 2, fsUnderline = 4, fsStrikeOut = 8 }
     public enum TFontPitch { fpDefault, fpVariable, fpFixed }
-    public enum TPenStyle { psSolid, psDash, psDot, psDashDot, psDashDotDot, psClear, psInsideFrame }
+    public enum TPenStyle { psSolid, psDash, psDot, psDashDot, psDashDotDot, psClear }
     public enum TBrushStyle { bsSolid, bsClear, bsHorizontal, bsVertical, bsFDiagonal, bsBDiagonal, bsCross, bsDiagCross }
     public enum TPixelFormat { }
     public enum TFontCharset : byte { }

@@ -12,7 +12,6 @@ namespace Borland.Vcl
         public int Width { get; set; } = 16;
         public int Height { get; set; } = 16;
         public int Count => FImages.Count;
-        public TNotifyEvent OnChange { get; set; }
         public void Draw(TCanvas Canvas, int X, int Y, int Index, bool Enabled = true)
         {
             if (Index >= 0 && Index < FImages.Count) Canvas.Draw(X, Y, FImages[Index]);

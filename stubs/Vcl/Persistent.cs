@@ -19,8 +19,7 @@ namespace Borland.Vcl
     [Flags]
     public enum TComponentState
     {
-        csLoading = 1, csReading = 2, csWriting = 4, csDestroying = 8, csDesigning = 16, csAncestor = 32,
-        csUpdating = 64, csFixups = 128, csFreeNotification = 256, csInline = 512, csDesignInstance = 1024
+        csLoading = 1, csDestroying = 8, csDesigning = 16, csAncestor = 32, csUpdating = 64, csInline = 512, csDesignInstance = 1024
     }
 
     // The persistent interface: the virtuals of TPersistent (AssignTo, DefineProperties, GetOwner). The

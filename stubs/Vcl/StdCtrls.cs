@@ -11,12 +11,11 @@ using Msg = Borland.Vcl.Units.Messages;
 namespace Borland.Vcl
 {
     public enum TEditCharCase { ecNormal, ecUpperCase, ecLowerCase }
-    public enum TListBoxStyle { lbStandard, lbOwnerDrawFixed, lbOwnerDrawVariable, lbVirtual, lbVirtualOwnerDraw }
-    [Flags] public enum TOwnerDrawState { odSelected = 1, odGrayed = 2, odDisabled = 4, odChecked = 8, odFocused = 16, odDefault = 32 }
-    public enum TCheckBoxState { cbUnchecked, cbChecked, cbGrayed }
-    public enum TScrollStyle { ssNone, ssHorizontal, ssVertical, ssBoth }
-    public enum TComboBoxStyle { csDropDown, csSimple, csDropDownList, csOwnerDrawFixed, csOwnerDrawVariable }
-    public enum TTextLayout { tlTop, tlCenter, tlBottom }
+    public enum TListBoxStyle { lbStandard, lbOwnerDrawFixed }
+    [Flags] public enum TOwnerDrawState { odSelected = 1 }
+    public enum TCheckBoxState { cbUnchecked, cbChecked }
+    public enum TComboBoxStyle { csDropDown, csSimple, csDropDownList }
+    public enum TTextLayout { tlTop, tlCenter }
     public delegate void TDrawItemEvent(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State);
     public struct TCreateParams { public string Caption; public int Style, ExStyle, X, Y, Width, Height; public uint WndParent; }
 
@@ -400,10 +399,4 @@ namespace Borland.Vcl
     }
     public class TGroupBox : TCustomGroupBox { public TGroupBox(Component AOwner) : base(AOwner) { } }
 
-    public class TScrollBar : TWinControl
-    {
-        public TScrollBar(Component AOwner) : base(AOwner) { }
-        public int Position { get; set; }
-        public TNotifyEvent OnChange { get; set; }
-    }
 }

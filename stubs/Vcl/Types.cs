@@ -24,8 +24,6 @@ namespace Borland.Vcl
         public TRect(int Left, int Top, int Right, int Bottom) { this.Left = Left; this.Top = Top; this.Right = Right; this.Bottom = Bottom; }
         public TPoint TopLeft { get => new TPoint(Left, Top); set { Left = value.X; Top = value.Y; } }
         public TPoint BottomRight { get => new TPoint(Right, Bottom); set { Right = value.X; Bottom = value.Y; } }
-        public int Width => Right - Left;
-        public int Height => Bottom - Top;
         public override string ToString() => "(" + Left + "," + Top + "," + Right + "," + Bottom + ")";
     }
 }

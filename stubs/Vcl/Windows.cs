@@ -24,11 +24,11 @@ namespace Borland.Vcl.Units
 {
     public class Windows
     {
-        public const ushort VK_BACK = 8, VK_TAB = 9, VK_RETURN = 13, VK_ESCAPE = 27, VK_SPACE = 32, VK_LEFT = 37, VK_UP = 38, VK_RIGHT = 39, VK_DOWN = 40, VK_DELETE = 46;
-        public const uint DT_TOP = 0, DT_LEFT = 0, DT_CENTER = 1, DT_RIGHT = 2, DT_VCENTER = 4, DT_BOTTOM = 8, DT_WORDBREAK = 0x10,
-            DT_SINGLELINE = 0x20, DT_EXPANDTABS = 0x40, DT_NOCLIP = 0x100, DT_CALCRECT = 0x400, DT_NOPREFIX = 0x800;
-        public const int SW_HIDE = 0, SW_SHOW = 5;
-        public const int WS_HSCROLL = 0x100000, WS_VSCROLL = 0x200000;
+        public const ushort VK_BACK = 8, VK_TAB = 9, VK_RETURN = 13, VK_UP = 38, VK_DOWN = 40, VK_DELETE = 46;
+        public const uint DT_CENTER = 1, DT_RIGHT = 2, DT_VCENTER = 4, DT_BOTTOM = 8, DT_WORDBREAK = 0x10,
+            DT_SINGLELINE = 0x20, DT_NOCLIP = 0x100, DT_CALCRECT = 0x400, DT_NOPREFIX = 0x800;
+        public const int SW_HIDE = 0;
+        public const int WS_HSCROLL = 0x100000;
         public const byte TRUETYPE_FONTTYPE = 4;
 
         public static uint RGB(byte r, byte g, byte b) => (uint)(r | g << 8 | b << 16);
