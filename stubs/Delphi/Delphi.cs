@@ -49,9 +49,6 @@ namespace Borland.Delphi
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public class TAliasTypeBase : Attribute { }
 
-    /// <summary>Delphi's IInterface: the root interface.</summary>
-    public interface IInterface { }
-
     /// <summary>A Delphi AnsiChar: one byte.</summary>
     public enum AnsiChar : byte { }
 

@@ -288,14 +288,16 @@ namespace Borland.Vcl
         public string Text { get => FText; set { FText = value ?? ""; Changed(false); } }
         public int Width { get; set; } = 50;
     }
-    public class TStatusPanels : TCollection
+    /// <summary>The items of a control (status panels, header sections): typed, owned by the control.</summary>
+    public class TControlItems<T> : TCollection where T : TCollectionItem
     {
-        readonly TStatusBar FStatusBar;
-        public TStatusPanels(TStatusBar StatusBar) : base(typeof(TStatusPanel)) { FStatusBar = StatusBar; }
-        public new TStatusPanel this[int Index] => (TStatusPanel)get_Items(Index);
-        public new TStatusPanel get_Items(int Index) => (TStatusPanel)base.get_Items(Index);
-        protected internal override MarshalByRefObject GetOwner() => FStatusBar;
+        internal readonly TControl FControl;
+        public TControlItems(TControl Control) : base(typeof(T)) { FControl = Control; }
+        public new T this[int Index] => (T)get_Items(Index);
+        public new T get_Items(int Index) => (T)base.get_Items(Index);
+        protected internal override MarshalByRefObject GetOwner() => FControl;
     }
+    public class TStatusPanels : TControlItems<TStatusPanel> { public TStatusPanels(TStatusBar StatusBar) : base(StatusBar) { } }
     public class TStatusBar : TWinControl
     {
         readonly TStatusPanels FPanels;
@@ -336,18 +338,11 @@ namespace Borland.Vcl
         public THeaderSection(TCollection Collection) : base(Collection) { }
         public string Text { get; set; } = "";
         int FWidth = 50;
-        public int Width { get => FWidth; set { FWidth = value; ((Collection as THeaderSections)?.FHeader)?.SectionResized(this); } }
+        public int Width { get => FWidth; set { FWidth = value; ((Collection as THeaderSections)?.FControl as THeaderControl)?.SectionResized(this); } }
         public int Left { get { int x = 0; for (int i = 0; i < Index; i++) x += ((THeaderSection)Collection.get_Items(i)).Width; return x; } }
         public int Right => Left + Width;
     }
-    public class THeaderSections : TCollection
-    {
-        internal readonly THeaderControl FHeader;
-        public THeaderSections(THeaderControl HeaderControl) : base(typeof(THeaderSection)) { FHeader = HeaderControl; }
-        public new THeaderSection this[int Index] => (THeaderSection)get_Items(Index);
-        public new THeaderSection get_Items(int Index) => (THeaderSection)base.get_Items(Index);
-        protected internal override MarshalByRefObject GetOwner() => FHeader;
-    }
+    public class THeaderSections : TControlItems<THeaderSection> { public THeaderSections(THeaderControl HeaderControl) : base(HeaderControl) { } }
     /// <summary>Column headers; a section's new width runs OnSectionResize.</summary>
     public class THeaderControl : TWinControl
     {

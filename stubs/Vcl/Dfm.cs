@@ -129,7 +129,6 @@ namespace Borland.Vcl
             void ReadChild(Component parent, bool inherited, bool inline)
             {
                 string name = Ident(); Expect(':'); string cls = Ident();
-                if (Peek() == '[') { p++; while (Peek() != ']') p++; p++; }
                 Component c = inherited ? FindInherited(parent, name) : null;
                 if (c == null)
                 {
@@ -179,30 +178,23 @@ namespace Borland.Vcl
             object ReadValue()
             {
                 char c = Peek();
-                if (c == '\'' || c == '#')
+                if (c == '\'')
                 {
+                    // a quoted string; a doubled quote stands for one
                     var sb = new StringBuilder();
-                    bool first = true;
+                    p++;
                     while (true)
                     {
-                        // 'a'#13'b' joins; so does 'a' + 'b' across lines; a string on the next line is the next value
-                        if (!first && p < s.Length && s[p] != '\'' && s[p] != '#') { int q = p; if (Peek() != '+') { p = q; break; } }
-                        first = false;
-                        c = Peek();
-                        if (c == '\'') { p++; while (true) { if (s[p] == '\'') { if (p + 1 < s.Length && s[p + 1] == '\'') { sb.Append('\''); p += 2; continue; } p++; break; } sb.Append(s[p++]); } }
-                        else if (c == '#') { p++; int b = p; while (p < s.Length && char.IsDigit(s[p])) p++; sb.Append((char)int.Parse(s.Substring(b, p - b))); }
-                        else if (c == '+') { p++; }
-                        else break;
+                        if (s[p] == '\'') { if (p + 1 < s.Length && s[p + 1] == '\'') { sb.Append('\''); p += 2; continue; } p++; break; }
+                        sb.Append(s[p++]);
                     }
                     return sb.ToString();
                 }
                 if (c == '-' || char.IsDigit(c))
                 {
                     int b = p; p++;
-                    while (p < s.Length && (char.IsDigit(s[p]) || s[p] == '.' || s[p] == 'E' || s[p] == 'e' || ((s[p] == '-' || s[p] == '+') && (s[p - 1] == 'E' || s[p - 1] == 'e')))) p++;
-                    var num = s.Substring(b, p - b);
-                    if (num.IndexOfAny(new[] { '.', 'E', 'e' }) >= 0) return double.Parse(num, CultureInfo.InvariantCulture);
-                    return long.Parse(num, CultureInfo.InvariantCulture);
+                    while (p < s.Length && char.IsDigit(s[p])) p++;
+                    return long.Parse(s.Substring(b, p - b), CultureInfo.InvariantCulture);
                 }
                 if (c == '[')
                 {
@@ -228,7 +220,6 @@ namespace Borland.Vcl
                     }
                     p++; return coll;
                 }
-                if (c == '{') { p++; while (p < s.Length && s[p] != '}') p++; p++; return null; }
                 return new Ident_ { Name = Ident() };
             }
 
@@ -245,8 +236,6 @@ namespace Borland.Vcl
                 }
                 string name = parts[parts.Length - 1];
                 if (name.Equals("Strings", StringComparison.OrdinalIgnoreCase) && target is TStrings) { SetStrings((TStrings)target, value); return; }
-                if (parts.Length > 1 && parts[parts.Length - 2].Equals("Strings", StringComparison.OrdinalIgnoreCase)) return;
-                if (target is TStrings ts && parts.Length > 1 && name.Equals("Strings", StringComparison.OrdinalIgnoreCase)) { SetStrings(ts, value); return; }
                 var prop = target.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase);
                 Type type; Action<object> set; Func<object> get;
                 if (prop != null) { type = prop.PropertyType; set = v => prop.SetValue(target, v); get = () => prop.GetValue(target); }
@@ -256,7 +245,7 @@ namespace Borland.Vcl
                     var ev = fld == null ? target.GetType().GetEvent(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase) : null;
                     if (fld != null) { type = fld.FieldType; set = v => fld.SetValue(target, v); get = () => fld.GetValue(target); }
                     else if (ev != null) { type = ev.EventHandlerType; set = v => Units.TypInfo.SetMethodProp(target, ev.Name, new TMethod { Code = v }); get = () => null; }
-                    else { if (Ignorable(name)) return; throw Error("property " + path + " does not exist on " + target.GetType().Name); }
+                    else throw Error("property " + path + " does not exist on " + target.GetType().Name);
                 }
                 if (value is Collection_ coll)
                 {
@@ -272,11 +261,6 @@ namespace Borland.Vcl
                     fixups.Add(() => set(Convert(value, type, target)));
                 else set(Convert(value, type, target));
             }
-            /// <summary>What the Delphi IDE writes and the stand-in has no use for.</summary>
-            static bool Ignorable(string name) =>
-                name.StartsWith("Explicit", StringComparison.OrdinalIgnoreCase) || name.StartsWith("Design", StringComparison.OrdinalIgnoreCase)
-                || name.Equals("TextHeight", StringComparison.OrdinalIgnoreCase) || name.Equals("PixelsPerInch", StringComparison.OrdinalIgnoreCase)
-                || name.Equals("OldCreateOrder", StringComparison.OrdinalIgnoreCase) || name.Equals("Data", StringComparison.OrdinalIgnoreCase);
             void SetStrings(TStrings target, object value)
             {
                 target.BeginUpdate();
@@ -299,15 +283,8 @@ namespace Borland.Vcl
                         var n = Enum.GetNames(u).FirstOrDefault(x => x.Equals(id.Name, StringComparison.OrdinalIgnoreCase));
                         if (n != null) return Enum.Parse(u, n);
                     }
-                    if (u.IsPrimitive || u.IsEnum)
-                    {
-                        var k = Constant(id.Name);
-                        if (k != null) return u.IsEnum ? Enum.ToObject(u, System.Convert.ToInt64(k)) : System.Convert.ChangeType(k, u);
-                        throw Error("unknown value " + id.Name);
-                    }
-                    var comp = FindComponentRef(id.Name);
+                    var comp = TComponentHelper.FindComponent(root, id.Name);
                     if (comp != null && u.IsInstanceOfType(comp)) return comp;
-                    if (id.Name.Equals("nil", StringComparison.OrdinalIgnoreCase)) return null;
                     throw Error("unknown value " + id.Name);
                 }
                 if (value is Set_ set)
@@ -320,18 +297,11 @@ namespace Borland.Vcl
                     }
                     return Enum.ToObject(u, r);
                 }
-                if (value is string str)
-                {
-                    if (u == typeof(char)) return str.Length > 0 ? str[0] : '\0';
-                    if (u == typeof(string) || u == typeof(object)) return str;
-                    if (u.IsEnum) return Enum.Parse(u, str, true);
-                    return System.Convert.ChangeType(str, u, CultureInfo.InvariantCulture);
-                }
+                if (value is string) return value;
                 if (u.IsEnum) return Enum.ToObject(u, System.Convert.ToInt64(value));
                 if (u == typeof(object)) return value;
                 var conv = u.GetMethod("op_Implicit", new[] { typeof(int) });
                 if (conv != null && conv.ReturnType == u) return conv.Invoke(null, new object[] { System.Convert.ToInt32(value) });
-                if (u == typeof(TDateTime)) return new TDateTime(System.Convert.ToDouble(value));
                 return System.Convert.ChangeType(value, u, CultureInfo.InvariantCulture);
             }
             static MethodInfo FindMethod(Type t, string name)
@@ -340,37 +310,6 @@ namespace Borland.Vcl
                 {
                     var m = t.GetMethods(Any | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
                     if (m != null) return m;
-                }
-                return null;
-            }
-            /// <summary>A component named in the view: the root's, or Owner.Name.</summary>
-            Component FindComponentRef(string name)
-            {
-                var parts = name.Split('.');
-                Component c = root;
-                foreach (var n in parts)
-                {
-                    var next = TComponentHelper.FindComponent(c, n);
-                    if (next == null && c == root && n.Equals(TComponentHelper.GetName(root), StringComparison.OrdinalIgnoreCase)) continue;
-                    if (next == null) return null;
-                    c = next;
-                }
-                return c;
-            }
-            /// <summary>A named constant of the stand-in's units (mrOk, crHandPoint, clRed...).</summary>
-            static object Constant(string name)
-            {
-                foreach (var unit in new[] { typeof(Units.Controls), typeof(Units.Graphics), typeof(Units.Windows) })
-                {
-                    var f = unit.GetField(name, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
-                    if (f != null) return f.GetValue(null);
-                    var pr = unit.GetProperty(name, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
-                    if (pr != null) return pr.GetValue(null);
-                }
-                foreach (var e in new[] { typeof(TColor), typeof(TCursor) })
-                {
-                    var n = Enum.GetNames(e).FirstOrDefault(x => x.Equals(name, StringComparison.OrdinalIgnoreCase));
-                    if (n != null) return System.Convert.ToInt64(Enum.Parse(e, n));
                 }
                 return null;
             }

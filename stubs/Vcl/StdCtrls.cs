@@ -22,9 +22,11 @@ namespace Borland.Vcl
     /// <summary>Draws a control's caption in its client area (the headless face of a captioned control).</summary>
     static class Face
     {
+        /// <summary>A caption as shown: "&" marks the accelerator and goes, "&&" shows one "&".</summary>
+        public static string Shown(string s) => s.Replace("&&", "\u0001").Replace("&", "").Replace('\u0001', '&');
         public static void Caption(TCanvas c, TControl ctl, TRect r, TAlignment align, bool center)
         {
-            string s = ctl.Caption.Replace("&&", "\u0001").Replace("&", "").Replace('\u0001', '&');
+            string s = Shown(ctl.Caption);
             c.Brush.Style = TBrushStyle.bsClear;
             c.Font = ctl.Font;
             int w = c.TextWidth(s), h = c.TextHeight("Wg");

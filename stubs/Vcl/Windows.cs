@@ -79,7 +79,7 @@ namespace Borland.Vcl.Units
             if (!(GdiHandles.Get(hDC) is TCanvas c)) return 0;
             string s = lpString ?? "";
             if (nCount >= 0 && nCount < s.Length) s = s.Substring(0, nCount);
-            if ((uFormat & DT_NOPREFIX) == 0) s = s.Replace("&&", "\u0001").Replace("&", "").Replace('\u0001', '&');
+            if ((uFormat & DT_NOPREFIX) == 0) s = Face.Shown(s);
             int width = lpRect.Right - lpRect.Left;
             var lines = new System.Collections.Generic.List<string>();
             foreach (var para in (uFormat & DT_SINGLELINE) != 0 ? new[] { s.Replace("\r", "").Replace('\n', ' ') } : s.Replace("\r\n", "\n").Split('\n'))
