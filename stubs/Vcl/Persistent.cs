@@ -139,7 +139,7 @@ namespace Borland.Vcl
         protected internal virtual void AssignTo(MarshalByRefObject Dest) => TPersistentHelper.AssignTo(this, Dest);
         protected internal virtual void DefineProperties(TFiler Filer) { }
         protected internal virtual MarshalByRefObject GetOwner() => null;
-        public virtual string GetNamePath() => TObjectHelper.ClassName(this);
+        public virtual string GetNamePath() => TPersistentHelper.GetNamePath(this);
         public void Free() => TObjectHelper.Free(this);
         void TPersistent.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
         void TPersistent.DefineProperties(TFiler Filer) => DefineProperties(Filer);
@@ -373,7 +373,7 @@ namespace Borland.Vcl
         protected internal virtual void Loaded() => TComponentHelper.Loaded(this);
         protected internal virtual void GetChildren(TGetChildProc Proc, Component Root) { }
         protected internal virtual Component GetChildOwner() => null;
-        protected internal virtual Component GetChildParent() => this;
+        protected internal virtual Component GetChildParent() => TComponentHelper.GetChildParent(this);
         protected internal virtual void ReadState(TReader Reader) { }
         protected internal virtual void WriteState(TWriter Writer) { }
         protected internal virtual void SetChildOrder(Component Child, int Order) { }
@@ -385,9 +385,9 @@ namespace Borland.Vcl
         protected internal virtual void PaletteCreated() { }
         protected internal virtual void DefineProperties(TFiler Filer) { }
         protected internal virtual void AssignTo(MarshalByRefObject Dest) => TPersistentHelper.AssignTo(this, Dest);
-        protected internal virtual MarshalByRefObject GetOwner() => Owner;
+        protected internal virtual MarshalByRefObject GetOwner() => TComponentHelper.GetOwner(this);
         public virtual void Assign(MarshalByRefObject Source) => TPersistentHelper.Assign((object)this, Source);
-        public virtual string GetNamePath() => Name;
+        public virtual string GetNamePath() => TComponentHelper.GetNamePath(this);
         public virtual bool HasParent() => false;
         public virtual Component GetParentComponent() => null;
         public virtual void SetParentComponent(Component Value) { }
