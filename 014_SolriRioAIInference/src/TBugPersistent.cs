@@ -6,66 +6,21 @@ using Borland.Vcl;
 namespace SolriRio.AI.Inference
 {
     /// <summary>
-    /// Persistent base of values and singleton vectors: a MarshalByRefObject that passes the
-    /// persistent calls to TPersistentHelper, as TFactPersistent does for facts.
+    /// Persistent base of values and singleton vectors: the persistent object of TFactPersistent,
+    /// under the unit of the values, with the class reference TIEValue's derives from.
     /// </summary>
     [TUnitName("SolriRio.AI.Inference.IEValue")]
-    public partial class TBugPersistent : MarshalByRefObject, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
+    public partial class TBugPersistent : TFactPersistent
     {
-        public TBugPersistent()
-        {
-            TPersistentHelper.Create(this);
-        }
-        public void Free()
-        {
-            TObjectHelper.Free(this);
-        }
-        public __na21253d601aa31a4612b438b ClassType()
-        {
-            return TObjectHelper.ClassType(this);
-        }
-        public virtual void Assign(MarshalByRefObject Source)
-        {
-            TPersistentHelper.Assign(this, Source);
-        }
-        protected internal virtual void AssignTo(MarshalByRefObject Dest)
-        {
-            TPersistentHelper.AssignTo(this, Dest);
-        }
-        void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(MarshalByRefObject Dest)
-        {
-            this.AssignTo(Dest);
-        }
-        protected internal virtual void DefineProperties(TFiler Filer)
-        {
-            TPersistentHelper.DefineProperties(this, Filer);
-        }
-        void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(TFiler Filer)
-        {
-            this.DefineProperties(Filer);
-        }
-        protected internal virtual MarshalByRefObject GetOwner()
-        {
-            return TPersistentHelper.GetOwner(this);
-        }
-        MarshalByRefObject Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
-        {
-            return this.GetOwner();
-        }
-        static TBugPersistent()
-        {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.Units.IEValue).TypeHandle);
-        }
-
         [CLSCompliant(false), ComVisible(false)]
-        public partial class TBugPersistentMeta : __na21253d601aa31a4612b438b
+        public partial class TBugPersistentMeta : FactPersistentMeta
         {
-            public static TBugPersistentMeta Instance = new TBugPersistentMeta();
+            public static new TBugPersistentMeta Instance = new TBugPersistentMeta();
             public TBugPersistentMeta()
             {
                 FInstanceTypeHandle = typeof(TBugPersistent).TypeHandle;
             }
-            public virtual new object Create()
+            public virtual object Create()
             {
                 return new TBugPersistent();
             }
@@ -73,47 +28,11 @@ namespace SolriRio.AI.Inference
     }
 
     /// <summary>
-    /// Persistent base of the defined types, the same pattern as TBugPersistent.
+    /// Persistent base of the defined types: the persistent object of TFactPersistent.
     /// </summary>
     [TUnitName("SolriRio.AI.Inference.IEDefinedType")]
-    public partial class TIEDefinedTypePersistent : MarshalByRefObject, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
+    public partial class TIEDefinedTypePersistent : TFactPersistent
     {
-        public TIEDefinedTypePersistent()
-        {
-            TPersistentHelper.Create(this);
-        }
-        public void Free()
-        {
-            TObjectHelper.Free(this);
-        }
-        public virtual void Assign(MarshalByRefObject Source)
-        {
-            TPersistentHelper.Assign(this, Source);
-        }
-        protected virtual void AssignTo(MarshalByRefObject Dest)
-        {
-            TPersistentHelper.AssignTo(this, Dest);
-        }
-        void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(MarshalByRefObject Dest)
-        {
-            this.AssignTo(Dest);
-        }
-        protected internal virtual void DefineProperties(TFiler Filer)
-        {
-            TPersistentHelper.DefineProperties(this, Filer);
-        }
-        void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(TFiler Filer)
-        {
-            this.DefineProperties(Filer);
-        }
-        protected internal virtual MarshalByRefObject GetOwner()
-        {
-            return TPersistentHelper.GetOwner(this);
-        }
-        MarshalByRefObject Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
-        {
-            return this.GetOwner();
-        }
     }
 
     /// <summary>

@@ -103,7 +103,6 @@ namespace SolriRio.AI.Inference
         }
 
         public override string ToString() => FTemplate != null ? FTemplate.SlotToString(this) : IEClipsParser.PrettyPrint((IFactSlot)this);
-        string IFactSlot.ToString() => ToString();
         public string AsString => ToString();
 
         #region ICloneable

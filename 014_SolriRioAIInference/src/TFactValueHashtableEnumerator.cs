@@ -12,7 +12,6 @@ namespace SolriRio.AI.Inference
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class TMetaClass : global::Borland.Delphi.TClass
         {
-            public static TMetaClass Instance = new TMetaClass();
             public TMetaClass() { FInstanceTypeHandle = typeof(TFactValueHashtableEnumerator).TypeHandle; }
         }
         internal int FIndex;

@@ -43,7 +43,7 @@ namespace SolriRio.AI.Inference
         /// A TStrings target receives one pretty-printed line. A TTreeNode with no owner gets text
         /// only, while an owned node or a TTreeNodes collection gets the full subtree.
         /// </summary>
-        protected override void AssignTo(MarshalByRefObject Dest )
+        protected internal override void AssignTo(MarshalByRefObject Dest )
         {
             if (Dest is TStrings)
                 (Dest as TStrings  ).Add(ToString());

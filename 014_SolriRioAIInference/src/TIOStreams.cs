@@ -63,10 +63,6 @@ namespace SolriRio.AI.Inference
             Source.FStreams.Clear();
         }
 
-        public int Count => FStreams.Count;
-
-        public TInferenceEngine Engine => FEngine;
-
         public void Dispose()
         {
             Clear();

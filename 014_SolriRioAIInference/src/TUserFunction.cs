@@ -24,8 +24,6 @@ namespace SolriRio.AI.Inference
         {
             FOwner.Call(FunCall, Context, ref Result);
         }
-
-        public TCustomUserFunction Owner => FOwner;
     }
 
     /// <summary>

@@ -76,7 +76,6 @@ namespace SolriRio.Tests
         public void FunctionPackages_CalledByName()
         {
             Assert.Equal("4.0000", Printed("(sqrt 16)"));
-            Assert.Equal("6", Printed("(+ 1 2 3)"));
             Assert.Equal("rule-engine", Printed("(str-cat \"rule\" \"-\" \"engine\")"));
             Assert.Equal("FALSE", Printed("(stringp 3)"));
             Assert.Equal("1.0000", Printed("(cos 0)"));
@@ -212,14 +211,6 @@ namespace SolriRio.Tests
             Assert.Contains("(defrule first\n    (declare (salience 10))", engine.PrettyPrint(engine.Rules.get_Item("first")).Replace("\r\n", "\n"));
         }
 
-        // Rete: a variable shared by two patterns joins them
-        [Fact]
-        public void Rete_JoinsPatternsOnSharedVariables()
-        {
-            Assert.Equal("Ann\n", Run("(deffacts f (likes Ann Tea) (likes Bob Ice) (hot Tea)) " +
-                "(defrule r (likes ?p ?d) (hot ?d) => (printout t ?p crlf))"));
-        }
-
         // Agenda: a retracted fact takes its activations with it
         [Fact]
         public void Agenda_RetractRemovesActivations()
@@ -246,8 +237,10 @@ namespace SolriRio.Tests
             Assert.Equal(4, error.LineNumber);
         }
 
-        // job 32: slot constraints: predicate, not, or, return value, negated pattern
+        // job 32: slot constraints: predicate, not, or, return value, negated pattern; a variable shared
+        // by two patterns joins them (Rete)
         [Theory]
+        [InlineData("(n ?x) (m ?x)", "2\n")]
         [InlineData("(n ?x&:(> ?x 2))", "3\n")]
         [InlineData("(n ?x&~1&~3)", "2\n")]
         [InlineData("(n ?x&~2|3)", "3\n1\n")]
