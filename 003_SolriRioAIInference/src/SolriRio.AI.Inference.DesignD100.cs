@@ -893,7 +893,7 @@ namespace SolriRio.AI.Inference
         S = TypeDefineTermsFrame.eAllowed.Text;
         if ( ( FuzzyConsts.IsFuzzyKeyword ( S , ref IsFOperator , ref FOp ) ) || ( FuzzyConsts.IsFuzzyHedgeOperator ( S ) ) || ( FuzzyConsts.IsFuzzyHedge ( S ) ) )
         {
-          throw new EIEException ( SysUtils.Format ( FuzzyConsts.SInvalidFuzzySetName , new object[] { S } ) ) ;
+          throw new EIEException ( SysUtils.Format ( Borland.Delphi.Units.System.LoadResString(typeof(FuzzyConsts), FuzzyConsts.SInvalidFuzzySetName) , new object[] { S } ) ) ;
         }
         TypeDefineTermsFrame.actAddExecute(Sender);
       }
@@ -2075,7 +2075,7 @@ namespace SolriRio.AI.Inference
             }
             else
             {
-              throw new EIEException(IEExpertSystemWizardForm.SPleaseDefineSlots);
+              throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(IEExpertSystemWizardForm), IEExpertSystemWizardForm.SPleaseDefineSlots));
             }
             Section = Section + 1;
             break ;
@@ -2098,7 +2098,7 @@ namespace SolriRio.AI.Inference
           case TWizSection.wsFTSlotTypes :
             if ( GetIETypes ( FTSlotTypesCheckFrame.clbSelections ) == default ( TIETypes ) )
             {
-              throw new EIEException(IEExpertSystemWizardForm.SPleaseDefineTypes);
+              throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(IEExpertSystemWizardForm), IEExpertSystemWizardForm.SPleaseDefineTypes));
             }
             Section = TWizSection.wsFTSValue;
             break ;
@@ -2211,7 +2211,7 @@ namespace SolriRio.AI.Inference
             TempF = InferenceEngine1.ParseFunCall ( RuleTestPatternFrame.mmDesc.Lines.Text ) ;
             if ( ! ( InferenceEngine1.UserFunctions.ContainsKey ( TempF.Name ) ) )
             {
-              throw new EIEException ( SysUtils.Format ( IEConsts.SNoSuchFunction , new object[] { TempF.Name } ) ) ;
+              throw new EIEException ( SysUtils.Format ( Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), IEConsts.SNoSuchFunction) , new object[] { TempF.Name } ) ) ;
             }
             Pattern.Test = RuleTestPatternFrame.mmDesc.Lines;
             RulePatternsFrame.lbAllowed.Items.Assign ( Rule.Patterns ) ;
@@ -2222,7 +2222,7 @@ namespace SolriRio.AI.Inference
           case TWizSection.wsRulePatternFactTemplate :
             if ( RuleFactTemplateChoiceFrame.cbChoices.ItemIndex == -1 )
             {
-              throw new EIEException(IEExpertSystemWizardForm.SPleaseSelectFactTemplate);
+              throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(IEExpertSystemWizardForm), IEExpertSystemWizardForm.SPleaseSelectFactTemplate));
             }
             Section = Section + 1;
             break ;
@@ -2241,7 +2241,7 @@ namespace SolriRio.AI.Inference
             {
               if ( SysUtils.Trim ( gePatternBoundName.Text ) == "" )
               {
-                throw new EIEException(IEExpertSystemWizardForm.SPleaseDefineVarName);
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(IEExpertSystemWizardForm), IEExpertSystemWizardForm.SPleaseDefineVarName));
               }
               Pattern.VarName = SysUtils.Trim ( gePatternBoundName.Text ) ;
             }
@@ -2301,7 +2301,7 @@ namespace SolriRio.AI.Inference
             {
               if ( SysUtils.Trim ( geSlotBoundName.Text ) == "" )
               {
-                throw new EIEException(IEExpertSystemWizardForm.SPleaseDefineVarName);
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(IEExpertSystemWizardForm), IEExpertSystemWizardForm.SPleaseDefineVarName));
               }
               PatternSlot.VarName = SysUtils.Trim ( geSlotBoundName.Text ) ;
             }
@@ -2378,7 +2378,7 @@ namespace SolriRio.AI.Inference
           case TWizSection.wsFactName :
             if ( FactChoiceFrame.cbChoices.ItemIndex == -1 )
             {
-              throw new EIEException(IEExpertSystemWizardForm.SPleaseSelectFactTemplate);
+              throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(IEExpertSystemWizardForm), IEExpertSystemWizardForm.SPleaseSelectFactTemplate));
             }
             Fact.Template = FactChoiceFrame.cbChoices.Items.get_Objects ( FactChoiceFrame.cbChoices.ItemIndex ) as TIEESFactTemplateItem ;
             FillFactSlots ( Fact ) ;

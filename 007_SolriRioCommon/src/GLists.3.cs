@@ -312,7 +312,7 @@ namespace SolriRio.Common
 			// any base check runs.
 			if (Index < 0 || Index >= Count)
 			{
-				throw new Borland.Vcl.EListError(SolriRio.Common.Units.GLists.SInvalidIndex);
+				throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GLists), SolriRio.Common.Units.GLists.SInvalidIndex));
 			}
 			SolriRio.Common.TSQNode Result;
 			if (Index < Count - Index - 1)
@@ -475,7 +475,7 @@ namespace SolriRio.Common
 			// Empty list raises EListError with SListEmpty instead of dereferencing a null Head.
 			if (Count == 0)
 			{
-				throw new Borland.Vcl.EListError(SolriRio.Common.Units.GLists.SListEmpty);
+				throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GLists), SolriRio.Common.Units.GLists.SListEmpty));
 			}
 			Object Result = Head.Item;
 			return Result;
@@ -660,7 +660,7 @@ namespace SolriRio.Common
 		{
 			if (Count == 0)
 			{
-				throw new Borland.Vcl.EListError(SolriRio.Common.Units.GLists.SListEmpty);
+				throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GLists), SolriRio.Common.Units.GLists.SListEmpty));
 			}
 			String Result = (Head as SolriRio.Common.TSQStringNode).Value;
 			return Result;

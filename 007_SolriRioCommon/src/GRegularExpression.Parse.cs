@@ -31,7 +31,7 @@ namespace SolriRio.Common
                 return;
             StartState = ParseAnchorExpression();
             if (Index <= ExprLength())
-                throw new ERXException(GRegularExpression.SUnexpectedMetaChar);
+                throw new ERXException(Borland.Delphi.Units.System.LoadResString(typeof(GRegularExpression), GRegularExpression.SUnexpectedMetaChar));
             AddState(TRegExMatchType.reTerminal, (AnsiChar)0, null, UnusedState(), UnusedState(), false);
             OptimizeStates();
         }
@@ -112,7 +112,7 @@ namespace SolriRio.Common
                 FIndex++;
                 Result = ParseExpr();
                 if (AtEnd() || CurrentChar() != (byte)')')
-                    throw new ERXException(GRegularExpression.SMissingCloseParen);
+                    throw new ERXException(Borland.Delphi.Units.System.LoadResString(typeof(GRegularExpression), GRegularExpression.SMissingCloseParen));
                 FIndex++;
             }
             else if (Ch == (byte)'[')
@@ -134,14 +134,14 @@ namespace SolriRio.Common
                 Result = AddState(TRegExMatchType.reAnyChar, (AnsiChar)0, null, UnusedState(), UnusedState(), true);
             }
             else if (Array.IndexOf(GRegularExpression.MetaCharacters, Ch) >= 0)
-                throw new ERXException(GRegularExpression.SUnexpectedMetaChar);
+                throw new ERXException(Borland.Delphi.Units.System.LoadResString(typeof(GRegularExpression), GRegularExpression.SUnexpectedMetaChar));
             else
             {
                 if (Ch == (byte)'\\')
                 {
                     FIndex++;
                     if (AtEnd())
-                        throw new ERXException(GRegularExpression.SUnexpectedEnd);
+                        throw new ERXException(Borland.Delphi.Units.System.LoadResString(typeof(GRegularExpression), GRegularExpression.SUnexpectedEnd));
                     Ch = CurrentChar();
                 }
                 FIndex++;
@@ -160,7 +160,7 @@ namespace SolriRio.Common
         protected internal byte[] ParseCharSetRange()
         {
             if (AtEnd())
-                throw new ERXException(GRegularExpression.SMissingCloseBracket);
+                throw new ERXException(Borland.Delphi.Units.System.LoadResString(typeof(GRegularExpression), GRegularExpression.SMissingCloseBracket));
             byte Low = (byte)(int)ParseCSChar();
             byte High = Low;
             if (!AtEnd() && CurrentChar() == (byte)'-')
@@ -169,7 +169,7 @@ namespace SolriRio.Common
                 High = (byte)(int)ParseCSChar();
             }
             if (AtEnd())
-                throw new ERXException(GRegularExpression.SMissingCloseBracket);
+                throw new ERXException(Borland.Delphi.Units.System.LoadResString(typeof(GRegularExpression), GRegularExpression.SMissingCloseBracket));
             return RangeSet(Low, High);
         }
 

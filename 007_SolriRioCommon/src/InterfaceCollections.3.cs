@@ -57,10 +57,10 @@ namespace SolriRio.Common
 			// An empty table raises STableEmpty before any lookup, so a caller cannot tell "empty"
 			// apart from "missing key" by the return value.
 			if (Empty)
-				throw new EGHashtableError (SolriRio.Common.Units.GHashTable.STableEmpty);
+				throw new EGHashtableError (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), SolriRio.Common.Units.GHashTable.STableEmpty));
 			TGHashtableEntry entry = FindEntry (Key);
 			if (entry == null)
-				throw new EGHashtableError (Borland.Vcl.Units.SysUtils.Format (SolriRio.Common.Units.GHashTable.SNoStringElement, new System.Object[] { Key }));
+				throw new EGHashtableError (Borland.Vcl.Units.SysUtils.Format (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), SolriRio.Common.Units.GHashTable.SNoStringElement), new System.Object[] { Key }));
 			result = ((TIStringHashtableEntry) entry).Item;
 			return result;
 		}
@@ -80,7 +80,7 @@ namespace SolriRio.Common
 			// this table would reject.
 			if (Key == null)
 			{
-				throw new EGHashtableError (SolriRio.Common.Units.GHashTable.SNullArgument);
+				throw new EGHashtableError (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), SolriRio.Common.Units.GHashTable.SNullArgument));
 			}
 			// The owner is notified before this table changes. If the owner throws, this table is
 			// left untouched.
@@ -151,11 +151,11 @@ namespace SolriRio.Common
 		{
 			if (Empty)
 			{
-				throw new EGHashtableError (SolriRio.Common.Units.GHashTable.STableEmpty);
+				throw new EGHashtableError (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), SolriRio.Common.Units.GHashTable.STableEmpty));
 			}
 			if (Key == null)
 			{
-				throw new EGHashtableError (SolriRio.Common.Units.GHashTable.SNullArgument);
+				throw new EGHashtableError (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), SolriRio.Common.Units.GHashTable.SNullArgument));
 			}
 			if (Owner != null)
 			{
@@ -213,7 +213,7 @@ namespace SolriRio.Common
 			}
 			// Reaching this point means the chain held no matching key, so the removal fails the
 			// same way a lookup does.
-			throw new EGHashtableError (Borland.Vcl.Units.SysUtils.Format (SolriRio.Common.Units.GHashTable.SNoStringElement, new System.Object[] { Key }));
+			throw new EGHashtableError (Borland.Vcl.Units.SysUtils.Format (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), SolriRio.Common.Units.GHashTable.SNoStringElement), new System.Object[] { Key }));
 		}
 		
 		
@@ -413,7 +413,7 @@ namespace SolriRio.Common
 		{
 			// Popping or peeking an empty queue raises EListError rather than returning null.
 			if (Count == 0)
-				throw new Borland.Vcl.EListError (SolriRio.Common.Units.InterfaceCollections.SListEmpty);
+				throw new Borland.Vcl.EListError (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.InterfaceCollections), SolriRio.Common.Units.InterfaceCollections.SListEmpty));
 
 			System.Object item = this[0];
 			// Deleting index 0 shifts the remaining items down, so each Pop is linear in Count.
@@ -433,7 +433,7 @@ namespace SolriRio.Common
 		public virtual System.Object Peek ()
 		{
 			if (Count == 0)
-				throw new Borland.Vcl.EListError(SolriRio.Common.Units.InterfaceCollections.SListEmpty);
+				throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.InterfaceCollections), SolriRio.Common.Units.InterfaceCollections.SListEmpty));
 
 			return this[0];
 		}
@@ -467,7 +467,7 @@ namespace SolriRio.Common
 		{
 			{
 				if (Count == 0)
-					throw new Borland.Vcl.EListError (SolriRio.Common.Units.InterfaceCollections.SListEmpty);
+					throw new Borland.Vcl.EListError (Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.InterfaceCollections), SolriRio.Common.Units.InterfaceCollections.SListEmpty));
 				// With Count = 3, the top item is at index 2, and it is removed from the end, so
 				// no items shift.
 				System.Object item = this[checked(Count - 1)];
@@ -481,7 +481,7 @@ namespace SolriRio.Common
 		public override System.Object Peek ()
 		{
 			if (Count == 0)
-				throw new Borland.Vcl.EListError(SolriRio.Common.Units.InterfaceCollections.SListEmpty);
+				throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.InterfaceCollections), SolriRio.Common.Units.InterfaceCollections.SListEmpty));
 
 			return this[checked(Count - 1)];
 		}

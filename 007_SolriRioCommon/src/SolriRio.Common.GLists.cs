@@ -13,7 +13,7 @@ namespace SolriRio.Common {
         
         public override object Pop() {
             if ((this.Count == 0)) {
-                throw new EListError(@SolriRio.Common.Units.GLists.SListEmpty);
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GLists), @SolriRio.Common.Units.GLists.SListEmpty));
             }
             object Result = this.get_Items(0);
             // Removing index 0 may shift all remaining items, so Pop can cost time in proportion
@@ -28,7 +28,7 @@ namespace SolriRio.Common {
         
         public override object Top() {
             if ((this.Count == 0)) {
-                throw new EListError(@SolriRio.Common.Units.GLists.SListEmpty);
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GLists), @SolriRio.Common.Units.GLists.SListEmpty));
             }
             return this.get_Items(0);
         }

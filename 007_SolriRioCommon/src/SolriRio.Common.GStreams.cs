@@ -50,7 +50,7 @@ namespace SolriRio.Common {
             if ((this.State == TBufferState.bsWrite)) {
                 return this.BufferPtr;
             }
-            throw new EStreamError(@SolriRio.Common.Units.GStreams.SInvalidBufferState);
+            throw new EStreamError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GStreams), @SolriRio.Common.Units.GStreams.SInvalidBufferState));
         }
         
         /// <summary>
@@ -60,7 +60,7 @@ namespace SolriRio.Common {
         internal void SetBufferSize([In] uint Value) {
             if ((Value != this.FBufferSize)) {
                 if ((Value == 0)) {
-                    throw new EStreamError(SysUtils.Format(@SolriRio.Common.Units.GStreams.SInvalidBufferSize, new object[] { SysUtils.IntToStr(((long)(Value))) }));
+                    throw new EStreamError(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GStreams), @SolriRio.Common.Units.GStreams.SInvalidBufferSize), new object[] { SysUtils.IntToStr(((long)(Value))) }));
                 }
                 this.FlushBuffer();
                 this.FBufferSize = Value;
@@ -117,7 +117,7 @@ namespace SolriRio.Common {
         /// </summary>
         protected internal virtual void PutBack(AnsiChar Ch) {
             if ((this.FBufferPtr <= 0)) {
-                throw new EStreamError(@SolriRio.Common.Units.GStreams.SPutBackOverflow);
+                throw new EStreamError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GStreams), @SolriRio.Common.Units.GStreams.SPutBackOverflow));
             }
             this.FBufferPtr = (this.FBufferPtr - 1);
             this.Buffer[this.BufferPtr] = ((byte)(Ch));
@@ -292,7 +292,7 @@ namespace SolriRio.Common {
                         NewPos = (this.Stream.Size - Offset);
                     }
                     else {
-                        throw new EStreamError(SysUtils.Format(@SolriRio.Common.Units.GStreams.SInvalidOrigin, new object[] { Origin }));
+                        throw new EStreamError(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GStreams), @SolriRio.Common.Units.GStreams.SInvalidOrigin), new object[] { Origin }));
                     }
                 }
             }
@@ -301,7 +301,7 @@ namespace SolriRio.Common {
             if ((NewPos != BufferedPos)) {
                 if (((this.State == TBufferState.bsWrite) 
                             && !this.FlushBuffer())) {
-                    throw new EStreamError(@SolriRio.Common.Units.GStreams.SSeekError);
+                    throw new EStreamError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GStreams), @SolriRio.Common.Units.GStreams.SSeekError));
                 }
                 this.Stream.Position = NewPos;
                 this.FBufferPtr = -1;

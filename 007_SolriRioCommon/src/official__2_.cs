@@ -21,7 +21,7 @@ namespace SolriRio.Common
       if ((NodeFrom == null) || (NodeTo == null))
       {
         // Both endpoints are required. Nothing is linked when either one is null.
-        throw new EGraphException(SolriRio.Common.Units.GGraph.SInvalidEdge);
+        throw new EGraphException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GGraph), SolriRio.Common.Units.GGraph.SInvalidEdge));
       }
       FFromNode = NodeFrom;
       FToNode = NodeTo;

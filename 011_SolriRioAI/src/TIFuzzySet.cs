@@ -231,7 +231,7 @@ namespace SolriRio.AI
               Result = Variable.Minimum;
               break;
             default:
-              throw EFzyException.CreateFmt(FuzzyConsts.SInvalidXRangeIndex,
+              throw EFzyException.CreateFmt(Borland.Delphi.Units.System.LoadResString(typeof(FuzzyConsts), FuzzyConsts.SInvalidXRangeIndex),
                 new object[] { Index });
           }
         else
@@ -830,7 +830,7 @@ namespace SolriRio.AI
                               new TIFuzzyOperator(FuzzyOperatorIntersectionBoundedSum));
             break;
           default:
-            throw EFzyException.CreateFmt(FuzzyConsts.SInvalidFuzzyOperation,
+            throw EFzyException.CreateFmt(Borland.Delphi.Units.System.LoadResString(typeof(FuzzyConsts), FuzzyConsts.SInvalidFuzzyOperation),
               new object[] { TypInfo.GetEnumName(typeof(TFuzzyOperation), (int)IntersectionType) });
         }
         return Result;
@@ -875,7 +875,7 @@ namespace SolriRio.AI
                               new TIFuzzyOperator(FuzzyOperatorUnionSum));
             break;
           default:
-            throw EFzyException.CreateFmt(FuzzyConsts.SInvalidFuzzyOperation,
+            throw EFzyException.CreateFmt(Borland.Delphi.Units.System.LoadResString(typeof(FuzzyConsts), FuzzyConsts.SInvalidFuzzyOperation),
               new object[] { TypInfo.GetEnumName(typeof(TFuzzyOperation), (int)UnionType) });
         }
         return Result;

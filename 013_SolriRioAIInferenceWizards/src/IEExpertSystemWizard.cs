@@ -44,7 +44,7 @@ namespace SolriRio.AI.Inference.Wizards
 				// Slot names may not contain a space; the check runs only when the name actually
 				// changes.
 				if (Borland.Delphi.Units.System.Pos(" ", Value) > 0)
-					throw new EIEException(SysUtils.Format(IEConsts.SBadSlotName, new System.Object[] { Value }));
+					throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), IEConsts.SBadSlotName), new System.Object[] { Value }));
 
 				FName = Value;
 				Changed(false);

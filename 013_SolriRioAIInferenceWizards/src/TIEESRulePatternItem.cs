@@ -79,7 +79,7 @@ namespace SolriRio.AI.Inference.Wizards
                 // Names containing a space, quote, hash, bracket, colon, dollar, ampersand,
                 // semicolon or angle bracket are rejected before the field changes.
                 if (IEHelperFunctions.ContainsCharacters(Value, " '\"#()[]:$&;<>") > 0)
-                    throw new EIEException(SysUtils.Format(IEConsts.SInvalidName, new object[]{Value}));
+                    throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), IEConsts.SInvalidName), new object[]{Value}));
 				FVarName = Value;
 				Changed(false);
             }
@@ -365,7 +365,7 @@ namespace SolriRio.AI.Inference.Wizards
 				aTemplate = Collection.Rule.Engine.CreateFactTemplate(IEConsts.STestCE);
 			else if (Template != null) aTemplate = Template.GetFactTemplate();
 			else if (TestPattern) aTemplate = new TFactTemplate(null, IEConsts.STestCE);
-			else throw new EIEException(IEExpertSystemWizard.SInvalidPatternOptions);
+			else throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(IEExpertSystemWizard), IEExpertSystemWizard.SInvalidPatternOptions));
 			// Control count: 1 for Negated plus 2 for Exists, giving 0 to 3.
 			if (Negated) nControls = 1; else nControls = 0;
 			if (Exists) nControls += 2;

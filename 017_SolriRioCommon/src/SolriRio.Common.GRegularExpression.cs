@@ -253,12 +253,12 @@ namespace SolriRio.Common
         {
             if (Index > ((Expression.Data == null) ? 0 : Expression.Data.Length))
             {
-                throw new ERXException(GRegularExpression.SUnexpectedEnd);
+                throw new ERXException(Borland.Delphi.Units.System.LoadResString(typeof(GRegularExpression), GRegularExpression.SUnexpectedEnd));
             }
             byte Current = Expression.Data[Index - 1];
             if (Current == '-' || Current == ']')
             {
-                throw new ERXException(GRegularExpression.SUnexpectedMetaChar);
+                throw new ERXException(Borland.Delphi.Units.System.LoadResString(typeof(GRegularExpression), GRegularExpression.SUnexpectedMetaChar));
             }
             if (Expression.Data[Index - 1] == '\\')
             {

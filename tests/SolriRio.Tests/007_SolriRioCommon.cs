@@ -185,6 +185,7 @@ namespace SolriRio.Tests
         {
             foreach (var bad in new[] { "(ab", "[ab", "a)", "*a" })
                 Assert.Throws<ERXException>(() => new TGRegularExpression(bad));
+            Assert.Equal("Missing ']' in the expression", Assert.Throws<ERXException>(() => new TGRegularExpression("[ab")).Message);
         }
 
         // 12

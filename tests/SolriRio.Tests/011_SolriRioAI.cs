@@ -57,7 +57,7 @@ namespace SolriRio.Tests
             var v = new TFuzzyVariable(null) { Maximum = 40 };
             Triangle(v, "warm", 10, 20, 30);
             Assert.Same(v, v.Items.get_ItemByName("warm").Variable);
-            Assert.Throws<EFzyException>(() => v.Items.get_ItemByName("cold"));
+            Assert.Equal("Unknown fuzzy set name: cold", Assert.Throws<EFzyException>(() => v.Items.get_ItemByName("cold")).Message);
             v.Minimum = 50;
             Assert.Equal(50, v.Maximum);
 

@@ -53,6 +53,14 @@ namespace SolriRio.Tests
             Assert.DoesNotContain("Bob", text);
         }
 
+        [Fact]
+        public void ItemName_WithASpaceIsRejectedWithItsMessage()
+        {
+            TIEESDomain dom = Domain(new TIEExpertSystemWizard(null));
+            Assert.Equal("Invalid name: a b", Assert.Throws<EIEException>(() => dom.Rules[0].Name = "a b").Message);
+            Assert.Equal("greet", dom.Rules[0].Name);
+        }
+
         // a fuzzy type's terms spread evenly over its range: shoulders at both ends, straight-sided peaks between
         [Fact]
         public void FuzzyTypeItem_TermsSpreadOverTheRange()

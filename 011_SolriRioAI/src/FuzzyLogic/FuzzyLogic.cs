@@ -707,7 +707,7 @@ namespace SolriRio.AI.FuzzyLogic
             double Result;
             int I;
             if (Count == 0)
-                throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Units.FuzzyConsts.SFuzzySetEmpty, new object[] { "Get Maximum Y Value" });
+                throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(Units.FuzzyConsts), Units.FuzzyConsts.SFuzzySetEmpty), new object[] { "Get Maximum Y Value" });
             Result = this[0].Y;
             {
                 int stop7 = checked(Count - 1);
@@ -739,7 +739,7 @@ namespace SolriRio.AI.FuzzyLogic
             double Result;
             int I;
             if (Count == 0)
-                throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Units.FuzzyConsts.SFuzzySetEmpty, new object[] { "Get Minimum Y Value" });
+                throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(Units.FuzzyConsts), Units.FuzzyConsts.SFuzzySetEmpty), new object[] { "Get Minimum Y Value" });
             Result = this[0].Y;
             {
                 int stop8 = checked(Count - 1);

@@ -707,7 +707,7 @@ public partial class TRSFuzzyLogicParser : TCustomFuzzyLogicParser, IFuzzyParser
   protected internal override void ParseFuzzyLogic(string AString)
   {
     if(FuzzyLogic == null)
-      throw new EFzyParseException(SFuzzyLogicNotSet);
+      throw new EFzyParseException(Borland.Delphi.Units.System.LoadResString(typeof(Units.FuzzyConsts), SFuzzyLogicNotSet));
     TFuzzyLogicTokenStream Saved = Stream;
     Stream = CreateStream(new Common.TRSStringStream(AString));
     try
@@ -779,7 +779,7 @@ public partial class TRSFuzzyLogicParser : TCustomFuzzyLogicParser, IFuzzyParser
     string Comment = null;
     Token = ParseHeader(ref Name, ref Comment, true, "deffuzzy", "ParseFuzzyVariable", SFzyExpectedFuzzyDefinition);
     if(!(FuzzyLogic is TFuzzyLogic))
-      throw new EFzyParseException(SFuzzyLogicNotTFuzzyLogic);
+      throw new EFzyParseException(Borland.Delphi.Units.System.LoadResString(typeof(Units.FuzzyConsts), SFuzzyLogicNotTFuzzyLogic));
     ((TFuzzyLogic)FuzzyLogic).Items.BeginUpdate();
     _parseFuzzyVariable_result = (((TFuzzyLogic)FuzzyLogic)).Items.Add() as TFuzzyVariable;
     try
@@ -879,7 +879,7 @@ public partial class TRSFuzzyLogicParser : TCustomFuzzyLogicParser, IFuzzyParser
     string Comment = null;
     Token1 = ParseHeader(ref Name, ref Comment, true, "deffuzzy", "ParseFuzzyVariable", SFzyExpectedFuzzyDefinition);
     if(!(FuzzyLogic is TIFuzzyLogic))
-      throw new EFzyParseException(SFuzzyLogicNotTIFuzzyLogic);
+      throw new EFzyParseException(Borland.Delphi.Units.System.LoadResString(typeof(Units.FuzzyConsts), SFuzzyLogicNotTIFuzzyLogic));
     _parseFuzzyVariableIntf_result = ((TIFuzzyLogic)FuzzyLogic).ItemClass.CreateInstance(Name) as TIFuzzyVariable;
     _parseFuzzyVariableIntf_result.Comment = Comment;
     _parseFuzzyVariableIntf_result.Parser = this;
@@ -1361,7 +1361,7 @@ public partial class TRSFuzzyLogicParser : TCustomFuzzyLogicParser, IFuzzyParser
   {
     IFuzzyVariable _def_Variable_result;
     if(FuzzyLogic == null)
-      throw new EFzyParseException(SFuzzyLogicNotSet);
+      throw new EFzyParseException(Borland.Delphi.Units.System.LoadResString(typeof(Units.FuzzyConsts), SFuzzyLogicNotSet));
     TFuzzyLogicTokenStream Saved = Stream;
     Stream = CreateStream(new Common.TRSStringStream(AString));
     try
@@ -1380,7 +1380,7 @@ public partial class TRSFuzzyLogicParser : TCustomFuzzyLogicParser, IFuzzyParser
   {
     TFuzzyVariable _def_Variable_result1;
     if(FuzzyLogic == null)
-      throw new EFzyParseException(SFuzzyLogicNotSet);
+      throw new EFzyParseException(Borland.Delphi.Units.System.LoadResString(typeof(Units.FuzzyConsts), SFuzzyLogicNotSet));
     TFuzzyLogicTokenStream Saved = Stream;
     Stream = CreateStream(new Common.TRSStringStream(AString));
     try

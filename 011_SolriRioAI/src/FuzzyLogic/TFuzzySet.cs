@@ -448,7 +448,7 @@ namespace SolriRio.AI.FuzzyLogic
 
 					break;
 				default:
-					throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, FuzzyConsts.SInvalidXRangeIndex, new object[]{Index});
+					throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(FuzzyConsts), FuzzyConsts.SInvalidXRangeIndex), new object[]{Index});
 			}
 
 			return result;
@@ -773,7 +773,7 @@ namespace SolriRio.AI.FuzzyLogic
 			{
 				if (FuzzyConsts.IsFuzzyKeyword(Value, ref Result, ref Operation) || FuzzyConsts.IsFuzzyHedgeOperator(Value) || FuzzyConsts.IsFuzzyHedge(Value))
 				{
-					throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, FuzzyConsts.SInvalidFuzzySetName, new object[]{Value});
+					throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(FuzzyConsts), FuzzyConsts.SInvalidFuzzySetName), new object[]{Value});
 				}
 
 				FName = Value;
@@ -868,7 +868,7 @@ namespace SolriRio.AI.FuzzyLogic
 			double Interval;
 			if (Left > Right)
 			{
-				throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, FuzzyConsts.SInvalidRangeArguments, new object[]{Left, Right});
+				throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(FuzzyConsts), FuzzyConsts.SInvalidRangeArguments), new object[]{Left, Right});
 			}
 
 		    if (Num < 3)
@@ -940,7 +940,7 @@ namespace SolriRio.AI.FuzzyLogic
 			TFuzzySetValues LocalValues;
 			if (Left > Right)
 			{
-				throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, FuzzyConsts.SInvalidRangeArguments, new object[]{Left, Right});
+				throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(FuzzyConsts), FuzzyConsts.SInvalidRangeArguments), new object[]{Left, Right});
 			}
 
 			if (Center < Left)
@@ -1874,7 +1874,7 @@ namespace SolriRio.AI.FuzzyLogic
 					result = Operator(FuzzySet, FuzzyConsts.FuzzyIntersectionKeywords[(int)IntersectionType], FuzzyOperatorIntersectionBoundedSum);
 					break;
 				default:
-					throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, FuzzyConsts.SInvalidFuzzyOperation, new object[]{TypInfo.GetEnumName(typeof(TFuzzyOperation), (int)IntersectionType)});
+					throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(FuzzyConsts), FuzzyConsts.SInvalidFuzzyOperation), new object[]{TypInfo.GetEnumName(typeof(TFuzzyOperation), (int)IntersectionType)});
 			}
 
 			return result;
@@ -1913,7 +1913,7 @@ namespace SolriRio.AI.FuzzyLogic
 					result = Operator(FuzzySet, FuzzyConsts.FuzzyUnionKeywords[(int)UnionType], FuzzyOperatorUnionSum);
 					break;
 				default:
-					throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, FuzzyConsts.SInvalidFuzzyOperation, new object[]{TypInfo.GetEnumName(typeof(TFuzzyOperation), (int)UnionType)});
+					throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(FuzzyConsts), FuzzyConsts.SInvalidFuzzyOperation), new object[]{TypInfo.GetEnumName(typeof(TFuzzyOperation), (int)UnionType)});
 			}
 
 			return result;

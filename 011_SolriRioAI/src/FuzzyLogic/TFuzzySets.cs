@@ -128,7 +128,7 @@ namespace SolriRio.AI.FuzzyLogic
             // Unknown names raise an EFzyException carrying the name instead of returning null.
             if (LIndex == -1)
 			{
-                throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Units.FuzzyConsts.SUnknownFuzzySetName, new object[] { Index });
+                throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(Units.FuzzyConsts), Units.FuzzyConsts.SUnknownFuzzySetName), new object[] { Index });
             }
             Result = this[LIndex];
             return Result;
@@ -140,7 +140,7 @@ namespace SolriRio.AI.FuzzyLogic
             // Assignment by name only replaces an existing set; it never adds one.
             if (LIndex == -1)
             {
-                throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Units.FuzzyConsts.SUnknownFuzzySetName, new object[] { Index });
+                throw ERSException.CreateFmt(EFzyException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(Units.FuzzyConsts), Units.FuzzyConsts.SUnknownFuzzySetName), new object[] { Index });
             }
             this[LIndex] = Value;
         }

@@ -696,7 +696,7 @@ namespace SolriRio.Common.Units
             // Any open paren without a matching close aborts the conversion with
             // SMissingCloseParen.
             if (UnboundParens > 0)
-                throw new Exception(SMissingCloseParen);
+                throw new Exception(Borland.Delphi.Units.System.LoadResString(typeof(HelperFunctions), SMissingCloseParen));
 
             // Remaining operators are popped in last-in-first-out order, which puts them in
             // postfix order after their operands.
