@@ -418,7 +418,7 @@ namespace SolriRio.AI.Inference.Units
 			TPatternContext SELF;
 			SELF.Pattern = Pattern;
 			if (SELF.Pattern.FactTemplate == null)
-				throw new EIEException(IEConsts.SNoTemplate);
+				throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoTemplate));
 			int i;
 			string Result;
             if (!string.IsNullOrEmpty(SELF.Pattern.Comment)) {
