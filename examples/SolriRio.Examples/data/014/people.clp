@@ -1,6 +1,8 @@
-; People and their ages: deffacts, a global, a function and rules with variables, tests and
+; People and their ages, and a pet: a template, deffacts, a global, a function and rules with variables, tests and
 ; salience; the last rules call a function of each package. The engine is the product's demo
 ; build (its lists hold 25 items), so each construct stays within 21 tokens.
+(deftemplate pet (slot name) (slot kind))
+(deffacts pets (pet (name Rex) (kind dog)))
 (deffacts people (person Ann) (person Bob) (person Cid))
 (deffacts ages (age Ann 34) (age Bob 12) (age Cid 70))
 (defglobal ?*limit* = 18)
@@ -13,6 +15,7 @@
 (defrule child (age ?n ?a) (test (young ?a)) => (assert (child ?n)))
 (defrule grown (adult ?n) => (printout t ?n " is an adult" crlf))
 (defrule young (child ?n) => (printout t ?n " is a child" crlf))
+(defrule pets (pet (name ?n) (kind ?k)) => (printout t ?n " is a " ?k crlf))
 (defrule squared (age Ann ?a) => (printout t "Ann's age squared " (square ?a) crlf))
 
 (defrule go (declare (salience -20)) (Initial-Fact) => (assert (go)))
