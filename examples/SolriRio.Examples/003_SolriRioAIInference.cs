@@ -16,10 +16,11 @@ using Msg = Borland.Vcl.Units.Messages;
 
 namespace SolriRio.Examples
 {
-    // mono SolriRio.Examples.exe 003 [file]: plays the IDE loading the inference design package: calls its Register
+    // mono SolriRio.Examples.exe 003: plays the IDE loading the inference design package: calls its Register
     // (InferenceEngineReg.Register, which hands on to the wizard's IEWizPropertyEditors.Register), lists the "AI"
-    // palette and the registered component and property editors, drops an engine on a form and loads it from a rule
-    // program (default data/003/greetings.clp), then runs the engine's component editor: the Expert System Wizard
+    // palette and the registered component and property editors, drops an engine on a form and loads it from the rule
+    // program data/003/greetings.clp (it takes no file: the user it plays picks that program's person template and
+    // its name slot), then runs the engine's component editor: the Expert System Wizard
     // (verb 0), played through the modal hook from the domain's name to a new rule and the generated expert system,
     // whose text a new engine then parses and runs; the console (verb 1); the property editors of its types, facts, templates and rules,
     // a package's functions and a rule's engine; and the wizard component's editor, which loads a domain from a file.
@@ -82,7 +83,7 @@ namespace SolriRio.Examples
 
         public static void Run(string[] args)
         {
-            string file = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "003", "greetings.clp");
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "003", "greetings.clp");
 
             InferenceEngineReg.Register();
             var palette = Classes.Palette.Where(p => p.Key == "AI").Select(p => p.Value).ToList();

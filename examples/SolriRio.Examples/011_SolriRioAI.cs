@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Borland.Vcl;
 using SolriRio.AI.FuzzyLogic;
@@ -6,9 +7,10 @@ using SolriRio.AI.FuzzyLogic;
 namespace SolriRio.Examples
 {
     // mono SolriRio.Examples.exe 011 [file]: the fuzzy-logic component parses a fuzzy-logic text (default
-    // data/011/heating.fzl) into variables and sets and lists them; its parser adds two more terms to the first
-    // variable; then memberships, union, intersection, a hedge, an alpha cut, both defuzzifications, an evaluated
-    // expression and the variable pretty-printed; last, a malformed text is reported with its line.
+    // data/011/heating.fzl) into variables and sets and lists them; its parser adds a low and a high term across the
+    // first variable's range; then, with that variable's first term, memberships, union, intersection, a hedge, an
+    // alpha cut, both defuzzifications, an evaluated expression and the variable pretty-printed; a mistake in the
+    // text is reported (with its line where the parser gives one); last, a malformed text is reported with its line.
     public static class Part011
     {
         public static void Run(string[] args)
@@ -26,24 +28,39 @@ namespace SolriRio.Examples
                         Console.WriteLine("  {0,-8} {1,-16} {2}", v.Items[j].Name, v.Items[j].SetType, v.Items[j].ValuesToString);
             }
 
-            TFuzzyVariable t = logic.Items[0];
-            TFuzzySet warm = t.Items.get_ItemByName("warm");
-            TFuzzySet cold = logic.Parser.ParseFuzzySet(t, "(term cold (z 5 15))");
-            TFuzzySet hot = logic.Parser.ParseFuzzySet(t, "(term hot (s 25 35))");
-            cold.Defined = hot.Defined = true;
-            foreach (double x in new double[] { 8, 18, 27, 33 })
-                Console.WriteLine("{0} {1}: cold {2:0.00}, warm {3:0.00}, hot {4:0.00}", t.Name, x,
-                    cold.DegreeOfMembership(x), warm.DegreeOfMembership(x), hot.DegreeOfMembership(x));
-            Show("warm or hot", warm.Union(hot));
-            Show("warm and hot", warm.Intersection(hot));
-            Show("very warm", warm.Clone().Hedge(TFuzzyHedge.fhVery));
-            Show("warm cut at 0.5", warm.AlphaCutoff(0.5, false));
+            // the rest works on the first variable and its first term, and adds a low and a high term across its range
+            TFuzzyVariable t = logic.Items.Count > 0 ? logic.Items[0] : null;
+            TFuzzySet term = null;
+            for (int j = 0; t != null && j < t.Items.Count && term == null; j++)
+                if (t.Items[j].Defined)
+                    term = t.Items[j];
+            if (term == null)
+                Console.WriteLine("{0}: its first fuzzy variable has no term to work on", file);
+            else
+                try
+                {
+                    Func<double, double> at = f => Math.Round(t.Minimum + f * (t.Maximum - t.Minimum), 4);
+                    TFuzzySet low = logic.Parser.ParseFuzzySet(t, string.Format(CultureInfo.InvariantCulture, "(term low (z {0} {1}))", at(0.125), at(0.375)));
+                    TFuzzySet high = logic.Parser.ParseFuzzySet(t, string.Format(CultureInfo.InvariantCulture, "(term high (s {0} {1}))", at(0.625), at(0.875)));
+                    low.Defined = high.Defined = true;
+                    foreach (double x in new double[] { at(0.2), at(0.45), at(0.675), at(0.825) })
+                        Console.WriteLine("{0} {1}: low {2:0.00}, {3} {4:0.00}, high {5:0.00}", t.Name, x,
+                            low.DegreeOfMembership(x), term.Name, term.DegreeOfMembership(x), high.DegreeOfMembership(x));
+                    Show(term.Name + " or high", term.Union(high));
+                    Show(term.Name + " and high", term.Intersection(high));
+                    Show("very " + term.Name, term.Clone().Hedge(TFuzzyHedge.fhVery));
+                    Show(term.Name + " cut at 0.5", term.AlphaCutoff(0.5, false));
 
-            TFuzzySet result = null;
-            double crisp = logic.Parser.EvalFuzzyExpression(t, "very warm or hot", ref result);
-            Console.WriteLine("(very warm or hot) defuzzified: {0:0.00}", crisp);
-            Show("  its set", result);
-            Console.WriteLine(t.ToString());
+                    TFuzzySet result = null;
+                    double crisp = logic.Parser.EvalFuzzyExpression(t, "very " + term.Name + " or high", ref result);
+                    Console.WriteLine("(very {0} or high) defuzzified: {1:0.00}", term.Name, crisp);
+                    Show("  its set", result);
+                    Console.WriteLine(t.ToString());
+                }
+                catch (EFzyException e)
+                {
+                    Console.WriteLine("{0}: {1}", file, e.Message);
+                }
 
             Load("(deffuzzy pressure\n  (range 0 10)\n  (values (term low (tri 0 x 5))))", "a malformed text");
         }
@@ -65,6 +82,11 @@ namespace SolriRio.Examples
             catch (EFzyParseException e)
             {
                 Console.WriteLine("{0}: error at line {1}: {2}", name, e.LineNumber, e.Message);
+                return null;
+            }
+            catch (EFzyException e)
+            {
+                Console.WriteLine("{0}: {1}", name, e.Message);
                 return null;
             }
         }

@@ -8,9 +8,10 @@ using Msg = Borland.Vcl.Units.Messages;
 
 namespace SolriRio.Examples
 {
-    // mono SolriRio.Examples.exe 012 [file]: each inference dialog opens on an engine loaded from a rule program
-    // (default data/012/shop.clp). The stand-in's modal hook plays the user (types into the controls, clicks the
-    // buttons) and the example prints what changed in the engine: types, templates, facts, a fact set, rules,
+    // mono SolriRio.Examples.exe 012: each inference dialog opens on an engine loaded from the rule program
+    // data/012/shop.clp; it takes no file, as the user it plays acts on that program's names (the order template,
+    // the book fact, the listed rule, the discount global). The stand-in's modal hook plays the user (types into
+    // the controls, clicks the buttons) and the example prints what changed in the engine: types, templates, facts, a fact set, rules,
     // a package's functions and the globals; a Cancel and a missing name change nothing; the console runs
     // typed commands and shows their output, agenda and facts.
     public static class Part012
@@ -39,7 +40,7 @@ namespace SolriRio.Examples
 
         public static void Run(string[] args)
         {
-            string file = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "012", "shop.clp");
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "012", "shop.clp");
             var engine = new TInferenceEngine(null);
             engine.LoadFromFile(file);
             Console.WriteLine("engine loaded from " + Path.GetFileName(file) + ":");
