@@ -215,8 +215,8 @@ namespace SolriRio.Common
 		}
 
 		/// <summary>
-		/// Tokens are equal when kind, line number and number match. Text, tag and whitespace are
-		/// not compared, so two identifiers with different text can compare equal.
+		/// Tokens are equal when kind, line number, number and text match. Tag and whitespace are
+		/// not compared.
 		/// </summary>
 		public bool Equals([In][IInterface] object AValue)
 		{
@@ -227,7 +227,7 @@ namespace SolriRio.Common
 			{
 				// Numbers are compared exactly as doubles, so values that differ only by rounding
 				// make the tokens unequal.
-				result = (FDataType == r.DataType && FLineNumber == r.LineNumber && FNumber == r.Number ? 1 : 0) != 0;
+				result = (FDataType == r.DataType && FLineNumber == r.LineNumber && FNumber == r.Number && SysUtils.CompareStr(FText, r.Text) == 0 ? 1 : 0) != 0;
 			}
 
 			return result;
@@ -641,7 +641,7 @@ namespace SolriRio.Common
 						if (AList[b] != null)
 						{
 							// The element comparison goes through the token's interface Equals, so
-							// it follows the token rules of kind, line number and number.
+							// it follows the token rules of kind, line number, number and text.
 							if (this[b] == null || !((ICloneable)this[b]).Equals(AList[b]))
 							{
 								result = false;

@@ -54,15 +54,22 @@ namespace SolriRio.Common {
         }
         
         /// <summary>
-        /// The buffer is flushed before it is replaced, so pending writes are not lost; a size of 0
-        /// is rejected.
+        /// The buffer is flushed before it is replaced, so pending writes are not lost, and bytes
+        /// read ahead are given back by moving the inner stream to the logical position; a size of
+        /// 0 is rejected.
         /// </summary>
         internal void SetBufferSize([In] uint Value) {
             if ((Value != this.FBufferSize)) {
                 if ((Value == 0)) {
                     throw new EStreamError(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GStreams), @SolriRio.Common.Units.GStreams.SInvalidBufferSize), new object[] { SysUtils.IntToStr(((long)(Value))) }));
                 }
-                this.FlushBuffer();
+                if ((this.State == TBufferState.bsRead)) {
+                    this.FStream.Position = this.Position;
+                    this.FState = TBufferState.bsUnknown;
+                }
+                else {
+                    this.FlushBuffer();
+                }
                 this.FBufferSize = Value;
                 this.FBuffer = new byte[Value];
                 // -1 marks the new buffer as empty, so the next Read or Write starts it fresh.

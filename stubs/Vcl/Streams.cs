@@ -69,7 +69,7 @@ namespace Borland.Vcl
             if (Buffer == null || Buffer.Length < Offset + Count) Array.Resize(ref Buffer, Offset + Count);
             return Handle.Read(Buffer, Offset, Count);
         }
-        public override int Write(byte[] Buffer, int Offset, int Count) { Handle.Write(Buffer, Offset, Count); return Count; }
+        public override int Write(byte[] Buffer, int Offset, int Count) { if (Count < 1) return 0; Handle.Write(Buffer, Offset, Count); return Count; }
         public override long Seek(long Offset, TSeekOrigin Origin) => Handle.Seek(Offset, (SeekOrigin)(int)Origin);
         protected internal override void SetSize(long NewSize) => Handle.SetLength(NewSize);
         public virtual void Dispose() => Handle.Dispose();

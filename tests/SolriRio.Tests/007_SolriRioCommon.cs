@@ -202,6 +202,14 @@ namespace SolriRio.Tests
             Assert.Equal(12, r.GetInteger());
             r.GetLine();
             Assert.Equal("end", r.GetLine());
+            var hello = new TStringStream("hello world");
+            var t = new TGTextStream(hello) { BufferSize = 16 };
+            var three = new byte[3];
+            t.Read(ref three, 0, 3);
+            t.BufferSize = 32;
+            Assert.Equal("hello world", hello.DataString);
+            Assert.Equal("lo world", t.GetLine());
+            Assert.False(new TBaseStreamToken { DataType = 1, Text = "subtotal" }.Equals(new TBaseStreamToken { DataType = 1, Text = "total" }));
         }
 
         // 13
