@@ -92,12 +92,13 @@ namespace SolriRio.Common
 		}
 
 		/// <summary>
-		/// Comparisons always go through Compare and so through OnCompare; SCompare is passed along
-		/// but never called here.
+		/// Comparisons always go through Compare and so through OnCompare, turned round for
+		/// soDescending; SCompare is passed along but never called here.
 		/// </summary>
 		protected internal void QuickSort(int L, int R, TCollectionItemCompareEvent SCompare)
 		{
 			int I, J;
+			int LOrder = this.SortOrder == TSortOrder.soDescending ? -1 : 1;
 			do
 			{
 				I = L;
@@ -108,8 +109,8 @@ namespace SolriRio.Common
 				{
 					// Both scans compare against the item at P, not a copied value, so P has to
 					// follow that item whenever an exchange moves it.
-					for (; this.Compare(this.get_Items(I), this.get_Items(P)) < 0; I = I + 1);
-					for (; this.Compare(this.get_Items(J), this.get_Items(P)) > 0; J = J - 1);
+					for (; LOrder * this.Compare(this.get_Items(I), this.get_Items(P)) < 0; I = I + 1);
+					for (; LOrder * this.Compare(this.get_Items(J), this.get_Items(P)) > 0; J = J - 1);
 					if (I <= J)
 					{
 						TSortedCollection.ExchangeItems(this, I, J);
@@ -266,7 +267,7 @@ namespace SolriRio.Common
 						I = (L + H) >> 1;
 						// A tie returns at once, so an equal item lands at the position of
 						// whichever equal item the search hits first, not after the last of them.
-						int C = Self.Compare(Item, Self.get_Items(I));
+						int C = (Self.SortOrder == TSortOrder.soDescending ? -1 : 1) * Self.Compare(Item, Self.get_Items(I));
 						if (C < 0)
 							H = ((I) - ((1)));
 						else if (C == 0)

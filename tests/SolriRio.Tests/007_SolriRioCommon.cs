@@ -251,6 +251,14 @@ namespace SolriRio.Tests
             var c = new TGCollection(null, TGCollectionItem.t.fl);
             c.Add();
             Assert.Equal(1, c.Count);
+            int next = 0; var v = new Dictionary<TCollectionItem, int>();
+            int Val(TCollectionItem i) => v.TryGetValue(i, out var x) ? x : v[i] = next;
+            var sc = new TSortedCollection(null, TGCollectionItem.t.fl) { SortOrder = TSortOrder.soDescending };
+            sc.OnCompare += (o, a, b) => Val(a) - Val(b);
+            foreach (var n in new[] { 2, 9, 4 }) { next = n; Val(sc.Add()); }
+            sc.Sort();
+            next = 3; sc.Add();
+            Assert.Equal("9 4 3 2", string.Join(" ", sc.Cast<TCollectionItem>().Select(Val)));
         }
 
         // 16
