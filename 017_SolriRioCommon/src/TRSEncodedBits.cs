@@ -89,10 +89,9 @@ namespace SolriRio.Common
                 FPreserveSignBit = LStart;
             }
             LMantissa = 0;
-            LLen = checked(Offset + Len);
-            // The mantissa starts one bit past the end of the exponent field, so one bit lies
-            // between the two fields and is never read.
-            LCounter = checked(Offset + LExpLen + 1);
+            LLen = checked(Offset + Len - 1);
+            // The mantissa starts right after the exponent field and ends with the range.
+            LCounter = checked(Offset + LExpLen);
             if (LCounter <= LLen)
             {
                 LCounter = LCounter - 1;
@@ -208,8 +207,8 @@ namespace SolriRio.Common
                 FPreserveSignBit = LStart;
             }
             LMantissa = 0;
-            LLen = checked(Offset + Len);
-            LCounter = checked(Offset + LExpLen + 1);
+            LLen = checked(Offset + Len - 1);
+            LCounter = checked(Offset + LExpLen);
             if (LCounter <= LLen)
             {
                 LCounter = LCounter - 1;
@@ -284,9 +283,9 @@ namespace SolriRio.Common
                 FPreserveSignBit = LStart;
             }
             LMantissa = CheckFloat(Math.Abs(LMantissa));
-            // Leaves the same one-bit gap after the exponent that GetAsFloat skips.
-            LCounter = checked(Offset + LLen + 1);
-            LLast = checked(Offset + Len);
+            // The mantissa fills the bits from the end of the exponent to the end of the range.
+            LCounter = checked(Offset + LLen);
+            LLast = checked(Offset + Len - 1);
             if (LLast >= LCounter)
             {
                 LLast = LLast + 1;
@@ -483,8 +482,8 @@ namespace SolriRio.Common
                 FPreserveSignBit = LStart;
             }
             LMantissa = CheckFloat(Math.Abs(LMantissa));
-            LCounter = checked(Offset + LLen + 1);
-            LLast = checked(Offset + Len);
+            LCounter = checked(Offset + LLen);
+            LLast = checked(Offset + Len - 1);
             if (LLast >= LCounter)
             {
                 LLast = LLast + 1;

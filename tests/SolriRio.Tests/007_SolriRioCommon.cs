@@ -301,6 +301,12 @@ namespace SolriRio.Tests
             b.set_AsString(16, 16, "hi");
             Assert.Equal(777, b.get_AsInteger(0, 10));
             Assert.Equal("hi", (string)b.get_AsString(16, 16));
+            var f = new TRSEncodedBits { Size = 112 };
+            f.set_AsFloat(0, 32, 0.75f); f.set_AsDouble(40, 64, 0.75);
+            f.set_AsByte(32, 8, 255); f.set_AsByte(104, 8, 255);
+            Assert.Equal(0.75f, f.get_AsFloat(0, 32)); Assert.Equal(0.75, f.get_AsDouble(40, 64));
+            f.set_AsFloat(0, 32, 0.75f); f.set_AsDouble(40, 64, 0.75);
+            Assert.Equal(255, f.get_AsByte(32, 8)); Assert.Equal(255, f.get_AsByte(104, 8));
         }
 
         // 20
