@@ -363,6 +363,8 @@ namespace SolriRio.Tests
             Assert.Equal("2 3 4 + *", string.Join(" ", Enumerable.Range(0, r.GetCount()).Select(i => r.Get(i))));
             var s = HelperFunctions.ScaleRect(new TRect(0, 0, 10, 10), 4, 2);
             Assert.Equal(-2, s.Left); Assert.Equal(11, s.Bottom);
+            Assert.Equal("blue", HelperFunctions.ExtractWord("red;green;blue", 2, ";"));
+            Assert.Equal("", HelperFunctions.ExtractWord("red;green;blue", 5, ";"));
         }
     }
 }

@@ -493,7 +493,7 @@ namespace SolriRio.Common.Units
             // If no closing delimiter was found, the word runs to the end of S. A WordNum past the
             // last word yields "".
             int Count = System.Math.Min(Len, (S?.Length ?? 0) - WordBegin + 1);
-            return Count > 0 ? S.Substring(WordBegin - 1, Count) : "";
+            return Count > 0 && WordCount >= WordNum ? S.Substring(WordBegin - 1, Count) : "";
         }
 
 
