@@ -202,6 +202,14 @@ namespace SolriRio.Tests
             Assert.Equal(12, r.GetInteger());
             r.GetLine();
             Assert.Equal("end", r.GetLine());
+            var hello = new TStringStream("hello world");
+            var t = new TGTextStream(hello) { BufferSize = 16 };
+            var three = new byte[3];
+            t.Read(ref three, 0, 3);
+            t.BufferSize = 32;
+            Assert.Equal("hello world", hello.DataString);
+            Assert.Equal("lo world", t.GetLine());
+            Assert.False(new TBaseStreamToken { DataType = 1, Text = "subtotal" }.Equals(new TBaseStreamToken { DataType = 1, Text = "total" }));
         }
 
         // 13
@@ -243,6 +251,14 @@ namespace SolriRio.Tests
             var c = new TGCollection(null, TGCollectionItem.t.fl);
             c.Add();
             Assert.Equal(1, c.Count);
+            int next = 0; var v = new Dictionary<TCollectionItem, int>();
+            int Val(TCollectionItem i) => v.TryGetValue(i, out var x) ? x : v[i] = next;
+            var sc = new TSortedCollection(null, TGCollectionItem.t.fl) { SortOrder = TSortOrder.soDescending };
+            sc.OnCompare += (o, a, b) => Val(a) - Val(b);
+            foreach (var n in new[] { 2, 9, 4 }) { next = n; Val(sc.Add()); }
+            sc.Sort();
+            next = 3; sc.Add();
+            Assert.Equal("9 4 3 2", string.Join(" ", sc.Cast<TCollectionItem>().Select(Val)));
         }
 
         // 16
@@ -285,6 +301,12 @@ namespace SolriRio.Tests
             b.set_AsString(16, 16, "hi");
             Assert.Equal(777, b.get_AsInteger(0, 10));
             Assert.Equal("hi", (string)b.get_AsString(16, 16));
+            var f = new TRSEncodedBits { Size = 112 };
+            f.set_AsFloat(0, 32, 0.75f); f.set_AsDouble(40, 64, 0.75);
+            f.set_AsByte(32, 8, 255); f.set_AsByte(104, 8, 255);
+            Assert.Equal(0.75f, f.get_AsFloat(0, 32)); Assert.Equal(0.75, f.get_AsDouble(40, 64));
+            f.set_AsFloat(0, 32, 0.75f); f.set_AsDouble(40, 64, 0.75);
+            Assert.Equal(255, f.get_AsByte(32, 8)); Assert.Equal(255, f.get_AsByte(104, 8));
         }
 
         // 20
@@ -341,6 +363,8 @@ namespace SolriRio.Tests
             Assert.Equal("2 3 4 + *", string.Join(" ", Enumerable.Range(0, r.GetCount()).Select(i => r.Get(i))));
             var s = HelperFunctions.ScaleRect(new TRect(0, 0, 10, 10), 4, 2);
             Assert.Equal(-2, s.Left); Assert.Equal(11, s.Bottom);
+            Assert.Equal("blue", HelperFunctions.ExtractWord("red;green;blue", 2, ";"));
+            Assert.Equal("", HelperFunctions.ExtractWord("red;green;blue", 5, ";"));
         }
     }
 }
