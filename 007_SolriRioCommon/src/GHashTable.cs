@@ -283,10 +283,9 @@ using System;
   [global::Borland.Delphi.TUnitNameAttribute("SolriRio.Common.InterfaceCollections")]
   public class TIHashtableEntry : TGHashtableEntry,IDisposable {
     /// <summary>
-    /// This field and the Item property below hide the base FItem and Item. Code that goes through
-    /// a TGHashtableEntry reference reaches the base field, not this one.
+    /// The Item property below reads and writes the base FItem, so code that goes through a
+    /// TGHashtableEntry reference reaches the same item.
     /// </summary>
-    internal object FItem;
     protected internal bool Disposed_;
     /// <summary>
     /// Later calls do nothing once Disposed_ is set, so Dispose can safely be called more than

@@ -227,7 +227,6 @@ namespace SolriRio.Common {
 
     [TUnitNameAttribute("SolriRio.Common.InterfaceCollections")]
     public class TIStringHashtableEntry : TGStringHashtableEntry, IDisposable {
-        internal object FItem;
         protected internal bool Disposed_;
         /// <summary>
         /// Clears the item reference only once. Later calls do nothing, and the key held by the

@@ -53,7 +53,7 @@ namespace SolriRio.Common
       if (Entry == null)
       {
         throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.ih, 
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{(IntPtr) Key});
+          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{Key});
       }
       tempResult = ((TIHashtableEntry) Entry).Item;
       return tempResult;
@@ -224,7 +224,7 @@ namespace SolriRio.Common
         while(TargetEntry != null);
       }
       throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.ih, 
-        Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{(IntPtr) Key});
+        Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{Key});
     }
     
     /// <summary>

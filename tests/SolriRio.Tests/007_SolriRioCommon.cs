@@ -94,6 +94,10 @@ namespace SolriRio.Tests
             ih.Put(7, v); ish.Put("v", v);
             Assert.Same(v, ih.Get(7)); Assert.Same(v, ish.Get("v"));
             Assert.Equal(1, ish.Count);
+            Assert.Throws<EGHashtableError>(() => ih.Get(99)); Assert.Throws<EGHashtableError>(() => ih.Remove(99));
+            Assert.True(ih.ContainsItem(v)); Assert.True(ish.ContainsItem(v));
+            var sl = new TStringList(); sl.Assign(ish);
+            Assert.Same(v, sl.get_Objects(0));
         }
 
         // 7
