@@ -108,8 +108,8 @@ namespace SolriRio.Common
                 // is.
                 b = Index;
             }
-            THeapElement g = Heap[b] as THeapElement;
-            g.Index = b;
+            THeapElement g = Heap[Index] as THeapElement;
+            g.Index = Index;
             return g;
         }
 
@@ -459,8 +459,8 @@ namespace SolriRio.Common
             {
                 b = Index;
             }
-            THeapElement g = Heap[b] as THeapElement;
-            g.Index = b;
+            THeapElement g = Heap[Index] as THeapElement;
+            g.Index = Index;
             return g;
         }
 

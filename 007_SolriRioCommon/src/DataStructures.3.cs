@@ -557,7 +557,7 @@ namespace SolriRio.Common {
 			if (Value != FOrder) {
 				FOrder = Value;
 				if (Count > 1) {
-					PushUp(Count-1);
+					for (Int32 I = 1; I < Heap.Count; I++) PushUp(I);
 				}
 			}
 		}

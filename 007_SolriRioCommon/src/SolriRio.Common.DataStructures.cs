@@ -32,9 +32,9 @@ public partial class TPriorityList : TIntHeap
     }
 
     /// <summary>
-    /// Index 0 is the newest item of the top heap element's sublist; higher indexes walk the
-    /// sublists in heap order. Out-of-range indexes raise the list index error formatted with the
-    /// bad index.
+    /// Index 0 is the item the top heap element's sublist pops first; higher indexes walk the
+    /// sublists in heap order, each in the order it pops. Out-of-range indexes raise the list
+    /// index error formatted with the bad index.
     /// </summary>
     protected internal override object GetItem(int Index)
     {
@@ -54,9 +54,9 @@ public partial class TPriorityList : TIntHeap
         }
         if (frame.Index == 0)
         {
-            // The top sublist's last entry is the item Delete(0) would pop, so reading index 0
-            // needs no walk and leaves the cached list position untouched.
-            result = ((this[0].Item as TQOrderedList).get_Items(checked((this[0].Item as TQOrderedList).Count - 1)));
+            // The top sublist's Top is the item Delete(0) would pop, so reading index 0 needs no
+            // walk and leaves the cached list position untouched.
+            result = ((this[0].Item as TQOrderedList).Top());
             return result;
         }
         // Any other index goes through GetItemFromLists, which also records LastList and
@@ -317,6 +317,10 @@ public partial class TPriorityList : TIntHeap
                 Self.LastListIndex = checked(0 - frame.Index - 1);
             else
                 Self.LastListIndex = checked(Self.LastList.Count - 1);
+            // The walk counts back from the end, the order a TQStack pops; a TQQueue pops from
+            // the front, so its position is counted from there.
+            if (!(Self.LastList is TQStack))
+                Self.LastListIndex = checked(Self.LastList.Count - 1 - Self.LastListIndex);
             result = (Self.LastList.get_Items(Self.LastListIndex));
             return result;
         }

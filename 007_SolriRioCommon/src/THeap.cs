@@ -57,8 +57,8 @@ namespace SolriRio.Common
 					ParentInd = Index;
 				}
 
-				THeapElement tmp = ((THeapElement)Heap[(int) ParentInd]);
-				tmp.Index = (int) ParentInd;
+				THeapElement tmp = ((THeapElement)Heap[(int) Index]);
+				tmp.Index = (int) Index;
 				return tmp;
 			}
 		}

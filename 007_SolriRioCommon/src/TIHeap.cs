@@ -32,8 +32,8 @@ namespace SolriRio.Common
 		}
 
 		/// <summary>
-		/// After the order flips only the last element is sifted up, so the rest of the list is not
-		/// rebuilt into the new order.
+		/// After the order flips every element is sifted up in turn, so the whole list is rebuilt
+		/// into the new order.
 		/// </summary>
 		protected internal virtual void SetOrder([In] THeapOrder Value)
 		{
@@ -42,7 +42,7 @@ namespace SolriRio.Common
 				FOrder = Value;
 				if (Count > 1)
 				{
-					PushUp(Count - 1);
+					for (int I = 1; I < Heap.Count; I++) PushUp(I);
 				}
 			}
 		}
@@ -89,8 +89,8 @@ namespace SolriRio.Common
 					// At the root no parent exists, and the root element itself is returned.
 					ParentInd = Index;
 				}
-				TIHeapElement tmp = (TIHeapElement)Heap[(int) ParentInd];
-				tmp.Index = (int) ParentInd;
+				TIHeapElement tmp = (TIHeapElement)Heap[(int) Index];
+				tmp.Index = (int) Index;
 				return tmp;
 			}
 		}

@@ -107,12 +107,26 @@ namespace SolriRio.Tests
             var ipq = new TIntPriorityQueue();
             foreach (var p in new[] { 5, 1, 4, 2, 3 }) ipq.Push("v" + p, p);
             Assert.Equal("v1 v2 v3 v4 v5", string.Join(" ", Enumerable.Range(0, 5).Select(_ => ipq.Pop())));
+            var nums = new[] { 56, 19, 42, 64, 71, 88, 23, 7, 35, 11, 5, 3 };
+            var iq = new TIPriorityQueue((a, b) => ((int)a).CompareTo((int)b));
+            foreach (var p in nums) { ipq.Push(p, p); iq.Push(p); }
+            ipq.Order = THeapOrder.hpDecreasing; iq.Order = THeapOrder.hpDecreasing;
+            var desc = nums.OrderByDescending(p => p).ToArray();
+            Assert.Equal(desc, nums.Select(_ => (int)ipq.Pop())); Assert.Equal(desc, nums.Select(_ => (int)iq.Pop()));
+            foreach (var p in new[] { 8, 6, 5, 4 }) { ipq.Push(p, p); iq.Push(p); }
+            Assert.Equal(1, ipq.ModifyPriority(ipq.Push(1, 1), 7));
+            var ie = iq.Push(1); ie.Item = 7; Assert.Equal(1, iq.ModifyPriority(ie));
+            var fq = new TFloatPriorityQueue(); foreach (var p in new[] { 1f, 5f, 6f, 7f }) fq.Push(p, p);
+            Assert.Equal(1, fq.ModifyPriority(fq.Push(8f, 8f), 3f));
             var heap = new TPriorityQueue((a, b) => ((int)a).CompareTo((int)b));
             foreach (var x in new object[] { 9, 3, 7 }) heap.Push(x);
             Assert.Equal(3, heap.Pop());
+            foreach (var x in new object[] { 10, 11 }) heap.Push(x);
+            var he = heap.Push(12); he.Item = 8; Assert.Equal(1, heap.ModifyPriority(he));
             var list = new TPriorityList(TQQueue.bw.hn);
-            list.Add("b", 2); list.Add("a", 1);
-            Assert.Equal("a", list.get_Item(0));
+            list.Add("b", 2); list.Add("a", 1); list.Add("a2", 1); list.Add("b2", 2);
+            Assert.Equal("a a2 b b2", string.Join(" ", Enumerable.Range(0, 4).Select(i => list.get_Item(i))));
+            Assert.Equal("a a2 b b2", string.Join(" ", Enumerable.Range(0, 4).Select(_ => list.Delete(0))));
         }
 
         // 8
