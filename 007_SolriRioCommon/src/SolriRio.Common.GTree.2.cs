@@ -458,8 +458,8 @@ namespace SolriRio.Common
               {
                 if (y == TBalanceFactor.MaxValue)
                 {
-                  RecentNode.BalanceFactor = TBalanceFactor.MinValue;
-                  g.BalanceFactor = (TBalanceFactor)0;
+                  RecentNode.BalanceFactor = (TBalanceFactor)0;
+                  g.BalanceFactor = TBalanceFactor.MinValue;
                 }
               }
               else
@@ -470,8 +470,8 @@ namespace SolriRio.Common
             }
             else
             {
-              RecentNode.BalanceFactor = (TBalanceFactor)0;
-              g.BalanceFactor = TBalanceFactor.MaxValue;
+              RecentNode.BalanceFactor = TBalanceFactor.MaxValue;
+              g.BalanceFactor = (TBalanceFactor)0;
             }
             s.BalanceFactor = (TBalanceFactor)0;
             g = s;

@@ -147,6 +147,10 @@ namespace SolriRio.Tests
             var order = new List<int>();
             avl.Traverse(avl.Root, (n, tag) => order.Add(((TGHeightBalancedTreeNode)n).Priority), TTraversalOrder.toInOrder, null);
             Assert.Equal(new[] { 1, 2, 3, 5, 6, 7 }, order);
+            var rl = new TGHeightBalancedTree();
+            foreach (var p in new[] { 50, 30, 80, 70, 90, 60, 95 }) rl.Add("r" + p, p);
+            Assert.Equal((TBalanceFactor)0, rl.Root.Left.BalanceFactor);
+            Assert.Equal(90, rl.Root.Right.Priority);
             var nt = new TGTree(); nt.Root = new TGTreeNode(nt, "r", TGCustomTreeNode.TCreateFlag.False);
             nt.Root.AddChild(new TGTreeNode(nt, "x", TGCustomTreeNode.TCreateFlag.False)).AddChild(new TGTreeNode(nt, "y", TGCustomTreeNode.TCreateFlag.False));
             Assert.True(nt.IsLeaf(nt.FindItemNode(nt.Root, "y", TTraversalOrder.toPreOrder)));
