@@ -85,12 +85,14 @@ namespace SolriRio.Common
     
     /// <summary>
     /// The old entry is removed only when it maps to this very node, so renaming a node never drops
-    /// a different node that shares the old caption. The new caption is then stored even if another
-    /// node already holds it.
+    /// a different node that shares the old caption. A new caption that another node already holds
+    /// raises EListError, as AddNode does, and the node keeps its old caption.
     /// </summary>
     protected internal override void TextChange(TGGraphNode ANode, ref String NewCaption)
     {
       
+      if (Nodes.ContainsKey(NewCaption) && !Object.Equals(Nodes.get_Item(NewCaption), ANode))
+        throw new EListError(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SDuplicateNodes"));
       // Caption changes keep the table in step: the node is re-keyed under NewCaption before the
       // base class is told of the change.
       if (Nodes.ContainsKey(ANode.Caption))

@@ -165,6 +165,9 @@ namespace SolriRio.Tests
             g.FindNode("c").AddEdge(g.FindNode("b")); g.FindNode("b").AddEdge(g.FindNode("a"));
             Assert.Equal("c,b,a", Strings(g.TopologicalOrder(null)));
             Assert.True(g.Acyclic);
+            var a = g.FindNode("a");
+            Assert.Equal("Duplicate node captions are not allowed", Assert.Throws<EListError>(() => g.CreateNode("a")).Message);
+            Assert.Same(a, g.FindNode("a"));
             g.FindNode("a").AddEdge(g.FindNode("c"));
             Assert.False(g.Acyclic);
             var w = new TGGraph(null);
