@@ -704,12 +704,12 @@ namespace SolriRio.Common
             }
             if (FinishEvent != null)
             {
-                // Nodes that can be reached from FinishEvent are pruned from the path, so the list
-                // ends at FinishEvent.
+                // Every node that comes after FinishEvent in the topological order is dropped, so
+                // the list ends at FinishEvent.
                 ParentIndex = result.Result.IndexOfObject(FinishEvent);
-                for (Ctr = 0, kvar = FinishEvent.EdgeCount - 1; Ctr <= kvar; Ctr++)
+                while (result.Result.Count > ParentIndex + 1)
                 {
-                    PruneSuccessors(ref result, ParentIndex, (TAOEEvent)(FinishEvent[Ctr].ToNode), result.Result);
+                    result.Result.Delete(ParentIndex + 1);
                 }
             }
 
@@ -726,35 +726,7 @@ namespace SolriRio.Common
             return result.Result;
         }
 
-        /// <summary>
-        /// The search is bounded by Frame.Result.Count, while deletions are made in Path. This
-        /// matches only while both refer to the same list, as they do when called from
-        /// GetEarliestCompletionTime.
-        /// </summary>
         private struct m { public TStrings Result; }
-        private static void PruneSuccessors([In] ref m Frame, Int32 ParentIndex, [In] TAOEEvent Node, [In] TStrings Path)
-        {
-            Int32 Ctr;
-            // Only entries after ParentIndex are searched. When a match is found, ParentIndex is
-            // stepped back by one because the entry is deleted and the later entries shift down.
-            for (Ctr = ParentIndex + 1; Ctr <= Frame.Result.Count - 1; Ctr++)
-            {
-                if (Path.get_Objects(Ctr).Equals(Node))
-                {
-                    ParentIndex = Ctr - 1;
-                    Path.Delete(Ctr);
-                    break;
-                }
-            }
-            
-            int kvar;
-            // The method recurses into every successor, so an event reachable by several routes is
-            // visited once per route.
-            for (Ctr = 0, kvar = Node.EdgeCount - 1; Ctr <= kvar; Ctr++)
-            {
-                PruneSuccessors(ref Frame, ParentIndex, (TAOEEvent)(Node[Ctr].ToNode), Path);
-            }
-        }
 
         static TActivityNetwork()
         {

@@ -191,6 +191,14 @@ namespace SolriRio.Tests
             var critical = net.GetCriticalActivities(e[0], e[2], null, ref time);
             Assert.Equal(6, time);
             Assert.Equal("long,last", Strings(critical));
+            net = new TActivityNetwork(null) { Directed = true };
+            e = Enumerable.Range(1, 6).Select(i => new TAOEEvent(net) { Caption = "E" + i }).ToArray();
+            foreach (var (f, t, w) in new[] { (0, 1, 4), (0, 2, 2), (1, 3, 3), (2, 3, 6), (1, 4, 5), (3, 5, 2), (4, 5, 1) })
+                ((TAOETask)e[f].AddEdge(e[t])).Weight = w;
+            Assert.Equal("E2,E5", Strings(net.GetEarliestCompletionTime(e[1], e[4], null, ref time)));
+            Assert.Equal(5, time);
+            net.GetEarliestCompletionTime(e[0], e[4], null, ref time);
+            Assert.Equal(9, time);
         }
 
         // 11
