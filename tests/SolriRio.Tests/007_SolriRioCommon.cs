@@ -94,6 +94,10 @@ namespace SolriRio.Tests
             ih.Put(7, v); ish.Put("v", v);
             Assert.Same(v, ih.Get(7)); Assert.Same(v, ish.Get("v"));
             Assert.Equal(1, ish.Count);
+            Assert.Throws<EGHashtableError>(() => ih.Get(99)); Assert.Throws<EGHashtableError>(() => ih.Remove(99));
+            Assert.True(ih.ContainsItem(v)); Assert.True(ish.ContainsItem(v));
+            var sl = new TStringList(); sl.Assign(ish);
+            Assert.Same(v, sl.get_Objects(0));
         }
 
         // 7
@@ -103,12 +107,26 @@ namespace SolriRio.Tests
             var ipq = new TIntPriorityQueue();
             foreach (var p in new[] { 5, 1, 4, 2, 3 }) ipq.Push("v" + p, p);
             Assert.Equal("v1 v2 v3 v4 v5", string.Join(" ", Enumerable.Range(0, 5).Select(_ => ipq.Pop())));
+            var nums = new[] { 56, 19, 42, 64, 71, 88, 23, 7, 35, 11, 5, 3 };
+            var iq = new TIPriorityQueue((a, b) => ((int)a).CompareTo((int)b));
+            foreach (var p in nums) { ipq.Push(p, p); iq.Push(p); }
+            ipq.Order = THeapOrder.hpDecreasing; iq.Order = THeapOrder.hpDecreasing;
+            var desc = nums.OrderByDescending(p => p).ToArray();
+            Assert.Equal(desc, nums.Select(_ => (int)ipq.Pop())); Assert.Equal(desc, nums.Select(_ => (int)iq.Pop()));
+            foreach (var p in new[] { 8, 6, 5, 4 }) { ipq.Push(p, p); iq.Push(p); }
+            Assert.Equal(1, ipq.ModifyPriority(ipq.Push(1, 1), 7));
+            var ie = iq.Push(1); ie.Item = 7; Assert.Equal(1, iq.ModifyPriority(ie));
+            var fq = new TFloatPriorityQueue(); foreach (var p in new[] { 1f, 5f, 6f, 7f }) fq.Push(p, p);
+            Assert.Equal(1, fq.ModifyPriority(fq.Push(8f, 8f), 3f));
             var heap = new TPriorityQueue((a, b) => ((int)a).CompareTo((int)b));
             foreach (var x in new object[] { 9, 3, 7 }) heap.Push(x);
             Assert.Equal(3, heap.Pop());
+            foreach (var x in new object[] { 10, 11 }) heap.Push(x);
+            var he = heap.Push(12); he.Item = 8; Assert.Equal(1, heap.ModifyPriority(he));
             var list = new TPriorityList(TQQueue.bw.hn);
-            list.Add("b", 2); list.Add("a", 1);
-            Assert.Equal("a", list.get_Item(0));
+            list.Add("b", 2); list.Add("a", 1); list.Add("a2", 1); list.Add("b2", 2);
+            Assert.Equal("a a2 b b2", string.Join(" ", Enumerable.Range(0, 4).Select(i => list.get_Item(i))));
+            Assert.Equal("a a2 b b2", string.Join(" ", Enumerable.Range(0, 4).Select(_ => list.Delete(0))));
         }
 
         // 8
@@ -129,6 +147,10 @@ namespace SolriRio.Tests
             var order = new List<int>();
             avl.Traverse(avl.Root, (n, tag) => order.Add(((TGHeightBalancedTreeNode)n).Priority), TTraversalOrder.toInOrder, null);
             Assert.Equal(new[] { 1, 2, 3, 5, 6, 7 }, order);
+            var rl = new TGHeightBalancedTree();
+            foreach (var p in new[] { 50, 30, 80, 70, 90, 60, 95 }) rl.Add("r" + p, p);
+            Assert.Equal((TBalanceFactor)0, rl.Root.Left.BalanceFactor);
+            Assert.Equal(90, rl.Root.Right.Priority);
             var nt = new TGTree(); nt.Root = new TGTreeNode(nt, "r", TGCustomTreeNode.TCreateFlag.False);
             nt.Root.AddChild(new TGTreeNode(nt, "x", TGCustomTreeNode.TCreateFlag.False)).AddChild(new TGTreeNode(nt, "y", TGCustomTreeNode.TCreateFlag.False));
             Assert.True(nt.IsLeaf(nt.FindItemNode(nt.Root, "y", TTraversalOrder.toPreOrder)));
@@ -143,6 +165,9 @@ namespace SolriRio.Tests
             g.FindNode("c").AddEdge(g.FindNode("b")); g.FindNode("b").AddEdge(g.FindNode("a"));
             Assert.Equal("c,b,a", Strings(g.TopologicalOrder(null)));
             Assert.True(g.Acyclic);
+            var a = g.FindNode("a");
+            Assert.Equal("Duplicate node captions are not allowed", Assert.Throws<EListError>(() => g.CreateNode("a")).Message);
+            Assert.Same(a, g.FindNode("a"));
             g.FindNode("a").AddEdge(g.FindNode("c"));
             Assert.False(g.Acyclic);
             var w = new TGGraph(null);
@@ -166,6 +191,14 @@ namespace SolriRio.Tests
             var critical = net.GetCriticalActivities(e[0], e[2], null, ref time);
             Assert.Equal(6, time);
             Assert.Equal("long,last", Strings(critical));
+            net = new TActivityNetwork(null) { Directed = true };
+            e = Enumerable.Range(1, 6).Select(i => new TAOEEvent(net) { Caption = "E" + i }).ToArray();
+            foreach (var (f, t, w) in new[] { (0, 1, 4), (0, 2, 2), (1, 3, 3), (2, 3, 6), (1, 4, 5), (3, 5, 2), (4, 5, 1) })
+                ((TAOETask)e[f].AddEdge(e[t])).Weight = w;
+            Assert.Equal("E2,E5", Strings(net.GetEarliestCompletionTime(e[1], e[4], null, ref time)));
+            Assert.Equal(5, time);
+            net.GetEarliestCompletionTime(e[0], e[4], null, ref time);
+            Assert.Equal(9, time);
         }
 
         // 11
