@@ -231,7 +231,7 @@ namespace SolriRio.AI.Inference
             else if (get_OnReadToken() != null)
                 get_OnReadToken()(this, InID, ref Token);
             else
-                throw NoFunctionError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SNoReadFunctionWarning), Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ReadlineFunctionName));
+                throw NoFunctionError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SNoReadFunctionWarning), Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ReadFunctionName));
             return Token;
         }
 
@@ -258,7 +258,7 @@ namespace SolriRio.AI.Inference
             else if (get_OnReadLine() != null)
                 get_OnReadLine()(this, InID, ref Line);
             else
-                throw NoFunctionError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SNoReadFunctionWarning), Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ReadFunctionName));
+                throw NoFunctionError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SNoReadFunctionWarning), Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.StandardPackage), Units.StandardPackage.ReadlineFunctionName));
             return Line;
         }
         #endregion

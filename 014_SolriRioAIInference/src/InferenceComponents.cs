@@ -39,6 +39,24 @@ namespace SolriRio.AI.Inference
             // Sets TIEFuzzySet as the set class for this variable.
             FuzzySetClass = (SolriRio.AI.FuzzyLogic.TIFuzzySet.MetaClass)TIEFuzzySet.MetaClass.Instance;
         }
+
+        /// <summary>
+        /// The class reference of the engine's fuzzy variables: Clone creates a TIEFuzzyVariable through it.
+        /// </summary>
+        [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+        public class MetaClass : TIFuzzyVariable.TIFuzzyVariableClass
+        {
+            public static readonly MetaClass Instance = new MetaClass();
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(TIEFuzzyVariable).TypeHandle;
+                FClassParent = TIFuzzyVariable.TIFuzzyVariableClass.az;
+            }
+            public override object CreateInstance([In] string Name)
+            {
+                return new TIEFuzzyVariable(Name);
+            }
+        }
     }
 
     [TUnitName("SolriRio.AI.Inference.IEPackages")]

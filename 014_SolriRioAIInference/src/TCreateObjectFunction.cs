@@ -8,16 +8,16 @@ using SolriRio.AI.Inference.Units;
 namespace SolriRio.AI.Inference
 {
     /// <summary>
-    /// Registered with one class argument, but every call raises the missing-component error after
-    /// the base checks; it never creates an object.
+    /// Rule function that creates an object of the class it is given (through the class reference's
+    /// parameterless constructor) and returns it.
     /// </summary>
     public class TCreateObjectFunction : TIEUserFunction
     {
         protected internal override void Call([In]IFunCall FunCall, TIEContext Context, ref IIEValue Result)
         {           
             base.Call(FunCall, Context, ref Result);
-            // The error message is given the function name.
-            throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SMissingComponent), new object[] { FunctionName });
+            Result = new TIEValue();
+            Result.AsObject = FunCall[0].Resolve(Context).AsClass.Create();
         }
         public override void InitMetaData()
         {

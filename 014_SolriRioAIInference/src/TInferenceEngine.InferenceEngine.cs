@@ -69,7 +69,7 @@ namespace SolriRio.AI.Inference
           else
             Result = new TIEValue(Variable.ContainsFuzzySet(Term.AsAtom)); 
           if (Result.AsFuzzy == null) 
-            throw new EIEException(String.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidFuzzyToken), new Object[] 
+            throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidFuzzyToken), new Object[] 
               {
                 Term.ToString
               }));
@@ -141,7 +141,7 @@ namespace SolriRio.AI.Inference
           // evaluating inside a context.
           if (Context == null) Result = IEValue.FCNil;
           else
-            throw new EIEException(String.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidFuzzyToken), new Object[] 
+            throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidFuzzyToken), new Object[] 
               {
                 Term.ToString
               }));
@@ -264,11 +264,11 @@ namespace SolriRio.AI.Inference
           // Kinds that exist in the enum but have no case here are reported by name; values
           // outside the enum are reported by their number.
           if (Enum.IsDefined(typeof(TIEType), Kind))
-            throw new EIEException(String.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SParseTypeError), new Object[] 
+            throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SParseTypeError), new Object[] 
               {
                 TypInfo.GetEnumName(typeof(TIEType), (int)Kind)
               }));
-          throw new EIEException(String.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SParseTypeError), new Object[] 
+          throw new EIEException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SParseTypeError), new Object[] 
             {
               "Unknown Type (" + SysUtils.IntToStr((int)Kind) + ")"
             }));

@@ -32,9 +32,9 @@ namespace SolriRio.AI.Inference
         {
           float Strength;
           if (Value2.DType == TIEType.dtFuzzy)
-            Strength = Value2.AsFuzzy.FuzzyEquals(Value1);
+            Strength = Value2.AsFuzzy.FuzzyEquals(Value1.AsFuzzy);
           else
-            Strength = Value1.AsFuzzy.FuzzyEquals(Value2);
+            Strength = Value1.AsFuzzy.FuzzyEquals(Value2.AsFuzzy);
           // Example: a token at 0.8 and a fuzzy strength of 0.5 makes a new token at 0.5. A
           // strength of 0.9 leaves the 0.8 token unchanged.
           if (Strength < Token.Strength)

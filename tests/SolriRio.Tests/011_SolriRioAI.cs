@@ -37,7 +37,9 @@ namespace SolriRio.Tests
             Assert.Equal(0.8, warm.Union(hot).DegreeOfMembership(22), 4);
             Assert.Equal(0.2, warm.Intersection(hot).DegreeOfMembership(22), 4);
             Assert.Equal(1.0 / 9, warm.Clone().Hedge(TFuzzyHedge.fhVery).DegreeOfMembership(40.0 / 3), 4);
-            Assert.Equal(0.0, warm.AlphaCutoff(0.5, false).DegreeOfMembership(14), 4);
+            TFuzzySet cut = warm.AlphaCutoff(0.5, false);
+            Assert.Equal(0.0, cut.DegreeOfMembership(14), 4);
+            Assert.Equal(0.0, cut.Values[0].X, 4); // the cut's first point: a new point is placed after the one before it
             Assert.Equal(0.75, warm.Hedge(TFuzzyHedge.fhNot).DegreeOfMembership(12.5), 4);
         }
 

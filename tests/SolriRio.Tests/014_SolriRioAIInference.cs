@@ -81,6 +81,8 @@ namespace SolriRio.Tests
             Assert.Equal("1.0000", Printed("(cos 0)"));
             Assert.Equal("-88.8488", Printed("(payment 0.01 12 1000 0 0)"));
             Assert.Equal("TUserFunction", Printed("(get-class TUserFunction)"));
+            Assert.Equal("3.1416", Printed("(pi)"));
+            Assert.Equal("<Object: TSqrtFunction>", Printed("(create-object (get-class TSqrtFunction))"));
             var engine = Engine(new StringBuilder());
             Assert.ThrowsAny<Exception>(() => engine.Parse("(sqrt \"abc\")"));
         }
@@ -132,6 +134,8 @@ namespace SolriRio.Tests
                 engine.Parse("(printout t (readline in) crlf (read in) crlf)");
                 engine.Parse("(close in)");
                 Assert.Equal("first line\n12\n", Text(output));
+                Assert.Equal("No read function for read", Assert.ThrowsAny<Exception>(() => engine.Parse("(read)")).Message);
+                Assert.Equal("No read function for readline", Assert.ThrowsAny<Exception>(() => engine.Parse("(readline)")).Message);
             }
             finally
             {
@@ -161,14 +165,17 @@ namespace SolriRio.Tests
             }
         }
 
-        // job 38: a fuzzy slot takes the term's fuzzy set, a rule matches it, a second fact of the template
-        // is joined to the first (their union), and the set is plotted
+        // job 38: a fuzzy slot takes the term's fuzzy set, a rule matches it and asserts its conclusion at the
+        // match's strength, a second fact of the template is joined to the first (their union), the set is
+        // plotted; an unknown term is an error
         [Fact]
         public void FuzzySlots_MatchJoinAndPlot()
         {
             var output = new StringBuilder();
             var engine = Engine(output, "(deftype temp extends (type FUZZY) (values (term hot (s 25 35)))) " +
-                "(deftemplate reading (slot t (type temp))) (defrule cool (reading (t hot)) => (printout t \"cool\" crlf))");
+                "(deftemplate reading (slot t (type temp))) (defrule cool (reading (t hot)) => (printout t \"cool\" crlf)) " +
+                "(deftype speed extends (type FUZZY) (values (term fast (s 50 100)))) (deftemplate fan (slot speed (type speed))) " +
+                "(defrule heat (reading (t hot)) => (assert (fan (speed fast))))");
             engine.Reset();
             engine.Assert("(reading (t hot))");
             engine.Assert("(reading (t hot))");
@@ -181,6 +188,8 @@ namespace SolriRio.Tests
             string text = Text(output);
             Assert.StartsWith("cool\n", text);
             Assert.Contains("hot(*)", text);
+            Assert.Equal(1.0, engine.Facts[engine.Facts.Count - 1]["speed"].AsFuzzy.DegreeOfMembership(100), 3);
+            Assert.Equal("Invalid fuzzy token: tepid", Assert.ThrowsAny<Exception>(() => engine.Assert("(reading (t tepid))")).Message);
         }
 
         // job 39: a defined type limits a slot; a value out of its range or of another type is refused
@@ -235,6 +244,7 @@ namespace SolriRio.Tests
             var error = Assert.Throws<EIEParseException>(() =>
                 engine.Parse("(deftemplate a (slot x))\n(defrule r\n  (a (x ?x))\n  = (printout t ?x))"));
             Assert.Equal(4, error.LineNumber);
+            Assert.Contains("Expected =>", error.Message);
         }
 
         // job 32: slot constraints: predicate, not, or, return value, negated pattern; a variable shared
@@ -251,12 +261,12 @@ namespace SolriRio.Tests
             Assert.Equal(printed, Run("(deffacts f (n 1) (n 2) (n 3) (m 2)) (defrule r " + patterns + " => (printout t ?x crlf))"));
         }
 
-        // An engine copies another (templates through their text, then the facts); a slot default with no
-        // text (an empty symbol, as the wizard gives) copies as no default and the templates stay equal
+        // An engine copies another (templates through their text, then the facts, and its fuzzy types); a slot
+        // default with no text (an empty symbol, as the wizard gives) copies as no default and the templates stay equal
         [Fact]
         public void Engine_AssignCopiesTemplatesAndFacts()
         {
-            var source = Engine(new StringBuilder());
+            var source = Engine(new StringBuilder(), "(deftype temp extends (type FUZZY) (values (term hot (s 25 35))))");
             var template = new TFactTemplate(source, "p");
             new TFactSlot(template) { Name = "n", SlotDefault = new TIEValue("", TIEType.dtAtom) };
             source.FactTemplates.Add(template);
@@ -264,6 +274,7 @@ namespace SolriRio.Tests
             var copy = new TInferenceEngine(null);
             copy.Assign(source);
             Assert.Equal("x", copy.Facts[copy.Facts.Count - 1]["n"].AsString);
+            Assert.IsType<TIEFuzzyVariable>(copy.DefinedTypes.get_Item("temp").FuzzyType);
         }
     }
 }

@@ -144,12 +144,12 @@ namespace SolriRio.AI.FuzzyLogic
         {
             // A new point starts one unit to the right of the current last point, so an appended
             // point does not collide with an existing X. Example: a last X of 3.5 gives the new
-            // point X = 4.5.
+            // point X = 4.5. The base constructor has already added this point as the last one.
             if (Collection != null)
             {
                 TFuzzySetValues Values = (TFuzzySetValues) Collection;
-                if (Values.Count > 0)
-                    FX = checked(Values[Values.Count - 1].X + 1.0f);
+                if (Values.Count > 1)
+                    FX = checked(Values[Values.Count - 2].X + 1.0f);
             }
         }
         

@@ -253,12 +253,12 @@ namespace SolriRio.AI.Inference.Units
 				case TFuzzySetType.fstPICurve:
 					RealVal = FuzzySet.MeanOfMaxima();
 					// A symmetric pi set is written in short form as centre and width. For
-					// example, X0=2, mean of maxima=5 and last X=8 give "(pi 5.0000 3.0000)".
+					// example, X0=2, mean of maxima=5 and last X=8 give "(pi-shape 5.0000 3.0000)".
 					// Otherwise all three points are written.
 					if (IEHelperFunctions.FloatEquals(RealVal - FuzzySet.GetXValues(0), FuzzySet.GetXValues(FuzzySet.Count - 1) - RealVal, 1.0E-4))
-						res += "(pi " + Format( "%.4f %.4f", new System.Object[]{ RealVal, (RealVal - FuzzySet.GetXValues(0)) } ) + ")";
+						res += "(pi-shape " + Format( "%.4f %.4f", new System.Object[]{ RealVal, (RealVal - FuzzySet.GetXValues(0)) } ) + ")";
 					else
-						res += "(pi " + Format( "%.4f %.4f %.4f", new System.Object[]{ FuzzySet.GetXValues(0), RealVal, FuzzySet.GetXValues(FuzzySet.Count - 1) } ) + ")";
+						res += "(pi-shape " + Format( "%.4f %.4f %.4f", new System.Object[]{ FuzzySet.GetXValues(0), RealVal, FuzzySet.GetXValues(FuzzySet.Count - 1) } ) + ")";
 					break;
 				case TFuzzySetType.fstBetaCurve:
 					RealVal = FuzzySet.MeanOfMaxima();
