@@ -133,15 +133,17 @@ namespace SolriRio.AI.Inference
             return Result;
         }
         /// <summary>
-        /// Defaults compare as the template's text writes them (a nil or empty default writes none):
+        /// Types and defaults compare as the template's text gives them back (a nil or empty default
+        /// writes none; the types come back as the parser reads them, a defined type's from it):
         /// an engine copies its templates through that text.
         /// </summary>
         public override bool Equals([In] object AValue)
         {
             IFactSlot Slot = AValue as IFactSlot;
-            return Slot != null && string.Equals(Slot.Name, FName, StringComparison.OrdinalIgnoreCase) && Slot.SlotType == FSlotType
+            return Slot != null && string.Equals(Slot.Name, FName, StringComparison.OrdinalIgnoreCase) && TextTypes(Slot) == TextTypes(this)
                 && DefaultText(Slot) == DefaultText(this);
         }
+        static TIETypes TextTypes(IFactSlot Slot) => TIEClipsParser.BaseTypes(Slot.ExtendedTypeInfo != null ? Slot.ExtendedTypeInfo.BaseTypes : Slot.SlotType & ~IEConsts.IEMultiSlotTypes) | (Slot.SlotType & IEConsts.IEMultiSlotTypes);
         static string DefaultText(IFactSlot Slot)
         {
             IEClipsParser.TSlotContext Context = new IEClipsParser.TSlotContext { FactSlot = Slot };

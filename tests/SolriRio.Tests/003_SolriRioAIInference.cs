@@ -26,7 +26,8 @@ namespace SolriRio.Tests
         }
         static void Click(TControl c) { c.Perform(Msg.WM_LBUTTONDOWN, 0, 0); c.Perform(Msg.WM_LBUTTONUP, 0, 0); }
 
-        // the user walks from the welcome page to the generated expert system, adding a template person(name), and finishes
+        // the user walks from the welcome page to the generated expert system, adding a template person(name of type ATOM)
+        // and a fact of it, and finishes
         static void NewTemplateAndFinish(TExpertSystemWizDlg d)
         {
             for (int i = 0; i < 7; i++) Click(d.btnNext);                    // welcome .. type instructions
@@ -41,11 +42,17 @@ namespace SolriRio.Tests
             Click(d.btnNext);                                                // not a multislot
             d.FTSlotDefinedYesNoFrame.Answer = false; Click(d.btnNext);
             var kinds = d.FTSlotTypesCheckFrame.clbSelections;
-            kinds.set_Checked(Enumerable.Range(0, kinds.Items.Count).First(i => TIEType.dtAtom.Equals(kinds.Items.get_Objects(i))), true);
+            for (int i = 0; i < kinds.Items.Count; i++) kinds.set_Checked(i, TIEType.dtAtom.Equals(kinds.Items.get_Objects(i)));   // ATOM only
             Click(d.btnNext); Click(d.btnNext); Click(d.btnNext);            // kinds, default value, template summary
             Click(d.FTSelectFrame.btnSkip);
             Click(d.btnNext); Click(d.btnNext); Click(d.RuleSelectFrame.btnSkip);
-            Click(d.btnNext); Click(d.btnNext); Click(d.FactsSelectFrame.btnSkip);
+            Click(d.btnNext); Click(d.btnNext);                              // fact agenda, instructions
+            var facts = d.FactsSelectFrame.clbSelections;
+            facts.ItemIndex = facts.Items.Count - 1; facts.set_Checked(facts.ItemIndex, true); Click(d.btnNext);   // "Create New Fact..."
+            var templates = d.FactChoiceFrame.cbChoices;
+            templates.ItemIndex = Enumerable.Range(0, templates.Items.Count).First(i => ((TIEESFactTemplateItem)templates.Items.get_Objects(i)).Name == "person"); Click(d.btnNext);
+            d.sgSlots.set_Cells(1, 1, "Ann"); Click(d.btnNext); Click(d.btnNext);   // its slot, fact summary
+            Click(d.FactsSelectFrame.btnSkip);
             Click(d.btnNext); Click(d.btnNext);                              // finish agenda, validation
             Assert.Equal(TWizSection.wsFinishSummary, d.Section);
             Click(d.btnNext);                                                // Finish
@@ -64,7 +71,7 @@ namespace SolriRio.Tests
             Assert.IsType<TRulesProperty>(DesignIntf.GetPropertyEditor(engine, "Rules", null));
         }
 
-        // job 50: the engine's editor opens the wizard (verb 0); Cancel leaves the engine, Finish gives it the new template
+        // job 50: the engine's editor opens the wizard (verb 0); Cancel leaves the engine, Finish gives it the new template and fact
         [Fact]
         public void Job50_EngineEditorRunsTheWizardAndCancelLeavesTheEngineAlone()
         {
@@ -83,6 +90,7 @@ namespace SolriRio.Tests
             editor.ExecuteVerb(0);
             Assert.Equal(1, designer.Modifications);
             Assert.NotNull(engine.FindFactTemplate("person"));
+            Assert.Contains("(person (name Ann))", engine.Facts.ToString());
         }
 
         // job 52: the wizard component's editor loads a domain from an expert system file; the inspector's drop-downs

@@ -61,6 +61,22 @@ namespace SolriRio.Tests
             Assert.Equal("greet", dom.Rules[0].Name);
         }
 
+        // a template built as the wizard builds it (the kinds ticked, ATOM; a defined type) goes with its fact from one
+        // engine to another, which copies each slot through its text
+        [Fact]
+        public void WizardBuiltTemplate_CopiesWithItsFactToAnotherEngine()
+        {
+            TIEESDomain dom = new TIEExpertSystemWizard(null) { Engine = new TInferenceEngine(null) }.Domains.Add();
+            TIEESTypeItem age = dom.DefTypes.Add(); age.Name = "age"; age.IETypes = TIETypes.dtInteger;
+            TIEESFactTemplateItem person = dom.FactTemplates.Add(); person.Name = "person";
+            TIEESTemplateSlotItem name = person.Slots.Add(); name.Name = "name"; name.IETypes = TIETypes.dtAtom;
+            TIEESTemplateSlotItem years = person.Slots.Add(); years.Name = "age"; years.DefinedType = true; years.SlotType = age; years.Value = "1";
+            TIEESFactItem fact = dom.Facts.Add(); fact.Template = person; fact.Slots[0].Values.Text = "Ann"; fact.Slots[1].Values.Text = "3";
+            var engine = new TInferenceEngine(null); engine.Assign(dom);
+            var copy = new TInferenceEngine(null); copy.Assign(engine);
+            Assert.Contains("(age 3) (name Ann))", copy.Facts.ToString());
+        }
+
         // a fuzzy type's terms spread evenly over its range: shoulders at both ends, straight-sided peaks between
         [Fact]
         public void FuzzyTypeItem_TermsSpreadOverTheRange()
