@@ -332,9 +332,17 @@ namespace SolriRio.AI.Inference.Wizards
 				Terms.Clear( ) ;
 				if ( Fuzzy )
 				{
+					// The low, medium and high terms an engine adds to each fuzzy type when its
+					// FuzzyAutoTerms is on are the engine's, not the type's: it adds them again on
+					// the next AssignTo, so they do not come back as terms.
+					string[] AutoTerms = Source.Reasoner is TInferenceEngine && (Source.Reasoner as TInferenceEngine).FuzzyAutoTerms ? new string[] {
+						Borland.Delphi.Units.System.LoadResString( typeof( SolriRio.AI.FuzzyLogic.Units.FuzzyConsts ), SolriRio.AI.FuzzyLogic.Units.FuzzyConsts.SLowFuzzyTerm ),
+						Borland.Delphi.Units.System.LoadResString( typeof( SolriRio.AI.FuzzyLogic.Units.FuzzyConsts ), SolriRio.AI.FuzzyLogic.Units.FuzzyConsts.SMediumFuzzyTerm ),
+						Borland.Delphi.Units.System.LoadResString( typeof( SolriRio.AI.FuzzyLogic.Units.FuzzyConsts ), SolriRio.AI.FuzzyLogic.Units.FuzzyConsts.SHighFuzzyTerm ) } : new string[0];
 					for ( int I = 0; I <= Source.FuzzyType.Count - 1; I ++ )
 					{
-						Terms.Add( Source.FuzzyType[I].Name ) ;
+						if ( Array.IndexOf( AutoTerms, Source.FuzzyType[I].Name ) < 0 )
+							Terms.Add( Source.FuzzyType[I].Name ) ;
 					}
 				}
 				else 

@@ -77,17 +77,23 @@ namespace SolriRio.Tests
             Assert.Contains("(age 3) (name Ann))", copy.Facts.ToString());
         }
 
-        // a fuzzy type's terms spread evenly over its range: shoulders at both ends, straight-sided peaks between
+        // a fuzzy type's terms spread evenly over its range: shoulders at both ends, straight-sided peaks between; read
+        // back from an engine, the type has its own terms, not the engine's automatic low, medium and high
         [Fact]
         public void FuzzyTypeItem_TermsSpreadOverTheRange()
         {
             var wiz = new TIEExpertSystemWizard(null) { Engine = new TInferenceEngine(null) };
-            TIEESTypeItem type = wiz.Domains.Add().DefTypes.Add();
+            TIEESDomain dom = wiz.Domains.Add();
+            TIEESTypeItem type = dom.DefTypes.Add();
             type.Name = "heat"; type.Fuzzy = true; type.MaxRange = 100;
             type.Terms.Text = "cold\ncool\nwarm\nhot\nveryhot";
             var terms = ((TIEDefinedType)type.GetType()).FuzzyType;
             Assert.Equal("((0.0000 1.0000) (25.0000 0.0000) )", terms.ContainsFuzzySet("cold").ValuesToString);
             Assert.Equal("((0.0000 0.0000) (25.0000 0.5000) (50.0000 1.0000) (75.0000 0.5000) (100.0000 0.0000) )", terms.ContainsFuzzySet("warm").ValuesToString);
+            wiz.Engine.Assign(dom);
+            TIEESDomain back = wiz.Domains.Add();
+            back.Assign(wiz.Engine);
+            Assert.Equal(5, back.DefTypes[0].Terms.Count);
         }
     }
 }
