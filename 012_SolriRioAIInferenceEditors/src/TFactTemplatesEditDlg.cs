@@ -190,7 +190,7 @@ namespace SolriRio.AI.Inference.Editors
 					if (TreeView1.Selected.Level != 0 && (TreeView1.Selected.Level != 1 || TreeView1.Selected.Count != 0))
 					{
 						// The slot is edited on a clone. Changes reach the template only through
-						// Assign in AddTypeAndValue, and only to the slot still named OldSlotName.
+						// Assign in AddTypeAndValue, to the slot named OldSlotName (which follows its renames).
 						FCurrentFactSlot = FactTemplate[Node.Text].Clone() as IFactSlot;
 						pnlSlot.Visible = true;
 						eSlotName.Text = CurrentFactSlot.Name;
@@ -709,6 +709,7 @@ namespace SolriRio.AI.Inference.Editors
 					if (FactTemplate.ContainsSlot(OldSlotName))
 					{
 						FactTemplate[OldSlotName].Assign(CurrentFactSlot);
+						OldSlotName = CurrentFactSlot.Name;
 					}
 				}
 				catch (System.Exception E)

@@ -80,7 +80,8 @@ namespace SolriRio.Tests
             Assert.Contains("pen", set.Facts.Text);
         }
 
-        // job 44: a template made with a slot in the templates dialog reaches the engine
+        // job 44: a template made with a slot in the templates dialog reaches the engine, with the default typed after
+        // the slot's name
         [Fact]
         public void FactTemplates_NewTemplateWithSlotOnOk()
         {
@@ -88,11 +89,12 @@ namespace SolriRio.Tests
             Play<TFactTemplatesEditDlg>(d =>
             {
                 Click(d.sbNew); d.eName.Text = "customer";
-                Click(d.bbNewSlot); Click(d.tvFactTemplates); d.eSlotName.Text = "name";
+                Click(d.bbNewSlot); Click(d.tvFactTemplates); d.eSlotName.Text = "name"; d.eSlotDefault.Text = "guest";
                 Click(d.bbOk);
             });
             Assert.True(new TFactTemplatesDialog(null) { Engine = engine }.Execute());
             Assert.True(engine.FactTemplates.get_Item("customer").ContainsSlot("name"));
+            Assert.Contains("guest", engine.FactTemplates.get_Item("customer")["name"].SlotDefault.ToString);
         }
 
         // job 45: a rule typed into the IF/THEN lists is added and another deleted; the new rule fires
