@@ -173,7 +173,8 @@ namespace SolriRio.Tests
             Assert.Equal("upcase", package.Functions[0].FunctionName);
         }
 
-        // job 47: a global changed in the grid reaches the engine; a value without a name is refused
+        // job 47: a global changed in the grid reaches the engine; a value without a name is refused; a new global
+        // named before its value is typed comes as nil
         [Fact]
         public void GlobalVariables_ValueChangedOnOkAndNamelessRefused()
         {
@@ -183,6 +184,9 @@ namespace SolriRio.Tests
             Assert.Equal("15", engine.GlobalVariables[engine.GlobalVariables.get_KeyByIndex(0)].ToString);
             Play<TValueEditDlg>(d => { var g = d.sgValues; g.RowCount = 2; g.set_Cells(1, 1, "5"); g.Row = 0; Click(d.bbOk); });
             Assert.Throws<EIEException>(() => new TGlobalVariablesDialog(null) { Engine = engine }.Execute());
+            Play<TValueEditDlg>(d => { var g = d.sgValues; g.RowCount = 2; g.Row = 1; g.Col = 0; g.set_Cells(0, 1, "rate"); g.Col = 1; Click(d.bbOk); });
+            Assert.True(new TGlobalVariablesDialog(null) { Engine = engine, UpdateVariablesOnly = true }.Execute());
+            Assert.Equal(2, engine.GlobalVariables.Count);
         }
 
         // job 48: typed commands run in the console; its output, agenda and facts views follow the engine
