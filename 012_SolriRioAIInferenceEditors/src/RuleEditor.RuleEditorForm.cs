@@ -312,10 +312,10 @@ namespace SolriRio.AI.Inference.Editors
 					// Example: a rule named R1 with comment "check" shows as R1  "check".
 					tvRules.Selected.Text = Rule.RuleName +"  "+ '"' + Rule.Comment + '"';
 				}
-				// The loop starts at 2 and skips the first two lines of the rule text. The rest of
-				// the lines become child nodes under the rule's top node, and every node's Data
-				// points to the same rule.
-				for (int Count = 2; Count <= SL.Count-1; Count++)
+				// The loop starts at 1 and skips the first line of the rule text, as the tree built
+				// from the rules does. The rest of the lines become child nodes under the rule's top
+				// node, and every node's Data points to the same rule.
+				for (int Count = 1; Count <= SL.Count-1; Count++)
 				{
 					tvRules.Items.AddChildObject(tvRules.Selected, SysUtils.Trim(SL[Count ]), Rule);
 				}

@@ -97,7 +97,8 @@ namespace SolriRio.Tests
             Assert.Contains("guest", engine.FactTemplates.get_Item("customer")["name"].SlotDefault.ToString);
         }
 
-        // job 45: a rule typed into the IF/THEN lists is added and another deleted; the new rule fires
+        // job 45: a rule typed into the IF/THEN lists is added (its pattern shows in the rule tree) and another deleted;
+        // the new rule fires
         [Fact]
         public void Rules_AddAndDeleteOnOk()
         {
@@ -108,6 +109,7 @@ namespace SolriRio.Tests
                 d.lbIF.Items.Text = "(order (count ?c))";
                 d.lbTHEN.Items.Text = "(printout t \"order of \" ?c crlf)";
                 Click(d.sbAdd);
+                Assert.StartsWith("(order (count ?c)", d.tvRules.Selected.getFirstChild().Text);
                 for (d.tvRules.Selected = d.tvRules.Items.GetFirstNode(); d.tvRules.Selected.Text != "listed"; d.tvRules.Selected = d.tvRules.Selected.GetNext()) { }
                 Click(d.sbDelete); Click(d.bbOk);
             });
