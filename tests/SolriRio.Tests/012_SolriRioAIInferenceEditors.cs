@@ -80,7 +80,8 @@ namespace SolriRio.Tests
             Assert.Contains("pen", set.Facts.Text);
         }
 
-        // job 44: a template made with a slot in the templates dialog reaches the engine
+        // job 44: a template made with a slot in the templates dialog reaches the engine, with the default typed after
+        // the slot's name
         [Fact]
         public void FactTemplates_NewTemplateWithSlotOnOk()
         {
@@ -88,14 +89,16 @@ namespace SolriRio.Tests
             Play<TFactTemplatesEditDlg>(d =>
             {
                 Click(d.sbNew); d.eName.Text = "customer";
-                Click(d.bbNewSlot); Click(d.tvFactTemplates); d.eSlotName.Text = "name";
+                Click(d.bbNewSlot); Click(d.tvFactTemplates); d.eSlotName.Text = "name"; d.eSlotDefault.Text = "guest";
                 Click(d.bbOk);
             });
             Assert.True(new TFactTemplatesDialog(null) { Engine = engine }.Execute());
             Assert.True(engine.FactTemplates.get_Item("customer").ContainsSlot("name"));
+            Assert.Contains("guest", engine.FactTemplates.get_Item("customer")["name"].SlotDefault.ToString);
         }
 
-        // job 45: a rule typed into the IF/THEN lists is added and another deleted; the new rule fires
+        // job 45: a rule typed into the IF/THEN lists is added (its pattern shows in the rule tree) and another deleted;
+        // the new rule fires
         [Fact]
         public void Rules_AddAndDeleteOnOk()
         {
@@ -106,6 +109,7 @@ namespace SolriRio.Tests
                 d.lbIF.Items.Text = "(order (count ?c))";
                 d.lbTHEN.Items.Text = "(printout t \"order of \" ?c crlf)";
                 Click(d.sbAdd);
+                Assert.StartsWith("(order (count ?c)", d.tvRules.Selected.getFirstChild().Text);
                 for (d.tvRules.Selected = d.tvRules.Items.GetFirstNode(); d.tvRules.Selected.Text != "listed"; d.tvRules.Selected = d.tvRules.Selected.GetNext()) { }
                 Click(d.sbDelete); Click(d.bbOk);
             });
@@ -171,7 +175,8 @@ namespace SolriRio.Tests
             Assert.Equal("upcase", package.Functions[0].FunctionName);
         }
 
-        // job 47: a global changed in the grid reaches the engine; a value without a name is refused
+        // job 47: a global changed in the grid reaches the engine; a value without a name is refused; a new global
+        // named before its value is typed comes as nil
         [Fact]
         public void GlobalVariables_ValueChangedOnOkAndNamelessRefused()
         {
@@ -181,6 +186,9 @@ namespace SolriRio.Tests
             Assert.Equal("15", engine.GlobalVariables[engine.GlobalVariables.get_KeyByIndex(0)].ToString);
             Play<TValueEditDlg>(d => { var g = d.sgValues; g.RowCount = 2; g.set_Cells(1, 1, "5"); g.Row = 0; Click(d.bbOk); });
             Assert.Throws<EIEException>(() => new TGlobalVariablesDialog(null) { Engine = engine }.Execute());
+            Play<TValueEditDlg>(d => { var g = d.sgValues; g.RowCount = 2; g.Row = 1; g.Col = 0; g.set_Cells(0, 1, "rate"); g.Col = 1; Click(d.bbOk); });
+            Assert.True(new TGlobalVariablesDialog(null) { Engine = engine, UpdateVariablesOnly = true }.Execute());
+            Assert.Equal(2, engine.GlobalVariables.Count);
         }
 
         // job 48: typed commands run in the console; its output, agenda and facts views follow the engine
