@@ -1,40 +1,79 @@
 object FactTemplatesEditDlg: TFactTemplatesEditDlg
+  ClientWidth = 684
+  ClientHeight = 557
   Caption = 'Fact Templates'
   OnCloseQuery = FormCloseQuery
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   object sbToolbar: TPanel
+    Height = 30
     Align = alTop
     object sbNew: TSpeedButton
+      Left = 4
+      Top = 4
+      Width = 91
+      Height = 22
       Action = actNew
     end
     object sbClear: TSpeedButton
+      Left = 95
+      Top = 4
+      Width = 103
+      Height = 22
       Action = actClear
     end
     object sbOpenFile: TSpeedButton
+      Left = 204
+      Top = 4
+      Width = 53
+      Height = 22
       Action = actOpenFile
     end
     object sbSaveFile: TSpeedButton
+      Left = 257
+      Top = 4
+      Width = 42
+      Height = 22
       Action = actSaveFile
     end
     object sbSaveAsFile: TSpeedButton
+      Left = 299
+      Top = 4
+      Width = 67
+      Height = 22
       Action = actSaveAsFile
     end
     object sbPrint: TSpeedButton
+      Left = 372
+      Top = 4
+      Width = 48
+      Height = 22
       Action = actPrint
     end
     object sbPrintSetup: TSpeedButton
+      Left = 420
+      Top = 4
+      Width = 94
+      Height = 22
       Action = actPrinterSetup
     end
     object sbTypeEditor: TSpeedButton
+      Left = 520
+      Top = 4
+      Width = 78
+      Height = 22
       Action = actEditTypes
     end
   end
   object gbTemplates: TGroupBox
+    Width = 220
     Caption = 'Fact Templates'
     Align = alLeft
     object tvFactTemplates: TTreeView
-      Align = alClient
+      Left = 8
+      Top = 20
+      Width = 204
+      Height = 447
       PopupMenu = PopupMenu1
       OnClick = tvFactTemplatesClick
       OnCustomDrawItem = tvFactTemplatesCustomDrawItem
@@ -42,37 +81,79 @@ object FactTemplatesEditDlg: TFactTemplatesEditDlg
       OnMouseMove = tvFactTemplatesMouseMove
     end
     object bbNewSlot: TBitBtn
+      Left = 8
+      Top = 475
+      Width = 99
+      Height = 25
       Action = actNewSlot
     end
     object bbDelete: TBitBtn
+      Left = 113
+      Top = 475
+      Width = 99
+      Height = 25
       Action = actDelete
     end
   end
   object gbProperties: TGroupBox
+    Left = 220
+    Top = 30
+    Width = 464
+    Height = 467
     Caption = 'Properties'
-    Align = alClient
     object eName: TGEdit
+      Left = 10
+      Top = 20
+      Width = 444
+      Height = 21
       OnChange = eNameChange
     end
     object eComment: TMemo
+      Left = 10
+      Top = 47
+      Width = 444
+      Height = 50
       OnChange = eCommentChange
     end
     object pnlSlot: TPanel
+      Left = 10
+      Top = 103
+      Width = 444
+      Height = 358
       Visible = False
       object eSlotName: TGEdit
+        Left = 6
+        Top = 6
+        Width = 213
+        Height = 21
         OnChange = eSlotNameChange
       end
       object eSlotDefault: TEdit
+        Left = 225
+        Top = 6
+        Width = 213
+        Height = 21
         OnChange = eSlotNameChange
       end
       object cbDefaultDynamic: TCheckBox
+        Left = 6
+        Top = 33
+        Width = 213
+        Height = 17
         Action = actDefaultDynamic
       end
       object CheckBox1: TCheckBox
+        Left = 225
+        Top = 33
+        Width = 213
+        Height = 17
         Action = actMultiSlot
       end
       object IETypeEditorFrame1: TIETypeEditorFrame
-        Align = alClient
+        Left = 2
+        Top = 56
+        Width = 440
+        Height = 300
       end
     end
   end
@@ -84,10 +165,18 @@ object FactTemplatesEditDlg: TFactTemplatesEditDlg
       end>
   end
   object bbOk: TBitBtn
+    Left = 520
+    Top = 505
+    Width = 75
+    Height = 25
     Caption = 'OK'
     ModalResult = 1
   end
   object bbCancel: TBitBtn
+    Left = 601
+    Top = 505
+    Width = 75
+    Height = 25
     Caption = 'Cancel'
     ModalResult = 2
   end

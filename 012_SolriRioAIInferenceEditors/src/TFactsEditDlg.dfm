@@ -1,41 +1,83 @@
 object FactsEditDlg: TFactsEditDlg
+  ClientWidth = 680
+  ClientHeight = 440
   Caption = 'Facts'
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   OnShow = FormShow
   object sbToolbar: TPanel
+    Height = 30
     Align = alTop
     object sbNew: TSpeedButton
+      Left = 4
+      Top = 4
+      Width = 62
+      Height = 22
       Action = actNew
     end
     object sbClear: TSpeedButton
+      Left = 66
+      Top = 4
+      Width = 74
+      Height = 22
       Action = actClear
     end
     object sbOpenFile: TSpeedButton
+      Left = 146
+      Top = 4
+      Width = 53
+      Height = 22
       Action = actOpenFile
     end
     object sbSaveFile: TSpeedButton
+      Left = 199
+      Top = 4
+      Width = 42
+      Height = 22
       Action = actSaveFile
     end
     object sbSaveAsFile: TSpeedButton
+      Left = 241
+      Top = 4
+      Width = 67
+      Height = 22
       Action = actSaveAsFile
     end
     object sbPrint: TSpeedButton
+      Left = 314
+      Top = 4
+      Width = 48
+      Height = 22
       Action = actPrint
     end
     object sbPrintSetup: TSpeedButton
+      Left = 362
+      Top = 4
+      Width = 94
+      Height = 22
       Action = actPrinterSetup
     end
     object sbTypeEditor: TSpeedButton
+      Left = 462
+      Top = 4
+      Width = 78
+      Height = 22
       Action = actEditTypes
     end
     object sbFactTemplateEditor: TSpeedButton
+      Left = 540
+      Top = 4
+      Width = 127
+      Height = 22
       Action = actEditFactTemplates
     end
   end
   object Panel1: TPanel
+    Width = 250
     Align = alLeft
     object rgSortBy: TRadioGroup
+      Align = alTop
+      Height = 84
       Caption = 'Sort by'
       Items.Strings = (
         'Assert order'
@@ -51,18 +93,31 @@ object FactsEditDlg: TFactsEditDlg
     end
   end
   object Panel3: TPanel
-    Align = alClient
+    Left = 250
+    Top = 30
+    Width = 430
+    Height = 350
     object cbFactTemplates: TComboBox
+      Left = 8
+      Top = 8
+      Width = 414
+      Height = 21
       Style = csDropDownList
       OnChange = cbFactTemplatesChange
     end
     object pcFactEditor: TPageControl
+      Left = 8
+      Top = 37
+      Width = 414
+      Height = 272
       ActivePage = tsSlot
       Enabled = False
       OnChanging = pcFactEditorChanging
       object tsSlot: TTabSheet
         Caption = 'Slots'
         object sgSlots: TStringGrid
+          Align = alClient
+          DefaultColWidth = 150
           ColCount = 2
           RowCount = 4
           FixedRows = 2
@@ -71,16 +126,29 @@ object FactsEditDlg: TFactsEditDlg
       object tsFreeform: TTabSheet
         Caption = 'Free form'
         object mmFactEditor: TMemo
+          Align = alClient
         end
       end
     end
     object bbAdd: TBitBtn
+      Left = 8
+      Top = 317
+      Width = 75
+      Height = 25
       Action = actAddFact
     end
     object bbReplace: TBitBtn
+      Left = 89
+      Top = 317
+      Width = 75
+      Height = 25
       Action = actReplaceFact
     end
     object bbDelete: TBitBtn
+      Left = 170
+      Top = 317
+      Width = 75
+      Height = 25
       Action = actDeleteFact
     end
   end
@@ -90,10 +158,18 @@ object FactsEditDlg: TFactsEditDlg
       end>
   end
   object bbOk: TBitBtn
+    Left = 516
+    Top = 388
+    Width = 75
+    Height = 25
     Caption = 'OK'
     ModalResult = 1
   end
   object bbCancel: TBitBtn
+    Left = 597
+    Top = 388
+    Width = 75
+    Height = 25
     Caption = 'Cancel'
     ModalResult = 2
   end

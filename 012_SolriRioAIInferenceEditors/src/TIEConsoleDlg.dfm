@@ -1,9 +1,13 @@
 object IEConsoleDlg: TIEConsoleDlg
+  ClientWidth = 960
+  ClientHeight = 600
   Caption = 'Console'
   OnClose = FormClose
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   object ToolBar1: TToolBar
+    ButtonWidth = 96
+    ShowCaptions = True
     object tbFileNew: TToolButton
       Action = FileNew1
     end
@@ -36,38 +40,42 @@ object IEConsoleDlg: TIEConsoleDlg
     end
   end
   object pnlViews: TPanel
+    Width = 300
     Align = alRight
     object gbAgenda: TGroupBox
       Caption = 'Agenda'
       Align = alTop
-      Height = 100
+      Height = 136
       object lbAgenda: TGListBox
         Align = alClient
       end
     end
     object Splitter2: TSplitter
+      Height = 3
       Align = alTop
     end
     object gbFactBase: TGroupBox
       Caption = 'Facts'
       Align = alTop
-      Height = 100
+      Height = 136
       object lbFacts: TGListBox
         Align = alClient
       end
     end
     object Splitter3: TSplitter
+      Height = 3
       Align = alTop
     end
     object gbFactTemplates: TGroupBox
       Caption = 'Fact Templates'
       Align = alTop
-      Height = 100
+      Height = 136
       object lbFactTemplates: TGListBox
         Align = alClient
       end
     end
     object Splitter4: TSplitter
+      Height = 3
       Align = alTop
     end
     object gbRules: TGroupBox
@@ -83,21 +91,39 @@ object IEConsoleDlg: TIEConsoleDlg
     Align = alRight
   end
   object mmOutput: TMemo
-    Align = alClient
+    Left = 0
+    Top = 29
+    Width = 657
+    Height = 482
   end
   object mmInput: TMemo
-    Align = alBottom
+    Left = 0
+    Top = 517
+    Width = 568
+    Height = 81
   end
   object btnSubmit: TButton
+    Left = 574
+    Top = 517
+    Width = 75
+    Height = 25
     Caption = 'Submit'
     OnClick = btnSubmitClick
   end
   object bbOk: TBitBtn
+    Left = 574
+    Top = 545
+    Width = 75
+    Height = 25
     Caption = 'OK'
     ModalResult = 1
     Visible = False
   end
   object bbCancel: TBitBtn
+    Left = 574
+    Top = 573
+    Width = 75
+    Height = 25
     Caption = 'Cancel'
     ModalResult = 2
     Visible = False

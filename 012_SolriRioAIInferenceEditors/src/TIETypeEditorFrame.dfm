@@ -1,55 +1,111 @@
 object IETypeEditorFrame: TIETypeEditorFrame
+  Width = 440
+  Height = 300
   object cbTypeName: TComboBox
+    Left = 0
+    Top = 0
+    Width = 440
+    Height = 21
     Visible = False
     OnChange = cbTypeNameChange
   end
   object eTypeName: TEdit
+    Left = 0
+    Top = 0
+    Width = 440
+    Height = 21
     OnChange = cbTypeNameChange
   end
   object pcTypeInfo: TRSPageControl
+    Left = 0
+    Top = 27
+    Width = 440
+    Height = 273
     ActivePage = tsBasicInfo
-    Align = alClient
     object tsBasicInfo: TTabSheet
       Caption = 'Basic'
       object pnlTypes: TPanel
+        Width = 160
         Align = alLeft
         object cbFuzzy: TCheckBox
+          Left = 8
+          Top = 6
+          Width = 140
+          Height = 17
           Action = actFuzzy
         end
         object pnlBaseTypes: TPanel
-          Align = alClient
+          Left = 1
+          Top = 28
+          Width = 158
+          Height = 216
           object sbSelectAll: TSpeedButton
+            Left = 6
+            Top = 6
+            Width = 50
+            Height = 22
             Action = actSelectAllTypes
           end
           object sbSelectNone: TSpeedButton
+            Left = 60
+            Top = 6
+            Width = 50
+            Height = 22
             Action = actSelectNoTypes
           end
           object clbSlotTypes: TCheckListBox
-            Align = alClient
+            Left = 6
+            Top = 32
+            Width = 146
+            Height = 178
             OnClickCheck = clbSlotTypesClickCheck
           end
         end
       end
       object cbAncestorType: TComboBox
+        Left = 168
+        Top = 8
+        Width = 256
+        Height = 21
         OnChange = cbAncestorTypeChange
       end
       object eUnits: TEdit
+        Left = 168
+        Top = 37
+        Width = 256
+        Height = 21
         OnChange = eUnitsChange
       end
       object mmComment: TMemo
+        Left = 168
+        Top = 66
+        Width = 256
+        Height = 171
         OnChange = eUnitsChange
       end
     end
     object tsCardinality: TTabSheet
       Caption = 'Cardinality'
       object cbLimitCardinality: TCheckBox
+        Left = 8
+        Top = 8
+        Width = 150
+        Height = 17
         Action = actCardinalityLimited
       end
       object eMinCardinality: TEdit
+        Left = 8
+        Top = 33
+        Width = 160
+        Height = 21
         OnChange = eUnitsChange
         OnExit = eMinCardinalityExit
       end
       object eMaxCardinality: TEdit
+        Left = 176
+        Top = 33
+        Width = 160
+        Height = 21
         OnChange = eUnitsChange
         OnExit = eMinCardinalityExit
       end
@@ -57,13 +113,25 @@ object IETypeEditorFrame: TIETypeEditorFrame
     object tsRange: TTabSheet
       Caption = 'Range'
       object cbLimitRange: TCheckBox
+        Left = 8
+        Top = 8
+        Width = 150
+        Height = 17
         Action = actRangeLimited
       end
       object eMinRange: TEdit
+        Left = 8
+        Top = 33
+        Width = 160
+        Height = 21
         OnChange = eUnitsChange
         OnExit = eMinCardinalityExit
       end
       object eMaxRange: TEdit
+        Left = 176
+        Top = 33
+        Width = 160
+        Height = 21
         OnChange = eUnitsChange
         OnExit = eMinCardinalityExit
       end
@@ -79,20 +147,39 @@ object IETypeEditorFrame: TIETypeEditorFrame
           object pnlAllowed: TPanel
             Align = alClient
             object eAllowed: TEdit
+              Left = 8
+              Top = 8
+              Width = 150
+              Height = 21
               OnChange = eAllowedChange
               OnKeyDown = eAllowedKeyDown
             end
             object btnAddAllowedValue: TButton
+              Left = 166
+              Top = 6
+              Width = 75
+              Height = 25
               Action = actAddAllowedValue
             end
             object btnDeleteAllowedValue: TButton
+              Left = 247
+              Top = 6
+              Width = 75
+              Height = 25
               Action = actDeleteAllowedValue
             end
             object btnClearAllowedValues: TButton
+              Left = 328
+              Top = 6
+              Width = 75
+              Height = 25
               Action = actClearAllowedValues
             end
             object lbAllowed: TListBox
-              Align = alClient
+              Left = 8
+              Top = 37
+              Width = 406
+              Height = 172
               OnClick = lbAllowedClick
               OnKeyDown = lbAllowedKeyDown
             end
@@ -116,47 +203,89 @@ object IETypeEditorFrame: TIETypeEditorFrame
       Caption = 'Fuzzy'
       TabVisible = False
       object pnlFuzzyTerms: TPanel
+        Width = 150
         Align = alLeft
         object lbFuzzyTerms: TListBox
-          Align = alClient
+          Left = 6
+          Top = 81
+          Width = 136
+          Height = 105
           OnClick = lbFuzzyTermsClick
           OnKeyDown = lbFuzzyTermsKeyDown
         end
         object eFuzzyTerm: TGEdit
+          Left = 6
+          Top = 6
+          Width = 136
+          Height = 21
           OnChange = eFuzzyTermChange
           OnExit = eFuzzyTermExit
           OnKeyDown = eFuzzyTermKeyDown
         end
         object btnAddFuzzy: TButton
+          Left = 6
+          Top = 31
+          Width = 75
+          Height = 25
           Action = actNewFuzzy
         end
         object cbShowAllFuzzy: TCheckBox
+          Left = 6
+          Top = 60
+          Width = 136
+          Height = 17
           Action = actShowAllFuzzy
         end
       end
       object eFuzzyExpression: TEdit
+        Height = 21
         Align = alTop
         OnChange = eFuzzyExpressionChange
         OnExit = eFuzzyExpressionExit
       end
       object pnlFuzzyButtons: TPanel
+        Height = 30
         Align = alTop
         object sbDraw: TSpeedButton
+          Left = 4
+          Top = 4
+          Width = 43
+          Height = 22
           Action = actFuzzyDraw
         end
         object sbTriangle: TSpeedButton
+          Left = 47
+          Top = 4
+          Width = 58
+          Height = 22
           Action = actFuzzyTriangle
         end
         object sbZ: TSpeedButton
+          Left = 105
+          Top = 4
+          Width = 57
+          Height = 22
           Action = actFuzzyDecline
         end
         object sbPI: TSpeedButton
+          Left = 162
+          Top = 4
+          Width = 59
+          Height = 22
           Action = actFuzzyPI
         end
         object sbBeta: TSpeedButton
+          Left = 221
+          Top = 4
+          Width = 75
+          Height = 22
           Action = actFuzzyBeta
         end
         object sbS: TSpeedButton
+          Left = 296
+          Top = 4
+          Width = 56
+          Height = 22
           Action = actFuzzyGrowth
         end
       end

@@ -1,52 +1,100 @@
 object IETypesEditDlg: TIETypesEditDlg
+  ClientWidth = 718
+  ClientHeight = 390
   Caption = 'Defined Types'
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   OnShow = FormShow
   object sbToolbar: TPanel
+    Height = 30
     Align = alTop
     object sbNew: TSpeedButton
+      Left = 4
+      Top = 4
+      Width = 66
+      Height = 22
       Action = actNew
     end
     object sbClear: TSpeedButton
+      Left = 70
+      Top = 4
+      Width = 78
+      Height = 22
       Action = actClear
     end
     object sbOpenFile: TSpeedButton
+      Left = 154
+      Top = 4
+      Width = 53
+      Height = 22
       Action = actOpenFile
     end
     object sbSaveFile: TSpeedButton
+      Left = 207
+      Top = 4
+      Width = 42
+      Height = 22
       Action = actSaveFile
     end
     object sbSaveAsFile: TSpeedButton
+      Left = 249
+      Top = 4
+      Width = 67
+      Height = 22
       Action = actSaveAsFile
     end
     object sbPrint: TSpeedButton
+      Left = 322
+      Top = 4
+      Width = 48
+      Height = 22
       Action = actPrint
     end
     object sbPrintSetup: TSpeedButton
+      Left = 370
+      Top = 4
+      Width = 94
+      Height = 22
       Action = actPrinterSetup
     end
   end
   object tvTypes: TTreeView
+    Width = 180
     Align = alLeft
     PopupMenu = PopupMenu1
     OnChange = tvTypesChange
     OnKeyDown = tvTypesKeyDown
   end
   object Panel1: TPanel
+    Width = 90
     Align = alLeft
     object sbAdd: TSpeedButton
+      Left = 8
+      Top = 8
+      Width = 74
+      Height = 22
       Action = actAddType
     end
     object sbReplace: TSpeedButton
+      Left = 8
+      Top = 34
+      Width = 74
+      Height = 22
       Action = actReplaceType
     end
     object sbDelete: TSpeedButton
+      Left = 8
+      Top = 60
+      Width = 74
+      Height = 22
       Action = actDeleteType
     end
   end
   object IETypeEditorFrame1: TIETypeEditorFrame
-    Align = alClient
+    Left = 270
+    Top = 30
+    Width = 440
+    Height = 300
   end
   object StatusBar1: TStatusBar
     Panels = <
@@ -54,10 +102,18 @@ object IETypesEditDlg: TIETypesEditDlg
       end>
   end
   object bbOk: TBitBtn
+    Left = 554
+    Top = 338
+    Width = 75
+    Height = 25
     Caption = 'OK'
     ModalResult = 1
   end
   object bbCancel: TBitBtn
+    Left = 635
+    Top = 338
+    Width = 75
+    Height = 25
     Caption = 'Cancel'
     ModalResult = 2
   end

@@ -1,40 +1,80 @@
 object RulesEditDlg: TRulesEditDlg
+  ClientWidth = 900
+  ClientHeight = 470
   Caption = 'Rules'
   OnClose = FormClose
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   OnShow = FormShow
   object sbToolbar: TPanel
+    Height = 30
     Align = alTop
     object sbNewRule: TSpeedButton
+      Left = 4
+      Top = 4
+      Width = 63
+      Height = 22
       Action = actNewRule
     end
     object sbClearRules: TSpeedButton
+      Left = 67
+      Top = 4
+      Width = 75
+      Height = 22
       Action = actClearRules
     end
     object sbOpenFile: TSpeedButton
+      Left = 148
+      Top = 4
+      Width = 53
+      Height = 22
       Action = actOpenFile
     end
     object sbSaveFile: TSpeedButton
+      Left = 201
+      Top = 4
+      Width = 42
+      Height = 22
       Action = actSaveFile
     end
     object sbSaveAsFile: TSpeedButton
+      Left = 243
+      Top = 4
+      Width = 67
+      Height = 22
       Action = actSaveAsFile
     end
     object sbPrint: TSpeedButton
+      Left = 316
+      Top = 4
+      Width = 48
+      Height = 22
       Action = actPrint
     end
     object sbPrintSetup: TSpeedButton
+      Left = 364
+      Top = 4
+      Width = 94
+      Height = 22
       Action = actPrinterSetup
     end
     object sbTypeEditor: TSpeedButton
+      Left = 464
+      Top = 4
+      Width = 78
+      Height = 22
       Action = actEditTypes
     end
     object sbFactTemplateEditor: TSpeedButton
+      Left = 542
+      Top = 4
+      Width = 127
+      Height = 22
       Action = actEditFactTemplates
     end
   end
   object gbRules: TGroupBox
+    Width = 180
     Caption = 'Rules'
     Align = alLeft
     object tvRules: TTreeView
@@ -46,18 +86,32 @@ object RulesEditDlg: TRulesEditDlg
     end
   end
   object pnlTransfer: TPanel
+    Width = 84
     Align = alLeft
     object sbAdd: TSpeedButton
+      Left = 6
+      Top = 8
+      Width = 72
+      Height = 22
       Action = actAddRule
     end
     object sbReplace: TSpeedButton
+      Left = 6
+      Top = 34
+      Width = 72
+      Height = 22
       Action = actReplaceRule
     end
     object sbDelete: TSpeedButton
+      Left = 6
+      Top = 60
+      Width = 72
+      Height = 22
       Action = actDeleteRule
     end
   end
   object pcDisplay: TPageControl
+    Width = 200
     ActivePage = tsFactTemplates
     Align = alRight
     OnChange = pcDisplayChange
@@ -71,6 +125,7 @@ object RulesEditDlg: TRulesEditDlg
     object tsFunctions: TTabSheet
       Caption = 'Functions'
       object eSearch: TEdit
+        Height = 21
         Align = alTop
         OnChange = eSearchChange
         OnKeyDown = eSearchKeyDown
@@ -83,31 +138,63 @@ object RulesEditDlg: TRulesEditDlg
         OnStartDrag = lbFunctionsStartDrag
       end
       object mmFunctionDesc: TMemo
+        Height = 80
         Align = alBottom
       end
     end
   end
   object pnlRuleEditor: TPanel
-    Align = alClient
+    Left = 264
+    Top = 30
+    Width = 436
+    Height = 380
     Visible = False
     object eName: TGEdit
+      Left = 8
+      Top = 8
+      Width = 140
+      Height = 21
     end
     object eComment: TGEdit
+      Left = 154
+      Top = 8
+      Width = 206
+      Height = 21
     end
     object meSalience: TMaskEdit
+      Left = 366
+      Top = 8
+      Width = 62
+      Height = 21
       Text = '0'
     end
     object cbOneShot: TCheckBox
+      Left = 8
+      Top = 35
+      Width = 100
+      Height = 17
       Caption = 'One shot'
     end
     object cbVariableAssign: TCheckBox
+      Left = 114
+      Top = 35
+      Width = 130
+      Height = 17
       Caption = 'Assign variables'
     end
     object btnClear: TButton
+      Left = 353
+      Top = 31
+      Width = 75
+      Height = 25
       Caption = 'Clear'
       OnClick = btnClearClick
     end
     object eEdit: TEdit
+      Left = 8
+      Top = 62
+      Width = 420
+      Height = 21
       Enabled = False
       Visible = False
       OnChange = eEditChange
@@ -116,12 +203,19 @@ object RulesEditDlg: TRulesEditDlg
       OnKeyDown = eEditKeyDown
     end
     object pcRuleEditor: TPageControl
+      Left = 8
+      Top = 89
+      Width = 420
+      Height = 283
       ActivePage = tsEditor
-      Align = alClient
       OnChange = pcRuleEditorChange
       object tsEditor: TTabSheet
         Caption = 'Editor'
         object lbIF: TGListBox
+          Left = 4
+          Top = 4
+          Width = 404
+          Height = 121
           OnClick = lbIFClick
           OnDragDrop = lbIFDragDrop
           OnDragOver = lbIFDragOver
@@ -129,6 +223,10 @@ object RulesEditDlg: TRulesEditDlg
           OnKeyDown = lbIFKeyDown
         end
         object lbTHEN: TGListBox
+          Left = 4
+          Top = 130
+          Width = 404
+          Height = 121
           OnClick = lbIFClick
           OnDragDrop = lbIFDragDrop
           OnDragOver = lbTHENDragOver
@@ -139,10 +237,18 @@ object RulesEditDlg: TRulesEditDlg
       object tsFreeForm: TTabSheet
         Caption = 'Free Form'
         object mmIF: TMemo
+          Left = 4
+          Top = 4
+          Width = 404
+          Height = 121
           OnDragDrop = lbIFDragDrop
           OnDragOver = lbIFDragOver
         end
         object mmThen: TMemo
+          Left = 4
+          Top = 130
+          Width = 404
+          Height = 121
           OnDragDrop = lbIFDragDrop
           OnDragOver = lbTHENDragOver
         end
@@ -155,14 +261,26 @@ object RulesEditDlg: TRulesEditDlg
       end>
   end
   object bbOk: TBitBtn
+    Left = 455
+    Top = 418
+    Width = 75
+    Height = 25
     Caption = 'OK'
     ModalResult = 1
   end
   object bbCancel: TBitBtn
+    Left = 536
+    Top = 418
+    Width = 75
+    Height = 25
     Caption = 'Cancel'
     ModalResult = 2
   end
   object bbHelp: TBitBtn
+    Left = 617
+    Top = 418
+    Width = 75
+    Height = 25
     Caption = 'Help'
   end
   object ActionList1: TActionList

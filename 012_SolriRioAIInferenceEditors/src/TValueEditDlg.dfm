@@ -1,4 +1,6 @@
 object ValueEditDlg: TValueEditDlg
+  ClientWidth = 300
+  ClientHeight = 240
   Caption = 'Global Variables'
   object HeaderControl1: THeaderControl
     Sections = <
@@ -13,6 +15,11 @@ object ValueEditDlg: TValueEditDlg
     OnSectionResize = HeaderControl1SectionResize
   end
   object sgValues: TStringGrid
+    Left = 0
+    Top = 17
+    Width = 300
+    Height = 183
+    DefaultColWidth = 149
     ColCount = 2
     FixedCols = 0
     RowCount = 1
@@ -21,10 +28,18 @@ object ValueEditDlg: TValueEditDlg
     OnSelectCell = sgValuesSelectCell
   end
   object bbOk: TBitBtn
+    Left = 136
+    Top = 207
+    Width = 75
+    Height = 25
     Caption = 'OK'
     ModalResult = 1
   end
   object bbCancel: TBitBtn
+    Left = 217
+    Top = 207
+    Width = 75
+    Height = 25
     Caption = 'Cancel'
     ModalResult = 2
   end

@@ -24,7 +24,7 @@ namespace Borland.Vcl
             set { if (FPageControl == value) return; FPageControl?.RemovePage(this); value?.InsertPage(this); }
         }
         public int TabIndex { get { if (!FTabVisible || FPageControl == null) return -1; int n = 0; foreach (var p in FPageControl.FPages) { if (p == this) return n; if (p.TabVisible) n++; } return -1; } }
-        public bool TabVisible { get => FTabVisible; set => FTabVisible = value; }
+        public bool TabVisible { get => FTabVisible; set { FTabVisible = value; FPageControl?.Realign(); } }
         public int ImageIndex { get; set; } = -1;
         protected internal override void SetParent(TWinControl AParent)
         {
@@ -84,7 +84,9 @@ namespace Borland.Vcl
             if (OnGetImageIndex != null) OnGetImageIndex(this, TabIndex, ref i);
             return i;
         }
-        protected internal override void AdjustClientRect(ref TRect Rect) { Rect.Top += 24; Rect.Left += 4; Rect.Right -= 4; Rect.Bottom -= 4; }
+        /// <summary>The pages' area: inside the border, below the tab row (none when every tab is hidden).</summary>
+        int TabRow => FPages.Exists(p => p.TabVisible) ? 21 : 0;
+        protected internal override void AdjustClientRect(ref TRect Rect) { Rect.Top += TabRow + 3; Rect.Left += 4; Rect.Right -= 4; Rect.Bottom -= 4; }
         protected internal override void Paint()
         {
             int x = 2;
@@ -99,7 +101,7 @@ namespace Borland.Vcl
                 Canvas.TextOut(x + 6, 5, p.Caption);
                 x += w;
             }
-            Canvas.Brush.Style = TBrushStyle.bsClear; Canvas.Rectangle(0, 21, Width, Height);
+            Canvas.Brush.Style = TBrushStyle.bsClear; Canvas.Rectangle(0, TabRow, Width, Height);
         }
     }
 
@@ -320,6 +322,8 @@ namespace Borland.Vcl
         public TToolBar(Component AOwner) : base(AOwner) { Align = TAlign.alTop; Height = 29; }
         public int ButtonHeight { get; set; } = 22;
         public int ButtonWidth { get; set; } = 23;
+        /// <summary>The buttons show their captions.</summary>
+        public bool ShowCaptions { get; set; }
         protected internal override void AlignControls(TControl AControl, TRect Rect)
         {
             base.AlignControls(AControl, Rect);
@@ -330,6 +334,11 @@ namespace Borland.Vcl
     public class TToolButton : TGraphicControl
     {
         public TToolButton(Component AOwner) : base(AOwner) { Width = 23; Height = 22; }
+        protected internal override void Paint()
+        {
+            Canvas.Pen.Color = TColor.clBtnShadow; Canvas.Rectangle(0, 0, Width, Height);
+            if (Parent is TToolBar t && t.ShowCaptions) Face.Caption(Canvas, this, ClientRect, TAlignment.taCenter, true);
+        }
     }
 
     public delegate void TSectionNotifyEvent(THeaderControl HeaderControl, THeaderSection Section);

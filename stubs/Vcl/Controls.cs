@@ -202,7 +202,13 @@ namespace Borland.Vcl
         public TPopupMenu PopupMenu { get; set; }
         public TScalingFlags ScalingFlags { get; set; }
         public bool stored_OnClick() => OnClick != null;
-        public TBasicAction Action { get; set; }
+        TBasicAction FAction;
+        /// <summary>The action the control runs; it shows the action's caption (while loading, only where it has none of its own).</summary>
+        public TBasicAction Action
+        {
+            get => FAction;
+            set { FAction = value; if (value is TCustomAction a && (GetText() == "" || (ComponentState & TComponentState.csLoading) == 0)) Caption = a.Caption; }
+        }
         public int HelpContext { get; set; }
 
         // ---- text ----
@@ -385,7 +391,9 @@ namespace Borland.Vcl
         }
         protected internal override void GetChildren(TGetChildProc Proc, Component Root) { foreach (var c in FControls.ToArray()) if (c.Owner == Root) Proc(c); }
         internal override void BoundsResized() => Realign();
-        public void Realign() { if (FAlignLevel == 0) AlignControls(null, ClientRect); }
+        /// <summary>Lays out the aligned children; while its view loads that waits for Loaded (as the properties read may come in any order).</summary>
+        public void Realign() { if (FAlignLevel == 0 && (ComponentState & TComponentState.csLoading) == 0) AlignControls(null, ClientRect); }
+        protected internal override void Loaded() { base.Loaded(); Realign(); }
         protected internal virtual void AdjustClientRect(ref TRect Rect) { }
         /// <summary>Places the aligned children: top, bottom, left and right ones against the edges, in order, a client one in what is left.</summary>
         protected internal virtual void AlignControls(TControl AControl, TRect Rect)

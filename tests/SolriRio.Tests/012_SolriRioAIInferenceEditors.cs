@@ -64,6 +64,22 @@ namespace SolriRio.Tests
             Assert.DoesNotContain(facts, f => f.Contains("book"));
         }
 
+        // the facts dialog's view places its controls: painted as the user sees it, OK and Cancel lie side by side
+        [Fact]
+        public void Facts_ViewPaintsButtonsApart()
+        {
+            TRect ok = default, cancel = default;
+            Play<TFactsEditDlg>(d =>
+            {
+                var bmp = new TBitmap(d.Width, d.Height);
+                d.PaintTo(bmp.Canvas, 0, 0);
+                ok = d.bbOk.BoundsRect; cancel = d.bbCancel.BoundsRect;
+                Click(d.bbCancel);
+            });
+            Assert.False(new TFactsDialog(null) { Engine = Engine() }.Execute());
+            Assert.False(Borland.Vcl.Units.Types.IntersectRect(out _, ok, cancel));
+        }
+
         // job 43: the facts edited for a fact set are parsed back into it
         [Fact]
         public void FactSet_FactsWrittenBackOnOk()
