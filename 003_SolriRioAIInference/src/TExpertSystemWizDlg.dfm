@@ -1,26 +1,49 @@
 object ExpertSystemWizDlg: TExpertSystemWizDlg
+  ClientWidth = 560
+  ClientHeight = 420
   Caption = 'Expert System Wizard'
   Position = poScreenCenter
   OnCreate = FormCreate
   object pnlButtons: TPanel
+    Height = 41
     Align = alBottom
     object btnLoad: TButton
+      Left = 8
+      Top = 8
+      Width = 100
+      Height = 25
       Caption = '&Load Domain...'
       OnClick = btnLoadClick
     end
     object btnBack: TButton
+      Left = 240
+      Top = 8
+      Width = 75
+      Height = 25
       Action = actBack
     end
     object btnNext: TButton
+      Left = 315
+      Top = 8
+      Width = 75
+      Height = 25
       Action = actNext
       Default = True
     end
     object bbCancel: TBitBtn
+      Left = 396
+      Top = 8
+      Width = 75
+      Height = 25
       Caption = 'Cancel'
       Cancel = True
       OnClick = bbCancelClick
     end
     object bbHelp: TBitBtn
+      Left = 477
+      Top = 8
+      Width = 75
+      Height = 25
       Action = actHelp
     end
   end
@@ -172,20 +195,37 @@ object ExpertSystemWizDlg: TExpertSystemWizDlg
             end
           end
           object gbTypeRange: TGroupBox
+            Height = 52
             Caption = 'Range'
             Align = alBottom
             object lblTypeMinRange: TLabel
+              Left = 10
+              Top = 24
+              Width = 60
+              Height = 13
               Caption = 'Minimum'
             end
             object eTypeMinRange: TEdit
+              Left = 74
+              Top = 20
+              Width = 160
+              Height = 21
               Text = '0'
               OnExit = eTypeMinRangeExit
               OnKeyPress = eTypeMinRangeKeyPress
             end
             object lblTypeMaxRange: TLabel
+              Left = 254
+              Top = 24
+              Width = 60
+              Height = 13
               Caption = 'Maximum'
             end
             object eTypeMaxRange: TEdit
+              Left = 318
+              Top = 20
+              Width = 160
+              Height = 21
               Text = '0'
               OnExit = eTypeMinRangeExit
               OnKeyPress = eTypeMinRangeKeyPress
@@ -203,20 +243,37 @@ object ExpertSystemWizDlg: TExpertSystemWizDlg
             end
           end
           object gbTypeCardinality: TGroupBox
+            Height = 52
             Caption = 'Cardinality'
             Align = alBottom
             object lblTypeMinCardinality: TLabel
+              Left = 10
+              Top = 24
+              Width = 60
+              Height = 13
               Caption = 'Minimum'
             end
             object eTypeMinCardinality: TEdit
+              Left = 74
+              Top = 20
+              Width = 160
+              Height = 21
               Text = '0'
               OnExit = eTypeMinCardinalityExit
               OnKeyPress = eTypeMinCardinalityKeyPress
             end
             object lblTypeMaxCardinality: TLabel
+              Left = 254
+              Top = 24
+              Width = 60
+              Height = 13
               Caption = 'Maximum'
             end
             object eTypeMaxCardinality: TEdit
+              Left = 318
+              Top = 20
+              Width = 160
+              Height = 21
               Text = '0'
               OnExit = eTypeMinCardinalityExit
               OnKeyPress = eTypeMinCardinalityKeyPress
@@ -338,6 +395,7 @@ object ExpertSystemWizDlg: TExpertSystemWizDlg
             end
           end
           object btnSkipFTSlots: TButton
+            Height = 25
             Caption = 'S&kip Slots'
             Align = alBottom
             OnClick = btnSkipFTSlotsClick
@@ -386,6 +444,7 @@ object ExpertSystemWizDlg: TExpertSystemWizDlg
             end
           end
           inline FTSlotDefaultDynamicYesNoFrame: TYesNoFrame
+            Height = 80
             Align = alBottom
             inherited gbChoices: TGroupBox
               Caption = 'Is the default evaluated each time a fact is made (dynamic)?'
@@ -451,6 +510,7 @@ object ExpertSystemWizDlg: TExpertSystemWizDlg
         end
         object tsFactSlots: TTabSheet
           object sgSlots: TStringGrid
+            DefaultColWidth = 200
             Align = alClient
             ColCount = 2
             RowCount = 2
@@ -545,6 +605,7 @@ object ExpertSystemWizDlg: TExpertSystemWizDlg
             end
           end
           object eSalienceLevel: TEdit
+            Height = 21
             Align = alBottom
             Text = '0'
             OnChange = eSalienceLevelChange
@@ -553,15 +614,26 @@ object ExpertSystemWizDlg: TExpertSystemWizDlg
         end
         object tsRulePatterns: TTabSheet
           inline RulePatternsFrame: TDefineTermsFrame
-            Align = alClient
+            Left = 0
+            Top = 0
+            Width = 544
+            Height = 332
             inherited gbSelections: TGroupBox
               Caption = 'What are the patterns (conditions) of the rule?'
             end
           end
           object bbNewPattern: TBitBtn
+            Left = 0
+            Top = 340
+            Width = 100
+            Height = 25
             Action = actNewPattern
           end
           object btnSkip: TButton
+            Left = 106
+            Top = 340
+            Width = 100
+            Height = 25
             Caption = 'S&kip Patterns'
             OnClick = btnSkipClick
           end
@@ -604,20 +676,32 @@ object ExpertSystemWizDlg: TExpertSystemWizDlg
             end
           end
           object gePatternBoundName: TGEdit
+            Height = 21
             Align = alBottom
           end
         end
         object tsRPSlots: TTabSheet
           inline RulePatternSlotsFrame: TDefineTermsFrame
-            Align = alClient
+            Left = 0
+            Top = 0
+            Width = 544
+            Height = 332
             inherited gbSelections: TGroupBox
               Caption = 'Which slots does the pattern test?'
             end
           end
           object bbNewSlot: TBitBtn
+            Left = 0
+            Top = 340
+            Width = 100
+            Height = 25
             Action = actNewPatternSlot
           end
           object btnSkipPatternSlots: TButton
+            Left = 106
+            Top = 340
+            Width = 100
+            Height = 25
             Caption = 'S&kip Slots'
             OnClick = btnSkipPatternSlotsClick
           end
@@ -641,6 +725,7 @@ object ExpertSystemWizDlg: TExpertSystemWizDlg
             end
           end
           object geSlotBoundName: TGEdit
+            Height = 21
             Align = alBottom
           end
         end
@@ -660,6 +745,7 @@ object ExpertSystemWizDlg: TExpertSystemWizDlg
             end
           end
           object rgRPSlotMatchAllAny: TRadioGroup
+            Height = 60
             Align = alBottom
             Items.Strings = (
               'Match all values'
@@ -701,14 +787,27 @@ object ExpertSystemWizDlg: TExpertSystemWizDlg
             OnCustomDrawItem = tvValidateCustomDrawItem
           end
           object Panel1: TPanel
+            Width = 130
             Align = alRight
             object btnCorrect: TButton
+              Left = 8
+              Top = 8
+              Width = 114
+              Height = 25
               Action = actCorrect
             end
             object btnEnableAll: TButton
+              Left = 8
+              Top = 39
+              Width = 114
+              Height = 25
               Action = actEnableAll
             end
             object btnEnableDependencies: TButton
+              Left = 8
+              Top = 70
+              Width = 114
+              Height = 25
               Action = actEnableSelected
             end
           end

@@ -1,5 +1,8 @@
 object AgendaFrame: TAgendaFrame
+  Width = 544
+  Height = 365
   object rgAgenda: TRadioGroup
+    Width = 170
     Align = alLeft
     Caption = 'Agenda'
     Items.Strings = (

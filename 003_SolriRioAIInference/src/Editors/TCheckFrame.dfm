@@ -1,14 +1,25 @@
 object CheckFrame: TCheckFrame
+  Width = 544
+  Height = 365
   object gbSelections: TGroupBox
     Align = alClient
     object clbSelections: TCheckListBox
-      Align = alClient
+      Width = 300
+      Align = alLeft
     end
     object bbSelectAll: TBitBtn
+      Left = 310
+      Top = 20
+      Width = 100
+      Height = 25
       Caption = 'Select &All'
       OnClick = bbSelectAllClick
     end
     object bbSelectNone: TBitBtn
+      Left = 310
+      Top = 51
+      Width = 100
+      Height = 25
       Caption = 'Select &None'
       OnClick = bbSelectAllClick
     end

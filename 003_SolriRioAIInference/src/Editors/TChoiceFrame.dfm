@@ -1,7 +1,10 @@
 object ChoiceFrame: TChoiceFrame
+  Width = 544
+  Height = 365
   object gbChoices: TGroupBox
     Align = alClient
     object rgChoices: TRadioGroup
+      Width = 200
       Align = alLeft
     end
     object mmChoiceDesc: TMemo

@@ -1,7 +1,10 @@
 object ComboChoiceFrame: TComboChoiceFrame
+  Width = 544
+  Height = 365
   object gbChoices: TGroupBox
     Align = alClient
     object rgChoices: TRadioGroup
+      Height = 60
       Align = alTop
       Items.Strings = (
         'Choose one'
@@ -9,6 +12,7 @@ object ComboChoiceFrame: TComboChoiceFrame
       OnClick = rgChoicesClick
     end
     object cbChoices: TComboBox
+      Height = 21
       Align = alTop
       Style = csDropDownList
       OnChange = cbChoicesChange

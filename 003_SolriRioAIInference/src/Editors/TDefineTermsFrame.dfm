@@ -1,24 +1,49 @@
 object DefineTermsFrame: TDefineTermsFrame
+  Width = 544
+  Height = 365
   object gbSelections: TGroupBox
     Align = alClient
     object eAllowed: TGEdit
+      Height = 21
+      Align = alTop
       OnChange = eAllowedChange
     end
     object Panel2: TPanel
+      Width = 100
       Align = alRight
       object btnAddAllowedValue: TButton
+        Left = 8
+        Top = 8
+        Width = 84
+        Height = 25
         Action = actAdd
       end
       object btnDeleteAllowedValue: TButton
+        Left = 8
+        Top = 39
+        Width = 84
+        Height = 25
         Action = actDelete
       end
       object btnClearAllowedValues: TButton
+        Left = 8
+        Top = 70
+        Width = 84
+        Height = 25
         Action = actClear
       end
       object BitBtn1: TBitBtn
+        Left = 8
+        Top = 101
+        Width = 84
+        Height = 25
         Action = actMoveUp
       end
       object BitBtn2: TBitBtn
+        Left = 8
+        Top = 132
+        Width = 84
+        Height = 25
         Action = actMoveDown
       end
     end

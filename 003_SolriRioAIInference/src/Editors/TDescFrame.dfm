@@ -1,4 +1,6 @@
 object DescFrame: TDescFrame
+  Width = 544
+  Height = 365
   object gbIntro: TGroupBox
     Align = alClient
     object mmDesc: TMemo
@@ -6,6 +8,7 @@ object DescFrame: TDescFrame
       ReadOnly = True
     end
     object btnSkip: TButton
+      Height = 25
       Align = alBottom
       Caption = '&Skip'
     end

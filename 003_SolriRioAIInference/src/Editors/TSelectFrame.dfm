@@ -1,7 +1,10 @@
 object SelectFrame: TSelectFrame
+  Width = 544
+  Height = 365
   object gbSelections: TGroupBox
     Align = alClient
     object clbSelections: TCheckListBox
+      Width = 220
       Align = alLeft
       Style = lbOwnerDrawFixed
     end
@@ -10,6 +13,7 @@ object SelectFrame: TSelectFrame
       ReadOnly = True
     end
     object btnSkip: TButton
+      Height = 25
       Align = alBottom
       Caption = '&Skip'
     end

@@ -1,4 +1,6 @@
 object SummaryFrame: TSummaryFrame
+  Width = 544
+  Height = 365
   object gbSelections: TGroupBox
     Align = alClient
     object mmDesc: TMemo

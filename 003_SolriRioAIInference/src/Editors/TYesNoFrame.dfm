@@ -1,4 +1,6 @@
 object YesNoFrame: TYesNoFrame
+  Width = 544
+  Height = 365
   object gbChoices: TGroupBox
     Align = alClient
     object rgChoices: TRadioGroup
