@@ -194,9 +194,9 @@ namespace SolriRio.Charts
 								Pt = SolriRio.Common.Units.RSGraphics.RSPoint(Axis.AxisToPixel(i, ARect), MajPt.Y);
 								break;
 						}
-						// Minor ticks are clipped to ARect, while major ones are limited only by
-						// SegmentMaximum and SegmentMinimum.
-						if (Types.PtInRect(ARect, SolriRio.Common.Units.RSGraphics.RSPointToPoint(Pt)))
+						// Minor ticks are kept inside SegmentMinimum..SegmentMaximum, like major
+						// ones.
+						if (i >= SegmentMinimum && i <= SegmentMaximum)
 						{
 							if ((Int32)(DrawOptions & TAxisDrawGridOptions.goDrawMinorGrid) != 0)
 							{
@@ -309,7 +309,8 @@ namespace SolriRio.Charts
 								v1 = v1 + cycles[i].Percent;
 							}
 							R = ARect;
-							// Segments are laid out backward from D, highest cycle first. With L =
+							// Segments are laid out backward from D, highest cycle first (on a
+							// vertical axis mirrored, so the highest cycle is at the top). With L =
 							// 400 and Percents 30 and 70, the top segment is 280 px wide and the
 							// bottom one is 120 px. Ymax carries each segment's lower bound down
 							// to the next segment.
@@ -323,7 +324,10 @@ namespace SolriRio.Charts
 								{
 									Ymin = cycles[i - 1].Cycle;
 								}
-								R = Types.Rect((Int32)System.Math.Round(scale - L * (cycles[i].Percent / v1)), ARect.Top, (Int32)System.Math.Round(scale), ARect.Bottom);
+								if ((Int32)Axis.Location < 8 && (Int32)(RSChartConsts.HorizontalAxes & (TRSChartAxisLocations)(1 << (Int32)Axis.Location)) != 0)
+									R = Types.Rect((Int32)System.Math.Round(scale - L * (cycles[i].Percent / v1)), ARect.Top, (Int32)System.Math.Round(scale), ARect.Bottom);
+								else
+									R = Types.Rect(ARect.Left, ARect.Top + ARect.Bottom - (Int32)System.Math.Round(scale), ARect.Right, ARect.Top + ARect.Bottom - (Int32)System.Math.Round(scale - L * (cycles[i].Percent / v1)));
 								// This overwrites MajorGridInterval on the grid itself.
 								// InitTickLayout and DrawSegment read it, so it must be set before
 								// both calls.
@@ -339,7 +343,9 @@ namespace SolriRio.Charts
 									InnerC = new AxisTickLayout();
 									InitTickLayout(this, ref InnerC, R, 0);
 								}
-								DrawSegment(Canvas, R, Ymin, Ymax, val, InnerC.MinorDelta, InnerC.MajPt, InnerC.LineLength, DrawMajor, DrawMinor, InnerC.MajorTickLine, InnerC.MinorTickLine, InnerC.DeltaX, InnerC.DeltaY);
+								// The segment's values are placed through the whole rect, over which
+								// the axis lays out all its cycles.
+								DrawSegment(Canvas, ARect, Ymin, Ymax, val, InnerC.MinorDelta, InnerC.MajPt, InnerC.LineLength, DrawMajor, DrawMinor, InnerC.MajorTickLine, InnerC.MinorTickLine, InnerC.DeltaX, InnerC.DeltaY);
 								Ymax = Ymin;
 								scale = scale - L * (cycles[i].Percent / v1);
 							}

@@ -28,13 +28,14 @@ namespace SolriRio.Charts
         }
 
         /// <summary>
-        /// Vertical bars swap the two dimensions, so the base result is flipped between 0 and 1.
-        /// For example, 0 becomes 1 and 1 becomes 0. With no owner, the base value is kept.
+        /// Bars stand in index order along the category axis: the horizontal one (0) for vertical
+        /// bars, the vertical one (1) for horizontal bars, so horizontal bars flip the base result
+        /// between 0 and 1. With no owner, the base value is kept.
         /// </summary>
         protected internal override int GetSortByDimension()
         {
             int result = base.GetSortByDimension();
-            if ((Owner() != null) && ( Owner().Orientation == TBarOrientation.boVertical)) {
+            if ((Owner() != null) && ( Owner().Orientation == TBarOrientation.boHorizontal)) {
                 result = ((result + 1) % 2);
             }
             return result;

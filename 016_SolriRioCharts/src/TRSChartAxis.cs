@@ -932,15 +932,11 @@ namespace SolriRio.Charts
 			TLogCycle[] result;
 			int NumCycles = 0;
 			
-			OldMin = System.Math.Round(Math.Power((double) LogBase, Math.Floor(Math.LogN((double) LogBase, xmin))));
+			OldMin = Math.Power((double) LogBase, Math.Floor(Math.LogN((double) LogBase, xmin)));
 			OldMinPow = (int) System.Math.Round(Math.LogN((double) LogBase, OldMin));
-			CycleMax = System.Math.Round(Math.Power((double) LogBase, Math.Ceil(Math.LogN((double) LogBase, xmax))));
+			CycleMax = Math.Power((double) LogBase, Math.Ceil(Math.LogN((double) LogBase, xmax)));
 			CycleMaxPow = (int) System.Math.Round(Math.LogN((double) LogBase, CycleMax));
-			if (OldMinPow == 0)
-				NumCycles = CycleMaxPow;
-			
-			else
-				NumCycles = (int) System.Math.Round((double) CycleMaxPow / (double) OldMinPow) - 1;
+			NumCycles = CycleMaxPow - OldMinPow;
 			
 			result = new TLogCycle[System.Math.Max(NumCycles + 1, 0)];
 			// Starts one power above CycleMax so that the first division in the loop stores
@@ -1009,10 +1005,8 @@ namespace SolriRio.Charts
 				Num = NewSpacing(Num);
 				result = (float) System.Math.Abs(AxisToPixel(ZoomMaximum, ARect) - AxisToPixel(ZoomMaximum - Num, ARect));
 				result = (float) GetMajorGridSpacing(Num, result, RectHigh, RectLow, SeparationSize, GetTextDim);
-				// The step is cut to its integer part and kept at least MinStepIncrement. A step
-				// below 1 becomes 0 here when MinStepIncrement is 0, and DrawLabels then draws no
-				// labels.
-				result = (float) Math.MaxValue(new double[]{ Borland.Delphi.Units.System.Int(result), MinStepIncrement });
+				// The step is kept at least MinStepIncrement.
+				result = (float) Math.MaxValue(new double[]{ result, MinStepIncrement });
 			}
 			
 			return result;
@@ -1056,6 +1050,9 @@ namespace SolriRio.Charts
 			}
 			
 			APercent = (double) ARectHeight / (double) NumCycles;
+			// Vertical cycles rise from the bottom: the pixel is mirrored into the cycles' order.
+			if (((byte) RSChartConsts.VerticalAxes & (1 << (byte) Location)) != 0)
+				Value = ChartRect.Top + ChartRect.Bottom - Value;
 			result = ChartRect;
 			for (i = 1; i <= NumCycles; i++)
 			{
@@ -1070,7 +1067,10 @@ namespace SolriRio.Charts
 					if (i < NumCycles)
 						ZMax = cycles[i].Cycle;
 					
-					result = Types.Rect((int) System.Math.Round(ALine), ChartRect.Top, (int) System.Math.Round(ALine + (ARectHeight * (cycles[i].Percent / Sum))), ChartRect.Bottom);
+					if (((byte) RSChartConsts.HorizontalAxes & (1 << (byte) Location)) != 0)
+						result = Types.Rect((int) System.Math.Round(ALine), ChartRect.Top, (int) System.Math.Round(ALine + (ARectHeight * (cycles[i].Percent / Sum))), ChartRect.Bottom);
+					else
+						result = Types.Rect(ChartRect.Left, ChartRect.Top + ChartRect.Bottom - (int) System.Math.Round(ALine + (ARectHeight * (cycles[i].Percent / Sum))), ChartRect.Right, ChartRect.Top + ChartRect.Bottom - (int) System.Math.Round(ALine));
 					break;
 				}
 			}
@@ -1126,7 +1126,10 @@ namespace SolriRio.Charts
 					if (i < NumCycles)
 						ZMax = cycles[i].Cycle;
 					
-					result = Types.Rect((int) System.Math.Round(Pos), ChartRect.Top, (int) System.Math.Round(Pos + ARectHeight * (cycles[i].Percent / Sum)), ChartRect.Bottom);
+					if (((byte) RSChartConsts.HorizontalAxes & (1 << (byte) Location)) != 0)
+						result = Types.Rect((int) System.Math.Round(Pos), ChartRect.Top, (int) System.Math.Round(Pos + ARectHeight * (cycles[i].Percent / Sum)), ChartRect.Bottom);
+					else
+						result = Types.Rect(ChartRect.Left, ChartRect.Top + ChartRect.Bottom - (int) System.Math.Round(Pos + ARectHeight * (cycles[i].Percent / Sum)), ChartRect.Right, ChartRect.Top + ChartRect.Bottom - (int) System.Math.Round(Pos));
 					break;
 				}
 			}
@@ -1413,6 +1416,9 @@ namespace SolriRio.Charts
 				Canvas.Font = Labels.Font;
 				TAxisLabelStyle AxisLabelStyle = GetAxisLabelStyle();
 				float LabelSpacing = GetLabelSpacing(Canvas, ARect, ZoomMinimum, ZoomMaximum);
+				// Captions of values that stand at their index come a whole step apart.
+				if (AxisLabelStyle == TAxisLabelStyle.alsCaption && !(Charts.ActiveChart.Values is TRS2DChartValues))
+					LabelSpacing = (float) System.Math.Ceiling(LabelSpacing);
 				Grid.MajorGridInterval = LabelSpacing;
 				if (Grid.MajorGridInterval != 0)
 				{
@@ -1430,10 +1436,16 @@ namespace SolriRio.Charts
 						CurVal = Maximum;
 					}
 
+					// With log cycles the labels sit on the cycle bounds, one power of LogBase
+					// apart.
+					bool LogLabels = (Options & TAxisOptions.axLogarithmic) != 0 && LogCycles && LogBase > 1;
+					if (LogLabels)
+						CurVal = Math.Power((double) LogBase, Math.Ceil(Math.LogN((double) LogBase, ZoomMaximum)));
+
 					// Steps down until the first label lies inside the window. Without snapping,
 					// this walks from Maximum, so labels stay aligned to Maximum while zoomed.
 					while (CurVal > ZoomMaximum)
-						CurVal = CurVal - LabelSpacing;
+						CurVal = LogLabels ? CurVal / LogBase : CurVal - LabelSpacing;
 
 					int I;
 					string LabelStr;
@@ -1449,7 +1461,9 @@ namespace SolriRio.Charts
 					{
 						if (AxisLabelStyle == TAxisLabelStyle.alsCaption)
 						{
-							if (Charts.ActiveChart.Values.DimensionCount <= 1)
+							// Values stand at their index unless the collection holds positions
+							// (2D and up): an EQ value's second dimension is its high mark.
+							if (!(Charts.ActiveChart.Values is TRS2DChartValues))
 							{
 								while (I > 0 && CurVal < I) I--;
 							}
@@ -1538,7 +1552,7 @@ namespace SolriRio.Charts
 
 						}
 
-						CurVal = CurVal - LabelSpacing;
+						CurVal = LogLabels ? CurVal / LogBase : CurVal - LabelSpacing;
 					}
 
 					FMaxLabelWidth = MaxWidth;
@@ -1747,6 +1761,9 @@ namespace SolriRio.Charts
 			if ((Options & TAxisOptions.axInverted) != 0)
 				result = CEnd - (result - CStart);
 			
+			if (((byte) RSChartConsts.VerticalAxes & (1 << (byte) Location)) != 0)
+				result = CEnd - (result - CStart);
+			
 			if (result <= CStart)
 				result = ZoomMinimum;
 			else if (result >= CEnd)
@@ -1760,9 +1777,6 @@ namespace SolriRio.Charts
 			}
 			
 			if (LogType == TRSLogarithmicType.ltCompressLeft)
-				result = ZoomMaximum - (result - ZoomMinimum);
-			
-			if (((byte) RSChartConsts.VerticalAxes & (1 << (byte) Location)) != 0)
 				result = ZoomMaximum - (result - ZoomMinimum);
 			
 			return result;
@@ -2238,8 +2252,8 @@ namespace SolriRio.Charts
 			{
 				case TRSChartAxisLocation.caLeft:
 				case TRSChartAxisLocation.caRight:
-					FZoomMaximum = Math.MinValue(new double[]{ ChartRect.Top, ChartRect.Bottom });
-					ZoomMinimum = Math.MaxValue(new double[]{ ChartRect.Top, ChartRect.Bottom });
+					FZoomMaximum = Math.MaxValue(new double[]{ ChartRect.Top, ChartRect.Bottom });
+					ZoomMinimum = Math.MinValue(new double[]{ ChartRect.Top, ChartRect.Bottom });
 					break;
 				case TRSChartAxisLocation.caBottom:
 				case TRSChartAxisLocation.caTop:

@@ -1888,12 +1888,13 @@ public partial class TRSCustomChartPanel : TCustomPanel
                 if ((UserActions & TChartUserActions.cuaSelection) != 0)
                 {
                     // The search runs from the end because later charts are drawn on top. Only the
-                    // first hit gets MouseHover.
+                    // first hit gets MouseHover. The box spans the pixels around the cursor, so a
+                    // value drawn on the cursor's pixel lies inside it.
                     for (int i = Charts.Count - 1; i >= 0; i--)
                     {
-                        if (Charts[i].IsSelectable(Types.Rect(X, Y, X, Y)))
+                        if (Charts[i].IsSelectable(Types.Rect(X - 1, Y - 1, X + 1, Y + 1)))
                         {
-                            Charts[i].MouseHover(Types.Rect(X, Y, X, Y));
+                            Charts[i].MouseHover(Types.Rect(X - 1, Y - 1, X + 1, Y + 1));
                             break;
                         }
                     }

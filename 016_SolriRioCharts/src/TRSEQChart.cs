@@ -307,8 +307,8 @@ namespace SolriRio.Charts
 						BarValue = Value;
 					}
 					// In eqNormal every segment up to the value is filled. In eqValue only the
-					// segment that contains the value is filled.
-					if (Style == TEQChartStyle.eqNormal || AValue + AIncrement > Value)
+					// segment that contains the value (at its top end) is filled.
+					if (Style == TEQChartStyle.eqNormal || AValue + AIncrement >= Value)
 					{
 						if (Orientation == 0)
 						{
@@ -336,9 +336,9 @@ namespace SolriRio.Charts
 						Canvas.FillRect(BarRect);
 					}
 					AValue = AValue + AIncrement;
-					// Stops once the next segment would start above the value, so no segment
-					// beyond the value is drawn or coloured.
-					if (AValue > Value)
+					// Stops once the next segment would start at or above the value, so no
+					// segment beyond the value is drawn or coloured.
+					if (AValue >= Value)
 					{
 						break;
 					}

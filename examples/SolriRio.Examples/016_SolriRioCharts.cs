@@ -58,6 +58,7 @@ namespace SolriRio.Examples
 
             Panel("Shape chart", out p);
             var sc = new TRSShapeChart(p) { Parent = p, Caption = "Shapes" };
+            sc.Options |= TChartOptions.coColorEachPoint;
             sc.Values.Add(RSGraphics.RSRect(1, 1, 3, 2), TRSShapeStyle.ssRectangle, "Box", TColor.clAqua, -1);
             sc.Values.Add(RSGraphics.RSRect(5, 4, 3, 3), TRSShapeStyle.ssEllipse, "Ball", TColor.clLime, -1);
             Save(p, dir, "shape");

@@ -57,6 +57,16 @@ namespace SolriRio.Tests
             return n;
         }
 
+        // Counts the dark pixels inside r: black lines and the (smoothed) black text.
+        static int Dark(int[,] b, TRect r)
+        {
+            int n = 0;
+            for (int x = Math.Max(r.Left, 0); x < Math.Min(r.Right, b.GetLength(0)); x++)
+                for (int y = Math.Max(r.Top, 0); y < Math.Min(r.Bottom, b.GetLength(1)); y++)
+                    if (((b[x, y] >> 16) & 0xFF) < 0x60 && ((b[x, y] >> 8) & 0xFF) < 0x60 && (b[x, y] & 0xFF) < 0x60) n++;
+            return n;
+        }
+
         static TRect Around(int x, int y, int d = 3) => Types.Rect(x - d, y - d, x + d + 1, y + d + 1);
 
         static int X(TRSChartPanel p, double v) => p.BottomAxis.AxisToPixel(v, p.ChartRect);
@@ -77,6 +87,23 @@ namespace SolriRio.Tests
             Assert.True(Count(b, r, TColor.clRed) > 50);
             Assert.Equal(0, Count(b, Types.Rect(0, 0, 400, r.Top - 1), TColor.clRed));
             Assert.True(Count(b, Types.Rect(0, 0, 400, r.Top), TColor.clBlue) > 0, "header text in the header colour");
+        }
+
+        // Jobs 53 and 54: a window under 1 wide still gets labels on both axes and a grid between them.
+        [Fact]
+        public void AxisLabelsAndGridUnderAStepOfOne()
+        {
+            var p = NewPanel();
+            var c = new TRSLineChart(p) { Parent = p };
+            c.Pen.Color = TColor.clRed;
+            c.Values.Add(0.12, 0.12, "", (TColor)(-1));
+            c.Values.Add(0.81, 0.81, "", (TColor)(-1));
+            p.LeftAxis.Grid.Visible = false;
+            var b = Paint(p);
+            var r = p.ChartRect;
+            Assert.True(Dark(b, Types.Rect(0, r.Top, r.Left - 6, r.Bottom)) > 5, "left axis labels");
+            Assert.True(Dark(b, Types.Rect(r.Left, r.Bottom + 6, r.Right, 300)) > 5, "bottom axis labels");
+            Assert.True(Dark(b, Types.Rect(X(p, 0.45), r.Top + 2, X(p, 0.55), r.Bottom - 2)) > 10, "vertical grid lines");
         }
 
         // Job 54: a left drag zooms the axes, a pan moves the zoom window, a right-to-left drag unzooms.
@@ -100,16 +127,19 @@ namespace SolriRio.Tests
             p.Perform(Messages.WM_LBUTTONUP, 0, (150 << 16) | 100);
             Assert.False(p.BottomAxis.Zooming);
             Assert.Equal(0, p.BottomAxis.ZoomMinimum);
+            p.Zoom(RSGraphics.RSRect(3, 80, 8, 20));
+            Assert.Equal(20, p.LeftAxis.ZoomMinimum);
+            Assert.Equal(80, p.LeftAxis.ZoomMaximum);
         }
 
         // Job 54: a Ctrl drag selects the values inside the box, a second one toggles them off; a move with
-        // no button down is the hover pass, which puts the screen cursor back.
+        // no button down is the hover pass: the chart's cursor over a value, the default one elsewhere.
         [Fact]
         public void MouseSelectionAndHover()
         {
             var p = NewPanel();
             p.UserActions |= TChartUserActions.cuaSelection;
-            var c = new TRSPointChart(p) { Parent = p };
+            var c = new TRSPointChart(p) { Parent = p, Cursor = TCursor.crHandPoint };
             for (int i = 0; i <= 10; i++) c.Values.Add(i, i * 10, "", (TColor)(-1));
             Paint(p);
             int lp = (Y(p, 25) << 16) | X(p, 1.5), rp = (Y(p, 55) << 16) | X(p, 5.5);
@@ -122,23 +152,50 @@ namespace SolriRio.Tests
             }
             Forms.Screen.Cursor = TCursor.crCross;
             p.Perform(Messages.WM_MOUSEMOVE, 0, (Y(p, 30) << 16) | X(p, 3));
+            Assert.Equal(TCursor.crHandPoint, Forms.Screen.Cursor);
+            p.Perform(Messages.WM_MOUSEMOVE, 0, (Y(p, 80) << 16) | X(p, 3));
             Assert.Equal(TCursor.crDefault, Forms.Screen.Cursor);
         }
 
-        // Job 55: with log cycles each decade takes the same share of the axis.
+        // A panel whose bottom (or left) axis is logarithmic with log cycles, with a red line through (x(i), y(i))
+        // for i in 0..n; only the log axis draws its grid.
+        static TRSChartPanel LogPanel(bool left, int n, Func<int, double> x, Func<int, double> y)
+        {
+            var p = NewPanel();
+            var axis = left ? p.LeftAxis : p.BottomAxis;
+            axis.Options |= TAxisOptions.axLogarithmic;
+            axis.LogCycles = true;
+            (left ? p.BottomAxis : p.LeftAxis).Grid.Visible = false;
+            var c = new TRSLineChart(p) { Parent = p };
+            c.Pen.Color = TColor.clRed;
+            for (int i = 0; i <= n; i++) c.Values.Add(x(i), y(i), "", (TColor)(-1));
+            return p;
+        }
+
+        // Job 55: with log cycles each decade takes the same share of the axis, rising on a vertical one; the
+        // grid fills each decade across the plot and the labels stand on the decades; a pixel maps back to the
+        // value drawn there.
         [Fact]
         public void LogCyclesMapDecadesEvenly()
         {
-            var p = NewPanel();
-            p.BottomAxis.Options |= TAxisOptions.axLogarithmic;
-            p.BottomAxis.LogCycles = true;
-            var c = new TRSLineChart(p) { Parent = p };
-            for (int i = 0; i <= 3; i++) c.Values.Add(Math.Pow(10, i), i, "", (TColor)(-1));
-            Paint(p);
-            int d1 = X(p, 10) - X(p, 1), d2 = X(p, 100) - X(p, 10), d3 = X(p, 1000) - X(p, 100);
-            Assert.True(d1 > 50);
-            Assert.InRange(d2, d1 - 2, d1 + 2);
-            Assert.InRange(d3, d1 - 2, d1 + 2);
+            var p = LogPanel(false, 4, i => Math.Pow(10, i + 2), i => i);
+            var b = Paint(p);
+            var r = p.ChartRect;
+            int e1 = X(p, 1000) - X(p, 100), e2 = X(p, 1e4) - X(p, 1000), e4 = X(p, 1e6) - X(p, 1e5);
+            Assert.True(e1 > 50);
+            Assert.InRange(e2, e1 - 2, e1 + 2);
+            Assert.InRange(e4, e1 - 2, e1 + 2);
+            Assert.True(Dark(b, Types.Rect(X(p, 5500), r.Top + 2, X(p, 9000), r.Bottom - 10)) > 10, "grid inside a decade");
+            Assert.True(Dark(b, Types.Rect(X(p, 1000) - 15, r.Bottom + 6, X(p, 1000) + 16, 300)) > 5, "label on a decade");
+
+            p = LogPanel(true, 3, i => i, i => Math.Pow(10, i - 5));
+            b = Paint(p);
+            r = p.ChartRect;
+            int f1 = Y(p, 1e-4) - Y(p, 1e-5), f3 = Y(p, 0.01) - Y(p, 0.001);
+            Assert.True(f1 < -20);
+            Assert.InRange(f3, f1 - 2, f1 + 2);
+            Assert.InRange(p.LeftAxis.PixelToAxis(Y(p, 0.003), r), 0.0025, 0.0035);
+            Assert.True(Dark(b, Types.Rect(r.Right - 30, Y(p, 0.008), r.Right - 5, Y(p, 0.0015))) > 3, "grid across the plot");
         }
 
         // Job 56: the line is drawn in the pen colour, the area below it filled with the chart colour.
@@ -182,11 +239,15 @@ namespace SolriRio.Tests
             var p = NewPanel();
             var c = new TRSBarChart(p) { Parent = p };
             c.Values.Add(10, "a", TColor.clRed, -1);
-            c.Values.Add(40, "b", TColor.clBlue, -1);
+            c.Values.Add(40, "WWWWWWWWWWWW", TColor.clBlue, -1);
             var b = Paint(p);
             Assert.True(Count(b, Around(X(p, 1), Y(p, 30)), TColor.clBlue) > 20);
             Assert.True(Count(b, Around(X(p, 0), Y(p, 5)), TColor.clRed) > 20);
             Assert.Equal(0, Count(b, Around(X(p, 0), Y(p, 30)), TColor.clRed));
+            // Automatic labels: the captions go to the category (bottom) axis, one per bar, values to the left one.
+            Assert.True(p.ChartRect.Left < 60, "no caption on the value axis");
+            Assert.True(Dark(b, Types.Rect(X(p, 1) + 40, p.ChartRect.Bottom + 4, X(p, 1) + 56, 300)) > 3, "caption under its bar");
+            Assert.Equal(0, Dark(b, Types.Rect(X(p, 0.5) - 3, p.ChartRect.Bottom + 4, X(p, 0.5) + 4, 300)));
         }
 
         // Job 59: each slice takes its share of the pie in its colour.
@@ -227,6 +288,10 @@ namespace SolriRio.Tests
             var b = Paint(p);
             Assert.True(Count(b, Around(X(p, 3), Y(p, 3)), TColor.clAqua) > 30);
             Assert.Equal(0, Count(b, Around(X(p, 6.5), Y(p, 6.5)), TColor.clAqua));
+            c.Options |= TChartOptions.coColorEachPoint;
+            c.Values[1].Color = TColor.clLime;
+            b = Paint(p);
+            Assert.True(Count(b, Around(X(p, 9), Y(p, 9)), TColor.clLime) > 30, "the value's own colour");
         }
 
         // Job 62: Arrange puts each level of the graph on its own row, children below their parent.
@@ -264,20 +329,23 @@ namespace SolriRio.Tests
             Assert.True(Count(b, Types.Rect(p.ChartRect.Left, y - 1, p.ChartRect.Right, y + 2), TColor.clFuchsia) > p.ChartRect.Right - p.ChartRect.Left - 10);
         }
 
-        // Job 64: EQ bars are drawn up to their value, with the high mark above.
+        // Job 64: EQ bars are drawn up to their value (a segment boundary included), with the high mark above;
+        // each bar's caption stands under it.
         [Fact]
         public void EQChartDrawsBarsUpToValue()
         {
             var p = NewPanel();
             var c = new TRSEQChart(p) { Parent = p, MinColor = TColor.clRed, MaxColor = TColor.clRed };
             c.EQOptions = 0;
-            c.Values.Add(30, 90, "", TColor.clRed);
-            c.Values.Add(70, 90, "", TColor.clRed);
+            c.Values.Add(30, 90, "a", TColor.clRed);
+            c.Values.Add(70, 90, "WWWWWWWW", TColor.clRed);
             var b = Paint(p);
             int x0 = X(p, 0), x1 = X(p, 1);
             Assert.True(Count(b, Types.Rect(x0 - 3, Y(p, 20), x0 + 3, Y(p, 10)), TColor.clRed) > 0);
+            Assert.Equal(0, Count(b, Types.Rect(x0 - 3, Y(p, 34), x0 + 3, Y(p, 31)), TColor.clRed));
             Assert.Equal(0, Count(b, Types.Rect(x0 - 3, Y(p, 60), x0 + 3, Y(p, 50)), TColor.clRed));
             Assert.True(Count(b, Types.Rect(x1 - 3, Y(p, 60), x1 + 3, Y(p, 50)), TColor.clRed) > 0);
+            Assert.True(Dark(b, Types.Rect(x1 + 20, p.ChartRect.Bottom + 4, x1 + 36, 300)) > 3, "second caption under its bar");
         }
 
         // Job 65: a chart-in-chart value holds a sub chart of the given class, drawn inside its shape.
