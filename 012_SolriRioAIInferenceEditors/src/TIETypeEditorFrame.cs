@@ -553,7 +553,7 @@ namespace SolriRio.AI.Inference.Editors
 
                         case TFuzzySetType.fstPICurve:
                             {
-                                eFuzzyExpression.Text = "(pi ";
+                                eFuzzyExpression.Text = "(pi-shape ";
                                 break;
                             }
 
@@ -849,7 +849,7 @@ namespace SolriRio.AI.Inference.Editors
 
                         case TFuzzySetType.fstPICurve:
                             {
-                                eFuzzyExpression.Text = "(pi ";
+                                eFuzzyExpression.Text = "(pi-shape ";
                                 break;
                             }
 

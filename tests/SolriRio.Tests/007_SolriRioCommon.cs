@@ -398,6 +398,7 @@ namespace SolriRio.Tests
             Assert.Equal(-2, s.Left); Assert.Equal(11, s.Bottom);
             Assert.Equal("blue", HelperFunctions.ExtractWord("red;green;blue", 2, ";"));
             Assert.Equal("", HelperFunctions.ExtractWord("red;green;blue", 5, ";"));
+            Assert.Equal("", HelperFunctions.ExtractWord("red;;blue", 1, ";"));
         }
     }
 }

@@ -472,6 +472,9 @@ namespace SolriRio.Common.Units
                 {
                     IsDelemiter = true;
                     WordCount = WordCount + 1;
+                    // An empty word between two delimiters starts right after the first.
+                    if (WordCount == WordNum)
+                        WordBegin = I + 1;
                     // Passing the delimiter that ends the wanted word fixes its length. Len = I -
                     // WordBegin gives 1 for "b" in "a b c".
                     if (WordCount > WordNum)
