@@ -514,7 +514,17 @@ namespace SolriRio.Common {
       {
         TGGraphNode result;
         result = NewNode();
-        result.Caption = NodeName;
+        try
+        {
+          result.Caption = NodeName;
+        }
+        catch
+        {
+          // A refused caption takes the node, already joined by NewNode, out again: freeing it
+          // detaches it from the graph.
+          result.Free();
+          throw;
+        }
         return result;
       }
 

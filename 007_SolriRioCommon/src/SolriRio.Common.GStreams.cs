@@ -238,12 +238,15 @@ namespace SolriRio.Common {
         }
         
         /// <summary>
-        /// Coming from read state, the inner stream is moved back to the logical position so the
-        /// write lands where the reader stopped instead of after the read-ahead.
+        /// Coming from read state, the inner stream is moved back to the logical position and the
+        /// read-ahead is dropped, so the write lands where the reader stopped.
         /// </summary>
         public override int Write([In] byte[] Buffer, int Offset, int Count) {
             if ((this.State == TBufferState.bsRead)) {
                 this.FStream.Position = this.Position;
+                this.FState = TBufferState.bsUnknown;
+                this.FBufferPtr = 0;
+                this.FBufferEnd = ((int)(this.BufferSize));
             }
             else {
                 if ((this.BufferPtr == -1)) {

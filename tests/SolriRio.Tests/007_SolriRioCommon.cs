@@ -168,6 +168,8 @@ namespace SolriRio.Tests
             var a = g.FindNode("a");
             Assert.Equal("Duplicate node captions are not allowed", Assert.Throws<EListError>(() => g.CreateNode("a")).Message);
             Assert.Same(a, g.FindNode("a"));
+            Assert.Equal(3, g.NodeCount);
+            Assert.Equal("c,b,a", Strings(g.TopologicalOrder(null)));
             g.FindNode("a").AddEdge(g.FindNode("c"));
             Assert.False(g.Acyclic);
             var w = new TGGraph(null);
@@ -242,6 +244,16 @@ namespace SolriRio.Tests
             t.BufferSize = 32;
             Assert.Equal("hello world", hello.DataString);
             Assert.Equal("lo world", t.GetLine());
+            foreach (var size in new uint[] { 8192, 16 })
+            {
+                var s = new TStringStream("one two three four");
+                var b = new TGBufferStream(s) { BufferSize = size };
+                var four = new byte[4];
+                b.Read(ref four, 0, 4);
+                b.Write(System.Text.Encoding.ASCII.GetBytes("TWO"), 0, 3);
+                b.Close();
+                Assert.Equal("one TWO three four", s.DataString);
+            }
             Assert.False(new TBaseStreamToken { DataType = 1, Text = "subtotal" }.Equals(new TBaseStreamToken { DataType = 1, Text = "total" }));
         }
 
