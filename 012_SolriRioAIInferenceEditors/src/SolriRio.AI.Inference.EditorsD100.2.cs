@@ -84,8 +84,8 @@ namespace SolriRio.AI.Inference.Editors
 				if (EnforceVarNames && Borland.Vcl.Units.SysUtils.CompareStr(grid.get_Cells(grid.Col, grid.Row), "") != 0)
 				{
 					// This uses the same "?name = value" form that Parse builds, e.g. name x and
-					// value 5 give "?x = 5".
-					value = IE.ParseVariable("?" + grid.get_Cells(grid.Col, grid.Row) + " = " + grid.get_Cells(1, grid.Row), ref s);
+					// value 5 give "?x = 5", and an empty value "?x = nil".
+					value = IE.ParseVariable("?" + grid.get_Cells(grid.Col, grid.Row) + " = " + (grid.get_Cells(1, grid.Row) == "" ? "nil" : grid.get_Cells(1, grid.Row)), ref s);
 				}
 			}
 			else
@@ -267,8 +267,9 @@ namespace SolriRio.AI.Inference.Editors
 							IIEValue value;
 							if (EnforceVarNames)
 							{
-								// In this mode the key comes back through s from the parser.
-								value = IE.ParseVariable("?" + sgValues.get_Cells(0, i) + " = " + sgValues.get_Cells(1, i), ref s);
+								// In this mode the key comes back through s from the parser. An empty
+								// value is read as the atom nil.
+								value = IE.ParseVariable("?" + sgValues.get_Cells(0, i) + " = " + (sgValues.get_Cells(1, i) == "" ? "nil" : sgValues.get_Cells(1, i)), ref s);
 							}
 							else
 							{

@@ -332,16 +332,24 @@ namespace SolriRio.AI.Inference.Wizards
 				Terms.Clear( ) ;
 				if ( Fuzzy )
 				{
-					// The low, medium and high terms an engine adds to each fuzzy type when its
-					// FuzzyAutoTerms is on are the engine's, not the type's: it adds them again on
-					// the next AssignTo, so they do not come back as terms.
+					// The low, medium and high terms an engine adds to a fuzzy type that lacks them
+					// when its FuzzyAutoTerms is on (over the whole range, as TIEDefinedTypes builds
+					// them) are the engine's, not the type's: it adds them again on the next
+					// AssignTo, so they do not come back as terms. The type's own low, medium or
+					// high keeps its own points and comes back.
 					string[] AutoTerms = Source.Reasoner is TInferenceEngine && (Source.Reasoner as TInferenceEngine).FuzzyAutoTerms ? new string[] {
 						Borland.Delphi.Units.System.LoadResString( typeof( SolriRio.AI.FuzzyLogic.Units.FuzzyConsts ), SolriRio.AI.FuzzyLogic.Units.FuzzyConsts.SLowFuzzyTerm ),
 						Borland.Delphi.Units.System.LoadResString( typeof( SolriRio.AI.FuzzyLogic.Units.FuzzyConsts ), SolriRio.AI.FuzzyLogic.Units.FuzzyConsts.SMediumFuzzyTerm ),
 						Borland.Delphi.Units.System.LoadResString( typeof( SolriRio.AI.FuzzyLogic.Units.FuzzyConsts ), SolriRio.AI.FuzzyLogic.Units.FuzzyConsts.SHighFuzzyTerm ) } : new string[0];
+					IFuzzyVariable V = Source.FuzzyType ;
+					IFuzzySet[] AutoSets = { new TIFuzzySet( (TCollection) null ), new TIFuzzySet( (TCollection) null ), new TIFuzzySet( (TCollection) null ) } ;
+					AutoSets[0].Add( V.Minimum, 1d ) ; AutoSets[0].Add( V.Maximum, 0d ) ;
+					AutoSets[1].CreateTriangleFunctionValues( V.Minimum, ( V.Maximum - V.Minimum ) / 2d, V.Maximum ) ;
+					AutoSets[2].Add( V.Minimum, 0d ) ; AutoSets[2].Add( V.Maximum, 1d ) ;
 					for ( int I = 0; I <= Source.FuzzyType.Count - 1; I ++ )
 					{
-						if ( Array.IndexOf( AutoTerms, Source.FuzzyType[I].Name ) < 0 )
+						int A = Array.IndexOf( AutoTerms, Source.FuzzyType[I].Name ) ;
+						if ( A < 0 || Source.FuzzyType[I].ValuesToString != AutoSets[A].ValuesToString )
 							Terms.Add( Source.FuzzyType[I].Name ) ;
 					}
 				}

@@ -707,14 +707,14 @@ namespace SolriRio.AI.Inference
 			return true;
 		}
 
-		/// <summary>?name = value; nil (null) when the text ends with no value.</summary>
+		/// <summary>?name = value.</summary>
 		public override IIEValue ParseVariable(ref string Name)
 		{
 			if (Next().DataType != tkVariable)
 				ParseError("ParseVariable", IEConsts.SBadVariableName);
 			Name = FToken.Text;
 			Expect(tkEquals, "ParseVariable", IEConsts.SExpectedAssignment);
-			IIEValue Result = Peek().DataType == tkEOF ? null : ParseArgument();
+			IIEValue Result = ParseArgument();
 			if (FOnParseVariable != null)
 				FOnParseVariable(this, Name, Result);
 			return Result;

@@ -192,19 +192,23 @@ namespace SolriRio.Tests
         }
 
         // job 47: a global changed in the grid reaches the engine; a value without a name is refused; a new global
-        // named before its value is typed comes as nil
+        // named before its value is typed comes as nil, and the engine reloads with it and its rules (the engine is
+        // not reset, as in the example: the demo build reads its text's facts in one construct of up to 25 tokens)
         [Fact]
         public void GlobalVariables_ValueChangedOnOkAndNamelessRefused()
         {
-            var engine = Engine();
+            var engine = new TInferenceEngine(null);
+            engine.Parse(Shop, true);
             Play<TValueEditDlg>(d => { var g = d.sgValues; g.Col = 1; g.set_Cells(1, 0, "15"); g.Row = 1; Click(d.bbOk); });
             Assert.True(new TGlobalVariablesDialog(null) { Engine = engine, UpdateVariablesOnly = true }.Execute());
             Assert.Equal("15", engine.GlobalVariables[engine.GlobalVariables.get_KeyByIndex(0)].ToString);
             Play<TValueEditDlg>(d => { var g = d.sgValues; g.RowCount = 2; g.set_Cells(1, 1, "5"); g.Row = 0; Click(d.bbOk); });
             Assert.Throws<EIEException>(() => new TGlobalVariablesDialog(null) { Engine = engine }.Execute());
-            Play<TValueEditDlg>(d => { var g = d.sgValues; g.RowCount = 2; g.Row = 1; g.Col = 0; g.set_Cells(0, 1, "rate"); g.Col = 1; Click(d.bbOk); });
-            Assert.True(new TGlobalVariablesDialog(null) { Engine = engine, UpdateVariablesOnly = true }.Execute());
+            Play<TValueEditDlg>(d => { var g = d.sgValues; g.RowCount = 2; g.Row = 1; g.Col = 0; g.set_Cells(0, 1, "*empty*"); g.Col = 1; Click(d.bbOk); });
+            Assert.True(new TGlobalVariablesDialog(null) { Engine = engine }.Execute());
             Assert.Equal(2, engine.GlobalVariables.Count);
+            Assert.Same(SolriRio.AI.Inference.Units.IEValue.FCNil, engine.GlobalVariables["*empty*"]);
+            Assert.Equal(2, engine.Rules.Count);
         }
 
         // job 48: typed commands run in the console; its output, agenda and facts views follow the engine

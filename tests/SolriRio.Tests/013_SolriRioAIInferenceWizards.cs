@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Text;
 using SolriRio.AI.Inference;
 using SolriRio.AI.Inference.Wizards;
@@ -78,7 +79,8 @@ namespace SolriRio.Tests
         }
 
         // a fuzzy type's terms spread evenly over its range: shoulders at both ends, straight-sided peaks between; read
-        // back from an engine, the type has its own terms, not the engine's automatic low, medium and high
+        // back from an engine, each type has its own terms: not the low, medium and high the engine adds, but its own
+        // low and high
         [Fact]
         public void FuzzyTypeItem_TermsSpreadOverTheRange()
         {
@@ -90,10 +92,14 @@ namespace SolriRio.Tests
             var terms = ((TIEDefinedType)type.GetType()).FuzzyType;
             Assert.Equal("((0.0000 1.0000) (25.0000 0.0000) )", terms.ContainsFuzzySet("cold").ValuesToString);
             Assert.Equal("((0.0000 0.0000) (25.0000 0.5000) (50.0000 1.0000) (75.0000 0.5000) (100.0000 0.0000) )", terms.ContainsFuzzySet("warm").ValuesToString);
+            TIEESTypeItem level = dom.DefTypes.Add();
+            level.Name = "level"; level.Fuzzy = true; level.MinRange = 10; level.MaxRange = 50;
+            level.Terms.Text = "low\nok\nhigh";
             wiz.Engine.Assign(dom);
             TIEESDomain back = wiz.Domains.Add();
             back.Assign(wiz.Engine);
-            Assert.Equal(5, back.DefTypes[0].Terms.Count);
+            Assert.Equal("cold,cool,hot,veryhot,warm", string.Join(",", back.DefTypes[0].Terms.CommaText.Split(',').OrderBy(t => t)));
+            Assert.Equal("high,low,ok", string.Join(",", back.DefTypes[1].Terms.CommaText.Split(',').OrderBy(t => t)));
         }
     }
 }

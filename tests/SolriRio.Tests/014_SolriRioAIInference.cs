@@ -236,7 +236,7 @@ namespace SolriRio.Tests
             Assert.Equal("1\n", Text(output));
         }
 
-        // job 32: a syntax error is reported with its line
+        // job 32: a syntax error is reported with its line; a global with no value after its '=' is one too
         [Fact]
         public void Parse_ReportsSyntaxErrorWithItsLine()
         {
@@ -245,6 +245,7 @@ namespace SolriRio.Tests
                 engine.Parse("(deftemplate a (slot x))\n(defrule r\n  (a (x ?x))\n  = (printout t ?x))"));
             Assert.Equal(4, error.LineNumber);
             Assert.Contains("Expected =>", error.Message);
+            Assert.Throws<EIEParseException>(() => engine.Parse("(defglobal ?*y* ="));
         }
 
         // job 32: slot constraints: predicate, not, or, return value, negated pattern; a variable shared

@@ -531,12 +531,13 @@ namespace SolriRio.AI.Inference.Units
 		{
 			string result = default;
 			// A null or empty name returns null. A name that already starts with '?' is kept as it
-			// is.
+			// is. Nil is written as the atom nil, which the parser reads back as nil.
+			string Text = Value.Equals(IEValue.FCNil) ? "nil" : Value.ToString;
 			if ((Name?.Length ?? 0) > 0)
 				if( Name[1-1] != '?')
-					result = "?" + Name + " = " + Value.ToString;
+					result = "?" + Name + " = " + Text;
 				else
-					result = Name + " = " + Value.ToString;
+					result = Name + " = " + Text;
 			return result;
 		}
 
