@@ -101,17 +101,31 @@ object FactTemplatesEditDlg: TFactTemplatesEditDlg
     Width = 464
     Height = 467
     Caption = 'Properties'
-    object eName: TGEdit
+    object lblName: TLabel
       Left = 10
+      Top = 24
+      Width = 64
+      Height = 13
+      Caption = 'Name:'
+    end
+    object eName: TGEdit
+      Left = 78
       Top = 20
-      Width = 444
+      Width = 376
       Height = 21
       OnChange = eNameChange
     end
-    object eComment: TMemo
+    object lblComment: TLabel
       Left = 10
+      Top = 50
+      Width = 64
+      Height = 13
+      Caption = 'Comment:'
+    end
+    object eComment: TMemo
+      Left = 78
       Top = 47
-      Width = 444
+      Width = 376
       Height = 50
       OnChange = eCommentChange
     end
@@ -121,17 +135,31 @@ object FactTemplatesEditDlg: TFactTemplatesEditDlg
       Width = 444
       Height = 358
       Visible = False
-      object eSlotName: TGEdit
+      object lblSlotName: TLabel
         Left = 6
+        Top = 10
+        Width = 70
+        Height = 13
+        Caption = 'Slot name:'
+      end
+      object eSlotName: TGEdit
+        Left = 78
         Top = 6
-        Width = 213
+        Width = 141
         Height = 21
         OnChange = eSlotNameChange
       end
-      object eSlotDefault: TEdit
+      object lblSlotDefault: TLabel
         Left = 225
+        Top = 10
+        Width = 72
+        Height = 13
+        Caption = 'Slot default:'
+      end
+      object eSlotDefault: TEdit
+        Left = 299
         Top = 6
-        Width = 213
+        Width = 139
         Height = 21
         OnChange = eSlotNameChange
       end

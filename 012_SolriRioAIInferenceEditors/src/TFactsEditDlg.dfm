@@ -97,10 +97,17 @@ object FactsEditDlg: TFactsEditDlg
     Top = 30
     Width = 430
     Height = 350
-    object cbFactTemplates: TComboBox
+    object Label1: TLabel
       Left = 8
+      Top = 12
+      Width = 84
+      Height = 13
+      Caption = 'Fact template:'
+    end
+    object cbFactTemplates: TComboBox
+      Left = 96
       Top = 8
-      Width = 414
+      Width = 326
       Height = 21
       Style = csDropDownList
       OnChange = cbFactTemplatesChange

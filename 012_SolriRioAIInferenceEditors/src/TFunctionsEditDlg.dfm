@@ -3,18 +3,32 @@ object FunctionsEditDlg: TFunctionsEditDlg
   ClientHeight = 250
   Caption = 'Functions'
   OnCreate = FormCreate
-  object SrcList: TListBox
+  object SrcLabel: TLabel
     Left = 8
     Top = 8
     Width = 160
-    Height = 200
+    Height = 13
+    Caption = 'Available functions:'
+  end
+  object SrcList: TListBox
+    Left = 8
+    Top = 24
+    Width = 160
+    Height = 184
     MultiSelect = True
   end
-  object DstList: TListBox
+  object DstLabel: TLabel
     Left = 212
     Top = 8
     Width = 160
-    Height = 200
+    Height = 13
+    Caption = 'Included functions:'
+  end
+  object DstList: TListBox
+    Left = 212
+    Top = 24
+    Width = 160
+    Height = 184
     MultiSelect = True
   end
   object IncludeBtn: TSpeedButton

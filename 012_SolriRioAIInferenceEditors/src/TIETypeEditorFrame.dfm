@@ -1,18 +1,25 @@
 object IETypeEditorFrame: TIETypeEditorFrame
   Width = 440
   Height = 300
-  object cbTypeName: TComboBox
+  object lblTypeName: TLabel
     Left = 0
+    Top = 4
+    Width = 70
+    Height = 13
+    Caption = 'Type name:'
+  end
+  object cbTypeName: TComboBox
+    Left = 74
     Top = 0
-    Width = 440
+    Width = 366
     Height = 21
     Visible = False
     OnChange = cbTypeNameChange
   end
   object eTypeName: TEdit
-    Left = 0
+    Left = 74
     Top = 0
-    Width = 440
+    Width = 366
     Height = 21
     OnChange = cbTypeNameChange
   end
@@ -62,24 +69,45 @@ object IETypeEditorFrame: TIETypeEditorFrame
           end
         end
       end
-      object cbAncestorType: TComboBox
+      object lblAncestorType: TLabel
         Left = 168
+        Top = 12
+        Width = 86
+        Height = 13
+        Caption = 'Ancestor type:'
+      end
+      object cbAncestorType: TComboBox
+        Left = 258
         Top = 8
-        Width = 256
+        Width = 166
         Height = 21
         OnChange = cbAncestorTypeChange
       end
-      object eUnits: TEdit
+      object lblUnits: TLabel
         Left = 168
+        Top = 41
+        Width = 86
+        Height = 13
+        Caption = 'Units:'
+      end
+      object eUnits: TEdit
+        Left = 258
         Top = 37
-        Width = 256
+        Width = 166
         Height = 21
         OnChange = eUnitsChange
       end
-      object mmComment: TMemo
+      object lblComment: TLabel
         Left = 168
+        Top = 69
+        Width = 86
+        Height = 13
+        Caption = 'Comment:'
+      end
+      object mmComment: TMemo
+        Left = 258
         Top = 66
-        Width = 256
+        Width = 166
         Height = 171
         OnChange = eUnitsChange
       end
@@ -93,17 +121,31 @@ object IETypeEditorFrame: TIETypeEditorFrame
         Height = 17
         Action = actCardinalityLimited
       end
-      object eMinCardinality: TEdit
+      object lblMinCardinality: TLabel
         Left = 8
         Top = 33
+        Width = 160
+        Height = 13
+        Caption = 'Min cardinality:'
+      end
+      object eMinCardinality: TEdit
+        Left = 8
+        Top = 49
         Width = 160
         Height = 21
         OnChange = eUnitsChange
         OnExit = eMinCardinalityExit
       end
-      object eMaxCardinality: TEdit
+      object lblMaxCardinality: TLabel
         Left = 176
         Top = 33
+        Width = 160
+        Height = 13
+        Caption = 'Max cardinality:'
+      end
+      object eMaxCardinality: TEdit
+        Left = 176
+        Top = 49
         Width = 160
         Height = 21
         OnChange = eUnitsChange
@@ -119,17 +161,31 @@ object IETypeEditorFrame: TIETypeEditorFrame
         Height = 17
         Action = actRangeLimited
       end
-      object eMinRange: TEdit
+      object lblMinRange: TLabel
         Left = 8
         Top = 33
+        Width = 160
+        Height = 13
+        Caption = 'Min range:'
+      end
+      object eMinRange: TEdit
+        Left = 8
+        Top = 49
         Width = 160
         Height = 21
         OnChange = eUnitsChange
         OnExit = eMinCardinalityExit
       end
-      object eMaxRange: TEdit
+      object lblMaxRange: TLabel
         Left = 176
         Top = 33
+        Width = 160
+        Height = 13
+        Caption = 'Max range:'
+      end
+      object eMaxRange: TEdit
+        Left = 176
+        Top = 49
         Width = 160
         Height = 21
         OnChange = eUnitsChange

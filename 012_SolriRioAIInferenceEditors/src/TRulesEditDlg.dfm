@@ -1,6 +1,6 @@
 object RulesEditDlg: TRulesEditDlg
   ClientWidth = 900
-  ClientHeight = 470
+  ClientHeight = 486
   Caption = 'Rules'
   OnClose = FormClose
   OnCreate = FormCreate
@@ -147,44 +147,65 @@ object RulesEditDlg: TRulesEditDlg
     Left = 264
     Top = 30
     Width = 436
-    Height = 380
+    Height = 396
     Visible = False
-    object eName: TGEdit
+    object lblName: TLabel
       Left = 8
       Top = 8
       Width = 140
+      Height = 13
+      Caption = 'Name:'
+    end
+    object eName: TGEdit
+      Left = 8
+      Top = 24
+      Width = 140
       Height = 21
     end
-    object eComment: TGEdit
+    object lblComment: TLabel
       Left = 154
       Top = 8
       Width = 206
+      Height = 13
+      Caption = 'Comment:'
+    end
+    object eComment: TGEdit
+      Left = 154
+      Top = 24
+      Width = 206
       Height = 21
+    end
+    object lblSalience: TLabel
+      Left = 366
+      Top = 8
+      Width = 62
+      Height = 13
+      Caption = 'Salience:'
     end
     object meSalience: TMaskEdit
       Left = 366
-      Top = 8
+      Top = 24
       Width = 62
       Height = 21
       Text = '0'
     end
     object cbOneShot: TCheckBox
       Left = 8
-      Top = 35
+      Top = 51
       Width = 100
       Height = 17
       Caption = 'One shot'
     end
     object cbVariableAssign: TCheckBox
       Left = 114
-      Top = 35
+      Top = 51
       Width = 130
       Height = 17
       Caption = 'Assign variables'
     end
     object btnClear: TButton
       Left = 353
-      Top = 31
+      Top = 47
       Width = 75
       Height = 25
       Caption = 'Clear'
@@ -192,7 +213,7 @@ object RulesEditDlg: TRulesEditDlg
     end
     object eEdit: TEdit
       Left = 8
-      Top = 62
+      Top = 78
       Width = 420
       Height = 21
       Enabled = False
@@ -204,34 +225,42 @@ object RulesEditDlg: TRulesEditDlg
     end
     object pcRuleEditor: TPageControl
       Left = 8
-      Top = 89
+      Top = 105
       Width = 420
       Height = 283
       ActivePage = tsEditor
       OnChange = pcRuleEditorChange
       object tsEditor: TTabSheet
         Caption = 'Editor'
-        object lbIF: TGListBox
+        object gbIF: TGroupBox
           Left = 4
           Top = 4
           Width = 404
           Height = 121
-          OnClick = lbIFClick
-          OnDragDrop = lbIFDragDrop
-          OnDragOver = lbIFDragOver
-          OnEnter = lbIFEnter
-          OnKeyDown = lbIFKeyDown
+          Caption = 'IF'
+          object lbIF: TGListBox
+            Align = alClient
+            OnClick = lbIFClick
+            OnDragDrop = lbIFDragDrop
+            OnDragOver = lbIFDragOver
+            OnEnter = lbIFEnter
+            OnKeyDown = lbIFKeyDown
+          end
         end
-        object lbTHEN: TGListBox
+        object gbTHEN: TGroupBox
           Left = 4
           Top = 130
           Width = 404
           Height = 121
-          OnClick = lbIFClick
-          OnDragDrop = lbIFDragDrop
-          OnDragOver = lbTHENDragOver
-          OnEnter = lbIFEnter
-          OnKeyDown = lbIFKeyDown
+          Caption = 'THEN'
+          object lbTHEN: TGListBox
+            Align = alClient
+            OnClick = lbIFClick
+            OnDragDrop = lbIFDragDrop
+            OnDragOver = lbTHENDragOver
+            OnEnter = lbIFEnter
+            OnKeyDown = lbIFKeyDown
+          end
         end
       end
       object tsFreeForm: TTabSheet
@@ -262,7 +291,7 @@ object RulesEditDlg: TRulesEditDlg
   end
   object bbOk: TBitBtn
     Left = 455
-    Top = 418
+    Top = 434
     Width = 75
     Height = 25
     Caption = 'OK'
@@ -270,7 +299,7 @@ object RulesEditDlg: TRulesEditDlg
   end
   object bbCancel: TBitBtn
     Left = 536
-    Top = 418
+    Top = 434
     Width = 75
     Height = 25
     Caption = 'Cancel'
@@ -278,7 +307,7 @@ object RulesEditDlg: TRulesEditDlg
   end
   object bbHelp: TBitBtn
     Left = 617
-    Top = 418
+    Top = 434
     Width = 75
     Height = 25
     Caption = 'Help'

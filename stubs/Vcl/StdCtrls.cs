@@ -45,7 +45,12 @@ namespace Borland.Vcl
         public TCustomLabel(Component AOwner) : base(AOwner) { }
         public TAlignment Alignment { get; set; }
         public TTextLayout Layout { get; set; }
-        protected internal override void Paint() => Face.Caption(Canvas, this, ClientRect, Alignment, Layout == TTextLayout.tlCenter);
+        /// <summary>Its caption on its colour.</summary>
+        protected internal override void Paint()
+        {
+            Canvas.Brush.Style = TBrushStyle.bsSolid; Canvas.FillRect(ClientRect);
+            Face.Caption(Canvas, this, ClientRect, Alignment, Layout == TTextLayout.tlCenter);
+        }
     }
     public class TLabel : TCustomLabel { public TLabel(Component AOwner) : base(AOwner) { } }
 
@@ -106,8 +111,10 @@ namespace Borland.Vcl
             var c = bmp.Canvas;
             Face.Frame(c, new TRect(0, 0, Width, Height), TColor.clBtnShadow);
             c.Font = Font; c.Brush.Style = TBrushStyle.bsClear;
-            c.TextOut(3, (Height - c.TextHeight("Wg")) / 2, PasswordChar != '\0' ? new string(PasswordChar, Text.Length) : Text);
+            PaintText(c);
         }
+        /// <summary>The text on one line, centred vertically.</summary>
+        internal virtual void PaintText(TCanvas c) => c.TextOut(3, (Height - c.TextHeight("Wg")) / 2, PasswordChar != '\0' ? new string(PasswordChar, Text.Length) : Text);
     }
     public class TEdit : TCustomEdit
     {
@@ -148,6 +155,14 @@ namespace Borland.Vcl
         }
         public TStrings Lines { get => FLines; set => FLines.Assign(value); }
         public bool WantReturns { get; set; } = true;
+        public bool WordWrap { get; set; } = true;
+        /// <summary>The lines from the top, wrapped at the memo's width under WordWrap, as many as fit whole.</summary>
+        internal override void PaintText(TCanvas c)
+        {
+            int lh = c.TextHeight("Wg");
+            var r = new TRect(3, 2, Width - 3, 2 + (Height - 4) / lh * lh);
+            Units.Windows.DrawText(c.Handle, Text, -1, ref r, Units.Windows.DT_NOPREFIX | (WordWrap ? Units.Windows.DT_WORDBREAK : 0));
+        }
         internal override void CharTyped(char c) { if (c == '\r' && WantReturns) SelText = Environment.NewLine; else base.CharTyped(c); }
     }
     public class TMemo : TCustomMemo { public TMemo(Component AOwner) : base(AOwner) { } }

@@ -115,5 +115,29 @@ namespace SolriRio.Tests
             DesignIntf.GetPropertyEditor(slot, "Slot", designer).SetValue("name");
             Assert.Equal("name", slot.Slot.Name);
         }
+
+        // issue 30: an agenda page's memo shows its text from the top, wrapped at its width: its first two lines hold text
+        [Fact]
+        public void AgendaMemoShowsItsTextWrappedFromTheTop()
+        {
+            InferenceEngineReg.Register();
+            var lines = new bool[2];
+            Forms.Application.ModalHook = f =>
+            {
+                var d = (TExpertSystemWizDlg)f;
+                Click(d.btnNext);                                                // the domain agenda
+                var memo = d.DomainAgendaFrame.mmAgendaDesc;
+                int lh = new TCanvas { Font = memo.Font }.TextHeight("Wg");
+                string png = Path.GetTempFileName() + ".png";
+                using (var bmp = new TBitmap(memo.Width, memo.Height)) { memo.PaintTo(bmp.Canvas, 0, 0); bmp.SaveToFile(png); }
+                using (var b = new System.Drawing.Bitmap(png))
+                    for (int i = 0; i < 2; i++)
+                        lines[i] = Enumerable.Range(2 + i * lh, lh).Any(y => Enumerable.Range(3, b.Width - 6).Any(x => b.GetPixel(x, y).GetBrightness() < 0.4));
+                File.Delete(png);
+            };
+            DesignIntf.GetComponentEditor(new TInferenceEngine(null), new Designer()).ExecuteVerb(0);
+            Forms.Application.ModalHook = null;
+            Assert.Equal(new[] { true, true }, lines);
+        }
     }
 }

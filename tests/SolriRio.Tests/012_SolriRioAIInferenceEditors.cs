@@ -230,5 +230,30 @@ namespace SolriRio.Tests
             Assert.Contains("pen ordered", output);
             Assert.Contains(Facts(engine), f => f.Contains("order"));
         }
+
+        // issue 30: each label a dialog declares stands in its view left of or above the box it names, covering no other
+        // control; the rule's IF and THEN lists sit in their group boxes
+        [Fact]
+        public void Views_LabelsStandBesideTheirBoxes()
+        {
+            var r = new TRulesEditDlg(null); var t = new TFactTemplatesEditDlg(null); var f = new TFactsEditDlg(null);
+            var ty = new TIETypesEditDlg(null).IETypeEditorFrame1; var fn = new TFunctionsEditDlg(null);
+            foreach (var (label, box) in new (TControl, TControl)[] {
+                (r.lblName, r.eName), (r.lblComment, r.eComment), (r.lblSalience, r.meSalience),
+                (t.lblName, t.eName), (t.lblComment, t.eComment), (t.lblSlotName, t.eSlotName), (t.lblSlotDefault, t.eSlotDefault),
+                (ty.lblTypeName, ty.eTypeName), (ty.lblAncestorType, ty.cbAncestorType), (ty.lblUnits, ty.eUnits), (ty.lblComment, ty.mmComment),
+                (ty.lblMinRange, ty.eMinRange), (ty.lblMaxRange, ty.eMaxRange), (ty.lblMinCardinality, ty.eMinCardinality),
+                (ty.lblMaxCardinality, ty.eMaxCardinality), (f.Label1, f.cbFactTemplates), (fn.SrcLabel, fn.SrcList), (fn.DstLabel, fn.DstList) })
+            {
+                TRect l = label.BoundsRect, b = box.BoundsRect;
+                Assert.Same(box.Parent, label.Parent);
+                Assert.EndsWith(":", label.Caption);
+                Assert.True(l.Right <= b.Left && b.Left - l.Right < 8 && l.Top >= b.Top && l.Bottom <= b.Bottom
+                    || l.Bottom <= b.Top && b.Top - l.Bottom < 8 && l.Left == b.Left, label.Name);
+                Assert.DoesNotContain(label.Parent.Controls, c => c != label && Borland.Vcl.Units.Types.IntersectRect(out _, l, c.BoundsRect));
+            }
+            Assert.Same(r.gbIF, r.lbIF.Parent);
+            Assert.Same(r.gbTHEN, r.lbTHEN.Parent);
+        }
     }
 }
