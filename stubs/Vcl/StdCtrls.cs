@@ -155,13 +155,12 @@ namespace Borland.Vcl
         }
         public TStrings Lines { get => FLines; set => FLines.Assign(value); }
         public bool WantReturns { get; set; } = true;
-        public bool WordWrap { get; set; } = true;
-        /// <summary>The lines from the top, wrapped at the memo's width under WordWrap, as many as fit whole.</summary>
+        /// <summary>The lines from the top, wrapped at the memo's width (WordWrap, the default), as many as fit whole.</summary>
         internal override void PaintText(TCanvas c)
         {
             int lh = c.TextHeight("Wg");
             var r = new TRect(3, 2, Width - 3, 2 + (Height - 4) / lh * lh);
-            Units.Windows.DrawText(c.Handle, Text, -1, ref r, Units.Windows.DT_NOPREFIX | (WordWrap ? Units.Windows.DT_WORDBREAK : 0));
+            Units.Windows.DrawText(c.Handle, Text, -1, ref r, Units.Windows.DT_NOPREFIX | Units.Windows.DT_WORDBREAK);
         }
         internal override void CharTyped(char c) { if (c == '\r' && WantReturns) SelText = Environment.NewLine; else base.CharTyped(c); }
     }
