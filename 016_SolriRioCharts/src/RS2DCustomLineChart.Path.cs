@@ -137,9 +137,8 @@ namespace SolriRio.Charts
         protected internal override void SetOptions (
             [In] TChartOptions Value)
         {
-            // Colouring each point is removed from the options of line and area charts; point
-            // charts and their subclasses (shape, graph, chart in chart) colour each value.
-            base.SetOptions(this is TRSCustomPointChart ? Value : Value & ~TChartOptions.coColorEachPoint);
+            // Colouring each point is always removed from the options of line charts.
+            base.SetOptions(Value & ~TChartOptions.coColorEachPoint);
         }
 
         // procedure InitializeChart; override;

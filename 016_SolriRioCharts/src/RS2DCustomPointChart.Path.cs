@@ -182,6 +182,22 @@ namespace SolriRio.Charts
             PointsInfo.Brush.Color = Value;
         }
 
+        // procedure SetOptions(Value: TChartOptions); override;
+        protected internal override void SetOptions (
+            [In] TChartOptions Value)
+        {
+            // Point charts and their subclasses (shape, graph, chart in chart) draw each value in
+            // its own colour, so coColorEachPoint is kept: the options are stored as the chart's
+            // own, without the line charts' override, which strips it.
+            if (Value != Options)
+            {
+                FOptions = Value;
+                if (Parent != null)
+                    Parent.UpdateLegend(this);
+                Changed();
+            }
+        }
+
         // procedure InternalDraw(Canvas: TCanvas; ARect: TRect); override;
         protected internal override void InternalDraw (
             [In] Borland.Vcl.TCanvas Canvas,

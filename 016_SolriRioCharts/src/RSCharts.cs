@@ -62,6 +62,40 @@ namespace SolriRio.Charts
             FImageIndex = -1;
         }
 
+        /// <summary>
+        /// A bar is hit-tested by its own rectangle, as TRSBarChart.InternalDraw lays it out: its
+        /// index ± half of BarSizePct on the category axis, from its base to its end on the value
+        /// axis (the vertical one for vertical bars, the horizontal one for horizontal bars).
+        /// </summary>
+        public override bool Selectable(TRSRect SelRect, TRSChartSelectionAction Action)
+        {
+            TRSBarChart Chart = Collection.Owner();
+            double BarPct = Chart.BarSizePct / 100.0 / 2.0, Low, High, Cumulative = 0.0;
+            TRSCustomChart PreviousChart = Chart.GroupStyle != TRSGroupStyle.gsNone ? Chart.Parent.Charts.FindGroupPrevious(Chart) : null;
+            if (PreviousChart != null)
+                Cumulative = PreviousChart.GetCumulativeValue(Index, 0, TRSBarChart.BarChartClassInfo.Default);
+            TRSChartAxis Axis = Chart.Orientation == TBarOrientation.boVertical ? Chart.VerticalAxis : Chart.HorizontalAxis;
+            switch (Chart.GroupStyle)
+            {
+                case TRSGroupStyle.gsStacked:
+                    Low = Chart.GetAdjOrigin() + Chart.GetAdjOffsetVertical() + Cumulative;
+                    High = Low + Value;
+                    break;
+                case TRSGroupStyle.gsStacked100:
+                    double Total = Chart.GetCumulativeTotal(Index, 0, TRSBarChart.BarChartClassInfo.Default);
+                    Low = Axis.Minimum + (Axis.Maximum - Axis.Minimum) * (Cumulative / Total);
+                    High = Axis.Minimum + (Axis.Maximum - Axis.Minimum) * ((Value + Cumulative) / Total);
+                    break;
+                default:
+                    // Vertical bars stand on the origin, horizontal ones on the offset alone.
+                    Low = Chart.GetAdjOffsetVertical() + (Chart.Orientation == TBarOrientation.boVertical ? Chart.GetAdjOrigin() : 0.0);
+                    High = Chart.GetAdjOffsetVertical() + Value;
+                    break;
+            }
+            TRSRect R = Chart.Orientation == TBarOrientation.boVertical ? RSGraphics.RSRect(Index - BarPct, Low, Index + BarPct, High) : RSGraphics.RSRect(Low, Index - BarPct, High, Index + BarPct);
+            return Selectable(SelRect, RSGraphics.FixRect(R), Action);
+        }
+
         [Browsable(false)]
         public TRSBarChartValues Collection { get => GetCollection(); set => SetCollection(value); }
 

@@ -649,11 +649,6 @@ namespace SolriRio.Charts
 		}
 
 
-		/// <summary>
-		/// Selection by rectangle does nothing for bar charts.
-		/// </summary>
-		public override void Select([In] TRect ClientRect, TRSChartSelectionAction Action) {}
-
 		[Browsable(true), DefaultValue(70)]
 		public int BarSizePct 
 		{ 

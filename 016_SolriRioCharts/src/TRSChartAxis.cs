@@ -1023,7 +1023,6 @@ namespace SolriRio.Charts
 			int i = 0;
 			double Sum = 0;
 			double ALine = 0;
-			double APercent = 0;
 			TRect result;
 			int ARectHeight = 0;
 			int ALeft = 0;
@@ -1049,14 +1048,13 @@ namespace SolriRio.Charts
 				Sum = Sum + cycles[i].Percent;
 			}
 			
-			APercent = (double) ARectHeight / (double) NumCycles;
 			// Vertical cycles rise from the bottom: the pixel is mirrored into the cycles' order.
 			if (((byte) RSChartConsts.VerticalAxes & (1 << (byte) Location)) != 0)
 				Value = ChartRect.Top + ChartRect.Bottom - Value;
 			result = ChartRect;
 			for (i = 1; i <= NumCycles; i++)
 			{
-				if (Value > (ALine + (APercent * cycles[i].Percent)))
+				if (Value > (ALine + (ARectHeight * (cycles[i].Percent / Sum))))
 				{
 					ALine = ALine + (ARectHeight * (cycles[i].Percent / Sum));
 					ZMin = cycles[i].Cycle;
@@ -1080,7 +1078,8 @@ namespace SolriRio.Charts
 		
 		/// <summary>
 		/// Same as GetLogCycleAxis, but Value is an axis value compared against the cycle bounds
-		/// rather than a pixel position.
+		/// rather than a pixel position. A value above the last cycle falls in the last one, so it
+		/// maps past the end of the window.
 		/// </summary>
 		protected internal TRect GetLogCycleZoomChart([In] TRect ChartRect, double Value, ref double ZMin, ref double ZMax)
 		{
@@ -1115,7 +1114,7 @@ namespace SolriRio.Charts
 			result = ChartRect;
 			for (i = 1; i <= NumCycles; i++)
 			{
-				if (Value > cycles[i].Cycle)
+				if (Value > cycles[i].Cycle && i < NumCycles)
 				{
 					Pos = Pos + ARectHeight * (cycles[i].Percent / Sum);
 					ZMin = cycles[i].Cycle;

@@ -198,6 +198,33 @@ namespace SolriRio.Tests
             Assert.True(Dark(b, Types.Rect(r.Right - 30, Y(p, 0.008), r.Right - 5, Y(p, 0.0015))) > 3, "grid across the plot");
         }
 
+        // Job 55: zoomed inside its decades (1..1e5 to 295..3928), a log-cycle axis maps every pixel of the plot
+        // onto the window in order, and a value beyond the window lies beyond the plot: the line leaves it.
+        [Fact]
+        public void ZoomedLogCyclesKeepTheWindow()
+        {
+            double[] v = { 1, 10, 100, 1000, 1e4, 3e4, 1e5 };
+            foreach (bool left in new[] { true, false })
+            {
+                var p = LogPanel(left, 6, i => left ? i : v[i], i => left ? v[i] : i);
+                var axis = left ? p.LeftAxis : p.BottomAxis;
+                axis.Zoom(left ? RSGraphics.RSRect(0, 295, 6, 3928) : RSGraphics.RSRect(295, 0, 3928, 6));
+                var b = Paint(p);
+                var r = p.ChartRect;
+                int from = left ? r.Bottom : r.Left, to = left ? r.Top : r.Right, d = left ? -1 : 1;
+                double last = axis.ZoomMinimum;
+                for (int px = from; px != to + d; px += d)
+                {
+                    double val = axis.PixelToAxis(px, r);
+                    Assert.InRange(val, last, axis.ZoomMaximum);
+                    Assert.InRange(axis.AxisToPixel(val, r), px - 1, px + 1);
+                    last = val;
+                }
+                Assert.True(left ? axis.AxisToPixel(3e4, r) < r.Top : axis.AxisToPixel(3e4, r) > r.Right, "beyond the plot");
+                if (left) Assert.Equal(0, Count(b, Types.Rect(X(p, 4.3), r.Top, r.Right, r.Bottom), TColor.clRed));
+            }
+        }
+
         // Job 56: the line is drawn in the pen colour, the area below it filled with the chart colour.
         [Fact]
         public void LineAndAreaCharts()
@@ -248,6 +275,32 @@ namespace SolriRio.Tests
             Assert.True(p.ChartRect.Left < 60, "no caption on the value axis");
             Assert.True(Dark(b, Types.Rect(X(p, 1) + 40, p.ChartRect.Bottom + 4, X(p, 1) + 56, 300)) > 3, "caption under its bar");
             Assert.Equal(0, Dark(b, Types.Rect(X(p, 0.5) - 3, p.ChartRect.Bottom + 4, X(p, 0.5) + 4, 300)));
+        }
+
+        // Job 58 (with 54): hover and a Ctrl drag hit a bar inside its rectangle, vertical or horizontal, and
+        // not the empty space beside it.
+        [Fact]
+        public void BarHoverAndSelectionHitTheBar()
+        {
+            foreach (var o in new[] { TBarOrientation.boVertical, TBarOrientation.boHorizontal })
+            {
+                var p = NewPanel();
+                p.UserActions |= TChartUserActions.cuaSelection;
+                var c = new TRSBarChart(p) { Parent = p, Orientation = o, Cursor = TCursor.crHandPoint };
+                foreach (var v in new[] { 0.4, 2.2, 1.0 }) c.Values.Add(v, "", (TColor)(-1), -1);
+                Paint(p);
+                // (category, value) to the panel's mouse position.
+                Func<double, double, int> at = (i, v) => o == TBarOrientation.boVertical ? (Y(p, v) << 16) | X(p, i) : (Y(p, i) << 16) | X(p, v);
+                p.Perform(Messages.WM_MOUSEMOVE, 0, at(1, 1.1));
+                Assert.Equal(TCursor.crHandPoint, Forms.Screen.Cursor);
+                p.Perform(Messages.WM_MOUSEMOVE, 0, at(2.2, 1.8));
+                Assert.Equal(TCursor.crDefault, Forms.Screen.Cursor);
+                p.Perform(Messages.WM_LBUTTONDOWN, 1 | 8, at(0.8, 1.5));
+                p.Perform(Messages.WM_MOUSEMOVE, 1 | 8, at(1.2, 1.8));
+                p.Perform(Messages.WM_LBUTTONUP, 8, at(1.2, 1.8));
+                Assert.Equal(1, c.Values.SelCount);
+                Assert.True(c.Values[1].Selected);
+            }
         }
 
         // Job 59: each slice takes its share of the pie in its colour.
