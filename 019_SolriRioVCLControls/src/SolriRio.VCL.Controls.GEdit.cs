@@ -85,11 +85,14 @@ namespace SolriRio.VCL.Controls {
         
         protected internal override void KeyPress(ref char Key) {
             // The base handler and any OnKeyPress handler see the key before the filter does. A
-            // key of 0 after filtering is discarded.
+            // key of 0 after filtering is discarded. As everywhere in the class, only a filtered
+            // edit filters.
             base.KeyPress(ref Key);
-            ushort tempRef_Key = (ushort)Key;
-            this.ValidateKey(ref tempRef_Key);
-            Key = (char)tempRef_Key;
+            if (this.IsFiltered) {
+                ushort tempRef_Key = (ushort)Key;
+                this.ValidateKey(ref tempRef_Key);
+                Key = (char)tempRef_Key;
+            }
         }
         
         protected internal string OldText {
@@ -149,8 +152,8 @@ namespace SolriRio.VCL.Controls {
         }
         
         public virtual void ValidateKey(ref ushort Key) {
-            // A key found in FilterChars is set to 0 whatever Filtering holds. Filtering only adds
-            // a beep or an exception. Key 0 is never looked up.
+            // Called when IsFiltered: a key found in FilterChars is set to 0, and Filtering adds a
+            // beep or an exception. Key 0 is never looked up.
             if (Key > 0 && SysUtils.AnsiPos(((char)Key).ToString(), FilterChars) > 0) {
                 Key = (ushort)0;
                 switch (Filtering) {

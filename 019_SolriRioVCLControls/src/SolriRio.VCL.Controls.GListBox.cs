@@ -113,19 +113,8 @@ namespace SolriRio.VCL.Controls {
         }
         
         protected internal override void SetItemData(int Index, System.Object AData) {
-            // The base call runs first, and then the item's text is measured as if it were newly
-            // added.
+            // Only the item's object changes: its text was measured when it was inserted.
             base.SetItemData((int)Index, AData);
-            int extent;
-            if (this.HorizontalScrollBar) {
-                extent = (int)this.Canvas.TextWidth(this.Items[Index]) + 50;
-                if (extent == this.ItemsMaxWidth) {
-                    this.FNumItemsMaxWidth++;
-                } else if (extent > this.ItemsMaxWidth) {
-                    this.FNumItemsMaxWidth = (int)1;
-                    this.ItemsMaxWidth = (int)extent;
-                }
-            }
         }
         
         protected internal override void ResetContent() {

@@ -47,6 +47,9 @@ namespace SolriRio.Tests
             Type(e, "a1");
             e.Text += "2";
             Assert.Equal("a12", e.Text);
+            e = Edit(TEditFiltering.efNone, "0123456789");
+            Type(e, "ab1c");
+            Assert.Equal("ab1c", e.Text);
         }
 
         [Fact]
@@ -70,6 +73,9 @@ namespace SolriRio.Tests
             Assert.Equal(b.Canvas.TextWidth("abc") + 50, Extent(b));
             b.Items.Clear();
             Assert.Equal(0, Extent(b));
+            foreach (var s in new[] { "ab", "the widest item of all", "wide item" }) b.Items.AddObject(s, b);
+            b.Items.Delete(1);
+            Assert.Equal(b.Canvas.TextWidth("wide item") + 50, Extent(b));
         }
 
         [Fact]
