@@ -498,12 +498,9 @@ namespace SolriRio.AI
       {
         FIndex = Value;
       }
-      /// <summary>
-      /// The argument is ignored. The set is always marked defined.
-      /// </summary>
       public void SetDefined([In]bool Value)
       {
-        Defined = true;
+        Defined = Value;
       }
       public virtual void SetXValues(int Index, [In, TFzyFloat]double Value)
       {

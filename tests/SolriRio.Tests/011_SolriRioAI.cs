@@ -41,6 +41,22 @@ namespace SolriRio.Tests
             Assert.Equal(0.0, cut.DegreeOfMembership(14), 4);
             Assert.Equal(0.0, cut.Values[0].X, 4); // the cut's first point: a new point is placed after the one before it
             Assert.Equal(0.75, warm.Hedge(TFuzzyHedge.fhNot).DegreeOfMembership(12.5), 4);
+
+            // built-in shapes sit in the middle of the variable's range, also when it does not start at 0
+            var room = new TFuzzyVariable(null) { Maximum = 30, Minimum = 10 };
+            TFuzzySet shape = room.Items.Add("shape");
+            shape.SetType = TFuzzySetType.fstTriangle;
+            Assert.Equal(40.0 / 3, shape.Values[0].X, 4);
+            Assert.Equal(20, shape.Values[1].X, 4);
+            Assert.Equal(80.0 / 3, shape.Values[2].X, 4);
+            shape.SetType = TFuzzySetType.fstPICurve;
+            Assert.Equal(20, shape.MeanOfMaxima(), 4);
+            shape.SetType = TFuzzySetType.fstBetaCurve;
+            Assert.Equal(20, shape.MeanOfMaxima(), 4);
+            Assert.Equal(20.0 / 12, shape.InflectionPoint, 4); // the same curve as on 0..20, moved
+            IFuzzySet iset = new TIFuzzyVariable("speed").Add("fast");
+            iset.SetDefined(false);
+            Assert.False(iset.Defined);
         }
 
         [Fact] // job 28
@@ -70,6 +86,10 @@ namespace SolriRio.Tests
             Assert.Same(iv, fast.Variable);
             var copy = (IFuzzyVariable)((SolriRio.Common.ICloneable)iv).Clone();
             Assert.Same(copy, copy.ContainsFuzzySet("fast").Variable);
+            Assert.True(((SolriRio.Common.ICloneable)iv).Equals(copy));
+            copy.Add("slow"); // a set only one of them defines: different both ways
+            Assert.False(((SolriRio.Common.ICloneable)iv).Equals(copy));
+            Assert.False(((SolriRio.Common.ICloneable)copy).Equals(iv));
         }
 
         [Fact] // job 30
@@ -84,6 +104,12 @@ namespace SolriRio.Tests
             Assert.True(warm.Defined);
             Assert.Equal(TFuzzySetType.fstTriangle, warm.SetType);
             Assert.Equal(TFuzzySetType.fstGrowthCurve, logic.Items[1].Items.get_ItemByName("high").SetType);
+            // beta's default inflection is a distance from the centre, half the range, wherever the curve sits
+            TFuzzySet beta = logic.Parser.ParseFuzzySet(t, "(term b (beta 26 4))");
+            Assert.Equal(0.2, beta.DegreeOfMembership(22), 4);
+            Assert.Equal("(term b (beta 26.0000 4.0000))", logic.Parser.PrettyPrint(beta, true));
+            logic.NumFunctionValues = 8; // a pi curve keeps its centre for an even count
+            Assert.Equal(1.0, logic.Parser.ParseFuzzySet(t, "(term mid (pi 20 10))").DegreeOfMembership(20), 4);
         }
 
         [Fact] // job 31
@@ -118,6 +144,9 @@ namespace SolriRio.Tests
             Assert.Equal(20, ((IFuzzyParser)parser).EvalFuzzyExpression(t, "very warm", ref result), 4);
             Assert.Equal(1.0 / 9, result.DegreeOfMembership(40.0 / 3), 4);
             Assert.Equal(0.0, t.ContainsFuzzySet("warm").AlphaCutoff(0.5, false).DegreeOfMembership(14), 4);
+            IFuzzySet beta = parser.ParseFuzzySet(t, "(term b (beta 26 4))");
+            Assert.Equal("(term b (beta 26.0000 4.0000))", parser.PrettyPrint(beta, true));
+            Assert.Throws<EFzyParseException>(() => ((IFuzzyParser)parser).EvalFuzzyExpression(t, "warm very b", ref result));
         }
 
         [Theory]
@@ -136,6 +165,7 @@ namespace SolriRio.Tests
         {
             TFuzzyLogic logic = Parse(Temperature);
             Assert.Throws<EFzyParseException>(() => logic.Parser.EvalFuzzyExpression(logic.Items[0], "warm or"));
+            Assert.Throws<EFzyParseException>(() => logic.Parser.EvalFuzzyExpression(logic.Items[0], "warm warm")); // no operator
         }
     }
 }

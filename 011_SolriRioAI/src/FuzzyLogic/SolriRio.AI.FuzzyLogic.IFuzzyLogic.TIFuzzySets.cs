@@ -207,9 +207,8 @@ namespace SolriRio.AI.FuzzyLogic {
 		}
         
 		public bool EqualsSets([System.Runtime.InteropServices.In] IFuzzyVariable FuzzyVariable) {
-			// Only defined sets are compared, and only in one direction. Sets that exist only in
-			// the other variable do not make the result false. An empty collection always gives
-			// true.
+			// Only defined sets are compared, in both directions: a set that only one of the two
+			// variables defines makes them different.
 			int Last = Count - 1;
 			int i = 0;
 			if (Last >= i) {
@@ -221,6 +220,12 @@ namespace SolriRio.AI.FuzzyLogic {
 						if (AFuzzySet == null || !((SolriRio.Common.ICloneable) AFuzzySet).Equals(this[i])) { return false; }
 					}
 				} while (i++ != Last);
+			}
+			for (int j = 0; j < FuzzyVariable.Count; j++) {
+				if (FuzzyVariable[j].Defined) {
+					IFuzzySet AFuzzySet = ContainsFuzzySet(FuzzyVariable[j].Name);
+					if (AFuzzySet == null || !AFuzzySet.Defined) { return false; }
+				}
 			}
 			return true;
 		}

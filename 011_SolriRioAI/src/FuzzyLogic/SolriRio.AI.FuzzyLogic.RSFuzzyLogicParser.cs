@@ -151,9 +151,10 @@ public partial class TRSFuzzyLogicParser : TCustomFuzzyLogicParser, IFuzzyParser
           }
         } // end for
       }
-      // Only the top of the stack is returned; any extra operands left by an expression with too
-      // few operators are dropped with the stack.
+      // An operand left below the result had no operator to join it to the rest.
       FuzzySet1 = (TFuzzySet)(Stack.Pop() as TFuzzySet);
+      if(!Stack.Empty)
+        Self.ParseError("EvalFuzzyExpression", SFzyUnexpectedToken, new object[] { FuzzySet1.Name });
 
       return FuzzySet1;
     } // end try
@@ -260,6 +261,8 @@ public partial class TRSFuzzyLogicParser : TCustomFuzzyLogicParser, IFuzzyParser
         } // end for
       }
       LFuzzySet1 = (IFuzzySet)(Stack.Pop() as IFuzzySet);
+      if(!Stack.Empty)
+        Self.ParseError("EvalFuzzyExpression", SFzyUnexpectedToken, new object[] { LFuzzySet1.Name });
 
       return LFuzzySet1;
     } // end try
@@ -1444,10 +1447,10 @@ public partial class TRSFuzzyLogicParser : TCustomFuzzyLogicParser, IFuzzyParser
         {
           MeanOfMaxima = FuzzySet.MeanOfMaxima();
           FuzzyName = FuzzyName + "(beta " + Borland.Vcl.Units.SysUtils.Format("%.4f %.4f", new object[] { MeanOfMaxima, MeanOfMaxima - FuzzySet.Values[0].X }); 
-          // The inflection point is written only when it differs from the midpoint between the
-          // first X and the centre. With first X = 2 and centre = 6 that default is 4, and a set
-          // with inflection 4 prints as "(beta 6.0000 4.0000)".
-          if(!SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(FuzzySet.InflectionPoint, FuzzySet.Values[0].X + (MeanOfMaxima - FuzzySet.Values[0].X)/2))
+          // The inflection point is written only when it differs from its default, half the
+          // distance from the first X to the centre. With first X = 2 and centre = 6 that default
+          // is 2, and a set with inflection 2 prints as "(beta 6.0000 4.0000)".
+          if(!SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(FuzzySet.InflectionPoint, (MeanOfMaxima - FuzzySet.Values[0].X)/2))
            {
             FuzzyName = FuzzyName + " " + Borland.Vcl.Units.SysUtils.Format("%.4f", new object[] { FuzzySet.InflectionPoint });
             // Solves the beta membership formula back for its exponent: with Ratio = (x1 - centre)
@@ -1563,10 +1566,10 @@ public partial class TRSFuzzyLogicParser : TCustomFuzzyLogicParser, IFuzzyParser
         {
           MeanOfMaxima = FuzzySet.MeanOfMaxima();
           FuzzyName = FuzzyName + "(beta " + Borland.Vcl.Units.SysUtils.Format("%.4f %.4f", new object[] { MeanOfMaxima, MeanOfMaxima - FuzzySet[0] }); 
-          // The inflection point is written only when it differs from the midpoint between the
-          // first X and the centre. With first X = 2 and centre = 6 that default is 4, and a set
-          // with inflection 4 prints as "(beta 6.0000 4.0000)".
-          if(!SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(FuzzySet.InflectionPoint, FuzzySet[0] + (MeanOfMaxima - FuzzySet[0])/2))
+          // The inflection point is written only when it differs from its default, half the
+          // distance from the first X to the centre. With first X = 2 and centre = 6 that default
+          // is 2, and a set with inflection 2 prints as "(beta 6.0000 4.0000)".
+          if(!SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(FuzzySet.InflectionPoint, (MeanOfMaxima - FuzzySet[0])/2))
            {
             FuzzyName = FuzzyName + " " + Borland.Vcl.Units.SysUtils.Format("%.4f", new object[] { FuzzySet.InflectionPoint });
             // Solves the beta membership formula back for its exponent: with Ratio = (x1 - centre)

@@ -110,7 +110,7 @@ namespace SolriRio.AI.FuzzyLogic
 				case "beta":
 					if (Count < 2 || Count > 4)
 						ParseError("CalcFuzzyFunction", FuzzyConsts.SBetaArgsExpected);
-					Result.CreateBetaCurveFunctionValues(Num, Args[1], Args[0], Count > 2 ? Args[2] : Args[0] - Args[1] / 2, Count > 3 ? Args[3] : 1.0);
+					Result.CreateBetaCurveFunctionValues(Num, Args[1], Args[0], Count > 2 ? Args[2] : Args[1] / 2, Count > 3 ? Args[3] : 1.0);
 					break;
 				case "s":
 				case "z":

@@ -620,7 +620,7 @@ namespace SolriRio.AI.FuzzyLogic
                         }
                         else
                         {
-                            Width = checked((XMaximum - XMinimum) / 2d);
+                            Width = checked((XMaximum - XMinimum) / 2d + XMinimum);
                             MidPoint = checked((FuzzyConsts.ONE_THIRD * (XMaximum - XMinimum)));
                         }
 
@@ -651,12 +651,12 @@ namespace SolriRio.AI.FuzzyLogic
 									CreateCurveValues(NumVals, MidPoint, Width, checked((MidPoint + (Width - MidPoint) / 2.0)), false);
 									break;
 								case TFuzzySetType.fstPICurve:
-									// Positional arguments: MidPoint is passed as Range and Width
-									// as Center.
+									// Positional arguments: MidPoint is passed as Range and Width,
+									// the middle of the X range, as Center.
 									CreatePIFunctionValues(NumVals, MidPoint, Width);
 									break;
 								case TFuzzySetType.fstBetaCurve:
-									CreateBetaCurveFunctionValues(NumVals, MidPoint, Width, checked((Width - MidPoint) / 2.0));
+									CreateBetaCurveFunctionValues(NumVals, MidPoint, Width, checked((Width - XMinimum - MidPoint) / 2.0));
 									break;
 								case TFuzzySetType.fstGrowthCurve:
 									CreateCurveValues(NumVals, MidPoint, Width, checked((MidPoint + (Width - MidPoint) / 2.0)), true);
@@ -933,7 +933,7 @@ namespace SolriRio.AI.FuzzyLogic
 		/// <summary>
 		/// Builds a PI curve from a rising S-curve on Left..Center and a falling one on
 		/// Center..Right. Both halves add a point at Center, so one copy is deleted to bring the
-		/// count to Num. When Num is even, the rising half also gives up its last point.
+		/// count to Num. When Num is even, the curve keeps its centre and has Num + 1 points.
 		/// </summary>
 		public void CreatePIFunctionValues(int Num, [TFzyFloat] double Left, [TFzyFloat] double Right, [TFzyFloat] double Center)
 		{
@@ -960,11 +960,6 @@ namespace SolriRio.AI.FuzzyLogic
 			try
 			{
 				CreateCurveValues(checked(Num / 2 + 1), Left, Center, checked((Center - Left) / 2.0 + Left), true);
-				if (Num % 2 == 0)
-				{
-					LocalValues.Delete(checked(LocalValues.Count - 1));
-				}
-
 				CreateCurveValues(checked(Num / 2 + 1), Center, Right, checked(Right + (Right - Center) / 2.0), false);
 				if (Num < LocalValues.Count)
 				{
