@@ -430,7 +430,7 @@ namespace SolriRio.Common
                 this.Head = ANode;
                 this.Tail = ANode;
             }
-            else if ((this.Head as SolriRio.Common.TSQPriorityNode).Priority >= Pt)
+            else if ((this.Head as SolriRio.Common.TSQPriorityNode).Priority > Pt)
             {
                 ANode.Next = this.Head;
                 this.Head = ANode;
@@ -445,13 +445,13 @@ namespace SolriRio.Common
                 P = null;
                 N = null;
                 // P trails N by one node, so when the loop stops P is the node just before the
-                // first node whose priority is >= Pt. Example: priorities 1,3,5 and insert 3 gives
-                // N=3, P=1, so the list becomes 1,3(new),3,5.
+                // first node whose priority is > Pt. Example: priorities 1,3,5 and insert 3 gives
+                // N=5, P=3, so the list becomes 1,3,3(new),5.
                 while (!this.EndOfList)
                 {
                     P = N;
                     N = this.Next;
-                    if (N.Priority >= Pt)
+                    if (N.Priority > Pt)
                     {
                         break;
                     }

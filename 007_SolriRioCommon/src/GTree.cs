@@ -367,15 +367,12 @@ namespace SolriRio.Common
             }
         }
         /// <summary>
-        /// Only the root and its direct children are counted: a root with 3 children gives 4,
-        /// whatever lies deeper. An empty tree gives 0.
+        /// Every node of the tree is counted. An empty tree gives 0.
         /// </summary>
         internal int GetCount()
         {
             int Result = 0;
-            if (Root == null)
-                Result = 0;
-            else Result = (Root.ChildCount + 1);
+            Traverse(Root, (ANode, ATag) => Result++, TTraversalOrder.toPreOrder, null);
             return Result;
         }
         protected internal virtual void AssignTo(System.MarshalByRefObject Dest)

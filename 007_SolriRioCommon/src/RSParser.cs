@@ -126,14 +126,14 @@ public partial class TGCustomParser : System.Object {
   }
 
   /// <summary>
-  /// Position is 1-based. The main branch needs Position below Length, so a one-character text is
-  /// handled on its own. Example: for "a b", the first call gives "a" and Position 3, the next
-  /// gives "b" and Position 4, then it returns false.
+  /// Position is 1-based; a token may start on the last character. Example: for "a b", the first
+  /// call gives "a" and Position 2, the next gives "b" and Position 4, then it returns false; set
+  /// to Position 3, the next call gives "b".
   /// </summary>
   public virtual bool Next() {
     int Step;
     bool Result = false;
-    if (this.Position < (this.Text?.Length ?? 0)) {
+    if (this.Position <= (this.Text?.Length ?? 0)) {
       this.Position += this.SkipDelimiters(1);
       if (this.Position <= (this.Text?.Length ?? 0)) {
         Step = this.SkipText(1);
@@ -141,17 +141,6 @@ public partial class TGCustomParser : System.Object {
         this.Position += Step;
         this.FRestOfText = CopyString(this.Text, this.Position, this.Text?.Length ?? 0);
         Result = true;
-      }
-    }
-    else if (this.Position == 1) {
-      if ((this.Text?.Length ?? 0) == 1) {
-        if (this.IsAToken(this.Text[this.Position - 1])) {
-          Step = 1;
-          this.FToken = CopyString(this.Text, this.Position, Step);
-          this.Position += Step;
-          this.FRestOfText = CopyString(this.Text, this.Position, this.Text?.Length ?? 0);
-          Result = true;
-        }
       }
     }
     return Result;

@@ -249,13 +249,17 @@ public partial class TPriorityList : TIntHeap
 
     /// <summary>
     /// GetItem is called first both to check the index and to set LastList and LastListIndex for
-    /// the write below. Index 0 skips that step, so the write uses whatever position was cached
-    /// last.
+    /// the write below. GetItem reads index 0 without the walk, so for index 0 the walk is made
+    /// here.
     /// </summary>
     public void SetItem(int Index, object Item)
     {
         object oldItem;
+        j frame;
+        frame.Index = Index;
         oldItem = (GetItem(Index));
+        if (Index == 0)
+            GetItemFromLists(ref frame, this);
         if (FreeIfNoPop)
             Borland.Delphi.TObjectHelper.Free(oldItem);
         LastList.set_Items(LastListIndex, Item);

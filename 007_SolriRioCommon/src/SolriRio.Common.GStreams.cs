@@ -200,17 +200,16 @@ namespace SolriRio.Common {
         }
         
         /// <summary>
-        /// Pending writes are flushed before reading, so reads see up-to-date data. A pointer of -1
-        /// is set to BufferEnd so the loop refills before copying.
+        /// Pending writes are flushed before reading, so reads see up-to-date data. Outside read
+        /// state the buffer holds nothing to read, so the pointer is set to BufferEnd and the loop
+        /// refills before copying.
         /// </summary>
         public override int Read(ref byte[] Buffer, int Offset, int Count) {
             if ((this.State == TBufferState.bsWrite)) {
                 this.FlushBuffer();
             }
-            else {
-                if ((this.BufferPtr == -1)) {
-                    this.FBufferPtr = this.BufferEnd;
-                }
+            if ((this.State == TBufferState.bsUnknown)) {
+                this.FBufferPtr = this.BufferEnd;
             }
             int LChunk;
             int LOffset = 0;
@@ -297,9 +296,9 @@ namespace SolriRio.Common {
                 }
                 else {
                     if ((Origin == TSeekOrigin.soEnd)) {
-                        // Offset is subtracted from the size here, so a positive Offset moves back
-                        // from the end.
-                        NewPos = (this.Stream.Size - Offset);
+                        // Offset is added to the size, as the inner stream does: a negative Offset
+                        // moves back from the end.
+                        NewPos = (this.Stream.Size + Offset);
                     }
                     else {
                         throw new EStreamError(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GStreams), @SolriRio.Common.Units.GStreams.SInvalidOrigin), new object[] { Origin }));

@@ -238,15 +238,14 @@ namespace SolriRio.Common
             /// <returns>返回匹配内容的索引</returns>
             public override int IndexOf([MarshalAs(UnmanagedType.LPWStr)] [In] System.String S)
             {
-                // On an unsorted list, matching is ordinal and case-sensitive whatever the list's
-                // CaseSensitive setting is. On a sorted list, the search goes through Find and the
-                // base comparison.
+                // Sorted or not, matching follows the list's CaseSensitive setting: an unsorted
+                // list compares each entry through CompareStrings, a sorted one searches with Find.
                 int Result = 0;
                 if (!Sorted)
                 {
                     for (Result = 0; Result <= Count - 1; Result++)
                     {
-                        if (string.CompareOrdinal(this[Result] as string, S) == 0)
+                        if (CompareStrings(this[Result] as string, S) == 0)
                         {
                             return Result;
                         }

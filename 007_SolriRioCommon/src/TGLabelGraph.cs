@@ -241,7 +241,8 @@ namespace SolriRio.Common
     {
       TGGraphNode N;
       
-      N = FNodes.Remove(Caption) as TGGraphNode;
+      // Detaching N (Graph = null) calls back here after its caption is gone; that call finds nothing.
+      N = FNodes.ContainsKey(Caption) ? FNodes.Remove(Caption) as TGGraphNode : null;
       if (N != null)
       {
         N.Graph = null;

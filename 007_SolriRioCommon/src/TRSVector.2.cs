@@ -126,34 +126,39 @@ namespace SolriRio.Common
 		{
 			if (Value != this[Axis])
 			{
+				double R;
 				switch (Axis)
 				{
 					case T2DAxis.XYAxis:
-						// Cos and Sin results pass through RadToDeg, so the plane components come
-						// out scaled by about 57.3 rather than lying on a unit circle; any caller
-						// reading them back relies on that scaling.
-						FX = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Cos(Math.DegToRad(Value))));
-						FY = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Sin(Math.DegToRad(Value))));
+						R = Math.Hypot(X, Y);
+						// The plane components turn to the angle and keep their length R.
+						FX = Finite((float) (R * Borland.Delphi.Units.System.Cos(Math.DegToRad(Value))));
+						FY = Finite((float) (R * Borland.Delphi.Units.System.Sin(Math.DegToRad(Value))));
 						break;
 					case T2DAxis.XZAxis:
-						FX = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Cos(Math.DegToRad(Value))));
-						FZ = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Sin(Math.DegToRad(Value))));
+						R = Math.Hypot(X, Z);
+						FX = Finite((float) (R * Borland.Delphi.Units.System.Cos(Math.DegToRad(Value))));
+						FZ = Finite((float) (R * Borland.Delphi.Units.System.Sin(Math.DegToRad(Value))));
 						break;
 					case T2DAxis.YXAxis:
-						FY = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Cos(Math.DegToRad(Value))));
-						FX = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Sin(Math.DegToRad(Value))));
+						R = Math.Hypot(X, Y);
+						FY = Finite((float) (R * Borland.Delphi.Units.System.Cos(Math.DegToRad(Value))));
+						FX = Finite((float) (R * Borland.Delphi.Units.System.Sin(Math.DegToRad(Value))));
 						break;
 					case T2DAxis.YZAxis:
-						FY = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Cos(Math.DegToRad(Value))));
-						FZ = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Sin(Math.DegToRad(Value))));
+						R = Math.Hypot(Y, Z);
+						FY = Finite((float) (R * Borland.Delphi.Units.System.Cos(Math.DegToRad(Value))));
+						FZ = Finite((float) (R * Borland.Delphi.Units.System.Sin(Math.DegToRad(Value))));
 						break;
 					case T2DAxis.ZXAxis:
-						FZ = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Cos(Math.DegToRad(Value))));
-						FX = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Sin(Math.DegToRad(Value))));
+						R = Math.Hypot(X, Z);
+						FZ = Finite((float) (R * Borland.Delphi.Units.System.Cos(Math.DegToRad(Value))));
+						FX = Finite((float) (R * Borland.Delphi.Units.System.Sin(Math.DegToRad(Value))));
 						break;
 					case T2DAxis.ZYAxis:
-						FZ = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Cos(Math.DegToRad(Value))));
-						FY = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Sin(Math.DegToRad(Value))));
+						R = Math.Hypot(Y, Z);
+						FZ = Finite((float) (R * Borland.Delphi.Units.System.Cos(Math.DegToRad(Value))));
+						FY = Finite((float) (R * Borland.Delphi.Units.System.Sin(Math.DegToRad(Value))));
 						break;
 				}
 				Change();
@@ -169,31 +174,38 @@ namespace SolriRio.Common
 		{
 			if (Value != get_AngleInRad(Axis))
 			{
+				double R;
 				switch (Axis)
 				{
 					case T2DAxis.XYAxis:
-						FX = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Cos(Value)));
-						FY = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Sin(Value)));
+						R = Math.Hypot(X, Y);
+						FX = Finite((float) (R * Borland.Delphi.Units.System.Cos(Value)));
+						FY = Finite((float) (R * Borland.Delphi.Units.System.Sin(Value)));
 						break;
 					case T2DAxis.XZAxis:
-						FX = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Cos(Value)));
-						FZ = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Sin(Value)));
+						R = Math.Hypot(X, Z);
+						FX = Finite((float) (R * Borland.Delphi.Units.System.Cos(Value)));
+						FZ = Finite((float) (R * Borland.Delphi.Units.System.Sin(Value)));
 						break;
 					case T2DAxis.YXAxis:
-						FY = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Cos(Value)));
-						FX = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Sin(Value)));
+						R = Math.Hypot(X, Y);
+						FY = Finite((float) (R * Borland.Delphi.Units.System.Cos(Value)));
+						FX = Finite((float) (R * Borland.Delphi.Units.System.Sin(Value)));
 						break;
 					case T2DAxis.YZAxis:
-						FY = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Cos(Value)));
-						FZ = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Sin(Value)));
+						R = Math.Hypot(Y, Z);
+						FY = Finite((float) (R * Borland.Delphi.Units.System.Cos(Value)));
+						FZ = Finite((float) (R * Borland.Delphi.Units.System.Sin(Value)));
 						break;
 					case T2DAxis.ZXAxis:
-						FZ = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Cos(Value)));
-						FX = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Sin(Value)));
+						R = Math.Hypot(X, Z);
+						FZ = Finite((float) (R * Borland.Delphi.Units.System.Cos(Value)));
+						FX = Finite((float) (R * Borland.Delphi.Units.System.Sin(Value)));
 						break;
 					case T2DAxis.ZYAxis:
-						FZ = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Cos(Value)));
-						FY = Finite((float) Math.RadToDeg(Borland.Delphi.Units.System.Sin(Value)));
+						R = Math.Hypot(Y, Z);
+						FZ = Finite((float) (R * Borland.Delphi.Units.System.Cos(Value)));
+						FY = Finite((float) (R * Borland.Delphi.Units.System.Sin(Value)));
 						break;
 				}
 				Change();

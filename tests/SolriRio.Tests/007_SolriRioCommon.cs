@@ -12,6 +12,8 @@ namespace SolriRio.Tests
     {
         static string Items(TGCustomLinkedList l) { var s = ""; foreach (TSQNode n in l) s += n.Item; return s; }
         static string Strings(TStrings l) => string.Join(",", Enumerable.Range(0, l.Count).Select(i => l[i]));
+        static string Read(TStream s, int n) { var b = new byte[n]; return System.Text.Encoding.ASCII.GetString(b, 0, s.Read(ref b, 0, n)); }
+        static System.Drawing.Bitmap Png(TBitmap b) { var f = System.IO.Path.GetTempFileName() + ".png"; b.SaveToFile(f); return new System.Drawing.Bitmap(f); }
         static int Match(string pattern, string text, out int len, bool all = false)
         {
             len = 0;
@@ -51,9 +53,11 @@ namespace SolriRio.Tests
         public void PriorityQueues_PopLowestPriorityFirst()
         {
             var pq = new TGPriorityQueue(); var ps = new TGPriorityStringQueue();
-            foreach (var (v, p) in new[] { ("c", 3), ("a", 1), ("b", 2) }) { pq.PushP(v, p); ps.PushItemP(v, null, p); }
-            Assert.Equal("abc", "" + pq.Pop() + pq.Pop() + pq.Pop());
-            Assert.Equal("abc", ps.PopString() + ps.PopString() + ps.PopString());
+            var input = new[] { ("x1", 1), ("y5a", 5), ("m3a", 3), ("y5b", 5), ("m3b", 3), ("x1b", 1) };
+            foreach (var (v, p) in input) { pq.PushP(v, p); ps.PushItemP(v, null, p); }
+            // equal priorities pop in their order of insertion
+            Assert.Equal("x1 x1b m3a m3b y5a y5b", string.Join(" ", input.Select(_ => pq.Pop())));
+            Assert.Equal("x1 x1b m3a m3b y5a y5b", string.Join(" ", input.Select(_ => ps.PopString())));
         }
 
         // 4
@@ -127,6 +131,10 @@ namespace SolriRio.Tests
             list.Add("b", 2); list.Add("a", 1); list.Add("a2", 1); list.Add("b2", 2);
             Assert.Equal("a a2 b b2", string.Join(" ", Enumerable.Range(0, 4).Select(i => list.get_Item(i))));
             Assert.Equal("a a2 b b2", string.Join(" ", Enumerable.Range(0, 4).Select(_ => list.Delete(0))));
+            list.Add("a1", 1); list.Add("b1", 2); list.Add("b2", 2);
+            list.SetItem(0, "A1");
+            list.get_Item(2); list.SetItem(0, "A");
+            Assert.Equal("A b1 b2", string.Join(" ", Enumerable.Range(0, 3).Select(i => list.get_Item(i))));
         }
 
         // 8
@@ -154,6 +162,7 @@ namespace SolriRio.Tests
             var nt = new TGTree(); nt.Root = new TGTreeNode(nt, "r", TGCustomTreeNode.TCreateFlag.False);
             nt.Root.AddChild(new TGTreeNode(nt, "x", TGCustomTreeNode.TCreateFlag.False)).AddChild(new TGTreeNode(nt, "y", TGCustomTreeNode.TCreateFlag.False));
             Assert.True(nt.IsLeaf(nt.FindItemNode(nt.Root, "y", TTraversalOrder.toPreOrder)));
+            Assert.Equal(3, nt.Count);
         }
 
         // 9
@@ -172,6 +181,10 @@ namespace SolriRio.Tests
             Assert.Equal("c,b,a", Strings(g.TopologicalOrder(null)));
             g.FindNode("a").AddEdge(g.FindNode("c"));
             Assert.False(g.Acyclic);
+            Assert.True(g.RemoveNode("a"));
+            Assert.Null(g.FindNode("a")); Assert.Equal(0, g.FindNode("b").OutDegree); Assert.Equal(2, g.NodeCount);
+            var cn = g.Extract("c");
+            Assert.Equal("c", cn.Caption); Assert.Null(cn.Graph); Assert.Equal(0, g.FindNode("b").InDegree); Assert.Equal(1, g.NodeCount);
             var w = new TGGraph(null);
             var n = "A B C".Split(' ').Select(c => new TWeightedNode(w) { Caption = c }).ToArray();
             ((TWeightedEdge)n[0].AddEdge(n[1])).Weight = 5; ((TWeightedEdge)n[0].AddEdge(n[2])).Weight = 1; ((TWeightedEdge)n[2].AddEdge(n[1])).Weight = 2;
@@ -254,6 +267,16 @@ namespace SolriRio.Tests
                 b.Close();
                 Assert.Equal("one TWO three four", s.DataString);
             }
+            var greek = new TStringStream("alpha beta gamma delta");
+            var gb = new TGBufferStream(greek);
+            gb.Write(System.Text.Encoding.ASCII.GetBytes("AL"), 0, 2);
+            Assert.Equal("pha ", Read(gb, 4));
+            gb.Write(System.Text.Encoding.ASCII.GetBytes("B"), 0, 1);
+            gb.Close();
+            Assert.Equal("ALpha Beta gamma delta", greek.DataString);
+            var digits = new TGBufferStream(new TStringStream("0123456789"));
+            Assert.Equal(7, digits.Seek(-3, TSeekOrigin.soEnd));
+            Assert.Equal("789", Read(digits, 3));
             Assert.False(new TBaseStreamToken { DataType = 1, Text = "subtotal" }.Equals(new TBaseStreamToken { DataType = 1, Text = "total" }));
         }
 
@@ -266,6 +289,9 @@ namespace SolriRio.Tests
             for (bool ok = p.First(); ok; ok = p.Next()) t.Add(p.Token);
             Assert.Equal(new[] { "a", "b", "c" }, t);
             Assert.Equal(3, p.TokenCount);
+            var last = new TGParser("a b") { Position = 3 };
+            Assert.True(last.Next());
+            Assert.Equal("b", last.Token);
         }
 
         // 14
@@ -290,6 +316,11 @@ namespace SolriRio.Tests
             var s = new TGStringList { Sorted = true, Duplicates = TDuplicates.dupIgnore };
             foreach (var w in "b a b c".Split(' ')) s.AddObject(w, null, null);
             Assert.Equal("a,b,c", Strings(s));
+            var sfc = new TSFCList { CaseSensitive = false };
+            foreach (var w in "Pear Apple fig".Split(' ')) sfc.Add(w);
+            Assert.Equal(1, sfc.IndexOf("apple"));
+            sfc.CaseSensitive = true;
+            Assert.Equal(-1, sfc.IndexOf("apple"));
             var m = new TMaxCountStrings { MaxCount = 2 };
             m.Add("a"); m.Add("b");
             Assert.Throws<EStringListError>(() => m.Add("c"));
@@ -333,6 +364,10 @@ namespace SolriRio.Tests
             var a = new TRSVector(1, 0, 0);
             Assert.Equal("0.00, 0.00, 1.00", new TRSVector(a).CrossProduct(new TRSVector(0, 1, 0)).ToCommaString());
             Assert.Equal(5f, new TRSVector(3, 4, 0).Length());
+            var turned = new TRSVector(3, 4, 12); turned[T2DAxis.XYAxis] = 90;
+            Assert.Equal(0, turned.X, 3); Assert.Equal(5, turned.Y, 3); Assert.Equal(12, turned.Z, 3);
+            var rad = new TRSVector(2, 0, 0); rad.set_AngleInRad(T2DAxis.XYAxis, (float)Math.PI / 2);
+            Assert.Equal(0, rad.X, 3); Assert.Equal(2, rad.Y, 3);
             var l = new TRSVectorList(); l.Add(a); l.Add();
             Assert.Equal(2, l.Count);
         }
@@ -368,6 +403,22 @@ namespace SolriRio.Tests
             Assert.Equal(128, RSGraphics.ColorToRGB(TColor.clTeal).G);
             Assert.Equal(25, RSGraphics.GetPointOnRect(new TRect(0, 0, 100, 50), TConnectionPoint.cpLeft).Y);
             Assert.Contains("\r\n", RSGraphics.WrapCanvasText(bmp.Canvas, "one two three four five six", 40));
+            var fb = new TBitmap(110, 110);
+            var inner = RSGraphics.DrawShape(fb.Canvas, new TRect(10, 10, 100, 100), (TImageList)null, -1, TRSShapeStyle.ssImage, TRSShapeStyle.ss3DRectangle, true, TColor.clRed, TColor.clBlue, 10);
+            Assert.Equal((20, 20, 90, 90), (inner.Left, inner.Top, inner.Right, inner.Bottom));
+            using (var img = Png(fb))
+                Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 0).ToArgb(), img.GetPixel(12, 50).ToArgb());
+            var red = new[] { TColor.clRed };
+            var pr = new TBitmap(200, 20);
+            RSGraphics.ProgressRect(pr.Canvas, new TRect(0, 0, 200, 20), 0, 100, 50, 150, red, true, 10, TShape.sRect, TShapeOrientation.soUp, false, 0, 0, TProgressOrientation.poHorizontal, TProgressDirection.pdForward, TProgressDisplayType.dtAllProgress);
+            var pie = new TBitmap(200, 100);
+            // over 50..150 at 100, and at 50 % in a rect that does not start at (0,0): the upper half
+            RSGraphics.ProgressPie(pie.Canvas, new TRect(0, 0, 100, 100), 0, 100, 50, 150, red, true, 2, 0, TProgressDirection.pdForward, TProgressDisplayType.dtAllProgress);
+            RSGraphics.ProgressPie(pie.Canvas, new TRect(100, 0, 200, 100), 0, 50, 0, 100, red, true, 2, 0, TProgressDirection.pdForward, TProgressDisplayType.dtAllProgress);
+            using (var img = Png(pr))
+                Assert.Equal(new[] { true, false }, new[] { 90, 110 }.Select(x => img.GetPixel(x, 10).G == 0));
+            using (var img = Png(pie))
+                Assert.Equal(new[] { true, false, true, false }, new[] { (50, 25), (50, 75), (150, 25), (150, 75) }.Select(p => img.GetPixel(p.Item1, p.Item2).G == 0));
         }
 
         // 21

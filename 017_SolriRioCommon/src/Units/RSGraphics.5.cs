@@ -282,8 +282,7 @@ namespace SolriRio.Common.Units
         {
             // An image style with no list, an index of -1 or an index at or past Count falls back
             // to DefaultImageStyle; that call passes the default TRSShapeStyle as its own fallback
-            // and leaves StretchImage and the bevel arguments at their defaults rather than the
-            // caller's values.
+            // and the caller's StretchImage and bevel arguments.
             if (Style == TRSShapeStyle.ssImage || Style == TRSShapeStyle.ss3DImage)
                 if (ImageList != null && ImageIndex != -1 && ImageIndex < ImageList.Count)
                 {
@@ -311,7 +310,7 @@ namespace SolriRio.Common.Units
                     return ARect;
                 }
                 else
-                    return DrawShape(Canvas, ARect, ImageList, ImageIndex, DefaultImageStyle, default);
+                    return DrawShape(Canvas, ARect, ImageList, ImageIndex, DefaultImageStyle, default, StretchImage, BevelHighlight, BevelShadow, BevelSize);
             // Non-image styles go to the TGraphic overload with no graphic, keeping the caller's
             // bevel settings.
             return DrawShape(Canvas, ARect, default(TGraphic), Style, StretchImage, BevelHighlight, BevelShadow, BevelSize);

@@ -102,11 +102,11 @@ namespace SolriRio.Common.Units
 				}
 				else
 				{
-					// The segment count is Progress divided by the value span of one segment,
+					// The segment count is Progress - Min divided by the value span of one segment,
 					// truncated. For example, Min 0, Max 100, SubDivisions 10 gives a span of 10,
 					// so Progress 37 gives 3.7 and draws 3 segments. If Max - Min overflows int,
 					// the checked subtraction throws an OverflowException.
-					LowBound            = checked((int)Borland.Delphi.Units.System.Trunc(Progress / ((double)checked(Max - Min) / (double)SubDivisions)));
+					LowBound            = checked((int)Borland.Delphi.Units.System.Trunc(checked(Progress - Min) / ((double)checked(Max - Min) / (double)SubDivisions)));
 				}
 
 				// Erten Kreis zeichnen (Grundfarbe)
@@ -144,20 +144,20 @@ namespace SolriRio.Common.Units
 
 						// Radiuswerte mit Hilfe von Sinus und Cosinus berechnen.
 						// Start-Koordinaten ermitteln.
-						Left    = checked((int)(Borland.Delphi.Units.System.Trunc(((HalfWidth - (OuterPadding * 2)) / 2d) + (Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(CheckFinite(LAngle - Angle + ((double)Spacing / 2d)))) * (HalfWidth - (OuterPadding * 2)) / 2d)) + OuterPadding));
+						Left    = checked((int)(Borland.Delphi.Units.System.Trunc(((HalfWidth - (OuterPadding * 2)) / 2d) + (Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(CheckFinite(LAngle - Angle + ((double)Spacing / 2d)))) * (HalfWidth - (OuterPadding * 2)) / 2d)) + OuterPadding + CanvasRect.Left));
 						// The sine is subtracted because screen y grows downward, so positive
 						// angles run counter-clockwise on screen. The start point lies Spacing / 2
 						// degrees past the segment's lower angle.
-						Top     = checked((int)(Borland.Delphi.Units.System.Trunc(((HalfHeight - (OuterPadding * 2)) / 2d) - (Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(CheckFinite(LAngle - Angle + ((double)Spacing / 2d)))) * (HalfHeight - (OuterPadding * 2)) / 2d)) + OuterPadding));
+						Top     = checked((int)(Borland.Delphi.Units.System.Trunc(((HalfHeight - (OuterPadding * 2)) / 2d) - (Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(CheckFinite(LAngle - Angle + ((double)Spacing / 2d)))) * (HalfHeight - (OuterPadding * 2)) / 2d)) + OuterPadding + CanvasRect.Top));
 
 
 						// End-Koordinaten ermitteln.
-						Right   = checked((int)(Borland.Delphi.Units.System.Trunc(((HalfWidth - (OuterPadding * 2)) / 2d) + (Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(CheckFinite(LAngle - ((double)Spacing / 2d)))) * (HalfWidth - (OuterPadding * 2)) / 2d)) + OuterPadding));
+						Right   = checked((int)(Borland.Delphi.Units.System.Trunc(((HalfWidth - (OuterPadding * 2)) / 2d) + (Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(CheckFinite(LAngle - ((double)Spacing / 2d)))) * (HalfWidth - (OuterPadding * 2)) / 2d)) + OuterPadding + CanvasRect.Left));
 						// The end point lies Spacing / 2 degrees before the segment's upper angle,
 						// so adjacent segments are separated by Spacing degrees in total. For
 						// example, Angle 30 and Spacing 4 gives a drawn arc from 2 to 28 degrees
 						// for i = 1.
-						Bottom  = checked((int)(Borland.Delphi.Units.System.Trunc(((HalfHeight - (OuterPadding * 2)) / 2d) - (Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(CheckFinite(LAngle - ((double)Spacing / 2d)))) * (HalfHeight - (OuterPadding * 2)) / 2d)) + OuterPadding));
+						Bottom  = checked((int)(Borland.Delphi.Units.System.Trunc(((HalfHeight - (OuterPadding * 2)) / 2d) - (Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(CheckFinite(LAngle - ((double)Spacing / 2d)))) * (HalfHeight - (OuterPadding * 2)) / 2d)) + OuterPadding + CanvasRect.Top));
 
 
 						// Kreissegment zeichnen.
@@ -276,7 +276,7 @@ namespace SolriRio.Common.Units
 				}
 				else
 				{
-					LowBound = checked((int)Borland.Delphi.Units.System.Trunc(Progress / ((double)checked(Max - Min) / (double)SubDivisions)));
+					LowBound = checked((int)Borland.Delphi.Units.System.Trunc(checked(Progress - Min) / ((double)checked(Max - Min) / (double)SubDivisions)));
 				}
 
 				// Erten Balken zeichnen (Gleich mit der Grundfarbe).
