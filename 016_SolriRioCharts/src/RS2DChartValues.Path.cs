@@ -82,7 +82,7 @@ namespace SolriRio.Charts
         public TRS2DChartValue Add()
         {
             TRS2DChartValue Result;
-            // Adds the Y value 0 at the current largest X, with no caption and colour -1.
+            // Adds the Y value 0 after the last value, with no caption and colour -1.
             Result = Add(0, "", (Borland.Vcl.TColor)(-1));
             return Result;
         }
@@ -98,9 +98,9 @@ namespace SolriRio.Charts
             double[] TempData;
             // Two slots, for X and Y in that order.
             TempData = new double[2 - 1 + 1];
-            // The new value takes the current largest X, so a value added by Y alone lines up with
-            // the last one.
-            TempData[0] = get_MaxValues(0);
+            // The new value takes its position as X, so values added by Y alone read X 0, 1, 2
+            // and so on, as TRSChartValues.Add does.
+            TempData[0] = Count;
             TempData[1] = Value;
             Result = base.Add(TempData, Caption, Color) as TRS2DChartValue;
             return Result;

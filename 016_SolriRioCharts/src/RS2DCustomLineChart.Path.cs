@@ -300,11 +300,11 @@ namespace SolriRio.Charts
                 Self.HorizontalAxis.AxisToPixel(Value.X, Info.ARect),
                 Self.VerticalAxis.AxisToPixel(Value.Y + Self.GetAdjOffsetVertical(), Info.ARect));
             Points = Self.GetPoints(Borland.Vcl.Units.Types.Point(X, Y), P, Info.ARect);
-            // A hidden value still moves the current position and can still get a label, so the
-            // next segment starts from its pixel.
-            if (Value.Visible)
+            // A hidden value gets no label and no segment to or from it; it still moves the
+            // current position, so the next segment starts from its pixel.
+            if (Value.Visible && (Value.Index == 0 || Self.Values[Value.Index - 1].Visible))
                 Info.Canvas.Polygon(Points);
-            if ((Self.Options & TChartOptions.coLabelEachPoint) != 0)
+            if (Value.Visible && (Self.Options & TChartOptions.coLabelEachPoint) != 0)
                 Self.DrawLabel(Info.Canvas, Value, P.X, P.Y - Info.Canvas.TextHeight("W"));
             X = P.X;
             Y = P.Y;
@@ -328,9 +328,9 @@ namespace SolriRio.Charts
                 Self.HorizontalAxis.AxisToPixel(Value.X, Info.ARect),
                 Self.VerticalAxis.AxisToPixel(Value.Y + Self.GetAdjOffsetVertical(), Info.ARect));
             Points = Self.GetPoints(Borland.Vcl.Units.Types.Point(X, Y), P, Info.ARect);
-            if (Value.Visible)
+            if (Value.Visible && (Value.Index == 0 || Self.Values[Value.Index - 1].Visible))
                 Info.Canvas.Polyline(Points);
-            if ((Self.Options & TChartOptions.coLabelEachPoint) != 0)
+            if (Value.Visible && (Self.Options & TChartOptions.coLabelEachPoint) != 0)
                 Self.DrawLabel(Info.Canvas, Value, P.X, P.Y - Info.Canvas.TextHeight("W"));
             X = P.X;
             Y = P.Y;

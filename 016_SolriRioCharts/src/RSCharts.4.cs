@@ -824,8 +824,9 @@ namespace SolriRio.Charts
 					Start = Stop;
 					// Stop accumulates each value's share of 360 degrees. Example: values 1000,
 					// 3000, 500, 4000, 1500 (AbsSum 10000) give boundaries 36, 144, 162, 306, 360.
-					// Values are not passed through Abs here, so a negative value steps backwards.
-					Stop = Stop + 360d * (Values[i].Value / Values.AbsSum);
+					// A value's share is its absolute value, as in AbsSum, so a negative value
+					// sweeps forwards too.
+					Stop = Stop + 360d * (System.Math.Abs(Values[i].Value) / Values.AbsSum);
 					// A NaN or infinite angle would make the rounding below meaningless, so it is
 					// reported as an overflow instead of drawing garbage.
 					if (double.IsNaN(Stop) || double.IsInfinity(Stop))
@@ -863,7 +864,7 @@ namespace SolriRio.Charts
 							// The label sits at the angular middle of the slice, shifted by
 							// Offset. Example: the slice 36..144 with Offset 0 puts the label at
 							// 90 degrees.
-							Angle = Stop + Offset - 360d * (Values[i].Value / Values.AbsSum) / 2d;
+							Angle = Stop + Offset - 360d * (System.Math.Abs(Values[i].Value) / Values.AbsSum) / 2d;
 							if (double.IsNaN(Angle) || double.IsInfinity(Angle))
 								throw new OverflowException();
 							AX = (int)(MidPoint.X + checked((long)System.Math.Round(W * Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(Angle)))));

@@ -542,7 +542,7 @@ namespace SolriRio.Charts
 		/// </summary>
 		internal void SetMaximum([In] double Value)
 		{
-			if (Maximum != Value)
+			if (Maximum != Value || (Options & TAxisOptions.axAutomaticMaximum) != 0)
 			{
 				FMaximum = Value;
 				if (Minimum > Maximum)
@@ -562,7 +562,7 @@ namespace SolriRio.Charts
 		/// </summary>
 		internal void SetMinimum([In] double Value)
 		{
-			if (Minimum != Value)
+			if (Minimum != Value || (Options & TAxisOptions.axAutomaticMinimum) != 0)
 			{
 				FMinimum = Value;
 				if (Maximum < Minimum)

@@ -65,15 +65,16 @@ namespace SolriRio.Charts
     }
 
     /// <summary>
-    /// Height is never allowed below Font.Height. A smaller value is clamped to it.
+    /// Height is never allowed below one line of the font, the size of Font.Height (negative
+    /// for a character height). A smaller value is clamped to it.
     /// </summary>
     internal void SetHeight([System.Runtime.InteropServices.In] int Value)
     {
       if (Value != Height)
       {
-        if (Value < Font.Height)
+        if (Value < System.Math.Abs(Font.Height))
         {
-          FHeight = Font.Height;
+          FHeight = System.Math.Abs(Font.Height);
         }
         else
         {

@@ -86,8 +86,7 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
     {
         if (Value != MaxRows)
         {
-            // MaxRows is at least 1. At 1, point mode lists nothing, because its limit is MaxRows
-            // - 1.
+            // MaxRows is at least 1. It caps the lines, so they are marked stale.
             if (Value < 1)
             {
                 FMaxRows = 1;
@@ -97,6 +96,7 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
                 FMaxRows = Value;
             }
 
+            NeedsUpdate = true;
             Changed();
         }
     }
@@ -318,10 +318,10 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
                     Rows++;
                     Top += Z_Chart.Canvas.TextHeight("A");
                     Left = ARect.Left + Margins.Left;
-                    // Drawing stops once Rows reaches MaxRows - 1. With MaxRows = 10 and three
-                    // items per row, the loop stops after the ninth wrap, so at most 27 items are
-                    // drawn even if more lines exist.
-                    if (Rows == MaxRows - 1)
+                    // Drawing stops once Rows reaches MaxRows. With MaxRows = 10 and three items
+                    // per row, the loop stops after the tenth wrap, so at most 30 items are drawn
+                    // even if more lines exist.
+                    if (Rows == MaxRows)
                     {
                         break;
                     }
@@ -439,11 +439,11 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
                 if (Owner.Charts.ActiveChart is not null) // If
                 {
                     TRSCustomChart ActiveChart = Owner.Charts.ActiveChart;
-                    // In point mode the limit is MaxRows - 1 lines, one fewer than in chart mode.
+                    // In point mode the limit is MaxRows lines, as in chart mode.
                     // Invisible points are skipped and do not use a slot.
                     for (
                         J = FirstIndex;
-                        FLines.Count < MaxRows - 1
+                        FLines.Count < MaxRows
                         && J < ActiveChart.Values.Count;
                         J++
                     )

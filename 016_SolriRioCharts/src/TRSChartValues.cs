@@ -105,7 +105,7 @@ namespace SolriRio.Charts {
     					SetMetaData(TValueMetaData.mdMinimum | TValueMetaData.mdMaximum, this[Index], Dimension);
     				else if (GetValueDimMinimum(this[Index], Dimension) < FMinValue[Dimension])
     					SetMetaData(TValueMetaData.mdMinimum, this[Index], Dimension);
-    				else if (GetValueDimMaximum(this[Index], Dimension) > FMaxValue[Dimension])
+    				if (GetValueDimMaximum(this[Index], Dimension) > FMaxValue[Dimension])
     					SetMetaData(TValueMetaData.mdMaximum, this[Index], Dimension);
     				SetMetaData(TValueMetaData.mdSum | TValueMetaData.mdAbsSum, this[Index], Dimension);
     			} // for
@@ -563,8 +563,8 @@ namespace SolriRio.Charts {
             int i1, L, H;
             int Result;
             // This returns -1 when the collection is not sorted. Otherwise it returns the first
-            // index past Value in sort order, clamped to the last index. For example, with values
-            // 1,3,5 and Value 3, the result is 2, and with Value 9 the result is also 2. An empty
+            // index not before Value in sort order, clamped to the last index. For example, with
+            // values 1,3,5 and Value 3, the result is 1, and with Value 9 the result is 2. An empty
             // collection gives -1.
             if ( ! Sorted) Result = -1;
             else {
@@ -572,8 +572,8 @@ namespace SolriRio.Charts {
                 H = Self.Count - 1;
                 while (L <= H) {
                     i1 = ((L + H) / 2);
-                    if ((SortOrder == TSortOrder.soAscending) && (Self[i1][SortByDimension] <= Value)) L = i1 + 1;
-                    else if ((SortOrder == TSortOrder.soDescending) && (Self[i1][SortByDimension] >= Value)) L = i1 + 1;
+                    if ((SortOrder == TSortOrder.soAscending) && (Self[i1][SortByDimension] < Value)) L = i1 + 1;
+                    else if ((SortOrder == TSortOrder.soDescending) && (Self[i1][SortByDimension] > Value)) L = i1 + 1;
                     else H = i1 - 1;
                 } // while
                 if (L == Self.Count) Result = Self.Count - 1;

@@ -375,7 +375,9 @@ namespace SolriRio.Charts {
 			TRSRect ASelectionRect = default;
 			ASelectionRect = Parent.RectToAxesRect(SelectionRect, HorizontalAxis, VerticalAxis);
 			for (i = FirstIndex; i <= LastIndex; i++) {
-				if (Values[i].Visible)
+				// Select takes the values inside the rect and drops the others; toggle and deselect
+				// change only the values inside it.
+				if (Values[i].Visible && (Action == TRSChartSelectionAction.csaSelect || Values[i].Selectable(ASelectionRect, TRSChartSelectionAction.csaSelect)))
 					Values[i].Selected = Values[i].Selectable(ASelectionRect, Action);
 			}
 		}

@@ -89,6 +89,29 @@ namespace SolriRio.Tests
             Assert.True(Count(b, Types.Rect(0, 0, 400, r.Top), TColor.clBlue) > 0, "header text in the header colour");
         }
 
+        // Job 53: a bound set by hand turns its automatic option off, even when it equals the field; the
+        // header keeps at least one line of its font (Font.Height is negative, a character height).
+        [Fact]
+        public void HandSetAxisBoundsAndHeaderHeight()
+        {
+            var p = NewPanel();
+            var c = new TRSPointChart(p) { Parent = p };
+            c.Values.Add(0, 1, "", (TColor)(-1));
+            c.Values.Add(1, 2, "", (TColor)(-1));
+            p.LeftAxis.Maximum = 3;
+            p.LeftAxis.Minimum = 0;
+            Paint(p);
+            Assert.Equal(0, p.LeftAxis.Minimum);
+            Assert.Equal(3, p.LeftAxis.Maximum);
+            Assert.Equal((TAxisOptions)0, p.LeftAxis.Options & TAxisOptions.axAutomaticMinimum);
+            Assert.True(p.Header.Font.Height < 0);
+            foreach (int h in new[] { 4, -20 })
+            {
+                p.Header.Height = h;
+                Assert.Equal(-p.Header.Font.Height, p.Header.Height);
+            }
+        }
+
         // Jobs 53 and 54: a window under 1 wide still gets labels on both axes and a grid between them.
         [Fact]
         public void AxisLabelsAndGridUnderAStepOfOne()
@@ -132,8 +155,9 @@ namespace SolriRio.Tests
             Assert.Equal(80, p.LeftAxis.ZoomMaximum);
         }
 
-        // Job 54: a Ctrl drag selects the values inside the box, a second one toggles them off; a move with
-        // no button down is the hover pass: the chart's cursor over a value, the default one elsewhere.
+        // Job 54: a Ctrl drag selects the values inside the box, a second one toggles them off, and both
+        // leave the values outside the box as they were, as a deselect does; a move with no button down is
+        // the hover pass: the chart's cursor over a value, the default one elsewhere.
         [Fact]
         public void MouseSelectionAndHover()
         {
@@ -142,14 +166,24 @@ namespace SolriRio.Tests
             var c = new TRSPointChart(p) { Parent = p, Cursor = TCursor.crHandPoint };
             for (int i = 0; i <= 10; i++) c.Values.Add(i, i * 10, "", (TColor)(-1));
             Paint(p);
-            int lp = (Y(p, 25) << 16) | X(p, 1.5), rp = (Y(p, 55) << 16) | X(p, 5.5);
-            for (int k = 0; k < 2; k++)
+            Action<double, double> drag = (lo, hi) =>
             {
+                int lp = (Y(p, lo * 10) << 16) | X(p, lo), rp = (Y(p, hi * 10) << 16) | X(p, hi);
                 p.Perform(Messages.WM_LBUTTONDOWN, 1 | 8, lp);
                 p.Perform(Messages.WM_MOUSEMOVE, 1 | 8, rp);
                 p.Perform(Messages.WM_LBUTTONUP, 8, rp);
-                Assert.Equal(k == 0 ? 3 : 0, c.Values.SelCount);
-            }
+            };
+            drag(2.5, 5.5);
+            Assert.Equal(3, c.Values.SelCount);
+            drag(6.5, 8.5);
+            Assert.Equal(5, c.Values.SelCount);
+            drag(2.5, 5.5);
+            Assert.Equal(2, c.Values.SelCount);
+            Assert.True(c.Values[7].Selected && c.Values[8].Selected);
+            c.Values.SelectAll();
+            p.Select(Types.Rect(X(p, 2.5), Y(p, 55), X(p, 5.5), Y(p, 25)), TRSChartSelectionAction.csaDeselect);
+            Assert.Equal(8, c.Values.SelCount);
+            Assert.False(c.Values[4].Selected);
             Forms.Screen.Cursor = TCursor.crCross;
             p.Perform(Messages.WM_MOUSEMOVE, 0, (Y(p, 30) << 16) | X(p, 3));
             Assert.Equal(TCursor.crHandPoint, Forms.Screen.Cursor);
@@ -242,6 +276,43 @@ namespace SolriRio.Tests
             Assert.True(Count(b, Around(X(p, 2), Y(p, 25)), TColor.clGreen) > 20, "area filled below its line");
             Assert.Equal(0, Count(b, Around(X(p, 2), Y(p, 75)), TColor.clGreen));
             Assert.True(Count(b, Around(X(p, 2.5), Y(p, 100)), TColor.clRed) > 0, "line at its value");
+            // Values added by Y alone come after the last one; a sorted lookup finds each X at its index.
+            var byY = new TRSLineChart(null);
+            foreach (var y in new[] { 5.0, 9, 3, 7 }) byY.Values.Add(y, "", (TColor)(-1));
+            for (int i = 0; i < 4; i++) Assert.Equal(i, byY.Values[i].X);
+            byY.Values.Delete(0);
+            byY.Values.Delete(1);
+            byY.Values.Sorted = true;
+            Assert.Equal(new[] { 0, 1 }, new[] { byY.Values.IndexOf(1), byY.Values.IndexOf(3) });
+        }
+
+        // Job 56: a hidden value gets no label and no line or area to or from it; the others keep theirs.
+        [Fact]
+        public void HiddenValueHasNoLabelNorSegments()
+        {
+            var p = NewPanel();
+            p.LeftAxis.Grid.Visible = false;
+            p.BottomAxis.Grid.Visible = false;
+            var area = new TRSAreaChart(p) { Parent = p, Color = TColor.clGreen };
+            var line = new TRSLineChart(p) { Parent = p };
+            line.Pen.Color = TColor.clRed;
+            line.Options |= TChartOptions.coLabelEachPoint;
+            double[] y = { 10, 70, 40, 55, 20 };
+            for (int i = 0; i < 5; i++)
+            {
+                area.Values.Add(i, y[i] / 2, "", (TColor)(-1));
+                line.Values.Add(i, y[i], i == 2 ? "GONE" : "SEEN", (TColor)(-1));
+            }
+            area.Values[2].Visible = false;
+            line.Values[2].Visible = false;
+            var b = Paint(p);
+            Assert.True(Count(b, Around(X(p, 0.5), Y(p, 40)), TColor.clRed) > 0, "a segment between shown values");
+            Assert.Equal(0, Count(b, Around(X(p, 1.5), Y(p, 55)), TColor.clRed));
+            Assert.Equal(0, Count(b, Around(X(p, 2.5), Y(p, 47.5)), TColor.clRed));
+            Assert.True(Count(b, Around(X(p, 0.5), Y(p, 12)), TColor.clGreen) > 20, "area between shown values");
+            Assert.Equal(0, Count(b, Around(X(p, 2.5), Y(p, 12)), TColor.clGreen));
+            Assert.Equal(0, Dark(b, Types.Rect(X(p, 2) - 20, Y(p, 40) - 30, X(p, 2) + 20, Y(p, 40) - 6)));
+            Assert.True(Dark(b, Types.Rect(X(p, 3) - 20, Y(p, 55) - 30, X(p, 3) + 20, Y(p, 55) - 6)) > 3, "label of a shown value");
         }
 
         // Job 57: a point chart draws a marker at each value.
@@ -315,6 +386,47 @@ namespace SolriRio.Tests
             int red = Count(b, p.ChartRect, TColor.clRed), blue = Count(b, p.ChartRect, TColor.clBlue);
             Assert.True(blue > 100);
             Assert.InRange(red / (double)blue, 2.5, 3.5);
+            // A negative value sweeps its absolute share, as the total counts it.
+            c.Values.Clear();
+            c.Values.Add(30, "A", TColor.clRed);
+            c.Values.Add(-20, "B", TColor.clBlue);
+            c.Values.Add(50, "C", TColor.clLime);
+            b = Paint(p);
+            red = Count(b, p.ChartRect, TColor.clRed);
+            blue = Count(b, p.ChartRect, TColor.clBlue);
+            Assert.InRange(blue / (double)red, 0.55, 0.8);
+            Assert.InRange(Count(b, p.ChartRect, TColor.clLime) / (double)red, 1.45, 1.9);
+        }
+
+        // Jobs 53 and 59: the legend lists and draws MaxRows lines, a new MaxRows at once.
+        [Fact]
+        public void LegendShowsMaxRowsLines()
+        {
+            var p = NewPanel();
+            p.Legend.Visible = true;
+            var c = new TRSPieChart(p) { Parent = p };
+            for (int i = 0; i < 10; i++) c.Values.Add(1, "M" + i, i == 9 ? TColor.clBlue : TColor.clRed);
+            var b = Paint(p);
+            Assert.Equal(10, p.Legend.Lines.Count);
+            Assert.True(Count(b, Types.Rect(p.ChartRect.Right + 1, 0, 400, 300), TColor.clBlue) > 5, "the last line's box");
+            p.Legend.MaxRows = 5;
+            Assert.Equal(5, p.Legend.Lines.Count);
+        }
+
+        // Jobs 60 and 61: a value that widens both ends of an axis sets both.
+        [Fact]
+        public void ValueWideningBothEndsSetsBoth()
+        {
+            var p = NewPanel();
+            var a = new TRSArrowChart(p) { Parent = p };
+            a.Values.Add(2, 2, 3, 3, "a", TColor.clRed);
+            a.Values.Add(0, 0, 10, 10, "b", TColor.clBlue);
+            var s = new TRSShapeChart(null);
+            s.Values.Add(RSGraphics.RSRect(0, 5, 1, 1), TRSShapeStyle.ssRectangle, "Box", (TColor)(-1), -1);
+            s.Values.Add(RSGraphics.RSRect(1, 0, 2, 20), TRSShapeStyle.ssRectangle, "Tall", (TColor)(-1), -1);
+            Paint(p);
+            Assert.Equal(new double[] { 0, 10, 0, 10 }, new[] { p.BottomAxis.Minimum, p.BottomAxis.Maximum, p.LeftAxis.Minimum, p.LeftAxis.Maximum });
+            Assert.Equal(new double[] { 0, 20 }, new[] { s.Values.GetAxisMinimum(1), s.Values.GetAxisMaximum(1) });
         }
 
         // Job 60: an arrow chart draws a line from each value's start to its end point.
