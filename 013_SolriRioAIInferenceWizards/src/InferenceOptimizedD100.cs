@@ -344,7 +344,7 @@ namespace SolriRio.AI.Inference.Wizards
 					IFuzzyVariable V = Source.FuzzyType ;
 					IFuzzySet[] AutoSets = { new TIFuzzySet( (TCollection) null ), new TIFuzzySet( (TCollection) null ), new TIFuzzySet( (TCollection) null ) } ;
 					AutoSets[0].Add( V.Minimum, 1d ) ; AutoSets[0].Add( V.Maximum, 0d ) ;
-					AutoSets[1].CreateTriangleFunctionValues( V.Minimum, ( V.Maximum - V.Minimum ) / 2d, V.Maximum ) ;
+					AutoSets[1].CreateTriangleFunctionValues( V.Minimum, ( V.Maximum + V.Minimum ) / 2d, V.Maximum ) ;
 					AutoSets[2].Add( V.Minimum, 0d ) ; AutoSets[2].Add( V.Maximum, 1d ) ;
 					for ( int I = 0; I <= Source.FuzzyType.Count - 1; I ++ )
 					{

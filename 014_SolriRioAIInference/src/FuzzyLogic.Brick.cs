@@ -236,8 +236,8 @@ namespace SolriRio.AI.Inference
         }
 
         /// <summary>
-        /// A named stream at end of file yields an empty string instead of reading further. Lines
-        /// taken from InputStream are echoed to default output.
+        /// A named stream or InputStream at end of file yields null (no line) instead of reading
+        /// further; a blank line is "". Lines taken from InputStream are echoed to default output.
         /// </summary>
         public virtual string ReadLine(string InID)
         {
@@ -245,13 +245,13 @@ namespace SolriRio.AI.Inference
             TGTextStream Stream = null;
             if (IsNamedRouter(InID) && IOStreams.ContainsKey(InID, ref Stream))
             {
-                if (Stream.IsEof())
-                    Line = "";
-                else
+                if (!Stream.IsEof())
                     Line = Stream.GetLine();
             }
             else if (InputStream != null)
             {
+                if (InputStream.IsEof())
+                    return null;
                 Line = InputStream.GetLine();
                 PrintOut("", Line + SolriRio.Common.Units.GStreams.NewLineString);
             }

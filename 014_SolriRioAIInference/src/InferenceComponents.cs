@@ -698,7 +698,7 @@ namespace SolriRio.AI.Inference
             int result;
             if ((!Updating) && (Engine != null))
             {
-                int Tmp;
+                int Tmp, NewId;
                 IFact AFact = Item;
                 // A fact's own ID is kept only when PreserveIDs is set, the ID is not -1 and no
                 // stored fact has it yet. The engine's counter is pointed at that ID for the
@@ -709,7 +709,7 @@ namespace SolriRio.AI.Inference
                     Engine.FFactIdCounter = AFact.ID;
                     try
                     {
-                        Engine.Assert(AFact, false);
+                        NewId = Engine.Assert(AFact, false);
                         if (AFact.ID > MaxID)
                             FMaxID = AFact.ID;
                     }
@@ -723,13 +723,13 @@ namespace SolriRio.AI.Inference
                 }
                 else
                 {
-                    Engine.Assert(AFact, false);
+                    NewId = Engine.Assert(AFact, false);
                     if (AFact.ID > MaxID)
                         FMaxID = AFact.ID;
                 }
-                // Engine.Assert puts the fact into this list itself, so the result assumes it
-                // landed last. This holds whether or not the fact was already present.
-                result = Count - 1;
+                // Engine.Assert puts the fact into this list itself, last; a refused fact
+                // (-1 from Assert) was not added.
+                result = (NewId == -1) ? -1 : Count - 1;
             }
             else
             {
@@ -768,15 +768,22 @@ namespace SolriRio.AI.Inference
                     if (this[Index].Template.Fuzzy)
                         FuzzyCache.Remove(this[Index]);
                     else
-                        Cache.Remove(this[Index].HashCode);
+                    {
+                        // The code stays cached while another held fact has it.
+                        int H = this[Index].HashCode;
+                        Cache.Remove(H);
+                        for (int I = 0; I <= (Count - 1); I ++)
+                            if ((I != Index) && (this[I].HashCode == H))
+                                Cache.Put(H, this[I]);
+                    }
                 base.Delete(Index);
             }
         }
 
         /// <summary>
         /// Finds a fact by value. With PreserveIDs set, or without caching, this is a full scan
-        /// using Equals. Fuzzy facts are scanned in FuzzyCache. Other facts are matched by HashCode
-        /// only, and the index is then resolved through IndexOf.
+        /// using Equals. Fuzzy facts are scanned in FuzzyCache. Other facts are looked for only
+        /// when a held fact has their HashCode, and are then compared with Equals in a full scan.
         /// </summary>
         public int FindFact([In]IFact AFact)
         {
@@ -796,7 +803,12 @@ namespace SolriRio.AI.Inference
                         return IndexOf((IFact)FuzzyCache[I]);
             }
             else if (Cache.ContainsKey(AFact.HashCode, ref DummyResult))
-                return IndexOf(DummyResult as IFact);
+            {
+                for (int I = 0;
+                   I <= (Count - 1); I ++)
+                    if (this[I].Equals(AFact))
+                        return I;
+            }
             return -1;
         }
 

@@ -141,7 +141,9 @@ namespace SolriRio.AI.Inference {
                 Result = SysUtils.Supports(Source, typeof(IFact).TypeHandle, out Intf);
                 Fact = Intf as IFact;
                 if (Result) {
-                    if (FTemplate != Fact.Template)
+                    // Templates are compared as templates (name and slots), as the hash code takes
+                    // them: a fact built on another copy of the same template is the same fact.
+                    if (FTemplate != Fact.Template && (FTemplate == null || !FTemplate.Equals((object)Fact.Template)))
                         Result = false;
                     else if (FValues.Count != Values.Count)
                         Result = false;
@@ -225,9 +227,9 @@ namespace SolriRio.AI.Inference {
             SS = Template.SlotNames;
             while (SS.HasMoreElements())
             {
-                // Slot values are joined in template slot order, so the same values in another
-                // order give a different hash.
-                TotalIS = TotalIS + this[SS.NextElement()].ToString;
+                // Slot values are joined in template slot order, each followed by a space, so the
+                // same values in another order or split otherwise give a different hash.
+                TotalIS = TotalIS + this[SS.NextElement()].ToString + " ";
             }
             // The template hash is weighted by 31 and added to the hash of the joined value text.
             return (int)Template.HashCode * 31 + (int)(IEHelperFunctions.CalculateHash(TotalIS, 1));

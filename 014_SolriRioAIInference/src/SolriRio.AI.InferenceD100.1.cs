@@ -373,12 +373,10 @@ public class TIEClipsStream : TIETokenizerStream {
          {
             case 34:
                return Result;
-            // A line feed has already been counted once in GetChar, so it is counted twice in
-            // total here. A carriage return is counted once as well.
+            // A line feed has already been counted in GetChar, as everywhere else.
             case 10:
             case 13:
                Result = Result+AnsiCharToString(ANext);
-               FLineNumber = (FLineNumber+1);
                break;
             case 92:
                if ( IsEof() )

@@ -479,8 +479,9 @@ namespace SolriRio.AI.Inference
 			Result = new TIEValue();
 			int num;
 			int num2;
-			// With two arguments the first is the lower bound and the second is the span. The
-			// result lies in [low, low + high - 1], so random(10, 5) gives 10..14, not 10..5.
+			// With two arguments the first is the lower bound and the second the upper one. The
+			// result lies in [low, high - 1], so random(10, 12) gives 10..11, as one argument
+			// stays below its bound.
 			if (FunCall.ArgumentCount == 2)
 			{
 				num = FunCall[0].Resolve(Context).AsInteger;
@@ -498,9 +499,9 @@ namespace SolriRio.AI.Inference
 				// With no arguments the result is 0..65535.
 				num2 = 65536;
 			}
-			// The sum is checked, so a low bound near Int32.MaxValue throws an OverflowException
-			// instead of wrapping.
-			Result.AsInteger = checked(Borland.Delphi.Units.System.Random(num2) + num);
+			// The arithmetic is checked, so bounds further apart than Int32.MaxValue throw an
+			// OverflowException instead of wrapping.
+			Result.AsInteger = checked(Borland.Delphi.Units.System.Random(num2 - num) + num);
 		}
 
 		public override void InitMetaData()

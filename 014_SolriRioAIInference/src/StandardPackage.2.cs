@@ -23,16 +23,15 @@ namespace SolriRio.AI.Inference
             int i;
             int mindex;
             base.Call(FunCall, Context, ref Result);
-            // Insertion happens on the value returned by Clone, not on the resolved argument
-            // itself.
-            Result = ((IIEValue)(FunCall[0].Resolve(Context).Clone()));
+            // Insertion happens on a copy of the list, not on the resolved argument itself.
+            Result = new TIEValue((IValueVector)FunCall[0].Resolve(Context).AsList.Clone());
             mindex = FunCall[1].Resolve(Context).AsInteger;
-            // Every value is inserted at the same mindex, so the extra arguments appear in reverse
-            // order. For example, inserting a then b at 1 into (x y) gives (x a y), then (x b a
-            // y). With only two arguments the loop does not run and the copy comes back unchanged.
+            // Each value goes after the one before it, so the extra arguments keep their order.
+            // For example, inserting a then b at 1 into (x y) gives (x a y), then (x a b y). With
+            // only two arguments the loop does not run and the copy comes back unchanged.
             for (i = 2; i <= (FunCall.ArgumentCount - 1); i++)
             {
-                Result.AsList.Insert(mindex, ((IIEValue)(FunCall[i].Resolve(Context).Clone())));
+                Result.AsList.Insert(mindex + i - 2, ((IIEValue)(FunCall[i].Resolve(Context).Clone())));
             }
         }
         
@@ -319,12 +318,12 @@ namespace SolriRio.AI.Inference
                     Result.AsList.Add(((IIEValue)(f1[i].Resolve(Context).Clone())));
                 }
             }
-            // Each replacement is inserted at the same index start, so later arguments end up
-            // before earlier ones. For example, (a b c d) with start 1, finish 2 and arguments x y
-            // keeps (a d), then becomes (a x d), then (a y x d).
+            // Each replacement goes after the one before it, so the arguments keep their order.
+            // For example, (a b c d) with start 1, finish 2 and arguments x y keeps (a d), then
+            // becomes (a x d), then (a x y d).
             for (i = 3; i <= (FunCall.ArgumentCount - 1); i++)
             {
-                Result.AsList.Insert(start, ((IIEValue)(FunCall[i].Resolve(Context).Clone())));
+                Result.AsList.Insert(start + i - 3, ((IIEValue)(FunCall[i].Resolve(Context).Clone())));
             }
         }
         
@@ -382,7 +381,7 @@ namespace SolriRio.AI.Inference
         protected internal override void Call([In] IFunCall FunCall, TIEContext Context, ref IIEValue Result)
         {
             base.Call(FunCall, Context, ref Result);
-            Result = ((IIEValue)(FunCall[0].Resolve(Context).Clone()));
+            Result = new TIEValue((IValueVector)FunCall[0].Resolve(Context).AsList.Clone());
             Result.AsList.Delete(0);
         }
         
@@ -511,9 +510,8 @@ namespace SolriRio.AI.Inference
     {
         
         /// <summary>
-        /// Tests whether the first argument appears as a contiguous run inside the second list.
-        /// Returns FCTrue on the first match found and FCFalse otherwise; it never returns a
-        /// position.
+        /// Tests whether every item of the first argument appears somewhere in the second list,
+        /// in any order. Returns FCTrue or FCFalse; it never returns a position.
         /// </summary>
         protected internal override void Call([In] IFunCall FunCall, TIEContext Context, ref IIEValue Result)
         {
@@ -523,10 +521,10 @@ namespace SolriRio.AI.Inference
             base.Call(FunCall, Context, ref Result);
             IValueVector mvfield;
             // Result is reused as scratch space for the first argument here. It is overwritten
-            // with FCFalse before the search starts.
+            // with FCTrue before the search starts.
             Result = FunCall[0].Resolve(Context);
             // A non-list first argument is wrapped in a new one-element vector, so a single value
-            // is searched for the same way as a run of length one.
+            // is searched for the same way as a list of one.
             if (Result.DType != TIEType.dtList)
             {
                 mvfield = new TValueVector();
@@ -536,36 +534,26 @@ namespace SolriRio.AI.Inference
             {
                 mvfield = Result.AsList;
             }
-            Result = IEValue.FCFalse;
+            Result = IEValue.FCTrue;
             // The second argument is always read through AsList. No wrapping is done here, unlike
             // for the first argument.
             IValueVector mf = FunCall[1].Resolve(Context).AsList;
-            for (startpos = 0; startpos <= (mf.ValueCount - 1); startpos++)
+            for (i = 0; i <= (mvfield.ValueCount - 1); i++)
             {
-                // Only positions whose item equals the first element of the run start a full
-                // comparison. The other positions are skipped without running the inner loop.
-                if (mf[startpos].Resolve(Context).Equals(mvfield[0].Resolve(Context)))
+                matched = false;
+                for (startpos = 0; startpos <= (mf.ValueCount - 1); startpos++)
                 {
-                    matched = true;
-                    for (i = 1; i <= (mvfield.ValueCount - 1); i++)
+                    if (mf[startpos].Resolve(Context).Equals(mvfield[i].Resolve(Context)))
                     {
-                        // The bound check comes first so that a run that would extend past the end
-                        // of mf fails instead of reading beyond ValueCount. For example, looking
-                        // for (b c) in (a b) matches b at position 1, then stops because 1 + 1 >=
-                        // 2.
-                        if (((startpos + i) >= mf.ValueCount) || !mf[(startpos + i)].Resolve(Context).Equals(mvfield[i].Resolve(Context)))
-                        {
-                            matched = false;
-                            break;
-                        }
-                    }
-                    if (matched)
-                    {
-                        // The first complete match ends the outer search; later occurrences are
-                        // not examined.
-                        Result = IEValue.FCTrue;
+                        matched = true;
                         break;
                     }
+                }
+                if (!matched)
+                {
+                    // The first item not found ends the search.
+                    Result = IEValue.FCFalse;
+                    break;
                 }
             }
         }

@@ -30,9 +30,8 @@ namespace SolriRio.AI.Inference
             Result = new TIEValue();
             if( 0 == FunCall.ArgumentCount ) { Result.AsString = (Context.Engine as TInferenceEngine).ReadLine("");                                  }
             else                             { Result.AsString = (Context.Engine as TInferenceEngine).ReadLine(FunCall[0].Resolve(Context).AsString);   }
-            // An empty line is reported as EOF, so a truly blank line cannot be told apart from
-            // the end of input.
-            if( Result.AsString == "" )      { Result = FCEOF; }
+            // No line (null) is the end of input, reported as EOF; a blank line reads as "".
+            if( Result.AsString == null )    { Result = FCEOF; }
         }
 
         public override void InitMetaData()

@@ -701,7 +701,18 @@ namespace SolriRio.AI.Inference
 			{
 				string Name = "";
 				IIEValue Value = ParseVariable(ref Name);
-				Engine.GlobalVariables[Name] = Value;
+				IIEValue Old = null;
+				Engine.GlobalVariables.ContainsKey(Name, ref Old);
+				try
+				{
+					Engine.GlobalVariables[Name] = Value;
+				}
+				catch
+				{
+					// A value the engine cannot evaluate is refused: the global stays as it was.
+					if (Old == null) Engine.GlobalVariables.Remove(Name); else Engine.GlobalVariables[Name] = Old;
+					throw;
+				}
 			}
 			Expect(tkClose, "ParseGlobalVariables", IEConsts.SMissingCloseParens);
 			return true;

@@ -144,10 +144,10 @@ namespace SolriRio.AI.Inference
 							if (TempVar.ContainsFuzzySet(global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.AI.FuzzyLogic.Units.FuzzyConsts), "SolriRio.AI.FuzzyLogic.FuzzyConsts:SMediumFuzzyTerm")) == null)
 							{
 								TempFS1 = TempVar.Add(global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.AI.FuzzyLogic.Units.FuzzyConsts), "SolriRio.AI.FuzzyLogic.FuzzyConsts:SMediumFuzzyTerm"));
-								// Ext is half the width of the range, not its midpoint: for 10 to
-								// 30 it is 10, so the triangle is built with 10, 10, 30.
-								Ext = (TempVar.Maximum - TempVar.Minimum) / 2d;
-								// A NaN or infinite width raises OverflowException before the
+								// Ext is the middle of the range, where medium peaks: for 10 to 30
+								// it is 20, so the triangle is built with 10, 20, 30.
+								Ext = (TempVar.Maximum + TempVar.Minimum) / 2d;
+								// A NaN or infinite middle raises OverflowException before the
 								// medium set is built; the medium set has already been added at
 								// that point.
 								if (double.IsNaN(Ext) || double.IsInfinity(Ext))

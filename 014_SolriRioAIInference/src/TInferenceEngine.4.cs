@@ -125,9 +125,9 @@ namespace SolriRio.AI.Inference
             {
                 if ((Self.Watch & TConstructWatches.cwRule) != 0 && Self.FOnPrintOut != null)
                 {
-                    // The counter printed is the number fired before this rule, so the first rule
-                    // is logged as FIRE 0.
-                    frame.AString = "FIRE " + SysUtils.IntToStr(Self.FStatNumRulesFired) + " " + Self.FCurrentAgendaItem.Rule.RuleName;
+                    // The number printed is this firing's own, so the first rule is logged as
+                    // FIRE 1.
+                    frame.AString = "FIRE " + SysUtils.IntToStr(Self.FStatNumRulesFired + 1) + " " + Self.FCurrentAgendaItem.Rule.RuleName;
                     frame.AString += " " + Self.FCurrentAgendaItem.Token.ToFactsString;
                     Self.PrintOut("", frame.AString + GStreams.NewLineString);
                 }

@@ -659,24 +659,21 @@ namespace SolriRio.AI.Inference
 						U = checked(Agenda.Count - 1);
 
 						// Depth-first search: the agenda is in descending salience order. A new
-						// activation goes before any existing ones with equal salience, so ties
-						// return index 0 or the matching index. For example, saliences [10,5,5,0]
-						// with 5 give index 1 or 2 from the search, and 20 gives 0. A result of -1
-						// means "after everything".
+						// activation goes before all existing ones with equal salience. For
+						// example, saliences [10,5,5,0] with 5 give index 1, and 20 gives 0. A
+						// result of -1 means "after everything".
 						for (iMid = checked(L + U) >> 1; L <= U; iMid = checked(L + U) >> 1)
 						{
 							mid = Agenda[iMid].Rule.Salience;
 
 							val = ASalience;
-							if (val > mid)
+							if (val >= mid)
 								U = checked(iMid - 1);
-							else if (val < mid)
-								L = checked(iMid + 1);
 							else
-								return iMid;
+								L = checked(iMid + 1);
 						}
 						// The loop ends with U one below the insertion point, so U + 1 is the
-						// first index whose salience is lower than ASalience.
+						// first index whose salience is not above ASalience.
 						result = checked(U + 1);
 					}
 					break;
@@ -684,7 +681,8 @@ namespace SolriRio.AI.Inference
 					// Breadth-first search: an activation whose salience is equal to or below the
 					// last entry returns -1, meaning it goes at the end, behind existing peers. A
 					// salience strictly above the first entry returns 0. In between, the same
-					// descending binary search is used, and an exact hit returns that index.
+					// descending binary search gives the first index whose salience is below
+					// ASalience, behind all its peers.
 					if (ASalience <= Agenda[checked(Agenda.Count - 1)].Rule.Salience)
 					{
 						result = -1;
@@ -708,10 +706,8 @@ namespace SolriRio.AI.Inference
 							val = ASalience;
 							if (val > mid)
 								U = checked(iMid - 1);
-							else if (val < mid)
-								L = checked(iMid + 1);
 							else
-								return iMid;
+								L = checked(iMid + 1);
 						}
 						result = checked(U + 1);
 					}

@@ -71,6 +71,28 @@ namespace SolriRio.Tests
             Assert.StartsWith("(deftemplate person", engine.PrettyPrint(engine.FactTemplates.get_Item("person")));
         }
 
+        // job 33: facts whose slot texts join alike, or whose hash codes are equal (Aa, BB), are different facts;
+        // a copy of a held fact, also one on another copy of its template (as the wizard builds them), is refused
+        // (-1), also after a fact of the same hash code is retracted
+        [Fact]
+        public void Facts_DifferentFactsOfEqualHashAsserted()
+        {
+            var engine = Engine(new StringBuilder(), "(deftemplate pair (slot x) (slot y))");
+            engine.Reset();
+            foreach (string fact in new[] { "(pair (x ab) (y c))", "(pair (x a) (y bc))", "(word Aa)", "(word BB)", "(word Ab)" })
+                Assert.NotEqual(-1, engine.Assert(fact));
+            Assert.NotEqual(engine.Facts[1].HashCode, engine.Facts[2].HashCode);
+            Assert.Equal(-1, engine.Assert("(word Aa)"));
+            Assert.Equal(-1, engine.Facts.Add(((TFact)engine.Facts[3]).Clone()));
+            var same = new TFact(new TFactTemplate(engine, "pair", "", engine.FactTemplates.get_Item("pair")));
+            same["x"] = new TIEValue("ab", TIEType.dtAtom);
+            same["y"] = new TIEValue("c", TIEType.dtAtom);
+            Assert.Equal(-1, engine.Assert(same));
+            engine.Retract(engine.Facts[4]);
+            Assert.Equal(-1, engine.Assert("(word Aa)"));
+            Assert.Equal(5, engine.Facts.Count);
+        }
+
         // job 34: functions of each package are called by name; a wrong argument type is an error
         [Fact]
         public void FunctionPackages_CalledByName()
@@ -85,6 +107,30 @@ namespace SolriRio.Tests
             Assert.Equal("<Object: TSqrtFunction>", Printed("(create-object (get-class TSqrtFunction))"));
             var engine = Engine(new StringBuilder());
             Assert.ThrowsAny<Exception>(() => engine.Parse("(sqrt \"abc\")"));
+        }
+
+        // job 34: the multifield functions give new lists in argument order and leave their arguments as they
+        // were (a global, a fact); subsetp is a subset test; random stays within low and high; format takes each
+        // spec once, left to right, an unknown letter left as it is, %s without quotes as printout
+        [Fact]
+        public void ListRandomAndFormatFunctions()
+        {
+            Assert.Equal("(a x y d )", Run("(defglobal ?*l* = (mf-create a b c d)) (defrule r (Initial-Fact) => (printout t (mf-replace ?*l* 1 2 x y)))"));
+            Assert.Equal("(x a b y )", Printed("(mf-insert (mf-create x y) 1 a b)"));
+            foreach (var (subset, result) in new[] { ("(mf-create a c)", "TRUE"), ("(mf-create c a)", "TRUE"), ("(mf-create b c)", "TRUE"), ("d", "FALSE") })
+                Assert.Equal(result, Run("(defglobal ?*s* = (mf-create a b c)) (defrule r (Initial-Fact) => (printout t (mf-subsetp " + subset + " ?*s*)))"));
+            var output = new StringBuilder();
+            var engine = Engine(output, "(defglobal ?*l* = (mf-create a b c d)) (deffacts f (lst a b c d)) " +
+                "(defrule g (Initial-Fact) => (printout t (mf-rest ?*l*) \" \" ?*l* crlf)) " +
+                "(defrule r (lst $?x) => (printout t (mf-rest $?x) \" \" (mf-rest $?x) crlf))");
+            Assert.Equal("(b c d ) (b c d )\n(b c d ) (a b c d )\n", Run(engine, output));
+            Assert.Contains("(lst a b c d", engine.Facts.ToString());
+            output.Clear();
+            engine = Engine(output);
+            for (int i = 0; i < 100; i++)
+                engine.Parse("(printout t (random 10 12))");
+            Assert.Matches("^(1[01])+$", Text(output));
+            Assert.Equal("5%=7\n%c,7\n", Run("(defrule r (Initial-Fact) => (format t \"%s=%d%n%c,%d%n\" \"5%\" 7 \"x\" 7))"));
         }
 
         // job 35: a user function and a user package added from code
@@ -118,7 +164,8 @@ namespace SolriRio.Tests
             Assert.Equal("42 21\n", Run(engine, output));
         }
 
-        // job 36: open, printout to a named router, close, read back with readline and read
+        // job 36: open, printout to a named router, close, read back with readline and read; a blank line reads
+        // as "", EOF comes only at the end
         [Fact]
         public void IORouters_OpenPrintoutCloseReadline()
         {
@@ -134,6 +181,13 @@ namespace SolriRio.Tests
                 engine.Parse("(printout t (readline in) crlf (read in) crlf)");
                 engine.Parse("(close in)");
                 Assert.Equal("first line\n12\n", Text(output));
+                engine.Parse("(open \"" + file + "\" out \"w\")");
+                engine.Parse("(printout out \"one\" crlf crlf \"three\" crlf)");
+                engine.Parse("(close out)");
+                engine.Parse("(open \"" + file + "\" in \"r\")");
+                engine.Parse("(printout t (readline in) \"|\" (readline in) \"|\" (readline in) \"|\" (readline in))");
+                engine.Parse("(close in)");
+                Assert.EndsWith("\none||three|EOF", Text(output));
                 Assert.Equal("No read function for read", Assert.ThrowsAny<Exception>(() => engine.Parse("(read)")).Message);
                 Assert.Equal("No read function for readline", Assert.ThrowsAny<Exception>(() => engine.Parse("(readline)")).Message);
             }
@@ -190,9 +244,15 @@ namespace SolriRio.Tests
             Assert.Contains("hot(*)", text);
             Assert.Equal(1.0, engine.Facts[engine.Facts.Count - 1]["speed"].AsFuzzy.DegreeOfMembership(100), 3);
             Assert.Equal("Invalid fuzzy token: tepid", Assert.ThrowsAny<Exception>(() => engine.Assert("(reading (t tepid))")).Message);
+            engine.FuzzyAutoTerms = true;
+            engine.Parse("(deftype level extends (type FUZZY) (range 10 50))");
+            var medium = engine.DefinedTypes.get_Item("level").FuzzyType.ContainsFuzzySet("medium");
+            Assert.Equal(1.0, medium.DegreeOfMembership(30), 3);
+            Assert.Equal(0.0, medium.DegreeOfMembership(10), 3);
         }
 
-        // job 39: a defined type limits a slot; a value out of its range or of another type is refused
+        // job 39: a defined type limits a slot; a value out of its range or of another type is refused; float
+        // bounds are printed as they are and read back the same
         [Fact]
         public void DefinedTypes_CheckSlotValues()
         {
@@ -203,6 +263,13 @@ namespace SolriRio.Tests
             engine.Assert("(person (age 40))");
             Assert.ThrowsAny<Exception>(() => engine.Assert("(person (age 200))"));
             Assert.ThrowsAny<Exception>(() => engine.Assert("(person (age old))"));
+            engine.Parse("(deftype ph extends (type FLOAT) (range 0.5 14.5))");
+            string text = engine.PrettyPrint(engine.DefinedTypes.get_Item("ph"));
+            Assert.Contains("(range 0.5 14.5)", text);
+            Assert.Contains("(range 0 150)", engine.PrettyPrint(engine.DefinedTypes.get_Item("age")));
+            var copy = Engine(new StringBuilder(), text);
+            Assert.True(copy.DefinedTypes.get_Item("ph").IsValid(new TIEValue(14.3)));
+            Assert.False(copy.DefinedTypes.get_Item("ph").IsValid(new TIEValue(0.2)));
         }
 
         // job 40: watch output, statistics and pretty-printing
@@ -215,7 +282,8 @@ namespace SolriRio.Tests
             string text = Run(engine, output);
             Assert.Contains("==> f-2 (person Bob 12 )", text);
             Assert.Contains("==> Activation: adult : f-1", text);
-            Assert.Contains("FIRE 0 first f-2", text);
+            Assert.Contains("FIRE 1 first f-2", text);
+            Assert.Contains("FIRE 4 ", text);
             Assert.Equal(4, engine.StatNumRulesFired);
             Assert.Contains("(defrule first\n    (declare (salience 10))", engine.PrettyPrint(engine.Rules.get_Item("first")).Replace("\r\n", "\n"));
         }
@@ -236,7 +304,8 @@ namespace SolriRio.Tests
             Assert.Equal("1\n", Text(output));
         }
 
-        // job 32: a syntax error is reported with its line; a global with no value after its '=' is one too
+        // job 32: a syntax error is reported with its line, a line break inside a string counted once; a global
+        // with no value after its '=' is one too; a refused global is not stored
         [Fact]
         public void Parse_ReportsSyntaxErrorWithItsLine()
         {
@@ -246,6 +315,27 @@ namespace SolriRio.Tests
             Assert.Equal(4, error.LineNumber);
             Assert.Contains("Expected =>", error.Message);
             Assert.Throws<EIEParseException>(() => engine.Parse("(defglobal ?*y* ="));
+            Assert.Equal(4, Assert.Throws<EIEParseException>(() => engine.Parse("(deffacts f (s \"a\nb\"))\n\n)")).LineNumber);
+            Assert.ThrowsAny<Exception>(() => engine.Parse("(defglobal ?*x* = (foo 1))"));
+            Assert.Equal(0, engine.GlobalVariables.Count);
+            engine.Reset();
+        }
+
+        // Agenda: a new activation (n, asserted by top) goes by salience, first among its peers depth first (the
+        // default), last breadth first
+        [Theory]
+        [InlineData(TSearchStrategy.ssDepthFirst, "k n d c b a z ")]
+        [InlineData(TSearchStrategy.ssBreadthFirst, "k a b c d n z ")]
+        public void Agenda_NewActivationsBySalienceAndStrategy(TSearchStrategy strategy, string order)
+        {
+            var output = new StringBuilder();
+            var engine = Engine(output, "(deffacts f (go)) (defrule top (declare (salience 20)) (go) => (assert (n)))" +
+                "(defrule k (declare (salience 10)) (go) => (printout t k \" \")) (defrule n (n) => (printout t n \" \"))");
+            foreach (string rule in new[] { "a", "b", "c", "d" })
+                engine.Parse("(defrule " + rule + " (go) => (printout t " + rule + " \" \"))");
+            engine.Parse("(defrule z (declare (salience -5)) (go) => (printout t z \" \"))");
+            engine.Strategy = strategy;
+            Assert.Equal(order, Run(engine, output));
         }
 
         // job 32: slot constraints: predicate, not, or, return value, negated pattern; a variable shared

@@ -564,12 +564,11 @@ namespace SolriRio.AI.Inference.Units
 			if (DefType.RangeLimited) {
 				Result = IndentString+ "(range ";
 				// The Int32 minimum and maximum mark open bounds, which are written as the
-				// keyword. Other bounds go through Convert.ToInt64, which rounds half to even: 2.5
-				// gives 2 and 3.5 gives 4.
+				// keyword. Other bounds are written as the numbers they are: 0.5 as 0.5, 150 as 150.
 				if (DefType.MinRange == -2147483648.0) Result += IEConsts.STypeVariableKeyword + " " ;
-				else Result = Result + IntToStr(Convert.ToInt64(DefType.MinRange)) + " " ;
+				else Result = Result + FloatToStr(DefType.MinRange) + " " ;
 				if (DefType.MaxRange == 2147483647.0) Result += IEConsts.STypeVariableKeyword + ") " ;
-				else Result = Result + IntToStr(Convert.ToInt64(DefType.MaxRange)) + ") " ;
+				else Result = Result + FloatToStr(DefType.MaxRange) + ") " ;
 				Result += NewLineString;
 			} else Result = "";
 			return Result;

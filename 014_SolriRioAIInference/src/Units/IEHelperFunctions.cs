@@ -49,11 +49,15 @@ namespace SolriRio.AI.Inference.Units
             string Result = FormatStr;
             int Count = ValueVector.ValueCount;
             int i = 0;
+            // The text before Start has been put in already and is not read for specs again.
+            int Start = 1;
             while (i < Count)
             {
-                // Pos and Copy are 1-based, so p is the 1-based index of the first '%' and 0 means
-                // no placeholder is left.
-                int p = Borland.Delphi.Units.System.Pos("%", Result);
+                // Pos and Copy are 1-based, so p is the 1-based index of the first '%' from Start
+                // on and 0 means no placeholder is left.
+                int p = Borland.Delphi.Units.System.Pos("%", Borland.Delphi.Units.System.Copy(Result, Start, Result?.Length ?? 0));
+                if (p != 0)
+                    p = p + Start - 1;
                 int j = p + 1;
                 if (p != 0)
                 {
@@ -71,6 +75,7 @@ namespace SolriRio.AI.Inference.Units
                     {
                         Result = Borland.Delphi.Units.System.Copy(Result, 1, p - 1) + RSConstants.NewLineString
                             + Borland.Delphi.Units.System.Copy(Result, j + 1, Result?.Length ?? 0);
+                        Start = p + RSConstants.NewLineString.Length;
                         continue;
                     }
                 }
@@ -96,47 +101,56 @@ namespace SolriRio.AI.Inference.Units
                             Result += " " + Value.ToString;
                             break;
                     }
+                    Start = (Result?.Length ?? 0) + 1;
                 }
                 else
                 {
-                    // Spec covers everything up to and including the conversion letter, including
-                    // text already substituted earlier. That text passes through Format again, so
-                    // a literal '%' left in it would be read as a new spec.
-                    string Spec = Borland.Delphi.Units.System.Copy(Result, 1, j);
+                    // Spec covers only the '%' up to and including the conversion letter; the text
+                    // before it is put in as it stands.
+                    string Done = Borland.Delphi.Units.System.Copy(Result, 1, p - 1);
+                    string Spec = Borland.Delphi.Units.System.Copy(Result, p, j - p + 1);
                     string Rest = Borland.Delphi.Units.System.Copy(Result, j + 1, Result?.Length ?? 0);
-                    // Any letter not listed here leaves Result unchanged, yet the value is still
-                    // used up by ++i below.
+                    // Any letter not listed here leaves the spec as it stands, yet the value is
+                    // still used up by ++i below.
                     switch (Result[j - 1])
                     {
                         case 'd':
                         case 'u':
                         case 'x':
-                            Result = SysUtils.Format(Spec, new object[] { Value.AsInteger }) + Rest;
+                            Done += SysUtils.Format(Spec, new object[] { Value.AsInteger });
                             break;
                         case 'e':
                         case 'f':
                         case 'g':
                         case 'm':
-                            Result = SysUtils.Format(Spec, new object[] { Value.AsFloat }) + Rest;
+                            Done += SysUtils.Format(Spec, new object[] { Value.AsFloat });
                             break;
                         case 'p':
-                            Result = SysUtils.Format(Spec, new object[] { Value.AsExternalAddress }) + Rest;
+                            Done += SysUtils.Format(Spec, new object[] { Value.AsExternalAddress });
                             break;
                         case 's':
-                            Result = SysUtils.Format(Spec, new object[] { Value.ToString }) + Rest;
+                            // A string goes in without its quotes, as printout writes it.
+                            Done += SysUtils.Format(Spec, new object[] { Value.DType == TIEType.dtString ? Value.AsString : Value.ToString });
+                            break;
+                        default:
+                            Done += Spec;
                             break;
                     }
+                    Result = Done + Rest;
+                    Start = Done.Length + 1;
                 }
                 ++i;
             }
             // Turns every "%n" left after the values ran out into a newline. For example "a%nb"
             // with no values gives "a", a newline, then "b".
-            int k = Borland.Delphi.Units.System.Pos("%n", Result);
+            int k = Borland.Delphi.Units.System.Pos("%n", Borland.Delphi.Units.System.Copy(Result, Start, Result?.Length ?? 0));
             while (k > 0)
             {
+                k = k + Start - 1;
                 Result = Borland.Delphi.Units.System.Copy(Result, 1, k - 1) + RSConstants.NewLineString
                     + Borland.Delphi.Units.System.Copy(Result, k + 2, Result?.Length ?? 0);
-                k = Borland.Delphi.Units.System.Pos("%n", Result);
+                Start = k + RSConstants.NewLineString.Length;
+                k = Borland.Delphi.Units.System.Pos("%n", Borland.Delphi.Units.System.Copy(Result, Start, Result?.Length ?? 0));
             }
             return Result;
         }
