@@ -268,9 +268,15 @@ namespace SolriRio.AI.Inference.Editors {
           if( tvTypes.Selected != null ) 
           {
             ToggleFocus();
+            // A name that another type holds is refused before the old type is removed, so a
+            // refused rename leaves both types.
+            IIEDefinedType Taken = null;
+            if( IE.DefinedTypes.ContainsKey( IETypeEditorFrame1.CType.Name, ref Taken ) && Taken != tvTypes.Selected.Data )
+              throw new EIEException( Borland.Vcl.Units.SysUtils.Format(
+                Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SDuplicateDefTypeNames),
+                new object[] { IETypeEditorFrame1.CType.Name } ) );
             // OnChange is held off during delete-then-add so the frame's unsaved edits are not
-            // overwritten by the selection change the delete causes. If the edited name matches
-            // another existing type, the add throws after the old type has already been removed.
+            // overwritten by the selection change the delete causes.
             Borland.Vcl.TTVChangedEvent tVChangedEvent = tvTypes.OnChange;
 
             try 

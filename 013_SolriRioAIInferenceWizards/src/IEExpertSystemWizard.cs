@@ -122,10 +122,14 @@ namespace SolriRio.AI.Inference.Wizards
 				if ((DefinedType) && (SlotType != null))
 				{
 					(Dest as TFactSlot).ExtendedTypeInfo = SlotType.GetType();
+					// As the text reader does, the slot takes its types from the defined type (a
+					// fuzzy one: fuzzy only), and without a default the first value it allows.
+					if ((Dest as TFactSlot).ExtendedTypeInfo != null)
+						(Dest as TFactSlot).SlotType = ((Dest as TFactSlot).ExtendedTypeInfo.BaseTypes & TIETypes.dtFuzzy) != 0 ? TIETypes.dtFuzzy : (Dest as TFactSlot).ExtendedTypeInfo.BaseTypes | IEConsts.IEAlwaysValidTypes;
 					// The default text is parsed against the user-defined type itself, so
 					// DefinedType wins over the engine-based parsing below even when an engine is
 					// present.
-					V = SlotType.GetValue(Value, (Dest as TFactSlot).ExtendedTypeInfo);
+					V = SysUtils.Trim(Value) == "" ? (Dest as TFactSlot).CreateValidDefault(MultiSlot) : SlotType.GetValue(Value, (Dest as TFactSlot).ExtendedTypeInfo);
 				}
 				else
 				if ((Collection == null) || (!(Collection.Structure is TIEESFactTemplateItem)) ||

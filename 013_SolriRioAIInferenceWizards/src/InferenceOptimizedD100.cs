@@ -234,10 +234,9 @@ namespace SolriRio.AI.Inference.Wizards
 							}
 							else
 							{
-								// The centre is Step * I, counted from zero rather than from
-								// MinRange. With range 0..100 and five terms, the term at index 2
-								// is centred at 50 with width 50.
-								st.CreatePIFunctionValues( TPolyType.PieceWise, Step * 2, Step * I ) ;
+								// The centre is Step * I from MinRange. With range 0..100 and five
+								// terms, the term at index 2 is centred at 50 with width 50.
+								st.CreatePIFunctionValues( TPolyType.PieceWise, Step * 2, MinRange + Step * I ) ;
 							}
 							
 						}

@@ -144,14 +144,14 @@ namespace SolriRio.AI.Inference.Wizards
 						    if (!string.IsNullOrEmpty(Slots[i].VarName)) ((TIEPattern)Dest).AddTest(Slots[i].Slot.Name, 
 								(IIEValue)new TIEValue(Slots[i].VarName,TIEType.dtVariable),
 								AnItemIndex, false,true);
-						    // The last argument is true for the first and last value and for every
-						    // value when MatchAll is set, so with three values and MatchAll off
-						    // the middle one is passed false.
+						    // The last argument joins a value to the one before it: the first value
+						    // with '&' (to the variable), each later one with '&' under MatchAll and
+						    // with '|' without it, as the wizard's own text shows.
 						    for (int _inner_n = 0; _inner_n <= Slots[i].Values.Count - 1; _inner_n++)
 							{
 								((TIEPattern)Dest).AddTest(Slots[i].Slot.Name, 
 									IEExpertSystemWizard.GetValueFromString(Slots[i].Values.get_Strings(_inner_n), Slots[i].Slot.MultiSlot, eng),
-									AnItemIndex, !Slots[i].Equals, _inner_n == 0 || _inner_n == Slots[i].Values.Count - 1 || Slots[i].MatchAll);
+									AnItemIndex, !Slots[i].Equals, _inner_n == 0 || Slots[i].MatchAll);
 							}
 						}
 						else if (Template.Ordered)
@@ -165,7 +165,7 @@ namespace SolriRio.AI.Inference.Wizards
 							{
 								((TIEPattern)Dest).AddTest(IEConsts.SDefaultSlotName, 
 									IEExpertSystemWizard.GetValueFromString(Slots[i].Values.get_Strings(_inner_n), true, eng),
-										AnItemIndex, !Slots[i].Equals, _inner_n == 0 || _inner_n == Slots[i].Values.Count - 1 || Slots[i].MatchAll);
+										AnItemIndex, !Slots[i].Equals, _inner_n == 0 || Slots[i].MatchAll);
 							}
 						}
 					}

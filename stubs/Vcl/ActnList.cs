@@ -26,8 +26,12 @@ namespace Borland.Vcl
     public class TCustomAction : TContainedAction
     {
         public TCustomAction(Component AOwner) : base(AOwner) { }
+        /// <summary>The controls linked to the action (their Action).</summary>
+        internal readonly List<TControl> FClients = new List<TControl>();
         public string Caption { get; set; } = "";
-        public bool Checked { get; set; }
+        bool FChecked;
+        /// <summary>Passed on to the check boxes linked to the action, which show it without a click.</summary>
+        public bool Checked { get => FChecked; set { FChecked = value; foreach (var c in FClients) (c as TCustomCheckBox)?.ShowChecked(value); } }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
         public int HelpContext { get; set; }

@@ -203,11 +203,16 @@ namespace Borland.Vcl
         public TScalingFlags ScalingFlags { get; set; }
         public bool stored_OnClick() => OnClick != null;
         TBasicAction FAction;
-        /// <summary>The action the control runs; it shows the action's caption (while loading, only where it has none of its own).</summary>
+        /// <summary>The action the control runs; it shows the action's caption (while loading, only where it has none of its own)
+        /// and, linked to it, the action's Checked.</summary>
         public TBasicAction Action
         {
             get => FAction;
-            set { FAction = value; if (value is TCustomAction a && (GetText() == "" || (ComponentState & TComponentState.csLoading) == 0)) Caption = a.Caption; }
+            set
+            {
+                (FAction as TCustomAction)?.FClients.Remove(this); FAction = value; (value as TCustomAction)?.FClients.Add(this);
+                if (value is TCustomAction a && (GetText() == "" || (ComponentState & TComponentState.csLoading) == 0)) Caption = a.Caption;
+            }
         }
         public int HelpContext { get; set; }
 

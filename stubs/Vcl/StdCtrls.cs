@@ -334,6 +334,8 @@ namespace Borland.Vcl
         public TCheckBoxState State { get => FState; set { if (FState != value) { FState = value; base.Click(); } } }
         public bool Checked { get => FState == TCheckBoxState.cbChecked; set => State = value ? TCheckBoxState.cbChecked : TCheckBoxState.cbUnchecked; }
         protected internal override void Click() => Checked = !Checked;
+        /// <summary>The linked action's Checked: shown without a click (which would run the action again).</summary>
+        internal void ShowChecked(bool Value) => FState = Value ? TCheckBoxState.cbChecked : TCheckBoxState.cbUnchecked;
         internal override void PaintWindow(TBitmap bmp)
         {
             base.PaintWindow(bmp);

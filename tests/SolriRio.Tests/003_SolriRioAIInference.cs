@@ -26,11 +26,22 @@ namespace SolriRio.Tests
         }
         static void Click(TControl c) { c.Perform(Msg.WM_LBUTTONDOWN, 0, 0); c.Perform(Msg.WM_LBUTTONUP, 0, 0); }
 
-        // the user walks from the welcome page to the generated expert system, adding a template person(name of type ATOM)
-        // and a fact of it, and finishes
+        // the user walks from the welcome page to the generated expert system, adding a type portion (INTEGER 1..12, values
+        // 1 2 4), a template person(name of type ATOM, plates of type portion without a default) and a fact of it, and finishes
         static void NewTemplateAndFinish(TExpertSystemWizDlg d)
         {
             for (int i = 0; i < 7; i++) Click(d.btnNext);                    // welcome .. type instructions
+            var types = d.TypeSelectFrame.clbSelections;
+            types.ItemIndex = types.Items.Count - 1; types.set_Checked(types.ItemIndex, true); Click(d.btnNext);   // "Create New Type..."
+            d.TypeNameFrame.geName.Text = "portion"; Click(d.btnNext); Click(d.btnNext);   // name, units
+            d.TypeFuzzyYesNoFrame.Answer = false; Click(d.btnNext);
+            var integer = d.TypeTypesCheckFrame.clbSelections;
+            for (int i = 0; i < integer.Items.Count; i++) integer.set_Checked(i, TIEType.dtInteger.Equals(integer.Items.get_Objects(i)));
+            Click(d.btnNext);
+            d.TypeRangeYesNoFrame.Answer = true; d.eTypeMinRange.Text = "1"; d.eTypeMaxRange.Text = "12"; Click(d.btnNext);
+            d.TypeCardinalityYesNoFrame.Answer = false; Click(d.btnNext);
+            foreach (string v in new[] { "1", "2", "4" }) { d.TypeDefineEnumerationFrame.eAllowed.Text = v; d.TypeDefineEnumerationFrame.actAdd.Execute(); }
+            Click(d.btnNext); Click(d.btnNext);                              // values, type summary
             Click(d.TypeSelectFrame.btnSkip);
             Click(d.btnNext); Click(d.btnNext);                              // template agenda, instructions
             var list = d.FTSelectFrame.clbSelections;
@@ -38,12 +49,18 @@ namespace SolriRio.Tests
             Click(d.btnNext);
             d.FTNameFrame.geName.Text = "person"; Click(d.btnNext);
             d.FTOrderedYesNoFrame.Answer = false; Click(d.btnNext);
-            d.FTSlotsFrame.eAllowed.Text = "name"; d.FTSlotsFrame.actAdd.Execute(); Click(d.btnNext);
+            d.FTSlotsFrame.eAllowed.Text = "name"; d.FTSlotsFrame.actAdd.Execute();
+            d.FTSlotsFrame.eAllowed.Text = "plates"; d.FTSlotsFrame.actAdd.Execute(); d.FTSlotsFrame.lbAllowed.ItemIndex = 0; Click(d.btnNext);
             Click(d.btnNext);                                                // not a multislot
             d.FTSlotDefinedYesNoFrame.Answer = false; Click(d.btnNext);
             var kinds = d.FTSlotTypesCheckFrame.clbSelections;
             for (int i = 0; i < kinds.Items.Count; i++) kinds.set_Checked(i, TIEType.dtAtom.Equals(kinds.Items.get_Objects(i)));   // ATOM only
-            Click(d.btnNext); Click(d.btnNext); Click(d.btnNext);            // kinds, default value, template summary
+            Click(d.btnNext); Click(d.btnNext);                              // kinds, default value
+            Click(d.btnNext); Click(d.btnNext);                              // plates: its questions, not a multislot
+            d.FTSlotDefinedYesNoFrame.Answer = true; Click(d.btnNext);
+            var defined = d.FTSlotDefinedTypeFrame.cbChoices;
+            defined.ItemIndex = Enumerable.Range(0, defined.Items.Count).First(i => (defined.Items.get_Objects(i) as TIEESTypeItem)?.Name == "portion");
+            Click(d.btnNext); Click(d.btnNext); Click(d.btnNext);            // its type, no default value, template summary
             Click(d.FTSelectFrame.btnSkip);
             Click(d.btnNext); Click(d.btnNext); Click(d.RuleSelectFrame.btnSkip);
             Click(d.btnNext); Click(d.btnNext);                              // fact agenda, instructions
@@ -51,7 +68,7 @@ namespace SolriRio.Tests
             facts.ItemIndex = facts.Items.Count - 1; facts.set_Checked(facts.ItemIndex, true); Click(d.btnNext);   // "Create New Fact..."
             var templates = d.FactChoiceFrame.cbChoices;
             templates.ItemIndex = Enumerable.Range(0, templates.Items.Count).First(i => ((TIEESFactTemplateItem)templates.Items.get_Objects(i)).Name == "person"); Click(d.btnNext);
-            d.sgSlots.set_Cells(1, 1, "Ann"); Click(d.btnNext); Click(d.btnNext);   // its slot, fact summary
+            d.sgSlots.set_Cells(1, 1, "Ann"); d.sgSlots.set_Cells(1, 2, "2"); Click(d.btnNext); Click(d.btnNext);   // its slots, fact summary
             Click(d.FactsSelectFrame.btnSkip);
             Click(d.btnNext); Click(d.btnNext);                              // finish agenda, validation
             Assert.Equal(TWizSection.wsFinishSummary, d.Section);
@@ -71,12 +88,14 @@ namespace SolriRio.Tests
             Assert.IsType<TRulesProperty>(DesignIntf.GetPropertyEditor(engine, "Rules", null));
         }
 
-        // job 50: the engine's editor opens the wizard (verb 0); Cancel leaves the engine, Finish gives it the new template and fact
+        // job 50: the engine's editor opens the wizard (verb 0); Cancel leaves the engine, Finish gives it the new type,
+        // template and fact and keeps its rule; a copy that fails (a fact of another template of that name) leaves it as it was
         [Fact]
         public void Job50_EngineEditorRunsTheWizardAndCancelLeavesTheEngineAlone()
         {
             InferenceEngineReg.Register();
             var engine = new TInferenceEngine(null);
+            engine.Parse("(defrule hello => (printout t hello crlf))", true);
             var designer = new Designer();
             TComponentEditor editor = DesignIntf.GetComponentEditor(engine, designer);
 
@@ -90,7 +109,15 @@ namespace SolriRio.Tests
             editor.ExecuteVerb(0);
             Assert.Equal(1, designer.Modifications);
             Assert.NotNull(engine.FindFactTemplate("person"));
-            Assert.Contains("(person (name Ann))", engine.Facts.ToString());
+            Assert.Contains("(person (name Ann) (plates 2))", engine.Facts.ToString());
+            Assert.Equal(1, engine.Rules.Count);
+
+            var other = new TInferenceEngine(null);
+            other.Parse("(deftemplate person (slot age)) (assert (person (age 3)))", true);
+            Forms.Application.ModalHook = f => { var d = (TExpertSystemWizDlg)f; d.InferenceEngine1.Facts.Add(other.Facts[other.Facts.Count - 1]); d.ModalResult = Controls.mrOk; };
+            Assert.Throws<EIEException>(() => editor.ExecuteVerb(0));
+            Assert.Equal(1, engine.Rules.Count);
+            Assert.Contains("(person (name Ann) (plates 2))", engine.Facts.ToString());
         }
 
         // job 52: the wizard component's editor loads a domain from an expert system file; the inspector's drop-downs

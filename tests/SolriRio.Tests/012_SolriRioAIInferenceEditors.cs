@@ -36,14 +36,25 @@ namespace SolriRio.Tests
         static string[] Facts(TInferenceEngine e) => Enumerable.Range(0, e.Facts.Count).Select(i => e.Facts[i].ToString()).ToArray();
         public void Dispose() => Borland.Vcl.Units.Forms.Application.ModalHook = null;
 
-        // job 41: a type made in the types dialog reaches the engine on OK
+        // job 41: types made in the types dialog reach the engine on OK; renaming one to the name of another is refused
+        // and leaves both
         [Fact]
         public void DefinedTypes_NewTypeAddedOnOk()
         {
             var engine = Engine();
-            Play<TIETypesEditDlg>(d => { Click(d.sbNew); d.IETypeEditorFrame1.eTypeName.Text = "price"; Click(d.sbAdd); Click(d.bbOk); });
+            string refused = null;
+            Play<TIETypesEditDlg>(d =>
+            {
+                Click(d.sbNew); d.IETypeEditorFrame1.eTypeName.Text = "price"; Click(d.sbAdd);
+                Click(d.sbNew); d.IETypeEditorFrame1.eTypeName.Text = "cost"; Click(d.sbAdd);
+                d.IETypeEditorFrame1.eTypeName.Text = "price";
+                refused = Assert.Throws<EIEException>(() => Click(d.sbReplace)).Message;
+                Click(d.bbOk);
+            });
             Assert.True(new TDefinedTypesDialog(null) { Engine = engine }.Execute());
+            Assert.Equal("Duplicate def type names: price", refused);
             Assert.NotNull(engine.DefinedTypes.get_Item("price"));
+            Assert.NotNull(engine.DefinedTypes.get_Item("cost"));
         }
 
         // job 42: a fact typed into the slot grid is asserted, a listed one retracted
@@ -97,18 +108,21 @@ namespace SolriRio.Tests
         }
 
         // job 44: a template made with a slot in the templates dialog reaches the engine, with the default typed after
-        // the slot's name
+        // the slot's name; the new slot, a multislot, shows its Multislot box ticked
         [Fact]
         public void FactTemplates_NewTemplateWithSlotOnOk()
         {
             var engine = Engine();
+            bool multislot = false;
             Play<TFactTemplatesEditDlg>(d =>
             {
                 Click(d.sbNew); d.eName.Text = "customer";
-                Click(d.bbNewSlot); Click(d.tvFactTemplates); d.eSlotName.Text = "name"; d.eSlotDefault.Text = "guest";
+                Click(d.bbNewSlot); Click(d.tvFactTemplates); multislot = d.CheckBox1.Checked;
+                d.eSlotName.Text = "name"; d.eSlotDefault.Text = "guest";
                 Click(d.bbOk);
             });
             Assert.True(new TFactTemplatesDialog(null) { Engine = engine }.Execute());
+            Assert.True(multislot);
             Assert.True(engine.FactTemplates.get_Item("customer").ContainsSlot("name"));
             Assert.Contains("guest", engine.FactTemplates.get_Item("customer")["name"].SlotDefault.ToString);
         }

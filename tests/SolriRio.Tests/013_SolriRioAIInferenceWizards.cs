@@ -95,11 +95,55 @@ namespace SolriRio.Tests
             TIEESTypeItem level = dom.DefTypes.Add();
             level.Name = "level"; level.Fuzzy = true; level.MinRange = 10; level.MaxRange = 50;
             level.Terms.Text = "low\nok\nhigh";
+            Assert.Equal(1, ((TIEDefinedType)level.GetType()).FuzzyType.ContainsFuzzySet("ok").DegreeOfMembership(30));   // centred on its range
             wiz.Engine.Assign(dom);
             TIEESDomain back = wiz.Domains.Add();
             back.Assign(wiz.Engine);
             Assert.Equal("cold,cool,hot,veryhot,warm", string.Join(",", back.DefTypes[0].Terms.CommaText.Split(',').OrderBy(t => t)));
             Assert.Equal("high,low,ok", string.Join(",", back.DefTypes[1].Terms.CommaText.Split(',').OrderBy(t => t)));
+        }
+
+        // a slot of a fuzzy type takes that type's terms, made by the wizard as when read from text
+        [Fact]
+        public void FuzzyTypedSlot_TakesItsTerms()
+        {
+            var engine = new TInferenceEngine(null);
+            var output = new StringBuilder();
+            engine.set_OnPrintOut((sender, id, text) => output.Append(text));
+            TIEESDomain dom = new TIEExpertSystemWizard(null) { Engine = engine }.Domains.Add();
+            TIEESTypeItem level = dom.DefTypes.Add(); level.Name = "level"; level.Fuzzy = true; level.MaxRange = 40; level.Terms.Text = "low\nhigh";
+            TIEESFactTemplateItem tank = dom.FactTemplates.Add(); tank.Name = "tank";
+            TIEESTemplateSlotItem lvl = tank.Slots.Add(); lvl.Name = "lvl"; lvl.DefinedType = true; lvl.SlotType = level;
+            engine.Assign(dom);
+            engine.Parse("(defrule drain (tank (lvl low)) => (printout t \"drain\" crlf)) (assert (tank (lvl low)))", true);
+            engine.Run();
+            Assert.Equal("drain", output.ToString().Trim());
+        }
+
+        // a rule pattern's values without MatchAll: any of them matches, as the wizard's own text joins them ('|'); a
+        // slot of a template (run on facts) and an ordered template (the construct the engine gets)
+        [Fact]
+        public void RulePatternValues_AnyOfThemMatches()
+        {
+            var engine = new TInferenceEngine(null);
+            var output = new StringBuilder();
+            engine.set_OnPrintOut((sender, id, text) => output.Append(text));
+            TIEESDomain dom = new TIEExpertSystemWizard(null) { Engine = engine }.Domains.Add();
+            TIEESFactTemplateItem item = dom.FactTemplates.Add(); item.Name = "item";
+            TIEESTemplateSlotItem name = item.Slots.Add(); name.Name = "name";
+            TIEESFactTemplateItem tags = dom.FactTemplates.Add(); tags.Name = "tags"; tags.Ordered = true;
+            TIEESRuleItem pick = dom.Rules.Add(); pick.Name = "pick"; pick.Actions.Text = "(printout t ?n \" \")";
+            pick.Patterns.Add().Template = item;
+            TIEESPatternSlotItem slot = pick.Patterns[0].Slots.Add(); slot.Slot = name; slot.VarName = "n"; slot.MatchAll = false; slot.Values.Text = "pen\nbook\nink";
+            TIEESRuleItem tag = dom.Rules.Add(); tag.Name = "tag";
+            tag.Patterns.Add().Template = tags;
+            TIEESPatternSlotItem values = tag.Patterns[0].Slots.Add(); values.VarName = "t"; values.MatchAll = false; values.Values.Text = "pen\nbook\nink";
+            foreach (string v in new[] { "pen", "book", "ink", "cup" }) { TIEESFactItem f = dom.Facts.Add(); f.Template = item; f.Slots[0].Values.Text = v; }
+            Assert.Equal("(name n&pen|book|ink)", slot.ToString());
+            engine.Assign(dom);
+            engine.Run();
+            Assert.Equal("book,ink,pen", string.Join(",", output.ToString().Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries).OrderBy(t => t)));
+            Assert.Contains("(tags ?t&:(or (eq pen ?t) (eq book ?t) (eq ink ?t)))", engine.ExpertSystem);
         }
     }
 }

@@ -373,6 +373,10 @@ public TEngineProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, AP
 					// made in the wizard.
 					if (Dlg.ShowModal() == Borland.Vcl.Units.Controls.mrOk)
 					{
+						// The copy empties its target first, so it is tried on a scratch engine
+						// before the component: a copy that fails leaves the component as it was.
+						var Check = new TInferenceEngine(null);
+						try { Check.Assign(Dlg.InferenceEngine1); } finally { Check.Free(); }
 						((TInferenceEngine)(Component)).Assign(Dlg.InferenceEngine1);
 						GetDesigner().Modified();
 					}
