@@ -216,7 +216,7 @@ namespace SolriRio.Common
       Boolean _Result = default(Boolean);
       
       base.RemoveNode(Node);
-      N = FNodes.Remove(Node.Caption) as TGGraphNode;
+      N = Node != null && FNodes.ContainsKey(Node.Caption) ? FNodes.Remove(Node.Caption) as TGGraphNode : null;
       _Result = N != null;
       if (_Result)
       {

@@ -66,7 +66,7 @@ namespace SolriRio.Common
             {
                 // The shortest-path list belongs to the node and is freed with it. The flag stops
                 // it being freed twice.
-                FShortestPath.Free();
+                FShortestPath?.Free();
                 base.Dispose();
                 Disposed_ = true;
             }

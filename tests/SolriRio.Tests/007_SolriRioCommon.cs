@@ -192,6 +192,30 @@ namespace SolriRio.Tests
             Assert.Equal(3, n[1].Weight);
         }
 
+        [Fact]
+        public void Graphs_LabelGraphRemoveNodeOfUnknownCaption()
+        {
+            var g = new TGLabelGraph(null);
+            foreach (var c in "c d e".Split(' ')) g.CreateNode(c);
+            Assert.False(g.RemoveNode("zebra"));
+            Assert.True(g.RemoveNode("c"));
+            Assert.False(g.RemoveNode("c"));
+            Assert.Equal(2, g.NodeCount); Assert.NotNull(g.FindNode("d"));
+        }
+
+        [Fact]
+        public void Graphs_RemoveWeightedNode()
+        {
+            var w = new TGGraph(null) { Directed = true };
+            var n = "a b c".Split(' ').Select(c => new TWeightedNode(w) { Caption = c }).ToArray();
+            n[0].AddEdge(n[1]); n[1].AddEdge(n[2]);
+            Assert.True(w.RemoveNode(n[1]));
+            Assert.Equal(2, w.NodeCount); Assert.Equal(0, n[0].OutDegree); Assert.Equal(0, n[2].InDegree);
+            ((TWeightedEdge)n[0].AddEdge(n[2])).Weight = 4;
+            w.ShortestPath(n[0]);
+            Assert.Equal(4, n[2].Weight);
+        }
+
         // 10
         [Fact]
         public void ActivityNetwork_CriticalPath()
