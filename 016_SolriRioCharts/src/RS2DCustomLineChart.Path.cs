@@ -352,8 +352,6 @@ namespace SolriRio.Charts
             Borland.Vcl.TPoint[] Segment;
             Borland.Vcl.TPoint[] Rest;
 
-            if (Self.VisibleCount > 0)
-                Points = new Borland.Vcl.TPoint[Self.VisibleCount];
             FirstValue = Self.FirstIndex;
             LastValue = Self.LastIndex;
             // With fewer than three values in range, the range is widened by one value on each
@@ -363,10 +361,15 @@ namespace SolriRio.Charts
                 FirstValue = Borland.Vcl.Units.Math.MaxIntValue(new int[] { 0, FirstValue - 1 });
                 LastValue = Borland.Vcl.Units.Math.MinIntValue(new int[] { Self.Values.Count - 1, LastValue + 1 });
             }
+            // Points holds the pixels of the visible values in the range, in order, so the curve
+            // skips hidden values.
+            Points = new Borland.Vcl.TPoint[0];
             for (I = FirstValue; I <= LastValue; I++)
             {
-                // Points is indexed by value index, not by position in the visible range.
-                Points[I] = Borland.Vcl.Units.Types.Point(
+                if (!Self.Values[I].Visible)
+                    continue;
+                Array.Resize(ref Points, Points.Length + 1);
+                Points[Points.Length - 1] = Borland.Vcl.Units.Types.Point(
                     Self.HorizontalAxis.AxisToPixel(Self.Values[I].X, Info.ARect),
                     Self.VerticalAxis.AxisToPixel(Self.GetAdjOffsetVertical() + Self.Values[I].Y, Info.ARect));
             }
@@ -378,17 +381,28 @@ namespace SolriRio.Charts
                 if ((Self.Options & TChartOptions.coLabelEachPoint) != 0)
                 {
                     LastLabel = Self.LastIndex;
-                    for (I = Self.FirstIndex; I <= LastLabel; I++)
-                        Self.DrawLabel(Info.Canvas, Self.Values[I], Points[I].X, Points[I].Y - Info.Canvas.TextHeight("W"));
+                    PointIndex = 0;
+                    for (I = FirstValue; I <= LastValue; I++)
+                    {
+                        if (!Self.Values[I].Visible)
+                            continue;
+                        // Visible values of the unwidened range get a label at their point.
+                        if (I >= Self.FirstIndex && I <= LastLabel)
+                            Self.DrawLabel(Info.Canvas, Self.Values[I], Points[PointIndex].X, Points[PointIndex].Y - Info.Canvas.TextHeight("W"));
+                        PointIndex++;
+                    }
                 }
             }
             else
             {
                 CurvePoints = RSGraphics.BezierPolygonPoints(Points, Self.LineStyle == TLineChartStyle.lsCurveApproximation, false, 1);
-                PointIndex = FirstValue;
+                PointIndex = 0;
                 Segment = new Borland.Vcl.TPoint[0];
                 for (I = FirstValue; I <= LastValue; I++)
                 {
+                    // A hidden value has no point on the curve, so no segment and no label.
+                    if (!Self.Values[I].Visible)
+                        continue;
                     if (Self.Values[I].Selected)
                         Info.Canvas.Pen.Color = Self.SelectionColor;
                     else if ((Self.Options & TChartOptions.coColorEachPoint) != 0)
@@ -415,8 +429,7 @@ namespace SolriRio.Charts
                     }
                     // If no match is found, the previous segment is kept and drawn again with the
                     // new colour.
-                    if (Self.Values[I].Visible)
-                        Info.Canvas.Polyline(Segment);
+                    Info.Canvas.Polyline(Segment);
                     if ((Self.Options & TChartOptions.coLabelEachPoint) != 0)
                         Self.DrawLabel(Info.Canvas, Self.Values[I], Points[PointIndex - 1].X, Points[PointIndex - 1].Y - Info.Canvas.TextHeight("W"));
                 }

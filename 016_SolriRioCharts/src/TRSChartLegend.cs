@@ -55,7 +55,8 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
     {
         if (Value != FirstIndex)
         {
-            // FirstIndex is never negative. Negative values become 0.
+            // FirstIndex is never negative. Negative values become 0. It picks the first line
+            // listed, so the lines are marked stale.
             if (Value < 0)
             {
                 FFirstIndex = 0;
@@ -65,6 +66,7 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
                 FFirstIndex = Value;
             }
 
+            NeedsUpdate = true;
             Changed();
         }
     }

@@ -42,10 +42,16 @@ namespace SolriRio.VCL.Controls {
             }
         }
         
+	[MessageMethod((int)0x180)]
+        public virtual void LBAddString(ref TMessage Message) {
+            // A sorted list adds with LB_ADDSTRING; the new item is measured the same way.
+            this.LBInsertString(ref Message);
+        }
+        
 	[MessageMethod((int)0x181)]
         public virtual void LBInsertString(ref TMessage Message) {
-            // The default handler inserts the string first, so Items[WParam] is the new item when
-            // it is measured.
+            // The default handler inserts the string first and returns its index, so Items[Result]
+            // is the new item when it is measured.
             object tempRef_Message = Message;
             this.DefaultHandler(ref tempRef_Message);
             Message = (TMessage)tempRef_Message;
@@ -53,7 +59,7 @@ namespace SolriRio.VCL.Controls {
             if (this.HorizontalScrollBar) {
                 // An item's extent is its text width plus 50. Example: text 120 pixels wide gives
                 // 170.
-                extent = (int)this.Canvas.TextWidth(this.Items[Message.WParam]) + 50;
+                extent = (int)this.Canvas.TextWidth(this.Items[Message.Result]) + 50;
                 if (extent == this.ItemsMaxWidth) {
                     // Another item equal to the current maximum only raises the count.
                     this.FNumItemsMaxWidth++;

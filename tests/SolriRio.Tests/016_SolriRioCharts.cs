@@ -315,6 +315,28 @@ namespace SolriRio.Tests
             Assert.True(Dark(b, Types.Rect(X(p, 3) - 20, Y(p, 55) - 30, X(p, 3) + 20, Y(p, 55) - 6)) > 3, "label of a shown value");
         }
 
+        // Jobs 56 and 54: a curved line skips a hidden value and its label, and paints when zoomed.
+        [Fact]
+        public void CurvedLineSkipsHiddenValueAndPaintsZoomed()
+        {
+            var p = NewPanel();
+            p.LeftAxis.Grid.Visible = false;
+            p.BottomAxis.Grid.Visible = false;
+            var line = new TRSLineChart(p) { Parent = p, LineStyle = TLineChartStyle.lsCurveInterpolation };
+            line.Pen.Color = TColor.clRed;
+            line.Options |= TChartOptions.coLabelEachPoint;
+            double[] y = { 10, 20, 30, 90, 30, 20, 10, 20 };
+            for (int i = 0; i < 8; i++) line.Values.Add(i, y[i], i == 3 ? "GONE" : "SEEN", (TColor)(-1));
+            line.Values[3].Visible = false;
+            var b = Paint(p);
+            Assert.True(Count(b, Around(X(p, 2), Y(p, 30)), TColor.clRed) > 0, "the curve through shown values");
+            Assert.Equal(0, Count(b, Around(X(p, 3), Y(p, 90), 8), TColor.clRed));
+            Assert.Equal(0, Dark(b, Types.Rect(X(p, 3) - 20, Y(p, 90) - 30, X(p, 3) + 20, Y(p, 90) - 6)));
+            p.Zoom(RSGraphics.RSRect(3, 100, 6, 0));
+            b = Paint(p);
+            Assert.True(Count(b, Around(X(p, 5), Y(p, 20)), TColor.clRed) > 0, "the zoomed curve");
+        }
+
         // Job 57: a point chart draws a marker at each value.
         [Fact]
         public void PointChartDrawsMarkers()
@@ -411,6 +433,22 @@ namespace SolriRio.Tests
             Assert.True(Count(b, Types.Rect(p.ChartRect.Right + 1, 0, 400, 300), TColor.clBlue) > 5, "the last line's box");
             p.Legend.MaxRows = 5;
             Assert.Equal(5, p.Legend.Lines.Count);
+        }
+
+        // Job 53: a new FirstIndex after a paint lists from that line on at the next paint.
+        [Fact]
+        public void LegendFirstIndexSetAfterAPaint()
+        {
+            var p = NewPanel();
+            p.Legend.Visible = true;
+            p.Legend.TextStyle = TRSLegendTextStyle.ltsCaption;
+            var c = new TRSPieChart(p) { Parent = p };
+            foreach (var m in new[] { "Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug" }) c.Values.Add(1, m, TColor.clRed);
+            Paint(p);
+            p.Legend.FirstIndex = 3;
+            Paint(p);
+            Assert.Equal(5, p.Legend.Lines.Count);
+            Assert.Equal("Apr", p.Legend.Lines[0]);
         }
 
         // Jobs 60 and 61: a value that widens both ends of an axis sets both.

@@ -79,6 +79,16 @@ namespace SolriRio.Tests
         }
 
         [Fact]
+        public void GListBox_SortedBoxMeasuresItsAdds()
+        {
+            var b = new TGListBox(null) { HorizontalScrollBar = true, Sorted = true };
+            foreach (var s in new[] { "short", "a considerably longer item of the list", "medium item" }) b.Items.Add(s);
+            Assert.Equal(b.Canvas.TextWidth("a considerably longer item of the list") + 50, Extent(b));
+            b.Items.Delete(b.Items.IndexOf("a considerably longer item of the list"));
+            Assert.Equal(b.Canvas.TextWidth("medium item") + 50, Extent(b));
+        }
+
+        [Fact]
         public void RSPageControl_HiddenTabShiftsTheNextTabsImage()
         {
             var p = new Pages();
