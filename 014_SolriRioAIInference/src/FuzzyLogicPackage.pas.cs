@@ -98,10 +98,9 @@ namespace SolriRio.AI.Inference
 					switch (FunCall.ArgumentCount)
 					{
 						case 2:
-							// Without an inflection argument, the midpoint between the second and
-							// first arguments is used, e.g. arguments 10 and 4 give 4 + (10 - 4) /
-							// 2 = 7.
-							Result.AsFuzzy.CreateBetaCurveFunctionValues(7, MaxValue, MinValue, MaxValue + (MinValue - MaxValue) / 2);
+							// Without an inflection argument, half the width (the second argument)
+							// is used, e.g. arguments 10 and 4 give 4 / 2 = 2.
+							Result.AsFuzzy.CreateBetaCurveFunctionValues(7, MaxValue, MinValue, MaxValue / 2);
 							break;
 						case 3:
 							Result.AsFuzzy.CreateBetaCurveFunctionValues(7, MaxValue, MinValue, FunCall[2].Resolve(Context).AsNumeric);

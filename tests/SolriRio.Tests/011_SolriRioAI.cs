@@ -90,6 +90,9 @@ namespace SolriRio.Tests
             copy.Add("slow"); // a set only one of them defines: different both ways
             Assert.False(((SolriRio.Common.ICloneable)iv).Equals(copy));
             Assert.False(((SolriRio.Common.ICloneable)copy).Equals(iv));
+            iv.Add("slow"); // both have slow and fast, the copy's fast is not defined: different both ways
+            copy.ContainsFuzzySet("fast").SetDefined(false);
+            Assert.False(((SolriRio.Common.ICloneable)iv).Equals(copy));
         }
 
         [Fact] // job 30
@@ -108,8 +111,11 @@ namespace SolriRio.Tests
             TFuzzySet beta = logic.Parser.ParseFuzzySet(t, "(term b (beta 26 4))");
             Assert.Equal(0.2, beta.DegreeOfMembership(22), 4);
             Assert.Equal("(term b (beta 26.0000 4.0000))", logic.Parser.PrettyPrint(beta, true));
-            logic.NumFunctionValues = 8; // a pi curve keeps its centre for an even count
+            // a weight is written also with the default inflection, so the text reads back to the same curve
+            Assert.Equal("(term w (beta 26.0000 4.0000 2.0000 3.0000))", logic.Parser.PrettyPrint(logic.Parser.ParseFuzzySet(t, "(term w (beta 26 4 2 3))"), true));
+            logic.NumFunctionValues = 8; // a pi and a beta curve keep their centre for an even count
             Assert.Equal(1.0, logic.Parser.ParseFuzzySet(t, "(term mid (pi 20 10))").DegreeOfMembership(20), 4);
+            Assert.Equal(1.0, logic.Parser.ParseFuzzySet(t, "(term top (beta 20 10))").DegreeOfMembership(20), 4);
         }
 
         [Fact] // job 31
@@ -146,6 +152,7 @@ namespace SolriRio.Tests
             Assert.Equal(0.0, t.ContainsFuzzySet("warm").AlphaCutoff(0.5, false).DegreeOfMembership(14), 4);
             IFuzzySet beta = parser.ParseFuzzySet(t, "(term b (beta 26 4))");
             Assert.Equal("(term b (beta 26.0000 4.0000))", parser.PrettyPrint(beta, true));
+            Assert.Equal("(term w (beta 26.0000 4.0000 2.0000 3.0000))", parser.PrettyPrint(parser.ParseFuzzySet(t, "(term w (beta 26 4 2 3))"), true));
             Assert.Throws<EFzyParseException>(() => ((IFuzzyParser)parser).EvalFuzzyExpression(t, "warm very b", ref result));
         }
 

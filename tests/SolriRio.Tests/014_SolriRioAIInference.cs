@@ -367,5 +367,25 @@ namespace SolriRio.Tests
             Assert.Equal("x", copy.Facts[copy.Facts.Count - 1]["n"].AsString);
             Assert.IsType<TIEFuzzyVariable>(copy.DefinedTypes.get_Item("temp").FuzzyType);
         }
+
+        // issue 42, job 37: a beta term without an inflection takes half its width, as 011 reads it
+        [Fact]
+        public void FuzzyBeta_DefaultInflectionIsHalfTheWidth()
+        {
+            var engine = Engine(new StringBuilder(), "(deftype level extends (type FUZZY) (values (term mid (beta 0.5 0.2))))");
+            Assert.Equal(0.2, engine.DefinedTypes.get_Item("level").FuzzyType.ContainsFuzzySet("mid").DegreeOfMembership(0.3), 4);
+        }
+
+        // issue 42, job 38: a beta term prints short only when inflection and weight are their defaults, so the
+        // printed text reads back to the same curve
+        [Theory]
+        [InlineData("(beta 0.5 0.2)", "(beta 0.5000 0.2000)")]
+        [InlineData("(beta 0.5 0.2 0.4)", "(beta 0.5000 0.2000 0.4000)")]
+        [InlineData("(beta 0.5 0.2 0.1 3)", "(beta 0.5000 0.2000 0.1000 3.0000)")]
+        public void FuzzyBeta_PrintsWhatReadsBack(string term, string printed)
+        {
+            var engine = Engine(new StringBuilder(), "(deftype level extends (type FUZZY) (values (term mid " + term + ")))");
+            Assert.Contains("(term mid " + printed + ")", engine.PrettyPrint(engine.DefinedTypes.get_Item("level")));
+        }
     }
 }

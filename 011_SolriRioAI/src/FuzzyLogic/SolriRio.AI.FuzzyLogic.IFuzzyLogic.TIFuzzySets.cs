@@ -215,9 +215,9 @@ namespace SolriRio.AI.FuzzyLogic {
 				do {
 					if (this[i].Defined) {
 						IFuzzySet AFuzzySet = FuzzyVariable.ContainsFuzzySet(this[i].Name);
-						// A name found in the other variable still fails if its set does not
-						// compare equal.
-						if (AFuzzySet == null || !((SolriRio.Common.ICloneable) AFuzzySet).Equals(this[i])) { return false; }
+						// A name found in the other variable still fails if its set is not
+						// defined or does not compare equal.
+						if (AFuzzySet == null || !AFuzzySet.Defined || !((SolriRio.Common.ICloneable) AFuzzySet).Equals(this[i])) { return false; }
 					}
 				} while (i++ != Last);
 			}

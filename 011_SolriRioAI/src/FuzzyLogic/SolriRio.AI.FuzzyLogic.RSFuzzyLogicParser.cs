@@ -1447,20 +1447,20 @@ public partial class TRSFuzzyLogicParser : TCustomFuzzyLogicParser, IFuzzyParser
         {
           MeanOfMaxima = FuzzySet.MeanOfMaxima();
           FuzzyName = FuzzyName + "(beta " + Borland.Vcl.Units.SysUtils.Format("%.4f %.4f", new object[] { MeanOfMaxima, MeanOfMaxima - FuzzySet.Values[0].X }); 
-          // The inflection point is written only when it differs from its default, half the
-          // distance from the first X to the centre. With first X = 2 and centre = 6 that default
-          // is 2, and a set with inflection 2 prints as "(beta 6.0000 4.0000)".
-          if(!SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(FuzzySet.InflectionPoint, (MeanOfMaxima - FuzzySet.Values[0].X)/2))
+          // Solves the beta membership formula back for its exponent: with Ratio = (x0 - centre)
+          // / inflection and y0 the membership at the first X, (1/y0 - 1) / Ratio² recovers the
+          // weight. For example, y0 = 0.5 and Ratio = 1 give 1, the default weight.
+          double Ratio = (FuzzySet.Values[0].X - MeanOfMaxima)/FuzzySet.InflectionPoint;
+          double Weight = (1/FuzzySet.Values[0].Y - 1)/(Ratio*Ratio);
+          // The inflection point and weight are written unless both are their defaults: half the
+          // distance from the first X to the centre, and 1. With first X = 2 and centre = 6 the
+          // default inflection is 2, and a set with inflection 2 and weight 1 prints as
+          // "(beta 6.0000 4.0000)".
+          if(!SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(FuzzySet.InflectionPoint, (MeanOfMaxima - FuzzySet.Values[0].X)/2) || !SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(Weight, 1))
            {
             FuzzyName = FuzzyName + " " + Borland.Vcl.Units.SysUtils.Format("%.4f", new object[] { FuzzySet.InflectionPoint });
-            // Solves the beta membership formula back for its exponent: with Ratio = (x1 - centre)
-            // / inflection and y1 the membership at x1, (1/y1 - 1) / Ratio² recovers the weight.
-            // For example, y1 = 0.5 and Ratio = 1 give 1, which is the value the next check leaves
-            // out.
-            double Ratio = (FuzzySet.Values[1].X - MeanOfMaxima)/FuzzySet.InflectionPoint;
-            MeanOfMaxima = (1/FuzzySet.Values[1].Y - 1)/(Ratio*Ratio);
-            if(!SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(MeanOfMaxima, 1))
-              FuzzyName = FuzzyName + " " + Borland.Vcl.Units.SysUtils.Format("%.4f", new object[] { MeanOfMaxima });
+            if(!SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(Weight, 1))
+              FuzzyName = FuzzyName + " " + Borland.Vcl.Units.SysUtils.Format("%.4f", new object[] { Weight });
           }
           FuzzyName = FuzzyName + ")";
           break;
@@ -1566,20 +1566,20 @@ public partial class TRSFuzzyLogicParser : TCustomFuzzyLogicParser, IFuzzyParser
         {
           MeanOfMaxima = FuzzySet.MeanOfMaxima();
           FuzzyName = FuzzyName + "(beta " + Borland.Vcl.Units.SysUtils.Format("%.4f %.4f", new object[] { MeanOfMaxima, MeanOfMaxima - FuzzySet[0] }); 
-          // The inflection point is written only when it differs from its default, half the
-          // distance from the first X to the centre. With first X = 2 and centre = 6 that default
-          // is 2, and a set with inflection 2 prints as "(beta 6.0000 4.0000)".
-          if(!SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(FuzzySet.InflectionPoint, (MeanOfMaxima - FuzzySet[0])/2))
+          // Solves the beta membership formula back for its exponent: with Ratio = (x0 - centre)
+          // / inflection and y0 the membership at the first X, (1/y0 - 1) / Ratio² recovers the
+          // weight. For example, y0 = 0.5 and Ratio = 1 give 1, the default weight.
+          double Ratio = (FuzzySet[0] - MeanOfMaxima)/FuzzySet.InflectionPoint;
+          double Weight = (1/FuzzySet.get_YValues(0) - 1)/(Ratio*Ratio);
+          // The inflection point and weight are written unless both are their defaults: half the
+          // distance from the first X to the centre, and 1. With first X = 2 and centre = 6 the
+          // default inflection is 2, and a set with inflection 2 and weight 1 prints as
+          // "(beta 6.0000 4.0000)".
+          if(!SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(FuzzySet.InflectionPoint, (MeanOfMaxima - FuzzySet[0])/2) || !SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(Weight, 1))
            {
             FuzzyName = FuzzyName + " " + Borland.Vcl.Units.SysUtils.Format("%.4f", new object[] { FuzzySet.InflectionPoint });
-            // Solves the beta membership formula back for its exponent: with Ratio = (x1 - centre)
-            // / inflection and y1 the membership at x1, (1/y1 - 1) / Ratio² recovers the weight.
-            // For example, y1 = 0.5 and Ratio = 1 give 1, which is the value the next check leaves
-            // out.
-            double Ratio = (FuzzySet[1] - MeanOfMaxima)/FuzzySet.InflectionPoint;
-            MeanOfMaxima = (1/FuzzySet.get_YValues(1) - 1)/(Ratio*Ratio);
-            if(!SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(MeanOfMaxima, 1))
-              FuzzyName = FuzzyName + " " + Borland.Vcl.Units.SysUtils.Format("%.4f", new object[] { MeanOfMaxima });
+            if(!SolriRio.AI.FuzzyLogic.Units.FuzzyLogic.FloatEquals(Weight, 1))
+              FuzzyName = FuzzyName + " " + Borland.Vcl.Units.SysUtils.Format("%.4f", new object[] { Weight });
           }
           FuzzyName = FuzzyName + ")";
           break;

@@ -981,7 +981,8 @@ namespace SolriRio.AI.FuzzyLogic
 
 		/// <summary>
 		/// Each point gets Y 1/(1+Weight*((X-Center)/InflectionPoint)^2), sampled at Num points (at
-		/// least 3) across Center±Range.
+		/// least 3) across Center±Range. When Num is even, the curve keeps its centre and has
+		/// Num + 1 points.
 		/// </summary>
 		public void CreateBetaCurveFunctionValues(int Num, [TFzyFloat] double Range, [TFzyFloat] double Center, [TFzyFloat] double InflectionPoint)
 		{
@@ -994,6 +995,10 @@ namespace SolriRio.AI.FuzzyLogic
 			if (Num < 3)
 			{
 				Num = 3;
+			}
+			else if (Num % 2 == 0)
+			{
+				Num = checked(Num + 1);
 			}
             double Interval;
             TFuzzySetValue Item;

@@ -263,14 +263,15 @@ namespace SolriRio.AI.Inference.Units
 				case TFuzzySetType.fstBetaCurve:
 					RealVal = FuzzySet.MeanOfMaxima();
 					res += "(beta " + Format( "%.4f %.4f", new System.Object[]{ RealVal, (RealVal - FuzzySet.GetXValues(0)) } ) ;
-					if (!IEHelperFunctions.FloatEquals( FuzzySet.InflectionPoint , FuzzySet.GetXValues(0) + ((RealVal - FuzzySet.GetXValues(0)) / 2), 1.0E-4)) {
+					// The exponent is recovered from the first point as ((1/y)-1) /
+					// ((x-mean)/inflection)^2. For example, y=0.5, x-mean=2 and inflection=2
+					// give (2-1)/1 = 1, the default weight. Inflection and weight are left out only
+					// when both are their defaults: half the width, and 1.
+					double Weight = ( (1 / FuzzySet.get_YValues(0)) - 1) / ( ((FuzzySet.GetXValues(0) - RealVal) / FuzzySet.InflectionPoint) * ((FuzzySet.GetXValues(0) - RealVal) / FuzzySet.InflectionPoint) );
+					if (!IEHelperFunctions.FloatEquals( FuzzySet.InflectionPoint , (RealVal - FuzzySet.GetXValues(0)) / 2, 1.0E-4) || !IEHelperFunctions.FloatEquals(Weight, 1.0, 1.0E-4)) {
 						res += " " + Format( "%.4f", new System.Object[]{ FuzzySet.InflectionPoint } ) ;
-						// The exponent is recovered from the second point as ((1/y)-1) /
-						// ((x-mean)/inflection)^2. For example, y=0.5, x-mean=2 and inflection=2
-						// give (2-1)/1 = 1, which is within 1e-4 of 1.0, so it is left out.
-						RealVal = ( (1 / FuzzySet.get_YValues(1)) - 1) / ( ((FuzzySet.GetXValues(1) - RealVal) / FuzzySet.InflectionPoint) * ((FuzzySet.GetXValues(1) - RealVal) / FuzzySet.InflectionPoint) );
-						if (!IEHelperFunctions.FloatEquals(RealVal, 1.0, 1.0E-4)) {
-							res += " " + Format( "%.4f", new System.Object[]{ RealVal } ) ;
+						if (!IEHelperFunctions.FloatEquals(Weight, 1.0, 1.0E-4)) {
+							res += " " + Format( "%.4f", new System.Object[]{ Weight } ) ;
 						}
 					}
 					res += ")";
