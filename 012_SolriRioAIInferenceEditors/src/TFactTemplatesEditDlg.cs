@@ -613,7 +613,7 @@ namespace SolriRio.AI.Inference.Editors
 			{
 				try
 				{
-					IIEValue Value = IE.ParseValue(eSlotDefault.Text);
+					IIEValue Value = Borland.Vcl.Units.SysUtils.Trim(eSlotDefault.Text) == "" ? null : IE.ParseValue(eSlotDefault.Text);
 					// Check that value if fits to any specified type.
 					if ((Value ?? null) != null)
 					{

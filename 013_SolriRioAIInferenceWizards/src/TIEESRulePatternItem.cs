@@ -150,7 +150,7 @@ namespace SolriRio.AI.Inference.Wizards
 						    for (int _inner_n = 0; _inner_n <= Slots[i].Values.Count - 1; _inner_n++)
 							{
 								((TIEPattern)Dest).AddTest(Slots[i].Slot.Name, 
-									IEExpertSystemWizard.GetValueFromString(Slots[i].Values.get_Strings(_inner_n), Slots[i].Slot.MultiSlot, eng),
+									Slots[i].Slot.DefinedType && Slots[i].Slot.SlotType != null ? Slots[i].Slot.SlotType.GetValue(Slots[i].Values.get_Strings(_inner_n)) : IEExpertSystemWizard.GetValueFromString(Slots[i].Values.get_Strings(_inner_n), Slots[i].Slot.MultiSlot, eng),
 									AnItemIndex, !Slots[i].Equals, _inner_n == 0 || Slots[i].MatchAll);
 							}
 						}

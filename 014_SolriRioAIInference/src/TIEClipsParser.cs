@@ -604,6 +604,11 @@ namespace SolriRio.AI.Inference
 							Variable = Value;
 						HasMultiVariable |= Value.DType == TIEType.dtMultiVariable;
 					}
+					if (Variable == null && Peek().DataType == tkOr)
+					{
+						Variable = new TIEValue(Engine.GenerateSymbol(IEConsts.SBlankPrefix), TIEType.dtVariable);
+						Pattern.AddTest(SlotName, Variable, SubIndex, false, true);
+					}
 					Pattern.AddTest(SlotName, Value, SubIndex, Negated, Conjunction);
 					Conjunction = Next().DataType != tkOr;
 				} while (FToken.DataType == tkAnd || FToken.DataType == tkOr);

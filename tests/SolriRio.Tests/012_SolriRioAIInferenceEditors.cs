@@ -127,6 +127,21 @@ namespace SolriRio.Tests
             Assert.Contains("guest", engine.FactTemplates.get_Item("customer")["name"].SlotDefault.ToString);
         }
 
+        // job 44 (issue 43): a new slot with its Multislot box unticked reaches the engine as a single slot
+        [Fact]
+        public void FactTemplates_UntickedMultislotIsASingleSlot()
+        {
+            var engine = Engine();
+            Play<TFactTemplatesEditDlg>(d =>
+            {
+                Click(d.sbNew); d.eName.Text = "shape";
+                Click(d.bbNewSlot); Click(d.tvFactTemplates); d.eSlotName.Text = "sides";
+                Click(d.CheckBox1); Click(d.bbOk);
+            });
+            Assert.True(new TFactTemplatesDialog(null) { Engine = engine }.Execute());
+            Assert.Contains("(slot sides", engine.PrettyPrint(engine.FactTemplates.get_Item("shape")));
+        }
+
         // job 45: a rule typed into the IF/THEN lists is added (its pattern shows in the rule tree) and another deleted;
         // the new rule fires
         [Fact]

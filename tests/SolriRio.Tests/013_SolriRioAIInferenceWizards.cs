@@ -103,7 +103,8 @@ namespace SolriRio.Tests
             Assert.Equal("high,low,ok", string.Join(",", back.DefTypes[1].Terms.CommaText.Split(',').OrderBy(t => t)));
         }
 
-        // a slot of a fuzzy type takes that type's terms, made by the wizard as when read from text
+        // a slot of a fuzzy type takes that type's terms, made by the wizard as when read from text; a wizard rule's
+        // pattern value on it is read through that type, so the rule fires as the same rule read from text (issue 43)
         [Fact]
         public void FuzzyTypedSlot_TakesItsTerms()
         {
@@ -114,10 +115,13 @@ namespace SolriRio.Tests
             TIEESTypeItem level = dom.DefTypes.Add(); level.Name = "level"; level.Fuzzy = true; level.MaxRange = 40; level.Terms.Text = "low\nhigh";
             TIEESFactTemplateItem tank = dom.FactTemplates.Add(); tank.Name = "tank";
             TIEESTemplateSlotItem lvl = tank.Slots.Add(); lvl.Name = "lvl"; lvl.DefinedType = true; lvl.SlotType = level;
+            TIEESRuleItem fill = dom.Rules.Add(); fill.Name = "fill"; fill.Actions.Text = "(printout t \"fill\" crlf)";
+            fill.Patterns.Add().Template = tank;
+            TIEESPatternSlotItem low = fill.Patterns[0].Slots.Add(); low.Slot = lvl; low.Values.Text = "low";
             engine.Assign(dom);
             engine.Parse("(defrule drain (tank (lvl low)) => (printout t \"drain\" crlf)) (assert (tank (lvl low)))", true);
             engine.Run();
-            Assert.Equal("drain", output.ToString().Trim());
+            Assert.Equal("drain\nfill", output.ToString().Replace("\r\n", "\n").Trim());
         }
 
         // a rule pattern's values without MatchAll: any of them matches, as the wizard's own text joins them ('|'); a

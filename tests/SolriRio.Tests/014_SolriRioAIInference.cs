@@ -367,5 +367,14 @@ namespace SolriRio.Tests
             Assert.Equal("x", copy.Facts[copy.Facts.Count - 1]["n"].AsString);
             Assert.IsType<TIEFuzzyVariable>(copy.DefinedTypes.get_Item("temp").FuzzyType);
         }
+
+        // issue 43 (job 32): an or-joined field without a variable matches its values only, as a rule's first
+        // pattern and as a later one
+        [Fact]
+        public void Rule_OrJoinedFieldWithoutVariable()
+        {
+            Assert.Equal("b\na\nb\na\n", Run("(deffacts f (go) (tags pen) (tags cup) (tags book))" +
+                "(defrule a (tags pen|book) => (printout t a crlf)) (defrule b (go) (tags pen|book) => (printout t b crlf))"));
+        }
     }
 }
