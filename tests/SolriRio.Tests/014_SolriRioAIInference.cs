@@ -387,5 +387,14 @@ namespace SolriRio.Tests
             var engine = Engine(new StringBuilder(), "(deftype level extends (type FUZZY) (values (term mid " + term + ")))");
             Assert.Contains("(term mid " + printed + ")", engine.PrettyPrint(engine.DefinedTypes.get_Item("level")));
         }
+
+        // issue 43 (job 32): an or-joined field without a variable matches its values only, as a rule's first
+        // pattern and as a later one
+        [Fact]
+        public void Rule_OrJoinedFieldWithoutVariable()
+        {
+            Assert.Equal("b\na\nb\na\n", Run("(deffacts f (go) (tags pen) (tags cup) (tags book))" +
+                "(defrule a (tags pen|book) => (printout t a crlf)) (defrule b (go) (tags pen|book) => (printout t b crlf))"));
+        }
     }
 }
