@@ -363,16 +363,17 @@ namespace SolriRio.Charts
             }
             // Points holds the pixels of the visible values in the range, in order, so the curve
             // skips hidden values.
-            Points = new Borland.Vcl.TPoint[0];
+            Points = new Borland.Vcl.TPoint[Math.Max(0, LastValue - FirstValue + 1)];
+            Count = 0;
             for (I = FirstValue; I <= LastValue; I++)
             {
                 if (!Self.Values[I].Visible)
                     continue;
-                Array.Resize(ref Points, Points.Length + 1);
-                Points[Points.Length - 1] = Borland.Vcl.Units.Types.Point(
+                Points[Count++] = Borland.Vcl.Units.Types.Point(
                     Self.HorizontalAxis.AxisToPixel(Self.Values[I].X, Info.ARect),
                     Self.VerticalAxis.AxisToPixel(Self.GetAdjOffsetVertical() + Self.Values[I].Y, Info.ARect));
             }
+            Array.Resize(ref Points, Count);
             // With one colour for the whole curve, it is drawn in one call; otherwise it is split
             // into per-value segments so each can have its own pen colour.
             if ((Self.LineStyle == TLineChartStyle.lsCurveApproximation) || ((Self.Options & TChartOptions.coColorEachPoint) == 0))
