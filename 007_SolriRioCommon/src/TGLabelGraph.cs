@@ -230,7 +230,7 @@ namespace SolriRio.Common
     public override TGGraphNode Extract(TGGraphNode Node)
     {
       
-      return Extract(Node.Caption);
+      return Node != null ? Extract(Node.Caption) : null;
     }
     
     /// <summary>

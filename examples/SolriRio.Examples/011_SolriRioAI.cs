@@ -84,7 +84,7 @@ namespace SolriRio.Examples
                 Console.WriteLine("{0}: error at line {1}: {2}", name, e.LineNumber, e.Message);
                 return null;
             }
-            catch (EFzyException e)
+            catch (Exception e)
             {
                 Console.WriteLine("{0}: {1}", name, e.Message);
                 return null;

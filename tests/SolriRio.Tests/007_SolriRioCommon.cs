@@ -487,5 +487,15 @@ namespace SolriRio.Tests
             Assert.Equal("", HelperFunctions.ExtractWord("red;green;blue", 5, ";"));
             Assert.Equal("", HelperFunctions.ExtractWord("red;;blue", 1, ";"));
         }
+
+        // issue 48, job 9: a label graph held as its base type extracts an unknown caption as null, keeping its nodes
+        [Fact]
+        public void Graphs_LabelGraphAsBaseExtractsUnknownCaption()
+        {
+            TGCustomGraph g = new TGLabelGraph(null);
+            foreach (var c in "a b c".Split(' ')) g.CreateNode(c);
+            Assert.Null(g.Extract("zebra"));
+            Assert.Equal(3, g.NodeCount); Assert.NotNull(g.FindNode("a"));
+        }
     }
 }
