@@ -546,7 +546,11 @@ namespace Borland.Vcl
             public static readonly __n60825413b35711fca7359582 __nb235c1e93c71e7796b98d39c = new __n60825413b35711fca7359582();
             public __n60825413b35711fca7359582() { FInstanceTypeHandle = typeof(TCollectionItem).TypeHandle; }
             public __n60825413b35711fca7359582(Type t) : base(t) { }
-            public virtual object __n44d8890f883820620ec58307(TCollection Collection) => Activator.CreateInstance(InstanceType(), new object[] { Collection });
+            public virtual object __n44d8890f883820620ec58307(TCollection Collection)
+            {
+                try { return Activator.CreateInstance(InstanceType(), new object[] { Collection }); }
+                catch (System.Reflection.TargetInvocationException e) { throw Virtuals.Rethrow(e.InnerException); }
+            }
             public static implicit operator __n60825413b35711fca7359582(Type t) =>
                 TClass.Of(t) as __n60825413b35711fca7359582 ?? new __n60825413b35711fca7359582(t);
         }
