@@ -424,10 +424,10 @@ namespace SolriRio.Charts
                             Rest = new Borland.Vcl.TPoint[Count - J];
                             Array.Copy(CurvePoints, J, Rest, 0, Count - J);
                             CurvePoints = Rest;
-                            PointIndex++;
                             break;
                         }
                     }
+                    PointIndex++;
                     // If no match is found, the previous segment is kept and drawn again with the
                     // new colour.
                     Info.Canvas.Polyline(Segment);

@@ -603,5 +603,21 @@ namespace SolriRio.Tests
             c.Values.Add(RSGraphics.RSRect(double.MaxValue, 1, double.MaxValue, 1), TRSShapeStyle.ssRectangle, "", (TColor)(-1), -1);
             Assert.Throws<OverflowException>(() => c.Values.GetAxisMaximum(0));
         }
+
+        // Job 57: a point chart's per-colour curve with one value shown paints that value and its label, no curve.
+        [Fact]
+        public void ColouredCurveWithOneShownValuePaintsItsLabel()
+        {
+            var p = NewPanel();
+            var c = new TRSPointChart(p) { Parent = p, Enabled = TBasicCharts.bcLine, LineStyle = TLineChartStyle.lsCurveInterpolation };
+            c.Options |= TChartOptions.coColorEachPoint;
+            for (int i = 0; i < 8; i++) c.Values.Add(i, 10 * i, "P" + i, (TColor)(-1));
+            for (int i = 0; i < 8; i++) c.Values[i].Visible = i == 4;
+            var b = Paint(p);
+            Assert.True(Dark(b, Types.Rect(X(p, 4) - 20, Y(p, 40) - 30, X(p, 4) + 20, Y(p, 40) - 6)) > 3, "label of the shown value");
+            for (int i = 0; i < 8; i++) c.Values[i].Visible = i != 2 && i != 3 && i != 5;
+            p.Zoom(RSGraphics.RSRect(2.5, 100, 4.5, 0));
+            Paint(p);
+        }
     }
 }
