@@ -383,6 +383,13 @@ namespace SolriRio.AI.Inference.Editors
 				{
 					TreeNode = TreeNode.Parent;
 				}
+				// The ordered slot an empty template is given (untyped __Data) gives way to the named slot.
+				string D = SolriRio.AI.Inference.Units.IEConsts.SDefaultSlotName;
+				if (FactTemplate.ContainsSlot(D) && FactTemplate[D].ExtendedTypeInfo == null)
+				{
+					FactTemplate.RemoveSlot(D);
+					for (int i = TreeNode.Count - 1; i >= 0; i--) if (TreeNode[i].Text == D) TreeNode[i].Delete();
+				}
 				
 				tvFactTemplates.Selected = FactTemplates.FillNodeSlot(tvFactTemplates, TreeNode, FactTemplate, OldSlotName, true);
 				

@@ -288,5 +288,28 @@ namespace SolriRio.Tests
             Assert.Same(r.gbIF, r.lbIF.Parent);
             Assert.Same(r.gbTHEN, r.lbTHEN.Parent);
         }
+
+        // jobs 44, 42 (issue 47): a template made in the dialog drops the ordered slot it was given once a slot is added,
+        // so the facts dialog fills that slot
+        [Fact]
+        public void FactTemplates_NewTemplateHasOnlyItsSlots()
+        {
+            var engine = Engine();
+            Play<TFactTemplatesEditDlg>(d =>
+            {
+                Click(d.sbNew); d.eName.Text = "shape";
+                Click(d.bbNewSlot); Click(d.tvFactTemplates); d.eSlotName.Text = "sides";
+                Click(d.CheckBox1); Click(d.bbOk);
+            });
+            Assert.True(new TFactTemplatesDialog(null) { Engine = engine }.Execute());
+            Play<TFactsEditDlg>(d =>
+            {
+                d.cbFactTemplates.ItemIndex = d.cbFactTemplates.Items.IndexOf("shape"); d.cbFactTemplates.OnChange(d.cbFactTemplates);
+                Click(d.sbNew); SetSlot(d.sgSlots, "sides", "4"); Click(d.bbAdd); Click(d.bbOk);
+            });
+            Assert.True(new TFactsDialog(null) { Engine = engine }.Execute());
+            Assert.False(engine.FactTemplates.get_Item("shape").ContainsSlot("__Data"));
+            Assert.Contains("(shape (sides 4))", Facts(engine));
+        }
     }
 }
