@@ -141,32 +141,46 @@ namespace SolriRio.AI.Inference.Wizards
 							// Multislot tests start at sub index 0; single slots use NoSubIndex.
 							if (Slots[i].Slot.MultiSlot) AnItemIndex = 0;
 							else AnItemIndex = IEConsts.NoSubIndex;
+							int Fields = string.IsNullOrEmpty(Slots[i].VarName) ? 0 : 1;
 						    if (!string.IsNullOrEmpty(Slots[i].VarName)) ((TIEPattern)Dest).AddTest(Slots[i].Slot.Name, 
 								(IIEValue)new TIEValue(Slots[i].VarName,TIEType.dtVariable),
 								AnItemIndex, false,true);
 						    // The last argument joins a value to the one before it: the first value
 						    // with '&' (to the variable), each later one with '&' under MatchAll and
-						    // with '|' without it, as the wizard's own text shows.
+						    // with '|' without it, as the wizard's own text shows. On a multislot a
+						    // value of several fields tests each at its own place, and the slot's
+						    // length is its number of fields, as its text reads: (items pen ink) is
+						    // pen at 0 and ink at 1 of a slot of 2.
 						    for (int _inner_n = 0; _inner_n <= Slots[i].Values.Count - 1; _inner_n++)
 							{
-								((TIEPattern)Dest).AddTest(Slots[i].Slot.Name, 
-									Slots[i].Slot.DefinedType && Slots[i].Slot.SlotType != null ? Slots[i].Slot.SlotType.GetValue(Slots[i].Values.get_Strings(_inner_n)) : IEExpertSystemWizard.GetValueFromString(Slots[i].Values.get_Strings(_inner_n), Slots[i].Slot.MultiSlot, eng),
-									AnItemIndex, !Slots[i].Equals, _inner_n == 0 || Slots[i].MatchAll);
+								IIEValue V = Slots[i].Slot.DefinedType && Slots[i].Slot.SlotType != null && !Slots[i].Slot.MultiSlot ? Slots[i].Slot.SlotType.GetValue(Slots[i].Values.get_Strings(_inner_n)) : IEExpertSystemWizard.GetValueFromString(Slots[i].Values.get_Strings(_inner_n), Slots[i].Slot.MultiSlot, eng);
+								int Count = V.DType == TIEType.dtList ? V.AsList.ValueCount : 1;
+								for (int k = 0; k < Count; k++)
+									((TIEPattern)Dest).AddTest(Slots[i].Slot.Name, V.DType == TIEType.dtList ? V.AsList[k] : V,
+										AnItemIndex + k, !Slots[i].Equals, k > 0 || _inner_n == 0 || Slots[i].MatchAll);
+								Fields = System.Math.Max(Fields, Count);
 							}
+							if (AnItemIndex == 0 && Fields > 0) ((TIEPattern)Dest).set_SlotLength(((TIEPattern)Dest).IndexOfSlotName(Slots[i].Slot.Name), Fields);
 						}
 						else if (Template.Ordered)
 						{
 							AnItemIndex = 0;
+							int Fields = string.IsNullOrEmpty(Slots[i].VarName) ? 0 : 1;
                             if (!string.IsNullOrEmpty(Slots[i].VarName)) 
                                 ((TIEPattern)Dest).AddTest(IEConsts.SDefaultSlotName, 
 								(IIEValue)new TIEValue(Slots[i].VarName, TIEType.dtVariable),
 								AnItemIndex, false, true);
+						    // Fields and length as for a multislot above.
 						    for (int _inner_n = 0; _inner_n <= Slots[i].Values.Count - 1; _inner_n++)
 							{
-								((TIEPattern)Dest).AddTest(IEConsts.SDefaultSlotName, 
-									IEExpertSystemWizard.GetValueFromString(Slots[i].Values.get_Strings(_inner_n), true, eng),
-										AnItemIndex, !Slots[i].Equals, _inner_n == 0 || Slots[i].MatchAll);
+								IIEValue V = IEExpertSystemWizard.GetValueFromString(Slots[i].Values.get_Strings(_inner_n), true, eng);
+								int Count = V.DType == TIEType.dtList ? V.AsList.ValueCount : 1;
+								for (int k = 0; k < Count; k++)
+									((TIEPattern)Dest).AddTest(IEConsts.SDefaultSlotName, V.DType == TIEType.dtList ? V.AsList[k] : V,
+										AnItemIndex + k, !Slots[i].Equals, k > 0 || _inner_n == 0 || Slots[i].MatchAll);
+								Fields = System.Math.Max(Fields, Count);
 							}
+							if (Fields > 0) ((TIEPattern)Dest).set_SlotLength(((TIEPattern)Dest).IndexOfSlotName(IEConsts.SDefaultSlotName), Fields);
 						}
 					}
 				}

@@ -685,7 +685,7 @@ namespace SolriRio.AI.Inference
 												BindName = ((TInferenceEngine) ((TRule) Owner).Engine).GenerateSymbol(IEConsts.SBlankPrefix);
 												Value = new TIEValue(BindName, TIEType.dtVariable);
                                             
-                                                ((TRule) Owner).AddBinding(BindName, ((TRule) Owner).Patterns.Count, this[i], PrevIndex);
+                                                ((TRule) Owner).AddBinding(BindName, ((TRule) Owner).Patterns.IndexOf(this), this[i], PrevIndex);
 											}
 										
 											Tests.Add(CreatePatternMatchTest(this, TSlotTestType.sttEquals, PrevIndex, Value));

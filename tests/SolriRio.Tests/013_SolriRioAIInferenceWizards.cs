@@ -149,5 +149,60 @@ namespace SolriRio.Tests
             Assert.Equal("book,ink,pen", string.Join(",", output.ToString().Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries).OrderBy(t => t)));
             Assert.Contains("(tags ?t&:(or (eq pen ?t) (eq book ?t) (eq ink ?t)))", engine.ExpertSystem);
         }
+
+        // 'any of' without a variable (values pen, book; MatchAll off): the rule fires for pen and book only, as its
+        // first pattern and after another one (issue 47)
+        [Fact]
+        public void RulePatternValues_AnyOfWithoutAVariable()
+        {
+            var engine = new TInferenceEngine(null);
+            var output = new StringBuilder();
+            engine.set_OnPrintOut((sender, id, text) => output.Append(text));
+            TIEESDomain dom = new TIEExpertSystemWizard(null) { Engine = engine }.Domains.Add();
+            TIEESFactTemplateItem go = dom.FactTemplates.Add(); go.Name = "go"; go.Ordered = true;
+            TIEESFactTemplateItem item = dom.FactTemplates.Add(); item.Name = "item";
+            TIEESTemplateSlotItem name = item.Slots.Add(); name.Name = "name";
+            TIEESTemplateSlotItem idSlot = item.Slots.Add(); idSlot.Name = "id";
+            foreach (string r in new[] { "a", "b" })
+            {
+                TIEESRuleItem pick = dom.Rules.Add(); pick.Name = r; pick.Actions.Text = "(printout t " + r + " ?i \" \")";
+                if (r == "b") pick.Patterns.Add().Template = go;
+                TIEESRulePatternItem p = pick.Patterns.Add(); p.Template = item;
+                TIEESPatternSlotItem n = p.Slots.Add(); n.Slot = name; n.MatchAll = false; n.Values.Text = "pen\nbook";
+                TIEESPatternSlotItem i = p.Slots.Add(); i.Slot = idSlot; i.VarName = "i";
+            }
+            engine.Assign(dom);
+            foreach (string f in new[] { "(go)", "(item (id 1) (name pen))", "(item (id 2) (name book))", "(item (id 3) (name ink))" }) engine.Parse("(assert " + f + ")", true);
+            engine.Run();
+            Assert.Equal("a1,a2,b1,b2", string.Join(",", output.ToString().Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries).OrderBy(t => t)));
+        }
+
+        // a rule pattern's value on a multislot tests its fields one by one, and the slot's length, as its text says: also
+        // of a defined crisp type, and of an ordered template; an empty multislot is no match and no error (issue 47)
+        [Fact]
+        public void RulePatternValues_OnAMultislot()
+        {
+            var engine = new TInferenceEngine(null);
+            var output = new StringBuilder();
+            engine.set_OnPrintOut((sender, id, text) => output.Append(text));
+            TIEESDomain dom = new TIEExpertSystemWizard(null) { Engine = engine }.Domains.Add();
+            TIEESTypeItem tag = dom.DefTypes.Add(); tag.Name = "tag"; tag.IETypes = TIETypes.dtAtom | TIETypes.dtInteger;
+            TIEESFactTemplateItem bag = dom.FactTemplates.Add(); bag.Name = "bag";
+            TIEESTemplateSlotItem id = bag.Slots.Add(); id.Name = "id";
+            TIEESTemplateSlotItem items = bag.Slots.Add(); items.Name = "items"; items.MultiSlot = true;
+            TIEESTemplateSlotItem labels = bag.Slots.Add(); labels.Name = "labels"; labels.MultiSlot = true; labels.DefinedType = true; labels.SlotType = tag;
+            TIEESFactTemplateItem tags = dom.FactTemplates.Add(); tags.Name = "tags"; tags.Ordered = true;
+            foreach (string v in new[] { "items pen ink", "labels big red 3", "tags pen ink" })
+            {
+                TIEESRuleItem r = dom.Rules.Add(); r.Name = v.Substring(0, 4); r.Actions.Text = "(printout t " + r.Name + (v[0] == 't' ? "" : " ?i") + " \" \")";
+                TIEESRulePatternItem p = r.Patterns.Add(); p.Template = v[0] == 't' ? tags : bag;
+                if (v[0] != 't') { TIEESPatternSlotItem i = p.Slots.Add(); i.Slot = id; i.VarName = "i"; }
+                TIEESPatternSlotItem m = p.Slots.Add(); m.Slot = v[0] == 'i' ? items : v[0] == 'l' ? labels : null; m.Values.Text = v.Substring(v.IndexOf(' ') + 1);
+            }
+            engine.Assign(dom);
+            foreach (string f in new[] { "(bag (id a) (items pen ink))", "(bag (id b) (items pen))", "(bag (id c) (items pen ink cup))", "(bag (id d))", "(bag (id e) (labels big red 3))", "(tags pen ink)", "(tags pen ink cup)" }) engine.Parse("(assert " + f + ")", true);
+            engine.Run();
+            Assert.Equal("itema,labee,tags", string.Join(",", output.ToString().Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries).OrderBy(t => t)));
+        }
     }
 }
