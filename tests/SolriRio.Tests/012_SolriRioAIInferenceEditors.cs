@@ -127,21 +127,6 @@ namespace SolriRio.Tests
             Assert.Contains("guest", engine.FactTemplates.get_Item("customer")["name"].SlotDefault.ToString);
         }
 
-        // job 44 (issue 43): a new slot with its Multislot box unticked reaches the engine as a single slot
-        [Fact]
-        public void FactTemplates_UntickedMultislotIsASingleSlot()
-        {
-            var engine = Engine();
-            Play<TFactTemplatesEditDlg>(d =>
-            {
-                Click(d.sbNew); d.eName.Text = "shape";
-                Click(d.bbNewSlot); Click(d.tvFactTemplates); d.eSlotName.Text = "sides";
-                Click(d.CheckBox1); Click(d.bbOk);
-            });
-            Assert.True(new TFactTemplatesDialog(null) { Engine = engine }.Execute());
-            Assert.Contains("(slot sides", engine.PrettyPrint(engine.FactTemplates.get_Item("shape")));
-        }
-
         // job 45: a rule typed into the IF/THEN lists is added (its pattern shows in the rule tree) and another deleted;
         // the new rule fires
         [Fact]
@@ -289,8 +274,8 @@ namespace SolriRio.Tests
             Assert.Same(r.gbTHEN, r.lbTHEN.Parent);
         }
 
-        // jobs 44, 42 (issue 47): a template made in the dialog drops the ordered slot it was given once a slot is added,
-        // so the facts dialog fills that slot
+        // jobs 44, 42: a new slot with its Multislot box unticked reaches the engine as a single slot (issue 43); a template
+        // made in the dialog drops the ordered slot it was given once a slot is added, so the facts dialog fills it (issue 47)
         [Fact]
         public void FactTemplates_NewTemplateHasOnlyItsSlots()
         {
@@ -302,6 +287,7 @@ namespace SolriRio.Tests
                 Click(d.CheckBox1); Click(d.bbOk);
             });
             Assert.True(new TFactTemplatesDialog(null) { Engine = engine }.Execute());
+            Assert.Contains("(slot sides", engine.PrettyPrint(engine.FactTemplates.get_Item("shape")));
             Play<TFactsEditDlg>(d =>
             {
                 d.cbFactTemplates.ItemIndex = d.cbFactTemplates.Items.IndexOf("shape"); d.cbFactTemplates.OnChange(d.cbFactTemplates);
