@@ -122,7 +122,9 @@ namespace SolriRio.Charts
                 Parent.ChartShadow.Draw(Canvas, ARect, PointsInfo.Style);
                 ARect = Parent.ChartShadow.NonShadowRect(ARect);
             }
-            base.InternalDraw(Canvas, ARect);
+            // Only the chart's font, brush and pen are selected here: the line chart's own drawing
+            // (line and labels of every value) runs once, in InternalDraw, not inside each point.
+            Canvas.Font = Font;
             // Brush and pen are reset for every point because the previous point may have left a
             // selection or per-point colour on the canvas.
             Canvas.Brush = Brush;

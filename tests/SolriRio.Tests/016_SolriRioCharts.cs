@@ -619,5 +619,26 @@ namespace SolriRio.Tests
             p.Zoom(RSGraphics.RSRect(2.5, 100, 4.5, 0));
             Paint(p);
         }
+
+        // Job 57: each point of a point chart shows its own label only, line on or off: a caption changed on
+        // one value changes no other point's label.
+        [Fact]
+        public void PointLabelsShowOnlyTheirOwnValue()
+        {
+            foreach (var line in new[] { TBasicCharts.bcLine, (TBasicCharts)0 })
+            {
+                var p = NewPanel();
+                var c = new TRSPointChart(p) { Parent = p, Enabled = line, ValueLabelStyle = TRSLegendTextStyle.ltsCaption };
+                for (int i = 0; i < 8; i++) c.Values.Add(i, 10 * i, "P" + i, (TColor)(-1));
+                var b = Paint(p);
+                var label = Types.Rect(X(p, 5) - 20, Y(p, 50) - 30, X(p, 5) + 20, Y(p, 50) - 4);
+                int own = Dark(b, label);
+                Assert.True(own > 3, "label of the value");
+                c.Values[0].Caption = "WWWWWWWW";
+                c.Values[1].Caption = "";
+                b = Paint(p);
+                Assert.Equal(own, Dark(b, label));
+            }
+        }
     }
 }
