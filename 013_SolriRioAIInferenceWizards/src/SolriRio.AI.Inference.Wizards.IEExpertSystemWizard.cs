@@ -405,6 +405,7 @@ namespace SolriRio.AI.Inference.Wizards {
             Values.Clear();
             TIEPatternMatchTest lastTest = null;
             TIEPatternMatchTest test;
+            int SubIndex = IEConsts.NoSubIndex;
             for(int i = Index; i <= Tests.Count-1; i++) {
                 test = Tests.get_Items(i) as TIEPatternMatchTest;
                 if((object)lastTest == null) {
@@ -418,11 +419,16 @@ namespace SolriRio.AI.Inference.Wizards {
                 }
                 // A positional test whose value is a variable sets the variable name instead of
                 // adding a value; a later variable in the same group replaces the earlier one.
+                // A value test at the next place of a multislot is a later field of the value before
+                // it, so (items pen ink) reads back as one line "pen ink", as the wizard writes it.
                 if((((TIESlotTest)(test)).SlotTestType == TSlotTestType.sttEquals) && IsVariableType(test.SlotValue.DType)) {
                     FVarName = test.SlotValue.AsAtom;
+                }else if(Values.Count > 0 && test.MultiSlotSubIndex > 0 && test.MultiSlotSubIndex == SubIndex + 1) {
+                    Values.set_Strings(Values.Count-1, Values.get_Strings(Values.Count-1) + " " + test.SlotValue.ToString);
                 }else{
                     Values.Add(test.SlotValue.ToString);
                 }
+                SubIndex = test.MultiSlotSubIndex;
             }
             Index = Tests.Count;
         }

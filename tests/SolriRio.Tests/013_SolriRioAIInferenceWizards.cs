@@ -204,5 +204,25 @@ namespace SolriRio.Tests
             engine.Run();
             Assert.Equal("itema,labee,tags", string.Join(",", output.ToString().Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries).OrderBy(t => t)));
         }
+
+        // Job 49 and back: a text rule's value of several fields on a multislot is read into the wizard as one line, and
+        // the engine made again from that domain fires as the text rule does (issue 51)
+        [Fact]
+        public void RuleReadBack_MultislotValueOfSeveralFields()
+        {
+            var engine = new TInferenceEngine(null);
+            engine.Parse("(deftemplate bag (slot id) (multislot items))", true);
+            engine.Parse("(defrule r (bag (id ?i) (items pen ink)) => (printout t r ?i crlf))", true);
+            TIEESDomain dom = new TIEExpertSystemWizard(null) { Engine = engine }.Domains.Add();
+            dom.Assign(engine);
+            Assert.Equal("pen ink", dom.Rules[0].Patterns[0].Slots[1].Values.Text.Trim());
+            var again = new TInferenceEngine(null);
+            var output = new StringBuilder();
+            again.set_OnPrintOut((sender, id, text) => output.Append(text));
+            again.Assign(dom);
+            again.Parse("(assert (bag (id a) (items pen ink)))", true);
+            again.Run();
+            Assert.Equal("ra", output.ToString().Trim());
+        }
     }
 }
