@@ -14,6 +14,7 @@ namespace SolriRio.Examples
         public static void Run(string[] args)
         {
             string dir = args.Length > 0 ? args[0] : Path.GetTempPath();
+            Directory.CreateDirectory(dir);
             var engine = new TInferenceEngine(null);
             engine.set_OnPrintOut((sender, id, text) => Console.Write(text));
             var wiz = new TIEExpertSystemWizard(null);
