@@ -184,6 +184,7 @@ namespace SolriRio.AI.Inference.Editors {
       // ItemIndex > 0, which keeps index - 1 valid.
       this.lbAllowed.Items.Exchange(this.lbAllowed.ItemIndex, 
               (this.lbAllowed.ItemIndex - 1));
+      this.lbAllowed.ItemIndex = (this.lbAllowed.ItemIndex - 1);
       // Move availability is recomputed from ItemIndex as it stands after the exchange.
       this.actMoveUp.Enabled = (this.lbAllowed.ItemIndex > 0);
       this.actMoveDown.Enabled = ((this.lbAllowed.ItemIndex != -1) 
@@ -199,6 +200,7 @@ namespace SolriRio.AI.Inference.Editors {
       // selection is not the last item, which keeps index + 1 in range.
       this.lbAllowed.Items.Exchange(this.lbAllowed.ItemIndex, 
               (this.lbAllowed.ItemIndex + 1));
+      this.lbAllowed.ItemIndex = (this.lbAllowed.ItemIndex + 1);
       this.actMoveUp.Enabled = (this.lbAllowed.ItemIndex > 0);
       this.actMoveDown.Enabled = ((this.lbAllowed.ItemIndex != -1) 
                   && (this.lbAllowed.ItemIndex 
