@@ -455,9 +455,9 @@ namespace SolriRio.Charts
 				{
 					case TRSChartAxisLocation.caLeft:
 					{
-						// The left inset is set as an absolute width, not added to ARect.Left, so
-						// it only matches an offset when Left is 0. The same holds for Top.
-						ARect.Left = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((ARect.Right - ARect.Left) * (FInwardPosition / 100d));
+						// The left inset is added to ARect.Left, so it is an offset from the
+						// rect's edge. The same holds for Top.
+						ARect.Left = (int)(ARect.Left + Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((ARect.Right - ARect.Left) * (FInwardPosition / 100d)));
 						break;
 					}
 					case TRSChartAxisLocation.caRight:
@@ -472,7 +472,7 @@ namespace SolriRio.Charts
 					}
 					case TRSChartAxisLocation.caTop:
 					{
-						ARect.Top = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((ARect.Bottom - ARect.Top) * (FInwardPosition / 100d));
+						ARect.Top = (int)(ARect.Top + Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((ARect.Bottom - ARect.Top) * (FInwardPosition / 100d)));
 						break;
 					}
 				}
@@ -1721,7 +1721,7 @@ namespace SolriRio.Charts
 		}
 
 		/// <summary>
-		/// Takes axis values, not pixels. On vertical axes the smaller of top and bottom becomes
+		/// Takes axis values, not pixels. On vertical axes the larger of top and bottom becomes
 		/// the maximum.
 		/// </summary>
 		public void Zoom([System.Runtime.InteropServices.In] SolriRio.Common.TRSRect ChartRect)
@@ -1734,11 +1734,11 @@ namespace SolriRio.Charts
 					double[] Values = new double[2];
 					Values[0] = ChartRect.Top;
 					Values[1] = ChartRect.Bottom;
-					FZoomMaximum = Borland.Vcl.Units.Math.MinValue(Values);
+					FZoomMaximum = Borland.Vcl.Units.Math.MaxValue(Values);
 					double[] Values_1 = new double[2];
 					Values_1[0] = ChartRect.Top;
 					Values_1[1] = ChartRect.Bottom;
-					ZoomMinimum = Borland.Vcl.Units.Math.MaxValue(Values_1);
+					ZoomMinimum = Borland.Vcl.Units.Math.MinValue(Values_1);
 					break;
 				}
 				case TRSChartAxisLocation.caBottom:
