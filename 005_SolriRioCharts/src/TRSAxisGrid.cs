@@ -119,7 +119,7 @@ namespace SolriRio.Charts {
                     bool DrawMinor;
                     DrawMinor = ShouldDrawMinorTicks();
                     if (DrawOptions != default(TAxisDrawGridOptions)) {
-                        if (DrawMajor || DrawMinor) {
+                        if (DrawMajor || DrawMinor || Visible && (DrawOptions & (TAxisDrawGridOptions.goDrawMajorGrid | TAxisDrawGridOptions.goDrawMinorGrid)) != 0) {
                             SetupDrawInfo(this, ref Info);
                             // Major values are walked from the top down by MajorGridInterval until
                             // they drop below ZoomMinimum. The last major at or above ZoomMinimum

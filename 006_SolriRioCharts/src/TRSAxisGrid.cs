@@ -113,8 +113,7 @@ namespace SolriRio.Charts
     /// <summary>
     /// Draws major grid lines and major ticks at each step of MajorGridInterval, then
     /// MinorTickCount minor lines and ticks evenly spaced between them. Nothing is drawn when
-    /// DrawOptions is zero or when neither major nor minor ticks are due, so grid-only options
-    /// without tick marks draw no grid here.
+    /// DrawOptions is zero or when neither ticks nor grid lines are due.
     /// </summary>
     protected internal override void InternalDraw([System.Runtime.InteropServices.In] TCanvas Canvas, TRect ARect)
     {
@@ -127,7 +126,7 @@ namespace SolriRio.Charts
       DrawMinorTicks = ShouldDrawMinorTicks();
       if (DrawOptions != 0)
       {
-        if (DrawMajorTicks || DrawMinorTicks)
+        if (DrawMajorTicks || DrawMinorTicks || Visible && (DrawOptions & (TAxisDrawGridOptions.goDrawMajorGrid | TAxisDrawGridOptions.goDrawMinorGrid)) != 0)
         {
           CalculateTickLayout(this, ref Layout);
           // The walk ends when the major point leaves ARect. The step dXX/dYY can be negative, so

@@ -226,8 +226,8 @@ namespace SolriRio.Charts
 
 		/// <summary>
 		/// Draws nothing when the zoom range is empty, when MajorGridInterval is 0 (the walk in
-		/// DrawSegment would never end), when DrawOptions is empty, or when neither tick kind is
-		/// enabled.
+		/// DrawSegment would never end), when DrawOptions is empty, or when neither a tick kind nor
+		/// a grid line is enabled.
 		/// </summary>
 		protected internal override void InternalDraw([In] TCanvas Canvas, Borland.Vcl.TRect ARect)
 		{
@@ -250,7 +250,7 @@ namespace SolriRio.Charts
 				DrawMinor = ShouldDrawMinorTicks();
 				if (DrawOptions != 0)
 				{
-					if (DrawMajor || DrawMinor)
+					if (DrawMajor || DrawMinor || Visible && (DrawOptions & (TAxisDrawGridOptions.goDrawMajorGrid | TAxisDrawGridOptions.goDrawMinorGrid)) != 0)
 					{
 						// val is the first major value at or above the visible top. DrawSegment
 						// only steps downward from it, so it must not start below ZoomMaximum.
