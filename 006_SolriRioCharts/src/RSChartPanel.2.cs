@@ -64,8 +64,8 @@ namespace SolriRio.Charts
                     FSortByDimension = Value;
                 }
 
-                // Resorts only when Sorted is already true; CustomSort does nothing in that state,
-                // so the new dimension does not reorder existing points.
+                // Resorts only when Sorted is already true, so existing points follow the new
+                // dimension.
                 if (Sorted)
                 {
                     Sort();
@@ -187,7 +187,7 @@ namespace SolriRio.Charts
                     {
                         SetMetaData(TValueMetaData.mdMinimum, this[i], d);
                     }
-                    else if (GetValueDimMaximum(this[i], d) > FMaxValue[d])
+                    if (GetValueDimMaximum(this[i], d) > FMaxValue[d])
                     {
                         SetMetaData(TValueMetaData.mdMaximum, this[i], d);
                     }
@@ -716,9 +716,9 @@ namespace SolriRio.Charts
 
         public virtual void CustomSort(TValuesSortCompare SCompare)
         {
-            // Sorting is skipped when Sorted is already true or there are fewer than two points;
-            // after one run Sorted stays true.
-            if (Sorted == false && Count > 1)
+            // Sorting is skipped when there are fewer than two points; after one run Sorted stays
+            // true.
+            if (Count > 1)
             {
                 BeginUpdate();
                 try
@@ -1066,9 +1066,8 @@ namespace SolriRio.Charts
 
                     case TImageMode.imLeft:
                         {
-                            // The left and top modes draw at 0 on the canvas, not at ARect.Left or
-                            // ARect.Top.
-                            Canvas.Draw(0, P.Y, Image.Graphic);
+                            // The left and top modes draw at ARect.Left or ARect.Top.
+                            Canvas.Draw(ARect.Left, P.Y, Image.Graphic);
                         }
 
                         break;
@@ -1084,7 +1083,7 @@ namespace SolriRio.Charts
 
                     case TImageMode.imTop:
                         {
-                            Canvas.Draw(P.X, 0, Image.Graphic);
+                            Canvas.Draw(P.X, ARect.Top, Image.Graphic);
                         }
 
                         break;
