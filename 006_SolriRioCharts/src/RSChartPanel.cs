@@ -176,9 +176,8 @@ namespace SolriRio.Charts
 		}
 		protected internal void TiledDraw([In()]TCanvas Canvas, TRect ARect, TGraphic Image, int Left, int Top)
 		{
-			// Only a non-null image with an empty size is rejected; a null image passes this test
-			// and then fails when Width is read in the loop.
-			if ((Image != null) && ((Image.Width <= 0) || (Image.Height <= 0)))
+			// A null image or one with an empty size is rejected, so nothing is drawn.
+			if ((Image == null) || ((Image.Width <= 0) || (Image.Height <= 0)))
 			{
 				return;
 			}
