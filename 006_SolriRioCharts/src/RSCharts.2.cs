@@ -968,9 +968,7 @@ namespace SolriRio.Charts
 
         /// <summary>
         /// Draws one arrow from (X,Y) to (EndX,EndY). The colour follows the same order as shapes:
-        /// selection, then per-point colour, then the current pen colour. That fallback reads
-        /// Canvas.Pen before Pen is assigned below, so it takes whatever pen the canvas held on
-        /// entry.
+        /// selection, then per-point colour, then the chart's pen colour.
         /// </summary>
         protected internal virtual void DrawArrow([In] TCanvas Canvas, TRect ARect, TRSArrowChartValue Value)
         {
@@ -985,7 +983,7 @@ namespace SolriRio.Charts
                 if ((Options & TChartOptions.coColorEachPoint) != 0)
                     C = Value.Color;
                 else
-                    C = Canvas.Pen.Color;
+                    C = Pen.Color;
             StartX = HorizontalAxis.AxisToPixel(Value.X, ARect);
             // The vertical stack offset is added to both ends, so the whole arrow moves with the
             // stack rather than tilting.
