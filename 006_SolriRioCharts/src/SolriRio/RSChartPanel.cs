@@ -20,6 +20,7 @@ namespace SolriRio
 			internal void SetAlignment([In] Borland.Vcl.TAlignment Value)
 			{
 				FAlignment = Value;
+				Changed();
 			}
 
 			internal void SetAngle([In] int Value)
@@ -101,14 +102,14 @@ namespace SolriRio
 				{
 						#region taLeftJustify
 					case TAlignment.taLeftJustify:
-						X = 0;
-						Y = (LRota) ? ARect.Bottom - LSize.cy : 0;
+						X = ARect.Left;
+						Y = (LRota) ? ARect.Bottom - LSize.cy : ARect.Top;
 						break;
 						#endregion
 
 						#region taRightJustify
 					case TAlignment.taRightJustify:
-						Y = 0;
+						Y = ARect.Top;
 						X = ARect.Right - LSize.cx;
 						break;
 						#endregion
@@ -187,6 +188,8 @@ namespace SolriRio
 
 			public TRSChartHeader()
 			{
+				FFont = new SolriRio.Common.TRSDeltaFont();
+				FFont.OnChange = SenderChanged;
 			}
 
 			/// <summary>
