@@ -530,7 +530,7 @@ namespace SolriRio.Charts
           RightPt = RSGraphics.RSPointToPoint(Layout.MajPt);
           Layout.MajorTickLine.TopLeft = Types.Point(Self.TickLength, 0);
           Layout.MinorTickLine.BottomRight = Types.Point(Self.MinorTickLength, 0);
-          Layout.MajorTickLine.BottomRight = Types.Point(Self.InnerLength, 0);
+          Layout.MajorTickLine.BottomRight = Types.Point(-Self.InnerLength, 0);
           Layout.LineLength = Types.Point(-(RightPt.X - Layout.ARect.Left), 0);
         }
         // With a negative interval the walk starts at the last row inside ARect, Bottom - 1, so
