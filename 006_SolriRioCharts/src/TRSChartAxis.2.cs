@@ -741,7 +741,7 @@ namespace SolriRio.Charts
 			}
 			
 			if (string.IsNullOrEmpty(Format))
-				result = Borland.Vcl.Units.SysUtils.FormatFloat("%.4f",Value);
+				result = Borland.Vcl.Units.SysUtils.FormatFloat("0.0000",Value);
 			else
 				result = Borland.Vcl.Units.SysUtils.FormatFloat(Format,Value);
 			
