@@ -275,6 +275,7 @@ namespace SolriRio.Charts
                             FActiveChart = FindVisible();
                         }
                         break;
+                    case TListNotification.lnExtracted:
                     case TListNotification.lnDeleted:
                         (Instance as TRSCustomChart).Parent = null;
                         if ((Instance as TRSCustomChart).Visible)
