@@ -122,7 +122,7 @@ namespace SolriRio.Charts
 				if((Enabled & TBasicCharts.bcLine) != 0 && LineStyle == TLineChartStyle.lsSmooth)
 				{
 					int tmp6, tmp7;
-					// The array holds VisibleCount entries but is written at absolute indices
+					// The array holds VisibleCount entries, written from index 0 for
 					// FirstIndex..LastIndex.
 					TPoint[] lXY = new TPoint[Math.Max(0, VisibleCount)];
 
@@ -130,7 +130,7 @@ namespace SolriRio.Charts
 					tmp7 = LastIndex;
 					for(int i = tmp6; i <= tmp7; i++)
 					{
-						lXY[i] = Types.Point(HorizontalAxis.AxisToPixel(Values[i].X, ARect), VerticalAxis.AxisToPixel(GetAdjOffsetVertical() + Values[i].Y, ARect));
+						lXY[i - tmp6] = Types.Point(HorizontalAxis.AxisToPixel(Values[i].X, ARect), VerticalAxis.AxisToPixel(GetAdjOffsetVertical() + Values[i].Y, ARect));
 					}
 
 					Canvas.Pen.Color = (TColor)0xff;
