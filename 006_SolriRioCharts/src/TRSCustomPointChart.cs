@@ -105,7 +105,6 @@ namespace SolriRio.Charts
 				ARect = Parent.ChartShadow.NonShadowRect(ARect);
 			}
 
-			base.InternalDraw(Canvas, ARect);
 			// Brush and pen are reset on every call because the previous point may have left the
 			// selection or a per-point colour on the canvas.
 			Canvas.Brush = Brush;
