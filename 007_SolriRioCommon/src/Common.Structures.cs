@@ -100,7 +100,7 @@ namespace SolriRio.Common
                 }
             } else {
                 // Frees a slot before adding so the capped capacity is never exceeded.
-                if (base.Count == MaxCount)
+                while (MaxCount > -1 && base.Count >= MaxCount && base.Count > 0)
                     DeleteOldest();
                 if (PushAtEnd)
                     Result = Add(Filename);

@@ -61,10 +61,9 @@ namespace SolriRio.Common
             }
             else
             {
-                // The cap is enforced before adding, so Count never goes above MaxCount. Only the
-                // exact equality is tested. If the list already holds more than MaxCount entries,
-                // nothing is removed here.
-                if (Count == MaxCount) 
+                // The cap is enforced before adding, so Count never goes above MaxCount. A list
+                // that already holds more than MaxCount entries loses its oldest ones until the new one fits.
+                while (MaxCount > -1 && Count >= MaxCount && Count > 0)
                 {
                     // The oldest entry is on the opposite end from where the new one goes.
                     // Removing it first means the insert below never trims the entry just added.
