@@ -57,10 +57,10 @@ namespace SolriRio.Common
 			else
 				Parent = Index;
 			
-			// Parent holds the final slot of the moved element: after the loop it equals Index,
-			// and in the else branch it equals 0.
-			result = FHeap[Parent] as THeapElement;
-			result.Index = Parent;
+			// Index holds the final slot of the moved element: after the loop it is where the
+			// element stopped, and in the else branch it equals 0.
+			result = FHeap[Index] as THeapElement;
+			result.Index = Index;
 			return result;
 		}
 		
