@@ -47,16 +47,16 @@ namespace SolriRio.Common
 		}
 		
 		/// <summary>
-		/// Switching order only calls PushUp on the last element. This alone does not reorder the
-		/// rest of the array for the new direction.
+		/// Switching order re-sifts every parent slot with PushDown, which reorders the whole
+		/// array for the new direction.
 		/// </summary>
 		protected internal virtual void SetOrder([In] THeapOrder Value)
 		{
 			if (Value != FOrder)
 			{
 				FOrder = Value;
-				if (Count > 1)
-					PushUp(Count - 1);
+				for (int i = Count / 2 - 1; i >= 0; i--)
+					PushDown(i);
 			}
 		}
 		
@@ -104,8 +104,8 @@ namespace SolriRio.Common
 			else
 				Parent = Index;
 			
-			result = FHeap[Parent] as TIHeapElement;
-			result.Index = Parent;
+			result = FHeap[Index] as TIHeapElement;
+			result.Index = Index;
 			return result;
 		}
 		
