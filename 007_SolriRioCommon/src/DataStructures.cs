@@ -517,15 +517,15 @@ void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(Borland.Vcl.TFiler
 		}
 		/// <summary>
 		/// Does nothing when the order is unchanged. Otherwise it stores the new order and calls
-		/// PushUp on the last slot, but only if there are at least two elements.
+		/// PushUp on every slot from the second to the last, rebuilding the heap.
 		/// </summary>
 		protected internal virtual void SetOrder([In]THeapOrder Value)
 		{
 			if (Value != FOrder)
 			{
 				FOrder = Value;
-				if (Count > 1)
-					PushUp(Count - 1);
+				for (int i = 1; i < Count; i++)
+					PushUp(i);
 			}
 		}
 		/// <summary>
