@@ -114,6 +114,9 @@ namespace SolriRio.Common
         /// </summary>
         protected internal override void TextChange(TGGraphNode ANode, ref string NewCaption)
 		{
+			if (Nodes.ContainsKey(NewCaption) &&
+                    !Object.Equals(Nodes.get_Item(NewCaption), ANode))
+				throw new EListError(global::Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SDuplicateNodes"/*SDuplicateNodes*/));
 			if (Nodes.ContainsKey(ANode.Caption) && 
                     Object.Equals(Nodes.get_Item(ANode.Caption), ANode))
 				Nodes.Remove(ANode.Caption);
