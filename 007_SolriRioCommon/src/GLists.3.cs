@@ -355,6 +355,19 @@ namespace SolriRio.Common
 			{
 				RightNode.Next = LeftNode.Next;
 				RightNode.Previous = LeftNode.Previous;
+				if (Index == 0)
+				{
+					Head = RightNode;
+				} else {
+					LeftNode.Previous.Next = RightNode;
+				}
+				if (Index == Count - 1)
+				{
+					Tail = RightNode;
+				} else {
+					LeftNode.Next.Previous = RightNode;
+				}
+				LastAccessedNode = RightNode;
 				LeftNode.Free();
 				Change();
 			}
