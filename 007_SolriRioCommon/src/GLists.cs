@@ -272,6 +272,8 @@ namespace SolriRio.Common
                     Head = Value;
                 else
                     previous.Next = Value;
+                if (object.Equals(Tail, oldNode))
+                    Tail = Value;
                 oldNode.Free();
                 Change();
             }
