@@ -412,16 +412,18 @@ namespace SolriRio.Common {
 		}
 		
 		/// <summary>
-		/// Counts the root plus its direct children only; grandchildren are not included, so a root
-		/// with 2 children, one of which has 3 children, gives 3.
+		/// Counts every node reachable from the root, so a root with 2 children, one of which has
+		/// 3 children, gives 6.
 		/// </summary>
 		internal int GetCount() {
 			int Result = default(int);
+			int n = 0;
 			if (Root == null) {
 				Result = (int)(0);
 			}
 			else {
-				Result = (Root.ChildCount + 1);
+				Traverse(Root, new TTreeIterator(delegate(TGCustomTreeNode ANode, int ATag) { n = n + 1; }), TTraversalOrder.toPreOrder, 0);
+				Result = n;
 			}
 			return Result;
 		}
@@ -432,13 +434,13 @@ namespace SolriRio.Common {
 				(_tmp2 = Dest as TGCustomLinkedList).Clear();
 				// The tree is copied into the list in pre-order, so the root's item comes first;
 				// the list is emptied beforehand, so only the tree's items remain.
-				Traverse(Root, new TTreeIterator(AddItem), TTraversalOrder.toPreOrder, (int)(Object)Dest);
+				Traverse(Root, new TTreeIterator(delegate(TGCustomTreeNode ANode, int ATag) { _tmp2.Add(ANode.Item); }), TTraversalOrder.toPreOrder, 0);
 			}
 			else {
 				if (Dest is TList) {
 					TList _tmp3;
 					(_tmp3 = Dest as TList).Clear();
-					Traverse(Root, new TTreeIterator(AddItem), TTraversalOrder.toPreOrder, (int)(Object)Dest);
+					Traverse(Root, new TTreeIterator(delegate(TGCustomTreeNode ANode, int ATag) { _tmp3.Add(ANode.Item); }), TTraversalOrder.toPreOrder, 0);
 				}
 				else {
 					TPersistentHelper.AssignTo(this, Dest);
@@ -649,9 +651,14 @@ namespace SolriRio.Common {
 		public TGCustomTreeNode FindItemNode([In] TGCustomTreeNode CurrentNode, [In] Object Item, [In] TTraversalOrder TraversalOrder) {
 			TGCustomTreeNode Result = default(TGCustomTreeNode);
 			try {
-				// The item is passed through the integer tag as a cast, and a completed traversal
-				// means no node matched, so the result is null.
-				Traverse(CurrentNode, new TTreeIterator(MatchItem), TraversalOrder, (int)Item);
+				// The iterator compares each node's item with Item directly, and a completed
+				// traversal means no node matched, so the result is null.
+				Traverse(CurrentNode, new TTreeIterator(delegate(TGCustomTreeNode ANode, int ATag) {
+					if (Object.Equals(ANode.Item, Item)) {
+						MatchObject = ANode;
+						SysUtils.Abort();
+					}
+				}), TraversalOrder, 0);
 				Result = null;
 			}
 			catch (EAbort E) {
@@ -665,9 +672,14 @@ namespace SolriRio.Common {
 		public TGCustomTreeNode FindNode([In] TGCustomTreeNode CurrentNode, [In] TGCustomTreeNode Node, [In] TTraversalOrder TraversalOrder) {
 			TGCustomTreeNode Result = default(TGCustomTreeNode);
 			try {
-				// The node travels through the integer tag as a cast and MatchChild converts it
-				// back; reaching the next line means no node listed Node as a child.
-				Traverse(CurrentNode, new TTreeIterator(MatchChild), TraversalOrder, (int)(Object)Node);
+				// The iterator compares each node's children with Node directly; reaching the next
+				// line means no node listed Node as a child.
+				Traverse(CurrentNode, new TTreeIterator(delegate(TGCustomTreeNode ANode, int ATag) {
+					if ((ANode.IndexOf(Node) > (int)(-1))) {
+						MatchObject = ANode;
+						SysUtils.Abort();
+					}
+				}), TraversalOrder, 0);
 				Result = null;
 			}
 			catch (EAbort E) {

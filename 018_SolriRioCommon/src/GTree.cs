@@ -65,13 +65,13 @@ namespace SolriRio.Common
                 var x1 = (object)Dest as TGCustomLinkedList; x1.Clear();
                 // The list is emptied first, so after the call it holds exactly the tree's items
                 // in pre-order. An empty tree leaves it empty.
-                Traverse(Root, new TTreeIterator(AddItem), TTraversalOrder.toPreOrder, (int)(object)Dest);
+                Traverse(Root, new TTreeIterator((ANode, ATag) => x1.Add(ANode.Item)), TTraversalOrder.toPreOrder, 0);
             }
             else
             if ((object)Dest is TList)
             {
                 var x2 = (object)Dest as TList; x2.Clear();
-                Traverse(Root, new TTreeIterator(AddItem), TTraversalOrder.toPreOrder, (int)(object)Dest);
+                Traverse(Root, new TTreeIterator((ANode, ATag) => x2.Add(ANode.Item)), TTraversalOrder.toPreOrder, 0);
             }
             else TPersistentHelper.AssignTo(this, Dest);
         }
@@ -216,7 +216,7 @@ namespace SolriRio.Common
                 // exception, not through a return value. A walk that finishes without an abort
                 // means nothing matched and gives null. Two searches running at once on the same
                 // tree would overwrite each other's MatchObject.
-                Traverse(CurrentNode, new TTreeIterator(MatchItem), TraversalOrder, (int)Item);
+                Traverse(CurrentNode, new TTreeIterator((ANode, ATag) => { if (Equals(ANode.Item, Item)) { MatchObject = ANode; Borland.Vcl.Units.SysUtils.Abort(); } }), TraversalOrder, 0);
                 Result = null;
             }
             catch (EAbort) { Result = MatchObject as TGCustomTreeNode; }
@@ -233,7 +233,7 @@ namespace SolriRio.Common
             {
                 // Finds the parent of Node by testing each visited node's children. The root has
                 // no parent, so searching for the root gives null.
-                Traverse(CurrentNode, new TTreeIterator(MatchChild), TraversalOrder, (int)(object)Node);
+                Traverse(CurrentNode, new TTreeIterator((ANode, ATag) => { if (ANode.IndexOf(Node) > -1) { MatchObject = ANode; Borland.Vcl.Units.SysUtils.Abort(); } }), TraversalOrder, 0);
                 Result = null;
             }
             catch (EAbort) { Result = MatchObject as TGCustomTreeNode; }
