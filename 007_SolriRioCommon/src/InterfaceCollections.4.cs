@@ -146,10 +146,10 @@ namespace SolriRio.Common
                 }
 
                 result = null;
-                // A new entry in a bucket before the cached one shifts every later position by
+                // A new entry in the cached bucket or one before it shifts every later position by
                 // one. The cached position would then point at the wrong entry, so the cache is
                 // dropped.
-                if ((this.CachedIndex != -1) && (HashCodeVar < this.CachedHashIndex))
+                if ((this.CachedIndex != -1) && (HashCodeVar <= this.CachedHashIndex))
                 {
                     this.ClearCache();
                 }
@@ -656,9 +656,9 @@ namespace SolriRio.Common
                 }
 
                 result = null;
-                // An insert into an earlier bucket moves later positions up by one, so the cached
-                // position is discarded.
-                if ((this.CachedIndex != -1) && (HashCodeVar < this.CachedHashIndex))
+                // An insert into the cached bucket or an earlier one moves later positions up by
+                // one, so the cached position is discarded.
+                if ((this.CachedIndex != -1) && (HashCodeVar <= this.CachedHashIndex))
                 {
                     this.ClearCache();
                 }
