@@ -204,6 +204,14 @@ namespace SolriRio.Common
 					if (I <= J)
 					{
 						this.ExchangeItems(I, J);
+						if (P == I)
+						{
+							P = J;
+						}
+						else if (P == J)
+						{
+							P = I;
+						}
 						I = checked(I + 1);
 						J = checked(J - 1);
 					}
@@ -384,13 +392,13 @@ namespace SolriRio.Common
 
 		public override void Assign(MarshalByRefObject Source)
 		{
-			if (this.Sorted && Source is TStringList && (Source as TStringList).Sorted)
+			if (this.Sorted && ((Source is TStringList && (Source as TStringList).Sorted) || Source is TIStringList))
 			{
 				this.BeginUpdate();
 				try
 				{
-					// Sorting is turned off while copying so each string from the already sorted
-					// source is appended in order, with no binary search or duplicate check per
+					// Sorting is turned off while copying so each string from the source is
+					// appended in source order, with no binary search or duplicate check per
 					// item. The finally block turns it back on even if copying raises.
 					this.FSorted = false;
 					base.Assign(Source);
@@ -407,7 +415,7 @@ namespace SolriRio.Common
 			}
 			// After the strings are copied, the interface reference of each entry and the
 			// comparison mode are taken from the source. The comparison delegate is shared
-			// directly, so the list is not re-sorted here.
+			// directly, and a sorted list is then re-sorted with it.
 			if (Source is TIStringList)
 			{
 				int Last = checked(base.Count - 1);
@@ -419,6 +427,12 @@ namespace SolriRio.Common
 				}
 				this.FStringOpsType = (Source as TIStringList).StringOpsType;
 				this.FCompareTextProc = (Source as TIStringList).FCompareTextProc;
+				if (this.Sorted && this.FCount > 1)
+				{
+					this.Changing();
+					this.QuickSort(0, checked(this.FCount - 1));
+					this.Changed();
+				}
 			}
 		}
 
