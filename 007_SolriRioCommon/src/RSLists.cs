@@ -54,8 +54,8 @@ namespace SolriRio.Common {
         }
 
         /// <summary>
-        /// Value takes over the old node's links, but the neighbours still point to the old node
-        /// after this. The old node is freed, and nothing here updates Head or Tail.
+        /// Value takes over the old node's links, and the neighbours, Head and Tail are pointed at
+        /// Value. The old node is freed.
         /// </summary>
         protected internal override void SetNode(int Index, TSQNode Value) {
             TSQNode node = GetNode(Index);
@@ -63,6 +63,16 @@ namespace SolriRio.Common {
             if (!Equals(node, Value)) {
                 ((TSQDoubleNode)Value).Next = ((TSQDoubleNode)node).Next;
                 ((TSQDoubleNode)Value).Previous = ((TSQDoubleNode)node).Previous;
+                if (((TSQDoubleNode)Value).Previous != null)
+                    ((TSQDoubleNode)Value).Previous.Next = Value;
+                else
+                    Head = (TSQDoubleNode)Value;
+                if (Value.Next != null)
+                    ((TSQDoubleNode)Value.Next).Previous = (TSQDoubleNode)Value;
+                else
+                    Tail = (TSQDoubleNode)Value;
+                if (Equals(LastAccessedNode, node))
+                    LastAccessedNode = Value;
                 node.Free();
                 Change();
             }
@@ -996,10 +1006,10 @@ namespace SolriRio.Common {
             }
 
             /// <summary>
-            /// Creates a TSFCList with its parameterless constructor. This is virtual, not an
-            /// override, so calls made through the parent class reference do not reach it.
+            /// Creates a TSFCList with its parameterless constructor. This overrides the parent
+            /// factory, so calls made through the parent class reference reach it.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307() => new TSFCList();
+            public override object __n44d8890f883820620ec58307() => new TSFCList();
         }
         #endregion
 
