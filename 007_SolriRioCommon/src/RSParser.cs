@@ -152,6 +152,8 @@ public partial class TGCustomParser : System.Object {
     // Position is the index of the last character still to be read. Delimiters are skipped
     // backwards, then token characters, so the token ends at Position and starts Step-1 characters
     // earlier.
+    if (this.Position > (this.Text?.Length ?? 0))
+      this.Position = this.Text?.Length ?? 0;
     if (this.Position > 0) {
       Step = this.SkipDelimiters(-1);
       this.Position -= Step;
