@@ -431,6 +431,7 @@ public partial class TGCustomLinkedList : System.MarshalByRefObject, System.IDis
         try
         {
             TSQNode node, copy;
+            int remaining = LinkedList.Count;
             node = LinkedList.Head;
             if (node != null)
             {
@@ -440,8 +441,9 @@ public partial class TGCustomLinkedList : System.MarshalByRefObject, System.IDis
                     copy.Assign(node);
                     AddNode(copy);
                     node = node.Next;
+                    remaining = checked(remaining - 1);
                 }
-                while (node != null);
+                while (node != null && remaining > 0);
             }
         }
         finally
