@@ -643,10 +643,15 @@ namespace SolriRio.Common
 						{
 							CurNode = CurNode.Right;
 						}
+						else if (Duplicates == TDuplicates.dupAccept)
+						{
+							// With dupAccept an equal priority continues the walk to the right,
+							// where the new node is placed.
+							CurNode = CurNode.Right;
+						}
 						else
 						{
-							// An equal priority stops the walk. With dupAccept the existing node
-							// is then linked again below Prev instead of a new node being created.
+							// Otherwise an equal priority stops the walk.
 							Node = CurNode;
 							break;
 						}
@@ -702,33 +707,177 @@ namespace SolriRio.Common
 			if (ANode != null)
 			{
 				TGHeightBalancedTreeNode Ptr = Root;
-				while (!Equals(Ptr, ANode))
-				;
+				while (Ptr != null && !Equals(Ptr, ANode))
+				{
+					Ptr = ANode.Priority < Ptr.Priority ? Ptr.Left : Ptr.Right;
+				}
 			}
 			ANode = FindNode(ref AParent, Priority, Item);
 			if (ANode != null)
 			{
-				if (ANode.Left == null)
-				{
-					ANode = ANode.Right;
-				}
-				else if (ANode.Right == null)
-				{
-					ANode = ANode.Left;
-				}
-				if (ANode.Priority < Priority)
-				{
-					Delete(Item, Priority, ANode.Right);
-				}
-				else if (ANode.Priority > Priority)
-				{
-					Delete(Item, Priority, ANode.Left);
-				}
+				// The node is removed below Root, rebalancing on the way back up, and the root
+				// is written directly, as Rebalance does.
+				bool Shrunk = false;
+				FRoot = DeleteNode(Root, Item, Priority, ref Shrunk);
 			}
 		}
 		public virtual void Delete(object Item, int Priority)
 		{
 			Delete(Item, Priority, Root);
+		}
+		
+		/// <summary>
+		/// Removes the node holding Item with Priority from the subtree at ANode and returns the
+		/// subtree's new top. Shrunk is set when the subtree lost a level.
+		/// </summary>
+		private TGHeightBalancedTreeNode DeleteNode(TGHeightBalancedTreeNode ANode, object Item, int Priority, ref bool Shrunk)
+		{
+			Shrunk = false;
+			if (ANode == null)
+			{
+				return null;
+			}
+			if (Priority < ANode.Priority)
+			{
+				ANode.Left = DeleteNode(ANode.Left, Item, Priority, ref Shrunk);
+				return Shrunk ? ShrinkLeft(ANode, ref Shrunk) : ANode;
+			}
+			if (Priority > ANode.Priority)
+			{
+				ANode.Right = DeleteNode(ANode.Right, Item, Priority, ref Shrunk);
+				return Shrunk ? ShrinkRight(ANode, ref Shrunk) : ANode;
+			}
+			if (!Equals(Item, ANode.Item))
+			{
+				return ANode;
+			}
+			TGHeightBalancedTreeNode Top = null;
+			if (ANode.Left == null || ANode.Right == null)
+			{
+				Top = ANode.Left != null ? ANode.Left : ANode.Right;
+				Shrunk = true;
+			}
+			else
+			{
+				TGHeightBalancedTreeNode NewRight = DeleteMin(ANode.Right, ref Shrunk, ref Top);
+				Top.Left = ANode.Left;
+				Top.Right = NewRight;
+				Top.BalanceFactor = ANode.BalanceFactor;
+				if (Shrunk)
+				{
+					Top = ShrinkRight(Top, ref Shrunk);
+				}
+			}
+			ANode.Left = null;
+			ANode.Right = null;
+			ANode.Free ();
+			return Top;
+		}
+		
+		/// <summary>
+		/// Unlinks the leftmost node of the subtree at ANode into Min and returns the new top.
+		/// </summary>
+		private TGHeightBalancedTreeNode DeleteMin(TGHeightBalancedTreeNode ANode, ref bool Shrunk, ref TGHeightBalancedTreeNode Min)
+		{
+			if (ANode.Left == null)
+			{
+				Min = ANode;
+				Shrunk = true;
+				return ANode.Right;
+			}
+			ANode.Left = DeleteMin(ANode.Left, ref Shrunk, ref Min);
+			return Shrunk ? ShrinkLeft(ANode, ref Shrunk) : ANode;
+		}
+		
+		/// <summary>
+		/// Rebalances ANode after its left subtree lost a level. Shrunk stays set when ANode's
+		/// subtree lost a level too. Returns the subtree's new top.
+		/// </summary>
+		private TGHeightBalancedTreeNode ShrinkLeft(TGHeightBalancedTreeNode ANode, ref bool Shrunk)
+		{
+			if (ANode.BalanceFactor == TBalanceFactor.MaxValue)
+			{
+				ANode.BalanceFactor = ((TBalanceFactor)0);
+				return ANode;
+			}
+			if (ANode.BalanceFactor == ((TBalanceFactor)0))
+			{
+				ANode.BalanceFactor = TBalanceFactor.MinValue;
+				Shrunk = false;
+				return ANode;
+			}
+			TGHeightBalancedTreeNode R = ANode.Right;
+			if (R.BalanceFactor != TBalanceFactor.MaxValue)
+			{
+				ANode.Right = R.Left;
+				R.Left = ANode;
+				if (R.BalanceFactor == ((TBalanceFactor)0))
+				{
+					ANode.BalanceFactor = TBalanceFactor.MinValue;
+					R.BalanceFactor = TBalanceFactor.MaxValue;
+					Shrunk = false;
+				}
+				else
+				{
+					ANode.BalanceFactor = ((TBalanceFactor)0);
+					R.BalanceFactor = ((TBalanceFactor)0);
+				}
+				return R;
+			}
+			TGHeightBalancedTreeNode G = R.Left;
+			R.Left = G.Right;
+			ANode.Right = G.Left;
+			G.Left = ANode;
+			G.Right = R;
+			ANode.BalanceFactor = G.BalanceFactor == TBalanceFactor.MinValue ? TBalanceFactor.MaxValue : ((TBalanceFactor)0);
+			R.BalanceFactor = G.BalanceFactor == TBalanceFactor.MaxValue ? TBalanceFactor.MinValue : ((TBalanceFactor)0);
+			G.BalanceFactor = ((TBalanceFactor)0);
+			return G;
+		}
+		
+		/// <summary>
+		/// Mirror of ShrinkLeft, for a right subtree that lost a level.
+		/// </summary>
+		private TGHeightBalancedTreeNode ShrinkRight(TGHeightBalancedTreeNode ANode, ref bool Shrunk)
+		{
+			if (ANode.BalanceFactor == TBalanceFactor.MinValue)
+			{
+				ANode.BalanceFactor = ((TBalanceFactor)0);
+				return ANode;
+			}
+			if (ANode.BalanceFactor == ((TBalanceFactor)0))
+			{
+				ANode.BalanceFactor = TBalanceFactor.MaxValue;
+				Shrunk = false;
+				return ANode;
+			}
+			TGHeightBalancedTreeNode L = ANode.Left;
+			if (L.BalanceFactor != TBalanceFactor.MinValue)
+			{
+				ANode.Left = L.Right;
+				L.Right = ANode;
+				if (L.BalanceFactor == ((TBalanceFactor)0))
+				{
+					ANode.BalanceFactor = TBalanceFactor.MaxValue;
+					L.BalanceFactor = TBalanceFactor.MinValue;
+					Shrunk = false;
+				}
+				else
+				{
+					ANode.BalanceFactor = ((TBalanceFactor)0);
+					L.BalanceFactor = ((TBalanceFactor)0);
+				}
+				return L;
+			}
+			TGHeightBalancedTreeNode G = L.Right;
+			L.Right = G.Left;
+			ANode.Left = G.Right;
+			G.Left = L;
+			G.Right = ANode;
+			ANode.BalanceFactor = G.BalanceFactor == TBalanceFactor.MaxValue ? TBalanceFactor.MinValue : ((TBalanceFactor)0);
+			L.BalanceFactor = G.BalanceFactor == TBalanceFactor.MinValue ? TBalanceFactor.MaxValue : ((TBalanceFactor)0);
+			G.BalanceFactor = ((TBalanceFactor)0);
+			return G;
 		}
 		
 		/// <summary>
@@ -845,8 +994,8 @@ namespace SolriRio.Common
 			int Increment;
 			// Increment is the change the insert makes to RecentNode's factor: -1 when the new
 			// node went right, +1 when it went left. Priorities equal to RecentNode's count as
-			// left here, while Add places equal priorities to the right.
-			if (Priority > RecentNode.Priority)
+			// right here, as Add places equal priorities to the right.
+			if (Priority >= RecentNode.Priority)
 			{
 				CurrentNode = RecentNode.Right;
 				Increment = -1;
@@ -861,7 +1010,7 @@ namespace SolriRio.Common
 			// insert, so each one now leans toward the side the new node went down.
 			while (!Equals(CurrentNode, Result))
 			{
-				if (Priority > CurrentNode.Priority)
+				if (Priority >= CurrentNode.Priority)
 				{
 					CurrentNode.BalanceFactor = TBalanceFactor.MinValue;
 					CurrentNode = CurrentNode.Right;
