@@ -212,6 +212,9 @@ namespace SolriRio.Common
         int Index = Result.IndexOfObject(FinishEvent);
         for (int I = 0; I <= FinishEvent.EdgeCount - 1; I++)
           PruneSuccessors(Index, (TAOEEvent)FinishEvent[I].ToNode, Result);
+        if (Index >= 0)
+          while (Result.Count > Index + 1)
+            Result.Delete(Index + 1);
       }
       // Calculate the path time
       if (Result.Count > 0)
