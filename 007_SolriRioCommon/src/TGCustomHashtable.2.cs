@@ -168,7 +168,7 @@ namespace SolriRio.Common
         }
         internal void SetLoadFactor([System.Runtime.InteropServices.In] float Value)
         {
-            if (Value < 0f && Value > 0.1)
+            if (Value <= 0)
             {
                 throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SInvalidLoadFactor"));
             }
@@ -677,10 +677,10 @@ namespace SolriRio.Common
                     FCollisions++;
                 }
                 Result = null;
-                // Positions run bucket by bucket in ascending order. An insert into a bucket
-                // before the cached one shifts every later position, so the cached position is
+                // Positions run bucket by bucket in ascending order. An insert into the cached
+                // bucket or one before it shifts every later position, so the cached position is
                 // dropped.
-                if (CachedIndex != -1 && (int)HashIndex < CachedHashIndex)
+                if (CachedIndex != -1 && (int)HashIndex <= CachedHashIndex)
                 {
                     ClearCache();
                 }
