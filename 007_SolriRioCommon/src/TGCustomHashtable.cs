@@ -146,7 +146,7 @@ namespace SolriRio.Common
         }
         internal void SetLoadFactor( [In] float Value )
         {
-        if ( Value < 0 && Value > 0.1 )
+        if ( Value <= 0 )
           throw new EGHashtableError( Borland.Delphi.Units.System.LoadResString( typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SInvalidLoadFactor" ) ) ;
         if ( !object.Equals( FLoadFactor, Value ) ) FLoadFactor = Value;
         }
