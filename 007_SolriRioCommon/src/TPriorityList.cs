@@ -157,12 +157,11 @@ namespace SolriRio.Common
             {
                 base.Assign(Source);
                 // After base.Assign the heap elements still hold the source's sub-lists. Each one
-                // is freed and swapped for a clone so the two priority lists never share a
+                // is swapped for a clone so the two priority lists never share a
                 // sub-list.
                 int lastIndex = ((TList)Heap).Count - 1;
                 for (int index = 0; index <= lastIndex; ++index)
                 {
-                    TObjectHelper.Free(this[index].Item);
                     this[index].Item = (((TPriorityList)Source)[index].Item as TQOrderedList).Clone();
                 }
             }
@@ -190,6 +189,7 @@ namespace SolriRio.Common
             }
             // Clears the cached sub-list so a later Delete or SetItem does not use a freed list.
             LastList = null;
+            FCount = 0;
             base.Clear();
         }
 
@@ -253,9 +253,14 @@ namespace SolriRio.Common
 
         public void SetItem(int Index, object Item)
         {
-            // GetItem sets LastList and LastListIndex. The assignment below depends on that, so
-            // the two calls must stay in this order.
+            // For indexes above 0, GetItem sets LastList and LastListIndex. The assignment below
+            // depends on that, so the two calls must stay in this order.
             object previous = GetItem(Index);
+            if (Index == 0)
+            {
+                LastList = this[0].Item as TQOrderedList;
+                LastListIndex = LastList.Count - 1;
+            }
             if (FreeIfNoPop)
                 TObjectHelper.Free(previous);
             LastList[LastListIndex] = Item;
