@@ -87,34 +87,41 @@ namespace SolriRio.Common {
 		  }
 		  // internal method
 		  internal void SetAngle(T2DAxis Axis, [In]float Value) {
+				double R;
 				// When the requested angle equals the current one, nothing is written and no
 				// change is signalled. Only the two components of the chosen plane are written;
 				// the third keeps its value. Change fires once, after both are set.
 				if (Value != this[Axis]) {
 					 switch (Axis) {
 						  case T2DAxis.XYAxis:
-								FX = (float)Math.RadToDeg(System.Math.Cos(Math.DegToRad(Value)));
-								FY = (float)Math.RadToDeg(System.Math.Sin(Math.DegToRad(Value)));
+								R = Math.Hypot(FX, FY);
+								FX = (float)(R * System.Math.Cos(Math.DegToRad(Value)));
+								FY = (float)(R * System.Math.Sin(Math.DegToRad(Value)));
 								break;
 						  case T2DAxis.XZAxis:
-								FX = (float)Math.RadToDeg(System.Math.Cos(Math.DegToRad(Value)));
-								FZ = (float)Math.RadToDeg(System.Math.Sin(Math.DegToRad(Value)));
+								R = Math.Hypot(FX, FZ);
+								FX = (float)(R * System.Math.Cos(Math.DegToRad(Value)));
+								FZ = (float)(R * System.Math.Sin(Math.DegToRad(Value)));
 								break;
 						  case T2DAxis.YXAxis:
-								FY = (float)Math.RadToDeg(System.Math.Cos(Math.DegToRad(Value)));
-								FX = (float)Math.RadToDeg(System.Math.Sin(Math.DegToRad(Value)));
+								R = Math.Hypot(FY, FX);
+								FY = (float)(R * System.Math.Cos(Math.DegToRad(Value)));
+								FX = (float)(R * System.Math.Sin(Math.DegToRad(Value)));
 								break;
 						  case T2DAxis.YZAxis:
-								FY = (float)Math.RadToDeg(System.Math.Cos(Math.DegToRad(Value)));
-								FZ = (float)Math.RadToDeg(System.Math.Sin(Math.DegToRad(Value)));
+								R = Math.Hypot(FY, FZ);
+								FY = (float)(R * System.Math.Cos(Math.DegToRad(Value)));
+								FZ = (float)(R * System.Math.Sin(Math.DegToRad(Value)));
 								break;
 						  case T2DAxis.ZXAxis:
-								FZ = (float)Math.RadToDeg(System.Math.Cos(Math.DegToRad(Value)));
-								FX = (float)Math.RadToDeg(System.Math.Sin(Math.DegToRad(Value)));
+								R = Math.Hypot(FZ, FX);
+								FZ = (float)(R * System.Math.Cos(Math.DegToRad(Value)));
+								FX = (float)(R * System.Math.Sin(Math.DegToRad(Value)));
 								break;
 						  case T2DAxis.ZYAxis:
-								FZ = (float)Math.RadToDeg(System.Math.Cos(Math.DegToRad(Value)));
-								FY = (float)Math.RadToDeg(System.Math.Sin(Math.DegToRad(Value)));
+								R = Math.Hypot(FZ, FY);
+								FZ = (float)(R * System.Math.Cos(Math.DegToRad(Value)));
+								FY = (float)(R * System.Math.Sin(Math.DegToRad(Value)));
 								break;
 					 }
 					 Change();
@@ -125,33 +132,40 @@ namespace SolriRio.Common {
 		  }
 		  // internal method
 		  internal void SetAngleInRad(T2DAxis Axis, [In]float Value) {
+				double R;
 				// The comparison uses the radian angle, and nothing happens when it matches. Only
 				// the two plane components are written, then Change fires once.
 				if (Value != get_AngleInRad(Axis)) {
 					 switch (Axis) {
 						  case T2DAxis.XYAxis:
-								FX = (float)Math.RadToDeg(System.Math.Cos(Value));
-								FY = (float)Math.RadToDeg(System.Math.Sin(Value));
+								R = Math.Hypot(FX, FY);
+								FX = (float)(R * System.Math.Cos(Value));
+								FY = (float)(R * System.Math.Sin(Value));
 								break;
 						  case T2DAxis.XZAxis:
-								FX = (float)Math.RadToDeg(System.Math.Cos(Value));
-								FZ = (float)Math.RadToDeg(System.Math.Sin(Value));
+								R = Math.Hypot(FX, FZ);
+								FX = (float)(R * System.Math.Cos(Value));
+								FZ = (float)(R * System.Math.Sin(Value));
 								break;
 						  case T2DAxis.YXAxis:
-								FY = (float)Math.RadToDeg(System.Math.Cos(Value));
-								FX = (float)Math.RadToDeg(System.Math.Sin(Value));
+								R = Math.Hypot(FY, FX);
+								FY = (float)(R * System.Math.Cos(Value));
+								FX = (float)(R * System.Math.Sin(Value));
 								break;
 						  case T2DAxis.YZAxis:
-								FY = (float)Math.RadToDeg(System.Math.Cos(Value));
-								FZ = (float)Math.RadToDeg(System.Math.Sin(Value));
+								R = Math.Hypot(FY, FZ);
+								FY = (float)(R * System.Math.Cos(Value));
+								FZ = (float)(R * System.Math.Sin(Value));
 								break;
 						  case T2DAxis.ZXAxis:
-								FZ = (float)Math.RadToDeg(System.Math.Cos(Value));
-								FX = (float)Math.RadToDeg(System.Math.Sin(Value));
+								R = Math.Hypot(FZ, FX);
+								FZ = (float)(R * System.Math.Cos(Value));
+								FX = (float)(R * System.Math.Sin(Value));
 								break;
 						  case T2DAxis.ZYAxis:
-								FZ = (float)Math.RadToDeg(System.Math.Cos(Value));
-								FY = (float)Math.RadToDeg(System.Math.Sin(Value));
+								R = Math.Hypot(FZ, FY);
+								FZ = (float)(R * System.Math.Cos(Value));
+								FY = (float)(R * System.Math.Sin(Value));
 								break;
 					 }
 					 Change();

@@ -304,10 +304,20 @@ namespace SolriRio.Common
             Change();
         }
 
+        /// <summary>
+        /// Returns the length of a coordinate pair, or 1 when both are zero.
+        /// </summary>
+        private static double PairLength(float A, float B)
+        {
+            double ALength = System.Math.Sqrt((double)A * A + (double)B * B);
+            return ALength != 0 ? ALength : 1.0;
+        }
+
         /// <exception cref="System.OverflowException"/>
         public void SetAngle(SolriRio.Common.T2DAxis Axis, [System.Runtime.InteropServices.In] float Value)
         {
             float AResult = default, BResult = default, CResult = default, DResult = default, EResult = default, FResult = default, GResult = default, HResult = default, IResult = default, JResult = default, KResult = default, LResult = default;
+            double R = default;
             // The angle is compared exactly, so any value that differs even slightly rewrites the
             // pair and raises Change. An equal value leaves the vector untouched and raises
             // nothing.
@@ -319,28 +329,34 @@ namespace SolriRio.Common
                 switch (Axis)
                 {
                     case SolriRio.Common.T2DAxis.XYAxis:
-                        FX = float.IsFinite(AResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(Value)))) ? AResult : throw new System.OverflowException();
-                        FY = float.IsFinite(BResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(Value)))) ? BResult : throw new System.OverflowException();
+                        R = PairLength(FX, FY);
+                        FX = float.IsFinite(AResult = (float)(R * Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(Value)))) ? AResult : throw new System.OverflowException();
+                        FY = float.IsFinite(BResult = (float)(R * Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(Value)))) ? BResult : throw new System.OverflowException();
                         break;
                     case SolriRio.Common.T2DAxis.XZAxis:
-                        FX = float.IsFinite(CResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(Value)))) ? CResult : throw new System.OverflowException();
-                        FZ = float.IsFinite(DResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(Value)))) ? DResult : throw new System.OverflowException();
+                        R = PairLength(FX, FZ);
+                        FX = float.IsFinite(CResult = (float)(R * Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(Value)))) ? CResult : throw new System.OverflowException();
+                        FZ = float.IsFinite(DResult = (float)(R * Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(Value)))) ? DResult : throw new System.OverflowException();
                         break;
                     case SolriRio.Common.T2DAxis.YXAxis:
-                        FY = float.IsFinite(EResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(Value)))) ? EResult : throw new System.OverflowException();
-                        FX = float.IsFinite(FResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(Value)))) ? FResult : throw new System.OverflowException();
+                        R = PairLength(FY, FX);
+                        FY = float.IsFinite(EResult = (float)(R * Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(Value)))) ? EResult : throw new System.OverflowException();
+                        FX = float.IsFinite(FResult = (float)(R * Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(Value)))) ? FResult : throw new System.OverflowException();
                         break;
                     case SolriRio.Common.T2DAxis.YZAxis:
-                        FY = float.IsFinite(GResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(Value)))) ? GResult : throw new System.OverflowException();
-                        FZ = float.IsFinite(HResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(Value)))) ? HResult : throw new System.OverflowException();
+                        R = PairLength(FY, FZ);
+                        FY = float.IsFinite(GResult = (float)(R * Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(Value)))) ? GResult : throw new System.OverflowException();
+                        FZ = float.IsFinite(HResult = (float)(R * Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(Value)))) ? HResult : throw new System.OverflowException();
                         break;
                     case SolriRio.Common.T2DAxis.ZXAxis:
-                        FZ = float.IsFinite(IResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(Value)))) ? IResult : throw new System.OverflowException();
-                        FX = float.IsFinite(JResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(Value)))) ? JResult : throw new System.OverflowException();
+                        R = PairLength(FZ, FX);
+                        FZ = float.IsFinite(IResult = (float)(R * Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(Value)))) ? IResult : throw new System.OverflowException();
+                        FX = float.IsFinite(JResult = (float)(R * Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(Value)))) ? JResult : throw new System.OverflowException();
                         break;
                     case SolriRio.Common.T2DAxis.ZYAxis:
-                        FZ = float.IsFinite(KResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(Value)))) ? KResult : throw new System.OverflowException();
-                        FY = float.IsFinite(LResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(Value)))) ? LResult : throw new System.OverflowException();
+                        R = PairLength(FZ, FY);
+                        FZ = float.IsFinite(KResult = (float)(R * Borland.Delphi.Units.System.Cos(Borland.Vcl.Units.Math.DegToRad(Value)))) ? KResult : throw new System.OverflowException();
+                        FY = float.IsFinite(LResult = (float)(R * Borland.Delphi.Units.System.Sin(Borland.Vcl.Units.Math.DegToRad(Value)))) ? LResult : throw new System.OverflowException();
                         break;
                 }
                 Change();
@@ -351,6 +367,7 @@ namespace SolriRio.Common
         public void SetAngleInRad(SolriRio.Common.T2DAxis Axis, [System.Runtime.InteropServices.In] float Value)
         {
             float AResult = default, BResult = default, CResult = default, DResult = default, EResult = default, FResult = default, GResult = default, HResult = default, IResult = default, JResult = default, KResult = default, LResult = default;
+            double R = default;
             // As in SetAngle, an exact match with the current angle is a no-op. Otherwise only the
             // pair's two coordinates are rewritten, the first from the cosine and the second from
             // the sine.
@@ -359,28 +376,34 @@ namespace SolriRio.Common
                 switch (Axis)
                 {
                     case SolriRio.Common.T2DAxis.XYAxis:
-                        FX = float.IsFinite(AResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Cos(Value))) ? AResult : throw new System.OverflowException();
-                        FY = float.IsFinite(BResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Sin(Value))) ? BResult : throw new System.OverflowException();
+                        R = PairLength(FX, FY);
+                        FX = float.IsFinite(AResult = (float)(R * Borland.Delphi.Units.System.Cos(Value))) ? AResult : throw new System.OverflowException();
+                        FY = float.IsFinite(BResult = (float)(R * Borland.Delphi.Units.System.Sin(Value))) ? BResult : throw new System.OverflowException();
                         break;
                     case SolriRio.Common.T2DAxis.XZAxis:
-                        FX = float.IsFinite(CResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Cos(Value))) ? CResult : throw new System.OverflowException();
-                        FZ = float.IsFinite(DResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Sin(Value))) ? DResult : throw new System.OverflowException();
+                        R = PairLength(FX, FZ);
+                        FX = float.IsFinite(CResult = (float)(R * Borland.Delphi.Units.System.Cos(Value))) ? CResult : throw new System.OverflowException();
+                        FZ = float.IsFinite(DResult = (float)(R * Borland.Delphi.Units.System.Sin(Value))) ? DResult : throw new System.OverflowException();
                         break;
                     case SolriRio.Common.T2DAxis.YXAxis:
-                        FY = float.IsFinite(EResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Cos(Value))) ? EResult : throw new System.OverflowException();
-                        FX = float.IsFinite(FResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Sin(Value))) ? FResult : throw new System.OverflowException();
+                        R = PairLength(FY, FX);
+                        FY = float.IsFinite(EResult = (float)(R * Borland.Delphi.Units.System.Cos(Value))) ? EResult : throw new System.OverflowException();
+                        FX = float.IsFinite(FResult = (float)(R * Borland.Delphi.Units.System.Sin(Value))) ? FResult : throw new System.OverflowException();
                         break;
                     case SolriRio.Common.T2DAxis.YZAxis:
-                        FY = float.IsFinite(GResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Cos(Value))) ? GResult : throw new System.OverflowException();
-                        FZ = float.IsFinite(HResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Sin(Value))) ? HResult : throw new System.OverflowException();
+                        R = PairLength(FY, FZ);
+                        FY = float.IsFinite(GResult = (float)(R * Borland.Delphi.Units.System.Cos(Value))) ? GResult : throw new System.OverflowException();
+                        FZ = float.IsFinite(HResult = (float)(R * Borland.Delphi.Units.System.Sin(Value))) ? HResult : throw new System.OverflowException();
                         break;
                     case SolriRio.Common.T2DAxis.ZXAxis:
-                        FZ = float.IsFinite(IResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Cos(Value))) ? IResult : throw new System.OverflowException();
-                        FX = float.IsFinite(JResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Sin(Value))) ? JResult : throw new System.OverflowException();
+                        R = PairLength(FZ, FX);
+                        FZ = float.IsFinite(IResult = (float)(R * Borland.Delphi.Units.System.Cos(Value))) ? IResult : throw new System.OverflowException();
+                        FX = float.IsFinite(JResult = (float)(R * Borland.Delphi.Units.System.Sin(Value))) ? JResult : throw new System.OverflowException();
                         break;
                     case SolriRio.Common.T2DAxis.ZYAxis:
-                        FZ = float.IsFinite(KResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Cos(Value))) ? KResult : throw new System.OverflowException();
-                        FY = float.IsFinite(LResult = (float)Borland.Vcl.Units.Math.RadToDeg(Borland.Delphi.Units.System.Sin(Value))) ? LResult : throw new System.OverflowException();
+                        R = PairLength(FZ, FY);
+                        FZ = float.IsFinite(KResult = (float)(R * Borland.Delphi.Units.System.Cos(Value))) ? KResult : throw new System.OverflowException();
+                        FY = float.IsFinite(LResult = (float)(R * Borland.Delphi.Units.System.Sin(Value))) ? LResult : throw new System.OverflowException();
                         break;
                 }
                 Change();
