@@ -85,7 +85,7 @@ namespace SolriRio.Common
             Result = this[I].ToNode;
             MinWeight = (this[I] as TWeightedEdge).Weight;
           }
-          else if ((this[I].ToNode.Visited == Visited) && !Object.Equals(this[I].FromNode, this))
+          else if ((this[I].FromNode.Visited == Visited) && !Object.Equals(this[I].FromNode, this))
           {
             Result = this[I].FromNode;
             MinWeight = (this[I] as TWeightedEdge).Weight;
