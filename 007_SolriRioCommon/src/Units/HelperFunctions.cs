@@ -82,7 +82,7 @@ public sealed class HelperFunctions { // interface
     if (Index >= Strings.Count) {
       // An Index at or past Count gives the offset just after the final line break, counting two
       // characters per line.
-      Result = (Strings.Text?.Length ?? 0) + 2 * Strings.Count;
+      Result = Strings.Text?.Length ?? 0;
     }
     else {
       Result = 0;

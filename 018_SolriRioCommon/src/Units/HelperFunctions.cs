@@ -567,7 +567,7 @@ namespace SolriRio.Common.Units
             if (Index >= Strings.Count)
             {
                 string Text = Strings.Text;
-                Result = (Text?.Length ?? 0) + 2 *  Strings.Count;
+                Result = Text?.Length ?? 0;
             }
             else
             {
