@@ -68,7 +68,7 @@ public static class RSGraphics
             return SubDivisions;
         // Truncation means a step counts only once it is fully reached; Progress == Max is handled
         // above so the last step shows even if rounding would leave it one short.
-        return TruncToInt(Progress / ((double)checked(Max - Min) / SubDivisions));
+        return TruncToInt(checked(Progress - Min) / ((double)checked(Max - Min) / SubDivisions));
     }
 
     /// <summary>
@@ -188,7 +188,17 @@ public static class RSGraphics
             lf.lfFaceName = Graphics.DefFontData.Name;
         else
             lf.lfFaceName = AFont.Name;
-        Windows.GetTextMetrics(AFont.Handle, out textm);
+        var DC = Windows.GetDC(default);
+        try
+        {
+            var OldFont = Windows.SelectObject(DC, AFont.Handle);
+            Windows.GetTextMetrics(DC, out textm);
+            Windows.SelectObject(DC, OldFont);
+        }
+        finally
+        {
+            Windows.ReleaseDC(default, DC);
+        }
         // Bit 4 of tmPitchAndFamily is the TrueType flag in GDI; only TrueType fonts rotate, so
         // any other face is replaced with Arial.
         if ((textm.tmPitchAndFamily & 4) == 0)
