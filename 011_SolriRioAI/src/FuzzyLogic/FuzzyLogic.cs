@@ -629,7 +629,7 @@ namespace SolriRio.AI.FuzzyLogic
 
             double Delt;
             double XVal;
-            if (NewCount >= 2 && Count < NewCount)
+            if (NewCount >= 2 && Count >= 2 && Count < NewCount)
             {
                 Missing = checked(NewCount - Count);
                 Delt = ((double)checked(this[Count - 1].X - this[0].X)) / (double) (checked(Missing + 1));
