@@ -738,7 +738,7 @@ public partial class TRSFuzzyLogicParser : TCustomFuzzyLogicParser, IFuzzyParser
     Stream.PutBackToken(Token);
     _parseFuzzySet_result = ParseFuzzyValues(Variable);
     _parseFuzzySet_result.Name = Name;
-    _parseFuzzySet_result.Expression = Name;
+    _parseFuzzySet_result.Expression = "";
     _parseFuzzySet_result.Comment = Comment;
     Token = Stream.NextToken();
     if(((Common.IBaseStreamToken)Token).DataType != TokenRightParen)
