@@ -621,7 +621,7 @@ public class TIEClipsStream : TIETokenizerStream {
    /// <summary>
    /// Returns the first word of the next bracketed expression without consuming it. This needs the
    /// opening bracket's follower to already be in Stack. Otherwise, or if the next token is not an
-   /// opening bracket, it returns an empty string, and that token is not put back.
+   /// opening bracket, it returns an empty string, and that token is put back.
    /// </summary>
    public override string Head ()
    {
@@ -630,7 +630,10 @@ public class TIEClipsStream : TIETokenizerStream {
       IStreamToken ANextToken ;
       AStreamToken = NextToken();
       if ( ( AStreamToken.DataType != 40 ) || ( Stack.Empty ) )
+      {
+         PutBackToken(AStreamToken);
          Result = "";
+      }
       else
       {
          ANextToken = (IStreamToken)(Stack.Peek());

@@ -310,8 +310,8 @@ namespace SolriRio.AI.FuzzyLogic
 				cChar = GetChar();
 				if ((int) cChar == '\x000A' || (int) cChar == '\x000D')
 				{
+					// GetChar has already counted a line feed.
 					Text += Borland.Delphi.Units.System.__n01099a39ceadec72a6323f3a(cChar);
-					FLineNumber++;
 				}
 				else if (cChar == EscapeChar)
 				{
@@ -412,6 +412,13 @@ namespace SolriRio.AI.FuzzyLogic
 		}
 		public TFuzzyLogicTokenStream([In] string Filename, ushort Mode):base(Filename, Mode)
 		{
+			FStack = new SolriRio.Common.TIStack();
+			FTempStack = new SolriRio.Common.TIStack();
+			FLineNumber = 1;
+			FToString = new SolriRio.Common.TRSStringStream("");
+			FCommentChar = (Borland.Delphi.AnsiChar) ';';
+			FEscapeChar = (Borland.Delphi.AnsiChar) '\\';
+			FQuoteChar = (Borland.Delphi.AnsiChar) '\x0022';
 		}
 		/// <summary>
 		/// Frees the stacks and the echo buffer exactly once. Disposed_ guards against a second
@@ -589,6 +596,7 @@ namespace SolriRio.AI.FuzzyLogic
 			T = NextToken();
 			if (T.DataType != 40 || Stack.Empty)
 			{
+				PutBackToken(T);
 				result = "";
 			}
 			else
