@@ -483,7 +483,7 @@ namespace SolriRio.AI.FuzzyLogic
         
         /// <summary>
         /// Index is clamped into the source range and Count cut to fit, so out-of-range arguments
-        /// copy fewer items rather than throwing. An empty source would still give Index -1 here.
+        /// copy fewer items rather than throwing.
         /// </summary>
         public virtual void Append(TFuzzySetValues Source, int Index, int Count)
         {
@@ -492,7 +492,7 @@ namespace SolriRio.AI.FuzzyLogic
                 Index = 0;
             else
                 if (Index >= Source.Count)
-                Index = checked(Source.Count - 1);
+                Index = Math.Max(checked(Source.Count - 1), 0);
             if (checked(Index + Count) > Source.Count)
                 Count = checked(Source.Count - Index);
             {

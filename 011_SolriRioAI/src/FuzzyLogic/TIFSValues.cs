@@ -34,7 +34,7 @@ namespace SolriRio.AI.FuzzyLogic
             }
             else if (Index >= Source.Count)
             {
-                Index = Source.Count - 1;
+                Index = Math.Max(Source.Count - 1, 0);
             }
             if ((Index + Count) > Source.Count)
             {
