@@ -207,6 +207,8 @@ namespace SolriRio.AI.Inference.Editors
 				sgValues.set_Cells(0, i, FValues.get_KeyByIndex(i));
 				sgValues.set_Cells(1, i, FValues[FValues.get_KeyByIndex(i)].ToString);
 			}
+			sgValues.set_Cells(0, FValues.Count, "");
+			sgValues.set_Cells(1, FValues.Count, "");
 		}
 
 		public TValueEditDlg(System.ComponentModel.Component AOwner) : base(AOwner)
