@@ -704,6 +704,7 @@ namespace SolriRio.AI.Inference.Editors
                         {
                             EnableEditing();
                             CType.FuzzyType.Remove(FuzzySet);
+                            FFuzzySet = null;
                             UpdateType();
                             break;
                         }
@@ -945,6 +946,8 @@ namespace SolriRio.AI.Inference.Editors
                 FCType = (IIEDefinedType)((SolriRio.Common.ICloneable)CType).Clone();
                 FCType.Implicit = true;
                 FCType.Name = "implicit";
+                if (FFuzzySet != null)
+                    FFuzzySet = FCType.FuzzyType.get_FuzzySetByName(FFuzzySet.Name);
                 // The new clone must get the Change hook itself, because SetCType is bypassed here
                 // and would otherwise have wired it.
                 FCType.OnChange = Change;
