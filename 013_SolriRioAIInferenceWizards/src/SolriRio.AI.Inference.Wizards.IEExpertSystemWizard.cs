@@ -140,11 +140,12 @@ namespace SolriRio.AI.Inference.Wizards {
                         s = Reader.ReadString();
                         // Empty names are written for slots with no template slot, so they are
                         // skipped here; a non-empty name is looked up by index in the template,
-                        // and a name the template no longer has yields -1 and reaches the template
-                        // indexer unchecked.
+                        // and a name the template no longer has leaves the slot as it is.
                         if((! string.IsNullOrEmpty(s) && ((object)Template != null))) {
                             int k = Template.Slots.IndexOf(s);
-                            Slots[j].Slot = Template.Slots[k];
+                            if(k > -1) {
+                                Slots[j].Slot = Template.Slots[k];
+                            }
                         }
                         // The inner loop stops as soon as the stored list ends, so a file with
                         // fewer names than current slots leaves the remaining slots untouched.
