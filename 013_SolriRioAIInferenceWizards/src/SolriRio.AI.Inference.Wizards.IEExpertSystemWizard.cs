@@ -155,9 +155,15 @@ namespace SolriRio.AI.Inference.Wizards {
                     } 
                 } 
                 // The inner ReadListEnd closes the slot-name list and the outer one closes the
-                // list opened by the first ReadListBegin; both run only when a domain was
-                // available, so a reader without a collection or domain leaves the stream inside
-                // the list.
+                // list opened by the first ReadListBegin; without a collection or domain the
+                // slot-name list is read and skipped below.
+                Reader.ReadListEnd();
+                Reader.ReadListEnd();
+            }else {
+                Reader.ReadListBegin();
+                while(!(Reader.EndOfList())) {
+                    Reader.ReadString();
+                }
                 Reader.ReadListEnd();
                 Reader.ReadListEnd();
             }

@@ -249,8 +249,15 @@ namespace SolriRio.AI.Inference.Wizards
 						if (Reader.EndOfList()) break;
 					}
 				}
-				// Both list ends are consumed only inside this branch, so without a domain the
-				// nested list is not read.
+				// Both list ends are consumed here; without a domain the nested list is read and
+				// skipped below.
+				Reader.ReadListEnd();
+				Reader.ReadListEnd();
+			}
+			else
+			{
+				Reader.ReadListBegin();
+				while (!Reader.EndOfList()) Reader.ReadString();
 				Reader.ReadListEnd();
 				Reader.ReadListEnd();
 			}
