@@ -360,7 +360,7 @@ namespace SolriRio.AI.Inference
             if (Source is TIEContext)
             {
                 FReturning = ((TIEContext)Source).Returning;
-                FReturnValue = (IIEValue)(((TIEContext)Source).ReturnValue.Clone());
+                FReturnValue = (((TIEContext)Source).ReturnValue == null) ? null : (IIEValue)(((TIEContext)Source).ReturnValue.Clone());
             }
             else TPersistentHelper.Assign(this, Source);
         }
@@ -752,7 +752,7 @@ namespace SolriRio.AI.Inference
         public override string ToString()
         {
             string result = "name=" + Name;
-            if (Value != null) result += " value=" + Value.ToString;
+            if (Value != null) result += " value=" + Value.ToString();
             result += " " + base.ToString();
             return result;
         }
