@@ -372,9 +372,9 @@ namespace SolriRio.AI.Inference
 			Result = (int)NameHash;
 			for (I = 0, Last = this.ArgumentCount - 1; Last >= I; I++)
 			{
-				// Checked addition, so a sum past int range throws OverflowException and never
-				// wraps.
-				Result = checked(Result + this[I].HashCode);
+				// Unchecked addition, so a sum past int range wraps around and never
+				// throws.
+				Result = unchecked(Result + this[I].HashCode);
 			}
 			return Result;
 		}
