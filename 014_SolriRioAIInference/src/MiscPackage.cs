@@ -161,7 +161,7 @@ namespace SolriRio.AI.Inference
     {
       // The field is written directly and not through SetConversion. This value matches the
       // DefaultValue attribute on Conversion.
-      FConversion = TDateTimeStringFunctionType.dtsStrDate;
+      FConversion = TDateTimeStringFunctionType.dtsStrDateTime;
       FunctionName = DelphiSystem.LoadResString(typeof(MiscPackage), "SolriRio.AI.Inference.MiscPackage:StrDateTimeFunctionName");
     }
 
@@ -219,7 +219,7 @@ namespace SolriRio.AI.Inference
     /// Matches the value the parameterless constructor stores, so the default is not written out
     /// when the component is saved.
     /// </summary>
-    [DefaultValue(TDateTimeStringFunctionType.dtsStrDate)]
+    [DefaultValue(TDateTimeStringFunctionType.dtsStrDateTime)]
     [Browsable(true)]
     public TDateTimeStringFunctionType Conversion
     {
