@@ -61,8 +61,8 @@ namespace SolriRio.AI.Inference
               break;
             
             case TTypeKind.tkClass: 
-              // The object reference is cast to int and stored as an ordinal value.
-              TypInfo.SetOrdProp(xobj, xpropName, (int)FunCall[2].Resolve(Context).AsObject);
+              // The object reference is stored as the property's object value.
+              TypInfo.SetObjectProp(xobj, xpropName, FunCall[2].Resolve(Context).AsObject);
               break;
             
             case TTypeKind.tkMethod: 

@@ -105,6 +105,8 @@ namespace Borland.Vcl.Units
             var v = GetPropValue(Instance, PropName);
             return v == null ? 0 : v is bool b ? (b ? 1 : 0) : v.GetType().IsPrimitive || v is Enum ? Convert.ToInt32(v) : v.GetHashCode();
         }
+        public static object GetObjectProp(object Instance, string PropName) => GetPropValue(Instance, PropName);
+        public static void SetObjectProp(object Instance, string PropName, object Value) => Prop(Instance, PropName).SetValue(Instance, Value);
         public static string GetEnumProp(object Instance, string PropName) => Convert.ToString(GetPropValue(Instance, PropName));
         public static string GetSetProp(object Instance, string PropName, bool Brackets)
         {
