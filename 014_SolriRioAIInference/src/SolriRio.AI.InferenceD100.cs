@@ -726,10 +726,15 @@ namespace SolriRio.AI.Inference {
                     }
                 }
             }
-            // The memories are rebuilt if either is missing or holds tokens, so stored tokens are
-            // kept in trees built with the new index settings.
-            if ((((this.LeftMemory == null) || !this.LeftMemory.Empty) || ((this.RightMemory == null) || !this.RightMemory.Empty)))
-                this.ClearMemory();
+            // The memories are always rebuilt, so they use trees built with the new index
+            // settings.
+            if ((this.LeftMemory != null))
+                this.FLeftMemory.Free();
+            this.FLeftMemory = null;
+            if ((this.FRightMemory != null))
+                this.FRightMemory.Free();
+            this.FRightMemory = null;
+            this.ClearMemory();
         }
 
         public override string ToString() {
