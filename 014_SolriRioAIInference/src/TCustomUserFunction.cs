@@ -71,7 +71,11 @@ namespace SolriRio.AI.Inference
 
         internal void SetFunctionName([System.Runtime.InteropServices.In()] [TIEName()] string NewName)
         {
+            if (!System.String.IsNullOrEmpty(FunctionName) && Engine != null)
+                Engine.RemoveUserFunction(InnerFunction);
             InnerFunction.FunctionName = NewName;
+            if (!System.String.IsNullOrEmpty(FunctionName) && Engine != null)
+                Engine.AddUserFunction(InnerFunction);
         }
 
         /// <summary>
