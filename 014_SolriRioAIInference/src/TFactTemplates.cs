@@ -155,9 +155,31 @@ namespace SolriRio.AI.Inference
             {
                 // Each template is stored as its ToString text, which LoadTemplatesProperty parses
                 // back.
+                // Templates are written parent-first, so each parent is parsed before its children.
+                System.Collections.ArrayList Pending = new System.Collections.ArrayList();
+                System.Collections.Hashtable Written = new System.Collections.Hashtable();
                 Reset();
                 while (!EOT)
-                    Writer.WriteString(get_Item(Next()).ToString());
+                    Pending.Add(get_Item(Next()));
+                while (Pending.Count > 0)
+                {
+                    int Before = Pending.Count;
+                    for (int Cntr = 0; Cntr < Pending.Count; )
+                    {
+                        IFactTemplate Template = (IFactTemplate)Pending[Cntr];
+                        if (Template.Parent == null || Written.ContainsKey(Template.Parent.TemplateName)
+                            || !ContainsKey(Template.Parent.TemplateName))
+                        {
+                            Writer.WriteString(Template.ToString());
+                            Written[Template.TemplateName] = Template;
+                            Pending.RemoveAt(Cntr);
+                        }
+                        else
+                            Cntr++;
+                    }
+                    if (Pending.Count == Before)
+                        throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SFactTemplateInheritanceCorrupt));
+                }
             }
             finally
             {

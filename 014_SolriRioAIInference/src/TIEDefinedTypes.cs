@@ -214,11 +214,31 @@ namespace SolriRio.AI.Inference
 				try
 				{
 					// Each type is stored as its ToString text, the same form the load parses
-					// back.
+					// back. Ancestors are written first, so each is parsed before its descendants.
+					global::System.Collections.ArrayList Pending = new global::System.Collections.ArrayList();
+					global::System.Collections.Hashtable Written = new global::System.Collections.Hashtable();
 					this.Reset();
 					while (!this.EOT)
 					{
-						Writer.WriteString(this.get_Item(this.Next()).ToString());
+						Pending.Add(this.get_Item(this.Next()));
+					}
+					while (Pending.Count > 0)
+					{
+						int Before = Pending.Count;
+						for (int Cntr = 0; Cntr < Pending.Count; )
+						{
+							global::SolriRio.AI.Inference.IIEDefinedType Item = (global::SolriRio.AI.Inference.IIEDefinedType)Pending[Cntr];
+							if (Item.Ancestor == null || Written.ContainsKey(Item.Ancestor.Name) || !this.ContainsKey(Item.Ancestor.Name))
+							{
+								Writer.WriteString(Item.ToString());
+								Written[Item.Name] = Item;
+								Pending.RemoveAt(Cntr);
+							}
+							else
+								Cntr++;
+						}
+						if (Pending.Count == Before)
+							throw new global::SolriRio.AI.Inference.EIEException(global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:STypeInheritanceCorrupt"));
 					}
 				}
 				finally
