@@ -58,8 +58,8 @@ namespace SolriRio.AI.Inference
                         Result.AsString = TypInfo.GetSetProp(AObject, PropName, true);
                         break;
                     case TTypeKind.tkClass:
-                        // Object properties are read as an ordinal value and stored as an object.
-                        Result.AsObject = TypInfo.GetOrdProp(AObject, PropName);
+                        // Object properties are read as the referenced object and stored as an object.
+                        Result.AsObject = TypInfo.GetObjectProp(AObject, PropName);
                         break;
                     // Any other type kind, such as method or variant, raises an error naming the
                     // kind.
