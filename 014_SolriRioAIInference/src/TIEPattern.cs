@@ -240,7 +240,7 @@ namespace SolriRio.AI.Inference
 				for (int i = 0; i <= Value.Count - 1; i++)
 				{
 					Slot = (TSlotTests) Value.get_Objects(i);
-					if (Slot != null)
+					if (Slot != null && Slot.Count > 0)
 						for (int x = 0; x <= Slot.Count - 1; x++)
 						{
 							Test = CreatePatternMatchTest(Slot[x]);
