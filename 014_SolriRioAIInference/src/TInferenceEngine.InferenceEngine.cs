@@ -201,7 +201,9 @@ namespace SolriRio.AI.Inference
     {
       // The critical section is created on the first lock; unlocking before any lock does nothing.
       if (FCriticalSection == null) 
-        FCriticalSection = new TCriticalSection();
+        lock (this)
+          if (FCriticalSection == null)
+            FCriticalSection = new TCriticalSection();
       FCriticalSection.Enter();
     }
     public void Unlock()
