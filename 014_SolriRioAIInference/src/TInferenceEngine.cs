@@ -352,7 +352,7 @@ namespace SolriRio.AI.Inference
 			{
 				for (int j = 0, stop2 = checked(FactSets[i].Facts.Count - 1); j <= stop2; j += 1)
 				{
-					if (FactSets[i][j].Template == Template)
+					if (FactSets[i][j] != null && FactSets[i][j].Template == Template)
 					{
 						// Fact set slots are set to null rather than deleted, so each set keeps
 						// its length and its positions. Later readers of FactSets[i][j] must
@@ -367,6 +367,7 @@ namespace SolriRio.AI.Inference
 
 			bool oHT = FUpdatingHT;
 			FUpdatingHT = false;
+			Borland.Vcl.TStringList FilterRules = new Borland.Vcl.TStringList();
 
 			try
 			{
@@ -374,22 +375,29 @@ namespace SolriRio.AI.Inference
 				{
 					string rn = Rules.Next();
 
-					// Removing a rule while walking the table with Reset/Next must leave the
-					// iteration valid. FUpdatingHT is forced false for the whole loop and restored
-					// in the finally block, even if a removal throws.
+					// Matching rule names are collected during the walk and removed after it, so
+					// the table is not changed while Reset/Next is iterating it. FUpdatingHT is
+					// forced false for the whole loop and restored in the finally block, even if a
+					// removal throws.
 					for (int stop = checked(Rules.get_Item(rn).Patterns.Count - 1), i = 0; i <= stop; i += 1)
 					{
 						if (Rules.get_Item(rn).Patterns[i].FactTemplate == Template)
 						{
-							Rules.Remove(rn);
+							FilterRules.Add(rn);
 							break;
 						}
 					}
+				}
+
+				for (int stop = checked(FilterRules.Count - 1), i = 0; i <= stop; i += 1)
+				{
+					Rules.Remove(FilterRules.get_Strings(i));
 				}
 			}
 			finally
 			{
 				FUpdatingHT = oHT;
+				FilterRules.Free();
 			}
 		}
 
@@ -474,7 +482,7 @@ namespace SolriRio.AI.Inference
 					{
 						for (int j = 0, stop2 = checked(FactSets[i].Facts.Count - 1); j <= stop2; j += 1)
 						{
-							if (FactSets[i][j].Template == OldTemplate)
+							if (FactSets[i][j] != null && FactSets[i][j].Template == OldTemplate)
 							{
 								FactSets[i][j] = null;
 							}
