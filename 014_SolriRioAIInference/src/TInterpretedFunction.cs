@@ -23,7 +23,7 @@ namespace SolriRio.AI.Inference {
             int J;
             IValueVector LVValueVector;
             IIEValue LVIEValue;
-            if ((this.ArgumentCount < this.Arguments.ValueCount)) {
+            if ((FunCall.ArgumentCount < this.Arguments.ValueCount - (this.GetMaxArgumentCount() == int.MaxValue ? 1 : 0))) {
                 throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:STooFewArgs"), new object[] {
                             this.FunctionName});
             }
@@ -86,12 +86,14 @@ namespace SolriRio.AI.Inference {
                     }
                     while ((I <= N));
                 }
+                if ((Result != null)) {
+                    Result = Result.Resolve(Context);
+                }
             }
             finally {
                 Context.Pop();
                 Context.Free();
             }
-            Result = Result.Resolve(Context);
         }
         
         public override void Dispose() {
