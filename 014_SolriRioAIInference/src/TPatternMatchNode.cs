@@ -177,7 +177,7 @@ namespace SolriRio.AI.Inference
       if (this.PatternMatchTest != TestType)
         Matched = false;
       else if (Val ==  null)
-        Matched = this.Value ==  null;
+        Matched = (this.Value ==  null) && (this.Arguments !=  null? this.Arguments.Length:0) == (Args ==  null? 0:Args.Length);
       else if ((this.Value !=  null) && (this.Arguments !=  null? this.Arguments.Length:0) == (Args ==  null? 0:Args.Length))
       {
         // Fuzzy values count as equal only at full strength (>= 1), so partial fuzzy matches never
