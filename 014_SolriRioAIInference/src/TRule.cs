@@ -116,6 +116,7 @@ namespace SolriRio.AI.Inference {
 								// list keeps ownership of its own patterns.
 								LPattern = Value[i].Clone(Engine);
 								Patterns.Add(LPattern);
+								LPattern = null;
 							}
 						}
 					} catch (Exception E) {
@@ -478,7 +479,7 @@ namespace SolriRio.AI.Inference {
 			if (Engine is TInferenceEngine) {
 				Context = (this.Engine as TInferenceEngine).GlobalContext.Push();
 				try {
-					Salience = SalienceValue.Resolve(Context).AsInteger;
+					FSalience = SalienceValue.Resolve(Context).AsInteger;
 				} finally {
 					Context.Pop();
 					Context.Free();
