@@ -133,6 +133,13 @@ namespace SolriRio.AI.Inference
 					Reader.ReadListEnd();
 				}
 			}
+			else {
+				Reader.ReadListBegin();
+				while (!Reader.EndOfList()) {
+					Reader.ReadString();
+				}
+				Reader.ReadListEnd();
+			}
 		}
 		
 		protected internal void StoreRulesProperty(TWriter Writer)
