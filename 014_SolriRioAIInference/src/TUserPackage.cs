@@ -237,7 +237,7 @@ namespace SolriRio.AI.Inference {
                         // Each entry starts with the class name written by StoreFunctionsProperty;
                         // the class is looked up and instantiated, then its own data is read. An
                         // entry that is not IDTStreamable is not added.
-                        if ((Borland.Vcl.Units.Classes.FindClass(Reader.ReadString()) as TIEUserFunction.n).__n44d8890f883820620ec58307() as TIEUserFunction is IDTStreamable aStreamable) {
+                        if (Borland.Vcl.Units.Classes.FindClass(Reader.ReadString()).__n44d8890f883820620ec58307() as TIEUserFunction is IDTStreamable aStreamable) {
                             aStreamable.ReadData(Reader);
                             // Adding to the list raises the added notification, which links the
                             // new function to every registered reasoner.
