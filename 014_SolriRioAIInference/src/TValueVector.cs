@@ -34,6 +34,8 @@ namespace SolriRio.AI.Inference
             SolriRio.AI.Inference.IValueVector local_locked;
 
             local_locked = (SolriRio.AI.Inference.IValueVector)(AValue);
+            if (object.ReferenceEquals(local_locked, this))
+                return;
             // Clear comes after the cast, so an invalid source leaves this list unchanged.
             Clear();
             for (int local_i = 0; local_i < local_locked.ValueCount; local_i++)
@@ -47,7 +49,8 @@ namespace SolriRio.AI.Inference
         /// </summary>
         public void Append([System.Runtime.InteropServices.In] SolriRio.AI.Inference.IValueVector ValueVector)
         {
-            for (int local_i = 0; local_i < ValueVector.ValueCount; local_i++)
+            int local_count = ValueVector.ValueCount;
+            for (int local_i = 0; local_i < local_count; local_i++)
                 Add(ValueVector[local_i]);
         }
 
@@ -177,14 +180,14 @@ namespace SolriRio.AI.Inference
 
         /// <summary>
         /// Sum of the element hash codes, so the result does not depend on element order. For
-        /// example, element hashes 3 and 5 give 8 either way. The checked addition throws on
+        /// example, element hashes 3 and 5 give 8 either way. The addition wraps on
         /// overflow, and a null element throws.
         /// </summary>
         public override int GetHashCode()
         {
             int result = 0;
             for (int local_i = 0; local_i < base.Count; local_i++)
-                result = checked(result + this[local_i].HashCode);
+                result = unchecked(result + this[local_i].HashCode);
 
             return result;
         }
