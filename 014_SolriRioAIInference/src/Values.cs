@@ -259,7 +259,7 @@ namespace SolriRio.AI.Inference
 
         public override int GetHashCode()
         {
-            return checked((this.XItems.HashCode) + (YItems.HashCode));
+            return unchecked((this.XItems.HashCode) + (YItems.HashCode));
         }
 
 
