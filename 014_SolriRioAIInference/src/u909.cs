@@ -104,7 +104,7 @@ namespace SolriRio.AI.Inference {
             switch (DataType) {
                 case 2:
                     return (("\\\"" + Text) 
-                                + ("\"" + "\\"));
+                                + ("\\" + "\""));
                 case 3:
                     return Borland.Vcl.Units.SysUtils.IntToStr(Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Number));
                 case 4:
