@@ -1085,8 +1085,8 @@ namespace SolriRio.Charts
       if (Source is TRSChartInChartValue)
       {
         FTextBoxAlignment = (Source as TRSChartInChartValue).TextBoxAlignment;
-        // The current sub-chart is freed before a copy of the source's chart is taken.
-        SubChart.Free();
+        // The current sub-chart is released before a copy of the source's chart is taken.
+        SubChart = null;
         if ((Source as TRSChartInChartValue).SubChart != null)
         {
           // The source's chart is cloned, not shared, so each item holds its own sub-chart.
