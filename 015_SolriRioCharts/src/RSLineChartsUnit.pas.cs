@@ -400,7 +400,7 @@ namespace SolriRio.Charts
 
         private static void DrawCurve([In] ref CanvasRectHolder Context, [In] TRSCustomLineChart Self)
         {
-            TPoint[] polygon = ((Self.VisibleCount <= 0) ? null : new TPoint[Self.VisibleCount]);
+            TPoint[] polygon;
             Int32 firstIndex = Self.FirstIndex;
             Int32 lastIndex = Self.LastIndex;
             // A range of fewer than three points is widened by one value on each side, clamped to
@@ -420,10 +420,11 @@ namespace SolriRio.Charts
                 });
             }
 
+            polygon = new TPoint[lastIndex - firstIndex + 1];
             Int32 k;
             for (k = firstIndex; k <= lastIndex; ++k)
             {
-                polygon[k] = Types.Point(Self.HorizontalAxis.AxisToPixel(Self.Values[k].X, Context.ARect), Self.VerticalAxis.AxisToPixel(CheckedValue(Self.GetAdjOffsetVertical() + Self.Values[k].Y), Context.ARect));
+                polygon[k - firstIndex] = Types.Point(Self.HorizontalAxis.AxisToPixel(Self.Values[k].X, Context.ARect), Self.VerticalAxis.AxisToPixel(CheckedValue(Self.GetAdjOffsetVertical() + Self.Values[k].Y), Context.ARect));
             }
 
             // Draws one Bezier in a single pen for the approximation style or when per-point
@@ -438,7 +439,7 @@ namespace SolriRio.Charts
                     // the widening get no label.
                     for (k = Self.FirstIndex; k <= Self.LastIndex; ++k)
                     {
-                        Self.DrawLabel(Context.Canvas, Self.Values[k], polygon[k].X, polygon[k].Y - Context.Canvas.TextHeight("W"));
+                        Self.DrawLabel(Context.Canvas, Self.Values[k], polygon[k - firstIndex].X, polygon[k - firstIndex].Y - Context.Canvas.TextHeight("W"));
                     }
                 }
 
@@ -448,7 +449,7 @@ namespace SolriRio.Charts
             // Cutting relies on the Bezier output passing exactly through each data pixel, because
             // pieces are found by matching points with PointsEqual.
             TPoint[] points = RSGraphics.BezierPolygonPoints(polygon, Self.LineStyle == TLineChartStyle.lsCurveApproximation, false, 1);
-            Int32 pointIndex = firstIndex;
+            Int32 pointIndex = 0;
             TPoint[] polyline = new TPoint[0];
             for (k = firstIndex; k <= lastIndex; ++k)
             {
