@@ -191,6 +191,8 @@ namespace SolriRio.Charts
 			{
 				TRSChartValues Values = (TRSChartValues)Source;
 				FDateTimeAxes = Values.DateTimeAxes;
+				FNumDimensions = Values.NumDimensions;
+				FSortByDimension = Values.SortByDimension;
 				FSorted = Values.Sorted;
 				FLimit = Values.Limit;
 				FSortOrder = Values.SortOrder;
@@ -205,19 +207,20 @@ namespace SolriRio.Charts
 			else if (Source is TStrings)
 			{
 				TStrings Strings = (TStrings)Source;
-				Strings.BeginUpdate();
+				BeginUpdate();
 				try
 				{
-					Strings.Clear();
-					for (int i = 0; i < base.Count; i++)
+					Clear();
+					for (int i = 0; i < Strings.Count; i++)
 					{
-						Strings.AddObject(this[i].Caption, this[i]);
+						Add().Caption = Strings[i];
 					}
 				}
 				finally
 				{
-					Strings.EndUpdate();
+					EndUpdate();
 				}
+				return;
 			}
 			base.Assign(Source);
 		}
@@ -417,7 +420,14 @@ namespace SolriRio.Charts
 			// dimensions fall back to a linear scan.
 			if (Sorted && Dimension == SortByDimension)
 			{
-				return FindClosest(Value);
+				// FindClosest gives the first index past Value; a match sits just before it. A
+				// value that is not held keeps the closest index.
+				int Closest = FindClosest(Value);
+				if (Closest > 0 && !Borland.Vcl.Units.Math.SameValue(this[Closest][Dimension], Value, 0d) && Borland.Vcl.Units.Math.SameValue(this[Closest - 1][Dimension], Value, 0d))
+				{
+					Closest--;
+				}
+				return Closest;
 			}
 			for (int i = 0; i < base.Count; i++)
 			{
@@ -441,7 +451,7 @@ namespace SolriRio.Charts
 
 		public virtual void CustomSort(TValuesSortCompare SCompare)
 		{
-			if (Sorted || base.Count <= 1)
+			if (base.Count <= 1)
 			{
 				return;
 			}

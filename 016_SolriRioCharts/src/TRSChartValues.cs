@@ -389,6 +389,7 @@ namespace SolriRio.Charts {
                 // The items themselves are copied by base.Assign.
                 Self.FDateTimeAxes = (Source as TRSChartValues).FDateTimeAxes;
                 Self.FSorted = (Source as TRSChartValues).FSorted;
+                Self.FSortByDimension = (Source as TRSChartValues).FSortByDimension;
                 Self.FLimit = (Source as TRSChartValues).FLimit;
                 Self.FSortOrder = (Source as TRSChartValues).FSortOrder;
                 Self.FNeedMetaUpdate = (Source as TRSChartValues).FNeedMetaUpdate;
