@@ -99,14 +99,14 @@ public class TRSChartHeader : TRSChartImageArea
         switch (Alignment)
         {
             case TAlignment.taLeftJustify:
-                x = 0;
+                x = ARect.Left;
                 if (rotate)
                     y = ARect.Bottom - textExtent.cy;
                 else
-                    y = 0;
+                    y = ARect.Top;
                 break;
             case TAlignment.taRightJustify:
-                y = 0;
+                y = ARect.Top;
                 x = ARect.Right - textExtent.cx;
                 break;
             default:
