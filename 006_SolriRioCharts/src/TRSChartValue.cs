@@ -69,10 +69,10 @@ namespace SolriRio.Charts
             {
                 TRSChartValueOptions o = FOptions;
                 FOptions = AValue;
-                // Both notifications fire unless the flag is set in both the old and the new
-                // options, so clearing Visible and leaving it clear still calls VisibleChanged.
-                if ((o & Options & TRSChartValueOptions.cvoVisible) == 0) VisibleChanged();
-                if ((o & Options & TRSChartValueOptions.cvoSelected) == 0) SelectionChanged();
+                // Each notification fires only when its flag differs between the old and the new
+                // options.
+                if (((o ^ Options) & TRSChartValueOptions.cvoVisible) != 0) VisibleChanged();
+                if (((o ^ Options) & TRSChartValueOptions.cvoSelected) != 0) SelectionChanged();
                 Changed(false);
             }
         }

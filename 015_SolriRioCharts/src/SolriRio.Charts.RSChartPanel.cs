@@ -182,6 +182,7 @@ namespace SolriRio.Charts
 					// A removed chart loses its parent. If it was visible, the count drops and the
 					// active chart moves to the first remaining visible chart, or null.
 					case TListNotification.lnDeleted:
+					case TListNotification.lnExtracted:
 						(Instance as TRSCustomChart).Parent = null;
 						if ((Instance as TRSCustomChart).Visible)
 						{
@@ -486,11 +487,11 @@ namespace SolriRio.Charts
 			{
 				TRSChartValueOptions I = this.FOptions;
 				this.FOptions = AValue;
-				if ((int)((int)I & (int)this.Options & 1) == 0)
+				if ((((int)I ^ (int)this.Options) & 1) != 0)
 				{
 					this.VisibleChanged();
 				}
-				if ((int)((int)I & (int)this.Options & 2) == 0)
+				if ((((int)I ^ (int)this.Options) & 2) != 0)
 				{
 					this.SelectionChanged();
 				}

@@ -96,19 +96,18 @@ namespace SolriRio.Charts {
         }
         
         /// <summary>
-        /// Visibility and selection handlers fire unless the flag is set in both the old and the
-        /// new options. This also covers the case where the flag is clear in both, so those
-        /// handlers can fire when that flag did not change.
+        /// Visibility and selection handlers fire only when their flag differs between the old
+        /// and the new options.
         /// </summary>
         internal void SetOptions([In()] TRSChartValueOptions AValue) {
             TRSChartValueOptions LOldOptions;
             if ((AValue != this.Options)) {
                 LOldOptions = this.FOptions;
                 this.FOptions = AValue;
-                if (((LOldOptions & this.Options & TRSChartValueOptions.cvoVisible) == 0)) {
+                if ((((LOldOptions ^ this.Options) & TRSChartValueOptions.cvoVisible) != 0)) {
                     this.VisibleChanged();
                 }
-                if (((LOldOptions & this.Options & TRSChartValueOptions.cvoSelected) == 0)) {
+                if ((((LOldOptions ^ this.Options) & TRSChartValueOptions.cvoSelected) != 0)) {
                     this.SelectionChanged();
                 }
                 this.Changed(false);
