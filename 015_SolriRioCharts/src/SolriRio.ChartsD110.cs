@@ -220,7 +220,7 @@ namespace SolriRio.Charts
 			bMajor = ShouldDrawMajorTicks();
 			bool bMinor;
 			bMinor = ShouldDrawMinorTicks();
-			if ( DrawOptions == (TAxisDrawGridOptions)0 || (!bMajor && !bMinor) )
+			if ( DrawOptions == (TAxisDrawGridOptions)0 || (!bMajor && !bMinor && (!Visible || (DrawOptions & (TAxisDrawGridOptions.goDrawMajorGrid | TAxisDrawGridOptions.goDrawMinorGrid)) == ((TAxisDrawGridOptions)0))) )
 				return;
 			double SegmentMinimum;
 			if ( !Axis.SnapGrid )
@@ -304,8 +304,9 @@ namespace SolriRio.Charts
 				DrawRect = ARect;
 				// Cycles are drawn from last to first, each taking a slice ending at PixStart. For
 				// example, with shares of 0.5 and 0.5 over 400 px from 300, the last cycle covers
-				// 100..300 and the next ends at 100. Each slice spans from ARect.Top to
-				// ARect.Bottom.
+				// 100..300 and the next ends at 100. On a horizontal axis each slice spans from
+				// ARect.Top to ARect.Bottom, on a vertical one from ARect.Left to ARect.Right,
+				// mirrored so that the last (highest) cycle lies at the top.
 				i = LastCycle;
 				if ( i >= 1 )
 				{
@@ -319,7 +320,14 @@ namespace SolriRio.Charts
 						{
 							SegmentMaximum = LogCycles[i - 1].Cycle;
 						}
-						DrawRect = Borland.Vcl.Units.Types.Rect((int)System.Math.Round(PixStart - (double)i1 * (LogCycles[i].Percent / CumPercent)), ARect.Top, (int)System.Math.Round(PixStart), ARect.Bottom);
+						if ( N != 0 )
+						{
+							DrawRect = Borland.Vcl.Units.Types.Rect((int)System.Math.Round(PixStart - (double)i1 * (LogCycles[i].Percent / CumPercent)), ARect.Top, (int)System.Math.Round(PixStart), ARect.Bottom);
+						}
+						else
+						{
+							DrawRect = Borland.Vcl.Units.Types.Rect(ARect.Left, ARect.Top + ARect.Bottom - (int)System.Math.Round(PixStart), ARect.Right, ARect.Top + ARect.Bottom - (int)System.Math.Round(PixStart - (double)i1 * (LogCycles[i].Percent / CumPercent)));
+						}
 						// Each cycle gets its own interval measured for its slice, which
 						// overwrites MajorGridInterval for later draws.
 						MajorGridInterval = Axis.GetLabelSpacing(Canvas, DrawRect, SegmentMaximum, t);
@@ -684,7 +692,7 @@ namespace SolriRio.Charts
 					pt = SolriRio.Common.Units.RSGraphics.RSPointToPoint(k.MajPt);
 					k.MajorTickLine.TopLeft = Borland.Vcl.Units.Types.Point(Self.TickLength, 0);
 					k.MinorTickLine.BottomRight = Borland.Vcl.Units.Types.Point(Self.MinorTickLength, 0);
-					k.MajorTickLine.BottomRight = Borland.Vcl.Units.Types.Point(Self.InnerLength, 0);
+					k.MajorTickLine.BottomRight = Borland.Vcl.Units.Types.Point(-Self.InnerLength, 0);
 					k.LineLength = Borland.Vcl.Units.Types.Point(-(pt.X - ARect.Left), 0);
 				}
 			}
