@@ -344,16 +344,15 @@ internal void SetSubChartType([System.Runtime.InteropServices.In] SolriRio.Chart
 internal void SetTextBoxAlignment([System.Runtime.InteropServices.In] SolriRio.Charts.T2DTextAlignment Value) { if (Value != TextBoxAlignment) {
     FTextBoxAlignment = Value; Changed(false); } }
 /// <summary>
-/// Assigning from another nested-chart value frees the current sub-chart and installs a clone of
+/// Assigning from another nested-chart value releases the current sub-chart and installs a clone of
 /// the source's sub-chart, so the two values never share one chart instance; the alignment is
 /// copied directly before the base assignment runs.
 /// </summary>
 public override void Assign(System.MarshalByRefObject Source) { if (Source is SolriRio.Charts.TRSChartInChartValue) {
     FTextBoxAlignment = (Source as SolriRio.Charts.TRSChartInChartValue).TextBoxAlignment;
-    SubChart.Free();
-    // Clone gives this value its own chart; when the source has no sub-chart, the field is still
-    // cleared through the setter because SubChart is reset only by the Free above, so the old
-    // reference stays until SetSubChart runs.
+    SubChart = null;
+    // Clone gives this value its own chart; when the source has no sub-chart, the field stays
+    // cleared by the setter call above.
     if ((Source as SolriRio.Charts.TRSChartInChartValue).SubChart != null) SubChart = (Source as SolriRio.Charts.TRSChartInChartValue).SubChart.Clone();
   }
   base.Assign(Source); }
