@@ -82,8 +82,8 @@ public partial class TRSArrowChart : TRSChart
             // arrow is drawn there, so both are placed again against the reduced rectangle.
             ARect = this.Parent.ChartShadow.NonShadowRect(ARect);
         }
-        // Selection colour takes priority over per-point colour. Otherwise the arrow keeps
-        // whatever pen colour the canvas already has.
+        // Selection colour takes priority over per-point colour. Otherwise the arrow uses
+        // the chart's own pen colour.
         if (Value.Selected)
         {
             APenColor = this.SelectionColor;
@@ -94,7 +94,7 @@ public partial class TRSArrowChart : TRSChart
                 APenColor = Value.Color;
             } else
             {
-                APenColor = Canvas.Pen.Color;
+                APenColor = this.Pen.Color;
             }
         }
         X1 = this.HorizontalAxis.AxisToPixel(Value.X, ARect);
