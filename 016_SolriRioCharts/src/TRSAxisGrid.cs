@@ -686,7 +686,7 @@ namespace SolriRio.Charts
 					var ml = SolriRio.Common.Units.RSGraphics.RSPointToPoint(Layout.MajPt);
 					Layout.MajorTickLine.TopLeft = Types.Point(Self.TickLength, 0);
 					Layout.MinorTickLine.BottomRight = Types.Point(Self.MinorTickLength, 0);
-					Layout.MajorTickLine.BottomRight = Types.Point(Self.InnerLength, 0);
+					Layout.MajorTickLine.BottomRight = Types.Point(-Self.InnerLength, 0);
 					Layout.LineLength = Types.Point(-(ml.X - ARect.Left), 0);
 				}
 			}
