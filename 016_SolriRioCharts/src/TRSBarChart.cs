@@ -372,9 +372,12 @@ namespace SolriRio.Charts
 					if (this.GroupStyle == TRSGroupStyle.gsStacked100)
 					{
 						// For 100% stacking each bar is scaled by the group total at this index. A
-						// total of zero makes the ratio non-finite, and CheckFinite then throws
-						// OverflowException.
+						// total of zero leaves the ratio undefined, so that index is not drawn.
 						Total = this.GetCumulativeTotal(Idx, 0, TRSBarChart.BarChartClassInfo.Default);
+						if (Total == 0.0)
+						{
+							continue;
+						}
 					}
 					else
 					{
@@ -404,10 +407,10 @@ namespace SolriRio.Charts
 						switch (this.GroupStyle)
 						{
 							case TRSGroupStyle.gsNone:
-								// Unlike the vertical gsNone case, this adds MaxCumulativeValue
-								// and ignores the origin A; MaxCumulativeValue stays 0 here
+								// Unlike the vertical gsNone case, this adds MaxCumulativeValue;
+								// MaxCumulativeValue stays 0 here
 								// because no previous chart is looked up without grouping.
-								ValueRect = Borland.Vcl.Units.Types.Rect(this.HorizontalAxis.AxisToPixel(CheckFinite(BarAdjOffset + this.Values[Idx].Value + MaxCumulativeValue), ARect), this.VerticalAxis.AxisToPixel(CheckFinite(Idx - BarPct), ARect), this.HorizontalAxis.AxisToPixel(CheckFinite(BarAdjOffset + MaxCumulativeValue), ARect), this.VerticalAxis.AxisToPixel(CheckFinite(Idx + BarPct), ARect));
+								ValueRect = Borland.Vcl.Units.Types.Rect(this.HorizontalAxis.AxisToPixel(CheckFinite(BarAdjOffset + this.Values[Idx].Value + MaxCumulativeValue), ARect), this.VerticalAxis.AxisToPixel(CheckFinite(Idx - BarPct), ARect), this.HorizontalAxis.AxisToPixel(CheckFinite(BarAdjOffset + A + MaxCumulativeValue), ARect), this.VerticalAxis.AxisToPixel(CheckFinite(Idx + BarPct), ARect));
 								break;
 							case TRSGroupStyle.gsStacked:
 								ValueRect = Borland.Vcl.Units.Types.Rect(this.HorizontalAxis.AxisToPixel(CheckFinite(A + BarAdjOffset + this.Values[Idx].Value + MaxCumulativeValue), ARect), this.VerticalAxis.AxisToPixel(CheckFinite(Idx - BarPct), ARect), this.HorizontalAxis.AxisToPixel(CheckFinite(A + BarAdjOffset + MaxCumulativeValue), ARect), this.VerticalAxis.AxisToPixel(CheckFinite(Idx + BarPct), ARect));
