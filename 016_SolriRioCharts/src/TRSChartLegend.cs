@@ -411,10 +411,10 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
                             );
                         }
 
-                        if (LegendStyle == TRSLegendStyle.lsChartNameAndLastValue)
+                        if (LegendStyle == TRSLegendStyle.lsChartNameAndLastValue && Owner.Charts[J].Values.Count > 0)
                         {
-                            // The last value is taken at Values.Count - 1; this assumes the chart
-                            // holds at least one value.
+                            // The last value is taken at Values.Count - 1; a chart with no values
+                            // is listed by its label alone.
                             S +=
                                 " "
                                 + FormatValue(
@@ -573,8 +573,7 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
         FTextStyle = TRSLegendTextStyle.ltsValue;
         FShadow = new TRSChartShadow();
         FMaxWidthPct = 25;
-        // Alignment starts left-justified even though its declared default is centre. Because of
-        // that, a centred legend is not treated as the default.
+        // Alignment starts left-justified, which is also its declared default.
         Alignment = TAlignment.taLeftJustify;
     }
 
@@ -629,7 +628,7 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
         get { TRSCustomChartPanel result = FOwner; return result; }
     }
 
-    [DefaultValue(TAlignment.taCenter)]
+    [DefaultValue(TAlignment.taLeftJustify)]
     [Browsable(true)]
     public new TAlignment Alignment
     {
