@@ -102,6 +102,7 @@ namespace SolriRio.Charts {
                             this.FActiveChart = this.FindVisible();
                         }
                         break;
+                    case TListNotification.lnExtracted:
                     case TListNotification.lnDeleted:
                         (Instance as TRSCustomChart).Parent = null;
                         if ((Instance as TRSCustomChart).Visible) {
