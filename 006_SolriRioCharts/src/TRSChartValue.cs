@@ -45,12 +45,12 @@ namespace SolriRio.Charts
 
         /// <summary>
         /// Color is stored only when the point belongs to a collection with an owner whose options
-        /// do not include coColorEachPoint.
+        /// include coColorEachPoint.
         /// </summary>
         internal bool IsColorStored()
         {
             // A point with no collection, or a collection with no owner, does not store its color.
-            bool ret = !(Collection == null || Collection.Owner() == null || (Collection.Owner().Options & TChartOptions.coColorEachPoint) != 0);
+            bool ret = !(Collection == null || Collection.Owner() == null || (Collection.Owner().Options & TChartOptions.coColorEachPoint) == 0);
             return ret;
         }
 

@@ -458,9 +458,9 @@ namespace SolriRio.Charts
 		{
 			bool result;
 			bool I;
-			// The colour is streamed only when the collection's owner does not colour each point.
+			// The colour is streamed only when the collection's owner colours each point.
 			// Points that are detached or have no owner are not stored either.
-			if (this.Collection == null || this.Collection.Owner() == null || (this.Collection.Owner().Options & TChartOptions.coColorEachPoint) != 0)
+			if (this.Collection == null || this.Collection.Owner() == null || (this.Collection.Owner().Options & TChartOptions.coColorEachPoint) == 0)
 			{
 				I = false;
 			}

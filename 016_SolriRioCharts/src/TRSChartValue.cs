@@ -81,7 +81,7 @@ namespace SolriRio.Charts {
         internal bool IsColorStored() {
             bool Result = !(((this.Collection == null) 
                                 || (this.Collection.Owner() == null)) 
-                                || ((this.Collection.Owner().Options & TChartOptions.coColorEachPoint) != 0));
+                                || ((this.Collection.Owner().Options & TChartOptions.coColorEachPoint) == 0));
             return Result;
         }
         
