@@ -494,7 +494,10 @@ namespace SolriRio.Charts
                         // mark the statistics stale.
                         if (Action == TCollectionNotification.cnExtracting)
                         {
-                            FVisibleCount--;
+                            if ((Item as TRSChartValue).Visible)
+                            {
+                                FVisibleCount--;
+                            }
 
                             if ((Item as TRSChartValue).Selected)
                             {
@@ -568,24 +571,25 @@ namespace SolriRio.Charts
             }
             else if (Source is TStrings)
             {
-                (Source as TStrings).BeginUpdate();
+                BeginUpdate();
                 try
                 {
-                    (Source as TStrings).Clear();
+                    Clear();
                     for (int i = 0;
-                        i <= Count - 1;
+                        i <= (Source as TStrings).Count - 1;
                         ++i)
                     {
-                        (Source as TStrings).AddObject(this[i].Caption, this[i]);
+                        Add().Caption = (Source as TStrings)[i];
                     }
                 }
                 finally
                 {
-                    (Source as TStrings).EndUpdate();
+                    EndUpdate();
                 }
+                return;
             }
 
-            // This runs for every source, after the branches above.
+            // This runs for every other source, after the branch above.
             base.Assign(Source);
         }
 

@@ -360,7 +360,7 @@ namespace SolriRio.Charts {
                         // next read.
                         Self.NeedMetaUpdate = true;
                         if (Action == TCollectionNotification.cnExtracting) {
-                            Self.FVisibleCount--;
+                            if ((Item as TRSChartValue).Visible) Self.FVisibleCount--;
                             if ((Item as TRSChartValue).Selected) Self.FSelCount--;
                         }
                         break;
@@ -398,11 +398,12 @@ namespace SolriRio.Charts {
                 Self.FMinValue = (Source as TRSChartValues).FMinValue == null ? null : (double[])(Source as TRSChartValues).FMinValue.Clone();
                 Self.FAbsSum = (Source as TRSChartValues).FAbsSum == null ? null : (double[])(Source as TRSChartValues).FAbsSum.Clone();
             } else if (Source is TStrings) {
-                (Source as TStrings).BeginUpdate();
+                Self.BeginUpdate();
                 try {
-                    (Source as TStrings).Clear();
-                    for (i1 = 0, i2 = Self.Count - 1; i1 <= i2; i1++) (Source as TStrings).AddObject(Self[i1].Caption, (Self[i1]));
-                } finally { (Source as TStrings).EndUpdate(); }
+                    Self.Clear();
+                    for (i1 = 0, i2 = (Source as TStrings).Count - 1; i1 <= i2; i1++) Self.Add().Caption = (Source as TStrings)[i1];
+                } finally { Self.EndUpdate(); }
+                return;
             }
             base.Assign(Source);
         }
@@ -626,9 +627,9 @@ namespace SolriRio.Charts {
 
         public virtual void CustomSort(TValuesSortCompare SCompare) {
             TRSChartValues Self = this;
-            // Sorting runs only when the collection is not yet flagged as sorted and holds at
-            // least two points. After that, Sorted is set.
-            if ( ! Self.Sorted && (Self.Count > 1)) {
+            // Sorting runs only when the collection holds at least two points. After that,
+            // Sorted is set.
+            if (Self.Count > 1) {
                 Self.BeginUpdate();
                 try {
                     Self.QuickSort(0, Self.Count - 1, SCompare);
