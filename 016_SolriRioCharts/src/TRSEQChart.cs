@@ -369,8 +369,8 @@ namespace SolriRio.Charts
 			}
 			else
 			{
-				BarRect.Bottom = VerticalAxis.AxisToPixel(Value, ARect);
-				BarRect.Top = BarRect.Bottom + 1;
+				BarRect.Top = VerticalAxis.AxisToPixel(Value, ARect);
+				BarRect.Bottom = BarRect.Top + 1;
 			}
 			Canvas.FillRect(BarRect);
 		}
