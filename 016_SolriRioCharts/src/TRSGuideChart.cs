@@ -62,6 +62,10 @@ namespace SolriRio.Charts
             int Stop = LastIndex;
             for (int ACurrent = AFirst; ACurrent <= Stop; ACurrent++)
             {
+                if (!Values[ACurrent].Visible)
+                {
+                    continue;
+                }
                 int AX = HorizontalAxis.AxisToPixel(Values[ACurrent].X, ARect);
                 // The vertical offset is added before converting, so guides move with the same
                 // vertical shift as the rest of the chart.
