@@ -248,7 +248,7 @@ namespace SolriRio.Common {
                 this.FBufferEnd = ((int)(this.BufferSize));
             }
             else {
-                if ((this.BufferPtr == -1)) {
+                if ((this.State == TBufferState.bsUnknown)) {
                     this.FBufferPtr = 0;
                     this.FBufferEnd = ((int)(this.BufferSize));
                 }
@@ -655,7 +655,7 @@ namespace SolriRio.Common {
         public void WriteArgs(params object[] Args) {
             Args = (object[])Args.Clone();
             for (int I = 0; (I < Args.Length); I = (I + 1)) {
-                this.Put((Args[I] as string));
+                this.Put(Convert.ToString(Args[I]));
                 if (((I < (Args.Length - 1)) 
                             && !Variants.VarIsType(Args[I], 22))) {
                     this.PutSpace();

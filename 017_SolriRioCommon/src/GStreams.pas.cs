@@ -70,8 +70,8 @@ namespace SolriRio.Common
 		}
 		
 		/// <summary>
-		/// Only records the new size after flushing; FBuffer is not reallocated here, so reads and
-		/// writes still use the array created in the constructor.
+		/// Records the new size after flushing pending output and reallocates FBuffer; buffered
+		/// read data is dropped after moving the stream back to the logical position.
 		/// </summary>
 		internal void SetBufferSize([In] uint Value)
 		{
@@ -80,8 +80,15 @@ namespace SolriRio.Common
 				// Zero would make every fill and flush cycle move no data, so it is rejected.
 				if (Value == 0)
 					throw EStreamError.CreateFmt(SolriRio.Common.Units.GStreams.SInvalidBufferSize, new object[]{SysUtils.IntToStr(Value)});
-				FlushBuffer();
+				if (State == TBufferState.bsWrite)
+					FlushBuffer();
+				else if (State == TBufferState.bsRead)
+					FStream.Position = Position;
 				FBufferSize = Value;
+				FBuffer = new byte[FBufferSize];
+				FBufferPtr = -1;
+				FBufferEnd = checked((int) FBufferSize);
+				FState = TBufferState.bsUnknown;
 			}
 		}
 		
@@ -244,7 +251,7 @@ namespace SolriRio.Common
 			// lost when the buffer is refilled.
 			if (State == TBufferState.bsWrite)
 				FlushBuffer();
-			else if (BufferPtr == - 1)
+			if (State == TBufferState.bsUnknown)
 				FBufferPtr = BufferEnd;
 			int DataRead;
 			int Result = 0;
@@ -273,8 +280,11 @@ namespace SolriRio.Common
 			// Switching from reading to writing moves the underlying stream back to the logical
 			// position, since it sits past the read-ahead block.
 			if (State == TBufferState.bsRead)
+			{
 				FStream.Position = Position;
-			else if (BufferPtr == - 1)
+				FState = TBufferState.bsUnknown;
+			}
+			if (State == TBufferState.bsUnknown)
 				PrepareBuffer();
 			int DataPut;
 			int Result = 0;
@@ -325,8 +335,8 @@ namespace SolriRio.Common
 					break;
 				
 				case TSeekOrigin.soEnd: 
-					// Offset is subtracted, so a positive value seeks backwards from the end.
-					CalcOffset = Stream.Size - Offset;
+					// Offset is added, so a negative value seeks backwards from the end.
+					CalcOffset = Stream.Size + Offset;
 					break;
 				
 				default: 
@@ -764,9 +774,8 @@ namespace SolriRio.Common
 			int i;
 			for (i = 0; i <= (Args != null ? Args.Length : 0) - 1; i++)
 			{
-				// Non-string arguments give null here and write nothing, though the separating
-				// space is still written.
-				Put(Args[i] as string);
+				// Each argument is converted to its string form before writing.
+				Put(Convert.ToString(Args[i]));
 				if (i < (Args != null ? Args.Length : 0) - 1)
 					if (!Variants.VarIsType(Args[i], 22))
 						PutSpace();
