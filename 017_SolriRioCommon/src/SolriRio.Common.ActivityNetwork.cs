@@ -219,6 +219,9 @@ namespace SolriRio.Common
           // index, so that what remains ends at the finish event.
           FindPath(result, NodeIndex, (TAOEEvent)(FinishEvent[I].ToNode), result);
         }
+        NodeIndex = result.IndexOfObject(FinishEvent);
+        while ((NodeIndex >= 0) && (result.Count > checked(NodeIndex + 1)))
+          result.Delete(checked(result.Count - 1));
       }
       // PathTime is the difference between the earliest times of the first and last events left in
       // the list; int.MaxValue signals an empty list.
