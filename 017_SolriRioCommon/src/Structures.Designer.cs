@@ -83,7 +83,8 @@ namespace SolriRio.Common
       if (Value != FSorted)
       {
         FSorted = Value;
-        Sort();
+        if (FSorted)
+          Sort();
       }
     }
     
@@ -115,9 +116,9 @@ namespace SolriRio.Common
         Pivot = (L + R) >> 1;
         do
         {
-          while (Compare(get_Items(left), get_Items(Pivot)) < 0)
+          while ((FSortOrder == SolriRio.Common.TSortOrder.soDescending ? SCompare(this, get_Items(Pivot), get_Items(left)) : SCompare(this, get_Items(left), get_Items(Pivot))) < 0)
             left ++;
-          while (Compare(get_Items(right), get_Items(Pivot)) > 0)
+          while ((FSortOrder == SolriRio.Common.TSortOrder.soDescending ? SCompare(this, get_Items(Pivot), get_Items(right)) : SCompare(this, get_Items(right), get_Items(Pivot))) > 0)
             right --;
           if (left <= right)
           {
@@ -142,7 +143,7 @@ namespace SolriRio.Common
       if (IsSortable())
       {
         if (Count > 1)
-          if (!((Item.Index == 0) && ((FSortOrder == SolriRio.Common.TSortOrder.soAscending) && (Compare(Item,get_Items(1)) <= 0) || (FSortOrder == SolriRio.Common.TSortOrder.soDescending) && (Compare(Item,get_Items(1)) >= 0)) || (Item.Index == (Count - 1)) && ((FSortOrder == SolriRio.Common.TSortOrder.soAscending) && (Compare(Item,get_Items(Count - 2)) >= 0) || (FSortOrder == SolriRio.Common.TSortOrder.soDescending) && (Compare(Item,get_Items(Count - 2)) <= 0)) || (Item.Index > 0) && (FSortOrder == SolriRio.Common.TSortOrder.soAscending) && (Compare(get_Items(Item.Index - 1),Item) <= 0) && (Compare(Item,get_Items(Item.Index + 1)) <= 0) || (FSortOrder == SolriRio.Common.TSortOrder.soDescending) && (Compare(get_Items(Item.Index - 1),Item) >= 0) && (Compare(Item,get_Items(Item.Index + 1)) >= 0)))
+          if (!((Item.Index == 0) && ((FSortOrder == SolriRio.Common.TSortOrder.soAscending) && (Compare(Item,get_Items(1)) <= 0) || (FSortOrder == SolriRio.Common.TSortOrder.soDescending) && (Compare(Item,get_Items(1)) >= 0)) || (Item.Index == (Count - 1)) && ((FSortOrder == SolriRio.Common.TSortOrder.soAscending) && (Compare(Item,get_Items(Count - 2)) >= 0) || (FSortOrder == SolriRio.Common.TSortOrder.soDescending) && (Compare(Item,get_Items(Count - 2)) <= 0)) || (Item.Index > 0) && ((FSortOrder == SolriRio.Common.TSortOrder.soAscending) && (Compare(get_Items(Item.Index - 1),Item) <= 0) && (Compare(Item,get_Items(Item.Index + 1)) <= 0) || (FSortOrder == SolriRio.Common.TSortOrder.soDescending) && (Compare(get_Items(Item.Index - 1),Item) >= 0) && (Compare(Item,get_Items(Item.Index + 1)) >= 0))))
             if (Count == 2)
               Item.Index = (Item.Index + 1) % 2;
             else
@@ -288,7 +289,7 @@ namespace SolriRio.Common
         while (LoPos <= HiPos)
         {
           MidPos = (LoPos + HiPos) / 2;
-          int l = Self.Compare(Item, Self.get_Items(MidPos));
+          int l = Self.FSortOrder == SolriRio.Common.TSortOrder.soDescending ? Self.Compare(Self.get_Items(MidPos), Item) : Self.Compare(Item, Self.get_Items(MidPos));
           if (l == 0)
             return MidPos;
           if (l > 0)

@@ -57,12 +57,11 @@ namespace SolriRio.Common
 		// Methods
 		internal void SetSorted([In] bool Value)
 		{
-			// Turning Sorted off also calls Sort, which sorts once more and sets FSorted back to
-			// true whenever there are two or more items and a handler is set.
+			// Only turning Sorted on sorts; turning it off leaves the items where they are.
 			if (Value != this.Sorted)
 			{
 				this.FSorted = Value;
-				this.Sort();
+				if (this.FSorted) this.Sort();
 			}
 		}
 
@@ -92,8 +91,7 @@ namespace SolriRio.Common
 		}
 
 		/// <summary>
-		/// Comparisons always go through Compare and so through OnCompare, turned round for
-		/// soDescending; SCompare is passed along but never called here.
+		/// Comparisons go through SCompare, turned round for soDescending.
 		/// </summary>
 		protected internal void QuickSort(int L, int R, TCollectionItemCompareEvent SCompare)
 		{
@@ -109,8 +107,8 @@ namespace SolriRio.Common
 				{
 					// Both scans compare against the item at P, not a copied value, so P has to
 					// follow that item whenever an exchange moves it.
-					for (; LOrder * this.Compare(this.get_Items(I), this.get_Items(P)) < 0; I = I + 1);
-					for (; LOrder * this.Compare(this.get_Items(J), this.get_Items(P)) > 0; J = J - 1);
+					for (; LOrder * SCompare(this, this.get_Items(I), this.get_Items(P)) < 0; I = I + 1);
+					for (; LOrder * SCompare(this, this.get_Items(J), this.get_Items(P)) > 0; J = J - 1);
 					if (I <= J)
 					{
 						TSortedCollection.ExchangeItems(this, I, J);
