@@ -51,6 +51,18 @@ namespace Borland.Vcl.Units
         }
         public static LongBool DeleteObject(uint p1) { var o = GdiHandles.Get(p1); if (!(o is TCanvas) && !(o is TFont)) GdiHandles.Free(p1); return o != null; }
 
+        // ---- device contexts: a DC is a canvas of its own ----
+        public static uint GetDC(uint hWnd) => GdiHandles.Of(new TCanvas());
+        /// <summary>Selects the font p2 into the canvas DC; returns the font it held.</summary>
+        public static uint SelectObject(uint DC, uint p2)
+        {
+            if (!(GdiHandles.Get(DC) is TCanvas c) || !(GdiHandles.Get(p2) is TFont f)) return 0;
+            uint old = c.Font.Handle;
+            c.Font = f;
+            return old;
+        }
+        public static int ReleaseDC(uint hWnd, uint hDC) { if (GdiHandles.Get(hDC) is TCanvas c) GdiHandles.Free(c.Font.Handle); GdiHandles.Free(hDC); return 1; }
+
         // ---- text ----
         public static uint CreateFontIndirect(ref tagLOGFONT p1) => GdiHandles.Of(p1);
         /// <summary>The metrics of the font of DC (a canvas, or a font handle).</summary>

@@ -63,7 +63,11 @@ namespace SolriRio.Common.Units
       else
         logRec.lfFaceName = AFont.Name;
       // check whether we can rotate the font 回転できるか確認する
-      Borland.Vcl.Units.Windows.GetTextMetrics(AFont.Handle, out txtRec);
+      uint dc = Borland.Vcl.Units.Windows.GetDC(0);
+      uint oldFont = Borland.Vcl.Units.Windows.SelectObject(dc, AFont.Handle);
+      Borland.Vcl.Units.Windows.GetTextMetrics(dc, out txtRec);
+      Borland.Vcl.Units.Windows.SelectObject(dc, oldFont);
+      Borland.Vcl.Units.Windows.ReleaseDC(0, dc);
 
       if ((txtRec.tmPitchAndFamily & Borland.Vcl.Units.Windows.TRUETYPE_FONTTYPE) == 0)
         logRec.lfFaceName = "Arial";
