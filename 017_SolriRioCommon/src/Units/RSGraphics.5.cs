@@ -70,6 +70,7 @@ namespace SolriRio.Common.Units
                         if (((uint)ShapeStyles3D & (1u << (int)Style)) != 0)
                         {
                             var brushColor = Canvas.Brush.Color;
+                            var penStyle = Canvas.Pen.Style;
                             try
                             {
                                 // Highlight is painted first and shadow over part of it
@@ -169,6 +170,7 @@ namespace SolriRio.Common.Units
                             finally
                             {
                                 Canvas.Brush.Color = brushColor;
+                                Canvas.Pen.Style = penStyle;
                             }
                         }
                         // The body uses the possibly moved corners, so for 3D styles it sits

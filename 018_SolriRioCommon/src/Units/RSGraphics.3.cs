@@ -70,6 +70,7 @@ public sealed partial class RSGraphics
                 if (((uint)ShapeStyles3D & (1u << (int)Style)) != 0)
                 {
                     var oldBrushColor = Canvas.Brush.Color;
+                    var oldPenStyle = Canvas.Pen.Style;
                     try
                     {
                         Canvas.Pen.Style = TPenStyle.psClear;
@@ -145,9 +146,8 @@ public sealed partial class RSGraphics
                     }
                     finally
                     {
-                        // Only the brush colour is restored; the pen style set to clear above
-                        // stays in effect for the face polygon drawn next.
                         Canvas.Brush.Color = oldBrushColor;
+                        Canvas.Pen.Style = oldPenStyle;
                     }
                 }
 
