@@ -78,13 +78,13 @@ namespace SolriRio.Common.Units
 						    startValue = BezierCoefficient(t, (byte)offset)*Vc[L - 1].X +
 						          BezierCoefficient(t, (byte)(offset + 1))*Vc[0].X +
 						          BezierCoefficient(t, (byte)(offset + 2))*Vc[1].X +
-						          BezierCoefficient(t, (byte)(offset + 3))*Vc[2].X;
+						          BezierCoefficient(t, (byte)(offset + 3))*Vc[2 % L].X;
 						    xt = startValue;
 
 						    startValue = BezierCoefficient(t, (byte)offset)*Vc[L - 1].Y +
 						          BezierCoefficient(t, (byte) (offset + 1))*Vc[0].Y +
 						          BezierCoefficient(t, (byte) (offset + 2))*Vc[1].Y +
-						          BezierCoefficient(t, (byte) (offset + 3))*Vc[2].Y;
+						          BezierCoefficient(t, (byte) (offset + 3))*Vc[2 % L].Y;
 						    result = result + 1;
                             yt = startValue;
 					    } while (result != 4);
@@ -152,14 +152,14 @@ namespace SolriRio.Common.Units
 
 							endValue = BezierCoefficient(t, (byte)offset) * Vc[L - 2].X +
 							      BezierCoefficient(t, (byte) (offset + 1))*Vc[L - 1].X +
-                                  BezierCoefficient(t, (byte)(offset + 2)) * Vc[L - 1].X +
-							      BezierCoefficient(t, (byte) (offset + 3))*Vc[2].X;
+                                  BezierCoefficient(t, (byte)(offset + 2)) * Vc[0].X +
+							      BezierCoefficient(t, (byte) (offset + 3))*Vc[1].X;
 							xt = endValue;
 
 							endValue = BezierCoefficient(t, (byte)offset) * Vc[L - 2].Y +
 							      BezierCoefficient(t, (byte) (offset + 1))*Vc[L - 1].Y +
-							      BezierCoefficient(t, (byte) (offset + 2))*Vc[L - 1].Y +
-							      BezierCoefficient(t, (byte) (offset + 3))*Vc[2].Y;
+							      BezierCoefficient(t, (byte) (offset + 2))*Vc[0].Y +
+							      BezierCoefficient(t, (byte) (offset + 3))*Vc[1].Y;
 							result = result + 1;
 							yt = endValue;
 						} while (result != 4);
