@@ -554,12 +554,14 @@ namespace SolriRio.Common
             }
 
             n = n3;
-            // Lower priorities go left and higher go right. An equal priority stops the search
-            // with the existing node in result.
+            // Lower priorities go left and higher go right. An equal priority goes left when
+            // duplicates are accepted, else stops the search with the existing node in result.
             if (Priority < n3.Priority)
               n3 = n3.Left;
             else if (Priority > n3.Priority)
               n3 = n3.Right;
+            else if (this.Duplicates == TDuplicates.dupAccept)
+              n3 = n3.Left;
             else
             {
               result = n3;
@@ -585,7 +587,7 @@ namespace SolriRio.Common
         }
 
         // n is the last node visited, so the new node becomes its left or right child by priority.
-        if (Priority < n.Priority)
+        if (Priority <= n.Priority)
           n.Left = result;
         else
           n.Right = result;

@@ -182,8 +182,8 @@ namespace SolriRio.Common
 						switch (TempNode2.BalanceFactor)
 						{
 							case TBalanceFactor.MinValue:
-								RecentNode.BalanceFactor = 0;
-								TempNode1.BalanceFactor = TBalanceFactor.MaxValue;
+								RecentNode.BalanceFactor = TBalanceFactor.MaxValue;
+								TempNode1.BalanceFactor = 0;
 							break;
 							
 							case 0:
@@ -192,8 +192,8 @@ namespace SolriRio.Common
 							break;
 							
 							case TBalanceFactor.MaxValue:
-								RecentNode.BalanceFactor = TBalanceFactor.MinValue;
-								TempNode1.BalanceFactor = 0;
+								RecentNode.BalanceFactor = 0;
+								TempNode1.BalanceFactor = TBalanceFactor.MinValue;
 							break;
 						}
 						TempNode2.BalanceFactor = 0;
@@ -294,6 +294,10 @@ namespace SolriRio.Common
 							{
 								NextNode = NextNode.Right;
 							}
+							else if (Duplicates == TDuplicates.dupAccept)
+							{
+								NextNode = NextNode.Left;
+							}
 							else
 							{
 								Node1 = NextNode;
@@ -319,7 +323,7 @@ namespace SolriRio.Common
 						Node1.Item = Item;
 						Node1.FPriority = Priority;
 					}
-					if (Priority < ParentNode.Priority)
+					if (Priority <= ParentNode.Priority)
 					{
 						ParentNode.Left = Node1;
 					}
@@ -349,8 +353,16 @@ namespace SolriRio.Common
 			if (ANode != null)
 			{
 				HNode = Root;
-				while (!(object.Equals((object)(HNode), (object)(ANode))))
+				while (HNode != null && !(object.Equals((object)(HNode), (object)(ANode))))
 				{
+					if (ANode.Priority > HNode.Priority)
+					{
+						HNode = HNode.Right;
+					}
+					else
+					{
+						HNode = HNode.Left;
+					}
 				}
 			}
 			ANode = FindNode(ref ParentNode, Priority, Item);
