@@ -51,11 +51,19 @@ namespace SolriRio.Common
             }
         }
 
+        private int CountNodes(TGCustomTreeNode ANode)
+        {
+            int Result = 1;
+            for (int x = 0; x <= ANode.ChildCount - 1; x++)
+                Result = checked(Result + CountNodes(ANode[x]));
+            return Result;
+        }
+
         internal int GetCount()
         {
-            // Count is the root plus Root.ChildCount, and an empty tree counts 0. For example, a
-            // root with two children gives 3, as long as ChildCount reports only direct children.
-            if (Root == null) return 0; else return checked(Root.ChildCount + 1);
+            // Count is the root plus all of its descendants, and an empty tree counts 0. For
+            // example, a root with two leaf children gives 3.
+            if (Root == null) return 0; else return CountNodes(Root);
         }
 
         protected internal virtual void AssignTo(MarshalByRefObject Dest)
