@@ -132,9 +132,6 @@ public partial class TPriorityList : TIntHeap
                 int last = checked(((TList)(Heap)).Count - 1);
                 for (int i = 0; i <= last; i++)
                 {
-                    // Frees the sublist reference carried over by base.Assign before replacing it
-                    // with this list's own clone.
-                    Borland.Delphi.TObjectHelper.Free(this[i].Item);
                     this[i].Item = ((((TPriorityList)(Source))[i].Item) as TQOrderedList).Clone();
                 }
             }
@@ -170,6 +167,7 @@ public partial class TPriorityList : TIntHeap
         }
         // The cached sublist has just been freed, so clearing it keeps later calls from using it.
         LastList = null;
+        FCount = 0;
         base.Clear();
     }
 

@@ -114,9 +114,8 @@ namespace SolriRio.Common {
                 int last;
                 last = checked(((Borland.Vcl.TList)(this.Heap)).Count - 1);
                 for (int i = 0; i <= last; i++) {
-                    // Frees the list reference the base copy placed here before putting in the
-                    // clone.
-                    Borland.Delphi.TObjectHelper.Free(this[i].Item);
+                    // The base copy placed the source's own list here, so it is replaced by a
+                    // clone and left to the source.
                     this[i].Item = ((Source as TPriorityList)[i].Item as TQOrderedList).Clone();
                 }
             }
@@ -144,6 +143,7 @@ namespace SolriRio.Common {
             }
             // Clearing the cached list keeps later index lookups from using a freed list.
             this.LastList = null;
+            this.FCount = 0;
             base.Clear();
         }
         /// <summary>
