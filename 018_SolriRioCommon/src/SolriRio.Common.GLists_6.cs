@@ -24,10 +24,9 @@ namespace SolriRio.Common {
             }
             
             /// <summary>
-            /// Declared virtual rather than override, so it hides the TSFCList factory instead of
-            /// replacing it.
+            /// Declared override, so it replaces the TSFCList factory.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307() {
+            public override object __n44d8890f883820620ec58307() {
                 return new TQStringQueue();
             }
         }
