@@ -82,10 +82,9 @@ namespace SolriRio.Common {
             }
             
             /// <summary>
-            /// Declared virtual rather than override, so it hides the base factory instead of
-            /// replacing it.
+            /// Declared override, so it replaces the base factory.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307() {
+            public override object __n44d8890f883820620ec58307() {
                 return new TRSObjectRect();
             }
         }

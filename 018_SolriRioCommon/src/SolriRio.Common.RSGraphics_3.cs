@@ -107,9 +107,9 @@ namespace SolriRio.Common {
             }
             
             /// <summary>
-            /// Declared virtual rather than override, so it hides the base factory.
+            /// Declared override, so it replaces the base factory.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307() {
+            public override object __n44d8890f883820620ec58307() {
                 return new TObjectSize();
             }
         }
