@@ -113,7 +113,12 @@ namespace SolriRio.Common
             {
                 SolriRio.Common.TSQNode node = default(SolriRio.Common.TSQNode);
                 SolriRio.Common.TSQNode newNode = default(SolriRio.Common.TSQNode);
+                // The source nodes are taken first, as AddNode puts the copies among them when the
+                // source is this queue.
+                var nodes = new System.Collections.Generic.List<SolriRio.Common.TSQNode>();
+                for (node = LinkedList.Head; node != null; node = node.Next) nodes.Add(node);
                 node = LinkedList.Head;
+                int index = 0;
                 if (node != null)
                 {
                     do
@@ -127,7 +132,7 @@ namespace SolriRio.Common
                             ((newNode as SolriRio.Common.TSQPriorityStringNode) as SolriRio.Common.TSQPriorityStringNode).SetPriority((node as SolriRio.Common.TSQPriorityStringNode as SolriRio.Common.TSQPriorityStringNode).Priority);
                         }
                         this.AddNode(newNode);
-                        node = node.Next;
+                        node = ++index < nodes.Count ? nodes[index] : null;
                     }
                     while (node != null);
                 }
@@ -362,7 +367,12 @@ namespace SolriRio.Common
             {
                 SolriRio.Common.TSQNode node = default(SolriRio.Common.TSQNode);
                 SolriRio.Common.TSQNode newNode = default(SolriRio.Common.TSQNode);
+                // The source nodes are taken first, as AddNode puts the copies among them when the
+                // source is this queue.
+                var nodes = new System.Collections.Generic.List<SolriRio.Common.TSQNode>();
+                for (node = LinkedList.Head; node != null; node = node.Next) nodes.Add(node);
                 node = LinkedList.Head;
+                int index = 0;
                 if (node != null)
                 {
                     do
@@ -376,7 +386,7 @@ namespace SolriRio.Common
                             ((newNode as SolriRio.Common.TSQPriorityNode) as SolriRio.Common.TSQPriorityNode).SetPriority((node as SolriRio.Common.TSQPriorityNode as SolriRio.Common.TSQPriorityNode).Priority);
                         }
                         this.AddNode(newNode);
-                        node = node.Next;
+                        node = ++index < nodes.Count ? nodes[index] : null;
                     }
                     while (node != null);
                 }

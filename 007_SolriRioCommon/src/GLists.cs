@@ -367,6 +367,7 @@ namespace SolriRio.Common
             try
             {
                 TSQNode source = LinkedList.Head;
+                int remaining = LinkedList.Count;
                 if (source != null)
                 do
                 {
@@ -374,7 +375,8 @@ namespace SolriRio.Common
                     copy.Assign(source);
                     AddNode(copy);
                     source = source.Next;
-                } while (source != null);
+                    remaining = checked(remaining - 1);
+                } while (source != null && remaining > 0);
             }
             finally
             {

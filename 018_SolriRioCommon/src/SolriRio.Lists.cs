@@ -134,7 +134,12 @@ namespace SolriRio.Common
             BeginUpdate();
             try
             {
+                // The source nodes are taken first, as AddNode puts the copies among them when the
+                // source is this queue.
+                var nodes = new System.Collections.Generic.List<TSQNode>();
+                for (TSQNode n = LinkedList.Head; n != null; n = n.Next) nodes.Add(n);
                 TSQNode node1 = LinkedList.Head;
+                int index = 0;
                 if (node1 != null)
                 {
                     do
@@ -151,7 +156,7 @@ namespace SolriRio.Common
                         // unless its priorities already ascend.
                         AddNode(node2);
 
-                        node1 = node1.Next;
+                        node1 = ++index < nodes.Count ? nodes[index] : null;
                     }
                     while (node1 != null);
                 }
@@ -315,7 +320,12 @@ namespace SolriRio.Common
             BeginUpdate();
             try
             {
+                // The source nodes are taken first, as AddNode puts the copies among them when the
+                // source is this queue.
+                var nodes = new System.Collections.Generic.List<TSQNode>();
+                for (TSQNode n = LinkedList.Head; n != null; n = n.Next) nodes.Add(n);
                 TSQNode node1 = LinkedList.Head;
+                int index = 0;
                 if (node1 != null)
                 {
                     do
@@ -329,7 +339,7 @@ namespace SolriRio.Common
                             ((object)node2 as TSQPriorityNode).SetPriority(((object)node1 as TSQPriorityNode).Priority);
 
                         AddNode(node2);
-                        node1 = node1.Next;
+                        node1 = ++index < nodes.Count ? nodes[index] : null;
                     }
                     while (node1 != null);
                 }

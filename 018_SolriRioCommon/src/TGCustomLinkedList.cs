@@ -245,6 +245,7 @@ namespace SolriRio.Common
             try
             {
                 Temp = LinkedList.Head;
+                int Remaining = LinkedList.Count;
                 if (Temp != null)
                     do
                     {
@@ -252,7 +253,8 @@ namespace SolriRio.Common
                         Node.Assign(Temp);
                         AddNode(Node);
                         Temp = Temp.Next;
-                    } while (Temp != null);
+                        Remaining = checked(Remaining - 1);
+                    } while (Temp != null && Remaining > 0);
             }
             finally
             {
