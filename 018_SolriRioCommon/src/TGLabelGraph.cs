@@ -32,6 +32,8 @@ namespace SolriRio.Common {
         /// drops another node that shares the old caption.
         /// </summary>
         protected internal override void TextChange(TGGraphNode ANode, ref System.String NewCaption) {
+            if (Nodes.ContainsKey(NewCaption) && !Object.Equals(Nodes[NewCaption], ANode))
+              throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SDuplicateNodes"));
             if (Nodes.ContainsKey(ANode.Caption) && Object.Equals(Nodes[ANode.Caption], ANode))
               Nodes.Remove(ANode.Caption);
             // Put under the new caption happens before the base handler, so the node can be looked
