@@ -53,7 +53,7 @@ namespace SolriRio.Common
 			TGHashtableEntry Entry = this.FindEntry(Key);
 			
 			if (Entry == null)
-				throw EGHashtableError.CreateFmt(EGHashtableError.bb.hh, SolriRio.Common.Units.GHashTable.SNoStringElement, (new object[]{(IntPtr) Key}));
+				throw EGHashtableError.CreateFmt(EGHashtableError.bb.hh, SolriRio.Common.Units.GHashTable.SNoStringElement, (new object[]{Key}));
 			
 			return (Entry as SolriRio.Common.TIHashtableEntry).Item;
 		}
@@ -195,7 +195,7 @@ namespace SolriRio.Common
 				}
 				while (Entry != null);
 			
-			throw EGHashtableError.CreateFmt(EGHashtableError.bb.hh, SolriRio.Common.Units.GHashTable.SNoStringElement, (new object[]{(IntPtr) Key}));
+			throw EGHashtableError.CreateFmt(EGHashtableError.bb.hh, SolriRio.Common.Units.GHashTable.SNoStringElement, (new object[]{Key}));
 		}
 
 		#endregion
