@@ -41,7 +41,14 @@ namespace SolriRio.Common.Units {
             LogFont.lfStrikeOut = (byte)((AFont.Style & TFontStyles.fsStrikeOut) != 0 ? 1 : 0);
             LogFont.lfCharSet = (byte)AFont.Charset;
             if (SysUtils.CompareText(AFont.Name, "Default") == 0) LogFont.lfFaceName = Graphics.DefFontData.Name; else LogFont.lfFaceName = AFont.Name;
-            Windows.GetTextMetrics(AFont.Handle, out TM);
+            var DC = Windows.GetDC(default);
+            try {
+                var OldFont = Windows.SelectObject(DC, AFont.Handle);
+                Windows.GetTextMetrics(DC, out TM);
+                Windows.SelectObject(DC, OldFont);
+            } finally {
+                Windows.ReleaseDC(default, DC);
+            }
             // Bit 4 of tmPitchAndFamily is TMPF_TRUETYPE. GDI only rotates TrueType faces, so any
             // other face is swapped for Arial before the rotated font is built.
             if ((TM.tmPitchAndFamily & 4) == 0) LogFont.lfFaceName = "Arial";
