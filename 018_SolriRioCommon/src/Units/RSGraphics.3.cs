@@ -422,9 +422,8 @@ public sealed partial class RSGraphics
             var shapeHeight = (int)((long)System.Math.Round((height - OuterPadding * 2) * System.Math.PI / SubDivisions) - Spacing);
             var direction = ((Direction == TProgressDirection.pdBackward) ? (-1) : 1);
             // When Min equals Max, or Progress has reached Max, every subdivision is drawn;
-            // otherwise Progress is scaled by the subdivision width without subtracting Min, so
-            // the count assumes Min is zero.
-            int lastIndex = ((Min != Max && Progress != Max) ? (int)(Progress / ((double)(Max - Min) / SubDivisions)) : SubDivisions);
+            // otherwise Progress, offset by Min, is scaled by the subdivision width.
+            int lastIndex = ((Min != Max && Progress != Max) ? (int)((Progress - Min) / ((double)(Max - Min) / SubDivisions)) : SubDivisions);
             Canvas.Brush.Color = firstColor;
             if (AdjustPenColor)
             {
