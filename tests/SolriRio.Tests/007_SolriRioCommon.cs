@@ -497,5 +497,52 @@ namespace SolriRio.Tests
             Assert.Null(g.Extract("zebra"));
             Assert.Equal(3, g.NodeCount); Assert.NotNull(g.FindNode("a"));
         }
+
+        // issue 57: a node put in place of another is linked in, as head, middle or tail
+        [Fact]
+        public void LinkedLists_ReplacedNodeIsLinkedIn()
+        {
+            var l = new TGLinkedList();
+            l.Add("a"); l.Add("b");
+            l.set_Node(1, new TSQNode { Item = "B" });
+            l.Add("c");
+            Assert.Equal("aBc", Items(l));
+            var d = new TGDoublyLinkedList();
+            foreach (var x in new[] { "a", "b", "c" }) d.Add(x);
+            d.set_Node(0, new TSQDoubleNode { Item = "A" });
+            d.set_Node(2, new TSQDoubleNode { Item = "C" });
+            d.set_Node(1, new TSQDoubleNode { Item = "B" });
+            Assert.Equal("ABC", Items(d));
+            Assert.Equal("B", ((TSQDoubleNode)d.Tail).Previous.Item);
+        }
+
+        // issue 57: a recent-files list whose cap was lowered drops its oldest names on the next push
+        [Fact]
+        public void RecentFiles_LoweredCapTrimsOnPush()
+        {
+            var r = new TRecentFiles();
+            foreach (var f in new[] { "a", "b", "c" }) r.Push(f);
+            r.MaxCount = 2;
+            r.Push("d");
+            Assert.Equal("d,c", Strings(r));
+        }
+
+        // issue 57: custom sort follows its pivot; a sorted list assigned from another keeps each string's data and sorts by the taken comparison
+        [Fact]
+        public void InterfaceStringList_CustomSortAndSortedAssign()
+        {
+            var c = new TIStringList();
+            foreach (var x in new[] { "c", "d", "b", "a" }) c.Add(x);
+            c.CustomSort((s, i, j) => string.CompareOrdinal(s.get_Strings(i), s.get_Strings(j)));
+            Assert.Equal("a,b,c,d", Strings(c));
+            var src = new TIStringList { StringOpsType = TStringOpsType.soCaseSensitive };
+            src.Add("B"); src[0] = "B data";
+            src.Add("a"); src[1] = "a data";
+            var dst = new TIStringList { Sorted = true };
+            dst.Assign(src);
+            Assert.Equal("B,a", Strings(dst));
+            Assert.Equal("a data", dst[dst.IndexOf("a")]);
+            Assert.Equal(0, dst.IndexOf("B"));
+        }
     }
 }
