@@ -544,5 +544,26 @@ namespace SolriRio.Tests
             Assert.Equal("a data", dst[dst.IndexOf("a")]);
             Assert.Equal(0, dst.IndexOf("B"));
         }
+
+        // issue 57: Previous from past the last token walks back token by token and then stops
+        [Fact]
+        public void Parser_PreviousWalksBackFromTheEnd()
+        {
+            var p = new TGParser("a b");
+            while (p.Next()) { }
+            var back = new List<string>();
+            for (int i = 0; i < 5 && p.Previous(); i++) back.Add(p.Token);
+            Assert.Equal(new[] { "b", "a" }, back);
+        }
+
+        // issue 57: a list appended to itself gets each of its nodes once more
+        [Fact]
+        public void LinkedList_AddLinkedListOfItself()
+        {
+            var l = new TGLinkedList();
+            l.Add("a"); l.Add("b");
+            l.AddLinkedList(l);
+            Assert.Equal("abab", Items(l));
+        }
     }
 }
