@@ -565,5 +565,22 @@ namespace SolriRio.Tests
             l.AddLinkedList(l);
             Assert.Equal("abab", Items(l));
         }
+
+        // issue 57: a buffered stream read to its end takes a write at the end; WriteLn writes numbers too
+        [Fact]
+        public void TextStream_WritesAfterReadingToTheEnd()
+        {
+            var s = new TStringStream("abc");
+            var b = new TGBufferStream(s);
+            Assert.Equal("abc", Read(b, 10));
+            Assert.True(System.Threading.Tasks.Task.Run(() => b.Write(System.Text.Encoding.ASCII.GetBytes("d"), 0, 1)).Wait(5000));
+            b.Close();
+            Assert.Equal("abcd", s.DataString);
+            var mem = new TStringStream("");
+            var t = new TGTextStream(mem);
+            t.WriteLn("n", 12, 'c', "x");
+            t.Dispose();
+            Assert.Equal("n 12 cx\r\n", mem.DataString);
+        }
     }
 }
