@@ -582,5 +582,15 @@ namespace SolriRio.Tests
             t.Dispose();
             Assert.Equal("n 12 cx\r\n", mem.DataString);
         }
+
+        // issue 57: a closed Bezier outline of two points is drawn, and a closed one ends where it began
+        [Fact]
+        public void Graphics_ClosedBezierOutline()
+        {
+            Assert.NotEmpty(RSGraphics.BezierPolygonPoints(new[] { new TPoint(0, 0), new TPoint(40, 0) }, false, true, 1));
+            var square = new[] { new TPoint(0, 0), new TPoint(40, 0), new TPoint(40, 40), new TPoint(0, 40) };
+            var last = RSGraphics.BezierPolygonPoints(square, false, true, 1).Last();
+            Assert.True(Math.Abs(last.X) <= 2 && Math.Abs(last.Y) <= 2, $"ends at ({last.X},{last.Y})");
+        }
     }
 }
