@@ -592,5 +592,17 @@ namespace SolriRio.Tests
             var last = RSGraphics.BezierPolygonPoints(square, false, true, 1).Last();
             Assert.True(Math.Abs(last.X) <= 2 && Math.Abs(last.Y) <= 2, $"ends at ({last.X},{last.Y})");
         }
+
+        // issue 57: after a 3D shape the canvas draws outlines again
+        [Fact]
+        public void Graphics_3DShapeKeepsThePenStyle()
+        {
+            var bmp = new TBitmap(100, 50);
+            bmp.Canvas.Brush.Color = TColor.clWhite;
+            RSGraphics.DrawShape(bmp.Canvas, new TRect(0, 0, 50, 50), (TGraphic)null, TRSShapeStyle.ss3DDiamond);
+            bmp.Canvas.Rectangle(60, 10, 90, 40);
+            using (var img = Png(bmp))
+                Assert.Equal(System.Drawing.Color.Black.ToArgb(), img.GetPixel(60, 25).ToArgb());
+        }
     }
 }
