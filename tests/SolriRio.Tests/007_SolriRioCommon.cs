@@ -604,5 +604,16 @@ namespace SolriRio.Tests
             using (var img = Png(bmp))
                 Assert.Equal(System.Drawing.Color.Black.ToArgb(), img.GetPixel(60, 25).ToArgb());
         }
+
+        // issue 57: a height balanced tree that accepts duplicates keeps every equal priority
+        [Fact]
+        public void Trees_HeightBalancedTreeAcceptsDuplicates()
+        {
+            var t = new TGHeightBalancedTree { Duplicates = TDuplicates.dupAccept };
+            foreach (var p in new[] { 5, 3, 5, 8, 5 }) t.Add("i" + p, p);
+            var order = new List<int>();
+            t.Traverse(t.Root, (n, tag) => order.Add(((TGHeightBalancedTreeNode)n).Priority), TTraversalOrder.toInOrder, null);
+            Assert.Equal(new[] { 3, 5, 5, 5, 8 }, order);
+        }
     }
 }
