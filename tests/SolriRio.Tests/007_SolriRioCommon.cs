@@ -615,5 +615,17 @@ namespace SolriRio.Tests
             t.Traverse(t.Root, (n, tag) => order.Add(((TGHeightBalancedTreeNode)n).Priority), TTraversalOrder.toInOrder, null);
             Assert.Equal(new[] { 3, 5, 5, 5, 8 }, order);
         }
+
+        // issue 57: a cleared priority list counts no items
+        [Fact]
+        public void PriorityList_ClearEmptiesIt()
+        {
+            var list = new TPriorityList(TQQueue.bw.hn);
+            list.Add("a", 1); list.Add("b", 2);
+            list.Clear();
+            Assert.Equal(0, list.Count);
+            list.Add("c", 3);
+            Assert.Equal(1, list.Count); Assert.Equal("c", list.get_Item(0));
+        }
     }
 }
