@@ -627,5 +627,24 @@ namespace SolriRio.Tests
             list.Add("c", 3);
             Assert.Equal(1, list.Count); Assert.Equal("c", list.get_Item(0));
         }
+
+        // issue 57: a sorted collection can be unsorted, and CustomSort orders by the comparer it is given
+        [Fact]
+        public void SortedCollection_UnsortAndCustomSort()
+        {
+            int next = 0; var v = new Dictionary<TCollectionItem, int>();
+            int Val(TCollectionItem i) => v.TryGetValue(i, out var x) ? x : v[i] = next;
+            string Vals(TSortedCollection c) => string.Join(" ", c.Cast<TCollectionItem>().Select(Val));
+            var sc = new TSortedCollection(null, TGCollectionItem.t.fl);
+            sc.OnCompare += (o, a, b) => Val(a) - Val(b);
+            foreach (var n in new[] { 2, 9, 4 }) { next = n; Val(sc.Add()); }
+            sc.Sorted = true;
+            Assert.Equal("2 4 9", Vals(sc));
+            sc.Sorted = false;
+            next = 3; Val(sc.Add());
+            Assert.Equal("2 4 9 3", Vals(sc));
+            sc.CustomSort((o, a, b) => Val(b) - Val(a));
+            Assert.Equal("9 4 3 2", Vals(sc));
+        }
     }
 }
