@@ -396,5 +396,23 @@ namespace SolriRio.Tests
             Assert.Equal("b\na\nb\na\n", Run("(deffacts f (go) (tags pen) (tags cup) (tags book))" +
                 "(defrule a (tags pen|book) => (printout t a crlf)) (defrule b (go) (tags pen|book) => (printout t b crlf))"));
         }
+
+        // issue 57: a user function named after it is given its engine is called by that name, and by its new
+        // name once renamed
+        [Fact]
+        public void UserFunction_NamedAfterItsEngineIsSet()
+        {
+            var output = new StringBuilder();
+            var engine = Engine(output);
+            var thrice = new TUserFunction(null) { Engine = engine };
+            thrice.FunctionName = "thrice";
+            thrice.OnCall += (object sender, IFunCall call, TIEContext context, ref IIEValue result) =>
+                result = new TIEValue(call[0].Resolve(context).AsInteger * 3, TIEType.dtInteger);
+            engine.Parse("(printout t (thrice 3) crlf)");
+            thrice.FunctionName = "triple";
+            engine.Parse("(printout t (triple 4) crlf)");
+            Assert.Equal("9\n12\n", Text(output));
+            Assert.False(engine.ContainsUserFunction("thrice"));
+        }
     }
 }
