@@ -174,5 +174,13 @@ namespace SolriRio.Tests
             Assert.Throws<EFzyParseException>(() => logic.Parser.EvalFuzzyExpression(logic.Items[0], "warm or"));
             Assert.Throws<EFzyParseException>(() => logic.Parser.EvalFuzzyExpression(logic.Items[0], "warm warm")); // no operator
         }
+
+        [Fact] // job 30: a term read from its points prints its points as its definition
+        public void TermOfPointsPrintsItsPoints()
+        {
+            TFuzzyLogic logic = Parse(Temperature);
+            TFuzzySet points = logic.Parser.ParseFuzzySet(logic.Items[0], "(term p ((0 0) (10 1) (20 0)))");
+            Assert.Equal("(term p ((0.0000 0.0000) (10.0000 1.0000) (20.0000 0.0000) ))", logic.Parser.PrettyPrint(points, true));
+        }
     }
 }
