@@ -414,5 +414,12 @@ namespace SolriRio.Tests
             Assert.Equal("9\n12\n", Text(output));
             Assert.False(engine.ContainsUserFunction("thrice"));
         }
+
+        // issue 57 (job 32): a join on a multifield variable hashes the values it joins on, however large their sum
+        [Fact]
+        public void Rule_JoinOnMultifieldVariable()
+        {
+            Assert.Equal("ok\n", Run("(deffacts f (a alpha beta gamma) (b alpha beta gamma)) (defrule r (a $?x) (b $?x) => (printout t ok crlf))"));
+        }
     }
 }
