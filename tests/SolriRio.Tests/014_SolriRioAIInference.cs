@@ -421,5 +421,19 @@ namespace SolriRio.Tests
         {
             Assert.Equal("ok\n", Run("(deffacts f (a alpha beta gamma) (b alpha beta gamma)) (defrule r (a $?x) (b $?x) => (printout t ok crlf))"));
         }
+
+        // issue 57 (job 32): a salience read from a global takes the global's value when the rule is activated
+        [Fact]
+        public void Rule_SalienceFromGlobal()
+        {
+            var output = new StringBuilder();
+            var engine = Engine(output, "(defglobal ?*s* = 5) (defrule a (declare (salience ?*s*)) (go) => (printout t a \" \"))" +
+                "(defrule b (declare (salience 10)) (go) => (printout t b \" \"))");
+            engine.Reset();
+            engine.Parse("(bind ?*s* 20)");
+            engine.Assert("(go)");
+            engine.Run();
+            Assert.Equal("a b ", Text(output));
+        }
     }
 }
