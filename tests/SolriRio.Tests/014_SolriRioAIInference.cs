@@ -435,5 +435,16 @@ namespace SolriRio.Tests
             engine.Run();
             Assert.Equal("a b ", Text(output));
         }
+
+        // issue 57 (job 32): a deffunction called with too few arguments says so, a $? argument may take none, and
+        // a deffunction with no body gives no value
+        [Fact]
+        public void Deffunction_ArgumentsAndEmptyBody()
+        {
+            var engine = Engine(new StringBuilder(), "(deffunction sq (?x) (* ?x ?x)) (deffunction nothing ())");
+            Assert.Equal("Too few args: sq", Assert.ThrowsAny<Exception>(() => engine.Parse("(printout t (sq) crlf)")).Message);
+            engine.Parse("(nothing)");
+            Assert.Equal("1 ()\n", Run("(deffunction f (?a $?r) (printout t ?a \" \" ?r crlf)) (defrule r (Initial-Fact) => (f 1))"));
+        }
     }
 }
