@@ -166,5 +166,25 @@ namespace SolriRio.Tests
             Forms.Application.ModalHook = null;
             Assert.Equal(new[] { true, true }, lines);
         }
+
+        // a type's values move one place per press of Move Up / Move Down, the moved value staying selected
+        [Fact]
+        public void DefineTermsMovesTheSelectedValueOnePlacePerPress()
+        {
+            InferenceEngineReg.Register();
+            string order = null;
+            Forms.Application.ModalHook = f =>
+            {
+                var values = ((TExpertSystemWizDlg)f).TypeDefineEnumerationFrame;
+                foreach (string v in new[] { "1", "2", "4" }) { values.eAllowed.Text = v; values.actAdd.Execute(); }
+                values.actMoveUp.Execute(); values.actMoveUp.Execute();
+                order = values.lbAllowed.Items.CommaText;
+                values.actMoveDown.Execute();
+                order += " " + values.lbAllowed.Items.CommaText;
+            };
+            DesignIntf.GetComponentEditor(new TInferenceEngine(null), new Designer()).ExecuteVerb(0);
+            Forms.Application.ModalHook = null;
+            Assert.Equal("4,1,2 1,4,2", order);
+        }
     }
 }
