@@ -297,5 +297,27 @@ namespace SolriRio.Tests
             Assert.False(engine.FactTemplates.get_Item("shape").ContainsSlot("__Data"));
             Assert.Contains("(shape (sides 4))", Facts(engine));
         }
+
+        // a term deleted (Del key) from the fuzzy type of a template's slot goes from that type's terms and is no longer drawn
+        [Fact]
+        public void FactTemplates_DeletedFuzzyTermLeavesTheSlotType()
+        {
+            var engine = new TInferenceEngine(null);
+            engine.Parse("(deftype temp extends (type FUZZY) (values (term hot (s 25 35)))) (deftemplate reading (slot t (type temp)))", true);
+            string terms = null; bool drawn = true;
+            Play<TFactTemplatesEditDlg>(d =>
+            {
+                var type = d.IETypeEditorFrame1;
+                d.tvFactTemplates.Selected = d.tvFactTemplates.Items.Cast<TTreeNode>().First(n => n.Level == 1 && n.Text == "t"); Click(d.tvFactTemplates);
+                d.ActiveControl = type.lbFuzzyTerms;
+                type.lbFuzzyTerms.ItemIndex = type.lbFuzzyTerms.Items.IndexOf("hot"); type.lbFuzzyTerms.OnClick(type.lbFuzzyTerms);
+                type.lbFuzzyTerms.Perform(Msg.WM_KEYDOWN, 46, 0);
+                terms = type.lbFuzzyTerms.Items.CommaText; drawn = type.FuzzySeries1.Visible;
+                Click(d.bbCancel);
+            });
+            new TFactTemplatesDialog(null) { Engine = engine }.Execute();
+            Assert.DoesNotContain("hot", terms);
+            Assert.False(drawn);
+        }
     }
 }
