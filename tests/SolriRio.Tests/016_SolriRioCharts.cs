@@ -640,5 +640,22 @@ namespace SolriRio.Tests
                 Assert.Equal(own, Dark(b, label));
             }
         }
+
+        // Job 53: a grid set to grid lines only, without tick marks, still draws its grid lines.
+        [Fact]
+        public void GridLinesWithoutTickMarks()
+        {
+            var p = NewPanel();
+            var c = new TRSPointChart(p) { Parent = p };
+            c.Values.Add(0, 0, "", (TColor)(-1));
+            c.Values.Add(10, 10, "", (TColor)(-1));
+            p.LeftAxis.Grid.Visible = false;
+            p.BottomAxis.Grid.DrawOptions = TAxisDrawGridOptions.goDrawMajorGrid;
+            p.BottomAxis.Grid.GridPen.Color = TColor.clFuchsia;
+            p.BottomAxis.Grid.GridPen.Style = TPenStyle.psSolid;
+            var b = Paint(p);
+            Assert.True(Count(b, p.ChartRect, TColor.clFuchsia) > 50);
+        }
+
     }
 }
