@@ -657,5 +657,31 @@ namespace SolriRio.Tests
             Assert.True(Count(b, p.ChartRect, TColor.clFuchsia) > 50);
         }
 
+        // Job 60: an arrow after a selected one, not coloured per value, takes the chart's pen colour.
+        [Fact]
+        public void ArrowAfterASelectedOneTakesThePenColour()
+        {
+            var p = NewPanel();
+            var c = new TRSArrowChart(p) { Parent = p, SelectionColor = TColor.clFuchsia };
+            c.Options &= ~TChartOptions.coColorEachPoint;
+            c.Pen.Color = TColor.clAqua;
+            c.Values.Add(0, 0, 2, 2, "", TColor.clRed).Selected = true;
+            c.Values.Add(6, 6, 10, 10, "", TColor.clRed);
+            var b = Paint(p);
+            Assert.True(Count(b, Around(X(p, 8), Y(p, 8)), TColor.clAqua) > 0);
+        }
+
+        // Hiding a value leaves the selection count alone, and selecting a hidden value the visible count.
+        [Fact]
+        public void HideAndSelectKeepTheOtherCount()
+        {
+            var c = new TRSLineChart(null);
+            for (int i = 0; i < 3; i++) c.Values.Add(i, i, "", (TColor)(-1));
+            c.Values[0].Selected = true;
+            c.Values[1].Visible = false;
+            c.Values[1].Selected = true;
+            Assert.Equal(new[] { 2, 2 }, new[] { c.Values.SelCount, c.Values.VisibleCount });
+        }
+
     }
 }
