@@ -683,5 +683,19 @@ namespace SolriRio.Tests
             Assert.Equal(new[] { 2, 2 }, new[] { c.Values.SelCount, c.Values.VisibleCount });
         }
 
+        // A copied chart keeps the dimension its values are sorted by: a value added to the copy goes in by Y.
+        [Fact]
+        public void CopiedChartKeepsItsSortDimension()
+        {
+            var a = new TRSLineChart(null);
+            a.Values.SortByDimension = 1;
+            a.Values.Add(3, 10, "", (TColor)(-1));
+            a.Values.Add(1, 30, "", (TColor)(-1));
+            a.Values.Add(2, 20, "", (TColor)(-1));
+            var b = new TRSLineChart(null);
+            b.Assign(a);
+            b.Values.Add(0, 25, "", (TColor)(-1));
+            Assert.Equal(new double[] { 10, 20, 25, 30 }, new[] { b.Values[0].Y, b.Values[1].Y, b.Values[2].Y, b.Values[3].Y });
+        }
     }
 }
