@@ -697,5 +697,20 @@ namespace SolriRio.Tests
             b.Values.Add(0, 25, "", (TColor)(-1));
             Assert.Equal(new double[] { 10, 20, 25, 30 }, new[] { b.Values[0].Y, b.Values[1].Y, b.Values[2].Y, b.Values[3].Y });
         }
+
+        // Job 53: the chart-name-and-last-value legend lists a chart with no values by its name alone.
+        [Fact]
+        public void LegendLastValueStyleListsEmptyChart()
+        {
+            var p = NewPanel();
+            p.Legend.Visible = true;
+            p.Legend.LegendStyle = TRSLegendStyle.lsChartNameAndLastValue;
+            var a = new TRSBarChart(p) { Parent = p, Caption = "full" };
+            a.Values.Add(10, "x", (TColor)(-1), -1);
+            new TRSLineChart(p) { Parent = p, Caption = "empty" };
+            Paint(p);
+            Assert.Equal(2, p.Legend.Lines.Count);
+            Assert.Equal("empty", p.Legend.Lines[1]);
+        }
     }
 }
