@@ -712,5 +712,32 @@ namespace SolriRio.Tests
             Assert.Equal(2, p.Legend.Lines.Count);
             Assert.Equal("empty", p.Legend.Lines[1]);
         }
+
+        // Job 58: a 100% stack whose total is zero at one index still draws the other indexes; a horizontal bar
+        // runs from the origin to its value.
+        [Fact]
+        public void BarZeroStackTotalAndHorizontalOrigin()
+        {
+            var p = NewPanel();
+            var a = new TRSBarChart(p) { Parent = p, Group = 1 };
+            var c = new TRSBarChart(p) { Parent = p, Group = 1 };
+            a.Values.Add(0, "x", TColor.clRed, -1);
+            a.Values.Add(10, "y", TColor.clRed, -1);
+            c.Values.Add(0, "x", TColor.clBlue, -1);
+            c.Values.Add(10, "y", TColor.clBlue, -1);
+            a.GroupStyle = TRSGroupStyle.gsStacked100;
+            var b = Paint(p);
+            double lo = p.LeftAxis.Minimum, hi = p.LeftAxis.Maximum;
+            Assert.True(Count(b, Around(X(p, 1), Y(p, lo + (hi - lo) * 0.25)), TColor.clRed) > 20);
+            Assert.True(Count(b, Around(X(p, 1), Y(p, lo + (hi - lo) * 0.75)), TColor.clBlue) > 20);
+            p = NewPanel();
+            var h = new TRSBarChart(p) { Parent = p, Orientation = TBarOrientation.boHorizontal, UseOrigin = true, Origin = 4 };
+            h.Values.Add(2, "x", TColor.clRed, -1);
+            h.Values.Add(8, "y", TColor.clRed, -1);
+            b = Paint(p);
+            Assert.True(Count(b, Around(X(p, 3), Y(p, 0)), TColor.clRed) > 20);
+            Assert.True(Count(b, Around(X(p, 6), Y(p, 1)), TColor.clRed) > 20);
+            Assert.Equal(0, Count(b, Around(X(p, 3), Y(p, 1)), TColor.clRed));
+        }
     }
 }
