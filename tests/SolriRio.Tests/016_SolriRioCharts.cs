@@ -739,5 +739,23 @@ namespace SolriRio.Tests
             Assert.True(Count(b, Around(X(p, 6), Y(p, 1)), TColor.clRed) > 20);
             Assert.Equal(0, Count(b, Around(X(p, 3), Y(p, 1)), TColor.clRed));
         }
+
+        // Job 63: a hidden guide is not drawn.
+        [Fact]
+        public void HiddenGuideIsNotDrawn()
+        {
+            var p = NewPanel();
+            var l = new TRSLineChart(p) { Parent = p };
+            l.Values.Add(0, 0, "", (TColor)(-1));
+            l.Values.Add(10, 100, "", (TColor)(-1));
+            var g = new TRSGuideChart(p) { Parent = p };
+            g.Pen.Color = TColor.clFuchsia;
+            g.Pen.Style = TPenStyle.psSolid;
+            g.Values.Add(5, 40, "", (TColor)(-1), TLineOrientations.lnHorizontal);
+            g.Values.Add(5, 70, "", (TColor)(-1), TLineOrientations.lnHorizontal).Visible = false;
+            var b = Paint(p);
+            Assert.True(Count(b, Types.Rect(p.ChartRect.Left, Y(p, 40) - 1, p.ChartRect.Right, Y(p, 40) + 2), TColor.clFuchsia) > 100);
+            Assert.Equal(0, Count(b, Types.Rect(p.ChartRect.Left, Y(p, 70) - 1, p.ChartRect.Right, Y(p, 70) + 2), TColor.clFuchsia));
+        }
     }
 }
