@@ -757,5 +757,26 @@ namespace SolriRio.Tests
             Assert.True(Count(b, Types.Rect(p.ChartRect.Left, Y(p, 40) - 1, p.ChartRect.Right, Y(p, 40) + 2), TColor.clFuchsia) > 100);
             Assert.Equal(0, Count(b, Types.Rect(p.ChartRect.Left, Y(p, 70) - 1, p.ChartRect.Right, Y(p, 70) + 2), TColor.clFuchsia));
         }
+
+        // A chart's values: removing a hidden value keeps the visible count, a new sort dimension re-sorts a sorted
+        // collection, and assigning a string list makes one value per line and leaves the list alone.
+        [Fact]
+        public void ValuesCountSortAndAssignFromStrings()
+        {
+            var c = new TRSPointChart(null);
+            for (int i = 0; i < 4; i++) c.Values.Add(i, 10 - i, "", (TColor)(-1));
+            c.Values[1].Visible = false;
+            c.Values.Delete(1);
+            Assert.Equal(3, c.Values.VisibleCount);
+            c.Values.Sort();
+            c.Values.SortByDimension = 1;
+            Assert.Equal(new double[] { 7, 8, 10 }, new[] { c.Values[0].Y, c.Values[1].Y, c.Values[2].Y });
+            var s = new TStringList();
+            s.Add("a");
+            s.Add("b");
+            c.Values.Assign(s);
+            Assert.Equal(2, s.Count);
+            Assert.Equal(new[] { "a", "b" }, new[] { c.Values[0].Caption, c.Values[1].Caption });
+        }
     }
 }
