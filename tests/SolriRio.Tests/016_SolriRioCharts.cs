@@ -778,5 +778,19 @@ namespace SolriRio.Tests
             Assert.Equal(2, s.Count);
             Assert.Equal(new[] { "a", "b" }, new[] { c.Values[0].Caption, c.Values[1].Caption });
         }
+
+        // Job 53: a chart taken out of the panel's list leaves the panel: no parent, not counted, not active.
+        [Fact]
+        public void ExtractedChartLeavesThePanel()
+        {
+            var p = NewPanel();
+            var a = new TRSLineChart(p) { Parent = p };
+            var c = new TRSLineChart(p) { Parent = p };
+            Assert.Same(a, p.Charts.ActiveChart);
+            p.Charts.Extract(a);
+            Assert.Null(a.Parent);
+            Assert.Equal(1, p.Charts.NumVisible);
+            Assert.Same(c, p.Charts.ActiveChart);
+        }
     }
 }
