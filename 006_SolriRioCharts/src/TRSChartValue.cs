@@ -45,12 +45,12 @@ namespace SolriRio.Charts
 
         /// <summary>
         /// Color is stored only when the point belongs to a collection with an owner whose options
-        /// do not include coColorEachPoint.
+        /// include coColorEachPoint.
         /// </summary>
         internal bool IsColorStored()
         {
             // A point with no collection, or a collection with no owner, does not store its color.
-            bool ret = !(Collection == null || Collection.Owner() == null || (Collection.Owner().Options & TChartOptions.coColorEachPoint) != 0);
+            bool ret = !(Collection == null || Collection.Owner() == null || (Collection.Owner().Options & TChartOptions.coColorEachPoint) == 0);
             return ret;
         }
 
@@ -69,10 +69,10 @@ namespace SolriRio.Charts
             {
                 TRSChartValueOptions o = FOptions;
                 FOptions = AValue;
-                // Both notifications fire unless the flag is set in both the old and the new
-                // options, so clearing Visible and leaving it clear still calls VisibleChanged.
-                if ((o & Options & TRSChartValueOptions.cvoVisible) == 0) VisibleChanged();
-                if ((o & Options & TRSChartValueOptions.cvoSelected) == 0) SelectionChanged();
+                // Each notification fires only when its flag differs between the old and the new
+                // options.
+                if (((o ^ Options) & TRSChartValueOptions.cvoVisible) != 0) VisibleChanged();
+                if (((o ^ Options) & TRSChartValueOptions.cvoSelected) != 0) SelectionChanged();
                 Changed(false);
             }
         }

@@ -272,6 +272,8 @@ namespace SolriRio.Common
                     Head = Value;
                 else
                     previous.Next = Value;
+                if (object.Equals(Tail, oldNode))
+                    Tail = Value;
                 oldNode.Free();
                 Change();
             }
@@ -365,6 +367,7 @@ namespace SolriRio.Common
             try
             {
                 TSQNode source = LinkedList.Head;
+                int remaining = LinkedList.Count;
                 if (source != null)
                 do
                 {
@@ -372,7 +375,8 @@ namespace SolriRio.Common
                     copy.Assign(source);
                     AddNode(copy);
                     source = source.Next;
-                } while (source != null);
+                    remaining = checked(remaining - 1);
+                } while (source != null && remaining > 0);
             }
             finally
             {

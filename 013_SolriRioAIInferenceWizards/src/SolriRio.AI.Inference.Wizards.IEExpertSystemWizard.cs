@@ -140,11 +140,12 @@ namespace SolriRio.AI.Inference.Wizards {
                         s = Reader.ReadString();
                         // Empty names are written for slots with no template slot, so they are
                         // skipped here; a non-empty name is looked up by index in the template,
-                        // and a name the template no longer has yields -1 and reaches the template
-                        // indexer unchecked.
+                        // and a name the template no longer has leaves the slot as it is.
                         if((! string.IsNullOrEmpty(s) && ((object)Template != null))) {
                             int k = Template.Slots.IndexOf(s);
-                            Slots[j].Slot = Template.Slots[k];
+                            if(k > -1) {
+                                Slots[j].Slot = Template.Slots[k];
+                            }
                         }
                         // The inner loop stops as soon as the stored list ends, so a file with
                         // fewer names than current slots leaves the remaining slots untouched.
@@ -154,9 +155,15 @@ namespace SolriRio.AI.Inference.Wizards {
                     } 
                 } 
                 // The inner ReadListEnd closes the slot-name list and the outer one closes the
-                // list opened by the first ReadListBegin; both run only when a domain was
-                // available, so a reader without a collection or domain leaves the stream inside
-                // the list.
+                // list opened by the first ReadListBegin; without a collection or domain the
+                // slot-name list is read and skipped below.
+                Reader.ReadListEnd();
+                Reader.ReadListEnd();
+            }else {
+                Reader.ReadListBegin();
+                while(!(Reader.EndOfList())) {
+                    Reader.ReadString();
+                }
                 Reader.ReadListEnd();
                 Reader.ReadListEnd();
             }

@@ -182,6 +182,7 @@ namespace SolriRio.Charts
 					// A removed chart loses its parent. If it was visible, the count drops and the
 					// active chart moves to the first remaining visible chart, or null.
 					case TListNotification.lnDeleted:
+					case TListNotification.lnExtracted:
 						(Instance as TRSCustomChart).Parent = null;
 						if ((Instance as TRSCustomChart).Visible)
 						{
@@ -457,9 +458,9 @@ namespace SolriRio.Charts
 		{
 			bool result;
 			bool I;
-			// The colour is streamed only when the collection's owner does not colour each point.
+			// The colour is streamed only when the collection's owner colours each point.
 			// Points that are detached or have no owner are not stored either.
-			if (this.Collection == null || this.Collection.Owner() == null || (this.Collection.Owner().Options & TChartOptions.coColorEachPoint) != 0)
+			if (this.Collection == null || this.Collection.Owner() == null || (this.Collection.Owner().Options & TChartOptions.coColorEachPoint) == 0)
 			{
 				I = false;
 			}
@@ -486,11 +487,11 @@ namespace SolriRio.Charts
 			{
 				TRSChartValueOptions I = this.FOptions;
 				this.FOptions = AValue;
-				if ((int)((int)I & (int)this.Options & 1) == 0)
+				if ((((int)I ^ (int)this.Options) & 1) != 0)
 				{
 					this.VisibleChanged();
 				}
-				if ((int)((int)I & (int)this.Options & 2) == 0)
+				if ((((int)I ^ (int)this.Options) & 2) != 0)
 				{
 					this.SelectionChanged();
 				}

@@ -497,5 +497,154 @@ namespace SolriRio.Tests
             Assert.Null(g.Extract("zebra"));
             Assert.Equal(3, g.NodeCount); Assert.NotNull(g.FindNode("a"));
         }
+
+        // issue 57: a node put in place of another is linked in, as head, middle or tail
+        [Fact]
+        public void LinkedLists_ReplacedNodeIsLinkedIn()
+        {
+            var l = new TGLinkedList();
+            l.Add("a"); l.Add("b");
+            l.set_Node(1, new TSQNode { Item = "B" });
+            l.Add("c");
+            Assert.Equal("aBc", Items(l));
+            var d = new TGDoublyLinkedList();
+            foreach (var x in new[] { "a", "b", "c" }) d.Add(x);
+            d.set_Node(0, new TSQDoubleNode { Item = "A" });
+            d.set_Node(2, new TSQDoubleNode { Item = "C" });
+            d.set_Node(1, new TSQDoubleNode { Item = "B" });
+            Assert.Equal("ABC", Items(d));
+            Assert.Equal("B", ((TSQDoubleNode)d.Tail).Previous.Item);
+        }
+
+        // issue 57: a recent-files list whose cap was lowered drops its oldest names on the next push
+        [Fact]
+        public void RecentFiles_LoweredCapTrimsOnPush()
+        {
+            var r = new TRecentFiles();
+            foreach (var f in new[] { "a", "b", "c" }) r.Push(f);
+            r.MaxCount = 2;
+            r.Push("d");
+            Assert.Equal("d,c", Strings(r));
+        }
+
+        // issue 57: custom sort follows its pivot; a sorted list assigned from another keeps each string's data and sorts by the taken comparison
+        [Fact]
+        public void InterfaceStringList_CustomSortAndSortedAssign()
+        {
+            var c = new TIStringList();
+            foreach (var x in new[] { "c", "d", "b", "a" }) c.Add(x);
+            c.CustomSort((s, i, j) => string.CompareOrdinal(s.get_Strings(i), s.get_Strings(j)));
+            Assert.Equal("a,b,c,d", Strings(c));
+            var src = new TIStringList { StringOpsType = TStringOpsType.soCaseSensitive };
+            src.Add("B"); src[0] = "B data";
+            src.Add("a"); src[1] = "a data";
+            var dst = new TIStringList { Sorted = true };
+            dst.Assign(src);
+            Assert.Equal("B,a", Strings(dst));
+            Assert.Equal("a data", dst[dst.IndexOf("a")]);
+            Assert.Equal(0, dst.IndexOf("B"));
+        }
+
+        // issue 57: Previous from past the last token walks back token by token and then stops
+        [Fact]
+        public void Parser_PreviousWalksBackFromTheEnd()
+        {
+            var p = new TGParser("a b");
+            while (p.Next()) { }
+            var back = new List<string>();
+            for (int i = 0; i < 5 && p.Previous(); i++) back.Add(p.Token);
+            Assert.Equal(new[] { "b", "a" }, back);
+        }
+
+        // issue 57: a list appended to itself gets each of its nodes once more
+        [Fact]
+        public void LinkedList_AddLinkedListOfItself()
+        {
+            var l = new TGLinkedList();
+            l.Add("a"); l.Add("b");
+            l.AddLinkedList(l);
+            Assert.Equal("abab", Items(l));
+        }
+
+        // issue 57: a buffered stream read to its end takes a write at the end; WriteLn writes numbers too
+        [Fact]
+        public void TextStream_WritesAfterReadingToTheEnd()
+        {
+            var s = new TStringStream("abc");
+            var b = new TGBufferStream(s);
+            Assert.Equal("abc", Read(b, 10));
+            Assert.True(System.Threading.Tasks.Task.Run(() => b.Write(System.Text.Encoding.ASCII.GetBytes("d"), 0, 1)).Wait(5000));
+            b.Close();
+            Assert.Equal("abcd", s.DataString);
+            var mem = new TStringStream("");
+            var t = new TGTextStream(mem);
+            t.WriteLn("n", 12, 'c', "x");
+            t.Dispose();
+            Assert.Equal("n 12 cx\r\n", mem.DataString);
+        }
+
+        // issue 57: a closed Bezier outline of two points is drawn, and a closed one ends where it began
+        [Fact]
+        public void Graphics_ClosedBezierOutline()
+        {
+            Assert.NotEmpty(RSGraphics.BezierPolygonPoints(new[] { new TPoint(0, 0), new TPoint(40, 0) }, false, true, 1));
+            var square = new[] { new TPoint(0, 0), new TPoint(40, 0), new TPoint(40, 40), new TPoint(0, 40) };
+            var last = RSGraphics.BezierPolygonPoints(square, false, true, 1).Last();
+            Assert.True(Math.Abs(last.X) <= 2 && Math.Abs(last.Y) <= 2, $"ends at ({last.X},{last.Y})");
+        }
+
+        // issue 57: after a 3D shape the canvas draws outlines again
+        [Fact]
+        public void Graphics_3DShapeKeepsThePenStyle()
+        {
+            var bmp = new TBitmap(100, 50);
+            bmp.Canvas.Brush.Color = TColor.clWhite;
+            RSGraphics.DrawShape(bmp.Canvas, new TRect(0, 0, 50, 50), (TGraphic)null, TRSShapeStyle.ss3DDiamond);
+            bmp.Canvas.Rectangle(60, 10, 90, 40);
+            using (var img = Png(bmp))
+                Assert.Equal(System.Drawing.Color.Black.ToArgb(), img.GetPixel(60, 25).ToArgb());
+        }
+
+        // issue 57: a height balanced tree that accepts duplicates keeps every equal priority
+        [Fact]
+        public void Trees_HeightBalancedTreeAcceptsDuplicates()
+        {
+            var t = new TGHeightBalancedTree { Duplicates = TDuplicates.dupAccept };
+            foreach (var p in new[] { 5, 3, 5, 8, 5 }) t.Add("i" + p, p);
+            var order = new List<int>();
+            t.Traverse(t.Root, (n, tag) => order.Add(((TGHeightBalancedTreeNode)n).Priority), TTraversalOrder.toInOrder, null);
+            Assert.Equal(new[] { 3, 5, 5, 5, 8 }, order);
+        }
+
+        // issue 57: a cleared priority list counts no items
+        [Fact]
+        public void PriorityList_ClearEmptiesIt()
+        {
+            var list = new TPriorityList(TQQueue.bw.hn);
+            list.Add("a", 1); list.Add("b", 2);
+            list.Clear();
+            Assert.Equal(0, list.Count);
+            list.Add("c", 3);
+            Assert.Equal(1, list.Count); Assert.Equal("c", list.get_Item(0));
+        }
+
+        // issue 57: a sorted collection can be unsorted, and CustomSort orders by the comparer it is given
+        [Fact]
+        public void SortedCollection_UnsortAndCustomSort()
+        {
+            int next = 0; var v = new Dictionary<TCollectionItem, int>();
+            int Val(TCollectionItem i) => v.TryGetValue(i, out var x) ? x : v[i] = next;
+            string Vals(TSortedCollection c) => string.Join(" ", c.Cast<TCollectionItem>().Select(Val));
+            var sc = new TSortedCollection(null, TGCollectionItem.t.fl);
+            sc.OnCompare += (o, a, b) => Val(a) - Val(b);
+            foreach (var n in new[] { 2, 9, 4 }) { next = n; Val(sc.Add()); }
+            sc.Sorted = true;
+            Assert.Equal("2 4 9", Vals(sc));
+            sc.Sorted = false;
+            next = 3; Val(sc.Add());
+            Assert.Equal("2 4 9 3", Vals(sc));
+            sc.CustomSort((o, a, b) => Val(b) - Val(a));
+            Assert.Equal("9 4 3 2", Vals(sc));
+        }
     }
 }

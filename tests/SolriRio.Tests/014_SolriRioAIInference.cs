@@ -396,5 +396,55 @@ namespace SolriRio.Tests
             Assert.Equal("b\na\nb\na\n", Run("(deffacts f (go) (tags pen) (tags cup) (tags book))" +
                 "(defrule a (tags pen|book) => (printout t a crlf)) (defrule b (go) (tags pen|book) => (printout t b crlf))"));
         }
+
+        // issue 57: a user function named after it is given its engine is called by that name, and by its new
+        // name once renamed
+        [Fact]
+        public void UserFunction_NamedAfterItsEngineIsSet()
+        {
+            var output = new StringBuilder();
+            var engine = Engine(output);
+            var thrice = new TUserFunction(null) { Engine = engine };
+            thrice.FunctionName = "thrice";
+            thrice.OnCall += (object sender, IFunCall call, TIEContext context, ref IIEValue result) =>
+                result = new TIEValue(call[0].Resolve(context).AsInteger * 3, TIEType.dtInteger);
+            engine.Parse("(printout t (thrice 3) crlf)");
+            thrice.FunctionName = "triple";
+            engine.Parse("(printout t (triple 4) crlf)");
+            Assert.Equal("9\n12\n", Text(output));
+            Assert.False(engine.ContainsUserFunction("thrice"));
+        }
+
+        // issue 57 (job 32): a join on a multifield variable hashes the values it joins on, however large their sum
+        [Fact]
+        public void Rule_JoinOnMultifieldVariable()
+        {
+            Assert.Equal("ok\n", Run("(deffacts f (a alpha beta gamma) (b alpha beta gamma)) (defrule r (a $?x) (b $?x) => (printout t ok crlf))"));
+        }
+
+        // issue 57 (job 32): a salience read from a global takes the global's value when the rule is activated
+        [Fact]
+        public void Rule_SalienceFromGlobal()
+        {
+            var output = new StringBuilder();
+            var engine = Engine(output, "(defglobal ?*s* = 5) (defrule a (declare (salience ?*s*)) (go) => (printout t a \" \"))" +
+                "(defrule b (declare (salience 10)) (go) => (printout t b \" \"))");
+            engine.Reset();
+            engine.Parse("(bind ?*s* 20)");
+            engine.Assert("(go)");
+            engine.Run();
+            Assert.Equal("a b ", Text(output));
+        }
+
+        // issue 57 (job 32): a deffunction called with too few arguments says so, a $? argument may take none, and
+        // a deffunction with no body gives no value
+        [Fact]
+        public void Deffunction_ArgumentsAndEmptyBody()
+        {
+            var engine = Engine(new StringBuilder(), "(deffunction sq (?x) (* ?x ?x)) (deffunction nothing ())");
+            Assert.Equal("Too few args: sq", Assert.ThrowsAny<Exception>(() => engine.Parse("(printout t (sq) crlf)")).Message);
+            engine.Parse("(nothing)");
+            Assert.Equal("1 ()\n", Run("(deffunction f (?a $?r) (printout t ?a \" \" ?r crlf)) (defrule r (Initial-Fact) => (f 1))"));
+        }
     }
 }

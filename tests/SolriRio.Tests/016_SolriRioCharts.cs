@@ -640,5 +640,157 @@ namespace SolriRio.Tests
                 Assert.Equal(own, Dark(b, label));
             }
         }
+
+        // Job 53: a grid set to grid lines only, without tick marks, still draws its grid lines.
+        [Fact]
+        public void GridLinesWithoutTickMarks()
+        {
+            var p = NewPanel();
+            var c = new TRSPointChart(p) { Parent = p };
+            c.Values.Add(0, 0, "", (TColor)(-1));
+            c.Values.Add(10, 10, "", (TColor)(-1));
+            p.LeftAxis.Grid.Visible = false;
+            p.BottomAxis.Grid.DrawOptions = TAxisDrawGridOptions.goDrawMajorGrid;
+            p.BottomAxis.Grid.GridPen.Color = TColor.clFuchsia;
+            p.BottomAxis.Grid.GridPen.Style = TPenStyle.psSolid;
+            var b = Paint(p);
+            Assert.True(Count(b, p.ChartRect, TColor.clFuchsia) > 50);
+        }
+
+        // Job 60: an arrow after a selected one, not coloured per value, takes the chart's pen colour.
+        [Fact]
+        public void ArrowAfterASelectedOneTakesThePenColour()
+        {
+            var p = NewPanel();
+            var c = new TRSArrowChart(p) { Parent = p, SelectionColor = TColor.clFuchsia };
+            c.Options &= ~TChartOptions.coColorEachPoint;
+            c.Pen.Color = TColor.clAqua;
+            c.Values.Add(0, 0, 2, 2, "", TColor.clRed).Selected = true;
+            c.Values.Add(6, 6, 10, 10, "", TColor.clRed);
+            var b = Paint(p);
+            Assert.True(Count(b, Around(X(p, 8), Y(p, 8)), TColor.clAqua) > 0);
+        }
+
+        // Hiding a value leaves the selection count alone, and selecting a hidden value the visible count.
+        [Fact]
+        public void HideAndSelectKeepTheOtherCount()
+        {
+            var c = new TRSLineChart(null);
+            for (int i = 0; i < 3; i++) c.Values.Add(i, i, "", (TColor)(-1));
+            c.Values[0].Selected = true;
+            c.Values[1].Visible = false;
+            c.Values[1].Selected = true;
+            Assert.Equal(new[] { 2, 2 }, new[] { c.Values.SelCount, c.Values.VisibleCount });
+        }
+
+        // A copied chart keeps the dimension its values are sorted by: a value added to the copy goes in by Y.
+        [Fact]
+        public void CopiedChartKeepsItsSortDimension()
+        {
+            var a = new TRSLineChart(null);
+            a.Values.SortByDimension = 1;
+            a.Values.Add(3, 10, "", (TColor)(-1));
+            a.Values.Add(1, 30, "", (TColor)(-1));
+            a.Values.Add(2, 20, "", (TColor)(-1));
+            var b = new TRSLineChart(null);
+            b.Assign(a);
+            b.Values.Add(0, 25, "", (TColor)(-1));
+            Assert.Equal(new double[] { 10, 20, 25, 30 }, new[] { b.Values[0].Y, b.Values[1].Y, b.Values[2].Y, b.Values[3].Y });
+        }
+
+        // Job 53: the chart-name-and-last-value legend lists a chart with no values by its name alone.
+        [Fact]
+        public void LegendLastValueStyleListsEmptyChart()
+        {
+            var p = NewPanel();
+            p.Legend.Visible = true;
+            p.Legend.LegendStyle = TRSLegendStyle.lsChartNameAndLastValue;
+            var a = new TRSBarChart(p) { Parent = p, Caption = "full" };
+            a.Values.Add(10, "x", (TColor)(-1), -1);
+            new TRSLineChart(p) { Parent = p, Caption = "empty" };
+            Paint(p);
+            Assert.Equal(2, p.Legend.Lines.Count);
+            Assert.Equal("empty", p.Legend.Lines[1]);
+        }
+
+        // Job 58: a 100% stack whose total is zero at one index still draws the other indexes; a horizontal bar
+        // runs from the origin to its value.
+        [Fact]
+        public void BarZeroStackTotalAndHorizontalOrigin()
+        {
+            var p = NewPanel();
+            var a = new TRSBarChart(p) { Parent = p, Group = 1 };
+            var c = new TRSBarChart(p) { Parent = p, Group = 1 };
+            a.Values.Add(0, "x", TColor.clRed, -1);
+            a.Values.Add(10, "y", TColor.clRed, -1);
+            c.Values.Add(0, "x", TColor.clBlue, -1);
+            c.Values.Add(10, "y", TColor.clBlue, -1);
+            a.GroupStyle = TRSGroupStyle.gsStacked100;
+            var b = Paint(p);
+            double lo = p.LeftAxis.Minimum, hi = p.LeftAxis.Maximum;
+            Assert.True(Count(b, Around(X(p, 1), Y(p, lo + (hi - lo) * 0.25)), TColor.clRed) > 20);
+            Assert.True(Count(b, Around(X(p, 1), Y(p, lo + (hi - lo) * 0.75)), TColor.clBlue) > 20);
+            p = NewPanel();
+            var h = new TRSBarChart(p) { Parent = p, Orientation = TBarOrientation.boHorizontal, UseOrigin = true, Origin = 4 };
+            h.Values.Add(2, "x", TColor.clRed, -1);
+            h.Values.Add(8, "y", TColor.clRed, -1);
+            b = Paint(p);
+            Assert.True(Count(b, Around(X(p, 3), Y(p, 0)), TColor.clRed) > 20);
+            Assert.True(Count(b, Around(X(p, 6), Y(p, 1)), TColor.clRed) > 20);
+            Assert.Equal(0, Count(b, Around(X(p, 3), Y(p, 1)), TColor.clRed));
+        }
+
+        // Job 63: a hidden guide is not drawn.
+        [Fact]
+        public void HiddenGuideIsNotDrawn()
+        {
+            var p = NewPanel();
+            var l = new TRSLineChart(p) { Parent = p };
+            l.Values.Add(0, 0, "", (TColor)(-1));
+            l.Values.Add(10, 100, "", (TColor)(-1));
+            var g = new TRSGuideChart(p) { Parent = p };
+            g.Pen.Color = TColor.clFuchsia;
+            g.Pen.Style = TPenStyle.psSolid;
+            g.Values.Add(5, 40, "", (TColor)(-1), TLineOrientations.lnHorizontal);
+            g.Values.Add(5, 70, "", (TColor)(-1), TLineOrientations.lnHorizontal).Visible = false;
+            var b = Paint(p);
+            Assert.True(Count(b, Types.Rect(p.ChartRect.Left, Y(p, 40) - 1, p.ChartRect.Right, Y(p, 40) + 2), TColor.clFuchsia) > 100);
+            Assert.Equal(0, Count(b, Types.Rect(p.ChartRect.Left, Y(p, 70) - 1, p.ChartRect.Right, Y(p, 70) + 2), TColor.clFuchsia));
+        }
+
+        // A chart's values: removing a hidden value keeps the visible count, a new sort dimension re-sorts a sorted
+        // collection, and assigning a string list makes one value per line and leaves the list alone.
+        [Fact]
+        public void ValuesCountSortAndAssignFromStrings()
+        {
+            var c = new TRSPointChart(null);
+            for (int i = 0; i < 4; i++) c.Values.Add(i, 10 - i, "", (TColor)(-1));
+            c.Values[1].Visible = false;
+            c.Values.Delete(1);
+            Assert.Equal(3, c.Values.VisibleCount);
+            c.Values.Sort();
+            c.Values.SortByDimension = 1;
+            Assert.Equal(new double[] { 7, 8, 10 }, new[] { c.Values[0].Y, c.Values[1].Y, c.Values[2].Y });
+            var s = new TStringList();
+            s.Add("a");
+            s.Add("b");
+            c.Values.Assign(s);
+            Assert.Equal(2, s.Count);
+            Assert.Equal(new[] { "a", "b" }, new[] { c.Values[0].Caption, c.Values[1].Caption });
+        }
+
+        // Job 53: a chart taken out of the panel's list leaves the panel: no parent, not counted, not active.
+        [Fact]
+        public void ExtractedChartLeavesThePanel()
+        {
+            var p = NewPanel();
+            var a = new TRSLineChart(p) { Parent = p };
+            var c = new TRSLineChart(p) { Parent = p };
+            Assert.Same(a, p.Charts.ActiveChart);
+            p.Charts.Extract(a);
+            Assert.Null(a.Parent);
+            Assert.Equal(1, p.Charts.NumVisible);
+            Assert.Same(c, p.Charts.ActiveChart);
+        }
     }
 }
