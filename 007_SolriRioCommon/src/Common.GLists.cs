@@ -52,7 +52,7 @@ namespace SolriRio.Common
                 } else {
                     s = "nil";
                 }
-                throw new Borland.Delphi.EConvertError(SysUtils.Format(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GLists), "SolriRio.Common.GLists:SAssignError"), new object[] {s, GetType().Name}));
+                throw new Borland.Delphi.EConvertError(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(Units.GLists), "SolriRio.Common.GLists:SAssignError"), new object[] {s, GetType().Name}));
             }
         }
         

@@ -32,7 +32,7 @@ namespace SolriRio.Common
                 if (NewCapacity > MaxCount)
                     NewCapacity = MaxCount;
                 if (NewCapacity <= base.Capacity && NewCapacity >= MaxCount)
-                    throw new EStringListError(SysUtils.Format(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.Structures), "SolriRio.Common.Structures:SStringListFull"), new object[] {MaxCount}));
+                    throw new EStringListError(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(Units.Structures), "SolriRio.Common.Structures:SStringListFull"), new object[] {MaxCount}));
             }
             base.SetCapacity(NewCapacity);
         }

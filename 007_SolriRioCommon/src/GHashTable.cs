@@ -100,7 +100,7 @@ using System;
         } else {
           // When all buckets are used up, this raises EGHashtableError with the SNoElement message
           // instead of returning null.
-          throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::SolriRio.Common.Units.GHashTable),"SolriRio.Common.GHashTable:SNoElement"));
+          throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.Common.Units.GHashTable),"SolriRio.Common.GHashTable:SNoElement"));
         }
       }
       return result;
@@ -267,7 +267,7 @@ using System;
     /// be strings. The check runs before any movement, so the position does not change when it
     /// throws.
     /// </summary>
-    public string NextElement() { string result = default(string);if (!Keys) throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::SolriRio.Common.Units.GHashTable),"SolriRio.Common.GHashTable:SNotEnumeratingKeys"));result = base.NextElement() as string;return result; }
+    public string NextElement() { string result = default(string);if (!Keys) throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.Common.Units.GHashTable),"SolriRio.Common.GHashTable:SNotEnumeratingKeys"));result = base.NextElement() as string;return result; }
     public TGStringHashTableEnumerator([global::System.Runtime.InteropServices.In] TGStringHashtable ATable,[global::System.Runtime.InteropServices.In] bool Keys) : base(ATable,Keys) {}
     static TGStringHashTableEnumerator() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::SolriRio.Common.Units.GHashTable).TypeHandle); }
     /// <summary>

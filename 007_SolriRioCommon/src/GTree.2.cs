@@ -459,7 +459,7 @@ namespace SolriRio.Common {
 		protected internal virtual TGCustomTreeNode GetParentNode(TGCustomTreeNode Node) {
 			TGCustomTreeNode Result = default(TGCustomTreeNode);
 			if (!Object.Equals(Node.Owner, this)) {
-				throw new ETreeException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(GTree), "SolriRio.Common.GTree:TreeMismatchedOwner"));
+				throw new ETreeException(Borland.Delphi.Units.System.LoadResString(typeof(GTree), "SolriRio.Common.GTree:TreeMismatchedOwner"));
 			}
 			Result = FindNode(Root, Node, TTraversalOrder.toPreOrder);
 			return Result;
@@ -471,7 +471,7 @@ namespace SolriRio.Common {
 		/// </summary>
 		protected internal void SetNodeType(TGCustomTreeNode.TGCustomTreeNodeClass ANodeType) {
 			if (Root != null) {
-				throw new ETreeException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(GTree), "SolriRio.Common.GTree:TreeNodeTypeChange"));
+				throw new ETreeException(Borland.Delphi.Units.System.LoadResString(typeof(GTree), "SolriRio.Common.GTree:TreeNodeTypeChange"));
 			}
 			FNodeType = ANodeType;
 		}

@@ -239,7 +239,7 @@ namespace SolriRio.Common
 		/// </summary>
 		internal void SetSorted(bool Value)
 		{
-			if (Value) throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SNotSortable"));
+			if (Value) throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SNotSortable"));
 		}
 		protected internal int TopIndex
 		{
@@ -273,14 +273,14 @@ namespace SolriRio.Common
 		/// </summary>
 		public virtual object Pop()
 		{
-			if (Count == 0) throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
+			if (Count == 0) throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
 			object o = get_Objects(TopIndex);
 			Delete(TopIndex);
 			return o;
 		}
 		public virtual string PopString()
 		{
-			if (Count == 0) throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
+			if (Count == 0) throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
 			string s = get_Strings(TopIndex);
 			Delete(TopIndex);
 			return s;
@@ -292,7 +292,7 @@ namespace SolriRio.Common
 		public virtual string PopItem(ref object AnObject)
 		{
 			string str;
-			if (Count == 0) throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
+			if (Count == 0) throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
 			str = get_Strings(TopIndex);
 			AnObject = get_Objects(TopIndex);
 			Delete(TopIndex);
@@ -303,18 +303,18 @@ namespace SolriRio.Common
 		/// </summary>
 		public virtual object Top()
 		{
-			if (Count == 0) throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
+			if (Count == 0) throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
 			return get_Objects(TopIndex);
 		}
 		public virtual string TopString()
 		{
-			if (Count == 0) throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
+			if (Count == 0) throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
 			return get_Strings(TopIndex);
 		}
 		public virtual string TopItem(ref object AnObject)
 		{
 			string str;
-			if (Count == 0) throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
+			if (Count == 0) throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
 			str = get_Strings(TopIndex);
 			AnObject = get_Objects(TopIndex);
 			return str;

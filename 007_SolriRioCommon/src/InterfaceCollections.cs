@@ -260,7 +260,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index >= this.FCount)
 			{
-				base.Error(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				base.Error(DelphiSystem.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			return this.FList[Index].FString;
 		}
@@ -279,7 +279,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index >= this.FCount)
 			{
-				base.Error(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				base.Error(DelphiSystem.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			return this.FList[Index].FObject;
 		}
@@ -289,7 +289,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index >= this.FCount)
 			{
-				base.Error(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				base.Error(DelphiSystem.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			return this.FList[Index].FData;
 		}
@@ -307,12 +307,12 @@ namespace SolriRio.Common
 			// it is refused.
 			if (this.Sorted)
 			{
-				base.Error(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SSortedListError"), 0);
+				base.Error(DelphiSystem.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SSortedListError"), 0);
 			}
 
 			if (Index < 0 || Index >= this.FCount)
 			{
-				base.Error(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				base.Error(DelphiSystem.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 
 			this.Changing();
@@ -328,7 +328,7 @@ namespace SolriRio.Common
 			}
 			if (Index < 0 || Index >= this.FCount)
 			{
-				base.Error(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				base.Error(DelphiSystem.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			this.Changing();
 			this.FList[Index].FObject = AObject;
@@ -339,7 +339,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index >= this.FCount)
 			{
-				base.Error(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				base.Error(DelphiSystem.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			this.Changing();
 			this.FList[Index].FData = AInterface;
@@ -476,7 +476,7 @@ namespace SolriRio.Common
 					case TDuplicates.dupIgnore:
 						return Result;
 					case TDuplicates.dupError:
-						base.Error(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SDuplicateString"), 0);
+						base.Error(DelphiSystem.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SDuplicateString"), 0);
 						break;
 				}
 			}
@@ -510,7 +510,7 @@ namespace SolriRio.Common
 			}
 			if (Index < 0 || Index >= this.FCount)
 			{
-				base.Error(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				base.Error(DelphiSystem.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			this.Changing();
 			// Entries after Index shift left by one. The slot at the old last position is left as
@@ -527,11 +527,11 @@ namespace SolriRio.Common
 		{
 			if (Index1 < 0 || Index1 >= this.FCount)
 			{
-				base.Error(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index1);
+				base.Error(DelphiSystem.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index1);
 			}
 			if (Index2 < 0 || Index2 >= this.FCount)
 			{
-				base.Error(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index2);
+				base.Error(DelphiSystem.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index2);
 			}
 			this.Changing();
 			this.ExchangeItems(Index1, Index2);
@@ -657,11 +657,11 @@ namespace SolriRio.Common
 		{
 			if (this.Sorted)
 			{
-				base.Error(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SSortedListError"), 0);
+				base.Error(DelphiSystem.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SSortedListError"), 0);
 			}
 			if (Index < 0 || Index > this.FCount)
 			{
-				base.Error(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				base.Error(DelphiSystem.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			this.InsertItem(Index, S);
 		}

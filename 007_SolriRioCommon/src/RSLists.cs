@@ -30,7 +30,7 @@ namespace SolriRio.Common {
         protected internal override TSQNode GetNode(int Index) {
             TSQNode result;
             if (Index < 0 || Index >= Count)
-                throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(GLists), "SolriRio.Common.GLists:SInvalidIndex"));
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(GLists), "SolriRio.Common.GLists:SInvalidIndex"));
 
             // Ties go to the tail side. With Count 5 and Index 2, 2 < 2 is false, so the walk
             // starts at Tail and steps back twice.
@@ -200,7 +200,7 @@ namespace SolriRio.Common {
         /// </summary>
         internal object GetTop() {
             if (Count == 0)
-                throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(GLists), "SolriRio.Common.GLists:SListEmpty"));
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(GLists), "SolriRio.Common.GLists:SListEmpty"));
 
             return Head.Item;
         }
@@ -382,7 +382,7 @@ namespace SolriRio.Common {
 
         internal string GetTopString() {
             if (Count == 0)
-                throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(GLists), "SolriRio.Common.GLists:SListEmpty"));
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(GLists), "SolriRio.Common.GLists:SListEmpty"));
 
             return (Head as TSQStringNode).Value;
         }

@@ -47,7 +47,7 @@ public partial class TPriorityList : TIntHeap
             string message;
             object[] args;
             exceptionClass = Borland.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle);
-            message = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
+            message = Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
             args = new object[1];
             args[0] = frame.Index;
             throw Borland.Vcl.ExceptionHelper.CreateFmt(exceptionClass, message, args);

@@ -792,7 +792,7 @@ namespace SolriRio.Common {
                   {
                       // Cast failures inside the search are reported as EGraphException, meaning
                       // the graph is not weighted. The final pick below lies outside this handler.
-                      throw new EGraphException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(
+                      throw new EGraphException(Borland.Delphi.Units.System.LoadResString(
                               typeof(SolriRio.Common.Units.GGraph),
                               "SolriRio.Common.GGraph:SNotWeightedGraph"));
                   }

@@ -228,7 +228,7 @@ public partial class TGCustomLinkedList : System.MarshalByRefObject, System.IDis
     {
         TSQNode result;
         if (LastAccessedNode == null)
-            throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(GLists), "SolriRio.Common.GLists:SEndOfList"));
+            throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.LoadResString(typeof(GLists), "SolriRio.Common.GLists:SEndOfList"));
         result = LastAccessedNode;
         FLastAccessedIndex = checked(FLastAccessedIndex + 1);
         LastAccessedNode = LastAccessedNode.Next;
@@ -260,7 +260,7 @@ public partial class TGCustomLinkedList : System.MarshalByRefObject, System.IDis
     {
         TSQNode result;
         if (Index < 0 || Index >= Count)
-            throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(GLists), "SolriRio.Common.GLists:SInvalidIndex"));
+            throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.LoadResString(typeof(GLists), "SolriRio.Common.GLists:SInvalidIndex"));
         {
             TSQNode node;
             int targetIndex;
@@ -586,7 +586,7 @@ public partial class TGCustomLinkedList : System.MarshalByRefObject, System.IDis
     {
         TSQNode previous;
         if (ANode == null)
-            throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(GLists), "SolriRio.Common.GLists:SInvalidIndex"));
+            throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.LoadResString(typeof(GLists), "SolriRio.Common.GLists:SInvalidIndex"));
         previous = (Find(ANode));
         if (ANode == LastAccessedNode)
             LastAccessedNode = ANode.Next;
@@ -616,9 +616,9 @@ public partial class TGCustomLinkedList : System.MarshalByRefObject, System.IDis
     {
         TSQNode result;
         if (Count == 0)
-            throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(GLists), "SolriRio.Common.GLists:SListEmpty"));
+            throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.LoadResString(typeof(GLists), "SolriRio.Common.GLists:SListEmpty"));
         if (ANode == null)
-            throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(GLists), "SolriRio.Common.GLists:SInvalidIndex"));
+            throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.LoadResString(typeof(GLists), "SolriRio.Common.GLists:SInvalidIndex"));
         {
             TSQNode node;
             node = Head;
@@ -626,7 +626,7 @@ public partial class TGCustomLinkedList : System.MarshalByRefObject, System.IDis
             for (; node != null && ANode != node; node = node.Next)
                 result = node;
             if (node == null)
-                throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(GLists), "SolriRio.Common.GLists:SUnknownNode"));
+                throw new Borland.Vcl.EListError(Borland.Delphi.Units.System.LoadResString(typeof(GLists), "SolriRio.Common.GLists:SUnknownNode"));
         }
         return result;
     }

@@ -842,7 +842,7 @@ namespace SolriRio.Common
       // It raises ETreeException instead.
       int n = this.FChildren.IndexOf(Node);
       if (n == -1)
-        throw new ETreeException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeUnknownError"));
+        throw new ETreeException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeUnknownError"));
       Node.Free();
       this.FChildren.Delete(n);
       this.Change();

@@ -28,7 +28,7 @@ namespace SolriRio.Common
 				object Result;
 				if (((Index < 0) || (Index >= FCount)))
 				{
-					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
+					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
 				}
 				else
 				{
@@ -41,7 +41,7 @@ namespace SolriRio.Common
 				object Temp;
 				if (((Index < 0) || (Index >= FCount)))
 				{
-					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
+					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
 				}
 				else
 				{
@@ -58,12 +58,12 @@ namespace SolriRio.Common
 				int i;
 				if (((NewCount < 0) || (NewCount > 134217727)))
 				{
-					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{NewCount});
+					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{NewCount});
 				}
 				// The storage is fixed, so growing past it fails instead of reallocating.
 				if ((NewCount > FCapacity))
 				{
-					throw new System.Exception(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SDemoOutOfMemory"));
+					throw new System.Exception(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SDemoOutOfMemory"));
 				}
 				if ((NewCount > FCount))
 				{
@@ -121,7 +121,7 @@ namespace SolriRio.Common
 				Temp = this[Index];
 				if (((Index < 0) || (Index >= FCount)))
 				{
-					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
+					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
 				}
 				FCount = (FCount - 1);
 				if ((Index < FCount))
@@ -139,11 +139,11 @@ namespace SolriRio.Common
 				object Item;
 				if (((Index1 < 0) || (Index1 >= FCount)))
 				{
-					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index1});
+					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index1});
 				}
 				if (((Index2 < 0) || (Index2 >= FCount)))
 				{
-					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index2});
+					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index2});
 				}
 				Item = FList[Index1];
 				FList[Index1] = FList[Index2];
@@ -184,7 +184,7 @@ namespace SolriRio.Common
 				Result = FCount;
 				if ((Result == FCapacity))
 				{
-					throw new System.Exception(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SDemoOutOfMemory"));
+					throw new System.Exception(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SDemoOutOfMemory"));
 				}
 				FList[Result] = Item;
 				FCount = (FCount + 1);
@@ -198,11 +198,11 @@ namespace SolriRio.Common
 			public void Insert(int Index, [System.Runtime.InteropServices.In()][Borland.Delphi.IInterface] object Item) {
 				if (((Index < 0) || (Index > FCount)))
 				{
-					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
+					throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
 				}
 				if ((FCount == FCapacity))
 				{
-					throw new System.Exception(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SDemoOutOfMemory"));
+					throw new System.Exception(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SDemoOutOfMemory"));
 				}
 				if ((Index < FCount))
 				{

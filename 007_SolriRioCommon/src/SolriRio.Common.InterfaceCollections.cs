@@ -112,20 +112,20 @@ namespace SolriRio.Common {
         public object NextElement() {
             TIHashtableEntry Result = NextEntry();
             if (Result == null) {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
             };
             return Result.Item;
         }
         [return: Borland.Delphi.IInterface]
         public object CurrentElement() {
             if (this.OldEntry == null) {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
             };
             return this.OldEntry.Item;
         }
         public object CurrentKey() {
             if (this.OldEntry == null) {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
             };
             return this.OldEntry.Key;
         }
@@ -140,7 +140,7 @@ namespace SolriRio.Common {
         public object NextKey() {
             TIHashtableEntry Result = NextEntry();
             if (Result == null) {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
             };
             return Result.Key;
         }
@@ -333,20 +333,20 @@ namespace SolriRio.Common {
         public object NextElement() {
             TIStringHashtableEntry Result = NextEntry();
             if (Result == null) {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
             };
             return Result.Item;
         }
         [return: Borland.Delphi.IInterface]
         public object CurrentElement() {
             if (this.OldEntry == null) {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
             };
             return this.OldEntry.Item;
         }
         public string CurrentKey() {
             if (this.OldEntry == null) {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
             };
             // The key is read with "as string", so a stored key that is not a string comes back as
             // null rather than throwing.
@@ -362,7 +362,7 @@ namespace SolriRio.Common {
         public string NextKey() {
             TIStringHashtableEntry Result = NextEntry();
             if (Result == null) {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), @"SolriRio.Common.GHashTable:SNoElement"));
             };
             return Result.Key as string;
         }

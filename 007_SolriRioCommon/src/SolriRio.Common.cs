@@ -172,7 +172,7 @@ namespace SolriRio.Common
 			}
 			else
 			{
-				throw new ETreeException((Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeInvalidIndex")));
+				throw new ETreeException((Borland.Delphi.Units.System.LoadResString((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeInvalidIndex")));
 			}
 			return result;
 		}
@@ -262,7 +262,7 @@ namespace SolriRio.Common
 			}
 			else
 			{
-				throw new ETreeException((Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeNodeCapacityError")));
+				throw new ETreeException((Borland.Delphi.Units.System.LoadResString((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeNodeCapacityError")));
 			}
 			Change();
 			return result;
@@ -285,7 +285,7 @@ namespace SolriRio.Common
 			}
 			else
 			{
-				throw new ETreeException((Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeNodeUnknownError")));
+				throw new ETreeException((Borland.Delphi.Units.System.LoadResString((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeNodeUnknownError")));
 			}
 			Change();
 		}
@@ -303,7 +303,7 @@ namespace SolriRio.Common
 				{
 					if (Right != null)
 					{
-						throw new ETreeException((Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeNodeCapacityError")));
+						throw new ETreeException((Borland.Delphi.Units.System.LoadResString((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeNodeCapacityError")));
 					}
 					FRight = this.Left;
 				}
@@ -314,14 +314,14 @@ namespace SolriRio.Common
 			{
 				if (Right != null)
 				{
-					throw new ETreeException((Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeNodeCapacityError")));
+					throw new ETreeException((Borland.Delphi.Units.System.LoadResString((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeNodeCapacityError")));
 				}
 				FRight = (TGBinaryTreeNode)(object) base.Owner.NewNode();
 				result = Right;
 			}
 			else
 			{
-				throw new ETreeException((Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeInvalidIndex")));
+				throw new ETreeException((Borland.Delphi.Units.System.LoadResString((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeInvalidIndex")));
 			}
 			return result;
 		}
@@ -1292,7 +1292,7 @@ namespace SolriRio.Common
 			int APos = FChildren.IndexOf(Node);
 			if (APos == -1)
 			{
-				throw new ETreeException((Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeNodeUnknownError")));
+				throw new ETreeException((Borland.Delphi.Units.System.LoadResString((typeof(SolriRio.Common.Units.GTree)), "SolriRio.Common.GTree:TreeNodeUnknownError")));
 			}
 			Node.Free ();
 			FChildren.Delete(APos);

@@ -789,7 +789,7 @@ namespace SolriRio.Common
                 if ((Index < 0) || (Index >= FCount))
                 {
                     // Error raises an exception, so the array is never read outside 0..FCount-1.
-                    Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+                    Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
                 }
                 return FList[Index].FString;
             }
@@ -808,7 +808,7 @@ namespace SolriRio.Common
             {
                 if ((Index < 0) || (Index >= FCount))
                 {
-                    Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+                    Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
                 }
                 return FList[Index].FObject;
             }
@@ -817,7 +817,7 @@ namespace SolriRio.Common
             {
                 if ((Index < 0) || (Index >= FCount))
                 {
-                    Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+                    Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
                 }
                 return FList[Index].FData;
             }
@@ -832,11 +832,11 @@ namespace SolriRio.Common
                 // Note that the owner has already been notified by this point.
                 if (Sorted)
                 {
-                    Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SSortedListError"), 0);
+                    Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SSortedListError"), 0);
                 }
                 if ((Index < 0) || (Index >= FCount))
                 {
-                    Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+                    Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
                 }
                 Changing();
                 FList[Index].FString = S;
@@ -851,7 +851,7 @@ namespace SolriRio.Common
                 }
                 if ((Index < 0) || (Index >= FCount))
                 {
-                    Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+                    Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
                 }
                 Changing();
                 FList[Index].FObject = AObject;
@@ -862,7 +862,7 @@ namespace SolriRio.Common
             {
                 if ((Index < 0) || (Index >= FCount))
                 {
-                    Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+                    Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
                 }
                 Changing();
                 FList[Index].FData = AObject;
@@ -1014,7 +1014,7 @@ namespace SolriRio.Common
                         case TDuplicates.dupIgnore:
                             return Result;
                         case TDuplicates.dupError:
-                            Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SDuplicateString"), 0);
+                            Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SDuplicateString"), 0);
                         break;
                     }
                 }
@@ -1076,7 +1076,7 @@ namespace SolriRio.Common
                 }
                 if ((Index < 0) || (Index >= FCount))
                 {
-                    Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+                    Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
                 }
                 Changing();
                 // Entries after Index move down by one. The old last slot keeps a copy of its
@@ -1096,11 +1096,11 @@ namespace SolriRio.Common
             {
                 if ((Index1 < 0) || (Index1 >= FCount))
                 {
-                    Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index1);
+                    Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index1);
                 }
                 if ((Index2 < 0) || (Index2 >= FCount))
                 {
-                    Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index2);
+                    Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index2);
                 }
                 Changing();
                 ExchangeItems(Index1, Index2);
@@ -1241,11 +1241,11 @@ namespace SolriRio.Common
             {
                 if (Sorted)
                 {
-                    Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SSortedListError"), 0);
+                    Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SSortedListError"), 0);
                 }
                 if ((Index < 0) || (Index > FCount))
                 {
-                    Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+                    Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
                 }
                 InsertItem(Index, S);
             }

@@ -97,7 +97,7 @@ namespace SolriRio.Common
             {
                 if (FCount > 0)
                 {
-                    throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SInvalidOperation"));
+                    throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SInvalidOperation"));
                 }
                 FHashType = Value;
             }
@@ -146,7 +146,7 @@ namespace SolriRio.Common
                             uint HashIndex = HashCode(Current.Key, (int)Value);
                             if ((int)HashIndex < 0 && HashIndex >= Value)
                             {
-                                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
+                                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
                             }
                             // The stored Hash must be the bucket index under the new size.
                             // FindEntry, HasKey, PutValue and RemoveValue all compare it against
@@ -170,7 +170,7 @@ namespace SolriRio.Common
         {
             if (Value <= 0)
             {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SInvalidLoadFactor"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SInvalidLoadFactor"));
             }
             if (FLoadFactor != Value)
             {
@@ -334,12 +334,12 @@ namespace SolriRio.Common
             {
                 if (Key == null)
                 {
-                    throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
+                    throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
                 }
                 uint HashIndex = HashCode(Key, (int)Capacity);
                 if ((int)HashIndex < 0 && HashIndex >= Capacity)
                 {
-                    throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
+                    throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
                 }
                 TGHashtableEntry[] Entries = FTable;
                 Result = Entries[(int)HashIndex];
@@ -362,12 +362,12 @@ namespace SolriRio.Common
         {
             if (Empty)
             {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:STableEmpty"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:STableEmpty"));
             }
             TGHashtableEntry Entry = FindEntry(Key);
             if (Entry == null)
             {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
             }
             object Result = Entry.Item;
             return Result;
@@ -394,7 +394,7 @@ namespace SolriRio.Common
             if (Index < 0 || Index >= Count)
             {
                 Borland.Vcl.EListError.__nca9622a05f91a14096c68638 ErrorClass = Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c;
-                string Message = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
+                string Message = Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
                 object[] Args = new object[1];
                 Args[0] = Index;
                 throw Borland.Vcl.EListError.CreateFmt(ErrorClass, Message, Args);
@@ -485,12 +485,12 @@ namespace SolriRio.Common
             }
             if (Key == null)
             {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
             }
             uint HashIndex = HashCode(Key, (int)Capacity);
             if ((int)HashIndex < 0 && HashIndex >= Capacity)
             {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
             }
             TGHashtableEntry[] Entries = FTable;
             FoundEntry = Entries[(int)HashIndex];
@@ -512,7 +512,7 @@ namespace SolriRio.Common
         {
             if (Key == null)
             {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
             }
             int KeyValue;
             if (Key is int)
@@ -534,7 +534,7 @@ namespace SolriRio.Common
                 case TGHashType.htFolding:
                     return FoldingHash(KeyValue, MaxItems);
             }
-            throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
+            throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
         }
         protected internal virtual TGHashtableEntry NewHashtableEntry()
         {
@@ -557,11 +557,11 @@ namespace SolriRio.Common
         {
             if (Empty)
             {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:STableEmpty"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:STableEmpty"));
             }
             if (Key == null)
             {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
             }
             if (Owner != null)
             {
@@ -570,7 +570,7 @@ namespace SolriRio.Common
             uint HashIndex = HashCode(Key, (int)Capacity);
             if ((int)HashIndex < 0 && HashIndex >= Capacity)
             {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
             }
             TGHashtableEntry[] Entries = FTable;
             TGHashtableEntry Entry = Entries[(int)HashIndex];
@@ -615,7 +615,7 @@ namespace SolriRio.Common
                 Previous = Entry;
                 Entry = Entry.Next;
             }
-            throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
+            throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
         }
         /// <summary>
         /// Stores Value under Key. If the key is already present, the item is replaced and the old
@@ -626,7 +626,7 @@ namespace SolriRio.Common
         {
             if (Key == null)
             {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
             }
             if (Owner != null)
             {
@@ -635,7 +635,7 @@ namespace SolriRio.Common
             uint HashIndex = HashCode(Key, (int)Capacity);
             if ((int)HashIndex < 0 && HashIndex >= Capacity)
             {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
             }
             object Result;
             TGHashtableEntry[] Entries = FTable;

@@ -47,7 +47,7 @@ namespace SolriRio.Common
 			// Both ends are required, since both nodes are notified right away and Change and
 			// Dispose use them.
 			if (NodeFrom == null || NodeTo == null)
-				throw new EGraphException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SInvalidEdge"));
+				throw new EGraphException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SInvalidEdge"));
 			FFromNode = NodeFrom;
 			FToNode = NodeTo;
 			// The fields are set before the nodes are notified, so the node callbacks already see

@@ -292,7 +292,7 @@ namespace SolriRio.Common
     {
       // A node without a graph cannot create edges; the error message includes the node's caption.
       if (this.Graph == null)
-        throw EGraphException.CreateFmt(EGraphException.cd.ht, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof (SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SUnconnectedNode"), new object[1] { (object) this.Caption });
+        throw EGraphException.CreateFmt(EGraphException.cd.ht, Borland.Delphi.Units.System.LoadResString(typeof (SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SUnconnectedNode"), new object[1] { (object) this.Caption });
       return this.NewEdge(this, ANode);
     }
 

@@ -92,7 +92,7 @@ namespace SolriRio.Common
     {
       
       if (Nodes.ContainsKey(NewCaption) && !Object.Equals(Nodes.get_Item(NewCaption), ANode))
-        throw new EListError(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SDuplicateNodes"));
+        throw new EListError(DelphiSystem.LoadResString(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SDuplicateNodes"));
       // Caption changes keep the table in step: the node is re-keyed under NewCaption before the
       // base class is told of the change.
       if (Nodes.ContainsKey(ANode.Caption))
@@ -128,7 +128,7 @@ namespace SolriRio.Common
           if (FNodes.ContainsKey(ANode.Caption))
           {
             if (!Object.Equals(this[ANode.Caption], ANode))
-              throw new EListError(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SDuplicateNodes"));
+              throw new EListError(DelphiSystem.LoadResString(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SDuplicateNodes"));
             else
               DelphiSystem.__n27183e02080b4dd4d85181a9 = null;
               

@@ -153,14 +153,14 @@ namespace SolriRio.Common
 			AnsiChar result;
 			if (Index > (Expression.Data?.Length ?? 0))
 			{
-				throw new ERXException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GRegularExpression), "SolriRio.Common.GRegularExpression:SUnexpectedEnd"));
+				throw new ERXException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GRegularExpression), "SolriRio.Common.GRegularExpression:SUnexpectedEnd"));
 			}
 			AnsiChar MyChar = (AnsiChar)(Expression.Data[checked(Index - 0x1)]);
 			// An unescaped "-" or "]" here would be a range or set delimiter in the wrong place,
 			// so it is rejected.
 			if (MyChar == (AnsiChar)(byte)'-' || MyChar == (AnsiChar)(byte)']')
 			{
-				throw new ERXException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GRegularExpression), "SolriRio.Common.GRegularExpression:SUnexpectedMetaChar"));
+				throw new ERXException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GRegularExpression), "SolriRio.Common.GRegularExpression:SUnexpectedMetaChar"));
 			}
 			if (Expression.Data[checked(Index - 0x1)] == '\\')
 			{

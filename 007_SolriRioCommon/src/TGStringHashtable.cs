@@ -143,7 +143,7 @@ namespace SolriRio.Common
           break;
         
         default: 
-          throw new EGHashtableError(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
+          throw new EGHashtableError(DelphiSystem.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SOutOfRange"));
       }
       return _Result;
     }

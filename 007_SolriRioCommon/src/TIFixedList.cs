@@ -22,7 +22,7 @@ namespace SolriRio.Common
       if ((Index < 0) || (Index >= FCount))
       {
         throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, 
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
+          Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
       }
       tempResult = FList[Index];
       return tempResult;
@@ -38,7 +38,7 @@ namespace SolriRio.Common
       if ((Index < 0) || (Index >= FCount))
       {
         throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, 
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
+          Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
       }
       temp = FList[Index];
       FList[Index] = Item;
@@ -57,12 +57,12 @@ namespace SolriRio.Common
       if ((NewCount < 0) || (NewCount > 134217727))
       {
         throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, 
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{NewCount});
+          Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{NewCount});
       }
       if (NewCount > FCapacity)
       {
         throw new Exception(
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.RSConstants), "SolriRio.Common.RSConstants:SDemoOutOfMemory"));
+          Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.RSConstants), "SolriRio.Common.RSConstants:SDemoOutOfMemory"));
       }
       if (NewCount > FCount)
       {
@@ -181,7 +181,7 @@ namespace SolriRio.Common
       if ((Index < 0) || (Index >= FCount))
       {
         throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, 
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
+          Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
       }
       --FCount;
       if (Index < FCount)
@@ -210,12 +210,12 @@ namespace SolriRio.Common
       if ((Index1 < 0) || (Index1 >= FCount))
       {
         throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, 
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index1});
+          Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index1});
       }
       if ((Index2 < 0) || (Index2 >= FCount))
       {
         throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, 
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index2});
+          Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index2});
       }
       TempItem = FList[Index1];
       FList[Index1] = FList[Index2];
@@ -260,7 +260,7 @@ namespace SolriRio.Common
       if (tempResult == FCapacity)
       {
         throw new Exception(
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.RSConstants), "SolriRio.Common.RSConstants:SDemoOutOfMemory"));
+          Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.RSConstants), "SolriRio.Common.RSConstants:SDemoOutOfMemory"));
       }
       FList[tempResult] = Item;
       ++FCount;
@@ -273,12 +273,12 @@ namespace SolriRio.Common
       if ((Index < 0) || (Index > FCount))
       {
         throw Borland.Vcl.EListError.CreateFmt(Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c, 
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
+          Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
       }
       if (FCount == FCapacity)
       {
         throw new Exception(
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.RSConstants), "SolriRio.Common.RSConstants:SDemoOutOfMemory"));
+          Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.RSConstants), "SolriRio.Common.RSConstants:SDemoOutOfMemory"));
       }
       if (Index < FCount)
       {

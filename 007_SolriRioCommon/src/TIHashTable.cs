@@ -47,13 +47,13 @@ namespace SolriRio.Common
       if (Empty)
       {
         throw new EGHashtableError(
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:STableEmpty"));
+          Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:STableEmpty"));
       }
       Entry = FindEntry(Key);
       if (Entry == null)
       {
         throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.ih, 
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{Key});
+          Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{Key});
       }
       tempResult = ((TIHashtableEntry) Entry).Item;
       return tempResult;
@@ -80,7 +80,7 @@ namespace SolriRio.Common
       if (Key == null)
       {
         throw new EGHashtableError(
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
+          Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
       }
       // The owner hears of the change before the table does. If the owner throws, the table is
       // left unchanged.
@@ -153,12 +153,12 @@ namespace SolriRio.Common
       if (Empty)
       {
         throw new EGHashtableError(
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:STableEmpty"));
+          Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:STableEmpty"));
       }
       if (Key == null)
       {
         throw new EGHashtableError(
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
+          Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNullArgument"));
       }
       if (Owner != null)
       {
@@ -169,7 +169,7 @@ namespace SolriRio.Common
       if (((int) Hash < 0) && (Hash >= Capacity))
       {
         throw new EGHashtableError(
-          Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.Consts), "Borland.Vcl.Consts:SOutOfRange"));
+          Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.Consts), "Borland.Vcl.Consts:SOutOfRange"));
       }
       TGHashtableEntry[] Buckets = Table;
       TargetEntry = Buckets[Hash];
@@ -224,7 +224,7 @@ namespace SolriRio.Common
         while(TargetEntry != null);
       }
       throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.ih, 
-        Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{Key});
+        Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{Key});
     }
     
     /// <summary>

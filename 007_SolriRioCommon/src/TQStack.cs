@@ -8,7 +8,7 @@ namespace SolriRio.Common {
     /// </summary>
     public override object Pop() {
       object result = default(object);
-      if (Count == 0) throw new global::Borland.Vcl.EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::SolriRio.Common.Units.GLists),"SolriRio.Common.GLists:SListEmpty"));
+      if (Count == 0) throw new global::Borland.Vcl.EListError(Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.Common.Units.GLists),"SolriRio.Common.GLists:SListEmpty"));
       // The item must be read before Delete, because after Delete the index Count-1 refers to a
       // different item.
       result = get_Items(Count-1);
@@ -20,7 +20,7 @@ namespace SolriRio.Common {
     /// </summary>
     public override object Top() {
       object result = default(object);
-      if (Count == 0) throw new global::Borland.Vcl.EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::SolriRio.Common.Units.GLists),"SolriRio.Common.GLists:SListEmpty"));
+      if (Count == 0) throw new global::Borland.Vcl.EListError(Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.Common.Units.GLists),"SolriRio.Common.GLists:SListEmpty"));
       result = get_Items(Count-1);
       return result;
     }

@@ -636,7 +636,7 @@ namespace SolriRio.Common
                 result.Result = TopologicalOrder(Path);
                 if (!Acyclic)
                 {
-                    throw new EGraphException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GGraph), "SolriRio.Common.GGraph:SNotAcyclicGraph"));
+                    throw new EGraphException(Borland.Delphi.Units.System.LoadResString(typeof(Units.GGraph), "SolriRio.Common.GGraph:SNotAcyclicGraph"));
                 }
                 // Latest event times are filled in reverse topological order, so every successor
                 // already has its LatestEventTime when its predecessor reads it. Example: a

@@ -121,7 +121,7 @@ namespace SolriRio.AI.Inference.Editors
         public bool Execute()
         {
             if (this.Engine == null)
-                throw new EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
             // A modeless window left over from an earlier call is freed, so at most one window
             // exists at a time.
             if (this.ConsoleDlg != null)

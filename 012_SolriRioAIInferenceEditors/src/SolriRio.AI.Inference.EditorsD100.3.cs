@@ -123,7 +123,7 @@ namespace SolriRio.AI.Inference.Editors
 		{
 			if (Engine == null)
 			{
-				throw new EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
+				throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
 			}
 			TValueEditDlg TValueEditDlg = new TValueEditDlg(Forms.Application);
 			bool result;

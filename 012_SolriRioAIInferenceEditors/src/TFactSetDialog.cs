@@ -89,11 +89,11 @@ namespace SolriRio.AI.Inference.Editors
             // before the dialog is created, so a failure leaves nothing to free.
             if (this.FactSet == null)
             {
-                throw new EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingFactSet"));
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingFactSet"));
             }
             if (!(this.FactSet.Engine is TInferenceEngine))
             {
-                throw new EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
             }
             TFactsEditDlg editDlg = new TFactsEditDlg(Forms.Application);
             try

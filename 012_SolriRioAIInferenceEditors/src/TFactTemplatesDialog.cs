@@ -91,7 +91,7 @@ namespace SolriRio.AI.Inference.Editors
             {
                 // Without an engine there is nothing to load into the form or write back to, so
                 // the call fails here, before any form is created.
-                throw new EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
+                throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
             }
 
             // The form is owned by Application, not by this component. It is freed explicitly in

@@ -113,9 +113,9 @@ namespace SolriRio.AI.Inference.Editors
         /// is false and Rule is null. On any other result the engine and rule are left unchanged.
         /// </summary>
         public bool Execute() {
-            if(Engine==null) throw new EIEException(global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
+            if(Engine==null) throw new EIEException(global::Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
             // Rule is needed only in single-rule mode. In multi-edit mode it is ignored.
-            if(MultiEdit==false&&Rule==null) throw new EIEException(global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingRule"));
+            if(MultiEdit==false&&Rule==null) throw new EIEException(global::Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingRule"));
             TRulesEditDlg RulesEditDlg=new TRulesEditDlg(global::Borland.Vcl.Units.Forms.Application);
             bool result=false;
             try {

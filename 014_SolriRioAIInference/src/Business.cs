@@ -56,12 +56,12 @@ namespace SolriRio.AI.Inference
             // The name rules use to call this function comes from a keyed string in
             // BusinessPackage, not from a literal, so renaming the key changes how rules must call
             // it.
-            this.FunctionName = Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+            this.FunctionName = Delphi.System.LoadResString(typeof(BusinessPackage),
                 "SolriRio.AI.Inference.BusinessPackage:InterestRateFunctionName");
             // IEConsts.CommentFormat receives two values in this order: the keyed description,
             // then the function name.
             this.Comment = SysUtils.Format(IEConsts.CommentFormat,
-                 new object[] { Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+                 new object[] { Delphi.System.LoadResString(typeof(BusinessPackage),
                  		"SolriRio.AI.Inference.BusinessPackage:InterestRateComment"),
                  this.FunctionName });
             // This text is only a description for users. Call never reads it, so changing argument
@@ -144,10 +144,10 @@ namespace SolriRio.AI.Inference
 
         public override void InitMetaData() {
             base.InitMetaData();
-            this.FunctionName = Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+            this.FunctionName = Delphi.System.LoadResString(typeof(BusinessPackage),
                 "SolriRio.AI.Inference.BusinessPackage:InternalRateOfReturnFunctionName");
             this.Comment = SysUtils.Format(IEConsts.CommentFormat,
-                 new object[] { Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+                 new object[] { Delphi.System.LoadResString(typeof(BusinessPackage),
                  		"SolriRio.AI.Inference.BusinessPackage:InternalRateOfReturnComment"),
                  this.FunctionName });
             // Two arguments are required: a numeric starting guess and a multifield of cash flows.
@@ -219,10 +219,10 @@ namespace SolriRio.AI.Inference
 
         public override void InitMetaData() {
             base.InitMetaData();
-            this.FunctionName = Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+            this.FunctionName = Delphi.System.LoadResString(typeof(BusinessPackage),
                 "SolriRio.AI.Inference.BusinessPackage:NetPresentValueFunctionName");
             this.Comment = SysUtils.Format(IEConsts.CommentFormat,
-                 new object[] { Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+                 new object[] { Delphi.System.LoadResString(typeof(BusinessPackage),
                  		"SolriRio.AI.Inference.BusinessPackage:NetPresentValueComment"),
                  this.FunctionName });
             // Three arguments are required: a rate, a multifield of cash flows, and a payment-time
@@ -296,10 +296,10 @@ namespace SolriRio.AI.Inference
 
         public override void InitMetaData() {
             base.InitMetaData();
-            this.FunctionName = Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+            this.FunctionName = Delphi.System.LoadResString(typeof(BusinessPackage),
                 "SolriRio.AI.Inference.BusinessPackage:NumberOfPeriodsFunctionName");
             this.Comment = SysUtils.Format(IEConsts.CommentFormat,
-                 new object[] { Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+                 new object[] { Delphi.System.LoadResString(typeof(BusinessPackage),
                  		"SolriRio.AI.Inference.BusinessPackage:NumberOfPeriodsComment"),
                  this.FunctionName });
             // Same layout as the interest-rate function, with the rate in the first position
@@ -374,10 +374,10 @@ namespace SolriRio.AI.Inference
 
         public override void InitMetaData() {
             base.InitMetaData();
-            this.FunctionName = Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+            this.FunctionName = Delphi.System.LoadResString(typeof(BusinessPackage),
                 "SolriRio.AI.Inference.BusinessPackage:PaymentFunctionName");
             this.Comment = SysUtils.Format(IEConsts.CommentFormat,
-                 new object[] { Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+                 new object[] { Delphi.System.LoadResString(typeof(BusinessPackage),
                  		"SolriRio.AI.Inference.BusinessPackage:PaymentComment"),
                  this.FunctionName });
             this.ArgumentString = " <rate-numeric-expression> <num-periods-integer-expression> <present-value-numeric-expression> <future-value-numeric-expression> ptEndOfPeriod|ptStartOfPeriod";
@@ -453,10 +453,10 @@ namespace SolriRio.AI.Inference
 
         public override void InitMetaData() {
             base.InitMetaData();
-            this.FunctionName = Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+            this.FunctionName = Delphi.System.LoadResString(typeof(BusinessPackage),
                 "SolriRio.AI.Inference.BusinessPackage:PeriodPaymentFunctionName");
             this.Comment = SysUtils.Format(IEConsts.CommentFormat,
-                 new object[] { Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+                 new object[] { Delphi.System.LoadResString(typeof(BusinessPackage),
                  		"SolriRio.AI.Inference.BusinessPackage:PeriodPaymentComment"),
                  this.FunctionName });
             // The period comes before the number of periods. Swapping them in a rule swaps them in
@@ -530,10 +530,10 @@ namespace SolriRio.AI.Inference
 
         public override void InitMetaData() {
             base.InitMetaData();
-            this.FunctionName = Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+            this.FunctionName = Delphi.System.LoadResString(typeof(BusinessPackage),
                 "SolriRio.AI.Inference.BusinessPackage:PresentValueFunctionName");
             this.Comment = SysUtils.Format(IEConsts.CommentFormat,
-                 new object[] { Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+                 new object[] { Delphi.System.LoadResString(typeof(BusinessPackage),
                  		"SolriRio.AI.Inference.BusinessPackage:PresentValueComment"),
                  this.FunctionName });
             this.ArgumentString = " <rate-numeric-expression> <num-periods-integer-expression> <payment-numeric-expression> <future-value-numeric-expression> ptEndOfPeriod|ptStartOfPeriod";
@@ -601,10 +601,10 @@ namespace SolriRio.AI.Inference
 
         public override void InitMetaData() {
             base.InitMetaData();
-            this.FunctionName = Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+            this.FunctionName = Delphi.System.LoadResString(typeof(BusinessPackage),
                 "SolriRio.AI.Inference.BusinessPackage:SLNDepreciationFunctionName");
             this.Comment = SysUtils.Format(IEConsts.CommentFormat,
-                 new object[] { Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+                 new object[] { Delphi.System.LoadResString(typeof(BusinessPackage),
                  		"SolriRio.AI.Inference.BusinessPackage:SLNDepreciationComment"),
                  this.FunctionName });
             // Three arguments are required, and there is no payment-time name.
@@ -674,10 +674,10 @@ namespace SolriRio.AI.Inference
 
         public override void InitMetaData() {
             base.InitMetaData();
-            this.FunctionName = Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+            this.FunctionName = Delphi.System.LoadResString(typeof(BusinessPackage),
                 "SolriRio.AI.Inference.BusinessPackage:SYDDepreciationFunctionName");
             this.Comment = SysUtils.Format(IEConsts.CommentFormat,
-                 new object[] { Delphi.System.__n1ed976cf218efd4876055e6d(typeof(BusinessPackage),
+                 new object[] { Delphi.System.LoadResString(typeof(BusinessPackage),
                  		"SolriRio.AI.Inference.BusinessPackage:SYDDepreciationComment"),
                  this.FunctionName });
             // Four arguments are required. The life and the period are both integers.

@@ -47,8 +47,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:RetractFunctionName");
-			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:RetractComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:RetractFunctionName");
+			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:RetractComment"), FunctionName});
 			ArgumentString = " *|<fact-index>*";
 			// No maximum is set, so any number of fact ids may follow.
 			SetMinArgumentCount(1);

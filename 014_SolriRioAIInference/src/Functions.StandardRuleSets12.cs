@@ -24,8 +24,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SaveFunctionName");
-			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SaveComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SaveFunctionName");
+			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SaveComment"), FunctionName});
 			ArgumentString = " <filename>";
 			// Minimum and maximum are both 1, so exactly one file name is required.
 			SetMaxArgumentCount(1);

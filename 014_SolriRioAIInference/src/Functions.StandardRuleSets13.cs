@@ -48,8 +48,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SaveFactsFunctionName");
-			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SaveFactsComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SaveFactsFunctionName");
+			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SaveFactsComment"), FunctionName});
 			ArgumentString = " \u003Cfile-name> [<fact-template-name>+]";
 			// No maximum is set, so any number of template names may follow the file name.
 			SetMinArgumentCount(1);

@@ -32,8 +32,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SetFactDuplicationFunctionName");
-			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SetFactDuplicationComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SetFactDuplicationFunctionName");
+			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SetFactDuplicationComment"), FunctionName});
 			ArgumentString = " <boolean-expression>";
 			SetMaxArgumentCount(1);
 			// Minimum and maximum are both 1, so exactly one boolean argument is required.

@@ -58,7 +58,7 @@ namespace SolriRio.AI.Inference
 			// an error.
 			if ((catchKeywordIndex == -1) && (finallyKeywordIndex == -1))
 			{
-				throw new EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingCatchStatement"));
+				throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingCatchStatement"));
 			}
 			Result = null;
 			if (finallyKeywordIndex > -1)
@@ -147,8 +147,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:TryFunctionName");
-			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:TryComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:TryFunctionName");
+			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:TryComment"), FunctionName});
 			ArgumentString = " [<expression>*] [finally [<expression>*>] [catch|except [<expression>*]]";
 			// No maximum is set, so any number of expressions and keywords may follow.
 			SetMinArgumentCount(1);

@@ -52,7 +52,7 @@ namespace SolriRio.AI.Inference
             if (binding == null)
             {
                 EIEException.g exceptionClass = EIEException.g.mo;
-                string format = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownVariable");
+                string format = Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownVariable");
                 object[] args = new object[1];
                 args[0] = Index;
                 throw ERSException.CreateFmt((ERSException.MetaClass)exceptionClass, format, args);

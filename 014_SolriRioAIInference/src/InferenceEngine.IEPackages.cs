@@ -26,7 +26,7 @@ namespace SolriRio.AI.Inference
 			if (this.UserFunction == null)
 			{
 				SolriRio.AI.Inference.EIEException.g ExceptionClass = SolriRio.AI.Inference.EIEException.g.mo;
-				string Msg = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNoSuchFunction");
+				string Msg = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNoSuchFunction");
 				object[] Args = new object[1];
 				Args[0] = this.Name;
 				throw SolriRio.Common.ERSException.CreateFmt(ExceptionClass, Msg, Args);
@@ -182,7 +182,7 @@ namespace SolriRio.AI.Inference
 					break;
 				default:
 					SolriRio.AI.Inference.EIEException.g ExceptionClass = SolriRio.AI.Inference.EIEException.g.mo;
-					string Msg = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNotCorrectType");
+					string Msg = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNotCorrectType");
 					object[] Args = new object[3];
 					Args[0] = "Float";
 					Args[1] = Borland.Vcl.Units.SysUtils.FormatFloat("0.0000", Value);
@@ -209,7 +209,7 @@ namespace SolriRio.AI.Inference
 					break;
 				default:
 					SolriRio.AI.Inference.EIEException.g ExceptionClass = SolriRio.AI.Inference.EIEException.g.mo;
-					string Msg = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNotCorrectType");
+					string Msg = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNotCorrectType");
 					object[] Args = new object[3];
 					Args[0] = "Integer";
 					Args[1] = Borland.Vcl.Units.SysUtils.IntToStr(Value);
@@ -248,7 +248,7 @@ namespace SolriRio.AI.Inference
 					break;
 				default:
 					SolriRio.AI.Inference.EIEException.g ExceptionClass = SolriRio.AI.Inference.EIEException.g.mo;
-					string Msg = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNotCorrectType");
+					string Msg = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNotCorrectType");
 					object[] Args = new object[3];
 					Args[0] = "String";
 					Args[1] = Value;
@@ -459,7 +459,7 @@ namespace SolriRio.AI.Inference
 				if (this.Reasoner.ContainsUserFunction(this.Name, ref Found) == false)
 				{
 					SolriRio.AI.Inference.EIEException.g ExceptionClass = SolriRio.AI.Inference.EIEException.g.mo;
-					string Msg = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNoSuchFunction");
+					string Msg = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNoSuchFunction");
 					object[] Args = new object[1];
 					Args[0] = this.Name;
 					throw SolriRio.Common.ERSException.CreateFmt(ExceptionClass, Msg, Args);

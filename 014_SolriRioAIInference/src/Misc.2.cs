@@ -66,42 +66,42 @@ namespace SolriRio.AI.Inference
       switch (IsIEStructFunctionType)
       {
       case TIsIEStructFunctionType.sfIsBinding :
-        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsBindingComment"), FunctionName});
+        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsBindingComment"), FunctionName});
         ArgumentString = "<string-expression>";
         break;
 
       case TIsIEStructFunctionType.sfIsDefType :
-        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefTypeComment"), FunctionName});
+        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefTypeComment"), FunctionName});
         ArgumentString = "<string-expression>";
         break;
 
       case TIsIEStructFunctionType.sfIsDefFunction :
 
-        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefFunctionComment"), FunctionName});
+        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefFunctionComment"), FunctionName});
         ArgumentString = "<string-expression>";
         break;
 
       case TIsIEStructFunctionType.sfIsDefGlobal :
 
-        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefGlobalComment"), FunctionName});
+        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefGlobalComment"), FunctionName});
         ArgumentString = "<string-expression>";
         break;
 
       case TIsIEStructFunctionType.sfIsDefRule :
 
-        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefRuleComment"), FunctionName});
+        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefRuleComment"), FunctionName});
         ArgumentString = "<string-expression>";
         break;
 
       case TIsIEStructFunctionType.sfIsDefFacts :
 
-        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefFactsComment"), FunctionName});
+        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefFactsComment"), FunctionName});
         ArgumentString = "<string-expression>";
         break;
 
       case TIsIEStructFunctionType.sfIsDefTemplate :
 
-        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefTemplateComment"), FunctionName});
+        Comment= Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefTemplateComment"), FunctionName});
         ArgumentString = "<string-expression>";
         break;
       }
@@ -189,25 +189,25 @@ namespace SolriRio.AI.Inference
         base.SetFunctionName(Value);
         // Each name is compared against the names built for this package, in order. A name that
         // matches none of them leaves the previous mode in place.
-        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsBindingFunctionName")) == 0)
+        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsBindingFunctionName")) == 0)
           IsIEStructFunctionType = TIsIEStructFunctionType.sfIsBinding;
         else
-          if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefTypeFunctionName")) == 0)
+          if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefTypeFunctionName")) == 0)
             IsIEStructFunctionType = TIsIEStructFunctionType.sfIsDefType;
           else
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefFunctionFunctionName")) == 0)
+            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefFunctionFunctionName")) == 0)
               IsIEStructFunctionType = TIsIEStructFunctionType.sfIsDefFunction;
             else
-              if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefGlobalFunctionName")) == 0)
+              if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefGlobalFunctionName")) == 0)
                 IsIEStructFunctionType = TIsIEStructFunctionType.sfIsDefGlobal;
               else
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefRuleFunctionName")) == 0)
+                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefRuleFunctionName")) == 0)
                   IsIEStructFunctionType = TIsIEStructFunctionType.sfIsDefRule;
                 else
-                  if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefFactsFunctionName")) == 0)
+                  if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefFactsFunctionName")) == 0)
                     IsIEStructFunctionType = TIsIEStructFunctionType.sfIsDefFacts;
                   else
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefTemplateFunctionName")) == 0)
+                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FunctionName, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefTemplateFunctionName")) == 0)
                       IsIEStructFunctionType = TIsIEStructFunctionType.sfIsDefTemplate;
       }
     }
@@ -221,7 +221,7 @@ namespace SolriRio.AI.Inference
       FIsIEStructFunctionType = TIsIEStructFunctionType.sfIsDefType;
       // This name is the one that SetFunctionName matches to sfIsBinding, so the constructor's
       // starting value does not have to agree with it.
-      FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsBindingFunctionName");
+      FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsBindingFunctionName");
     }
 
     public TIsIEStructFunction([TIEName] string AName): base(AName)
@@ -261,25 +261,25 @@ namespace SolriRio.AI.Inference
     protected internal override void CreateFunctions()
     {
       base.CreateFunctions();
-      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeYearFunctionName")));
-      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeMonthFunctionName")));
-      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeDayFunctionName")));
-      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeHourFunctionName")));
-      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeMinFunctionName")));
-      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeSecFunctionName")));
-      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeMSecFunctionName")));
-      Functions.Add(new TEncodeDateTimeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:EncodeDateFunctionName")));
-      Functions.Add(new TEncodeDateTimeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:EncodeTimeFunctionName")));
-      Functions.Add(new TSystemDateTimeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:SystemDateTimeFunctionName")));
-      Functions.Add(new TSystemDateTimeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:SystemDateFunctionName")));
-      Functions.Add(new TSystemDateTimeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:SystemTimeFunctionName")));
-      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:StrDateTimeFunctionName")));
-      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:StrDateFunctionName")));
-      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:StrTimeFunctionName")));
-      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DateTimeStrFunctionName")));
-      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DateStrFunctionName")));
-      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:TimeStrFunctionName")));
-      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DateTimeStrFormatFunctionName")));
+      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeYearFunctionName")));
+      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeMonthFunctionName")));
+      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeDayFunctionName")));
+      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeHourFunctionName")));
+      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeMinFunctionName")));
+      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeSecFunctionName")));
+      Functions.Add(new TDecodeDateTimeFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DecodeMSecFunctionName")));
+      Functions.Add(new TEncodeDateTimeFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:EncodeDateFunctionName")));
+      Functions.Add(new TEncodeDateTimeFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:EncodeTimeFunctionName")));
+      Functions.Add(new TSystemDateTimeFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:SystemDateTimeFunctionName")));
+      Functions.Add(new TSystemDateTimeFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:SystemDateFunctionName")));
+      Functions.Add(new TSystemDateTimeFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:SystemTimeFunctionName")));
+      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:StrDateTimeFunctionName")));
+      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:StrDateFunctionName")));
+      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:StrTimeFunctionName")));
+      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DateTimeStrFunctionName")));
+      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DateStrFunctionName")));
+      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:TimeStrFunctionName")));
+      Functions.Add(new TDateTimeStringFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DateTimeStrFormatFunctionName")));
       // These functions take no name argument, so each sets its own name.
       Functions.Add(new TGuardFunction());
       Functions.Add(new TIEParseFunction());
@@ -296,11 +296,11 @@ namespace SolriRio.AI.Inference
       Functions.Add(new TListFactSetsFunction());
       Functions.Add(new TListFunctionsFunction());
       Functions.Add(new TListTemplatesFunction());
-      Functions.Add(new TPrettyPrintFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:PrettyPrintFactSetFunctionName")));
-      Functions.Add(new TPrettyPrintFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:PrettyPrintDefFunctionFunctionName")));
-      Functions.Add(new TPrettyPrintFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:PrettyPrintFactTemplateFunctionName")));
-      Functions.Add(new TPrettyPrintFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:PrettyPrintRuleFunctionName")));
-      Functions.Add(new TPrettyPrintFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:PrettyPrintDefTypeFunctionName")));
+      Functions.Add(new TPrettyPrintFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:PrettyPrintFactSetFunctionName")));
+      Functions.Add(new TPrettyPrintFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:PrettyPrintDefFunctionFunctionName")));
+      Functions.Add(new TPrettyPrintFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:PrettyPrintFactTemplateFunctionName")));
+      Functions.Add(new TPrettyPrintFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:PrettyPrintRuleFunctionName")));
+      Functions.Add(new TPrettyPrintFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:PrettyPrintDefTypeFunctionName")));
       Functions.Add(new TResetGlobalsFunction());
       Functions.Add(new TSetGenFunction());
       Functions.Add(new TSetDynamicCheckFunction());
@@ -312,17 +312,17 @@ namespace SolriRio.AI.Inference
       Functions.Add(new TUnDefRuleFunction());
       Functions.Add(new TUnDefTemplateFunction());
       Functions.Add(new TUnDefTypeFunction());
-      Functions.Add(new TListVariablesFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DefGlobalsFunctionName")));
-      Functions.Add(new TListVariablesFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:BindingsFunctionName")));
+      Functions.Add(new TListVariablesFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:DefGlobalsFunctionName")));
+      Functions.Add(new TListVariablesFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:BindingsFunctionName")));
       // The seven structure checks share TIsIEStructFunction. The name given here is what selects
       // each instance's mode through SetFunctionName.
-      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsBindingFunctionName")));
-      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefTypeFunctionName")));
-      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefFunctionFunctionName")));
-      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefGlobalFunctionName")));
-      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefRuleFunctionName")));
-      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefFactsFunctionName")));
-      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefTemplateFunctionName")));
+      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsBindingFunctionName")));
+      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefTypeFunctionName")));
+      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefFunctionFunctionName")));
+      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefGlobalFunctionName")));
+      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefRuleFunctionName")));
+      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefFactsFunctionName")));
+      Functions.Add(new TIsIEStructFunction(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.MiscPackage), "SolriRio.AI.Inference.MiscPackage:IsDefTemplateFunctionName")));
     }
     public TMiscPackage(Component AOwner): base(AOwner)
     {

@@ -68,8 +68,8 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.PredicatePackage), "SolriRio.AI.Inference.PredicatePackage:EvenPFunctionName");
-      Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.PredicatePackage), "SolriRio.AI.Inference.PredicatePackage:EvenPComment"), FunctionName});
+      FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), "SolriRio.AI.Inference.PredicatePackage:EvenPFunctionName");
+      Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), "SolriRio.AI.Inference.PredicatePackage:EvenPComment"), FunctionName});
       ArgumentString = " <numeric-expression>";
       SetMaxArgumentCount(1);
       SetMinArgumentCount(1);
@@ -142,8 +142,8 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.PredicatePackage), "SolriRio.AI.Inference.PredicatePackage:OddPFunctionName");
-      Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.PredicatePackage), "SolriRio.AI.Inference.PredicatePackage:OddPComment"), FunctionName});
+      FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), "SolriRio.AI.Inference.PredicatePackage:OddPFunctionName");
+      Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.PredicatePackage), "SolriRio.AI.Inference.PredicatePackage:OddPComment"), FunctionName});
       ArgumentString = " <numeric-expression>";
       SetMaxArgumentCount(1);
       SetMinArgumentCount(1);

@@ -68,9 +68,9 @@ namespace SolriRio.AI.Inference
         {
             base.InitMetaData();
 
-            FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.BusinessPackage), "SolriRio.AI.Inference.BusinessPackage:DoubleDecliningBalanceFunctionName");
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.BusinessPackage), "SolriRio.AI.Inference.BusinessPackage:DoubleDecliningBalanceFunctionName");
 
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.BusinessPackage), "SolriRio.AI.Inference.BusinessPackage:DoubleDecliningBalanceComment"), FunctionName });
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.BusinessPackage), "SolriRio.AI.Inference.BusinessPackage:DoubleDecliningBalanceComment"), FunctionName });
             
             ArgumentString = " <cost-numeric-expression> <salvage-numeric-expression> <life-integer-expression> <period-integer-expression>";
             SetMaxArgumentCount(4);
@@ -160,9 +160,9 @@ namespace SolriRio.AI.Inference
         {
             base.InitMetaData();
 
-            FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.BusinessPackage), "SolriRio.AI.Inference.BusinessPackage:FutureValueFunctionName");
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.BusinessPackage), "SolriRio.AI.Inference.BusinessPackage:FutureValueFunctionName");
 
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.BusinessPackage), "SolriRio.AI.Inference.BusinessPackage:FutureValueComment"), FunctionName });
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.BusinessPackage), "SolriRio.AI.Inference.BusinessPackage:FutureValueComment"), FunctionName });
             
             // The last slot takes a literal enum name rather than an expression placeholder, which
             // is why it has no angle brackets.
@@ -251,9 +251,9 @@ namespace SolriRio.AI.Inference
         {
             base.InitMetaData();
 
-            FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.BusinessPackage), "SolriRio.AI.Inference.BusinessPackage:InterestPaymentFunctionName");
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.BusinessPackage), "SolriRio.AI.Inference.BusinessPackage:InterestPaymentFunctionName");
 
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.BusinessPackage), "SolriRio.AI.Inference.BusinessPackage:InterestPaymentComment"), FunctionName });
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.BusinessPackage), "SolriRio.AI.Inference.BusinessPackage:InterestPaymentComment"), FunctionName });
             
             ArgumentString = " <rate-numeric-expression> <period-integer-expression> <num-periods-integer-expression> <present-value-numeric-expression> <future-value-numeric-expression> ptEndOfPeriod|ptStartOfPeriod";
             SetMaxArgumentCount(6);

@@ -290,7 +290,7 @@ namespace SolriRio.AI.Inference
 			if (Value != Tag)
 			{
 				if ((Value != TTokenAction.taClear) && (Fact == null))
-					throw new EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidTokenAction"));
+					throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidTokenAction"));
 				FTag = Value;
 			}
 		}

@@ -35,14 +35,14 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = System.__n1ed976cf218efd4876055e6d(
+      FunctionName = System.LoadResString(
         typeof(MathPackage),
         "SolriRio.AI.Inference.MathPackage:SqrtFunctionName"
       );
       Comment = SysUtils.Format(
         IEConsts.CommentFormat,
         new object[] {
-          System.__n1ed976cf218efd4876055e6d(
+          System.LoadResString(
             typeof(MathPackage),
             "SolriRio.AI.Inference.MathPackage:SqrtComment"
           ),
@@ -165,14 +165,14 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = System.__n1ed976cf218efd4876055e6d(
+      FunctionName = System.LoadResString(
         typeof(MathPackage),
         "SolriRio.AI.Inference.MathPackage:TimesFunctionName"
       );
       Comment = SysUtils.Format(
         IEConsts.CommentFormat,
         new object[] {
-          System.__n1ed976cf218efd4876055e6d(
+          System.LoadResString(
             typeof(MathPackage),
             "SolriRio.AI.Inference.MathPackage:TimesComment"
           ),
@@ -264,14 +264,14 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = System.__n1ed976cf218efd4876055e6d(
+      FunctionName = System.LoadResString(
         typeof(MathPackage),
         "SolriRio.AI.Inference.MathPackage:RandomizeFunctionName"
       );
       Comment = SysUtils.Format(
         IEConsts.CommentFormat,
         new object[] {
-          System.__n1ed976cf218efd4876055e6d(
+          System.LoadResString(
             typeof(MathPackage),
             "SolriRio.AI.Inference.MathPackage:RandomizeFunctionComment"
           ),

@@ -38,8 +38,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.StandardPackage), "SolriRio.AI.Inference.StandardPackage:AndFunctionName");
-			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.StandardPackage), "SolriRio.AI.Inference.StandardPackage:AndComment"), FunctionName });
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(Units.StandardPackage), "SolriRio.AI.Inference.StandardPackage:AndFunctionName");
+			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { Borland.Delphi.Units.System.LoadResString(typeof(Units.StandardPackage), "SolriRio.AI.Inference.StandardPackage:AndComment"), FunctionName });
 			ArgumentString = " <expression>*";
 		}
 		#endregion

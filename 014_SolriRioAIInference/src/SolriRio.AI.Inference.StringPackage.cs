@@ -36,14 +36,14 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = System.__n1ed976cf218efd4876055e6d(
+      FunctionName = System.LoadResString(
         typeof(StringPackage),
         "SolriRio.AI.Inference.StringPackage:LowerCaseFunctionName"
       );
       Comment = SysUtils.Format(
         IEConsts.CommentFormat,
         new object[] {
-          System.__n1ed976cf218efd4876055e6d(
+          System.LoadResString(
             typeof(StringPackage),
             "SolriRio.AI.Inference.StringPackage:LowerCaseComment"
           ),
@@ -141,14 +141,14 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = System.__n1ed976cf218efd4876055e6d(
+      FunctionName = System.LoadResString(
         typeof(StringPackage),
         "SolriRio.AI.Inference.StringPackage:StrCatFunctionName"
       );
       Comment = SysUtils.Format(
         IEConsts.CommentFormat,
         new object[] {
-          System.__n1ed976cf218efd4876055e6d(
+          System.LoadResString(
             typeof(StringPackage),
             "SolriRio.AI.Inference.StringPackage:StrCatComment"
           ),
@@ -238,14 +238,14 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = System.__n1ed976cf218efd4876055e6d(
+      FunctionName = System.LoadResString(
         typeof(StringPackage),
         "SolriRio.AI.Inference.StringPackage:StrCompFunctionName"
       );
       Comment = SysUtils.Format(
         IEConsts.CommentFormat,
         new object[] {
-          System.__n1ed976cf218efd4876055e6d(
+          System.LoadResString(
             typeof(StringPackage),
             "SolriRio.AI.Inference.StringPackage:StrCompComment"
           ),
@@ -340,14 +340,14 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = System.__n1ed976cf218efd4876055e6d(
+      FunctionName = System.LoadResString(
         typeof(StringPackage),
         "SolriRio.AI.Inference.StringPackage:StrIndexFunctionName"
       );
       Comment = SysUtils.Format(
         IEConsts.CommentFormat,
         new object[] {
-          System.__n1ed976cf218efd4876055e6d(
+          System.LoadResString(
             typeof(StringPackage),
             "SolriRio.AI.Inference.StringPackage:StrIndexComment"
           ),
@@ -435,14 +435,14 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = System.__n1ed976cf218efd4876055e6d(
+      FunctionName = System.LoadResString(
         typeof(StringPackage),
         "SolriRio.AI.Inference.StringPackage:StrLengthFunctionName"
       );
       Comment = SysUtils.Format(
         IEConsts.CommentFormat,
         new object[] {
-          System.__n1ed976cf218efd4876055e6d(
+          System.LoadResString(
             typeof(StringPackage),
             "SolriRio.AI.Inference.StringPackage:StrLengthComment"
           ),
@@ -539,7 +539,7 @@ namespace SolriRio.AI.Inference
       if (SP < 1 || SP > (S?.Length ?? 0) || Count < 0)
         throw SolriRio.Common.ERSException.CreateFmt(
           EIEException.g.mo,
-          System.__n1ed976cf218efd4876055e6d(
+          System.LoadResString(
             typeof(SolriRio.AI.Inference.Units.IEConsts),
             "SolriRio.AI.Inference.IEConsts:SInvalidSubstrParameters"
           ),
@@ -558,14 +558,14 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = System.__n1ed976cf218efd4876055e6d(
+      FunctionName = System.LoadResString(
         typeof(StringPackage),
         "SolriRio.AI.Inference.StringPackage:SubStringFunctionName"
       );
       Comment = SysUtils.Format(
         IEConsts.CommentFormat,
         new object[] {
-          System.__n1ed976cf218efd4876055e6d(
+          System.LoadResString(
             typeof(StringPackage),
             "SolriRio.AI.Inference.StringPackage:SubStringComment"
           ),
@@ -661,14 +661,14 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = System.__n1ed976cf218efd4876055e6d(
+      FunctionName = System.LoadResString(
         typeof(StringPackage),
         "SolriRio.AI.Inference.StringPackage:SymCatFunctionName"
       );
       Comment = SysUtils.Format(
         IEConsts.CommentFormat,
         new object[] {
-          System.__n1ed976cf218efd4876055e6d(
+          System.LoadResString(
             typeof(StringPackage),
             "SolriRio.AI.Inference.StringPackage:SymCatComment"
           ),
@@ -756,14 +756,14 @@ namespace SolriRio.AI.Inference
     public override void InitMetaData()
     {
       base.InitMetaData();
-      FunctionName = System.__n1ed976cf218efd4876055e6d(
+      FunctionName = System.LoadResString(
         typeof(StringPackage),
         "SolriRio.AI.Inference.StringPackage:UpperCaseFunctionName"
       );
       Comment = SysUtils.Format(
         IEConsts.CommentFormat,
         new object[] {
-          System.__n1ed976cf218efd4876055e6d(
+          System.LoadResString(
             typeof(StringPackage),
             "SolriRio.AI.Inference.StringPackage:UpperCaseComment"
           ),

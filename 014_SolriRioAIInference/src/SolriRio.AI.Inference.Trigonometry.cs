@@ -90,11 +90,11 @@ namespace SolriRio.AI.Inference
 
             // The name is read from the package's resource unit, so it is localised and the key
             // must exist in that unit.
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:TanHFunctionName");
+            FunctionName = System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:TanHFunctionName");
 
             // The help text is the resource comment formatted with CommentFormat, and the function
             // name is passed as the second argument.
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:TanHComment"), FunctionName });
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:TanHComment"), FunctionName });
             
             ArgumentString = " <numeric-expression>";
             // Setting both maximum and minimum to 1 makes exactly one argument valid, which is
@@ -179,9 +179,9 @@ namespace SolriRio.AI.Inference
         {
             base.InitMetaData();
 
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:TanFunctionName");
+            FunctionName = System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:TanFunctionName");
 
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:TanComment"), FunctionName });
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:TanComment"), FunctionName });
             
             ArgumentString = " <numeric-expression>";
             SetMaxArgumentCount(1);
@@ -259,9 +259,9 @@ namespace SolriRio.AI.Inference
         {
             base.InitMetaData();
 
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SinHFunctionName");
+            FunctionName = System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SinHFunctionName");
 
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SinHComment"), FunctionName });
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SinHComment"), FunctionName });
             
             ArgumentString = " <numeric-expression>";
             SetMaxArgumentCount(1);
@@ -337,9 +337,9 @@ namespace SolriRio.AI.Inference
         {
             base.InitMetaData();
 
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SinFunctionName");
+            FunctionName = System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SinFunctionName");
 
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SinComment"), FunctionName });
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SinComment"), FunctionName });
             
             ArgumentString = " <numeric-expression>";
             SetMaxArgumentCount(1);
@@ -422,9 +422,9 @@ namespace SolriRio.AI.Inference
         {
             base.InitMetaData();
 
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SecHFunctionName");
+            FunctionName = System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SecHFunctionName");
 
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SecHComment"), FunctionName });
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SecHComment"), FunctionName });
             
             ArgumentString = " <numeric-expression>";
             SetMaxArgumentCount(1);
@@ -507,9 +507,9 @@ namespace SolriRio.AI.Inference
         {
             base.InitMetaData();
 
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SecFunctionName");
+            FunctionName = System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SecFunctionName");
 
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SecComment"), FunctionName });
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:SecComment"), FunctionName });
             
             ArgumentString = " <numeric-expression>";
             SetMaxArgumentCount(1);
@@ -588,9 +588,9 @@ namespace SolriRio.AI.Inference
         {
             base.InitMetaData();
 
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:RadGradFunctionName");
+            FunctionName = System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:RadGradFunctionName");
 
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:RadGradComment"), FunctionName });
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] { System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:RadGradComment"), FunctionName });
             
             ArgumentString = " <numeric-expression>";
             SetMaxArgumentCount(1);

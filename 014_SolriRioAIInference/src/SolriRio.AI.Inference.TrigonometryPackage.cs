@@ -65,10 +65,10 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ASecHFunctionName");
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ASecHFunctionName");
 			// The help text is built after FunctionName is assigned, because FunctionName is one
 			// of the format arguments.
-			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ASecHComment"), FunctionName});
+			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ASecHComment"), FunctionName});
 			ArgumentString = @" <numeric-expression>";
 			SetMaxArgumentCount(1);
 			SetMinArgumentCount(1);
@@ -150,8 +150,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ASinFunctionName");
-			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ASinComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ASinFunctionName");
+			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ASinComment"), FunctionName});
 			ArgumentString = @" <numeric-expression>";
 			SetMaxArgumentCount(1);
 			SetMinArgumentCount(1);
@@ -214,8 +214,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ASinHFunctionName");
-			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ASinHComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ASinHFunctionName");
+			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ASinHComment"), FunctionName});
 			ArgumentString = @" <numeric-expression>";
 			SetMaxArgumentCount(1);
 			SetMinArgumentCount(1);
@@ -278,8 +278,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ATanFunctionName");
-			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ATanComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ATanFunctionName");
+			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ATanComment"), FunctionName});
 			ArgumentString = @" <numeric-expression>";
 			SetMaxArgumentCount(1);
 			SetMinArgumentCount(1);
@@ -349,8 +349,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ATan2FunctionName");
-			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ATan2Comment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ATan2FunctionName");
+			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ATan2Comment"), FunctionName});
 			ArgumentString = @" <numeric-expression-X> <numeric-expression-Y>";
 			SetMaxArgumentCount(2);
 			SetMinArgumentCount(2);
@@ -413,8 +413,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ATanHFunctionName");
-			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ATanHComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ATanHFunctionName");
+			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:ATanHComment"), FunctionName});
 			ArgumentString = @" <numeric-expression>";
 			SetMaxArgumentCount(1);
 			SetMinArgumentCount(1);
@@ -476,8 +476,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CosFunctionName");
-			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CosComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CosFunctionName");
+			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CosComment"), FunctionName});
 			ArgumentString = @" <numeric-expression>";
 			SetMaxArgumentCount(1);
 			SetMinArgumentCount(1);
@@ -540,8 +540,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CosHFunctionName");
-			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CosHComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CosHFunctionName");
+			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CosHComment"), FunctionName});
 			ArgumentString = @" <numeric-expression>";
 			SetMaxArgumentCount(1);
 			SetMinArgumentCount(1);
@@ -603,8 +603,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CotFunctionName");
-			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CotComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CotFunctionName");
+			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CotComment"), FunctionName});
 			ArgumentString = @" <numeric-expression>";
 			SetMaxArgumentCount(1);
 			SetMinArgumentCount(1);
@@ -672,8 +672,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CotHFunctionName");
-			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CotHComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CotHFunctionName");
+			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CotHComment"), FunctionName});
 			ArgumentString = @" <numeric-expression>";
 			SetMaxArgumentCount(1);
 			SetMinArgumentCount(1);
@@ -752,8 +752,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CscFunctionName");
-			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CscComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CscFunctionName");
+			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CscComment"), FunctionName});
 			ArgumentString = @" <numeric-expression>";
 			SetMaxArgumentCount(1);
 			SetMinArgumentCount(1);
@@ -827,8 +827,8 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CscHFunctionName");
-			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CscHComment"), FunctionName});
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CscHFunctionName");
+			Comment = Borland.Vcl.Units.SysUtils.Format(IEConsts.CommentFormat, new object[] {Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), @"SolriRio.AI.Inference.TrigonometryPackage:CscHComment"), FunctionName});
 			ArgumentString = @" <numeric-expression>";
 			SetMaxArgumentCount(1);
 			SetMinArgumentCount(1);

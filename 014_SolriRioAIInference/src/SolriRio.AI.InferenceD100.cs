@@ -211,7 +211,7 @@ namespace SolriRio.AI.Inference {
                 // A null pattern is allowed, but a non-null one must have a template with backward
                 // chaining enabled. Otherwise an exception is raised and the old pattern is kept.
                 if (((Value != null) && ((Value.FactTemplate == null) || !Value.FactTemplate.BackwardChaining)))
-                    throw new SolriRio.AI.Inference.EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidBackchainPattern"));
+                    throw new SolriRio.AI.Inference.EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidBackchainPattern"));
                 this.FPattern = Value;
             }
         }
@@ -658,7 +658,7 @@ namespace SolriRio.AI.Inference {
                     }
                     default: {
                         // Any call type other than left or right raises an exception.
-                        throw new SolriRio.AI.Inference.EIEException(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidCallType"), new object[] {
+                        throw new SolriRio.AI.Inference.EIEException(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidCallType"), new object[] {
                                     Borland.Vcl.Units.TypInfo.GetEnumName(typeof(SolriRio.AI.Inference.TCallType), ((int)(CallType)))}));
                     }
                 }

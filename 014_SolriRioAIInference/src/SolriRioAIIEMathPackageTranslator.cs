@@ -32,10 +32,10 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:LogFunctionName");
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:LogFunctionName");
 			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[2]
 			{
-				Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:LogComment"),
+				Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:LogComment"),
 				FunctionName
 			});
 			ArgumentString = " <numeric-expression>";
@@ -67,10 +67,10 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:Log10FunctionName");
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:Log10FunctionName");
 			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[2]
 			{
-				Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:Log10Comment"),
+				Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:Log10Comment"),
 				FunctionName
 			});
 			ArgumentString = " <numeric-expression>";
@@ -156,10 +156,10 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:MaxFunctionName");
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:MaxFunctionName");
 			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[2]
 			{
-				Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:MaxComment"),
+				Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:MaxComment"),
 				FunctionName
 			});
 			ArgumentString = " <numeric-expression>+";
@@ -233,10 +233,10 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:MinFunctionName");
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:MinFunctionName");
 			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[2]
 			{
-				Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:MinComment"),
+				Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:MinComment"),
 				FunctionName
 			});
 			ArgumentString = " <numeric-expression>+";
@@ -310,10 +310,10 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:MinusFunctionName");
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:MinusFunctionName");
 			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[2]
 			{
-				Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:MinusComment"),
+				Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:MinusComment"),
 				FunctionName
 			});
 			ArgumentString = " <numeric-expression>+";
@@ -343,10 +343,10 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:ModFunctionName");
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:ModFunctionName");
 			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[2]
 			{
-				Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:ModComment"),
+				Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:ModComment"),
 				FunctionName
 			});
 			ArgumentString = " <integer-expression> <integer-expression>";
@@ -376,10 +376,10 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:PiFunctionName");
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:PiFunctionName");
 			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[2]
 			{
-				Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:PiComment"),
+				Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:PiComment"),
 				FunctionName
 			});
 			SetMaxArgumentCount(0);
@@ -451,10 +451,10 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:PlusFunctionName");
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:PlusFunctionName");
 			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[2]
 			{
-				Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:PlusComment"),
+				Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:PlusComment"),
 				FunctionName
 			});
 			// No minimum is set, so zero arguments are allowed and the result is 0.
@@ -507,10 +507,10 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:RandomFunctionName");
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:RandomFunctionName");
 			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[2]
 			{
-				Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:RandomComment"),
+				Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:RandomComment"),
 				FunctionName
 			});
 			ArgumentString = " [[<low-integer-expression>] <high-integer-expression>]";
@@ -548,10 +548,10 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:RoundFunctionName");
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:RoundFunctionName");
 			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[2]
 			{
-				Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:RoundComment"),
+				Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:RoundComment"),
 				FunctionName
 			});
 			ArgumentString = " <numeric-expression>";
@@ -583,10 +583,10 @@ namespace SolriRio.AI.Inference
 		public override void InitMetaData()
 		{
 			base.InitMetaData();
-			FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:SeedFunctionName");
+			FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:SeedFunctionName");
 			Comment = SysUtils.Format(IEConsts.CommentFormat, new object[2]
 			{
-				Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:SeedComment"),
+				Borland.Delphi.Units.System.LoadResString(typeof(Units.MathPackage), "SolriRio.AI.Inference.MathPackage:SeedComment"),
 				FunctionName
 			});
 			ArgumentString = " <integer-expression>";

@@ -42,8 +42,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:InsertMFFunctionName");
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:InsertMFComment"), FunctionName});
+            FunctionName = System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:InsertMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:InsertMFComment"), FunctionName});
             ArgumentString = " <multifield-expression> <integer-expression> <expression>*";
             // Only a minimum count is set because any number of values may follow the list and the
             // position.
@@ -107,8 +107,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:LengthMFFunctionName");
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:LengthMFComment"), FunctionName});
+            FunctionName = System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:LengthMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:LengthMFComment"), FunctionName});
             ArgumentString = " <multifield-expression> ";
             // The maximum and the minimum are both 1, so exactly one argument is accepted.
             SetMaxArgumentCount(1);
@@ -182,8 +182,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:MemberMFFunctionName");
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:MemberMFComment"), FunctionName});
+            FunctionName = System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:MemberMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:MemberMFComment"), FunctionName});
             ArgumentString = " <expression> <multifield-expression>";
             SetMaxArgumentCount(2);
             SetMinArgumentCount(2);
@@ -242,8 +242,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:NthMFFunctionName");
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:NthMFComment"), FunctionName});
+            FunctionName = System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:NthMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:NthMFComment"), FunctionName});
             ArgumentString = " <integer-expression> <multifield-expression>";
             SetMaxArgumentCount(2);
             SetMinArgumentCount(2);
@@ -306,7 +306,7 @@ namespace SolriRio.AI.Inference
             // EIEException with both bounds in the message.
             if (start > finish)
             {
-                throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
+                throw ERSException.CreateFmt(EIEException.g.mo, System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
             }
             f1 = FunCall[0].Resolve(Context).AsList;
             for (i = 0; i <= (f1.ValueCount - 1); i++)
@@ -330,8 +330,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:ReplaceMFFunctionName");
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:ReplaceMFComment"), FunctionName});
+            FunctionName = System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:ReplaceMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:ReplaceMFComment"), FunctionName});
             ArgumentString = " <multifield-expression> <start-integer-expression> <end-integer-expression> <expression>*";
             SetMinArgumentCount(3);
         }
@@ -388,8 +388,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:RestMFFunctionName");
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:RestMFComment"), FunctionName});
+            FunctionName = System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:RestMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:RestMFComment"), FunctionName});
             ArgumentString = " <multifield-expression>";
             SetMaxArgumentCount(1);
             SetMinArgumentCount(1);
@@ -451,7 +451,7 @@ namespace SolriRio.AI.Inference
             // reject identical bound pairs.
             if (start > finish)
             {
-                throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
+                throw ERSException.CreateFmt(EIEException.g.mo, System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
             }
             f1 = FunCall[0].Resolve(Context).AsList;
             // No clamping is applied, so every index from start to finish is read from f1.
@@ -464,8 +464,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SubseqMFFunctionName");
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SubseqMFComment"), FunctionName});
+            FunctionName = System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SubseqMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SubseqMFComment"), FunctionName});
             ArgumentString = " <multifield-expression> <start-integer-expression> <end-integer-expression>";
             SetMaxArgumentCount(3);
             SetMinArgumentCount(3);
@@ -561,8 +561,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SubsetpMFFunctionName");
-            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SubsetpMFComment"), FunctionName});
+            FunctionName = System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SubsetpMFFunctionName");
+            Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:SubsetpMFComment"), FunctionName});
             ArgumentString = " <expression> <multifield-expression>";
             SetMaxArgumentCount(2);
             SetMinArgumentCount(2);

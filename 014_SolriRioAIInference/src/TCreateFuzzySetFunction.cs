@@ -79,8 +79,8 @@ namespace SolriRio.AI.Inference
         public override void InitMetaData()
         {
             base.InitMetaData();
-            FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:CreateFuzzySetFunctionName");
-            Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:CreateFuzzySetFunctionComment"), FunctionName});
+            FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:CreateFuzzySetFunctionName");
+            Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:CreateFuzzySetFunctionComment"), FunctionName});
             ArgumentString = " <fuzzy-variable-expression> <fuzzy-set-expression>";
             // There is no upper limit, but at least the variable plus one set expression are
             // required.

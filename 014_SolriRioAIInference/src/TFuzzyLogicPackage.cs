@@ -37,48 +37,48 @@ namespace SolriRio.AI.Inference {
                     // Creating a fuzzy set takes no name argument, unlike most of the
                     // registrations below.
                     Functions.Add(new TCreateFuzzySetFunction());
-                    Functions.Add(new TFuzzyAssertFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "FuzzyAssertFunctionName")));
-                    Functions.Add(new TFuzzyAssertFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "FuzzyAssertUnconditionalFunctionName")));
-                    Functions.Add(new TFuzzyOperationFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "FuzzyUnionFunctionName")));
-                    Functions.Add(new TFuzzyOperationFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "FuzzyUnionXFunctionName")));
-                    Functions.Add(new TFuzzyOperationFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "FuzzyIntersectionFunctionName")));
-                    Functions.Add(new TFuzzyOperationFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "FuzzyIntersectionXFunctionName")));
-                    Functions.Add(new TGetFuzzyFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetFsFunctionName")));
-                    Functions.Add(new TGetFuzzyFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetFsLengthFunctionName")));
-                    Functions.Add(new TGetFuzzyFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetFsXFunctionName")));
-                    Functions.Add(new TGetFuzzyFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetFsYFunctionName")));
-                    Functions.Add(new TGetFuzzyFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetFsVariableFunctionName")));
-                    Functions.Add(new TGetFuzzyFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetFsValueFunctionName")));
+                    Functions.Add(new TFuzzyAssertFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "FuzzyAssertFunctionName")));
+                    Functions.Add(new TFuzzyAssertFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "FuzzyAssertUnconditionalFunctionName")));
+                    Functions.Add(new TFuzzyOperationFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "FuzzyUnionFunctionName")));
+                    Functions.Add(new TFuzzyOperationFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "FuzzyUnionXFunctionName")));
+                    Functions.Add(new TFuzzyOperationFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "FuzzyIntersectionFunctionName")));
+                    Functions.Add(new TFuzzyOperationFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "FuzzyIntersectionXFunctionName")));
+                    Functions.Add(new TGetFuzzyFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetFsFunctionName")));
+                    Functions.Add(new TGetFuzzyFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetFsLengthFunctionName")));
+                    Functions.Add(new TGetFuzzyFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetFsXFunctionName")));
+                    Functions.Add(new TGetFuzzyFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetFsYFunctionName")));
+                    Functions.Add(new TGetFuzzyFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetFsVariableFunctionName")));
+                    Functions.Add(new TGetFuzzyFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetFsValueFunctionName")));
                     // Get and Set accessors share one class each and differ only in the name they
                     // are given; the same pattern holds for the next several pairs.
-                    Functions.Add(new TRWActivationThresholdFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetActivationThresholdFunctionName")));
-                    Functions.Add(new TRWActivationThresholdFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "SetActivationThresholdFunctionName")));
-                    Functions.Add(new TRWFuzzyAutoTerms(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetFuzzyAutoTermsFunctionName")));
-                    Functions.Add(new TRWFuzzyAutoTerms(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "SetFuzzyAutoTermsFunctionName")));
-                    Functions.Add(new TRWFuzzyCorrelationFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetCorrelationFunctionName")));
-                    Functions.Add(new TRWFuzzyCorrelationFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "SetCorrelationFunctionName")));
-                    Functions.Add(new TRWFuzzyInferenceFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetInferenceFunctionName")));
-                    Functions.Add(new TRWFuzzyInferenceFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "SetInferenceFunctionName")));
-                    Functions.Add(new TRWFuzzyThresholdFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetFuzzyThresholdFunctionName")));
-                    Functions.Add(new TRWFuzzyThresholdFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "SetFuzzyThresholdFunctionName")));
-                    Functions.Add(new TUniverseOfDiscourseFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetUODFunctionName")));
-                    Functions.Add(new TUniverseOfDiscourseFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetUODFromFunctionName")));
-                    Functions.Add(new TUniverseOfDiscourseFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetUODToFunctionName")));
-                    Functions.Add(new TUniverseOfDiscourseFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GetUODUnitsFunctionName")));
+                    Functions.Add(new TRWActivationThresholdFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetActivationThresholdFunctionName")));
+                    Functions.Add(new TRWActivationThresholdFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "SetActivationThresholdFunctionName")));
+                    Functions.Add(new TRWFuzzyAutoTerms(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetFuzzyAutoTermsFunctionName")));
+                    Functions.Add(new TRWFuzzyAutoTerms(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "SetFuzzyAutoTermsFunctionName")));
+                    Functions.Add(new TRWFuzzyCorrelationFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetCorrelationFunctionName")));
+                    Functions.Add(new TRWFuzzyCorrelationFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "SetCorrelationFunctionName")));
+                    Functions.Add(new TRWFuzzyInferenceFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetInferenceFunctionName")));
+                    Functions.Add(new TRWFuzzyInferenceFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "SetInferenceFunctionName")));
+                    Functions.Add(new TRWFuzzyThresholdFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetFuzzyThresholdFunctionName")));
+                    Functions.Add(new TRWFuzzyThresholdFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "SetFuzzyThresholdFunctionName")));
+                    Functions.Add(new TUniverseOfDiscourseFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetUODFunctionName")));
+                    Functions.Add(new TUniverseOfDiscourseFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetUODFromFunctionName")));
+                    Functions.Add(new TUniverseOfDiscourseFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetUODToFunctionName")));
+                    Functions.Add(new TUniverseOfDiscourseFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GetUODUnitsFunctionName")));
                     // Four defuzzification variants share one class and are told apart only by
                     // name.
-                    Functions.Add(new TDefuzzifyFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "MomentFunctionName")));
-                    Functions.Add(new TDefuzzifyFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "MaximumFunctionName")));
-                    Functions.Add(new TDefuzzifyFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "UndecidableFunctionName")));
-                    Functions.Add(new TDefuzzifyFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "CompatibilityIndexFunctionName")));
+                    Functions.Add(new TDefuzzifyFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "MomentFunctionName")));
+                    Functions.Add(new TDefuzzifyFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "MaximumFunctionName")));
+                    Functions.Add(new TDefuzzifyFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "UndecidableFunctionName")));
+                    Functions.Add(new TDefuzzifyFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "CompatibilityIndexFunctionName")));
                     // Plotting is registered without a name argument.
                     Functions.Add(new TPlotFuzzySetFunction());
                     // Five membership shapes share one class and are told apart only by name.
-                    Functions.Add(new TCreateFuzzyShapeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "GrowthShapeFunctionName")));
-                    Functions.Add(new TCreateFuzzyShapeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "DeclineShapeFunctionName")));
-                    Functions.Add(new TCreateFuzzyShapeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "PIShapeFunctionName")));
-                    Functions.Add(new TCreateFuzzyShapeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "TriangleShapeFunctionName")));
-                    Functions.Add(new TCreateFuzzyShapeFunction(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(unitType, prefix + "BetaShapeFunctionName")));
+                    Functions.Add(new TCreateFuzzyShapeFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "GrowthShapeFunctionName")));
+                    Functions.Add(new TCreateFuzzyShapeFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "DeclineShapeFunctionName")));
+                    Functions.Add(new TCreateFuzzyShapeFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "PIShapeFunctionName")));
+                    Functions.Add(new TCreateFuzzyShapeFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "TriangleShapeFunctionName")));
+                    Functions.Add(new TCreateFuzzyShapeFunction(Borland.Delphi.Units.System.LoadResString(unitType, prefix + "BetaShapeFunctionName")));
         }
         
         public TFuzzyLogicPackage(System.ComponentModel.Component AOwner) : 

@@ -160,7 +160,7 @@ namespace SolriRio.AI.Inference
                 if (SlotTestType == TSlotTestType.sttNotEquals)
                 {
                     // Not-equals on a function call wraps it as not(SlotValue).
-                    result = new TFunctionCall(Reasoner, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:NotFunctionName"));
+                    result = new TFunctionCall(Reasoner, Borland.Delphi.Units.System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:NotFunctionName"));
                     result.AddArgument(SlotValue);
                 }
                 else
@@ -168,9 +168,9 @@ namespace SolriRio.AI.Inference
             else
             {
                 if (SlotTestType == TSlotTestType.sttNotEquals)
-                    result = new TFunctionCall(Reasoner, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:NeqFunctionName"));
+                    result = new TFunctionCall(Reasoner, Borland.Delphi.Units.System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:NeqFunctionName"));
                 else
-                    result = new TFunctionCall(Reasoner, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:EqFunctionName"));
+                    result = new TFunctionCall(Reasoner, Borland.Delphi.Units.System.LoadResString(typeof(StandardPackage), "SolriRio.AI.Inference.StandardPackage:EqFunctionName"));
                 result.AddArgument(SlotValue);
                 result.AddArgument(Value);
             }

@@ -144,7 +144,7 @@ namespace SolriRio.AI.Inference {
 		}
 		protected internal virtual void AddPattern(TIEPattern Pattern) {
 			if (!(this.Engine is TInferenceEngine)) {
-				throw new EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
+				throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
 			}
 			Pattern.SetOwner(this);
 			int LastSlot;
@@ -204,7 +204,7 @@ namespace SolriRio.AI.Inference {
 										Test.SlotValue.AsMultiVariable = Value;
 									}
 								} else if (Test.SlotTestType == TSlotTestType.sttNotEquals) {
-									throw Common.ERSException.CreateFmt((Common.ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNegatedVariable"), new object[]{Test.SlotValue.AsString});
+									throw Common.ERSException.CreateFmt((Common.ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNegatedVariable"), new object[]{Test.SlotValue.AsString});
 								}
 								// Only the first occurrence of a variable creates a binding; later
 								// occurrences find it via IndexOfBinding and become join tests.
@@ -305,7 +305,7 @@ namespace SolriRio.AI.Inference {
 				// minus one.
 				pos = SolriRio.AI.Inference.Units.IEHelperFunctions.ContainsCharacters(Value, " '\"#()[]?:$&;<>");
 				if (pos > 0) {
-					throw Common.ERSException.CreateFmt((Common.ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnexpectedCharacters"), new object[]{Value, " '\"#()[]?:$&;<>"[pos - 1]});
+					throw Common.ERSException.CreateFmt((Common.ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnexpectedCharacters"), new object[]{Value, " '\"#()[]?:$&;<>"[pos - 1]});
 				}
 				oldname = RuleName;
 				FRuleName = Value;
@@ -366,7 +366,7 @@ namespace SolriRio.AI.Inference {
 					// rule's engine to be an inference engine.
 					if (!object.Equals(Engine, (Source as TRule).Engine)) {
 						if (!(this.Engine is TInferenceEngine)) {
-							throw new EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
+							throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
 						}
 						TRule Rl = (this.Engine as TInferenceEngine).ParseRule((Source as TRule).ToString());
 						try {
@@ -518,7 +518,7 @@ namespace SolriRio.AI.Inference {
 		}
 		public virtual void Fire([System.Runtime.InteropServices.In] IReteToken Token) {
 			if (!(this.Engine is TInferenceEngine)) {
-				throw new EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
+				throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownEngine"));
 			}
 			// Every firing gets its own pushed context; the finally block pops and frees it even
 			// when an action throws.

@@ -412,7 +412,7 @@ namespace SolriRio.AI.Inference
             {
                 case TRWFuzzyCorrelationFunctionType.fcfGetCorrelation:
                     Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {
-		    		System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:GetCorrelationComment"),
+		    		System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:GetCorrelationComment"),
 		    		FunctionName
 		    	});
                     ArgumentString = " ";
@@ -422,7 +422,7 @@ namespace SolriRio.AI.Inference
 
                 case TRWFuzzyCorrelationFunctionType.fcfSetCorrelation:
                     Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {
-		    		System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:SetCorrelationComment"),
+		    		System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:SetCorrelationComment"),
 		    		FunctionName
 		    	});
                     ArgumentString = " <correlation-expression> ";
@@ -441,7 +441,7 @@ namespace SolriRio.AI.Inference
                 if (RWFuzzyCorrelationFunctionType == TRWFuzzyCorrelationFunctionType.fcfSetCorrelation)
                 {
                     if (!FuzzyConsts.IsFuzzyCorrelation(FunCall[0].Resolve(Context).AsAtom, ref locFuzzyCorrelationMethod))
-                        throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyCorrelation"), new object[] {
+                        throw ERSException.CreateFmt(EIEException.g.mo, System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyCorrelation"), new object[] {
 		    		 FunCall[0].Resolve(Context).AsAtom,
 		    		FuzzyConsts.FuzzyCorrelationSuffixNameList
 		    	});
@@ -458,9 +458,9 @@ namespace SolriRio.AI.Inference
                 {
 
                     base.SetFunctionName(Value);
-                    if (System.__n5c13c701d68c16d38d30a747(FunctionName, System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:GetCorrelationFunctionName")) == 0)
+                    if (System.__n5c13c701d68c16d38d30a747(FunctionName, System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:GetCorrelationFunctionName")) == 0)
                         RWFuzzyCorrelationFunctionType = TRWFuzzyCorrelationFunctionType.fcfGetCorrelation;
-                    else if (System.__n5c13c701d68c16d38d30a747(FunctionName, System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:SetCorrelationFunctionName")) == 0)
+                    else if (System.__n5c13c701d68c16d38d30a747(FunctionName, System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:SetCorrelationFunctionName")) == 0)
                         RWFuzzyCorrelationFunctionType = TRWFuzzyCorrelationFunctionType.fcfSetCorrelation;
                 }
             }
@@ -470,7 +470,7 @@ namespace SolriRio.AI.Inference
         {
 
             FRWFuzzyCorrelationFunctionType = TRWFuzzyCorrelationFunctionType.fcfSetCorrelation;
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:GetCorrelationFunctionName");
+            FunctionName = System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:GetCorrelationFunctionName");
         }
 
 
@@ -515,7 +515,7 @@ namespace SolriRio.AI.Inference
             {
                 case TRWFuzzyInferenceFunctionType.fifGetInference:
                     Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {
-		    		System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:GetInferenceComment"),
+		    		System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:GetInferenceComment"),
 		    		FunctionName
 		    	});
                     ArgumentString = " ";
@@ -525,7 +525,7 @@ namespace SolriRio.AI.Inference
 
                 case TRWFuzzyInferenceFunctionType.fifSetInference:
                     Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {
-		    		System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:SetInferenceComment"),
+		    		System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:SetInferenceComment"),
 		    		FunctionName
 		    	});
                     ArgumentString = " <fuzzy-inference-expression> ";
@@ -544,7 +544,7 @@ namespace SolriRio.AI.Inference
                 if (RWFuzzyInferenceFunctionType == TRWFuzzyInferenceFunctionType.fifSetInference)
                 {
                     if (!FuzzyConsts.IsFuzzyInference(FunCall[0].Resolve(Context).AsAtom, ref locFuzzyInferenceMethod))
-                        throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyInference"), new object[] {
+                        throw ERSException.CreateFmt(EIEException.g.mo, System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyInference"), new object[] {
 		    		 FunCall[0].Resolve(Context).AsAtom,
 		    		FuzzyConsts.FuzzyInferenceSuffixNameList
 		    	});
@@ -561,9 +561,9 @@ namespace SolriRio.AI.Inference
                 {
 
                     base.SetFunctionName(Value);
-                    if (System.__n5c13c701d68c16d38d30a747(FunctionName, System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:GetInferenceFunctionName")) == 0)
+                    if (System.__n5c13c701d68c16d38d30a747(FunctionName, System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:GetInferenceFunctionName")) == 0)
                         RWFuzzyInferenceFunctionType = TRWFuzzyInferenceFunctionType.fifGetInference;
-                    else if (System.__n5c13c701d68c16d38d30a747(FunctionName, System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:SetInferenceFunctionName")) == 0)
+                    else if (System.__n5c13c701d68c16d38d30a747(FunctionName, System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:SetInferenceFunctionName")) == 0)
                         RWFuzzyInferenceFunctionType = TRWFuzzyInferenceFunctionType.fifSetInference;
                 }
             }
@@ -573,7 +573,7 @@ namespace SolriRio.AI.Inference
         {
 
             FRWFuzzyInferenceFunctionType = TRWFuzzyInferenceFunctionType.fifSetInference;
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:GetInferenceFunctionName");
+            FunctionName = System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:GetInferenceFunctionName");
         }
 
 
@@ -618,7 +618,7 @@ namespace SolriRio.AI.Inference
             {
                 case TFuzzyAssertFunctionType.fafAssert:
                     Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {
-		    		System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:FuzzyAssertComment"),
+		    		System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:FuzzyAssertComment"),
 		    		FunctionName
 		    	});
                     ArgumentString = " <fuzzy-inference-expression> <fact-expression>*";
@@ -627,7 +627,7 @@ namespace SolriRio.AI.Inference
 
                 case TFuzzyAssertFunctionType.fafAssertUnconditional:
                     Comment = SysUtils.Format(IEConsts.CommentFormat, new object[] {
-		    		System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:FuzzyAssertUnconditionalComment"),
+		    		System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:FuzzyAssertUnconditionalComment"),
 		    		FunctionName
 		    	});
                     ArgumentString = " [<fuzzy-inference-expression>] <fact-expression>*";
@@ -649,7 +649,7 @@ namespace SolriRio.AI.Inference
                 if (((int)locMethodValue.DType < 32) && (((1 << ((int)locMethodValue.DType)) & ((int)(IEConsts.IEStringTypes))) != 0))
                 {
                     if (!FuzzyConsts.IsFuzzyInference(locMethodValue.AsAtom, ref locInferenceMethod))
-                        throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyInference"), new object[] {
+                        throw ERSException.CreateFmt(EIEException.g.mo, System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyInference"), new object[] {
 		    		 locMethodValue.AsAtom,
 		    		FuzzyConsts.FuzzyInferenceSuffixNameList
 		    	});
@@ -657,7 +657,7 @@ namespace SolriRio.AI.Inference
                     locArgumentToEvaluateFrom = 1;
                 }
                 else if (FuzzyAssertFunctionType == TFuzzyAssertFunctionType.fafAssert)
-                    throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyInference"), new object[] {
+                    throw ERSException.CreateFmt(EIEException.g.mo, System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyInference"), new object[] {
 		    		 locMethodValue.AsAtom,
 		    		FuzzyConsts.FuzzyInferenceSuffixNameList
 		    	});
@@ -683,9 +683,9 @@ namespace SolriRio.AI.Inference
                 {
 
                     base.SetFunctionName(Value);
-                    if (System.__n5c13c701d68c16d38d30a747(FunctionName, System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:FuzzyAssertFunctionName")) == 0)
+                    if (System.__n5c13c701d68c16d38d30a747(FunctionName, System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:FuzzyAssertFunctionName")) == 0)
                         FuzzyAssertFunctionType = TFuzzyAssertFunctionType.fafAssert;
-                    else if (System.__n5c13c701d68c16d38d30a747(FunctionName, System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:FuzzyAssertUnconditionalFunctionName")) == 0)
+                    else if (System.__n5c13c701d68c16d38d30a747(FunctionName, System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:FuzzyAssertUnconditionalFunctionName")) == 0)
                         FuzzyAssertFunctionType = TFuzzyAssertFunctionType.fafAssertUnconditional;
                 }
             }
@@ -695,7 +695,7 @@ namespace SolriRio.AI.Inference
         {
 
             FFuzzyAssertFunctionType = TFuzzyAssertFunctionType.fafAssertUnconditional;
-            FunctionName = System.__n1ed976cf218efd4876055e6d(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:FuzzyAssertFunctionName");
+            FunctionName = System.LoadResString(typeof(FuzzyLogicPackage), "SolriRio.AI.Inference.FuzzyLogicPackage:FuzzyAssertFunctionName");
         }
 
         public override void InitMetaData()

@@ -266,7 +266,7 @@ namespace SolriRio.AI.Inference {
                 if ((dataType == TIEType.dtVariable) || (dataType == TIEType.dtMultiVariable)) {
                     TBinding binding = Context.FindBinding(Text);
                     if (binding == null) {
-                        string a = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownVariable");
+                        string a = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownVariable");
                         object[] argv = new object[1];
                         argv[0] = Text;
                         throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, a, argv);

@@ -146,7 +146,7 @@ namespace SolriRio.Common
 		    }
 		    else
 		        throw new EGHashtableError(
-		            Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(
+		            Borland.Delphi.Units.System.LoadResString(
 		                typeof(Units.GHashTable), 
 		                "SolriRio.Common.GHashTable:SNoElement"));
 		    return Result;
@@ -290,7 +290,7 @@ namespace SolriRio.Common
 		public string NextElement()
 		{
 			if (!Keys) 
-				throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GHashTable), "SolriRio.Common.GHashTable:SNotEnumeratingKeys"));
+				throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(Units.GHashTable), "SolriRio.Common.GHashTable:SNotEnumeratingKeys"));
 			return base.NextElement() as string;
 		}
 		

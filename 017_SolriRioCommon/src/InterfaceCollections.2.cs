@@ -70,7 +70,7 @@ namespace SolriRio.Common
 			if (Index < 0 || Index >= FCount)
 			{
 				Borland.Vcl.EListError.__nca9622a05f91a14096c68638 errorKind = Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c;
-				string message = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
+				string message = Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
 				object[] args = new object[1];
 				args[0] = Index;
 				throw Borland.Vcl.EListError.CreateFmt(errorKind, message, args);
@@ -97,7 +97,7 @@ namespace SolriRio.Common
 			if (Index1 < 0 || Index1 >= FCount)
 			{
 				Borland.Vcl.EListError.__nca9622a05f91a14096c68638 errorKind = Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c;
-				string message = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
+				string message = Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
 				object[] args = new object[1];
 				args[0] = Index1;
 				throw Borland.Vcl.EListError.CreateFmt(errorKind, message, args);
@@ -105,7 +105,7 @@ namespace SolriRio.Common
 			if (Index2 < 0 || Index2 >= FCount)
 			{
 				Borland.Vcl.EListError.__nca9622a05f91a14096c68638 errorKind = Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c;
-				string message = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
+				string message = Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
 				object[] args = new object[1];
 				args[0] = Index2;
 				throw Borland.Vcl.EListError.CreateFmt(errorKind, message, args);
@@ -141,7 +141,7 @@ namespace SolriRio.Common
 		{
 			var index = FCount;
 			if (index == FCapacity)
-				throw new System.Exception(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.RSConstants), "SolriRio.Common.RSConstants:SDemoOutOfMemory"));
+				throw new System.Exception(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.RSConstants), "SolriRio.Common.RSConstants:SDemoOutOfMemory"));
 			FList[index] = Item;
 			FCount = checked(FCount + 1);
 			return index;
@@ -156,13 +156,13 @@ namespace SolriRio.Common
 			if (Index < 0 || Index > FCount)
 			{
 				Borland.Vcl.EListError.__nca9622a05f91a14096c68638 errorKind = Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c;
-				string message = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
+				string message = Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
 				object[] args = new object[1];
 				args[0] = Index;
 				throw Borland.Vcl.EListError.CreateFmt(errorKind, message, args);
 			}
 			if (FCount == FCapacity)
-				throw new System.Exception(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.RSConstants), "SolriRio.Common.RSConstants:SDemoOutOfMemory"));
+				throw new System.Exception(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.RSConstants), "SolriRio.Common.RSConstants:SDemoOutOfMemory"));
 			if (Index < FCount)
 				checked {
 					// Shifts the tail one slot to the right. Array.Copy handles the overlapping
@@ -213,7 +213,7 @@ namespace SolriRio.Common
 			if (Index < 0 || Index >= FCount)
 			{
 				Borland.Vcl.EListError.__nca9622a05f91a14096c68638 errorKind = Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c;
-				string message = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
+				string message = Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
 				object[] args = new object[1];
 				args[0] = Index;
 				throw Borland.Vcl.EListError.CreateFmt(errorKind, message, args);
@@ -231,7 +231,7 @@ namespace SolriRio.Common
 			if (Index < 0 || Index >= FCount)
 			{
 				Borland.Vcl.EListError.__nca9622a05f91a14096c68638 errorKind = Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c;
-				string message = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
+				string message = Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
 				object[] args = new object[1];
 				args[0] = Index;
 				throw Borland.Vcl.EListError.CreateFmt(errorKind, message, args);
@@ -249,7 +249,7 @@ namespace SolriRio.Common
 			if (NewCount < 0 || NewCount > 134217727)
 			{
 				Borland.Vcl.EListError.__nca9622a05f91a14096c68638 errorKind = Borland.Vcl.EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c;
-				string message = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
+				string message = Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError");
 				object[] args = new object[1];
 				args[0] = NewCount;
 				throw Borland.Vcl.EListError.CreateFmt(errorKind, message, args);
@@ -257,7 +257,7 @@ namespace SolriRio.Common
 			// The count may never exceed the fixed capacity. Going past it throws instead of
 			// growing.
 			if (NewCount > FCapacity)
-				throw new System.Exception(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.RSConstants), "SolriRio.Common.RSConstants:SDemoOutOfMemory"));
+				throw new System.Exception(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.RSConstants), "SolriRio.Common.RSConstants:SDemoOutOfMemory"));
 			if (NewCount > FCount)
 			{
 				for (var i = FCount; i < NewCount; i++)
@@ -431,7 +431,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			var item = List[Index];
 			FList.RemoveAt(Index);
@@ -444,11 +444,11 @@ namespace SolriRio.Common
 		{
 			if (Index1 < 0 || Index1 >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index1);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index1);
 			}
 			if (Index2 < 0 || Index2 >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index2);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index2);
 			}
 			var item = FList[Index1];
 			FList[Index1] = FList[Index2];
@@ -491,7 +491,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index > FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			if (FCount == FCapacity)
 				Grow();
@@ -517,7 +517,7 @@ namespace SolriRio.Common
 				// Get.
 				if (NewIndex < 0 || NewIndex >= FCount)
 				{
-					(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), NewIndex);
+					(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), NewIndex);
 				}
 				var item = Get(CurIndex);
 				List[CurIndex] = null;
@@ -584,7 +584,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			return List[Index];
 		}
@@ -622,7 +622,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			object oldItem = List[Index];
 			List[Index] = Item;
@@ -640,7 +640,7 @@ namespace SolriRio.Common
 		{
 			if (NewCapacity < FCount || NewCapacity > 134217727)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
 			}
 			if (NewCapacity != FCapacity)
 			{
@@ -653,7 +653,7 @@ namespace SolriRio.Common
 		{
 			if (NewCount < 0 || NewCount > 134217727)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListCountError"), NewCount);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListCountError"), NewCount);
 			}
 			// Growing the count past the capacity raises the capacity to exactly the new count,
 			// not by a Grow step.

@@ -25,7 +25,7 @@ namespace SolriRio.Common
 		    // Taking from an empty stack raises EListError instead of reading index -1.
 		    if (Count == 0)
 		        throw new EListError(
-					Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(
+					Borland.Delphi.Units.System.LoadResString(
 	        			typeof(Units.InterfaceCollections),
         				"SolriRio.Common.InterfaceCollections:SListEmpty"));
 		    // The item is read before Delete removes it from the list, so the caller still gets
@@ -42,7 +42,7 @@ namespace SolriRio.Common
 		{
 		    if (Count == 0)
 		        throw new EListError(
-			            Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(
+			            Borland.Delphi.Units.System.LoadResString(
 			            	typeof(Units.InterfaceCollections),
         					"SolriRio.Common.InterfaceCollections:SListEmpty"));
 		    return get_Items(Count - 1);
@@ -73,7 +73,7 @@ namespace SolriRio.Common
 			// Taking from an empty queue raises EListError.
 			if (Count == 0)
 				throw new EListError(
-								Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(
+								Borland.Delphi.Units.System.LoadResString(
 								typeof(Units.InterfaceCollections),
 								"SolriRio.Common.InterfaceCollections:SListEmpty"));
 			object Result = get_Items(0);
@@ -97,7 +97,7 @@ namespace SolriRio.Common
 		{
 			if (Count == 0)
 				throw new EListError(
-								Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(
+								Borland.Delphi.Units.System.LoadResString(
 								typeof(Units.InterfaceCollections),
 								"SolriRio.Common.InterfaceCollections:SListEmpty"));
 			return get_Items(0);
@@ -279,7 +279,7 @@ namespace SolriRio.Common
 		    Entry = NextEntry();
 		    if (Entry == null)
 				 throw new EGHashtableError(
-								Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(
+								Borland.Delphi.Units.System.LoadResString(
 									typeof(Units.GHashTable), 
 									"SolriRio.Common.GHashTable:SNoElement"));
 		    Result = Entry.Item;
@@ -292,7 +292,7 @@ namespace SolriRio.Common
 		    // Reading the current element before any advance, or after Reset, raises an error
 		    // instead of returning null.
 		    if (OldEntry == null)
-				throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
+				throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
 		    return OldEntry.Item;
 		}
 
@@ -300,7 +300,7 @@ namespace SolriRio.Common
 		{
 		    if (OldEntry == null)
 		        throw new EGHashtableError(
-				Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(
+				Borland.Delphi.Units.System.LoadResString(
 					typeof(Units.GHashTable), 
 					"SolriRio.Common.GHashTable:SNoElement"));
 		    return OldEntry.Key;
@@ -320,7 +320,7 @@ namespace SolriRio.Common
 		    Entry = NextEntry();
 		    if (Entry == null)
 		        throw new EGHashtableError(
-		            Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(
+		            Borland.Delphi.Units.System.LoadResString(
 		                typeof(Units.GHashTable), 
 		                "SolriRio.Common.GHashTable:SNoElement"));
 		    return Entry.Key;

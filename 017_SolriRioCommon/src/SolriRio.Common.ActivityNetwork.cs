@@ -149,7 +149,7 @@ namespace SolriRio.Common
         result = this.TopologicalOrder(Path);
         if (!(Acyclic))
         {
-          throw new EGraphException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(
+          throw new EGraphException(Borland.Delphi.Units.System.LoadResString(
             typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SNotAcyclicGraph"));
         }
         // Backward pass over the topological order, last event first, so every successor's

@@ -263,7 +263,7 @@ namespace SolriRio.Common
       TGGraphEdge Result = null;
       // A node that is not in a graph cannot get edges.
       if (Graph == null) throw EGraphException.CreateFmt(EGraphException.cl.ir,
-        Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GGraph),
+        Borland.Delphi.Units.System.LoadResString(typeof(Units.GGraph),
         "SolriRio.Common.GGraph:SUnconnectedNode"), new object[] { Caption });
       Result = NewEdge(this, ANode);
       return Result;

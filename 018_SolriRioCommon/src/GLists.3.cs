@@ -125,7 +125,7 @@ namespace SolriRio.Common
         protected internal override TSQNode GetNode(int Index)
         {
             if (Index < 0 || Index >= Count)
-                throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GLists), "SolriRio.Common.GLists:SInvalidIndex"));
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(Units.GLists), "SolriRio.Common.GLists:SInvalidIndex"));
             TSQDoubleNode Result;
             // Walks from whichever end is closer. Example: Count 10, Index 7 gives 7 < 2 false, so
             // it takes two Previous steps from Tail.
@@ -280,7 +280,7 @@ namespace SolriRio.Common
         internal object GetTop()
         {
             if (Count == 0)
-                throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
             return Head.Item;
         }
         #endregion
@@ -433,7 +433,7 @@ namespace SolriRio.Common
         internal string GetTopString()
         {
             if (Count == 0)
-                throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
             return (Head as TSQStringNode).Value;
         }
         #endregion

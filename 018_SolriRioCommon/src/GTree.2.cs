@@ -592,7 +592,7 @@ namespace SolriRio.Common
 			Ind = FChildren.IndexOf(Node);
 			if (Ind == -1)
 			{
-				throw (new ETreeException(global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeUnknownError")));
+				throw (new ETreeException(global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeUnknownError")));
 			}
 			Node.Free();
 			FChildren.Delete(Ind);

@@ -88,7 +88,7 @@ namespace SolriRio.Common
 
         protected internal virtual TGCustomTreeNode GetParentNode(TGCustomTreeNode Node)
         {
-            if (!Equals(Node.Owner, this)) throw new ETreeException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeMismatchedOwner"));
+            if (!Equals(Node.Owner, this)) throw new ETreeException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeMismatchedOwner"));
             // Node must belong to this tree. The parent is found by searching from Root, so the
             // cost grows with the tree's size.
             return FindNode(Root, Node, TTraversalOrder.toPreOrder);
@@ -100,7 +100,7 @@ namespace SolriRio.Common
         {
             // The node type can only change while the tree is empty, so every node in one tree
             // comes from the same metaclass.
-            if (Root != null) throw new ETreeException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeTypeChange")); FNodeType = ANodeType;
+            if (Root != null) throw new ETreeException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeTypeChange")); FNodeType = ANodeType;
         }
 
         protected internal int UpdateCount { get => FUpdateCount; }
@@ -354,7 +354,7 @@ namespace SolriRio.Common
             if ((Left != null) && (Index == 0)) return Left; else 
             if ((Right != null) && (Index == 0)) return Right; else 
             if ((Left != null) && (Right != null) && (Index == 1)) return Right; else 
-                throw new ETreeException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeInvalidIndex"));
+                throw new ETreeException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeInvalidIndex"));
         }
 
         protected internal override void SetChild(int Index, TGCustomTreeNode ANode)
@@ -401,7 +401,7 @@ namespace SolriRio.Common
             // Unlike AddLeftChild, this does not create a node; it stores the one given.
             if (Left == null) FLeft = ANode as TGBinaryTreeNode; else
                 if (Right == null) FRight = ANode as TGBinaryTreeNode; else
-                    throw new ETreeException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeCapacityError"));
+                    throw new ETreeException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeCapacityError"));
             Change();
             return Result;
         }
@@ -417,7 +417,7 @@ namespace SolriRio.Common
             if (Equals(Right, Node)) 
             {
                 Right.Free(); FRight = null;
-            } else throw new ETreeException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeUnknownError"));
+            } else throw new ETreeException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeUnknownError"));
             Change();
         }
 
@@ -427,7 +427,7 @@ namespace SolriRio.Common
             { 
                 if (Left != null) 
                 { 
-                    if (Right != null) throw new ETreeException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeCapacityError")); 
+                    if (Right != null) throw new ETreeException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeCapacityError")); 
                     // Inserting at 0 shifts an existing left child to the right and puts a new
                     // empty node on the left. If both slots are full, it raises an error instead.
                     FRight = Left; 
@@ -436,9 +436,9 @@ namespace SolriRio.Common
             } else 
             if (Index == 1) 
             { 
-                if (Right != null) throw new ETreeException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeCapacityError")); 
+                if (Right != null) throw new ETreeException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeNodeCapacityError")); 
                 FRight = Owner.NewNode() as TGBinaryTreeNode; return Right; 
-            } else throw new ETreeException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeInvalidIndex"));
+            } else throw new ETreeException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GTree), "SolriRio.Common.GTree:TreeInvalidIndex"));
         }
 
         [Browsable(false)]

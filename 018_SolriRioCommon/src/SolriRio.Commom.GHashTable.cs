@@ -62,7 +62,7 @@ namespace SolriRio.Common
             // Only key walks are allowed, so every advance fails when Keys is false.
             if (!Keys)
             {
-                throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNotEnumeratingKeys"));
+                throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNotEnumeratingKeys"));
             }
             
             return base.NextElement() as string;

@@ -22,7 +22,7 @@ namespace SolriRio.Common
 		public override System.Object Pop()
 		{
 			if (Count == 0)
-				throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SListEmpty"));
+				throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SListEmpty"));
 			// Read before Delete, since Delete removes the list's reference to the element.
 			System.Object _result = get_Items(Count - 1);
 			Delete(Count - 1);
@@ -35,7 +35,7 @@ namespace SolriRio.Common
 			// Throws on an empty stack just as Pop does, so test Empty first when emptiness is
 			// expected.
 			if (Count == 0)
-				throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SListEmpty"));
+				throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SListEmpty"));
 			return get_Items(Count - 1);
 		}
 		#endregion
@@ -80,7 +80,7 @@ namespace SolriRio.Common
 		{
 			// An empty queue raises EListError rather than returning null.
 			if (Count == 0)
-				throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SListEmpty"));
+				throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SListEmpty"));
 			System.Object _result = get_Items(0);
 			Delete(0);
 			return _result;
@@ -96,7 +96,7 @@ namespace SolriRio.Common
 		public virtual System.Object Peek()
 		{
 			if (Count == 0)
-				throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SListEmpty"));
+				throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.InterfaceCollections), "SolriRio.Common.InterfaceCollections:SListEmpty"));
 			return get_Items(0);
 		}
 
@@ -274,7 +274,7 @@ namespace SolriRio.Common
 		{
 			TIHashtableEntry _t = NextEntry();
 			if (_t == null)
-				throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
+				throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
 			return _t.Item;
 		}
 
@@ -284,14 +284,14 @@ namespace SolriRio.Common
 			// Throws before the first step, after Reset and after running past the end, since
 			// OldEntry is null then.
 			if (OldEntry == null)
-				throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
+				throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
 			return OldEntry.Item;
 		}
 
 		public System.Object CurrentKey()
 		{
 			if (OldEntry == null)
-				throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
+				throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
 			return OldEntry.Key;
 		}
 
@@ -307,7 +307,7 @@ namespace SolriRio.Common
 		{
 			TIHashtableEntry _t = NextEntry();
 			if (_t == null)
-				throw new EGHashtableError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
+				throw new EGHashtableError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoElement"));
 			return _t.Key;
 		}
 

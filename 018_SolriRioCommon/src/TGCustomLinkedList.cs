@@ -40,7 +40,7 @@ namespace SolriRio.Common
             // Reading past the last node, or before Reset on a list whose cursor is null, raises
             // SEndOfList.
             if (LastAccessedNode == null)
-                throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GLists), "SolriRio.Common.GLists:SEndOfList"));
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(Units.GLists), "SolriRio.Common.GLists:SEndOfList"));
             TSQNode Result = LastAccessedNode;
             FLastAccessedIndex = checked(FLastAccessedIndex + 1);
             LastAccessedNode = LastAccessedNode.Next;
@@ -77,7 +77,7 @@ namespace SolriRio.Common
         protected internal virtual TSQNode GetNode(int Index)
         {
             if (Index < 0 || Index >= Count)
-                throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GLists), "SolriRio.Common.GLists:SInvalidIndex"));
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(Units.GLists), "SolriRio.Common.GLists:SInvalidIndex"));
             TSQNode Result;
             if (LastAccessedIndex > -1 && LastAccessedIndex <= Index)
             {
@@ -400,7 +400,7 @@ namespace SolriRio.Common
         public virtual void Delete(TSQNode ANode)
         {
             if (ANode == null)
-                throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GLists), "SolriRio.Common.GLists:SInvalidIndex"));
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(Units.GLists), "SolriRio.Common.GLists:SInvalidIndex"));
             TSQNode Temp = Find(ANode);
             // The cursor moves to the successor when it sits on the removed node; Reset below then
             // sets it to Head at index 0.
@@ -434,9 +434,9 @@ namespace SolriRio.Common
         {
             TSQNode Result = null;
             if (Count == 0)
-                throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(Units.GLists), "SolriRio.Common.GLists:SListEmpty"));
             if (ANode == null)
-                throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GLists), "SolriRio.Common.GLists:SInvalidIndex"));
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(Units.GLists), "SolriRio.Common.GLists:SInvalidIndex"));
             Result = Head;
             TSQNode Temp = null;
             while (Result != null && !object.Equals(Result, ANode))
@@ -445,7 +445,7 @@ namespace SolriRio.Common
                 Result = Result.Next;
             }
             if (Result == null)
-                throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.GLists), "SolriRio.Common.GLists:SUnknownNode"));
+                throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(Units.GLists), "SolriRio.Common.GLists:SUnknownNode"));
             return Temp;
         }
         #endregion

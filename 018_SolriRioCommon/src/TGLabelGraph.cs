@@ -33,7 +33,7 @@ namespace SolriRio.Common {
         /// </summary>
         protected internal override void TextChange(TGGraphNode ANode, ref System.String NewCaption) {
             if (Nodes.ContainsKey(NewCaption) && !Object.Equals(Nodes[NewCaption], ANode))
-              throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SDuplicateNodes"));
+              throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SDuplicateNodes"));
             if (Nodes.ContainsKey(ANode.Caption) && Object.Equals(Nodes[ANode.Caption], ANode))
               Nodes.Remove(ANode.Caption);
             // Put under the new caption happens before the base handler, so the node can be looked
@@ -173,7 +173,7 @@ namespace SolriRio.Common {
                     // while adding the same node again just returns.
                     if (FNodes.ContainsKey(ANode.Caption)) {
                         if (!System.Object.Equals(this[ANode.Caption], ANode)) {
-                            throw new EListError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SDuplicateNodes"));
+                            throw new EListError(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SDuplicateNodes"));
                           } else
                             return ;
                       }

@@ -163,7 +163,7 @@ namespace SolriRio.VCL.Controls {
                     case TEditFiltering.efException:
                         // The key is already 0 when this is thrown. In KeyPress the exception
                         // leaves the handler before Key is written back.
-                        throw new EDBEditError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.Consts), "Borland.Vcl.Consts:SMaskEditErr"));
+                        throw new EDBEditError(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.Consts), "Borland.Vcl.Consts:SMaskEditErr"));
                 }
             }
         }

@@ -18,7 +18,7 @@ namespace Borland.Delphi.Units
         /// LoadResString: the text of key ("Unit:Key") in the resources embedded in the type's
         /// assembly; a key without text comes back as the key.
         /// </summary>
-        public static string __n1ed976cf218efd4876055e6d(global::System.Type type, string key)
+        public static string LoadResString(global::System.Type type, string key)
         {
             var asm = type.Assembly;
             Dictionary<string, string> texts;
@@ -35,10 +35,9 @@ namespace Borland.Delphi.Units
                 }
             return texts.TryGetValue(key, out var text) ? text : key;
         }
-        public static string LoadResString(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
-        public static string GetResString(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
-        public static string LoadResourceDynamically(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
-        public static string TranslateResString(global::System.Type type, string key) => __n1ed976cf218efd4876055e6d(type, key);
+        public static string GetResString(global::System.Type type, string key) => LoadResString(type, key);
+        public static string LoadResourceDynamically(global::System.Type type, string key) => LoadResString(type, key);
+        public static string TranslateResString(global::System.Type type, string key) => LoadResString(type, key);
 
         // ---- strings ----
         /// <summary>Compares two strings ordinally: below, equal or above zero.</summary>

@@ -436,7 +436,7 @@ namespace SolriRio.AI.FuzzyLogic
         // The parser is checked before Items.Clear, so a missing parser throws EFzyException and
         // leaves the current variables in place.
         if (Parser == null)
-          throw new EFzyException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(FuzzyConsts), "SolriRio.AI.FuzzyLogic.FuzzyConsts:SParserUnassigned"));      
+          throw new EFzyException(Borland.Delphi.Units.System.LoadResString(typeof(FuzzyConsts), "SolriRio.AI.FuzzyLogic.FuzzyConsts:SParserUnassigned"));      
         // The table is emptied and NeedsUpdate reset before base.Parse runs, so nothing from
         // before the parse remains when it starts.
         Items.Clear();

@@ -147,7 +147,7 @@ namespace SolriRio.AI.FuzzyLogic
 			// While the component is being loaded, a missing parser is tolerated because it may be
 			// assigned later in the stream.
 			if (((int)TComponentHelper.get_ComponentState (this) & csLoading) == 0 && Parser == null)
-                throw new EFzyException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(FuzzyConsts), "SolriRio.AI.FuzzyLogic.FuzzyConsts:SParserUnassigned"));
+                throw new EFzyException(Borland.Delphi.Units.System.LoadResString(typeof(FuzzyConsts), "SolriRio.AI.FuzzyLogic.FuzzyConsts:SParserUnassigned"));
 		}
 
 		#endregion
@@ -225,7 +225,7 @@ namespace SolriRio.AI.FuzzyLogic
 			if (((int)TComponentHelper.get_ComponentState (this) & csLoading) == 0)
 			{
 				if (Parser == null)
-                    throw new EFzyException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(FuzzyConsts), "SolriRio.AI.FuzzyLogic.FuzzyConsts:SParserUnassigned"));
+                    throw new EFzyException(Borland.Delphi.Units.System.LoadResString(typeof(FuzzyConsts), "SolriRio.AI.FuzzyLogic.FuzzyConsts:SParserUnassigned"));
 
 				// Reading Strings here may first run UpdateStrings if NeedsUpdate is set. The flag
 				// is cleared only after the parser has succeeded, so an exception from the parser

@@ -251,7 +251,7 @@ namespace SolriRio.AI.FuzzyLogic
 					result.Text = AString;
 					break;
 				default:
-					throw SolriRio.Common.ERSException.CreateFmt(EFzyParseException.MetaClass.Instance, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GStreams), "SolriRio.Common.GStreams:SInvalidBaseTokenHint"), new object[]{Borland.Vcl.Units.SysUtils.IntToStr(AChar)});
+					throw SolriRio.Common.ERSException.CreateFmt(EFzyParseException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GStreams), "SolriRio.Common.GStreams:SInvalidBaseTokenHint"), new object[]{Borland.Vcl.Units.SysUtils.IntToStr(AChar)});
 			}
 			// The whitespace before this token belongs to it alone, so the buffer is reset.
 			result.WhiteSpace = WhiteSpace;
@@ -336,7 +336,7 @@ namespace SolriRio.AI.FuzzyLogic
 			// The loop also ends at end of input without a closing quote, which is an error.
 			if (IsEof())
 			{
-				throw new EFzyParseException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GStreams), "SolriRio.Common.GStreams:SUnbalancedString"));
+				throw new EFzyParseException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GStreams), "SolriRio.Common.GStreams:SUnbalancedString"));
 			}
 			return Text;
 		}

@@ -89,10 +89,10 @@ namespace SolriRio
 					base.InitMetaData();
 					// The name comes from a resource keyed by this unit, so the function name seen
 					// in rules is whatever that resource holds.
-					FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:CycleRadFunctionName");
+					FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:CycleRadFunctionName");
 					// The description is formatted with the function name, so FunctionName must
 					// already be set on the line above.
-					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:CycleRadComment"), FunctionName});
+					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:CycleRadComment"), FunctionName});
 					ArgumentString = " <numeric-expression>";
 					SetMaxArgumentCount(1);
 					SetMinArgumentCount(1);
@@ -161,8 +161,8 @@ namespace SolriRio
 				public override void InitMetaData()
 				{
 					base.InitMetaData();
-					FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DegGradFunctionName");
-					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DegGradComment"), FunctionName});
+					FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DegGradFunctionName");
+					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DegGradComment"), FunctionName});
 					ArgumentString = " <numeric-expression>";
 					SetMaxArgumentCount(1);
 					SetMinArgumentCount(1);
@@ -224,8 +224,8 @@ namespace SolriRio
 				public override void InitMetaData()
 				{
 					base.InitMetaData();
-					FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DegRadFunctionName");
-					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DegRadComment"), FunctionName});
+					FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DegRadFunctionName");
+					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DegRadComment"), FunctionName});
 					ArgumentString = " <numeric-expression>";
 					SetMaxArgumentCount(1);
 					SetMinArgumentCount(1);
@@ -292,7 +292,7 @@ namespace SolriRio
 					// mismatch never yields a partial sum.
 					if (vector1.ValueCount != vector2.ValueCount)
 					{
-						throw new SolriRio.AI.Inference.EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SMultifieldLengthMismatch"));
+						throw new SolriRio.AI.Inference.EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SMultifieldLengthMismatch"));
 					}
 					
 					double sum = 0.0;
@@ -321,8 +321,8 @@ namespace SolriRio
 				public override void InitMetaData()
 				{
 					base.InitMetaData();
-					FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DistanceFunctionName");
-					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DistanceComment"), FunctionName});
+					FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DistanceFunctionName");
+					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DistanceComment"), FunctionName});
 					ArgumentString = " <multifield-expression-1> <multifield-expression-2>";
 					SetMaxArgumentCount(2);
 					SetMinArgumentCount(2);
@@ -387,7 +387,7 @@ namespace SolriRio
 					// distance functions.
 					if (vector1.ValueCount != vector2.ValueCount)
 					{
-						throw new SolriRio.AI.Inference.EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SMultifieldLengthMismatch"));
+						throw new SolriRio.AI.Inference.EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SMultifieldLengthMismatch"));
 					}
 					
 					double sum = 0.0;
@@ -407,8 +407,8 @@ namespace SolriRio
 				public override void InitMetaData()
 				{
 					base.InitMetaData();
-					FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DistanceSqrFunctionName");
-					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DistanceSqrComment"), FunctionName});
+					FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DistanceSqrFunctionName");
+					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:DistanceSqrComment"), FunctionName});
 					ArgumentString = " <multifield-expression-1> <multifield-expression-2>";
 					SetMaxArgumentCount(2);
 					SetMinArgumentCount(2);
@@ -471,7 +471,7 @@ namespace SolriRio
 					// Lists of different lengths are rejected before any element is read.
 					if (vector1.ValueCount != vector2.ValueCount)
 					{
-						throw new SolriRio.AI.Inference.EIEException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SMultifieldLengthMismatch"));
+						throw new SolriRio.AI.Inference.EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SMultifieldLengthMismatch"));
 					}
 					
 					double sum = 0.0;
@@ -495,8 +495,8 @@ namespace SolriRio
 				public override void InitMetaData()
 				{
 					base.InitMetaData();
-					FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:ManhattanDistanceFunctionName");
-					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:ManhattanDistanceComment"), FunctionName});
+					FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:ManhattanDistanceFunctionName");
+					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:ManhattanDistanceComment"), FunctionName});
 					ArgumentString = " <multifield-expression-1> <multifield-expression-2>";
 					SetMaxArgumentCount(2);
 					SetMinArgumentCount(2);
@@ -561,8 +561,8 @@ namespace SolriRio
 				public override void InitMetaData()
 				{
 					base.InitMetaData();
-					FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:GradDegFunctionName");
-					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:GradDegComment"), FunctionName});
+					FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:GradDegFunctionName");
+					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:GradDegComment"), FunctionName});
 					ArgumentString = " <numeric-expression>";
 					SetMaxArgumentCount(1);
 					SetMinArgumentCount(1);
@@ -624,8 +624,8 @@ namespace SolriRio
 				public override void InitMetaData()
 				{
 					base.InitMetaData();
-					FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:GradRadFunctionName");
-					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:GradRadComment"), FunctionName});
+					FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:GradRadFunctionName");
+					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:GradRadComment"), FunctionName});
 					ArgumentString = " <numeric-expression>";
 					SetMaxArgumentCount(1);
 					SetMinArgumentCount(1);
@@ -692,8 +692,8 @@ namespace SolriRio
 				public override void InitMetaData()
 				{
 					base.InitMetaData();
-					FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:HypotenuseFunctionName");
-					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:HypotenuseComment"), FunctionName});
+					FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:HypotenuseFunctionName");
+					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:HypotenuseComment"), FunctionName});
 					ArgumentString = " <numeric-expression-X> <numeric-expression-Y>";
 					SetMaxArgumentCount(2);
 					SetMinArgumentCount(2);
@@ -755,8 +755,8 @@ namespace SolriRio
 				public override void InitMetaData()
 				{
 					base.InitMetaData();
-					FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:RadCycleFunctionName");
-					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:RadCycleComment"), FunctionName});
+					FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:RadCycleFunctionName");
+					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:RadCycleComment"), FunctionName});
 					ArgumentString = " <numeric-expression>";
 					SetMaxArgumentCount(1);
 					SetMinArgumentCount(1);
@@ -818,8 +818,8 @@ namespace SolriRio
 				public override void InitMetaData()
 				{
 					base.InitMetaData();
-					FunctionName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:RadDegFunctionName");
-					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:RadDegComment"), FunctionName});
+					FunctionName = Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:RadDegFunctionName");
+					Comment = Borland.Vcl.Units.SysUtils.Format(SolriRio.AI.Inference.Units.IEConsts.CommentFormat, new System.Object[]{Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.TrigonometryPackage), "SolriRio.AI.Inference.TrigonometryPackage:RadDegComment"), FunctionName});
 					ArgumentString = " <numeric-expression>";
 					SetMaxArgumentCount(1);
 					SetMinArgumentCount(1);
