@@ -719,11 +719,11 @@ namespace SolriRio.Common
             string Part;
             if (DigitCount <= MaxDigits)
             {
-                Part = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Digits, 1, DigitCount);
+                Part = Borland.Delphi.Units.System.Copy(Digits, 1, DigitCount);
             }
             else
             {
-                Part = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Digits, DigitCount - MaxDigits + 1, MaxDigits);
+                Part = Borland.Delphi.Units.System.Copy(Digits, DigitCount - MaxDigits + 1, MaxDigits);
             }
             uint Result = (uint)(Borland.Vcl.Units.SysUtils.StrToInt(Part) % MaxItems);
             return Result;
@@ -746,11 +746,11 @@ namespace SolriRio.Common
             string Part;
             if (DigitCount / 2 <= MaxDigits)
             {
-                Part = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Digits, 1, DigitCount);
+                Part = Borland.Delphi.Units.System.Copy(Digits, 1, DigitCount);
             }
             else
             {
-                Part = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Digits, DigitCount - DigitCount / 2 + 1, MaxDigits);
+                Part = Borland.Delphi.Units.System.Copy(Digits, DigitCount - DigitCount / 2 + 1, MaxDigits);
             }
             uint Result = (uint)(Borland.Vcl.Units.SysUtils.StrToInt(Part) % MaxItems);
             return Result;

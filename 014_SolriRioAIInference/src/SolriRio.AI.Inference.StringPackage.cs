@@ -550,7 +550,7 @@ namespace SolriRio.AI.Inference
         );
 
       Result = new TIEValue(
-        System.__n96faef23f3f411bd0cf79c45(S, SP, Count),
+        System.Copy(S, SP, Count),
         TIEType.dtString
       );
     }

@@ -234,7 +234,7 @@ namespace SolriRio.AI.Inference {
 				// The companion pattern takes the name with the back-chain prefix cut off (up to
 				// 255 characters); it is added with no bound name so it does not create a second
 				// fact binding.
-				Pat = new TIEPattern(this, Pattern, Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Pattern.Name, SolriRio.AI.Inference.Units.IEConsts.SBackChainPrefix.Length + 1, 255), 1);
+				Pat = new TIEPattern(this, Pattern, Borland.Delphi.Units.System.Copy(Pattern.Name, SolriRio.AI.Inference.Units.IEConsts.SBackChainPrefix.Length + 1, 255), 1);
 				Pat.BoundName = "";
 				Patterns.Add(Pat);
 			}

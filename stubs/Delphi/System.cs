@@ -47,14 +47,13 @@ namespace Borland.Delphi.Units
         /// <summary>Pos: the 1-based place of Substr in S, 0 when absent.</summary>
         public static int Pos(string Substr, string S) => string.IsNullOrEmpty(Substr) || S == null ? 0 : S.IndexOf(Substr, global::System.StringComparison.Ordinal) + 1;
         /// <summary>Copy: Count characters of S from the 1-based Index.</summary>
-        public static string __n96faef23f3f411bd0cf79c45(string S, int Index, int Count)
+        public static string Copy(string S, int Index, int Count)
         {
             S = S ?? "";
             if (Index < 1) Index = 1;
             if (Index > S.Length || Count <= 0) return "";
             return S.Substring(Index - 1, global::System.Math.Min(Count, S.Length - Index + 1));
         }
-        public static string Copy(string S, int Index, int Count) => __n96faef23f3f411bd0cf79c45(S, Index, Count);
         public static string __n01099a39ceadec72a6323f3a(char c) => c.ToString();
         public static string __n01099a39ceadec72a6323f3a(AnsiChar c) => __n295aa26e710f203661a48328(new[] { (byte)c });
         public static string __n52585a4b315c98648166f32b(char c) => c.ToString();

@@ -185,7 +185,7 @@ namespace SolriRio.AI.FuzzyLogic
 						result.DataType = 5;
 						if (ALen > 1)
 						{
-							result.Text = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AString, 2, ALen);
+							result.Text = Borland.Delphi.Units.System.Copy(AString, 2, ALen);
 						}
 						result.WhiteSpace = WhiteSpace;
 						return result;
@@ -528,7 +528,7 @@ namespace SolriRio.AI.FuzzyLogic
 			Pos = FToString.Position;
 			// Cuts the echo just before this token's text and its trailing space, then keeps one
 			// separating space.
-			S = Borland.Vcl.Units.SysUtils.TrimRight(Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(S, I, (int) (Pos - (Token.ToString()).Length - 1))) + " ";
+			S = Borland.Vcl.Units.SysUtils.TrimRight(Borland.Delphi.Units.System.Copy(S, I, (int) (Pos - (Token.ToString()).Length - 1))) + " ";
 			FToString.Position = (S).Length;
 			switch (Token.DataType)
 			{
