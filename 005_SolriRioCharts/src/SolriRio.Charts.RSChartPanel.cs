@@ -457,22 +457,22 @@ namespace SolriRio.Charts
 					{
 						// The left inset is added to ARect.Left, so it is an offset from the
 						// rect's edge. The same holds for Top.
-						ARect.Left = (int)(ARect.Left + Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((ARect.Right - ARect.Left) * (FInwardPosition / 100d)));
+						ARect.Left = (int)(ARect.Left + Borland.Delphi.Units.System.Round((ARect.Right - ARect.Left) * (FInwardPosition / 100d)));
 						break;
 					}
 					case TRSChartAxisLocation.caRight:
 					{
-						ARect.Right = (int)(ARect.Right - Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((ARect.Right - ARect.Left) * (FInwardPosition / 100d)));
+						ARect.Right = (int)(ARect.Right - Borland.Delphi.Units.System.Round((ARect.Right - ARect.Left) * (FInwardPosition / 100d)));
 						break;
 					}
 					case TRSChartAxisLocation.caBottom:
 					{
-						ARect.Bottom = (int)(ARect.Bottom - Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((ARect.Bottom - ARect.Top) * (FInwardPosition / 100d)));
+						ARect.Bottom = (int)(ARect.Bottom - Borland.Delphi.Units.System.Round((ARect.Bottom - ARect.Top) * (FInwardPosition / 100d)));
 						break;
 					}
 					case TRSChartAxisLocation.caTop:
 					{
-						ARect.Top = (int)(ARect.Top + Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((ARect.Bottom - ARect.Top) * (FInwardPosition / 100d)));
+						ARect.Top = (int)(ARect.Top + Borland.Delphi.Units.System.Round((ARect.Bottom - ARect.Top) * (FInwardPosition / 100d)));
 						break;
 					}
 				}
@@ -701,7 +701,7 @@ namespace SolriRio.Charts
 					{
 						// Snapping rounds the start to a multiple of the step. Example: max 97
 						// with step 25 rounds to 100, then steps down to 75.
-						FGrid.MajorGridStart = (double)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(ZoomMaximum / MajorGridInterval) * MajorGridInterval;
+						FGrid.MajorGridStart = (double)Borland.Delphi.Units.System.Round(ZoomMaximum / MajorGridInterval) * MajorGridInterval;
 						MaxVal = FGrid.MajorGridStart;
 					}
 					else

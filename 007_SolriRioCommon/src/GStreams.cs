@@ -288,7 +288,7 @@ namespace SolriRio.Common
 				case 3:
 					// The number is converted to an integer before printing, so any fraction does
 					// not appear.
-					result = SysUtils.IntToStr(Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Number));
+					result = SysUtils.IntToStr(Borland.Delphi.Units.System.Round(Number));
 					break;
 				case 4:
 					result = SysUtils.Format("%.4f", new object[] { Number });

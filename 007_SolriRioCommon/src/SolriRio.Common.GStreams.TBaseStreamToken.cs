@@ -137,7 +137,7 @@ namespace SolriRio.Common
 				
 				case 3 :
 				{
-					return SysUtils.IntToStr(Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Number));
+					return SysUtils.IntToStr(Borland.Delphi.Units.System.Round(Number));
 				}
 				
 				case 4 :

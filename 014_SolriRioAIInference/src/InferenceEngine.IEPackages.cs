@@ -168,7 +168,7 @@ namespace SolriRio.AI.Inference
 					// The value is rounded to a 64-bit integer first. The range check below then
 					// rejects anything outside the 32-bit signed range. For example, 2147483647.4
 					// rounds to 2147483647 and is accepted, while 2147483648.0 throws.
-					long Rounded = Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Value);
+					long Rounded = Borland.Delphi.Units.System.Round(Value);
 					// Adding 2^31 shifts the signed range [-2^31, 2^31-1] onto [0, 2^32-1], so a
 					// single unsigned comparison catches overflow on both sides.
 					if ((ulong)(Rounded + 2147483648L) > 4294967295ul)

@@ -153,7 +153,7 @@ namespace SolriRio.AI.Inference
         Result.AsFloat = Product;
       else
       {
-        Rounded = System.__nc995c433d07adee8dfab3c3e(Product);
+        Rounded = System.Round(Product);
         // A rounded product outside the 32-bit range is rejected before the narrowing cast; 65536
         // times 65536 gives 4294967296 and fails here.
         if (Rounded < int.MinValue || Rounded > int.MaxValue)

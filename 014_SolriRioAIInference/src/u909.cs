@@ -106,7 +106,7 @@ namespace SolriRio.AI.Inference {
                     return (("\\\"" + Text) 
                                 + ("\\" + "\""));
                 case 3:
-                    return Borland.Vcl.Units.SysUtils.IntToStr(Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Number));
+                    return Borland.Vcl.Units.SysUtils.IntToStr(Borland.Delphi.Units.System.Round(Number));
                 case 4:
                     return ("?" + Text);
                 case 6:
@@ -213,10 +213,10 @@ namespace SolriRio.AI.Inference {
                     result.AsDescriptor = RoundToInteger(Number);
                     break;
                 case TIEType.dtObject:
-                    result.AsObject = Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Number);
+                    result.AsObject = Borland.Delphi.Units.System.Round(Number);
                     break;
                 case TIEType.dtExternalAddress:
-                    result.AsExternalAddress = Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Number);
+                    result.AsExternalAddress = Borland.Delphi.Units.System.Round(Number);
                     break;
                 case TIEType.dtMultiVariable:
                     result.AsMultiVariable = Text;
@@ -245,7 +245,7 @@ namespace SolriRio.AI.Inference {
         /// inside the range are narrowed without loss.
         /// </summary>
         private static int RoundToInteger(double AValue) {
-            long rounded = Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(AValue);
+            long rounded = Borland.Delphi.Units.System.Round(AValue);
             if ((rounded < int.MinValue) || (rounded > int.MaxValue))
                 throw (System.Exception)Borland.Delphi.Units.System.__na1153d6ed83f190856326b55();
             return (int)rounded;

@@ -118,21 +118,21 @@ namespace SolriRio.Charts
           if (imageWidth > imageHeight)
           {
             imageWidth = areaWidth;
-            imageHeight = (int) Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(areaWidth / aspect);
+            imageHeight = (int) Borland.Delphi.Units.System.Round(areaWidth / aspect);
             if (imageHeight > areaHeight)
             {
               imageHeight = areaHeight;
-              imageWidth = (int) Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(areaHeight * aspect);
+              imageWidth = (int) Borland.Delphi.Units.System.Round(areaHeight * aspect);
             }
           }
           else
           {
             imageHeight = areaHeight;
-            imageWidth = (int) Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(areaHeight * aspect);
+            imageWidth = (int) Borland.Delphi.Units.System.Round(areaHeight * aspect);
             if (imageWidth > areaWidth)
             {
               imageWidth = areaWidth;
-              imageHeight = (int) Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(areaWidth / aspect);
+              imageHeight = (int) Borland.Delphi.Units.System.Round(areaWidth / aspect);
             }
           }
         }

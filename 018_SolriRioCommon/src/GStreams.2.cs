@@ -237,7 +237,7 @@ namespace SolriRio.Common
         case 3:
           // Kind 3 prints the number converted to a whole integer first, so the fraction is never
           // shown.
-          return SysUtils.IntToStr(Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Number));
+          return SysUtils.IntToStr(Borland.Delphi.Units.System.Round(Number));
         case 4:
           // Kind 4 always prints four decimal places, so 2.5 prints as 2.5000.
           return SysUtils.Format("%.4f", new object[]{Number});

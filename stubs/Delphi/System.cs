@@ -108,8 +108,7 @@ namespace Borland.Delphi.Units
         public static double Int(double x) => global::System.Math.Truncate(x);
         public static long Trunc(double x) => (long)global::System.Math.Truncate(x);
         /// <summary>Round: to the nearest integer, halves to even.</summary>
-        public static long __nc995c433d07adee8dfab3c3e(double x) => (long)global::System.Math.Round(x);
-        public static long Round(double x) => __nc995c433d07adee8dfab3c3e(x);
+        public static long Round(double x) => (long)global::System.Math.Round(x);
 
         static global::System.Random random = new global::System.Random();
         static int randSeed;
