@@ -268,7 +268,7 @@ namespace SolriRio.Common
 		{
 			TPersistentHelper.Create(this);
 			FEdges = new TList();
-			FCaption = ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGGraphNode.TGGraphNodeClass) + Borland.Vcl.Units.SysUtils.IntToStr(Graph.NewNodeId());
+			FCaption = ClassName(Borland.Delphi.Units.System.GetMetaFromObject(this) as TGGraphNode.TGGraphNodeClass) + Borland.Vcl.Units.SysUtils.IntToStr(Graph.NewNodeId());
 			this.Graph = Graph;
 		}
 

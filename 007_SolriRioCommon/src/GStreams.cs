@@ -533,8 +533,8 @@ namespace SolriRio.Common
 		public virtual void Assign(MarshalByRefObject Source)
 		{
 			throw ExceptionHelper.CreateFmt(Borland.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), "Error assigning list",
-				new object[] { TIFixedList.ClassName((object)Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)this) as bp),
-				TObjectHelper.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)Source)) });
+				new object[] { TIFixedList.ClassName((object)Borland.Delphi.Units.System.GetMetaFromObject((object)this) as bp),
+				TObjectHelper.ClassName(Borland.Delphi.Units.System.GetMetaFromObject((object)Source)) });
 		}
 
 		/// <summary>

@@ -178,7 +178,7 @@ namespace SolriRio.Common {
           while (Nodes.HasMoreElements())
           {
             Node = Nodes.NextElement() as TGGraphNode;
-            Writer.WriteString(TGGraphNode.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Node) as TGGraphNode.TGGraphNodeClass));
+            Writer.WriteString(TGGraphNode.ClassName(Borland.Delphi.Units.System.GetMetaFromObject(Node) as TGGraphNode.TGGraphNodeClass));
             Node.WriteData(Writer);
             Node.WorkTag = I;
             checked
@@ -206,7 +206,7 @@ namespace SolriRio.Common {
                 {
                     for (I = 0, J = Node.EdgeCount - 1; I <= J; I++)
                     {
-                        Writer.WriteString(TGGraphEdge.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Node[I]) as TGGraphEdge.__Class));
+                        Writer.WriteString(TGGraphEdge.ClassName(Borland.Delphi.Units.System.GetMetaFromObject(Node[I]) as TGGraphEdge.__Class));
                         Writer.WriteInteger(Node[I].FromNode.WorkTag);
                         Writer.WriteInteger(Node[I].ToNode.WorkTag);
                         Node[I].WriteData(Writer);
@@ -220,7 +220,7 @@ namespace SolriRio.Common {
                     for (I = 0, K = Node.EdgeCount - 1; I <= K; I++)
                         if (Equals(Node[I].FromNode, Node))
                         {
-                            Writer.WriteString(TGGraphEdge.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Node[I]) as TGGraphEdge.__Class));
+                            Writer.WriteString(TGGraphEdge.ClassName(Borland.Delphi.Units.System.GetMetaFromObject(Node[I]) as TGGraphEdge.__Class));
                             Writer.WriteInteger(Node[I].FromNode.WorkTag);
                             Writer.WriteInteger(Node[I].ToNode.WorkTag);
                             Node[I].WriteData(Writer);

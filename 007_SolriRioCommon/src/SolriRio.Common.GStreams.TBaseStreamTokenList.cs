@@ -47,8 +47,8 @@ namespace SolriRio.Common
 			object[] args = new object[2];
 			// Every MarshalByRefObject source is rejected with an exception naming both classes;
 			// copying is done only through the interface overload below.
-			args[0] = TGInterfaceList.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TBaseStreamTokenList.MetaTBaseStreamTokenList);
-			args[1] = TObjectHelper.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Source));
+			args[0] = TGInterfaceList.ClassName(Borland.Delphi.Units.System.GetMetaFromObject(this) as TBaseStreamTokenList.MetaTBaseStreamTokenList);
+			args[1] = TObjectHelper.ClassName(Borland.Delphi.Units.System.GetMetaFromObject(Source));
 			throw ExceptionHelper.CreateFmt(Borland.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), "Error assigning list", args);
 		}
 		
@@ -368,7 +368,7 @@ namespace SolriRio.Common
 			// only for valid indexes.
 			if ( (Index < 0 || Index >= this.FCount) )
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			return this.List[Index] as object;
 		}
@@ -399,7 +399,7 @@ namespace SolriRio.Common
 		{
 			if ( (Index < 0 || Index >= this.FCount) )
 			{
-			    (Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+			    (Borland.Delphi.Units.System.GetMetaFromObject(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			object oldItem = this.List[Index] as object;
 			// The new item is stored before the notifications, so Notify already sees the list in
@@ -428,7 +428,7 @@ namespace SolriRio.Common
 			// Capacity may never drop below Count or exceed 134217727.
 			if ( (NewCapacity < this.FCount || NewCapacity > 134217727) )
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
 			}
 			if ( NewCapacity != FCapacity ) {
 			    this.FList.Capacity = NewCapacity;
@@ -441,7 +441,7 @@ namespace SolriRio.Common
 		{
 			if ( (NewCount < 0 || NewCount > 134217727) )
 			{
-			    (Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListCountError"), NewCount);
+			    (Borland.Delphi.Units.System.GetMetaFromObject(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListCountError"), NewCount);
 			}
 			// Capacity is raised first so that the range check in SetCapacity passes for the
 			// larger count.
@@ -520,7 +520,7 @@ namespace SolriRio.Common
 		{
 			if ( Index < 0 || Index >= FCount )
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			object Item = this.List[Index] as object;
 			FList.RemoveAt(Index);
@@ -539,11 +539,11 @@ namespace SolriRio.Common
 		{
 			if ( Index1 < 0 || Index1 >= FCount )
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index1);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index1);
 			}
 			if ( Index2 < 0 || Index2 >= FCount )
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index2);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index2);
 			}
 			// A plain swap with no notifications, since the set of items does not change.
 			object Item2 = FList[Index1];
@@ -599,7 +599,7 @@ namespace SolriRio.Common
 			// Index may equal Count, which appends at the end.
 			if ( Index < 0 || Index > FCount )
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			if ( FCount == FCapacity ) {
 			    Grow();
@@ -633,7 +633,7 @@ namespace SolriRio.Common
 			{
 			    if ( NewIndex < 0 || NewIndex >= FCount )
 			    {
-			        (Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), NewIndex);
+			        (Borland.Delphi.Units.System.GetMetaFromObject(this) as MetaTGInterfaceList).Error(Borland.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), NewIndex);
 			    }
 			    // CurIndex is checked by Get. The slot is emptied first so Delete and Insert send
 			    // no notifications for an item that only moves.

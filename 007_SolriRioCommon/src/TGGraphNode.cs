@@ -265,7 +265,7 @@ namespace SolriRio.Common
       // The default caption is the class name followed by a graph-issued id, such as
       // "TGGraphNode7". Graph must be non-null here because NewNodeId is called on it before
       // anything else.
-      this.FCaption = TGGraphNode.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object) this) as TGGraphNode.MetaTGGraphNode) + Borland.Vcl.Units.SysUtils.IntToStr(Graph.NewNodeId());
+      this.FCaption = TGGraphNode.ClassName(Borland.Delphi.Units.System.GetMetaFromObject((object) this) as TGGraphNode.MetaTGGraphNode) + Borland.Vcl.Units.SysUtils.IntToStr(Graph.NewNodeId());
       this.Graph = Graph;
     }
 

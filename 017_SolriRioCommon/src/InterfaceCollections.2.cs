@@ -431,7 +431,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			var item = List[Index];
 			FList.RemoveAt(Index);
@@ -444,11 +444,11 @@ namespace SolriRio.Common
 		{
 			if (Index1 < 0 || Index1 >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index1);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index1);
 			}
 			if (Index2 < 0 || Index2 >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index2);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index2);
 			}
 			var item = FList[Index1];
 			FList[Index1] = FList[Index2];
@@ -491,7 +491,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index > FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			if (FCount == FCapacity)
 				Grow();
@@ -517,7 +517,7 @@ namespace SolriRio.Common
 				// Get.
 				if (NewIndex < 0 || NewIndex >= FCount)
 				{
-					(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), NewIndex);
+					(Borland.Delphi.Units.System.GetMetaFromObject(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), NewIndex);
 				}
 				var item = Get(CurIndex);
 				List[CurIndex] = null;
@@ -584,7 +584,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			return List[Index];
 		}
@@ -622,7 +622,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			object oldItem = List[Index];
 			List[Index] = Item;
@@ -640,7 +640,7 @@ namespace SolriRio.Common
 		{
 			if (NewCapacity < FCount || NewCapacity > 134217727)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
 			}
 			if (NewCapacity != FCapacity)
 			{
@@ -653,7 +653,7 @@ namespace SolriRio.Common
 		{
 			if (NewCount < 0 || NewCount > 134217727)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListCountError"), NewCount);
+				(Borland.Delphi.Units.System.GetMetaFromObject(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.LoadResString(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListCountError"), NewCount);
 			}
 			// Growing the count past the capacity raises the capacity to exactly the new count,
 			// not by a Grow step.

@@ -235,7 +235,7 @@ namespace SolriRio.Common
       FEdges = new TList();
       // The default caption is the class name followed by a fresh id from the graph, so Graph must
       // not be null here.
-      FCaption = string.Concat(TGGraphNode.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as cf),
+      FCaption = string.Concat(TGGraphNode.ClassName(Borland.Delphi.Units.System.GetMetaFromObject(this) as cf),
         Borland.Vcl.Units.SysUtils.IntToStr(Graph.NewNodeId()));
       this.Graph = Graph;
     }

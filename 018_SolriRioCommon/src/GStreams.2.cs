@@ -440,7 +440,7 @@ namespace SolriRio.Common
     {
       // Assigning from a plain persistent source is never supported here; it always throws and
       // names both classes.
-      throw ExceptionHelper.CreateFmt(Borland.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), "Error assigning list", new object[]{TIFixedList.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TBaseStreamTokenList.da), TObjectHelper.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Source))});
+      throw ExceptionHelper.CreateFmt(Borland.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), "Error assigning list", new object[]{TIFixedList.ClassName(Borland.Delphi.Units.System.GetMetaFromObject(this) as TBaseStreamTokenList.da), TObjectHelper.ClassName(Borland.Delphi.Units.System.GetMetaFromObject(Source))});
     }
 
     public void Assign([In][IInterface] object AValue)

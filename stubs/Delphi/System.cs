@@ -135,8 +135,7 @@ namespace Borland.Delphi.Units
         public static object CreateRangeError() => new Borland.Vcl.ERangeError(Borland.Vcl.Units.SysConst.SRangeError);
 
         // ---- class references ----
-        public static TClass __nef0726f7190bd53527b35cfc(object Obj) => Obj == null ? null : TClass.Of(Obj.GetType());
-        public static TClass GetMetaFromObject(object Obj) => __nef0726f7190bd53527b35cfc(Obj);
+        public static TClass GetMetaFromObject(object Obj) => Obj == null ? null : TClass.Of(Obj.GetType());
         public static __na21253d601aa31a4612b438b __nd4cd7ea24a2e75b168225417(global::System.RuntimeTypeHandle Handle)
         {
             var t = global::System.Type.GetTypeFromHandle(Handle);
