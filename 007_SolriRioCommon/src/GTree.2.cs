@@ -162,7 +162,7 @@ namespace SolriRio.Common {
 				Change();
 			}
 			catch (ETreeException E) {
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+				Borland.Delphi.Units.System.ExceptObject = E;
 				i.Free();
 				throw;
 			}
@@ -662,9 +662,9 @@ namespace SolriRio.Common {
 				Result = null;
 			}
 			catch (EAbort E) {
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+				Borland.Delphi.Units.System.ExceptObject = E;
 				Result = (TGCustomTreeNode)MatchObject;
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Borland.Delphi.Units.System.ExceptObject = null;
 			}
 			return Result;
 		}
@@ -683,9 +683,9 @@ namespace SolriRio.Common {
 				Result = null;
 			}
 			catch (EAbort E) {
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+				Borland.Delphi.Units.System.ExceptObject = E;
 				Result = (TGCustomTreeNode)MatchObject;
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Borland.Delphi.Units.System.ExceptObject = null;
 			}
 			return Result;
 		}

@@ -130,7 +130,7 @@ namespace SolriRio.Common
             if (!Object.Equals(this[ANode.Caption], ANode))
               throw new EListError(DelphiSystem.LoadResString(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SDuplicateNodes"));
             else
-              DelphiSystem.__n27183e02080b4dd4d85181a9 = null;
+              DelphiSystem.ExceptObject = null;
               
             // Returning here still runs the finally block, but base.AddNode is skipped, so a
             // repeated add does not reach the base class.

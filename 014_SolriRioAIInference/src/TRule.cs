@@ -120,7 +120,7 @@ namespace SolriRio.AI.Inference {
 							}
 						}
 					} catch (Exception E) {
-						Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
+						Borland.Delphi.Units.System.ExceptObject = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
 						// Only the most recently cloned pattern is freed here; patterns already
 						// added to the list stay owned by it.
 						if (LPattern != null) {

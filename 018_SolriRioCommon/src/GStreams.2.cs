@@ -847,7 +847,7 @@ namespace SolriRio.Common
       }
       catch (ETreeException E)
       {
-        Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Borland.Delphi.Units.System.ExceptObject = E;
         Result.Free();
         throw;
       }

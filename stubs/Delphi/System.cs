@@ -129,7 +129,6 @@ namespace Borland.Delphi.Units
         // ---- exceptions ----
         /// <summary>The exception being handled.</summary>
         public static object ExceptObject;
-        public static object __n27183e02080b4dd4d85181a9 { get => ExceptObject; set => ExceptObject = value; }
         /// <summary>The exception an overflow check raises.</summary>
         public static object __na1153d6ed83f190856326b55() => new global::System.OverflowException();
         public static object CreateRangeError() => new Borland.Vcl.ERangeError(Borland.Vcl.Units.SysConst.SRangeError);
