@@ -143,7 +143,7 @@ namespace SolriRio.Tests
             Assert.Equal("name", slot.Slot.Name);
         }
 
-        // issue 30: an agenda page's memo shows its text from the top, wrapped at its width: its first two lines hold text
+        // an agenda page's memo shows its text from the top, wrapped at its width: its first two lines hold text
         [Fact]
         public void AgendaMemoShowsItsTextWrappedFromTheTop()
         {

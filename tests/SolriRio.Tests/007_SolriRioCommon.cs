@@ -488,7 +488,7 @@ namespace SolriRio.Tests
             Assert.Equal("", HelperFunctions.ExtractWord("red;;blue", 1, ";"));
         }
 
-        // issue 48, job 9: a label graph held as its base type extracts an unknown caption as null, keeping its nodes
+        // job 9: a label graph held as its base type extracts an unknown caption as null, keeping its nodes
         [Fact]
         public void Graphs_LabelGraphAsBaseExtractsUnknownCaption()
         {
@@ -498,7 +498,7 @@ namespace SolriRio.Tests
             Assert.Equal(3, g.NodeCount); Assert.NotNull(g.FindNode("a"));
         }
 
-        // issue 57: a node put in place of another is linked in, as head, middle or tail
+        // a node put in place of another is linked in, as head, middle or tail
         [Fact]
         public void LinkedLists_ReplacedNodeIsLinkedIn()
         {
@@ -516,7 +516,7 @@ namespace SolriRio.Tests
             Assert.Equal("B", ((TSQDoubleNode)d.Tail).Previous.Item);
         }
 
-        // issue 57: a recent-files list whose cap was lowered drops its oldest names on the next push
+        // a recent-files list whose cap was lowered drops its oldest names on the next push
         [Fact]
         public void RecentFiles_LoweredCapTrimsOnPush()
         {
@@ -527,7 +527,7 @@ namespace SolriRio.Tests
             Assert.Equal("d,c", Strings(r));
         }
 
-        // issue 57: custom sort follows its pivot; a sorted list assigned from another keeps each string's data and sorts by the taken comparison
+        // custom sort follows its pivot; a sorted list assigned from another keeps each string's data and sorts by the taken comparison
         [Fact]
         public void InterfaceStringList_CustomSortAndSortedAssign()
         {
@@ -545,7 +545,7 @@ namespace SolriRio.Tests
             Assert.Equal(0, dst.IndexOf("B"));
         }
 
-        // issue 57: Previous from past the last token walks back token by token and then stops
+        // Previous from past the last token walks back token by token and then stops
         [Fact]
         public void Parser_PreviousWalksBackFromTheEnd()
         {
@@ -556,7 +556,7 @@ namespace SolriRio.Tests
             Assert.Equal(new[] { "b", "a" }, back);
         }
 
-        // issue 57: a list appended to itself gets each of its nodes once more
+        // a list appended to itself gets each of its nodes once more
         [Fact]
         public void LinkedList_AddLinkedListOfItself()
         {
@@ -566,7 +566,7 @@ namespace SolriRio.Tests
             Assert.Equal("abab", Items(l));
         }
 
-        // issue 57: a buffered stream read to its end takes a write at the end; WriteLn writes numbers too
+        // a buffered stream read to its end takes a write at the end; WriteLn writes numbers too
         [Fact]
         public void TextStream_WritesAfterReadingToTheEnd()
         {
@@ -583,7 +583,7 @@ namespace SolriRio.Tests
             Assert.Equal("n 12 cx\r\n", mem.DataString);
         }
 
-        // issue 57: a closed Bezier outline of two points is drawn, and a closed one ends where it began
+        // a closed Bezier outline of two points is drawn, and a closed one ends where it began
         [Fact]
         public void Graphics_ClosedBezierOutline()
         {
@@ -593,7 +593,7 @@ namespace SolriRio.Tests
             Assert.True(Math.Abs(last.X) <= 2 && Math.Abs(last.Y) <= 2, $"ends at ({last.X},{last.Y})");
         }
 
-        // issue 57: after a 3D shape the canvas draws outlines again
+        // after a 3D shape the canvas draws outlines again
         [Fact]
         public void Graphics_3DShapeKeepsThePenStyle()
         {
@@ -605,7 +605,7 @@ namespace SolriRio.Tests
                 Assert.Equal(System.Drawing.Color.Black.ToArgb(), img.GetPixel(60, 25).ToArgb());
         }
 
-        // issue 57: a height balanced tree that accepts duplicates keeps every equal priority
+        // a height balanced tree that accepts duplicates keeps every equal priority
         [Fact]
         public void Trees_HeightBalancedTreeAcceptsDuplicates()
         {
@@ -616,7 +616,7 @@ namespace SolriRio.Tests
             Assert.Equal(new[] { 3, 5, 5, 5, 8 }, order);
         }
 
-        // issue 57: a cleared priority list counts no items
+        // a cleared priority list counts no items
         [Fact]
         public void PriorityList_ClearEmptiesIt()
         {
@@ -628,7 +628,7 @@ namespace SolriRio.Tests
             Assert.Equal(1, list.Count); Assert.Equal("c", list.get_Item(0));
         }
 
-        // issue 57: a sorted collection can be unsorted, and CustomSort orders by the comparer it is given
+        // a sorted collection can be unsorted, and CustomSort orders by the comparer it is given
         [Fact]
         public void SortedCollection_UnsortAndCustomSort()
         {

@@ -249,7 +249,7 @@ namespace SolriRio.Tests
             Assert.Contains(Facts(engine), f => f.Contains("order"));
         }
 
-        // issue 30: each label a dialog declares stands in its view left of or above the box it names, covering no other
+        // each label a dialog declares stands in its view left of or above the box it names, covering no other
         // control; the rule's IF and THEN lists sit in their group boxes
         [Fact]
         public void Views_LabelsStandBesideTheirBoxes()
@@ -274,8 +274,8 @@ namespace SolriRio.Tests
             Assert.Same(r.gbTHEN, r.lbTHEN.Parent);
         }
 
-        // jobs 44, 42: a new slot with its Multislot box unticked reaches the engine as a single slot (issue 43); a template
-        // made in the dialog drops the ordered slot it was given once a slot is added, so the facts dialog fills it (issue 47)
+        // jobs 44, 42: a new slot with its Multislot box unticked reaches the engine as a single slot; a template
+        // made in the dialog drops the ordered slot it was given once a slot is added, so the facts dialog fills it
         [Fact]
         public void FactTemplates_NewTemplateHasOnlyItsSlots()
         {

@@ -104,7 +104,7 @@ namespace SolriRio.Tests
         }
 
         // a slot of a fuzzy type takes that type's terms, made by the wizard as when read from text; a wizard rule's
-        // pattern value on it is read through that type, so the rule fires as the same rule read from text (issue 43)
+        // pattern value on it is read through that type, so the rule fires as the same rule read from text
         [Fact]
         public void FuzzyTypedSlot_TakesItsTerms()
         {
@@ -151,7 +151,7 @@ namespace SolriRio.Tests
         }
 
         // 'any of' without a variable (values pen, book; MatchAll off): the rule fires for pen and book only, as its
-        // first pattern and after another one (issue 47)
+        // first pattern and after another one
         [Fact]
         public void RulePatternValues_AnyOfWithoutAVariable()
         {
@@ -178,7 +178,7 @@ namespace SolriRio.Tests
         }
 
         // a rule pattern's value on a multislot tests its fields one by one, and the slot's length, as its text says: also
-        // of a defined crisp type, and of an ordered template; an empty multislot is no match and no error (issue 47)
+        // of a defined crisp type, and of an ordered template; an empty multislot is no match and no error
         [Fact]
         public void RulePatternValues_OnAMultislot()
         {
@@ -206,7 +206,7 @@ namespace SolriRio.Tests
         }
 
         // Job 49 and back: a text rule's value of several fields on a multislot is read into the wizard as one line, and
-        // the engine made again from that domain fires as the text rule does (issue 51)
+        // the engine made again from that domain fires as the text rule does
         [Fact]
         public void RuleReadBack_MultislotValueOfSeveralFields()
         {

@@ -368,7 +368,7 @@ namespace SolriRio.Tests
             Assert.IsType<TIEFuzzyVariable>(copy.DefinedTypes.get_Item("temp").FuzzyType);
         }
 
-        // issue 42, job 37: a beta term without an inflection takes half its width, as 011 reads it
+        // job 37: a beta term without an inflection takes half its width, as 011 reads it
         [Fact]
         public void FuzzyBeta_DefaultInflectionIsHalfTheWidth()
         {
@@ -376,7 +376,7 @@ namespace SolriRio.Tests
             Assert.Equal(0.2, engine.DefinedTypes.get_Item("level").FuzzyType.ContainsFuzzySet("mid").DegreeOfMembership(0.3), 4);
         }
 
-        // issue 42, job 38: a beta term prints short only when inflection and weight are their defaults, so the
+        // job 38: a beta term prints short only when inflection and weight are their defaults, so the
         // printed text reads back to the same curve
         [Theory]
         [InlineData("(beta 0.5 0.2)", "(beta 0.5000 0.2000)")]
@@ -388,7 +388,7 @@ namespace SolriRio.Tests
             Assert.Contains("(term mid " + printed + ")", engine.PrettyPrint(engine.DefinedTypes.get_Item("level")));
         }
 
-        // issue 43 (job 32): an or-joined field without a variable matches its values only, as a rule's first
+        // job 32: an or-joined field without a variable matches its values only, as a rule's first
         // pattern and as a later one
         [Fact]
         public void Rule_OrJoinedFieldWithoutVariable()
@@ -397,7 +397,7 @@ namespace SolriRio.Tests
                 "(defrule a (tags pen|book) => (printout t a crlf)) (defrule b (go) (tags pen|book) => (printout t b crlf))"));
         }
 
-        // issue 57: a user function named after it is given its engine is called by that name, and by its new
+        // a user function named after it is given its engine is called by that name, and by its new
         // name once renamed
         [Fact]
         public void UserFunction_NamedAfterItsEngineIsSet()
@@ -415,14 +415,14 @@ namespace SolriRio.Tests
             Assert.False(engine.ContainsUserFunction("thrice"));
         }
 
-        // issue 57 (job 32): a join on a multifield variable hashes the values it joins on, however large their sum
+        // job 32: a join on a multifield variable hashes the values it joins on, however large their sum
         [Fact]
         public void Rule_JoinOnMultifieldVariable()
         {
             Assert.Equal("ok\n", Run("(deffacts f (a alpha beta gamma) (b alpha beta gamma)) (defrule r (a $?x) (b $?x) => (printout t ok crlf))"));
         }
 
-        // issue 57 (job 32): a salience read from a global takes the global's value when the rule is activated
+        // job 32: a salience read from a global takes the global's value when the rule is activated
         [Fact]
         public void Rule_SalienceFromGlobal()
         {
@@ -436,7 +436,7 @@ namespace SolriRio.Tests
             Assert.Equal("a b ", Text(output));
         }
 
-        // issue 57 (job 32): a deffunction called with too few arguments says so, a $? argument may take none, and
+        // job 32: a deffunction called with too few arguments says so, a $? argument may take none, and
         // a deffunction with no body gives no value
         [Fact]
         public void Deffunction_ArgumentsAndEmptyBody()
