@@ -116,7 +116,7 @@ namespace SolriRio.AI.FuzzyLogic
 
     #region TIFuzzyVariablePersistent.ClassName
     [TMethod(4u)]
-    public static string ClassName(r Self)
+    public static string ClassName(MetaClass Self)
     {
       var result = TObjectHelper.ClassName(Self);
       return result;
@@ -126,7 +126,7 @@ namespace SolriRio.AI.FuzzyLogic
 
     #region TIFuzzyVariablePersistent.ClassNameIs
     [TMethod(4u)]
-    public static bool ClassNameIs(r Self, [In] string Name)
+    public static bool ClassNameIs(MetaClass Self, [In] string Name)
     {
       var result = TObjectHelper.ClassNameIs(Self, Name);
       return result;
@@ -137,7 +137,7 @@ namespace SolriRio.AI.FuzzyLogic
     #region TIFuzzyVariablePersistent.ClassParent
     [TMethod(4u)]
     [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-    public static __na21253d601aa31a4612b438b ClassParent(r Self)
+    public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
     {
       var result = TObjectHelper.ClassParent(Self);
       return result;
@@ -147,7 +147,7 @@ namespace SolriRio.AI.FuzzyLogic
 
     #region TIFuzzyVariablePersistent.ClassInfo
     [TMethod(4u)]
-    public static Type ClassInfo(r Self)
+    public static Type ClassInfo(MetaClass Self)
     {
       var result = TObjectHelper.ClassInfo(Self);
       return result;
@@ -157,7 +157,7 @@ namespace SolriRio.AI.FuzzyLogic
 
     #region TIFuzzyVariablePersistent.InheritsFrom
     [TMethod(4u)]
-    public static bool InheritsFrom(r Self, __na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
     {
       var result = TObjectHelper.InheritsFrom(Self, AClass);
       return result;
@@ -167,7 +167,7 @@ namespace SolriRio.AI.FuzzyLogic
 
     #region TIFuzzyVariablePersistent.MethodAddress
     [TMethod(4u)]
-    public static MemberInfo MethodAddress(r Self, [In] string AName)
+    public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
     {
       var result = TObjectHelper.MethodAddress(Self, AName);
       return result;
@@ -177,7 +177,7 @@ namespace SolriRio.AI.FuzzyLogic
 
     #region TIFuzzyVariablePersistent.MethodName
     [TMethod(4u)]
-    public static string MethodName(r Self, MemberInfo ACode)
+    public static string MethodName(MetaClass Self, MemberInfo ACode)
     {
       var result = TObjectHelper.MethodName(Self, ACode);
       return result;
@@ -204,29 +204,29 @@ namespace SolriRio.AI.FuzzyLogic
 
     #region Nested Types
     [ComVisible(false), CLSCompliant(false)]
-    public class r : __na21253d601aa31a4612b438b
+    public class MetaClass : __na21253d601aa31a4612b438b
     {
-      public static r ba;
+      public static MetaClass Instance;
 
-      #region r.__Create_Instance
-      public r()
+      #region MetaClass.__Create_Instance
+      public MetaClass()
       {
         FInstanceTypeHandle = typeof(TIFuzzyVariablePersistent).TypeHandle;
       }
 
       #endregion
 
-      #region r.Create
-      static r()
+      #region MetaClass.Create
+      static MetaClass()
       {
-        ba = new r();
+        Instance = new MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TIFuzzyVariablePersistent).TypeHandle);
       }
 
       #endregion
 
 
-      #region r.__n44d8890f883820620ec58307
+      #region MetaClass.__n44d8890f883820620ec58307
       public virtual object __n44d8890f883820620ec58307()
       {
         var result = new TIFuzzyVariablePersistent();
@@ -841,12 +841,12 @@ namespace SolriRio.AI.FuzzyLogic
 
     #region Nested Types
     [ComVisible(false), CLSCompliant(false)]
-    public new class t : TCustomFuzzyLogic.TCustomFuzzyLogicClass
+    public new class MetaClass : TCustomFuzzyLogic.TCustomFuzzyLogicClass
     {
-      public static t bc;
+      public static MetaClass Instance;
 
-      #region t.__Create_Instance
-      public t()
+      #region MetaClass.__Create_Instance
+      public MetaClass()
       {
         FInstanceTypeHandle = typeof(TIFuzzyLogic).TypeHandle;
         FClassParent = TCustomFuzzyLogic.TCustomFuzzyLogicClass.ar;
@@ -854,17 +854,17 @@ namespace SolriRio.AI.FuzzyLogic
 
       #endregion
 
-      #region t.Create
-      static t()
+      #region MetaClass.Create
+      static MetaClass()
       {
-        bc = new t();
+        Instance = new MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TIFuzzyLogic).TypeHandle);
       }
 
       #endregion
 
 
-      #region t.__n44d8890f883820620ec58307
+      #region MetaClass.__n44d8890f883820620ec58307
       public override object __n44d8890f883820620ec58307(Component AOwner)
       {
         var result = new TIFuzzyLogic(AOwner);

@@ -20,14 +20,14 @@ namespace SolriRio.AI.FuzzyLogic {
 		internal TIFuzzyVariable FVariable;
 		[CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class p : TGStringHashtable.cm	{
-			public static p ay;
-			public p(): base() {
+		public class MetaClass : TGStringHashtable.cm	{
+			public static MetaClass Instance;
+			public MetaClass(): base() {
 				this.FInstanceTypeHandle = typeof(TIFuzzySets).TypeHandle;
 				this.FClassParent = TGStringHashtable.cm.ic;
 			}
-			static p() {
-				ay = new SolriRio.AI.FuzzyLogic.TIFuzzySets.p();
+			static MetaClass() {
+				Instance = new SolriRio.AI.FuzzyLogic.TIFuzzySets.MetaClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIFuzzySets).TypeHandle);
 			}
 			public virtual object __n44d8890f883820620ec58307(TIFuzzyVariable Variable) {

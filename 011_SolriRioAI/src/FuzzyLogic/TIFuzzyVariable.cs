@@ -945,7 +945,7 @@ namespace SolriRio.AI.FuzzyLogic
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public partial class TIFuzzyVariableClass : TIFuzzyVariablePersistent.r
+        public partial class TIFuzzyVariableClass : TIFuzzyVariablePersistent.MetaClass
         {
             public static TIFuzzyVariableClass az;
             /// <summary>
@@ -955,7 +955,7 @@ namespace SolriRio.AI.FuzzyLogic
             public TIFuzzyVariableClass()
             {
                 this.FInstanceTypeHandle = typeof(TIFuzzyVariable).TypeHandle;
-                this.FClassParent = (TIFuzzyVariablePersistent.r.ba);
+                this.FClassParent = (TIFuzzyVariablePersistent.MetaClass.Instance);
             }
 
             static TIFuzzyVariableClass()
