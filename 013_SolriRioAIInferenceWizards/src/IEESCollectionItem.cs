@@ -93,7 +93,7 @@ namespace SolriRio.AI.Inference.Wizards
         /// The character check and the no-op comparison treat null and empty as equal. Rejected
         /// names throw before FName changes, so the old name stays.
         /// </summary>
-        internal void SetName([In] string Value) { if ((Value ?? "") != (FName ?? "")) { if (IEHelperFunctions.ContainsCharacters(Value, " '\"#()[]?:$&;<>") > 0) throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), IEConsts.SInvalidName), new object[] { Value }); FName = Value; Change(); }; }
+        internal void SetName([In] string Value) { if ((Value ?? "") != (FName ?? "")) { if (IEHelperFunctions.ContainsCharacters(Value, " '\"#()[]?:$&;<>") > 0) throw ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), IEConsts.SInvalidName), new object[] { Value }); FName = Value; Change(); }; }
         internal void SetEnabled([In] bool Value) { if (Value != Enabled) { FEnabled = Value; Change(); }; }
         /// <summary>
         /// Null when the item is detached or its collection is not owned by a domain.

@@ -78,14 +78,14 @@ namespace SolriRio.AI.Inference
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTInterestRateFunction : TIEUserFunction.n
+        public class MetaTInterestRateFunction : TIEUserFunction.MetaClass
         {
             public static MetaTInterestRateFunction Instance;
 
             public MetaTInterestRateFunction()
             {
                 FInstanceTypeHandle = typeof(TInterestRateFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
             /// <summary>
@@ -158,14 +158,14 @@ namespace SolriRio.AI.Inference
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTInternalRateOfReturnFunction : TIEUserFunction.n
+        public class MetaTInternalRateOfReturnFunction : TIEUserFunction.MetaClass
         {
             public static MetaTInternalRateOfReturnFunction Instance;
 
             public MetaTInternalRateOfReturnFunction()
             {
                 FInstanceTypeHandle = typeof(TInternalRateOfReturnFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
             static MetaTInternalRateOfReturnFunction()
@@ -234,14 +234,14 @@ namespace SolriRio.AI.Inference
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTNetPresentValueFunction : TIEUserFunction.n
+        public class MetaTNetPresentValueFunction : TIEUserFunction.MetaClass
         {
             public static MetaTNetPresentValueFunction Instance;
 
             public MetaTNetPresentValueFunction()
             {
                 FInstanceTypeHandle = typeof(TNetPresentValueFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
             static MetaTNetPresentValueFunction()
@@ -311,14 +311,14 @@ namespace SolriRio.AI.Inference
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class MetaTNumberOfPeriodsFunction : TIEUserFunction.n
+        public class MetaTNumberOfPeriodsFunction : TIEUserFunction.MetaClass
         {
             public static MetaTNumberOfPeriodsFunction Instance;
 
             public MetaTNumberOfPeriodsFunction()
             {
                 FInstanceTypeHandle = typeof(TNumberOfPeriodsFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
             static MetaTNumberOfPeriodsFunction()
@@ -387,14 +387,14 @@ namespace SolriRio.AI.Inference
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTPaymentFunction : TIEUserFunction.n
+        public class MetaTPaymentFunction : TIEUserFunction.MetaClass
         {
             public static MetaTPaymentFunction Instance;
 
             public MetaTPaymentFunction()
             {
                 FInstanceTypeHandle = typeof(TPaymentFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
             static MetaTPaymentFunction()
@@ -468,14 +468,14 @@ namespace SolriRio.AI.Inference
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class MetaTPeriodPaymentFunction : TIEUserFunction.n
+        public class MetaTPeriodPaymentFunction : TIEUserFunction.MetaClass
         {
             public static MetaTPeriodPaymentFunction Instance;
 
             public MetaTPeriodPaymentFunction()
             {
                 FInstanceTypeHandle = typeof(TPeriodPaymentFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
             static MetaTPeriodPaymentFunction()
@@ -543,14 +543,14 @@ namespace SolriRio.AI.Inference
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class MetaTPresentValueFunction : TIEUserFunction.n
+        public class MetaTPresentValueFunction : TIEUserFunction.MetaClass
         {
             public static MetaTPresentValueFunction Instance;
 
             public MetaTPresentValueFunction()
             {
                 FInstanceTypeHandle = typeof(TPresentValueFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
             static MetaTPresentValueFunction()
@@ -615,14 +615,14 @@ namespace SolriRio.AI.Inference
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTSLNDepreciationFunction : TIEUserFunction.n
+        public class MetaTSLNDepreciationFunction : TIEUserFunction.MetaClass
         {
             public static MetaTSLNDepreciationFunction Instance;
 
             public MetaTSLNDepreciationFunction()
             {
                 FInstanceTypeHandle = typeof(TSLNDepreciationFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
             static MetaTSLNDepreciationFunction()
@@ -688,14 +688,14 @@ namespace SolriRio.AI.Inference
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class MetaTSYDDepreciationFunction : TIEUserFunction.n
+        public class MetaTSYDDepreciationFunction : TIEUserFunction.MetaClass
         {
             public static MetaTSYDDepreciationFunction Instance;
 
             public MetaTSYDDepreciationFunction()
             {
                 FInstanceTypeHandle = typeof(TSYDDepreciationFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
             static MetaTSYDDepreciationFunction()
@@ -768,13 +768,13 @@ namespace SolriRio.AI.Inference
         [ComVisible(false)]
         [CLSCompliant(false)]
         public class MetaTBusinessPackage
-        : TUserPackage.cf
+        : TUserPackage.MetaClass
         {
             public static MetaTBusinessPackage Instance;
 
             public MetaTBusinessPackage() {
                 this.FInstanceTypeHandle = typeof(TBusinessPackage).TypeHandle;
-                this.FClassParent = TUserPackage.cf.pn;
+                this.FClassParent = TUserPackage.MetaClass.Instance;
             }
 
             static MetaTBusinessPackage()

@@ -74,21 +74,21 @@ namespace SolriRio.AI.Inference
 		}
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class ec : TIEUserFunction.n
+		public partial class MetaClass : TIEUserFunction.MetaClass
 		{
-			public static TRetractFunction.ec rj;
-			public ec()
+			public static TRetractFunction.MetaClass Instance;
+			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TRetractFunction).TypeHandle;
-				this.FClassParent = TIEUserFunction.n.mv;
+				this.FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			/// <summary>
 			/// Creates the single class-reference instance, then makes sure the function type's own
 			/// static setup has run.
 			/// </summary>
-			static ec()
+			static MetaClass()
 			{
-				TRetractFunction.ec.rj = new TRetractFunction.ec();
+				TRetractFunction.MetaClass.Instance = new TRetractFunction.MetaClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRetractFunction).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307()

@@ -55,21 +55,21 @@ namespace SolriRio.AI.Inference
 		}
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class ed : TIEUserFunction.n
+		public partial class MetaClass : TIEUserFunction.MetaClass
 		{
-			public static TRetractStringFunction.ed rk;
-			public ed()
+			public static TRetractStringFunction.MetaClass Instance;
+			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TRetractStringFunction).TypeHandle;
-				this.FClassParent = TIEUserFunction.n.mv;
+				this.FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			/// <summary>
 			/// Creates the single class-reference instance and then runs this function type's
 			/// static setup.
 			/// </summary>
-			static ed()
+			static MetaClass()
 			{
-				TRetractStringFunction.ed.rk = new TRetractStringFunction.ed();
+				TRetractStringFunction.MetaClass.Instance = new TRetractStringFunction.MetaClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRetractStringFunction).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307()

@@ -53,21 +53,21 @@ namespace SolriRio.AI.Inference
 		}
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class ee : TIEUserFunction.n
+		public partial class MetaClass : TIEUserFunction.MetaClass
 		{
-			public static TReturnFunction.ee rl;
-			public ee()
+			public static TReturnFunction.MetaClass Instance;
+			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TReturnFunction).TypeHandle;
-				this.FClassParent = TIEUserFunction.n.mv;
+				this.FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			/// <summary>
 			/// Creates the single class-reference instance and then runs this function type's
 			/// static setup.
 			/// </summary>
-			static ee()
+			static MetaClass()
 			{
-				TReturnFunction.ee.rl = new TReturnFunction.ee();
+				TReturnFunction.MetaClass.Instance = new TReturnFunction.MetaClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TReturnFunction).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307()

@@ -60,21 +60,21 @@ namespace SolriRio.AI.Inference
 		}
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class ef : TIEUserFunction.n
+		public partial class MetaClass : TIEUserFunction.MetaClass
 		{
-			public static TRunFunction.ef rm;
-			public ef()
+			public static TRunFunction.MetaClass Instance;
+			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TRunFunction).TypeHandle;
-				this.FClassParent = TIEUserFunction.n.mv;
+				this.FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			/// <summary>
 			/// Creates the single class-reference instance and then runs this function type's
 			/// static setup.
 			/// </summary>
-			static ef()
+			static MetaClass()
 			{
-				TRunFunction.ef.rm = new TRunFunction.ef();
+				TRunFunction.MetaClass.Instance = new TRunFunction.MetaClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRunFunction).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307()

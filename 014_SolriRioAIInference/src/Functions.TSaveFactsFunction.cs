@@ -75,21 +75,21 @@ namespace SolriRio.AI.Inference
 		}
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class eh : TIEUserFunction.n
+		public partial class MetaClass : TIEUserFunction.MetaClass
 		{
-			public static TSaveFactsFunction.eh ro;
-			public eh()
+			public static TSaveFactsFunction.MetaClass Instance;
+			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TSaveFactsFunction).TypeHandle;
-				this.FClassParent = TIEUserFunction.n.mv;
+				this.FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			/// <summary>
 			/// Creates the single class-reference instance and then runs this function type's
 			/// static setup.
 			/// </summary>
-			static eh()
+			static MetaClass()
 			{
-				TSaveFactsFunction.eh.ro = new TSaveFactsFunction.eh();
+				TSaveFactsFunction.MetaClass.Instance = new TSaveFactsFunction.MetaClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSaveFactsFunction).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307()

@@ -51,21 +51,21 @@ namespace SolriRio.AI.Inference
 		}
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class eg : TIEUserFunction.n
+		public partial class MetaClass : TIEUserFunction.MetaClass
 		{
-			public static TSaveFunction.eg rn;
-			public eg()
+			public static TSaveFunction.MetaClass Instance;
+			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TSaveFunction).TypeHandle;
-				this.FClassParent = TIEUserFunction.n.mv;
+				this.FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			/// <summary>
 			/// Creates the single class-reference instance and then runs this function type's
 			/// static setup.
 			/// </summary>
-			static eg()
+			static MetaClass()
 			{
-				TSaveFunction.eg.rn = new TSaveFunction.eg();
+				TSaveFunction.MetaClass.Instance = new TSaveFunction.MetaClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSaveFunction).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307()

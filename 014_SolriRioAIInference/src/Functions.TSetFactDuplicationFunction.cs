@@ -59,21 +59,21 @@ namespace SolriRio.AI.Inference
 		}
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class ei : TIEUserFunction.n
+		public partial class MetaClass : TIEUserFunction.MetaClass
 		{
-			public static TSetFactDuplicationFunction.ei rp;
-			public ei()
+			public static TSetFactDuplicationFunction.MetaClass Instance;
+			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TSetFactDuplicationFunction).TypeHandle;
-				this.FClassParent = TIEUserFunction.n.mv;
+				this.FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			/// <summary>
 			/// Creates the single class-reference instance and then runs this function type's
 			/// static setup.
 			/// </summary>
-			static ei()
+			static MetaClass()
 			{
-				TSetFactDuplicationFunction.ei.rp = new TSetFactDuplicationFunction.ei();
+				TSetFactDuplicationFunction.MetaClass.Instance = new TSetFactDuplicationFunction.MetaClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSetFactDuplicationFunction).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307()

@@ -54,21 +54,21 @@ namespace SolriRio.AI.Inference
 		}
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class ej : TIEUserFunction.n
+		public partial class MetaClass : TIEUserFunction.MetaClass
 		{
-			public static TStoreFunction.ej rq;
-			public ej()
+			public static TStoreFunction.MetaClass Instance;
+			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TStoreFunction).TypeHandle;
-				this.FClassParent = TIEUserFunction.n.mv;
+				this.FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			/// <summary>
 			/// Creates the single class-reference instance and then runs this function type's
 			/// static setup.
 			/// </summary>
-			static ej()
+			static MetaClass()
 			{
-				TStoreFunction.ej.rq = new TStoreFunction.ej();
+				TStoreFunction.MetaClass.Instance = new TStoreFunction.MetaClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TStoreFunction).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307()

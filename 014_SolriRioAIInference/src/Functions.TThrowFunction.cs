@@ -53,21 +53,21 @@ namespace SolriRio.AI.Inference
 		}
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class el : TIEUserFunction.n
+		public partial class MetaClass : TIEUserFunction.MetaClass
 		{
-			public static TThrowFunction.el rs;
-			public el()
+			public static TThrowFunction.MetaClass Instance;
+			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TThrowFunction).TypeHandle;
-				this.FClassParent = TIEUserFunction.n.mv;
+				this.FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			/// <summary>
 			/// Creates the single class-reference instance and then runs this function type's
 			/// static setup.
 			/// </summary>
-			static el()
+			static MetaClass()
 			{
-				TThrowFunction.el.rs = new TThrowFunction.el();
+				TThrowFunction.MetaClass.Instance = new TThrowFunction.MetaClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TThrowFunction).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307()

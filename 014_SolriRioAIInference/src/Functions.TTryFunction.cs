@@ -173,21 +173,21 @@ namespace SolriRio.AI.Inference
 		}
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class ek : TIEUserFunction.n
+		public partial class MetaClass : TIEUserFunction.MetaClass
 		{
-			public static TTryFunction.ek rr;
-			public ek()
+			public static TTryFunction.MetaClass Instance;
+			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TTryFunction).TypeHandle;
-				this.FClassParent = TIEUserFunction.n.mv;
+				this.FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			/// <summary>
 			/// Creates the single class-reference instance and then runs this function type's
 			/// static setup.
 			/// </summary>
-			static ek()
+			static MetaClass()
 			{
-				TTryFunction.ek.rr = new TTryFunction.ek();
+				TTryFunction.MetaClass.Instance = new TTryFunction.MetaClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TTryFunction).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307()

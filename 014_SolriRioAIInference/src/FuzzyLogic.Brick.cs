@@ -166,7 +166,7 @@ namespace SolriRio.AI.Inference
         /// </summary>
         private static Exception NoFunctionError(string Msg, string FunctionName)
         {
-            return ERSException.CreateFmt((ERSException.MetaClass)EIEException.g.mo, Msg, new object[] { FunctionName });
+            return ERSException.CreateFmt((ERSException.MetaClass)EIEException.MetaClass.Instance, Msg, new object[] { FunctionName });
         }
 
         /// <summary>
@@ -495,7 +495,7 @@ namespace SolriRio.AI.Inference
         }
 
         [System.ComponentModel.Browsable(false)]
-        public TIEParser.bw ParserType
+        public TIEParser.MetaClass ParserType
         {
             get => FParserType;
             set => SetParserType(value);

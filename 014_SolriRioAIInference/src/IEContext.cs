@@ -51,7 +51,7 @@ namespace SolriRio.AI.Inference
             TBinding binding = FindBinding(Index);
             if (binding == null)
             {
-                EIEException.g exceptionClass = EIEException.g.mo;
+                EIEException.MetaClass exceptionClass = EIEException.MetaClass.Instance;
                 string format = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownVariable");
                 object[] args = new object[1];
                 args[0] = Index;

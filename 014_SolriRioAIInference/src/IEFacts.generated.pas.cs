@@ -210,7 +210,7 @@ namespace SolriRio.AI.Inference
 			if (AOwner is TInferenceEngine)
 				this.Engine = AOwner as TInferenceEngine;
 			else if (((int)TComponentHelper.get_ComponentState(this) & 16) != 0)
-                this.Engine = SolriRio.AI.Inference.Units.IEHelperFunctions.FindComponentType(AOwner, TInferenceEngine.t.nb);
+                this.Engine = SolriRio.AI.Inference.Units.IEHelperFunctions.FindComponentType(AOwner, TInferenceEngine.MetaClass.Instance);
 		}
 
 		/// <summary>
@@ -430,17 +430,17 @@ namespace SolriRio.AI.Inference
 
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class bx : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
-            public static TFactSet.bx pg;
-            public bx()
+            public static TFactSet.MetaClass Instance;
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TFactSet).TypeHandle;
             }
 
-            static bx()
+            static MetaClass()
 			{
-				pg = new TFactSet.bx();
+				Instance = new TFactSet.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TFactSet).TypeHandle);
 			}
 
@@ -456,44 +456,44 @@ namespace SolriRio.AI.Inference
 		}
 
 		[Borland.Delphi.TMethodAttribute(4)]
-		public static string ClassName(TFactSet.bx Self)
+		public static string ClassName(TFactSet.MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		[Borland.Delphi.TMethodAttribute(4)]
-		public static bool ClassNameIs(TFactSet.bx Self, [In] string Name)
+		public static bool ClassNameIs(TFactSet.MetaClass Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[Borland.Delphi.TMethodAttribute(4)]
 		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TFactSet.bx Self)
+		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TFactSet.MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
 		[Borland.Delphi.TMethodAttribute(4)]
-		public static System.Type ClassInfo(TFactSet.bx Self)
+		public static System.Type ClassInfo(TFactSet.MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[Borland.Delphi.TMethodAttribute(4)]
-		public static bool InheritsFrom(TFactSet.bx Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TFactSet.MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[Borland.Delphi.TMethodAttribute(4)]
-		public static System.Reflection.MemberInfo MethodAddress(TFactSet.bx Self, [In] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(TFactSet.MetaClass Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[Borland.Delphi.TMethodAttribute(4)]
-		public static string MethodName(TFactSet.bx Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(TFactSet.MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}

@@ -662,13 +662,13 @@ namespace SolriRio.AI.Inference
 		{
 		}
 		[ComVisible(false), CLSCompliant(false)]
-		public class TStandardPackageClass : TUserPackage.cf
+		public class TStandardPackageClass : TUserPackage.MetaClass
 		{
 			public static TStandardPackageClass Instance = new TStandardPackageClass();
 			public TStandardPackageClass()
 			{
 				FInstanceTypeHandle = typeof(TStandardPackage).TypeHandle;
-				FClassParent = pn;
+				FClassParent = TUserPackage.MetaClass.Instance;
 			}
 			
 			public override object __n44d8890f883820620ec58307(Component AOwner)
@@ -746,13 +746,13 @@ namespace SolriRio.AI.Inference
 		{
 		}
 		[ComVisible(false), CLSCompliant(false)]
-		public class TAssertFunctionClass : TIEUserFunction.n
+		public class TAssertFunctionClass : TIEUserFunction.MetaClass
 		{
 			public static TAssertFunction.TAssertFunctionClass Instance = new TAssertFunction.TAssertFunctionClass();
 			public TAssertFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(TAssertFunction).TypeHandle;
-				FClassParent = mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			public override object __n44d8890f883820620ec58307()
@@ -814,13 +814,13 @@ namespace SolriRio.AI.Inference
 		{
 		}
 		[ComVisible(false), CLSCompliant(false)]
-		public class TAssertStringFunctionClass : TIEUserFunction.n
+		public class TAssertStringFunctionClass : TIEUserFunction.MetaClass
 		{
 			public static TAssertStringFunction.TAssertStringFunctionClass Instance = new TAssertStringFunction.TAssertStringFunctionClass();
 			public TAssertStringFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(TAssertStringFunction).TypeHandle;
-				FClassParent = mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			public override object __n44d8890f883820620ec58307()
@@ -881,13 +881,13 @@ namespace SolriRio.AI.Inference
 		{
 		}
 		[ComVisible(false), CLSCompliant(false)]
-		public class TBatchFunctionClass : TIEUserFunction.n
+		public class TBatchFunctionClass : TIEUserFunction.MetaClass
 		{
 			public static TBatchFunction.TBatchFunctionClass Instance = new TBatchFunction.TBatchFunctionClass();
 			public TBatchFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(TBatchFunction).TypeHandle;
-				FClassParent = mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			public override object __n44d8890f883820620ec58307()

@@ -577,7 +577,7 @@ namespace SolriRio.AI.Inference
                         IFactTemplate Template = Engine.FindFactTemplate(SourceFacts[I].Template.TemplateName);
                         if ((Template != null) && !Template.Equals(SourceFacts[I].Template))
                             throw ERSException.CreateFmt(
-                                (ERSException.MetaClass)EIEException.g.mo,
+                                (ERSException.MetaClass)EIEException.MetaClass.Instance,
                                 Borland.Delphi.Units.System.LoadResString(typeof(Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SFactTemplatesDifferent"),
                                 new object[] {Template.ToString(), SourceFacts[I].Template.ToString()});
                         Add(new TFact(Template, SourceFacts[I]));

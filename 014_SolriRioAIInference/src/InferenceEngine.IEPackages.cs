@@ -25,7 +25,7 @@ namespace SolriRio.AI.Inference
 			SolriRio.AI.Inference.IIEValue Result = default(SolriRio.AI.Inference.IIEValue);
 			if (this.UserFunction == null)
 			{
-				SolriRio.AI.Inference.EIEException.g ExceptionClass = SolriRio.AI.Inference.EIEException.g.mo;
+				SolriRio.AI.Inference.EIEException.MetaClass ExceptionClass = SolriRio.AI.Inference.EIEException.MetaClass.Instance;
 				string Msg = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNoSuchFunction");
 				object[] Args = new object[1];
 				Args[0] = this.Name;
@@ -39,7 +39,7 @@ namespace SolriRio.AI.Inference
 			}
 			catch (System.Exception E)
 			{
-				SolriRio.AI.Inference.EIEException.g ErrorClass = SolriRio.AI.Inference.EIEException.g.mo;
+				SolriRio.AI.Inference.EIEException.MetaClass ErrorClass = SolriRio.AI.Inference.EIEException.MetaClass.Instance;
 				string ErrorMsg = SolriRio.AI.Inference.Units.IEConsts.SFunctionError;
 				object[] ErrorArgs = new object[2];
 				ErrorArgs[0] = this.Name;
@@ -181,7 +181,7 @@ namespace SolriRio.AI.Inference
 					NewValue.AsFloat = Value;
 					break;
 				default:
-					SolriRio.AI.Inference.EIEException.g ExceptionClass = SolriRio.AI.Inference.EIEException.g.mo;
+					SolriRio.AI.Inference.EIEException.MetaClass ExceptionClass = SolriRio.AI.Inference.EIEException.MetaClass.Instance;
 					string Msg = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNotCorrectType");
 					object[] Args = new object[3];
 					Args[0] = "Float";
@@ -208,7 +208,7 @@ namespace SolriRio.AI.Inference
 					NewValue.AsFloat = Value;
 					break;
 				default:
-					SolriRio.AI.Inference.EIEException.g ExceptionClass = SolriRio.AI.Inference.EIEException.g.mo;
+					SolriRio.AI.Inference.EIEException.MetaClass ExceptionClass = SolriRio.AI.Inference.EIEException.MetaClass.Instance;
 					string Msg = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNotCorrectType");
 					object[] Args = new object[3];
 					Args[0] = "Integer";
@@ -247,7 +247,7 @@ namespace SolriRio.AI.Inference
 					NewValue.AsMultiSlot = Value;
 					break;
 				default:
-					SolriRio.AI.Inference.EIEException.g ExceptionClass = SolriRio.AI.Inference.EIEException.g.mo;
+					SolriRio.AI.Inference.EIEException.MetaClass ExceptionClass = SolriRio.AI.Inference.EIEException.MetaClass.Instance;
 					string Msg = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNotCorrectType");
 					object[] Args = new object[3];
 					Args[0] = "String";
@@ -458,7 +458,7 @@ namespace SolriRio.AI.Inference
 			{
 				if (this.Reasoner.ContainsUserFunction(this.Name, ref Found) == false)
 				{
-					SolriRio.AI.Inference.EIEException.g ExceptionClass = SolriRio.AI.Inference.EIEException.g.mo;
+					SolriRio.AI.Inference.EIEException.MetaClass ExceptionClass = SolriRio.AI.Inference.EIEException.MetaClass.Instance;
 					string Msg = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNoSuchFunction");
 					object[] Args = new object[1];
 					Args[0] = this.Name;
@@ -606,18 +606,18 @@ namespace SolriRio.AI.Inference
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public partial class bm : SolriRio.AI.Inference.TFunctionCallPersistent.bn
+		public partial class MetaClass : SolriRio.AI.Inference.TFunctionCallPersistent.MetaClass
 		{
-			public static TFunctionCall.bm ov;
-			public bm() : base()
+			public static TFunctionCall.MetaClass Instance;
+			public MetaClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TFunctionCall).TypeHandle;
-				this.FClassParent = SolriRio.AI.Inference.TFunctionCallPersistent.bn.ow;
+				this.FClassParent = SolriRio.AI.Inference.TFunctionCallPersistent.MetaClass.Instance;
 			}
 			
-			static bm()
+			static MetaClass()
 			{
-				SolriRio.AI.Inference.TFunctionCall.bm.ov = new SolriRio.AI.Inference.TFunctionCall.bm();
+				SolriRio.AI.Inference.TFunctionCall.MetaClass.Instance = new SolriRio.AI.Inference.TFunctionCall.MetaClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TFunctionCall).TypeHandle);
 				return;
 			}
@@ -709,44 +709,44 @@ namespace SolriRio.AI.Inference
 		}
 		
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static string ClassName(SolriRio.AI.Inference.TFunctionCallPersistent.bn Self)
+		public static string ClassName(SolriRio.AI.Inference.TFunctionCallPersistent.MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 		
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static bool ClassNameIs(SolriRio.AI.Inference.TFunctionCallPersistent.bn Self, [System.Runtime.InteropServices.InAttribute()] string Name)
+		public static bool ClassNameIs(SolriRio.AI.Inference.TFunctionCallPersistent.MetaClass Self, [System.Runtime.InteropServices.InAttribute()] string Name)
 		{
 			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[Borland.Delphi.TMethodAttribute(4u)]
 		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(SolriRio.AI.Inference.TFunctionCallPersistent.bn Self)
+		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(SolriRio.AI.Inference.TFunctionCallPersistent.MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static System.Type ClassInfo(SolriRio.AI.Inference.TFunctionCallPersistent.bn Self)
+		public static System.Type ClassInfo(SolriRio.AI.Inference.TFunctionCallPersistent.MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(SolriRio.AI.Inference.TFunctionCallPersistent.bn Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(SolriRio.AI.Inference.TFunctionCallPersistent.MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
 		{
 			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(SolriRio.AI.Inference.TFunctionCallPersistent.bn Self, [System.Runtime.InteropServices.InAttribute()] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(SolriRio.AI.Inference.TFunctionCallPersistent.MetaClass Self, [System.Runtime.InteropServices.InAttribute()] string AName)
 		{
 			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static string MethodName(SolriRio.AI.Inference.TFunctionCallPersistent.bn Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(SolriRio.AI.Inference.TFunctionCallPersistent.MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
@@ -770,17 +770,17 @@ namespace SolriRio.AI.Inference
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public partial class bn : Borland.Delphi.__na21253d601aa31a4612b438b
+		public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
-			public static TFunctionCallPersistent.bn ow;
-			public bn() : base()
+			public static TFunctionCallPersistent.MetaClass Instance;
+			public MetaClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TFunctionCallPersistent).TypeHandle;
 			}
 			
-			static bn()
+			static MetaClass()
 			{
-				SolriRio.AI.Inference.TFunctionCallPersistent.bn.ow = new SolriRio.AI.Inference.TFunctionCallPersistent.bn();
+				SolriRio.AI.Inference.TFunctionCallPersistent.MetaClass.Instance = new SolriRio.AI.Inference.TFunctionCallPersistent.MetaClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TFunctionCallPersistent).TypeHandle);
 				return;
 			}

@@ -252,18 +252,18 @@ namespace SolriRio.AI.Inference
 
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public partial class bp : SolriRio.AI.Inference.TIESlotTest.TIESlotTestClass
+		public partial class MetaClass : SolriRio.AI.Inference.TIESlotTest.TIESlotTestClass
 		{
-			public static TIEJoinTest.bp oy;
-			public bp() : base()
+			public static TIEJoinTest.MetaClass Instance;
+			public MetaClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TIEJoinTest).TypeHandle;
 				this.FClassParent = SolriRio.AI.Inference.TIESlotTest.TIESlotTestClass.Instance;
 			}
 			
-			static bp()
+			static MetaClass()
 			{
-				SolriRio.AI.Inference.TIEJoinTest.bp.oy = new SolriRio.AI.Inference.TIEJoinTest.bp();
+				SolriRio.AI.Inference.TIEJoinTest.MetaClass.Instance = new SolriRio.AI.Inference.TIEJoinTest.MetaClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TIEJoinTest).TypeHandle);
 				return;
 			}

@@ -84,18 +84,18 @@ namespace SolriRio.AI.Inference
 
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public partial class ca : Borland.Vcl.TComponentList.__n29c3beeed211405bee0c2ca0
+		public partial class MetaClass : Borland.Vcl.TComponentList.__n29c3beeed211405bee0c2ca0
 		{
-			public static TFactSets.ca pi;
-			public ca()
+			public static TFactSets.MetaClass Instance;
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TFactSets).TypeHandle;
 				FClassParent = Borland.Vcl.TComponentList.__n29c3beeed211405bee0c2ca0.__nb235c1e93c71e7796b98d39c;
 			}
 
-			static ca()
+			static MetaClass()
 			{
-				pi = new TFactSets.ca();
+				Instance = new TFactSets.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TFactSets).TypeHandle);
 			}
 

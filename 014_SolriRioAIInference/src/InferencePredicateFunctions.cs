@@ -86,7 +86,7 @@ base.Assign(Source);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.n
+public new partial class InstanceType: TIEUserFunction.MetaClass
 {
 #region Type Initializer    
 public static InstanceType instance = null; // only one instance of class
@@ -100,7 +100,7 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TVerifyTypePFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.n.mv;
+    this.FClassParent = TIEUserFunction.MetaClass.Instance;
 }
 #region Methods
 public virtual Object Create(string AFunctionName, TIETypes ValueTypes)
@@ -161,7 +161,7 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.n
+public new partial class InstanceType: TIEUserFunction.MetaClass
 {
 #region Type Initializer    
 public static InstanceType instance = null; // only one instance of class
@@ -175,7 +175,7 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TGetValueTypeFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.n.mv;
+    this.FClassParent = TIEUserFunction.MetaClass.Instance;
 }
 #region Methods
 public override Object __n44d8890f883820620ec58307()
@@ -232,7 +232,7 @@ Functions.Add(new TVerifyTypePFunction(Borland.Delphi.Units.System.LoadResString
 // start of class-body
 
 #if true
-public new partial class InstanceType: TUserPackage.cf
+public new partial class InstanceType: TUserPackage.MetaClass
 {
 #region Type Initializer    
 public static InstanceType instance = null; // only one instance of class
@@ -246,7 +246,7 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TPredicatePackage).TypeHandle;
-    this.FClassParent = TUserPackage.cf.pn;
+    this.FClassParent = TUserPackage.MetaClass.Instance;
 }
 #region Methods
 public override Object __n44d8890f883820620ec58307(Component AOwner)
@@ -299,7 +299,7 @@ case TIEType.dtFloat: x = System.Math.Abs(Arg.AsFloat);
   if (double.IsInfinity(x) || double.IsNaN(x)) throw new OverflowException();
   Result.AsFloat = x;
   break;
-default: throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SMissingNumeric), new Object[] { FunctionName });
+default: throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SMissingNumeric), new Object[] { FunctionName });
 
 }
 
@@ -319,7 +319,7 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.n
+public new partial class InstanceType: TIEUserFunction.MetaClass
 {
 #region Type Initializer    
 public static InstanceType instance = null; // only one instance of class
@@ -333,7 +333,7 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TAbsFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.n.mv;
+    this.FClassParent = TIEUserFunction.MetaClass.Instance;
 }
 #region Methods
 public override Object __n44d8890f883820620ec58307()
@@ -396,7 +396,7 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.n
+public new partial class InstanceType: TIEUserFunction.MetaClass
 {
 #region Type Initializer    
 public static InstanceType instance = null; // only one instance of class
@@ -410,7 +410,7 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TIntegerDivideFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.n.mv;
+    this.FClassParent = TIEUserFunction.MetaClass.Instance;
 }
 #region Methods
 public override Object __n44d8890f883820620ec58307()
@@ -474,7 +474,7 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.n
+public new partial class InstanceType: TIEUserFunction.MetaClass
 {
 #region Type Initializer    
 public static InstanceType instance = null; // only one instance of class
@@ -488,7 +488,7 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TDivideFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.n.mv;
+    this.FClassParent = TIEUserFunction.MetaClass.Instance;
 }
 #region Methods
 public override Object __n44d8890f883820620ec58307()
@@ -546,7 +546,7 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.n
+public new partial class InstanceType: TIEUserFunction.MetaClass
 {
 #region Type Initializer    
 public static InstanceType instance = null; // only one instance of class
@@ -560,7 +560,7 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TExpFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.n.mv;
+    this.FClassParent = TIEUserFunction.MetaClass.Instance;
 }
 #region Methods
 public override Object __n44d8890f883820620ec58307()
@@ -618,7 +618,7 @@ SetMinArgumentCount(2);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.n
+public new partial class InstanceType: TIEUserFunction.MetaClass
 {
 #region Type Initializer    
 public static InstanceType instance = null; // only one instance of class
@@ -632,7 +632,7 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TExptFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.n.mv;
+    this.FClassParent = TIEUserFunction.MetaClass.Instance;
 }
 #region Methods
 public override Object __n44d8890f883820620ec58307()
@@ -690,7 +690,7 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.n
+public new partial class InstanceType: TIEUserFunction.MetaClass
 {
 #region Type Initializer    
 public static InstanceType instance = null; // only one instance of class
@@ -704,7 +704,7 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TFloatFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.n.mv;
+    this.FClassParent = TIEUserFunction.MetaClass.Instance;
 }
 #region Methods
 public override Object __n44d8890f883820620ec58307()
@@ -763,7 +763,7 @@ SetMinArgumentCount(1);
 // start of class-body
 
 #if true
-public new partial class InstanceType: TIEUserFunction.n
+public new partial class InstanceType: TIEUserFunction.MetaClass
 {
 #region Type Initializer    
 public static InstanceType instance = null; // only one instance of class
@@ -777,7 +777,7 @@ static InstanceType()
 public InstanceType()
 {
     this.FInstanceTypeHandle = typeof(TIntegerFunction).TypeHandle;
-    this.FClassParent = TIEUserFunction.n.mv;
+    this.FClassParent = TIEUserFunction.MetaClass.Instance;
 }
 #region Methods
 public override Object __n44d8890f883820620ec58307()

@@ -22,13 +22,13 @@ namespace SolriRio.AI.Inference
     /// given name.
     /// </summary>
     [CLSCompliant(false), ComVisible(false)]
-    public class MetaClass : TIEUserFunction.n
+    public class MetaClass : TIEUserFunction.MetaClass
     {
         public static TIsIEStructFunction.MetaClass tq;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TIsIEStructFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
       static MetaClass()
       {
@@ -340,13 +340,13 @@ namespace SolriRio.AI.Inference
     /// Metaclass that creates TMiscPackage instances for a given owner component.
     /// </summary>
     [CLSCompliant(false), ComVisible(false)]
-    public class MetaClass : TUserPackage.cf
+    public class MetaClass : TUserPackage.MetaClass
     {
         public static TMiscPackage.MetaClass tr;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TMiscPackage).TypeHandle;
-        FClassParent = TUserPackage.cf.pn;
+        FClassParent = TUserPackage.MetaClass.Instance;
       }
       static MetaClass()
       {

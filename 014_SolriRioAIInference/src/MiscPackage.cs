@@ -185,7 +185,7 @@ namespace SolriRio.AI.Inference
     /// </summary>
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class MetaTDateTimeStringFunction : TIEUserFunction.n
+    public class MetaTDateTimeStringFunction : TIEUserFunction.MetaClass
     {
       public static MetaTDateTimeStringFunction Instance;
 
@@ -193,7 +193,7 @@ namespace SolriRio.AI.Inference
       {
         // Ties this class-reference object to the instance type it creates.
         FInstanceTypeHandle = typeof(TDateTimeStringFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaTDateTimeStringFunction()
@@ -273,14 +273,14 @@ namespace SolriRio.AI.Inference
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class MetaTTimeFunction : TIEUserFunction.n
+    public class MetaTTimeFunction : TIEUserFunction.MetaClass
     {
       public static MetaTTimeFunction Instance;
 
       public MetaTTimeFunction() : base()
       {
         FInstanceTypeHandle = typeof(TTimeFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaTTimeFunction()
@@ -338,14 +338,14 @@ namespace SolriRio.AI.Inference
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class MetaTAgendaFunction : TIEUserFunction.n
+    public class MetaTAgendaFunction : TIEUserFunction.MetaClass
     {
       public static MetaTAgendaFunction Instance;
 
       public MetaTAgendaFunction() : base()
       {
         FInstanceTypeHandle = typeof(TAgendaFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaTAgendaFunction()
@@ -408,14 +408,14 @@ namespace SolriRio.AI.Inference
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class MetaTGetDynamicCheckFunction : TIEUserFunction.n
+    public class MetaTGetDynamicCheckFunction : TIEUserFunction.MetaClass
     {
       public static MetaTGetDynamicCheckFunction Instance;
 
       public MetaTGetDynamicCheckFunction() : base()
       {
         FInstanceTypeHandle = typeof(TGetDynamicCheckFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaTGetDynamicCheckFunction()
@@ -476,14 +476,14 @@ namespace SolriRio.AI.Inference
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class MetaTGetStaticCheckFunction : TIEUserFunction.n
+    public class MetaTGetStaticCheckFunction : TIEUserFunction.MetaClass
     {
       public static MetaTGetStaticCheckFunction Instance;
 
       public MetaTGetStaticCheckFunction() : base()
       {
         FInstanceTypeHandle = typeof(TGetStaticCheckFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaTGetStaticCheckFunction()
@@ -560,14 +560,14 @@ namespace SolriRio.AI.Inference
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class MetaTInputBoxFunction : TIEUserFunction.n
+    public class MetaTInputBoxFunction : TIEUserFunction.MetaClass
     {
       public static MetaTInputBoxFunction Instance;
 
       public MetaTInputBoxFunction() : base()
       {
         FInstanceTypeHandle = typeof(TInputBoxFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaTInputBoxFunction()
@@ -645,14 +645,14 @@ namespace SolriRio.AI.Inference
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class MetaTInputQueryFunction : TIEUserFunction.n
+    public class MetaTInputQueryFunction : TIEUserFunction.MetaClass
     {
       public static MetaTInputQueryFunction Instance;
 
       public MetaTInputQueryFunction() : base()
       {
         FInstanceTypeHandle = typeof(TInputQueryFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaTInputQueryFunction()

@@ -16,13 +16,13 @@ namespace SolriRio.AI.Inference
   public partial class TEvenPFunction : TIEUserFunction
   {
     [ComVisible(false), CLSCompliant(false)]
-    public class MetaClass : TIEUserFunction.n
+    public class MetaClass : TIEUserFunction.MetaClass
     {
         public static TEvenPFunction.MetaClass ts;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TEvenPFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
       static MetaClass()
       {
@@ -89,13 +89,13 @@ namespace SolriRio.AI.Inference
   public partial class TOddPFunction : TIEUserFunction
   {
     [ComVisible(false), CLSCompliant(false)]
-    public class MetaClass : TIEUserFunction.n
+    public class MetaClass : TIEUserFunction.MetaClass
     {
         public static TOddPFunction.MetaClass tt;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TOddPFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
       static MetaClass()
       {

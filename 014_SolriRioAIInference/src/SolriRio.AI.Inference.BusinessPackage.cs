@@ -23,19 +23,19 @@ namespace SolriRio.AI.Inference
     public class TDoubleDecliningBalanceFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
-            public static TDoubleDecliningBalanceFunction.__c__ __instance__;
+            public static TDoubleDecliningBalanceFunction.MetaClass Instance;
             
-            public __c__() : base()
+            public MetaClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TDoubleDecliningBalanceFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
-            static __c__()
+            static MetaClass()
             {
-                TDoubleDecliningBalanceFunction.__c__.__instance__ = new TDoubleDecliningBalanceFunction.__c__();
+                TDoubleDecliningBalanceFunction.MetaClass.Instance = new TDoubleDecliningBalanceFunction.MetaClass();
                 
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDoubleDecliningBalanceFunction).TypeHandle);
             }
@@ -109,19 +109,19 @@ namespace SolriRio.AI.Inference
     public class TFutureValueFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
-            public static TFutureValueFunction.__c__ __instance__;
+            public static TFutureValueFunction.MetaClass Instance;
             
-            public __c__() : base()
+            public MetaClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TFutureValueFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
-            static __c__()
+            static MetaClass()
             {
-                TFutureValueFunction.__c__.__instance__ = new TFutureValueFunction.__c__();
+                TFutureValueFunction.MetaClass.Instance = new TFutureValueFunction.MetaClass();
                 
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TFutureValueFunction).TypeHandle);
             }
@@ -204,19 +204,19 @@ namespace SolriRio.AI.Inference
     public class TInterestPaymentFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
-            public static TInterestPaymentFunction.__c__ __instance__;
+            public static TInterestPaymentFunction.MetaClass Instance;
             
-            public __c__() : base()
+            public MetaClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TInterestPaymentFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
-            static __c__()
+            static MetaClass()
             {
-                TInterestPaymentFunction.__c__.__instance__ = new TInterestPaymentFunction.__c__();
+                TInterestPaymentFunction.MetaClass.Instance = new TInterestPaymentFunction.MetaClass();
                 
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TInterestPaymentFunction).TypeHandle);
             }

@@ -40,11 +40,11 @@ namespace SolriRio.AI.Inference
         /// The class reference of the engine's exception, handed to ERSException.CreateFmt.
         /// </summary>
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class g : ERSException.MetaClass
+        public class MetaClass : ERSException.MetaClass
         {
-            public static g mo = new EIEException.g();
+            public static MetaClass Instance = new EIEException.MetaClass();
 
-            public g()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(EIEException).TypeHandle;
             }

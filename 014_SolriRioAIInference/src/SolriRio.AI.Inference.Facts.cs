@@ -109,7 +109,7 @@ namespace SolriRio.AI.Inference {
             if (Template == null || AFact.Template == null)
                 throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoTemplate));
             if (Template != AFact.Template)
-                throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SFactTemplatesDifferent), new object[] { Template.TemplateName, AFact.Template.TemplateName });
+                throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SFactTemplatesDifferent), new object[] { Template.TemplateName, AFact.Template.TemplateName });
             // Existing values are dropped first, so slots absent from AFact end up empty rather
             // than keeping old values.
             FValues.Clear();
@@ -281,7 +281,7 @@ namespace SolriRio.AI.Inference {
             if (FactHashEntry == null) {
                 // Names not in the template raise SInvalidSlotName.
                 if (!Template.ContainsSlot(Index, ref Slot_))
-                    throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { Index });
+                    throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { Index });
                 FValues.Put(Index, (IIEValue)Slot_.SlotDefault.Clone());
                 FactHashEntry = Values.FindEntry(Index);
                 FactHashEntry.Slot = Slot_;
@@ -306,7 +306,7 @@ namespace SolriRio.AI.Inference {
             FactHashEntry = Values.FindEntry(Index);
             if (FactHashEntry == null || (TypeCheckDynamic && (FactHashEntry.Slot == null || string.CompareOrdinal(FactHashEntry.Slot.GetTemplateName(), Template.TemplateName) != 0))) {
                 if (!Template.ContainsSlot(Index, ref Slot_))
-                    throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { Index });
+                    throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { Index });
                 if (FactHashEntry == null) {
                     // A null value is stored as FCNil when the entry is first created.
                     if (Value == null)

@@ -45,20 +45,20 @@ namespace SolriRio.AI.Inference
 		[return: Borland.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
 		public __na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static string ClassName(TIETokenPersistent.h Self) => TObjectHelper.ClassName(Self);
+		public static string ClassName(TIETokenPersistent.MetaClass Self) => TObjectHelper.ClassName(Self);
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static bool ClassNameIs(TIETokenPersistent.h Self, [System.Runtime.InteropServices.In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
+		public static bool ClassNameIs(TIETokenPersistent.MetaClass Self, [System.Runtime.InteropServices.In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
 		[Borland.Delphi.TMethodAttribute(4u)]
 		[return: Borland.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TIETokenPersistent.h Self) => TObjectHelper.ClassParent(Self);
+		public static __na21253d601aa31a4612b438b ClassParent(TIETokenPersistent.MetaClass Self) => TObjectHelper.ClassParent(Self);
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static Type ClassInfo(TIETokenPersistent.h Self) => TObjectHelper.ClassInfo(Self);
+		public static Type ClassInfo(TIETokenPersistent.MetaClass Self) => TObjectHelper.ClassInfo(Self);
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(TIETokenPersistent.h Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+		public static bool InheritsFrom(TIETokenPersistent.MetaClass Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(TIETokenPersistent.h Self, [System.Runtime.InteropServices.In] string AName) => TObjectHelper.MethodAddress(Self, AName);
+		public static System.Reflection.MemberInfo MethodAddress(TIETokenPersistent.MetaClass Self, [System.Runtime.InteropServices.In] string AName) => TObjectHelper.MethodAddress(Self, AName);
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static string MethodName(TIETokenPersistent.h Self, System.Reflection.MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
+		public static string MethodName(TIETokenPersistent.MetaClass Self, System.Reflection.MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
 		public object FieldAddress([System.Runtime.InteropServices.In] string AName) => TObjectHelper.FieldAddress(this, AName);
 		public void Dispatch(ref object Message) => TObjectHelper.Dispatch(this, ref Message);
 		#endregion
@@ -69,18 +69,18 @@ namespace SolriRio.AI.Inference
 		#region Class references
 		#region Metaclass
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public partial class h : __na21253d601aa31a4612b438b
+		public partial class MetaClass : __na21253d601aa31a4612b438b
 		{
-			public static TIETokenPersistent.h mp;
+			public static TIETokenPersistent.MetaClass Instance;
 			#region Constructor
-			public h()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TIETokenPersistent).TypeHandle;
 			}
 			#endregion
-			static h()
+			static MetaClass()
 			{
-				mp = new TIETokenPersistent.h();
+				Instance = new TIETokenPersistent.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TIETokenPersistent).TypeHandle);
 			}
 			public virtual object __n44d8890f883820620ec58307() => new TIETokenPersistent();
@@ -239,19 +239,19 @@ namespace SolriRio.AI.Inference
 		#endregion
 		#region IReteToken
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public partial class i : TIETokenPersistent.h
+		public partial class MetaClass : TIETokenPersistent.MetaClass
 		{
-			public static TIEToken.i mq;
+			public static TIEToken.MetaClass Instance;
 			#region Constructor
-			public i()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TIEToken).TypeHandle;
-				FClassParent = TIETokenPersistent.h.mp;
+				FClassParent = TIETokenPersistent.MetaClass.Instance;
 			}
 			#endregion
-			static i()
+			static MetaClass()
 			{
-				mq = new TIEToken.i();
+				Instance = new TIEToken.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TIEToken).TypeHandle);
 			}
 			public virtual object __n44d8890f883820620ec58307(TIEToken AToken) => new TIEToken(AToken);
@@ -682,38 +682,38 @@ namespace SolriRio.AI.Inference
 		[return: Borland.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
 		public __na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static string ClassName(TIETokenTree.j Self) => TObjectHelper.ClassName(Self);
+		public static string ClassName(TIETokenTree.MetaClass Self) => TObjectHelper.ClassName(Self);
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static bool ClassNameIs(TIETokenTree.j Self, [System.Runtime.InteropServices.In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
+		public static bool ClassNameIs(TIETokenTree.MetaClass Self, [System.Runtime.InteropServices.In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
 		[Borland.Delphi.TMethodAttribute(4u)]
 		[return: Borland.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TIETokenTree.j Self) => TObjectHelper.ClassParent(Self);
+		public static __na21253d601aa31a4612b438b ClassParent(TIETokenTree.MetaClass Self) => TObjectHelper.ClassParent(Self);
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static Type ClassInfo(TIETokenTree.j Self) => TObjectHelper.ClassInfo(Self);
+		public static Type ClassInfo(TIETokenTree.MetaClass Self) => TObjectHelper.ClassInfo(Self);
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(TIETokenTree.j Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+		public static bool InheritsFrom(TIETokenTree.MetaClass Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(TIETokenTree.j Self, [System.Runtime.InteropServices.In] string AName) => TObjectHelper.MethodAddress(Self, AName);
+		public static System.Reflection.MemberInfo MethodAddress(TIETokenTree.MetaClass Self, [System.Runtime.InteropServices.In] string AName) => TObjectHelper.MethodAddress(Self, AName);
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static string MethodName(TIETokenTree.j Self, System.Reflection.MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
+		public static string MethodName(TIETokenTree.MetaClass Self, System.Reflection.MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
 		public object FieldAddress([System.Runtime.InteropServices.In] string AName) => TObjectHelper.FieldAddress(this, AName);
 		public void Dispatch(ref object Message) => TObjectHelper.Dispatch(this, ref Message);
 		#endregion
 		#region Class references
 		#region Metaclass
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public partial class j : __na21253d601aa31a4612b438b
+		public partial class MetaClass : __na21253d601aa31a4612b438b
 		{
-			public static TIETokenTree.j mr;
+			public static TIETokenTree.MetaClass Instance;
 			#region Constructor
-			public j()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TIETokenTree).TypeHandle;
 			}
 			#endregion
-			static j()
+			static MetaClass()
 			{
-				mr = new TIETokenTree.j();
+				Instance = new TIETokenTree.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TIETokenTree).TypeHandle);
 			}
 			public virtual object __n44d8890f883820620ec58307(int AHash, int ATokenIndex, int ASubIndex, string AFactIndex, bool UseHash) => new TIETokenTree(AHash, ATokenIndex, ASubIndex, AFactIndex, UseHash);

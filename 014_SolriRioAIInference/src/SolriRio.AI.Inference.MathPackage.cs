@@ -57,14 +57,14 @@ namespace SolriRio.AI.Inference
 
     [CLSCompliant(false), ComVisible(false)]
     public class MetaClass
-      : TIEUserFunction.n
+      : TIEUserFunction.MetaClass
     {
       public static MetaClass Instance;
 
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TSqrtFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaClass()
@@ -185,14 +185,14 @@ namespace SolriRio.AI.Inference
 
     [ComVisible(false), CLSCompliant(false)]
     public class MetaClass
-      : TIEUserFunction.n
+      : TIEUserFunction.MetaClass
     {
       public static MetaClass Instance;
 
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TTimesFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaClass()
@@ -286,7 +286,7 @@ namespace SolriRio.AI.Inference
 
     [ComVisible(false), CLSCompliant(false)]
     public class MetaClass
-      : TIEUserFunction.n
+      : TIEUserFunction.MetaClass
     {
       public static MetaClass Instance;
 
@@ -295,7 +295,7 @@ namespace SolriRio.AI.Inference
         FInstanceTypeHandle = typeof(
           TRandomizeFunction
         ).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaClass()
@@ -389,14 +389,14 @@ namespace SolriRio.AI.Inference
 
     [ComVisible(false), CLSCompliant(false)]
     public class MetaClass
-      : TUserPackage.cf
+      : TUserPackage.MetaClass
     {
       public static MetaClass Instance;
 
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TMathPackage).TypeHandle;
-        FClassParent = TUserPackage.cf.pn;
+        FClassParent = TUserPackage.MetaClass.Instance;
       }
 
       static MetaClass()

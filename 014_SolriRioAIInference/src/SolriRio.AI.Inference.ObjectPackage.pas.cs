@@ -202,10 +202,10 @@ namespace SolriRio.AI.Inference
   {
     /// <summary>The package's class reference (the design-time palette registers it).</summary>
     [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-    public class MetaTObjectPackage : TUserPackage.cf
+    public class MetaTObjectPackage : TUserPackage.MetaClass
     {
       public static MetaTObjectPackage Instance = new MetaTObjectPackage();
-      public MetaTObjectPackage() { FInstanceTypeHandle = typeof(TObjectPackage).TypeHandle; FClassParent = TUserPackage.cf.pn; }
+      public MetaTObjectPackage() { FInstanceTypeHandle = typeof(TObjectPackage).TypeHandle; FClassParent = TUserPackage.MetaClass.Instance; }
       public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) => new TObjectPackage(AOwner);
     }
 

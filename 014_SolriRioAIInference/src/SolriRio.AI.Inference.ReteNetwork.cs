@@ -325,11 +325,11 @@ namespace SolriRio.AI.Inference {
 		{
 
             FEnabled = true;
-			base.NodeClass = TReteNode.bg.oo;
-			this.NodeMatchClass = SolriRio.AI.Inference.TPatternMatchNode.bq.oz;
-			this.NodeTestClass = SolriRio.AI.Inference.TTestNode.bj.os;
-			this.NodeJoinClass = SolriRio.AI.Inference.TJoinNode.bi.oq;
-			this.NodeTerminalClass = SolriRio.AI.Inference.TPatternMatchTerminalNode.bf.om;
+			base.NodeClass = TReteNode.MetaClass.Instance;
+			this.NodeMatchClass = SolriRio.AI.Inference.TPatternMatchNode.MetaClass.Instance;
+			this.NodeTestClass = SolriRio.AI.Inference.TTestNode.MetaClass.Instance;
+			this.NodeJoinClass = SolriRio.AI.Inference.TJoinNode.MetaClass.Instance;
+			this.NodeTerminalClass = SolriRio.AI.Inference.TPatternMatchTerminalNode.MetaClass.Instance;
 			Directed = true;
 
 			//Inicializa o Component
@@ -469,25 +469,25 @@ namespace SolriRio.AI.Inference {
         /// O tipo de nó que será utilizado para as classes que combinam um fato contra um padrão.
         /// </summary>
         [BrowsableAttribute(false)]
-        public TPatternMatchNode.bq NodeMatchClass { get; set; }
+        public TPatternMatchNode.MetaClass NodeMatchClass { get; set; }
 
 		/// <summary>
 		/// O tipo de nó que será utilizado para as classes que realizam os testes(slot test).
 		/// </summary>
         [BrowsableAttribute(false)]
-        public TTestNode.bj NodeTestClass { get; set; }
+        public TTestNode.MetaClass NodeTestClass { get; set; }
 
 		/// <summary>
 		/// O tipo de nó que será utilizado para as classes que realizam as joins de regras do mesmo template.
 		/// </summary>
         [BrowsableAttribute(false)]
-        public TJoinNode.bi NodeJoinClass { get; set; }
+        public TJoinNode.MetaClass NodeJoinClass { get; set; }
 
 		/// <summary>
 		/// O tipo de nó que será utilizado para as classes que realizam o encerramento de uma regra.
 		/// </summary>
         [BrowsableAttribute(false)]
-        public TPatternMatchTerminalNode.bf NodeTerminalClass { get; set; }
+        public TPatternMatchTerminalNode.MetaClass NodeTerminalClass { get; set; }
 
 		//Obtem um node baseado no indice passado
 		[SpecialName]
@@ -813,7 +813,7 @@ namespace SolriRio.AI.Inference {
 						{
 							string VariableName = AArgument.AsString;
 							if (!(Engine as TInferenceEngine).GlobalVariables.ContainsKey(VariableName, ref AArgument))
-								throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SUnknownVariable), new object[] { VariableName });
+								throw ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SUnknownVariable), new object[] { VariableName });
 						}
 						break;
 					case TIEType.dtFunCall:
@@ -1085,7 +1085,7 @@ namespace SolriRio.AI.Inference {
                                         {
                                             BindingInfo = Rule.get_BindingByName(APattern.SlotValue.AsString);
                                             if (BindingInfo == null)
-                                                throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SCorruptedVariable), new object[] { APattern.SlotValue.AsString });
+                                                throw ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SCorruptedVariable), new object[] { APattern.SlotValue.AsString });
                                             // Only variables bound in another pattern become join
                                             // tests; those bound in this pattern were handled in
                                             // the second pass.
@@ -1101,7 +1101,7 @@ namespace SolriRio.AI.Inference {
                                         if (APattern.SlotValue.DType == TIEType.dtFunCall)
                                         {
                                             if (APatternMatch.FactTemplate.BackwardChaining)
-                                                throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SBackChainFuncallPatterns), new object[] { APatternMatch.Name });
+                                                throw ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SBackChainFuncallPatterns), new object[] { APatternMatch.Name });
                                             var Value = new TIEValue(Evaluate(APattern.SlotValue.AsFunCall, Rule));
                                             if ((DefTemplate) || HasMorePatterns(Value.AsFunCall, I))
                                                 JoinNode.AddTest(APattern.SlotTestType, APatternMatch[ISlot], APattern.MultiSlotSubIndex, Value);

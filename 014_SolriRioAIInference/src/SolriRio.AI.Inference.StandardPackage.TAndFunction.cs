@@ -52,19 +52,19 @@ namespace SolriRio.AI.Inference
 		#region TIEUserFunction
 		#region Metaclass
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public partial class m : TIEUserFunction.n
+		public partial class MetaClass : TIEUserFunction.MetaClass
 		{
-			public static TAndFunction.m mu;
+			public static TAndFunction.MetaClass Instance;
 			#region Constructor
-			public m()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TAndFunction).TypeHandle;
-				FClassParent = TIEUserFunction.n.mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			#endregion
-			static m()
+			static MetaClass()
 			{
-				mu = new TAndFunction.m();
+				Instance = new TAndFunction.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TAndFunction).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307() => new TAndFunction();

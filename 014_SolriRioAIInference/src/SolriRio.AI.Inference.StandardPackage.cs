@@ -17,7 +17,7 @@ namespace SolriRio.AI.Inference
     public class TBindFunction : TIEUserFunction
     {
         [ComVisible(false), CLSCompliant(false)]
-        public class MetaClass : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
            public static MetaClass Instance;
            public MetaClass()
@@ -25,7 +25,7 @@ namespace SolriRio.AI.Inference
                 // The metaclass records the concrete type so that the engine's class-reference
                 // machinery creates TBindFunction instances.
                 FInstanceTypeHandle = typeof(TBindFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
             static MetaClass()
@@ -99,13 +99,13 @@ namespace SolriRio.AI.Inference
     public class TClearFunction : TIEUserFunction
     {
         [ComVisible(false), CLSCompliant(false)]
-        public class MetaClass : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
            public static MetaClass Instance;
            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TClearFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             static MetaClass()
             {
@@ -165,13 +165,13 @@ namespace SolriRio.AI.Inference
     public class TClearStorageFunction : TIEUserFunction
     {
         [ComVisible(false), CLSCompliant(false)]
-        public class MetaClass : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
            public static MetaClass Instance;
            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TClearStorageFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             static MetaClass()
             {
@@ -230,13 +230,13 @@ namespace SolriRio.AI.Inference
     public class TCloseFunction : TIEUserFunction
     {
         [ComVisible(false), CLSCompliant(false)]
-        public class MetaClass : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
            public static MetaClass Instance;
            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TCloseFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             static MetaClass()
             {
@@ -305,13 +305,13 @@ namespace SolriRio.AI.Inference
     public class TDoBackwardChainingFunction : TIEUserFunction
     {
         [ComVisible(false), CLSCompliant(false)]
-        public class MetaClass : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
            public static MetaClass Instance;
            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TDoBackwardChainingFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             static MetaClass()
             {
@@ -342,7 +342,7 @@ namespace SolriRio.AI.Inference
                 // already handled in earlier iterations stay changed.
                 if ((SysUtils.CompareStr(name_, IEConsts.STestCE) == 0) || (SysUtils.CompareStr(name_, "not") == 0))
                 {
-                    throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SBackChainCE), new object[] { name_ });
+                    throw ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SBackChainCE), new object[] { name_ });
                 }
 
                 IFactTemplate template_;
@@ -401,13 +401,13 @@ namespace SolriRio.AI.Inference
     public class TDribbleOnFunction : TIEUserFunction
     {
         [ComVisible(false), CLSCompliant(false)]
-        public class MetaClass : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
            public static MetaClass Instance;
            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TDribbleOnFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             static MetaClass()
             {
@@ -473,13 +473,13 @@ namespace SolriRio.AI.Inference
     public class TDribbleOffFunction : TIEUserFunction
     {
         [ComVisible(false), CLSCompliant(false)]
-        public class MetaClass : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
            public static MetaClass Instance;
            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TDribbleOffFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             static MetaClass()
             {
@@ -542,13 +542,13 @@ namespace SolriRio.AI.Inference
     public class TDuplicateFunction : TIEUserFunction
     {
         [ComVisible(false), CLSCompliant(false)]
-        public class MetaClass : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
            public static MetaClass Instance;
            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TDuplicateFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             static MetaClass()
             {
@@ -580,7 +580,7 @@ namespace SolriRio.AI.Inference
             {
                 // The argument is resolved a second time only to put the missing ID into the error
                 // message.
-                throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SNoSuchFact), new object[] { FunCall[0].Resolve(Context).AsFactId });
+                throw ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SNoSuchFact), new object[] { FunCall[0].Resolve(Context).AsFactId });
             }
 
             // The stored fact is never modified. Only the clone is changed and then asserted.
@@ -653,13 +653,13 @@ namespace SolriRio.AI.Inference
     public class TEqFunction : TIEUserFunction
     {
         [ComVisible(false), CLSCompliant(false)]
-        public class MetaClass : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
            public static MetaClass Instance;
            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TEqFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             static MetaClass()
             {
@@ -732,13 +732,13 @@ namespace SolriRio.AI.Inference
     public class TEqStarFunction : TIEUserFunction
     {
         [ComVisible(false), CLSCompliant(false)]
-        public class MetaClass : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
            public static MetaClass Instance;
            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TEqStarFunction).TypeHandle;
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             static MetaClass()
             {

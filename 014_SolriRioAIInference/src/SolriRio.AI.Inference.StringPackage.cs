@@ -58,14 +58,14 @@ namespace SolriRio.AI.Inference
 
     [CLSCompliant(false), ComVisible(false)]
     public class MetaClass
-      : TIEUserFunction.n
+      : TIEUserFunction.MetaClass
     {
       public static MetaClass Instance;
 
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TLowerCaseFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaClass()
@@ -160,14 +160,14 @@ namespace SolriRio.AI.Inference
 
     [ComVisible(false), CLSCompliant(false)]
     public class MetaClass
-      : TIEUserFunction.n
+      : TIEUserFunction.MetaClass
     {
       public static MetaClass Instance;
 
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TStrCatFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaClass()
@@ -260,14 +260,14 @@ namespace SolriRio.AI.Inference
 
     [CLSCompliant(false), ComVisible(false)]
     public class MetaClass
-      : TIEUserFunction.n
+      : TIEUserFunction.MetaClass
     {
       public static MetaClass Instance;
 
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TStrCompFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaClass()
@@ -361,14 +361,14 @@ namespace SolriRio.AI.Inference
 
     [CLSCompliant(false), ComVisible(false)]
     public class MetaClass
-      : TIEUserFunction.n
+      : TIEUserFunction.MetaClass
     {
       public static MetaClass Instance;
 
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TStrIndexFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaClass()
@@ -456,14 +456,14 @@ namespace SolriRio.AI.Inference
 
     [CLSCompliant(false), ComVisible(false)]
     public class MetaClass
-      : TIEUserFunction.n
+      : TIEUserFunction.MetaClass
     {
       public static MetaClass Instance;
 
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TStrLengthFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaClass()
@@ -538,7 +538,7 @@ namespace SolriRio.AI.Inference
       // string's end is not rejected here. End equal to start minus one gives count 0.
       if (SP < 1 || SP > (S?.Length ?? 0) || Count < 0)
         throw SolriRio.Common.ERSException.CreateFmt(
-          EIEException.g.mo,
+          EIEException.MetaClass.Instance,
           System.__n1ed976cf218efd4876055e6d(
             typeof(SolriRio.AI.Inference.Units.IEConsts),
             "SolriRio.AI.Inference.IEConsts:SInvalidSubstrParameters"
@@ -580,14 +580,14 @@ namespace SolriRio.AI.Inference
 
     [CLSCompliant(false), ComVisible(false)]
     public class MetaClass
-      : TIEUserFunction.n
+      : TIEUserFunction.MetaClass
     {
       public static MetaClass Instance;
 
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TSubStringFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaClass()
@@ -681,14 +681,14 @@ namespace SolriRio.AI.Inference
 
     [CLSCompliant(false), ComVisible(false)]
     public class MetaClass
-      : TIEUserFunction.n
+      : TIEUserFunction.MetaClass
     {
       public static MetaClass Instance;
 
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TSymCatFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaClass()
@@ -777,14 +777,14 @@ namespace SolriRio.AI.Inference
 
     [ComVisible(false), CLSCompliant(false)]
     public class MetaClass
-      : TIEUserFunction.n
+      : TIEUserFunction.MetaClass
     {
       public static MetaClass Instance;
 
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TUpperCaseFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
 
       static MetaClass()

@@ -27,25 +27,25 @@ namespace SolriRio.AI.Inference
         /// can create instances by class reference.
         /// </summary>
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
-            public static TTanHFunction.__c__ __instance__;
+            public static TTanHFunction.MetaClass Instance;
             
-            public __c__() : base()
+            public MetaClass() : base()
             {
                 // Records which concrete type NewInstance builds; it must match the enclosing
                 // class or class-reference creation yields the wrong function.
                 this.FInstanceTypeHandle = typeof(TTanHFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
             /// <summary>
             /// Creates the single class-reference instance first, then forces the outer class's
             /// static constructor, so the unit's resources load before any instance exists.
             /// </summary>
-            static __c__()
+            static MetaClass()
             {
-                TTanHFunction.__c__.__instance__ = new TTanHFunction.__c__();
+                TTanHFunction.MetaClass.Instance = new TTanHFunction.MetaClass();
                 
                 RuntimeHelpers.RunClassConstructor(typeof(TTanHFunction).TypeHandle);
             }
@@ -135,19 +135,19 @@ namespace SolriRio.AI.Inference
     public class TTanFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
-            public static TTanFunction.__c__ __instance__;
+            public static TTanFunction.MetaClass Instance;
             
-            public __c__() : base()
+            public MetaClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TTanFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
-            static __c__()
+            static MetaClass()
             {
-                TTanFunction.__c__.__instance__ = new TTanFunction.__c__();
+                TTanFunction.MetaClass.Instance = new TTanFunction.MetaClass();
                 
                 RuntimeHelpers.RunClassConstructor(typeof(TTanFunction).TypeHandle);
             }
@@ -216,19 +216,19 @@ namespace SolriRio.AI.Inference
     public class TSinHFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
-            public static TSinHFunction.__c__ __instance__;
+            public static TSinHFunction.MetaClass Instance;
             
-            public __c__() : base()
+            public MetaClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TSinHFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
-            static __c__()
+            static MetaClass()
             {
-                TSinHFunction.__c__.__instance__ = new TSinHFunction.__c__();
+                TSinHFunction.MetaClass.Instance = new TSinHFunction.MetaClass();
                 
                 RuntimeHelpers.RunClassConstructor(typeof(TSinHFunction).TypeHandle);
             }
@@ -296,19 +296,19 @@ namespace SolriRio.AI.Inference
     public class TSinFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
-            public static TSinFunction.__c__ __instance__;
+            public static TSinFunction.MetaClass Instance;
             
-            public __c__() : base()
+            public MetaClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TSinFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
-            static __c__()
+            static MetaClass()
             {
-                TSinFunction.__c__.__instance__ = new TSinFunction.__c__();
+                TSinFunction.MetaClass.Instance = new TSinFunction.MetaClass();
                 
                 RuntimeHelpers.RunClassConstructor(typeof(TSinFunction).TypeHandle);
             }
@@ -374,19 +374,19 @@ namespace SolriRio.AI.Inference
     public class TSecHFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
-            public static TSecHFunction.__c__ __instance__;
+            public static TSecHFunction.MetaClass Instance;
             
-            public __c__() : base()
+            public MetaClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TSecHFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
-            static __c__()
+            static MetaClass()
             {
-                TSecHFunction.__c__.__instance__ = new TSecHFunction.__c__();
+                TSecHFunction.MetaClass.Instance = new TSecHFunction.MetaClass();
                 
                 RuntimeHelpers.RunClassConstructor(typeof(TSecHFunction).TypeHandle);
             }
@@ -460,19 +460,19 @@ namespace SolriRio.AI.Inference
     public class TSecFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
-            public static TSecFunction.__c__ __instance__;
+            public static TSecFunction.MetaClass Instance;
             
-            public __c__() : base()
+            public MetaClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TSecFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
-            static __c__()
+            static MetaClass()
             {
-                TSecFunction.__c__.__instance__ = new TSecFunction.__c__();
+                TSecFunction.MetaClass.Instance = new TSecFunction.MetaClass();
                 
                 RuntimeHelpers.RunClassConstructor(typeof(TSecFunction).TypeHandle);
             }
@@ -545,19 +545,19 @@ namespace SolriRio.AI.Inference
     public class TRadGradFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TIEUserFunction.n
+        public class MetaClass : TIEUserFunction.MetaClass
         {
-            public static TRadGradFunction.__c__ __instance__;
+            public static TRadGradFunction.MetaClass Instance;
             
-            public __c__() : base()
+            public MetaClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TRadGradFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
 
-            static __c__()
+            static MetaClass()
             {
-                TRadGradFunction.__c__.__instance__ = new TRadGradFunction.__c__();
+                TRadGradFunction.MetaClass.Instance = new TRadGradFunction.MetaClass();
                 
                 RuntimeHelpers.RunClassConstructor(typeof(TRadGradFunction).TypeHandle);
             }

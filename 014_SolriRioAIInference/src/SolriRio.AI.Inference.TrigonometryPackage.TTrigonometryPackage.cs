@@ -19,19 +19,19 @@ namespace SolriRio.AI.Inference
     public class TTrigonometryPackage : TUserPackage
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __c__ : TUserPackage.cf
+        public class MetaClass : TUserPackage.MetaClass
         {
-            public static TTrigonometryPackage.__c__ __instance__;
+            public static TTrigonometryPackage.MetaClass Instance;
             
-            public __c__() : base()
+            public MetaClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TTrigonometryPackage).TypeHandle;
-                this.FClassParent = TUserPackage.cf.pn;
+                this.FClassParent = TUserPackage.MetaClass.Instance;
             }
 
-            static __c__()
+            static MetaClass()
             {
-                TTrigonometryPackage.__c__.__instance__ = new TTrigonometryPackage.__c__();
+                TTrigonometryPackage.MetaClass.Instance = new TTrigonometryPackage.MetaClass();
                 
                 RuntimeHelpers.RunClassConstructor(typeof(TTrigonometryPackage).TypeHandle);
             }

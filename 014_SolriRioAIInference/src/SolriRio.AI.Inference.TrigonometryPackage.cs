@@ -98,18 +98,18 @@ namespace SolriRio.AI.Inference
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TASecHFunctionClass : TIEUserFunction.n
+		public class TASecHFunctionClass : TIEUserFunction.MetaClass
 		{
 			public TASecHFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TASecHFunction).TypeHandle;
 				// Links this factory to the TIEUserFunction factory as its parent.
-				FClassParent = TIEUserFunction.n.mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			static TASecHFunctionClass()
 			{
-				n.vw = new TASecHFunctionClass();
+				TIEUserFunction.MetaClass.vw = new TASecHFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TASecHFunction).TypeHandle);
 			}
 
@@ -172,17 +172,17 @@ namespace SolriRio.AI.Inference
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TASinFunctionClass : TIEUserFunction.n
+		public class TASinFunctionClass : TIEUserFunction.MetaClass
 		{
 			public TASinFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TASinFunction).TypeHandle;
-				FClassParent = TIEUserFunction.n.mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			static TASinFunctionClass()
 			{
-				n.vx = new TASinFunctionClass();
+				TIEUserFunction.MetaClass.vx = new TASinFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TASinFunction).TypeHandle);
 			}
 
@@ -236,17 +236,17 @@ namespace SolriRio.AI.Inference
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TASinHFunctionClass : TIEUserFunction.n
+		public class TASinHFunctionClass : TIEUserFunction.MetaClass
 		{
 			public TASinHFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TASinHFunction).TypeHandle;
-				FClassParent = TIEUserFunction.n.mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			static TASinHFunctionClass()
 			{
-				n.vy = new TASinHFunctionClass();
+				TIEUserFunction.MetaClass.vy = new TASinHFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TASinHFunction).TypeHandle);
 			}
 
@@ -300,17 +300,17 @@ namespace SolriRio.AI.Inference
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TATanFunctionClass : TIEUserFunction.n
+		public class TATanFunctionClass : TIEUserFunction.MetaClass
 		{
 			public TATanFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TATanFunction).TypeHandle;
-				FClassParent = TIEUserFunction.n.mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			static TATanFunctionClass()
 			{
-				n.vz = new TATanFunctionClass();
+				TIEUserFunction.MetaClass.vz = new TATanFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TATanFunction).TypeHandle);
 			}
 
@@ -371,17 +371,17 @@ namespace SolriRio.AI.Inference
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TATan2FunctionClass : TIEUserFunction.n
+		public class TATan2FunctionClass : TIEUserFunction.MetaClass
 		{
 			public TATan2FunctionClass()
 			{
 				FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TATan2Function).TypeHandle;
-				FClassParent = TIEUserFunction.n.mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			static TATan2FunctionClass()
 			{
-				n.wa = new TATan2FunctionClass();
+				TIEUserFunction.MetaClass.wa = new TATan2FunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TATan2Function).TypeHandle);
 			}
 
@@ -435,17 +435,17 @@ namespace SolriRio.AI.Inference
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TATanHFunctionClass : TIEUserFunction.n
+		public class TATanHFunctionClass : TIEUserFunction.MetaClass
 		{
 			public TATanHFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TATanHFunction).TypeHandle;
-				FClassParent = TIEUserFunction.n.mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			static TATanHFunctionClass()
 			{
-				n.wb = new TATanHFunctionClass();
+				TIEUserFunction.MetaClass.wb = new TATanHFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TATanHFunction).TypeHandle);
 			}
 
@@ -498,17 +498,17 @@ namespace SolriRio.AI.Inference
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TCosFunctionClass : TIEUserFunction.n
+		public class TCosFunctionClass : TIEUserFunction.MetaClass
 		{
 			public TCosFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TCosFunction).TypeHandle;
-				FClassParent = TIEUserFunction.n.mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			static TCosFunctionClass()
 			{
-				n.wc = new TCosFunctionClass();
+				TIEUserFunction.MetaClass.wc = new TCosFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TCosFunction).TypeHandle);
 			}
 
@@ -562,17 +562,17 @@ namespace SolriRio.AI.Inference
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TCosHFunctionClass : TIEUserFunction.n
+		public class TCosHFunctionClass : TIEUserFunction.MetaClass
 		{
 			public TCosHFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TCosHFunction).TypeHandle;
-				FClassParent = TIEUserFunction.n.mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			static TCosHFunctionClass()
 			{
-				n.wd = new TCosHFunctionClass();
+				TIEUserFunction.MetaClass.wd = new TCosHFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TCosHFunction).TypeHandle);
 			}
 
@@ -625,17 +625,17 @@ namespace SolriRio.AI.Inference
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TCotFunctionClass : TIEUserFunction.n
+		public class TCotFunctionClass : TIEUserFunction.MetaClass
 		{
 			public TCotFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TCotFunction).TypeHandle;
-				FClassParent = TIEUserFunction.n.mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			static TCotFunctionClass()
 			{
-				n.we = new TCotFunctionClass();
+				TIEUserFunction.MetaClass.we = new TCotFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TCotFunction).TypeHandle);
 			}
 
@@ -694,17 +694,17 @@ namespace SolriRio.AI.Inference
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TCotHFunctionClass : TIEUserFunction.n
+		public class TCotHFunctionClass : TIEUserFunction.MetaClass
 		{
 			public TCotHFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TCotHFunction).TypeHandle;
-				FClassParent = TIEUserFunction.n.mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			static TCotHFunctionClass()
 			{
-				n.wf = new TCotHFunctionClass();
+				TIEUserFunction.MetaClass.wf = new TCotHFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TCotHFunction).TypeHandle);
 			}
 
@@ -774,17 +774,17 @@ namespace SolriRio.AI.Inference
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TCscFunctionClass : TIEUserFunction.n
+		public class TCscFunctionClass : TIEUserFunction.MetaClass
 		{
 			public TCscFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TCscFunction).TypeHandle;
-				FClassParent = TIEUserFunction.n.mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			static TCscFunctionClass()
 			{
-				n.wg = new TCscFunctionClass();
+				TIEUserFunction.MetaClass.wg = new TCscFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TCscFunction).TypeHandle);
 			}
 
@@ -856,17 +856,17 @@ namespace SolriRio.AI.Inference
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TCscHFunctionClass : TIEUserFunction.n
+		public class TCscHFunctionClass : TIEUserFunction.MetaClass
 		{
 			public TCscHFunctionClass()
 			{
 				FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TCscHFunction).TypeHandle;
-				FClassParent = TIEUserFunction.n.mv;
+				FClassParent = TIEUserFunction.MetaClass.Instance;
 			}
 			
 			static TCscHFunctionClass()
 			{
-				n.wh = new TCscHFunctionClass();
+				TIEUserFunction.MetaClass.wh = new TCscHFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TCscHFunction).TypeHandle);
 			}
 

@@ -547,13 +547,13 @@ namespace SolriRio.AI.Inference {
         }
 
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class bi : TTestNode.bj
+        public class MetaClass : TTestNode.MetaClass
         {
-          public static bi oq = new TJoinNode.bi();
-          public bi()
+          public static MetaClass Instance = new TJoinNode.MetaClass();
+          public MetaClass()
           {
             FInstanceTypeHandle = typeof(TJoinNode).TypeHandle;
-            FClassParent = TTestNode.bj.os;
+            FClassParent = TTestNode.MetaClass.Instance;
           }
           public override object __n44d8890f883820620ec58307(TGCustomGraph Graph) => new TJoinNode(Graph);
         }
@@ -889,13 +889,13 @@ namespace SolriRio.AI.Inference {
         }
 
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class bj : TReteNode.bg
+        public class MetaClass : TReteNode.MetaClass
         {
-          public static bj os = new TTestNode.bj();
-          public bj()
+          public static MetaClass Instance = new TTestNode.MetaClass();
+          public MetaClass()
           {
             FInstanceTypeHandle = typeof(TTestNode).TypeHandle;
-            FClassParent = TReteNode.bg.oo;
+            FClassParent = TReteNode.MetaClass.Instance;
           }
           public override object __n44d8890f883820620ec58307(TGCustomGraph Graph) => new TTestNode(Graph);
         }

@@ -401,7 +401,7 @@ namespace SolriRio.AI.Inference
             {
                // Any other argument type raises an error that names the type given and the
                // accepted types.
-               throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo,Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SInvalidArgType),new object[] {TypInfo.GetEnumName(typeof(TIEType),(int)Arg.DType),
+               throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance,Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SInvalidArgType),new object[] {TypInfo.GetEnumName(typeof(TIEType),(int)Arg.DType),
                         Units.IEHelperFunctions.SetToString(TIETypes.dtFactId | TIETypes.dtFact,", ",false)});
             }
          }
@@ -409,7 +409,7 @@ namespace SolriRio.AI.Inference
          // An id with no matching fact raises an error that quotes the argument, instead of
          // returning nil.
          if(theFact == null)
-            throw  SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo,Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SNoSuchFact),new object[] {Arg.ToString});
+            throw  SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance,Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), Units.IEConsts.SNoSuchFact),new object[] {Arg.ToString});
          // Without a second argument, the slot named by SDefaultSlotName is read. The value is
          // cloned before it is returned.
          Result = (IIEValue)theFact[(FunCall.ArgumentCount > 1 ? FunCall[1].Resolve(Context).AsString : Units.IEConsts.SDefaultSlotName)].Clone();

@@ -59,7 +59,7 @@ namespace SolriRio.AI.Inference
         }
         
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class TInsertMFFunctionClassType : TIEUserFunction.n
+        public new partial class TInsertMFFunctionClassType : TIEUserFunction.MetaClass
         {
             public static TInsertMFFunction.TInsertMFFunctionClassType m_ClassReference;
             public TInsertMFFunctionClassType()
@@ -67,7 +67,7 @@ namespace SolriRio.AI.Inference
                 this.FInstanceTypeHandle = typeof(TInsertMFFunction).TypeHandle;
                 // FClassParent links this class reference to the TIEUserFunction reference,
                 // keeping the class hierarchy visible to code that walks it.
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             
             /// <summary>
@@ -124,13 +124,13 @@ namespace SolriRio.AI.Inference
         }
         
         [ComVisible(false), CLSCompliant(false)]
-        public new partial class TLengthMFFunctionClassType : TIEUserFunction.n
+        public new partial class TLengthMFFunctionClassType : TIEUserFunction.MetaClass
         {
             public static TLengthMFFunction.TLengthMFFunctionClassType m_ClassReference;
             public TLengthMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TLengthMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             
             static TLengthMFFunctionClassType()
@@ -198,13 +198,13 @@ namespace SolriRio.AI.Inference
         }
         
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class TMemberMFFunctionClassType : TIEUserFunction.n
+        public new partial class TMemberMFFunctionClassType : TIEUserFunction.MetaClass
         {
             public static TMemberMFFunction.TMemberMFFunctionClassType m_ClassReference;
             public TMemberMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TMemberMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             
             static TMemberMFFunctionClassType()
@@ -258,13 +258,13 @@ namespace SolriRio.AI.Inference
         }
         
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class TNthMFFunctionClassType : TIEUserFunction.n
+        public new partial class TNthMFFunctionClassType : TIEUserFunction.MetaClass
         {
             public static TNthMFFunction.TNthMFFunctionClassType m_ClassReference;
             public TNthMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TNthMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             
             static TNthMFFunctionClassType()
@@ -306,7 +306,7 @@ namespace SolriRio.AI.Inference
             // EIEException with both bounds in the message.
             if (start > finish)
             {
-                throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
+                throw ERSException.CreateFmt(EIEException.MetaClass.Instance, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
             }
             f1 = FunCall[0].Resolve(Context).AsList;
             for (i = 0; i <= (f1.ValueCount - 1); i++)
@@ -345,13 +345,13 @@ namespace SolriRio.AI.Inference
         }
         
         [ComVisible(false), CLSCompliant(false)]
-        public new partial class TReplaceMFFunctionClassType : TIEUserFunction.n
+        public new partial class TReplaceMFFunctionClassType : TIEUserFunction.MetaClass
         {
             public static TReplaceMFFunction.TReplaceMFFunctionClassType m_ClassReference;
             public TReplaceMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TReplaceMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             
             static TReplaceMFFunctionClassType()
@@ -404,13 +404,13 @@ namespace SolriRio.AI.Inference
         }
         
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class TRestMFFunctionClassType : TIEUserFunction.n
+        public new partial class TRestMFFunctionClassType : TIEUserFunction.MetaClass
         {
             public static TRestMFFunction.TRestMFFunctionClassType m_ClassReference;
             public TRestMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TRestMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             
             static TRestMFFunctionClassType()
@@ -451,7 +451,7 @@ namespace SolriRio.AI.Inference
             // reject identical bound pairs.
             if (start > finish)
             {
-                throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
+                throw ERSException.CreateFmt(EIEException.MetaClass.Instance, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] {start, finish});
             }
             f1 = FunCall[0].Resolve(Context).AsList;
             // No clamping is applied, so every index from start to finish is read from f1.
@@ -480,13 +480,13 @@ namespace SolriRio.AI.Inference
         }
         
         [ComVisible(false), CLSCompliant(false)]
-        public new partial class TSubSeqMFFunctionClassType : TIEUserFunction.n
+        public new partial class TSubSeqMFFunctionClassType : TIEUserFunction.MetaClass
         {
             public static TSubSeqMFFunction.TSubSeqMFFunctionClassType m_ClassReference;
             public TSubSeqMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TSubSeqMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             
             static TSubSeqMFFunctionClassType()
@@ -577,13 +577,13 @@ namespace SolriRio.AI.Inference
         }
         
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class TSubSetpMFFunctionClassType : TIEUserFunction.n
+        public new partial class TSubSetpMFFunctionClassType : TIEUserFunction.MetaClass
         {
             public static TSubSetpMFFunction.TSubSetpMFFunctionClassType m_ClassReference;
             public TSubSetpMFFunctionClassType()
             {
                 this.FInstanceTypeHandle = typeof(TSubSetpMFFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             
             static TSubSetpMFFunctionClassType()

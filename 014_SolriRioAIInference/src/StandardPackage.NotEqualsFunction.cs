@@ -72,21 +72,21 @@ namespace SolriRio.AI.Inference
 
         [ ComVisible(false)]
         [CLSCompliant(false)]
-        public class ds
-            : TIEUserFunction.n
+        public class MetaClass
+            : TIEUserFunction.MetaClass
         {
-            public static TNotEqualsFunction.ds qz;
-            public ds()
+            public static TNotEqualsFunction.MetaClass Instance;
+            public MetaClass()
             {
                 // The factory records which function type it builds.
                 FInstanceTypeHandle = typeof(TNotEqualsFunction).TypeHandle;
-                FClassParent        = TIEUserFunction.n.mv;
+                FClassParent        = TIEUserFunction.MetaClass.Instance;
             }
 
-            static ds()
+            static MetaClass()
             {
                 // Creates the single factory instance when this type is first touched.
-                qz = new TNotEqualsFunction.ds();
+                Instance = new TNotEqualsFunction.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TNotEqualsFunction).TypeHandle);
             }
 

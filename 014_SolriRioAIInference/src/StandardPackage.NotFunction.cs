@@ -68,20 +68,20 @@ namespace SolriRio.AI.Inference
 
         [ ComVisible(false)]
         [CLSCompliant(false)]
-        public class dt
-            : TIEUserFunction.n
+        public class MetaClass
+            : TIEUserFunction.MetaClass
         {
-            public static TNotFunction.dt ra;
-            public dt()
+            public static TNotFunction.MetaClass Instance;
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TNotFunction).TypeHandle;
-                FClassParent        = TIEUserFunction.n.mv;
+                FClassParent        = TIEUserFunction.MetaClass.Instance;
             }
 
-            static dt()
+            static MetaClass()
             {
                 // Creates the single factory instance when this type is first touched.
-                ra = new TNotFunction.dt();
+                Instance = new TNotFunction.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TNotFunction).TypeHandle);
             }
 

@@ -63,7 +63,7 @@ namespace SolriRio.AI.Inference
                     // Any other mode text raises an error that includes the text, and nothing is
                     // registered.
                     throw ERSException.CreateFmt(
-                                EIEException.g.mo,
+                                EIEException.MetaClass.Instance,
                                 Borland.Delphi.Units.System.LoadResString( typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFileAccess" ),
                                 new object[] { access } );
                 }
@@ -123,19 +123,19 @@ namespace SolriRio.AI.Inference
 
         [ ComVisible(false)]
         [CLSCompliant(false)]
-        public class du
-            : TIEUserFunction.n
+        public class MetaClass
+            : TIEUserFunction.MetaClass
         {
-            public static TOpenFunction.du rb;
-            public du()
+            public static TOpenFunction.MetaClass Instance;
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TOpenFunction).TypeHandle;
-                FClassParent        = TIEUserFunction.n.mv;
+                FClassParent        = TIEUserFunction.MetaClass.Instance;
             }
 
-            static du()
+            static MetaClass()
             {
-                rb = new TOpenFunction.du();
+                Instance = new TOpenFunction.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TOpenFunction).TypeHandle);
             }
 

@@ -71,20 +71,20 @@ namespace SolriRio.AI.Inference
 
         [ ComVisible(false)]
         [CLSCompliant(false)]
-        public class dv
-            : TIEUserFunction.n
+        public class MetaClass
+            : TIEUserFunction.MetaClass
         {
-            public static TOrFunction.dv rc;
-            public dv()
+            public static TOrFunction.MetaClass Instance;
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TOrFunction).TypeHandle;
-                FClassParent        = TIEUserFunction.n.mv;
+                FClassParent        = TIEUserFunction.MetaClass.Instance;
             }
 
-            static dv()
+            static MetaClass()
             {
                 // Creates the single factory instance when this type is first touched.
-                rc = new TOrFunction.dv();
+                Instance = new TOrFunction.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TOrFunction).TypeHandle);
             }
 

@@ -94,19 +94,19 @@ namespace SolriRio.AI.Inference
 
         [ ComVisible(false)]
         [CLSCompliant(false)]
-        public class dw
-            : TIEUserFunction.n
+        public class MetaClass
+            : TIEUserFunction.MetaClass
         {
-            public static TPrintOutFunction.dw rd;
-            public dw()
+            public static TPrintOutFunction.MetaClass Instance;
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TPrintOutFunction).TypeHandle;
-                FClassParent        = TIEUserFunction.n.mv;
+                FClassParent        = TIEUserFunction.MetaClass.Instance;
             }
 
-            static dw()
+            static MetaClass()
             {
-                rd = new TPrintOutFunction.dw();
+                Instance = new TPrintOutFunction.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TPrintOutFunction).TypeHandle);
             }
 

@@ -63,20 +63,20 @@ namespace SolriRio.AI.Inference
 
         [ ComVisible(false)]
         [CLSCompliant(false)]
-        public class dx
-            : TIEUserFunction.n
+        public class MetaClass
+            : TIEUserFunction.MetaClass
         {
-            public static TReadFunction.dx re;
-            public dx()
+            public static TReadFunction.MetaClass Instance;
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TReadFunction).TypeHandle;
-                FClassParent        = TIEUserFunction.n.mv;
+                FClassParent        = TIEUserFunction.MetaClass.Instance;
             }
 
-            static dx()
+            static MetaClass()
             {
                 // Creates the single factory instance when this type is first touched.
-                re = new TReadFunction.dx();
+                Instance = new TReadFunction.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TReadFunction).TypeHandle);
             }
 

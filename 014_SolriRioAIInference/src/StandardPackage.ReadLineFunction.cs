@@ -64,20 +64,20 @@ namespace SolriRio.AI.Inference
 
         [ ComVisible(false)]
         [CLSCompliant(false)]
-        public class dy
-            : TIEUserFunction.n
+        public class MetaClass
+            : TIEUserFunction.MetaClass
         {
-            public static TReadLineFunction.dy rf;
-            public dy()
+            public static TReadLineFunction.MetaClass Instance;
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TReadLineFunction).TypeHandle;
-                FClassParent        = TIEUserFunction.n.mv;
+                FClassParent        = TIEUserFunction.MetaClass.Instance;
             }
 
-            static dy()
+            static MetaClass()
             {
                 // Creates the single factory instance when this type is first touched.
-                rf = new TReadLineFunction.dy();
+                Instance = new TReadLineFunction.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TReadLineFunction).TypeHandle);
             }
 

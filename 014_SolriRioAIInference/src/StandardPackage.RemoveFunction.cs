@@ -62,20 +62,20 @@ namespace SolriRio.AI.Inference
 
         [ ComVisible(false)]
         [CLSCompliant(false)]
-        public class dz
-            : TIEUserFunction.n
+        public class MetaClass
+            : TIEUserFunction.MetaClass
         {
-            public static TRemoveFunction.dz rg;
-            public dz()
+            public static TRemoveFunction.MetaClass Instance;
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRemoveFunction).TypeHandle;
-                FClassParent        = TIEUserFunction.n.mv;
+                FClassParent        = TIEUserFunction.MetaClass.Instance;
             }
 
-            static dz()
+            static MetaClass()
             {
                 // Creates the single factory instance when this type is first touched.
-                rg = new TRemoveFunction.dz();
+                Instance = new TRemoveFunction.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TRemoveFunction).TypeHandle);
             }
 

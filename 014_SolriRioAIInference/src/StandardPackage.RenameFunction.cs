@@ -62,20 +62,20 @@ namespace SolriRio.AI.Inference
 
         [ ComVisible(false)]
         [CLSCompliant(false)]
-        public class ea
-            : TIEUserFunction.n
+        public class MetaClass
+            : TIEUserFunction.MetaClass
         {
-            public static TRenameFunction.ea rh;
-            public ea()
+            public static TRenameFunction.MetaClass Instance;
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRenameFunction).TypeHandle;
-                FClassParent        = TIEUserFunction.n.mv;
+                FClassParent        = TIEUserFunction.MetaClass.Instance;
             }
 
-            static ea()
+            static MetaClass()
             {
                 // Creates the single factory instance when this type is first touched.
-                rh = new TRenameFunction.ea();
+                Instance = new TRenameFunction.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TRenameFunction).TypeHandle);
             }
 

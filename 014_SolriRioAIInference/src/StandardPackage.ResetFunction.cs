@@ -61,20 +61,20 @@ namespace SolriRio.AI.Inference
 
         [ ComVisible(false)]
         [CLSCompliant(false)]
-        public class eb
-            : TIEUserFunction.n
+        public class MetaClass
+            : TIEUserFunction.MetaClass
         {
-            public static TResetFunction.eb ri;
-            public eb()
+            public static TResetFunction.MetaClass Instance;
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TResetFunction).TypeHandle;
-                FClassParent        = TIEUserFunction.n.mv;
+                FClassParent        = TIEUserFunction.MetaClass.Instance;
             }
 
-            static eb()
+            static MetaClass()
             {
                 // Creates the single factory instance when this type is first touched.
-                ri = new TResetFunction.eb();
+                Instance = new TResetFunction.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TResetFunction).TypeHandle);
             }
 

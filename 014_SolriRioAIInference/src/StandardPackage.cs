@@ -63,7 +63,7 @@ namespace SolriRio.AI.Inference
 			{
 				// Any unrecognised selection raises an argument error naming the given text, and
 				// the watch flags are left unchanged.
-				throw ERSException.CreateFmt((ERSException.MetaClass) EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SCannotWatch"), new object[] { Selection });
+				throw ERSException.CreateFmt((ERSException.MetaClass) EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SCannotWatch"), new object[] { Selection });
 			}
 
 			// The function yields true on success. Failure is reported only through the exception.
@@ -132,7 +132,7 @@ namespace SolriRio.AI.Inference
 			else
 			{
 				// An unknown selection raises an argument error and leaves the flags unchanged.
-				throw ERSException.CreateFmt((ERSException.MetaClass) EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SCannotUnWatch"), new object[] { FunCall[0].AsString });
+				throw ERSException.CreateFmt((ERSException.MetaClass) EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SCannotUnWatch"), new object[] { FunCall[0].AsString });
 			}
 
 			Result = IEValue.FCTrue;
@@ -359,7 +359,7 @@ namespace SolriRio.AI.Inference
 			// Indices are zero-based and inclusive. A reversed range raises an argument error
 			// before the multifield is even resolved.
 			if (Index1 > Index2)
-				throw ERSException.CreateFmt((ERSException.MetaClass) EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] { Index1, Index2 });
+				throw ERSException.CreateFmt((ERSException.MetaClass) EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidMFParameters"), new object[] { Index1, Index2 });
 			// A new multifield is built from every element outside Index1..Index2; the input list
 			// is not modified. With (a b c d), 1 and 2 the result is (a d). A range lying wholly
 			// outside the list deletes nothing.

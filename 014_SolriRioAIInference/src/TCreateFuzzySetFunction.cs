@@ -13,7 +13,7 @@ namespace SolriRio.AI.Inference
     public partial class TCreateFuzzySetFunction : TIEUserFunction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public partial class CreateFuzzySetFunctionMeta : TIEUserFunction.n
+        public partial class CreateFuzzySetFunctionMeta : TIEUserFunction.MetaClass
         {
             public static CreateFuzzySetFunctionMeta Instance;
             public CreateFuzzySetFunctionMeta()
@@ -21,7 +21,7 @@ namespace SolriRio.AI.Inference
                 FInstanceTypeHandle = typeof(TCreateFuzzySetFunction).TypeHandle;
                 // The parent metaclass comes from TIEUserFunction, so inheritance checks on this
                 // function reach its base.
-                FClassParent = TIEUserFunction.n.mv;
+                FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             static CreateFuzzySetFunctionMeta()
             {

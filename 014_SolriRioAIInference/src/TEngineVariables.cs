@@ -131,19 +131,19 @@ namespace SolriRio.AI.Inference
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class bu : TValueHashTable.bv
+		public class MetaClass : TValueHashTable.MetaClass
 		{
-			public static TEngineVariables.bu pd;
-			public bu() : base()
+			public static TEngineVariables.MetaClass Instance;
+			public MetaClass() : base()
 			{
 				FInstanceTypeHandle = (typeof(TEngineVariables)).TypeHandle;
-				FClassParent = TValueHashTable.bv.pe;
+				FClassParent = TValueHashTable.MetaClass.Instance;
 			}
-			static bu()
+			static MetaClass()
 			{
 				// The class constructor creates the shared metaclass instance and then makes sure
 				// TEngineVariables is initialised.
-				pd = new TEngineVariables.bu();
+				Instance = new TEngineVariables.MetaClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor((typeof(TEngineVariables)).TypeHandle);
 			}
 			public virtual object __n44d8890f883820620ec58307(TInferenceEngine AEngine)

@@ -398,7 +398,7 @@ namespace SolriRio.AI.Inference
                 throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SBadSlotType));
 
             if (DefaultValue.DType != SolriRio.AI.Inference.TIEType.dtList)
-                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidDefaultMultislotValue), new object[] { DefaultValue.AsString });
+                throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidDefaultMultislotValue), new object[] { DefaultValue.AsString });
 
             // A name that is empty or only whitespace is rejected.
             if (string.IsNullOrEmpty(Borland.Vcl.Units.SysUtils.Trim(SlotName)))
@@ -547,7 +547,7 @@ namespace SolriRio.AI.Inference
             // An unknown slot name throws instead of returning null; use ContainsSlot to test
             // first.
             if (FactSlots.ContainsKey(Index, ref tmp) == false)
-                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { Index });
+                throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { Index });
             return (IFactSlot)(tmp);
         }
 
@@ -587,7 +587,7 @@ namespace SolriRio.AI.Inference
             // The key must equal the slot's own name, with null and empty treated alike, so the
             // table never indexes a slot under a different name.
             if ((Value.Name ?? "") != (Index ?? ""))
-                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoIndexNameMatch), new object[] { Index, Value.Name });
+                throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoIndexNameMatch), new object[] { Index, Value.Name });
             FactSlots.set_Item(Index, Value);
         }
 
@@ -610,7 +610,7 @@ namespace SolriRio.AI.Inference
                 // example a result of 1 reports the space character.
                 int ChStr = IEHelperFunctions.ContainsCharacters(NewName, " '\"#()[]?:$&;<>");
                 if (ChStr > 0)
-                    throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SUnexpectedCharacters), new object[] { NewName, " '\"#()[]?:$&;<>"[ChStr - 1] });
+                    throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SUnexpectedCharacters), new object[] { NewName, " '\"#()[]?:$&;<>"[ChStr - 1] });
 
                 // The engine is told of the rename while TemplateName still holds the old name, so
                 // it can move its entry before the field changes.
@@ -672,7 +672,7 @@ namespace SolriRio.AI.Inference
                 FNeedHashCode = true;
             }
             else
-                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { SlotName });
+                throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { SlotName });
         }
 
         public virtual void ClearSlots()
@@ -698,7 +698,7 @@ namespace SolriRio.AI.Inference
                 throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoTemplate));
 
             if ((object)Fact.Template != (object)this)
-                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SFactTemplatesDifferent), new object[] { Fact.Template.TemplateName, TemplateName });
+                throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SFactTemplatesDifferent), new object[] { Fact.Template.TemplateName, TemplateName });
 
             IStringIterator It = SlotNames;
             while (It.HasMoreElements())

@@ -87,15 +87,15 @@ namespace SolriRio.AI.Inference {
         
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class kk : TUserPackage.cf {
-            public static TFuzzyLogicPackage.kk xo;
+        public partial class MetaClass : TUserPackage.MetaClass {
+            public static TFuzzyLogicPackage.MetaClass Instance;
             
             /// <summary>
-            /// Stores the single class-handle instance in xo, then forces the package's own class
+            /// Stores the single class-handle instance in Instance, then forces the package's own class
             /// constructor to run.
             /// </summary>
-            static kk() {
-                xo = new TFuzzyLogicPackage.kk();
+            static MetaClass() {
+                Instance = new TFuzzyLogicPackage.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TFuzzyLogicPackage).TypeHandle);
             }
             
@@ -103,9 +103,9 @@ namespace SolriRio.AI.Inference {
             /// Records the instance type and links the parent handle, so ancestry queries walk up
             /// to TUserPackage.
             /// </summary>
-            public kk() {
+            public MetaClass() {
                 FInstanceTypeHandle = typeof(TFuzzyLogicPackage).TypeHandle;
-                FClassParent = TUserPackage.cf.pn;
+                FClassParent = TUserPackage.MetaClass.Instance;
             }
             
             /// <summary>

@@ -31,7 +31,7 @@ namespace SolriRio.AI.Inference
 		/// through it.
 		/// </summary>
 		[ComVisible(false), CLSCompliant(false)]
-		public class Meta : TIEParser.bw
+		public class Meta : TIEParser.MetaClass
 		{
 			public static readonly Meta Instance = new Meta();
 			public Meta() { FInstanceTypeHandle = typeof(TIEClipsParser).TypeHandle; }

@@ -118,7 +118,7 @@ namespace SolriRio.AI.Inference
 							// Any other setting not listed falls through and stores the new value.
 							if (Duplicates == global::SolriRio.AI.Inference.TDuplicateConstructs.dcError)
 							{
-								throw global::SolriRio.Common.ERSException.CreateFmt((global::SolriRio.Common.ERSException.MetaClass)global::SolriRio.AI.Inference.EIEException.g.mo, global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SDuplicateDefTypeNames"), new object[] { DefinedType.Name });
+								throw global::SolriRio.Common.ERSException.CreateFmt((global::SolriRio.Common.ERSException.MetaClass)global::SolriRio.AI.Inference.EIEException.MetaClass.Instance, global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SDuplicateDefTypeNames"), new object[] { DefinedType.Name });
 							}
 						}
 					}

@@ -465,37 +465,37 @@ namespace SolriRio.AI.Inference
 		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
 		public Borland.Delphi.__na21253d601aa31a4612b438b ClassType() => Borland.Delphi.TObjectHelper.ClassType(this);
 		[Borland.Delphi.TMethod(4u)]
-		public static string ClassName(TIEParser.bw Self) => Borland.Delphi.TObjectHelper.ClassName(Self);
+		public static string ClassName(TIEParser.MetaClass Self) => Borland.Delphi.TObjectHelper.ClassName(Self);
 		[Borland.Delphi.TMethod(4u)]
-		public static bool ClassNameIs(TIEParser.bw Self, [System.Runtime.InteropServices.In] string Name) => Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+		public static bool ClassNameIs(TIEParser.MetaClass Self, [System.Runtime.InteropServices.In] string Name) => Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		[Borland.Delphi.TMethod(4u)]
 		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TIEParser.bw Self) => Borland.Delphi.TObjectHelper.ClassParent(Self);
+		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TIEParser.MetaClass Self) => Borland.Delphi.TObjectHelper.ClassParent(Self);
 		[Borland.Delphi.TMethod(4u)]
-		public static System.Type ClassInfo(TIEParser.bw Self) => Borland.Delphi.TObjectHelper.ClassInfo(Self);
+		public static System.Type ClassInfo(TIEParser.MetaClass Self) => Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		[Borland.Delphi.TMethod(4u)]
-		public static bool InheritsFrom(TIEParser.bw Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) => Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+		public static bool InheritsFrom(TIEParser.MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) => Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		[Borland.Delphi.TMethod(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(TIEParser.bw Self, [System.Runtime.InteropServices.In] string AName) => Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
+		public static System.Reflection.MemberInfo MethodAddress(TIEParser.MetaClass Self, [System.Runtime.InteropServices.In] string AName) => Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		[Borland.Delphi.TMethod(4u)]
-		public static string MethodName(TIEParser.bw Self, System.Reflection.MemberInfo ACode) => Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
+		public static string MethodName(TIEParser.MetaClass Self, System.Reflection.MemberInfo ACode) => Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		public object FieldAddress([System.Runtime.InteropServices.In] string AName) => Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 		public void Dispatch(ref object Message) => Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class bw : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
 			/// <summary>
 			/// The metaclass records the TIEParser type handle so the RTL class functions can
 			/// resolve the class.
 			/// </summary>
-			public bw() : base() => FInstanceTypeHandle = typeof(TIEParser).TypeHandle;
+			public MetaClass() : base() => FInstanceTypeHandle = typeof(TIEParser).TypeHandle;
 			/// <summary>
 			/// Creates the shared metaclass instance, then forces TIEParser's class constructor to
 			/// run.
 			/// </summary>
-			public static TIEParser.bw pf;
-			static bw() { pf = new TIEParser.bw(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor((typeof(TIEParser)).TypeHandle); }
+			public static TIEParser.MetaClass Instance;
+			static MetaClass() { Instance = new TIEParser.MetaClass(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor((typeof(TIEParser)).TypeHandle); }
 			/// <summary>
 			/// Creates the instance through reflection with the (Owner, Stream) constructor.
 			/// TIEParser is abstract, so the call fails unless a derived metaclass overrides this

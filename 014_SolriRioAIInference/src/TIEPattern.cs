@@ -306,7 +306,7 @@ namespace SolriRio.AI.Inference
 				throw new EIEException(Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SNoTemplate));
             
 			if (!FactTemplate.ContainsSlot(SlotName))
-				throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { SlotName } );
+				throw ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { SlotName } );
 
             int Index = Tests.IndexOf(SlotName);
 
@@ -564,12 +564,12 @@ namespace SolriRio.AI.Inference
 					Template.Assign(FactTemplate);
 				}
 
-				Result = (ClassType() as z).__n44d8890f883820620ec58307(null, Name, Template, NegatedCount) as TIEPattern;
+				Result = (ClassType() as MetaClass).__n44d8890f883820620ec58307(null, Name, Template, NegatedCount) as TIEPattern;
 				Result.Assign(this);
 
 				Result.FFactTemplate = Template;
 			} else {
-				Result = (ClassType() as z).__n44d8890f883820620ec58307(null, Name, FactTemplate, NegatedCount) as TIEPattern;
+				Result = (ClassType() as MetaClass).__n44d8890f883820620ec58307(null, Name, FactTemplate, NegatedCount) as TIEPattern;
 				Result.Assign(this);
 			}
 
@@ -818,45 +818,45 @@ namespace SolriRio.AI.Inference
 		}
 
 		[TMethodAttribute(4u)]
-		public static string ClassName(z Self)
+		public static string ClassName(MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		[TMethodAttribute(4u)]
-		public static bool ClassNameIs(z Self, [In] string Name)
+		public static bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[TMethodAttribute(4u)]
 		[return: TAliasType(typeof(TClass))]
-		public static TClass ClassParent(z Self)
+		public static TClass ClassParent(MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
 		[TMethodAttribute(4u)]
-		public static System.Type ClassInfo(z Self)
+		public static System.Type ClassInfo(MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(z Self, TClass AClass)
+		public static bool InheritsFrom(MetaClass Self, TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[TMethodAttribute(4u)]
-		public static MemberInfo MethodAddress(z Self, [In] string AName)
+		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 
 		[TMethodAttribute(4u)]
-		public static string MethodName(z Self, MemberInfo ACode)
+		public static string MethodName(MetaClass Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -875,9 +875,9 @@ namespace SolriRio.AI.Inference
 
 		#region ClassRef
 		[CLSCompliant(false), ComVisible(false)]
-		public class z : TClass
+		public class MetaClass : TClass
 		{
-			public static TIEPattern.z nh;
+			public static TIEPattern.MetaClass Instance;
 			public virtual object __n44d8890f883820620ec58307(Component AOwner, [In] string AName, TFactTemplate AFactTemplate, int ANegatedCount)
 			{
 				return new TIEPattern(AOwner, AName, AFactTemplate, ANegatedCount);
@@ -898,13 +898,13 @@ namespace SolriRio.AI.Inference
 				return new TIEPattern();
 			}
 
-			static z()
+			static MetaClass()
 			{
-				nh = new TIEPattern.z();
+				Instance = new TIEPattern.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TIEPattern).TypeHandle);
 			}
 
-			public z()
+			public MetaClass()
 			{ FInstanceTypeHandle = typeof(TIEPattern).TypeHandle; }
 		}
 		#endregion

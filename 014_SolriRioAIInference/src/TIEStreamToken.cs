@@ -269,7 +269,7 @@ namespace SolriRio.AI.Inference {
                         string a = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnknownVariable");
                         object[] argv = new object[1];
                         argv[0] = Text;
-                        throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, a, argv);
+                        throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, a, argv);
                     }
                     return binding.Value;
                 }
@@ -391,15 +391,15 @@ namespace SolriRio.AI.Inference {
         ///Class handle for TIEStreamToken</summary>
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class kn : TIEStreamTokenPersistent.ko {
-            public static TIEStreamToken.kn xr;
+        public partial class MetaClass : TIEStreamTokenPersistent.MetaClass {
+            public static TIEStreamToken.MetaClass Instance;
             /// <summary>
             /// Links this handle to the TIEStreamToken type and to the parent's handle, so ancestry
             /// queries walk up through TIEStreamTokenPersistent.
             /// </summary>
-            public kn() {
+            public MetaClass() {
                         FInstanceTypeHandle = typeof(TIEStreamToken).TypeHandle;
-                        FClassParent = TIEStreamTokenPersistent.ko.xs;
+                        FClassParent = TIEStreamTokenPersistent.MetaClass.Instance;
             }
             
             public virtual object __n44d8890f883820620ec58307() {
@@ -407,11 +407,11 @@ namespace SolriRio.AI.Inference {
             }
             
             /// <summary>
-            /// Stores the single handle instance in xr, then forces the token class constructor to
+            /// Stores the single handle instance in Instance, then forces the token class constructor to
             /// run.
             /// </summary>
-            static kn() {
-                xr = new TIEStreamToken.kn();
+            static MetaClass() {
+                Instance = new TIEStreamToken.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIEStreamToken).TypeHandle);
             }
         }
@@ -425,38 +425,38 @@ namespace SolriRio.AI.Inference {
         }
         
         [Borland.Delphi.TMethodAttribute(4)]
-        public static string ClassName(TIEStreamTokenPersistent.ko Self) {
+        public static string ClassName(TIEStreamTokenPersistent.MetaClass Self) {
             return Borland.Delphi.TObjectHelper.ClassName(Self);
         }
         
         [Borland.Delphi.TMethodAttribute(4)]
-        public static bool ClassNameIs(TIEStreamTokenPersistent.ko Self, string Name) {
+        public static bool ClassNameIs(TIEStreamTokenPersistent.MetaClass Self, string Name) {
             return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
         
         [Borland.Delphi.TMethodAttribute(4)]
         [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-        public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TIEStreamTokenPersistent.ko Self) {
+        public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TIEStreamTokenPersistent.MetaClass Self) {
             return Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
         
         [Borland.Delphi.TMethodAttribute(4)]
-        public static System.Type ClassInfo(TIEStreamTokenPersistent.ko Self) {
+        public static System.Type ClassInfo(TIEStreamTokenPersistent.MetaClass Self) {
             return Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
         
         [Borland.Delphi.TMethodAttribute(4)]
-        public static bool InheritsFrom(TIEStreamTokenPersistent.ko Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TIEStreamTokenPersistent.MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) {
             return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
         
         [Borland.Delphi.TMethodAttribute(4)]
-        public static System.Reflection.MemberInfo MethodAddress(TIEStreamTokenPersistent.ko Self, string AName) {
+        public static System.Reflection.MemberInfo MethodAddress(TIEStreamTokenPersistent.MetaClass Self, string AName) {
             return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
         
         [Borland.Delphi.TMethodAttribute(4)]
-        public static string MethodName(TIEStreamTokenPersistent.ko Self, System.Reflection.MemberInfo ACode) {
+        public static string MethodName(TIEStreamTokenPersistent.MetaClass Self, System.Reflection.MemberInfo ACode) {
             return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
         
@@ -529,9 +529,9 @@ namespace SolriRio.AI.Inference {
         ///Class handle for TIEStreamTokenPersistent</summary>
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class ko : Borland.Delphi.__na21253d601aa31a4612b438b {
-            public static TIEStreamTokenPersistent.ko xs;
-            public ko() {
+        public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b {
+            public static TIEStreamTokenPersistent.MetaClass Instance;
+            public MetaClass() {
                         FInstanceTypeHandle = typeof(TIEStreamTokenPersistent).TypeHandle;
             }
             
@@ -540,10 +540,10 @@ namespace SolriRio.AI.Inference {
             }
             
             /// <summary>
-            /// Stores the single handle instance in xs; the token handle uses it as its parent.
+            /// Stores the single handle instance in Instance; the token handle uses it as its parent.
             /// </summary>
-            static ko() {
-                xs = new TIEStreamTokenPersistent.ko();
+            static MetaClass() {
+                Instance = new TIEStreamTokenPersistent.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIEStreamTokenPersistent).TypeHandle);
             }
         }

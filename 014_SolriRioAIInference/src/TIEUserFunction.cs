@@ -308,20 +308,20 @@ namespace SolriRio.AI.Inference
         /// from it and creates that function.
         /// </summary>
         [ComVisible(false), CLSCompliant(false)]
-        public class n : Borland.Delphi.__na21253d601aa31a4612b438b
+        public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
-            public static n mv;
+            public static MetaClass Instance;
             // The class references of the trigonometry functions, set by their own class constructors.
-            public static n vw, vx, vy, vz, wa, wb, wc, wd, we, wf, wg, wh;
+            public static MetaClass vw, vx, vy, vz, wa, wb, wc, wd, we, wf, wg, wh;
 
-            public n()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TIEUserFunction).TypeHandle;
             }
 
-            static n()
+            static MetaClass()
             {
-                mv = new TIEUserFunction.n();
+                Instance = new TIEUserFunction.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TIEUserFunction).TypeHandle);
             }
 

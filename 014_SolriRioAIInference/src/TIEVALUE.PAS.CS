@@ -74,7 +74,7 @@ namespace SolriRio.AI.Inference
 							if (Clone_ is System.MarshalByRefObject)
 								AValue.AsOwnedObject = SolriRio.Common.Units.HelperFunctions.ClonePersistentClass((System.MarshalByRefObject) Clone_, Borland.Delphi.TObjectHelper.ClassType(Clone_));
 							else
-								throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SUncloneableValue), new object[] { Borland.Delphi.TObjectHelper.ClassName(Borland.Delphi.Units.System.ClassType(Clone_)) });
+								throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SUncloneableValue), new object[] { Borland.Delphi.TObjectHelper.ClassName(Borland.Delphi.Units.System.ClassType(Clone_)) });
 					}
 					else
 					{
@@ -171,7 +171,7 @@ namespace SolriRio.AI.Inference
 						if (Clone_ is System.MarshalByRefObject)
 							AsOwnedObject = SolriRio.Common.Units.HelperFunctions.ClonePersistentClass((System.MarshalByRefObject) Clone_, Borland.Delphi.TObjectHelper.ClassType(Clone_));
 						else
-							throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SUncloneableValue), new object[] { Borland.Delphi.TObjectHelper.ClassName(Borland.Delphi.Units.System.ClassType(Clone_)) });
+							throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SUncloneableValue), new object[] { Borland.Delphi.TObjectHelper.ClassName(Borland.Delphi.Units.System.ClassType(Clone_)) });
 				}
 				else
 				{
@@ -242,7 +242,7 @@ namespace SolriRio.AI.Inference
 							if (Clone_ is System.MarshalByRefObject)
 								AsOwnedObject = SolriRio.Common.Units.HelperFunctions.ClonePersistentClass((System.MarshalByRefObject) Clone_, Borland.Delphi.TObjectHelper.ClassType(Clone_));
 							else
-								throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SUncloneableValue), new object[] { Borland.Delphi.TObjectHelper.ClassName(Borland.Delphi.Units.System.ClassType(Clone_)) });
+								throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SUncloneableValue), new object[] { Borland.Delphi.TObjectHelper.ClassName(Borland.Delphi.Units.System.ClassType(Clone_)) });
 					}
 					else
 					{
@@ -518,7 +518,7 @@ namespace SolriRio.AI.Inference
 		public int GetAsDescriptor()
 		{
 			if (DType != TIEType.dtDescriptor)
-				throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "descriptor", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+				throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "descriptor", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 			return (int) Value;
 		}
 		public object GetAsExternalAddress()
@@ -529,12 +529,12 @@ namespace SolriRio.AI.Inference
 				case TIEType.dtExternalAddress:
 					return Value;
 			}
-			throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "External Address", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+			throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "External Address", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 		}
 		public int GetAsFactId()
 		{
 			if (((int) SolriRio.AI.Inference.Units.IEConsts.IEFactTypes & (1 << (int) DType)) == 0)
-				throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "fact id", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+				throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "fact id", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 			return (int) Value;
 		}
 		public double GetAsFloat()
@@ -544,19 +544,19 @@ namespace SolriRio.AI.Inference
 		public IFunCall GetAsFunCall()
 		{
 			if (DType != TIEType.dtFunCall)
-				throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "function call", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+				throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "function call", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 			return (IFunCall) Value;
 		}
 		public SolriRio.AI.FuzzyLogic.IFuzzySet GetAsFuzzy()
 		{
 			if (DType != TIEType.dtFuzzy)
-				throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "fuzzy value", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+				throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "fuzzy value", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 			return (SolriRio.AI.FuzzyLogic.IFuzzySet) Value;
 		}
 		public object GetAsOwnedObject()
 		{
 			if (DType != TIEType.dtObject)
-				throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "object", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+				throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "object", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 			return Value;
 		}
 		public int GetAsInteger()
@@ -586,7 +586,7 @@ namespace SolriRio.AI.Inference
 					{
 						Val_ = Borland.Delphi.Units.System.StrToFloat(AsString, ref Code_);
 						if (Code_ != 0)
-							throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "integer", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+							throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "integer", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 						Temp_ = Borland.Delphi.Units.System.Round(Val_);
 						if (Temp_ < int.MinValue || Temp_ > int.MaxValue)
 							throw (System.Exception) Borland.Delphi.Units.System.CreateRangeError();
@@ -601,14 +601,14 @@ namespace SolriRio.AI.Inference
 					break;
 				case TIEType.dtNone:
 				default:
-					throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "integer", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+					throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "integer", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 			}
 			return Result_;
 		}
 		public IValueVector GetAsList()
 		{
 			if (DType != TIEType.dtList)
-				throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "list", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+				throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "list", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 			return (IValueVector) Value;
 		}
 		public string GetAsMultiSlot()
@@ -634,7 +634,7 @@ namespace SolriRio.AI.Inference
 			else if (DType == TIEType.dtFuzzy)
 				return AsFuzzy.ToString();
 			else
-				throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "string", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+				throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "string", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 		}
 		public string GetAsVariable()
 		{
@@ -643,7 +643,7 @@ namespace SolriRio.AI.Inference
 		public IFact GetAsFact()
 		{
 			if (DType != TIEType.dtFact)
-				throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "fact", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+				throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "fact", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 			return (IFact) Value;
 		}
 		public double GetAsNumeric()
@@ -668,7 +668,7 @@ namespace SolriRio.AI.Inference
 					{
 						Result_ = Borland.Delphi.Units.System.StrToFloat(AsString, ref Code_);
 						if (Code_ != 0)
-							throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "numeric", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+							throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "numeric", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 					}
 					break;
 				case TIEType.dtFuzzy:
@@ -682,27 +682,27 @@ namespace SolriRio.AI.Inference
 				case TIEType.dtExternalAddress:
 				case TIEType.dtSingletons:
 				default:
-					throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "numeric", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+					throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "numeric", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 			}
 			return Result_;
 		}
 		public object GetAsObject()
 		{
 			if (DType != TIEType.dtObject)
-				throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "object", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+				throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "object", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 			return FValue;
 		}
 		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
 		public Borland.Delphi.TClass GetAsClass()
 		{
 			if (DType != TIEType.dtClass)
-				throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "class", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+				throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "class", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 			return Borland.Delphi.Units.System.ClassType(Value);
 		}
 		public ISingletonsVector GetAsSingletons()
 		{
 			if (DType != TIEType.dtSingletons)
-				throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "singletons", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+				throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNotCorrectType), new object[] { "singletons", ToString, SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 			return (ISingletonsVector) Value;
 		}
 		public virtual string GetToString()
@@ -992,10 +992,10 @@ namespace SolriRio.AI.Inference
 				case TIEType.dtVariable:
 					{
 						if (Context is TIEContext == false)
-							throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNoContext), new object[] { SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+							throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNoContext), new object[] { SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 						BoundValue = (Context as TIEContext).FindBinding(Value as string);
 						if (BoundValue == null || BoundValue.Value == null)
-							throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SCorruptedVariable), new object[] { Value as string });
+							throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SCorruptedVariable), new object[] { Value as string });
 						Result_ = BoundValue.Value;
 					}
 					break;
@@ -1006,7 +1006,7 @@ namespace SolriRio.AI.Inference
 					if (AsObject is TBindingInfo)
 					{
 						if (Context is TIEContext == false)
-							throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNoContext), new object[] { SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+							throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNoContext), new object[] { SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 						BindInfo = AsObject as TBindingInfo;
 						if (BindInfo.FactIndex == (Context as TIEContext).Token.Count && (Context as TIEContext).Fact != null)
 							BoundFact = (Context as TIEContext).Fact;
@@ -1050,10 +1050,10 @@ namespace SolriRio.AI.Inference
 				case TIEType.dtMultiVariable:
 					{
 						if (Context is TIEContext == false)
-							throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNoContext), new object[] { SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
+							throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SNoContext), new object[] { SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(DType) });
 						BoundValue = (Context as TIEContext).FindBinding(Value as string);
 						if (BoundValue == null || BoundValue.Value == null)
-							throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SCorruptedVariable), new object[] { Value as string });
+							throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SCorruptedVariable), new object[] { Value as string });
 						Result_ = BoundValue.Value;
 					}
 					break;

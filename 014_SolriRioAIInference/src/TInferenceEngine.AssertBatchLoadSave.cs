@@ -146,7 +146,7 @@ namespace SolriRio.AI.Inference
 			{
 				if (Rules.ContainsKey(NewRuleName))
 				{
-					throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SDuplicateRuleNames), new object[] { NewRuleName });
+					throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SDuplicateRuleNames), new object[] { NewRuleName });
 				}
 				// FUpdatingHT stays set for the whole move and is cleared in finally even if the
 				// move throws.

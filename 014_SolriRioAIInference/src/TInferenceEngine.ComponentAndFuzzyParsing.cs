@@ -1008,7 +1008,7 @@ namespace SolriRio.AI.Inference
                         {
                             // Any token type not listed above, such as a bare list, is rejected
                             // with the token's text in the message.
-                            throw SolriRio.Common.ERSException.CreateFmt((SolriRio.Common.ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SInvalidFuzzyToken), new Object[] {token.ToString});
+                            throw SolriRio.Common.ERSException.CreateFmt((SolriRio.Common.ERSException.MetaClass)EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SInvalidFuzzyToken), new Object[] {token.ToString});
                         }
                     }
                 }

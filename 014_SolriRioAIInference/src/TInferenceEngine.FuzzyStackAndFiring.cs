@@ -48,7 +48,7 @@ namespace SolriRio.AI.Inference
                 {
                     bool isHedge = FuzzyConsts.IsFuzzyHedge(item.AsAtom, ref hedge);
                     if (Stack.Empty)
-                        throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingFuzzyOperand"), new object[] { item.AsAtom });
+                        throw ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingFuzzyOperand"), new object[] { item.AsAtom });
                     if (isHedge)
                     {
                         // A hedge is unary: it rewrites the top operand in place and pushes it
@@ -67,7 +67,7 @@ namespace SolriRio.AI.Inference
                         // of maxima, and the set below it is the one hedged.
                         operand = (IIEValue)Stack.Pop();
                         if (Stack.Empty)
-                            throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingFuzzyOperand"), new object[] { item.AsAtom });
+                            throw ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingFuzzyOperand"), new object[] { item.AsAtom });
                         target = (IIEValue)Stack.Pop();
                         if (target.AsFuzzy.Defined)
                             target.AsFuzzy = (IFuzzySet)((SolriRio.Common.ICloneable)target.AsFuzzy).Clone();
@@ -82,7 +82,7 @@ namespace SolriRio.AI.Inference
                         FuzzyConsts.IsFuzzyKeyword(item.AsAtom, ref isUnion, ref operation);
                         operand = (IIEValue)Stack.Pop();
                         if (Stack.Empty)
-                            throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingFuzzyOperand"), new object[] { item.AsAtom });
+                            throw ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SMissingFuzzyOperand"), new object[] { item.AsAtom });
                         target = (IIEValue)Stack.Pop();
                         // The target is not cloned here, because Union and Intersection are
                         // assigned back to it as a new value.

@@ -331,7 +331,7 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
     }
   }
   
-  internal void  SetParserType(  [In] TIEParser.bw Value)
+  internal void  SetParserType(  [In] TIEParser.MetaClass Value)
   {
     // A null parser type is ignored. A different type frees the existing parser and builds a new
     // one, so handlers and settings held only by the old parser object go with it.

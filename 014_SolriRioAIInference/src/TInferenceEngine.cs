@@ -41,7 +41,7 @@ namespace SolriRio.AI.Inference
 		internal TIEParser FParser;
 		internal TErrorHandling FParserErrorHandling;
 		internal int FParserMaxErrors;
-		internal TIEParser.bw FParserType;
+		internal TIEParser.MetaClass FParserType;
 		internal bool FResetGlobals;
 		internal TReteNetwork FRete;
 		internal int FRuleIdCounter;
@@ -97,10 +97,10 @@ namespace SolriRio.AI.Inference
 		/// The engine's class reference (FindComponentType looks an owner's engine up with it).
 		/// </summary>
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public class t : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
-			public static t nb = new t();
-			public t() { FInstanceTypeHandle = typeof(TInferenceEngine).TypeHandle; }
+			public static MetaClass Instance = new MetaClass();
+			public MetaClass() { FInstanceTypeHandle = typeof(TInferenceEngine).TypeHandle; }
 			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) => new TInferenceEngine(AOwner);
 		}
 
@@ -112,7 +112,7 @@ namespace SolriRio.AI.Inference
 
 			if (Fact1.Template != Fact2.Template)
 			{
-				throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SInvalidFuzzyUnionTemplate), new System.Object[]{Fact1.Template.TemplateName, Fact2.Template.TemplateName});
+				throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), SolriRio.AI.Inference.Units.IEConsts.SInvalidFuzzyUnionTemplate), new System.Object[]{Fact1.Template.TemplateName, Fact2.Template.TemplateName});
 			}
 
 			// Both facts share one template, so checking Fact1's template covers both facts.

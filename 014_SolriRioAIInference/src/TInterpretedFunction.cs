@@ -24,7 +24,7 @@ namespace SolriRio.AI.Inference {
             IValueVector LVValueVector;
             IIEValue LVIEValue;
             if ((FunCall.ArgumentCount < this.Arguments.ValueCount - (this.GetMaxArgumentCount() == int.MaxValue ? 1 : 0))) {
-                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:STooFewArgs"), new object[] {
+                throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:STooFewArgs"), new object[] {
                             this.FunctionName});
             }
             // The pushed context holds the local bindings. The finally block pops and frees it
@@ -154,7 +154,7 @@ namespace SolriRio.AI.Inference {
                 }
             }
             else {
-                throw SolriRio.Common.ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidArgType"), new object[] {
+                throw SolriRio.Common.ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidArgType"), new object[] {
                             Borland.Vcl.Units.TypInfo.GetEnumName(typeof(TIEType), ((int)(AType))),
                             SolriRio.AI.Inference.Units.IEHelperFunctions.SetToString((TIETypes.dtAtom | TIETypes.dtVariable | TIETypes.dtMultiVariable), ", ", false)});
             }
@@ -363,11 +363,11 @@ namespace SolriRio.AI.Inference {
         
         [CLSCompliantAttribute(false)]
         [ComVisibleAttribute(false)]
-        public class TInterpretedFunctionMeta : TIEUserFunction.n {
+        public class TInterpretedFunctionMeta : TIEUserFunction.MetaClass {
             public static TInterpretedFunctionMeta xv;
             public TInterpretedFunctionMeta() {
                 this.FInstanceTypeHandle = typeof(TInterpretedFunction).TypeHandle;
-                this.FClassParent = TIEUserFunction.n.mv;
+                this.FClassParent = TIEUserFunction.MetaClass.Instance;
             }
             
             /// <summary>

@@ -269,13 +269,13 @@ namespace SolriRio.AI.Inference
     }
 
     [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-    public class bq : TReteNode.bg
+    public class MetaClass : TReteNode.MetaClass
     {
-      public static bq oz = new TPatternMatchNode.bq();
-      public bq()
+      public static MetaClass Instance = new TPatternMatchNode.MetaClass();
+      public MetaClass()
       {
         FInstanceTypeHandle = typeof(TPatternMatchNode).TypeHandle;
-        FClassParent = TReteNode.bg.oo;
+        FClassParent = TReteNode.MetaClass.Instance;
       }
       public override object __n44d8890f883820620ec58307(SolriRio.Common.TGCustomGraph Graph) => new TPatternMatchNode(Graph);
     }

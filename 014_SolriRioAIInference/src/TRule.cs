@@ -24,13 +24,13 @@ namespace SolriRio.AI.Inference {
 		internal int FUpdateCount;
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public partial class w : Borland.Delphi.__na21253d601aa31a4612b438b {
-			public static SolriRio.AI.Inference.TRule.w ne;
-			public w() {
+		public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b {
+			public static SolriRio.AI.Inference.TRule.MetaClass Instance;
+			public MetaClass() {
 				FInstanceTypeHandle = typeof(TRule).TypeHandle;
 			}
-			static w() {
-				ne = new SolriRio.AI.Inference.TRule.w();
+			static MetaClass() {
+				Instance = new SolriRio.AI.Inference.TRule.MetaClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRule).TypeHandle);
 			}
 			public virtual object __n44d8890f883820620ec58307(Component AOwner) {
@@ -204,7 +204,7 @@ namespace SolriRio.AI.Inference {
 										Test.SlotValue.AsMultiVariable = Value;
 									}
 								} else if (Test.SlotTestType == TSlotTestType.sttNotEquals) {
-									throw Common.ERSException.CreateFmt((Common.ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNegatedVariable"), new object[]{Test.SlotValue.AsString});
+									throw Common.ERSException.CreateFmt((Common.ERSException.MetaClass)EIEException.MetaClass.Instance, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SNegatedVariable"), new object[]{Test.SlotValue.AsString});
 								}
 								// Only the first occurrence of a variable creates a binding; later
 								// occurrences find it via IndexOfBinding and become join tests.
@@ -305,7 +305,7 @@ namespace SolriRio.AI.Inference {
 				// minus one.
 				pos = SolriRio.AI.Inference.Units.IEHelperFunctions.ContainsCharacters(Value, " '\"#()[]?:$&;<>");
 				if (pos > 0) {
-					throw Common.ERSException.CreateFmt((Common.ERSException.MetaClass)EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnexpectedCharacters"), new object[]{Value, " '\"#()[]?:$&;<>"[pos - 1]});
+					throw Common.ERSException.CreateFmt((Common.ERSException.MetaClass)EIEException.MetaClass.Instance, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SUnexpectedCharacters"), new object[]{Value, " '\"#()[]?:$&;<>"[pos - 1]});
 				}
 				oldname = RuleName;
 				FRuleName = Value;
@@ -405,7 +405,7 @@ namespace SolriRio.AI.Inference {
 			if (AOwner is TInferenceEngine) {
 				FEngine = AOwner;
 			} else if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & DesigningState) != 0) {
-				FEngine = SolriRio.AI.Inference.Units.IEHelperFunctions.FindComponentType(AOwner, TInferenceEngine.t.nb);
+				FEngine = SolriRio.AI.Inference.Units.IEHelperFunctions.FindComponentType(AOwner, TInferenceEngine.MetaClass.Instance);
 			}
 			if (Engine != null) {
 				FID = (this.Engine as TInferenceEngine).NewRuleId();
@@ -954,32 +954,32 @@ namespace SolriRio.AI.Inference {
 			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		[Borland.Delphi.TMethod(4u)]
-		public static string ClassName(TRule.w Self) {
+		public static string ClassName(TRule.MetaClass Self) {
 			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 		[Borland.Delphi.TMethod(4u)]
-		public static bool ClassNameIs(TRule.w Self, [System.Runtime.InteropServices.In] string Name) {
+		public static bool ClassNameIs(TRule.MetaClass Self, [System.Runtime.InteropServices.In] string Name) {
 			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[Borland.Delphi.TMethod(4u)]
 		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TRule.w Self) {
+		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TRule.MetaClass Self) {
 			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		[Borland.Delphi.TMethod(4u)]
-		public static System.Type ClassInfo(TRule.w Self) {
+		public static System.Type ClassInfo(TRule.MetaClass Self) {
 			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		[Borland.Delphi.TMethod(4u)]
-		public static bool InheritsFrom(TRule.w Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) {
+		public static bool InheritsFrom(TRule.MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) {
 			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		[Borland.Delphi.TMethod(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(TRule.w Self, [System.Runtime.InteropServices.In] string AName) {
+		public static System.Reflection.MemberInfo MethodAddress(TRule.MetaClass Self, [System.Runtime.InteropServices.In] string AName) {
 			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		[Borland.Delphi.TMethod(4u)]
-		public static string MethodName(TRule.w Self, System.Reflection.MemberInfo ACode) {
+		public static string MethodName(TRule.MetaClass Self, System.Reflection.MemberInfo ACode) {
 			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		public object FieldAddress([System.Runtime.InteropServices.In] string AName) {

@@ -95,7 +95,7 @@ namespace SolriRio.AI.Inference
 					case TDuplicateConstructs.dcIgnore:
 						return Result;
 					case TDuplicateConstructs.dcError:
-						throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SDuplicateRuleNames), new object[] { Key as string });
+						throw ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SDuplicateRuleNames), new object[] { Key as string });
 				}
 			}
 			

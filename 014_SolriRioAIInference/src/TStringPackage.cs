@@ -11,10 +11,10 @@ namespace SolriRio.AI.Inference
     {
       /// <summary>The package's class reference (the design-time palette registers it).</summary>
       [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-      public class MetaTStringPackage : TUserPackage.cf
+      public class MetaTStringPackage : TUserPackage.MetaClass
       {
         public static MetaTStringPackage Instance = new MetaTStringPackage();
-        public MetaTStringPackage() { FInstanceTypeHandle = typeof(TStringPackage).TypeHandle; FClassParent = TUserPackage.cf.pn; }
+        public MetaTStringPackage() { FInstanceTypeHandle = typeof(TStringPackage).TypeHandle; FClassParent = TUserPackage.MetaClass.Instance; }
         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) => new TStringPackage(AOwner);
       }
 

@@ -75,7 +75,7 @@ namespace SolriRio.AI.Inference
 
 					default:
 						{
-							throw global::SolriRio.Common.ERSException.CreateFmt((global::SolriRio.Common.ERSException.MetaClass)global::SolriRio.AI.Inference.EIEException.g.mo, global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidArgType"), new object[] { global::SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(Result.DType), global::SolriRio.AI.Inference.Units.IEHelperFunctions.SetToString(global::SolriRio.AI.Inference.TIETypes.dtAtom | global::SolriRio.AI.Inference.TIETypes.dtString | global::SolriRio.AI.Inference.TIETypes.dtFuzzy, ", ", false) });
+							throw global::SolriRio.Common.ERSException.CreateFmt((global::SolriRio.Common.ERSException.MetaClass)global::SolriRio.AI.Inference.EIEException.MetaClass.Instance, global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidArgType"), new object[] { global::SolriRio.AI.Inference.Units.IEHelperFunctions.GetIETypeName(Result.DType), global::SolriRio.AI.Inference.Units.IEHelperFunctions.SetToString(global::SolriRio.AI.Inference.TIETypes.dtAtom | global::SolriRio.AI.Inference.TIETypes.dtString | global::SolriRio.AI.Inference.TIETypes.dtFuzzy, ", ", false) });
 						}
 				}
 				// Result is replaced with a fresh value, so the value resolved from the argument
@@ -192,13 +192,13 @@ namespace SolriRio.AI.Inference
 		}
 		[global::System.CLSCompliantAttribute(false)]
 		[global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public partial class MetaClass : global::SolriRio.AI.Inference.TIEUserFunction.n
+		public partial class MetaClass : global::SolriRio.AI.Inference.TIEUserFunction.MetaClass
 		{
 			public static SolriRio.AI.Inference.TUniverseOfDiscourseFunction.MetaClass Instance;
 			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TUniverseOfDiscourseFunction).TypeHandle;
-				FClassParent = global::SolriRio.AI.Inference.TIEUserFunction.n.mv;
+				FClassParent = global::SolriRio.AI.Inference.TIEUserFunction.MetaClass.Instance;
 			}
 			static MetaClass()
 			{

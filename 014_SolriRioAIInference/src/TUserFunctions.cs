@@ -51,7 +51,7 @@ namespace SolriRio.AI.Inference
             // This keeps Key and FunctionName interchangeable for later lookups and removal.
             IUserFunction userFunction = (IUserFunction)Value;
             if ((Key as string) != userFunction.FunctionName)
-                throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SWrongFunctionName"), new object[] { Key as string, userFunction });
+                throw ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SWrongFunctionName"), new object[] { Key as string, userFunction });
             object obj = (object)null;
             if (this.ContainsKey(userFunction.FunctionName))
             {
@@ -70,7 +70,7 @@ namespace SolriRio.AI.Inference
                         this.Remove(userFunction.FunctionName);
                         break;
                     case TDuplicateConstructs.dcError:
-                        throw ERSException.CreateFmt(EIEException.g.mo, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SDuplicateFunctionNames"), new object[] { userFunction.FunctionName });
+                        throw ERSException.CreateFmt(EIEException.MetaClass.Instance, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SDuplicateFunctionNames"), new object[] { userFunction.FunctionName });
                 }
             }
             bool flag = userFunction is IInterpretedFunction;

@@ -27,16 +27,16 @@ namespace SolriRio.AI.Inference {
                 protected bool Disposed_;
 
                 [ComVisible(false), CLSCompliant(false)]
-                public class cf : TCustomReasonerOwner.TCustomReasonerOwnerClass {
-                    public cf() {
+                public class MetaClass : TCustomReasonerOwner.TCustomReasonerOwnerClass {
+                    public MetaClass() {
                         FInstanceTypeHandle = typeof(TUserPackage).TypeHandle;
                         FClassParent = TCustomReasonerOwner.TCustomReasonerOwnerClass.po;
                     }
                     override public object __n44d8890f883820620ec58307(Component AOwner) {
                         return new TUserPackage(AOwner);
                     }
-                    public static cf pn = new TUserPackage.cf();
-                    static cf() {
+                    public static MetaClass Instance = new TUserPackage.MetaClass();
+                    static MetaClass() {
                         RuntimeHelpers.RunClassConstructor(typeof(TUserPackage).TypeHandle);
                     }
                 }

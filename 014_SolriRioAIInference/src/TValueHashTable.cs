@@ -114,10 +114,10 @@ namespace SolriRio.AI.Inference
     }
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class bv : SolriRio.Common.TGStringHashtable.cm
+    public class MetaClass : SolriRio.Common.TGStringHashtable.cm
     {
-      public static TValueHashTable.bv pe = new TValueHashTable.bv();
-      public bv()
+      public static TValueHashTable.MetaClass Instance = new TValueHashTable.MetaClass();
+      public MetaClass()
       {
         FInstanceTypeHandle = typeof(TValueHashTable).TypeHandle;
         FClassParent = SolriRio.Common.TGStringHashtable.cm.ic;

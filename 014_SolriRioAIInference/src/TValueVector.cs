@@ -22,7 +22,7 @@ namespace SolriRio.AI.Inference
         /// </summary>
         public virtual void Assign(System.MarshalByRefObject Source)
         {
-            throw global::SolriRio.Common.ERSException.CreateFmt((global::SolriRio.Common.ERSException.MetaClass)global::SolriRio.AI.Inference.EIEException.g.mo, global::Borland.Vcl.Units.RTLConsts.SAssignError, new object[] { global::Borland.Delphi.TObjectHelper.ClassName(global::Borland.Delphi.TObjectHelper.ClassType(this)), global::Borland.Delphi.TObjectHelper.ClassName(global::Borland.Delphi.TObjectHelper.ClassType(Source)) });
+            throw global::SolriRio.Common.ERSException.CreateFmt((global::SolriRio.Common.ERSException.MetaClass)global::SolriRio.AI.Inference.EIEException.MetaClass.Instance, global::Borland.Vcl.Units.RTLConsts.SAssignError, new object[] { global::Borland.Delphi.TObjectHelper.ClassName(global::Borland.Delphi.TObjectHelper.ClassType(this)), global::Borland.Delphi.TObjectHelper.ClassName(global::Borland.Delphi.TObjectHelper.ClassType(Source)) });
         }
 
         /// <summary>

@@ -441,7 +441,7 @@ namespace SolriRio.AI.Inference
                 if (RWFuzzyCorrelationFunctionType == TRWFuzzyCorrelationFunctionType.fcfSetCorrelation)
                 {
                     if (!FuzzyConsts.IsFuzzyCorrelation(FunCall[0].Resolve(Context).AsAtom, ref locFuzzyCorrelationMethod))
-                        throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyCorrelation"), new object[] {
+                        throw ERSException.CreateFmt(EIEException.MetaClass.Instance, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyCorrelation"), new object[] {
 		    		 FunCall[0].Resolve(Context).AsAtom,
 		    		FuzzyConsts.FuzzyCorrelationSuffixNameList
 		    	});
@@ -544,7 +544,7 @@ namespace SolriRio.AI.Inference
                 if (RWFuzzyInferenceFunctionType == TRWFuzzyInferenceFunctionType.fifSetInference)
                 {
                     if (!FuzzyConsts.IsFuzzyInference(FunCall[0].Resolve(Context).AsAtom, ref locFuzzyInferenceMethod))
-                        throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyInference"), new object[] {
+                        throw ERSException.CreateFmt(EIEException.MetaClass.Instance, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyInference"), new object[] {
 		    		 FunCall[0].Resolve(Context).AsAtom,
 		    		FuzzyConsts.FuzzyInferenceSuffixNameList
 		    	});
@@ -649,7 +649,7 @@ namespace SolriRio.AI.Inference
                 if (((int)locMethodValue.DType < 32) && (((1 << ((int)locMethodValue.DType)) & ((int)(IEConsts.IEStringTypes))) != 0))
                 {
                     if (!FuzzyConsts.IsFuzzyInference(locMethodValue.AsAtom, ref locInferenceMethod))
-                        throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyInference"), new object[] {
+                        throw ERSException.CreateFmt(EIEException.MetaClass.Instance, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyInference"), new object[] {
 		    		 locMethodValue.AsAtom,
 		    		FuzzyConsts.FuzzyInferenceSuffixNameList
 		    	});
@@ -657,7 +657,7 @@ namespace SolriRio.AI.Inference
                     locArgumentToEvaluateFrom = 1;
                 }
                 else if (FuzzyAssertFunctionType == TFuzzyAssertFunctionType.fafAssert)
-                    throw ERSException.CreateFmt(EIEException.g.mo, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyInference"), new object[] {
+                    throw ERSException.CreateFmt(EIEException.MetaClass.Instance, System.__n1ed976cf218efd4876055e6d(typeof(IEConsts), "SolriRio.AI.Inference.IEConsts:SInvalidFuzzyInference"), new object[] {
 		    		 locMethodValue.AsAtom,
 		    		FuzzyConsts.FuzzyInferenceSuffixNameList
 		    	});

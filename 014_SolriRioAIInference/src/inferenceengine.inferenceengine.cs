@@ -75,18 +75,18 @@ namespace SolriRio.AI.Inference
 
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public partial class bt : SolriRio.AI.Inference.TEngineVariables.bu
+		public partial class MetaClass : SolriRio.AI.Inference.TEngineVariables.MetaClass
 		{
-			public static SolriRio.AI.Inference.TGlobalVariables.bt pc;
-			public bt() : base()
+			public static SolriRio.AI.Inference.TGlobalVariables.MetaClass Instance;
+			public MetaClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TGlobalVariables).TypeHandle;
-				this.FClassParent = SolriRio.AI.Inference.TEngineVariables.bu.pd;
+				this.FClassParent = SolriRio.AI.Inference.TEngineVariables.MetaClass.Instance;
 			}
 			
-			static bt()
+			static MetaClass()
 			{
-				SolriRio.AI.Inference.TGlobalVariables.bt.pc = new SolriRio.AI.Inference.TGlobalVariables.bt();
+				SolriRio.AI.Inference.TGlobalVariables.MetaClass.Instance = new SolriRio.AI.Inference.TGlobalVariables.MetaClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TGlobalVariables).TypeHandle);
 				return;
 			}

@@ -55,13 +55,13 @@ public partial class TPatternMatchTerminalNode : TReteNode {
   }
 
   [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-  public class bf : TReteNode.bg
+  public class MetaClass : TReteNode.MetaClass
   {
-    public static bf om = new TPatternMatchTerminalNode.bf();
-    public bf()
+    public static MetaClass Instance = new TPatternMatchTerminalNode.MetaClass();
+    public MetaClass()
     {
       FInstanceTypeHandle = typeof(TPatternMatchTerminalNode).TypeHandle;
-      FClassParent = TReteNode.bg.oo;
+      FClassParent = TReteNode.MetaClass.Instance;
     }
     public override object __n44d8890f883820620ec58307(TGCustomGraph Graph) => new TPatternMatchTerminalNode(Graph);
   }
@@ -254,10 +254,10 @@ public abstract partial class TReteNode : TGLinkedGraphNode {
   }
 
   [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-  public class bg : TGLinkedGraphNode.TGLinkedGraphNodeMeta
+  public class MetaClass : TGLinkedGraphNode.TGLinkedGraphNodeMeta
   {
-    public static bg oo = new TReteNode.bg();
-    public bg()
+    public static MetaClass Instance = new TReteNode.MetaClass();
+    public MetaClass()
     {
       FInstanceTypeHandle = typeof(TReteNode).TypeHandle;
       FClassParent = TGLinkedGraphNode.TGLinkedGraphNodeMeta.ia;

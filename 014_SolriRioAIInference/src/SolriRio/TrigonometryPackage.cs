@@ -38,22 +38,22 @@ namespace SolriRio
 			{
 				[System.CLSCompliant(false)]
 				[System.Runtime.InteropServices.ComVisible(false)]
-				public class je : SolriRio.AI.Inference.TIEUserFunction.n
+				public class MetaClass : SolriRio.AI.Inference.TIEUserFunction.MetaClass
 				{
-					public static SolriRio.AI.Inference.TCycleRadFunction.je wi;
-					public je()
+					public static SolriRio.AI.Inference.TCycleRadFunction.MetaClass Instance;
+					public MetaClass()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TCycleRadFunction).TypeHandle;
-						FClassParent = SolriRio.AI.Inference.TIEUserFunction.n.mv;
+						FClassParent = SolriRio.AI.Inference.TIEUserFunction.MetaClass.Instance;
 					}
 					
 					/// <summary>
-					/// Creates the instance stored in wi first, then forces the outer class's
+					/// Creates the instance stored in Instance first, then forces the outer class's
 					/// static constructor to run.
 					/// </summary>
-					static je()
+					static MetaClass()
 					{
-						wi = new SolriRio.AI.Inference.TCycleRadFunction.je();
+						Instance = new SolriRio.AI.Inference.TCycleRadFunction.MetaClass();
 						System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TCycleRadFunction).TypeHandle);
 					}
 					
@@ -120,18 +120,18 @@ namespace SolriRio
 			{
 				[System.CLSCompliant(false)]
 				[System.Runtime.InteropServices.ComVisible(false)]
-				public class jf : SolriRio.AI.Inference.TIEUserFunction.n
+				public class MetaClass : SolriRio.AI.Inference.TIEUserFunction.MetaClass
 				{
-					public static SolriRio.AI.Inference.TDegGradFunction.jf wj;
-					public jf()
+					public static SolriRio.AI.Inference.TDegGradFunction.MetaClass Instance;
+					public MetaClass()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TDegGradFunction).TypeHandle;
-						FClassParent = SolriRio.AI.Inference.TIEUserFunction.n.mv;
+						FClassParent = SolriRio.AI.Inference.TIEUserFunction.MetaClass.Instance;
 					}
 					
-					static jf()
+					static MetaClass()
 					{
-						wj = new SolriRio.AI.Inference.TDegGradFunction.jf();
+						Instance = new SolriRio.AI.Inference.TDegGradFunction.MetaClass();
 						System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TDegGradFunction).TypeHandle);
 					}
 					
@@ -186,18 +186,18 @@ namespace SolriRio
 			{
 				[System.CLSCompliant(false)]
 				[System.Runtime.InteropServices.ComVisible(false)]
-				public class jg : SolriRio.AI.Inference.TIEUserFunction.n
+				public class MetaClass : SolriRio.AI.Inference.TIEUserFunction.MetaClass
 				{
-					public static SolriRio.AI.Inference.TDegRadFunction.jg wk;
-					public jg()
+					public static SolriRio.AI.Inference.TDegRadFunction.MetaClass Instance;
+					public MetaClass()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TDegRadFunction).TypeHandle;
-						FClassParent = SolriRio.AI.Inference.TIEUserFunction.n.mv;
+						FClassParent = SolriRio.AI.Inference.TIEUserFunction.MetaClass.Instance;
 					}
 					
-					static jg()
+					static MetaClass()
 					{
-						wk = new SolriRio.AI.Inference.TDegRadFunction.jg();
+						Instance = new SolriRio.AI.Inference.TDegRadFunction.MetaClass();
 						System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TDegRadFunction).TypeHandle);
 					}
 					
@@ -249,18 +249,18 @@ namespace SolriRio
 			{
 				[System.CLSCompliant(false)]
 				[System.Runtime.InteropServices.ComVisible(false)]
-				public class jh : SolriRio.AI.Inference.TIEUserFunction.n
+				public class MetaClass : SolriRio.AI.Inference.TIEUserFunction.MetaClass
 				{
-					public static SolriRio.AI.Inference.TDistanceFunction.jh wl;
-					public jh()
+					public static SolriRio.AI.Inference.TDistanceFunction.MetaClass Instance;
+					public MetaClass()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TDistanceFunction).TypeHandle;
-						FClassParent = SolriRio.AI.Inference.TIEUserFunction.n.mv;
+						FClassParent = SolriRio.AI.Inference.TIEUserFunction.MetaClass.Instance;
 					}
 					
-					static jh()
+					static MetaClass()
 					{
-						wl = new SolriRio.AI.Inference.TDistanceFunction.jh();
+						Instance = new SolriRio.AI.Inference.TDistanceFunction.MetaClass();
 						System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TDistanceFunction).TypeHandle);
 					}
 					
@@ -346,18 +346,18 @@ namespace SolriRio
 			{
 				[System.CLSCompliant(false)]
 				[System.Runtime.InteropServices.ComVisible(false)]
-				public class ji : SolriRio.AI.Inference.TIEUserFunction.n
+				public class MetaClass : SolriRio.AI.Inference.TIEUserFunction.MetaClass
 				{
-					public static SolriRio.AI.Inference.TDistanceSqrFunction.ji wm;
-					public ji()
+					public static SolriRio.AI.Inference.TDistanceSqrFunction.MetaClass Instance;
+					public MetaClass()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TDistanceSqrFunction).TypeHandle;
-						FClassParent = SolriRio.AI.Inference.TIEUserFunction.n.mv;
+						FClassParent = SolriRio.AI.Inference.TIEUserFunction.MetaClass.Instance;
 					}
 					
-					static ji()
+					static MetaClass()
 					{
-						wm = new SolriRio.AI.Inference.TDistanceSqrFunction.ji();
+						Instance = new SolriRio.AI.Inference.TDistanceSqrFunction.MetaClass();
 						System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TDistanceSqrFunction).TypeHandle);
 					}
 					
@@ -432,18 +432,18 @@ namespace SolriRio
 			{
 				[System.CLSCompliant(false)]
 				[System.Runtime.InteropServices.ComVisible(false)]
-				public class jj : SolriRio.AI.Inference.TIEUserFunction.n
+				public class MetaClass : SolriRio.AI.Inference.TIEUserFunction.MetaClass
 				{
-					public static SolriRio.AI.Inference.TDistanceManhattanFunction.jj wn;
-					public jj()
+					public static SolriRio.AI.Inference.TDistanceManhattanFunction.MetaClass Instance;
+					public MetaClass()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TDistanceManhattanFunction).TypeHandle;
-						FClassParent = SolriRio.AI.Inference.TIEUserFunction.n.mv;
+						FClassParent = SolriRio.AI.Inference.TIEUserFunction.MetaClass.Instance;
 					}
 					
-					static jj()
+					static MetaClass()
 					{
-						wn = new SolriRio.AI.Inference.TDistanceManhattanFunction.jj();
+						Instance = new SolriRio.AI.Inference.TDistanceManhattanFunction.MetaClass();
 						System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TDistanceManhattanFunction).TypeHandle);
 					}
 					
@@ -520,18 +520,18 @@ namespace SolriRio
 			{
 				[System.CLSCompliant(false)]
 				[System.Runtime.InteropServices.ComVisible(false)]
-				public class jk : SolriRio.AI.Inference.TIEUserFunction.n
+				public class MetaClass : SolriRio.AI.Inference.TIEUserFunction.MetaClass
 				{
-					public static SolriRio.AI.Inference.TGradDegFunction.jk wo;
-					public jk()
+					public static SolriRio.AI.Inference.TGradDegFunction.MetaClass Instance;
+					public MetaClass()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TGradDegFunction).TypeHandle;
-						FClassParent = SolriRio.AI.Inference.TIEUserFunction.n.mv;
+						FClassParent = SolriRio.AI.Inference.TIEUserFunction.MetaClass.Instance;
 					}
 					
-					static jk()
+					static MetaClass()
 					{
-						wo = new SolriRio.AI.Inference.TGradDegFunction.jk();
+						Instance = new SolriRio.AI.Inference.TGradDegFunction.MetaClass();
 						System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TGradDegFunction).TypeHandle);
 					}
 					
@@ -586,18 +586,18 @@ namespace SolriRio
 			{
 				[System.CLSCompliant(false)]
 				[System.Runtime.InteropServices.ComVisible(false)]
-				public class jl : SolriRio.AI.Inference.TIEUserFunction.n
+				public class MetaClass : SolriRio.AI.Inference.TIEUserFunction.MetaClass
 				{
-					public static SolriRio.AI.Inference.TGradRadFunction.jl wp;
-					public jl()
+					public static SolriRio.AI.Inference.TGradRadFunction.MetaClass Instance;
+					public MetaClass()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TGradRadFunction).TypeHandle;
-						FClassParent = SolriRio.AI.Inference.TIEUserFunction.n.mv;
+						FClassParent = SolriRio.AI.Inference.TIEUserFunction.MetaClass.Instance;
 					}
 					
-					static jl()
+					static MetaClass()
 					{
-						wp = new SolriRio.AI.Inference.TGradRadFunction.jl();
+						Instance = new SolriRio.AI.Inference.TGradRadFunction.MetaClass();
 						System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TGradRadFunction).TypeHandle);
 					}
 					
@@ -649,18 +649,18 @@ namespace SolriRio
 			{
 				[System.CLSCompliant(false)]
 				[System.Runtime.InteropServices.ComVisible(false)]
-				public class jm : SolriRio.AI.Inference.TIEUserFunction.n
+				public class MetaClass : SolriRio.AI.Inference.TIEUserFunction.MetaClass
 				{
-					public static SolriRio.AI.Inference.THypotenuseFunction.jm wq;
-					public jm()
+					public static SolriRio.AI.Inference.THypotenuseFunction.MetaClass Instance;
+					public MetaClass()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.THypotenuseFunction).TypeHandle;
-						FClassParent = SolriRio.AI.Inference.TIEUserFunction.n.mv;
+						FClassParent = SolriRio.AI.Inference.TIEUserFunction.MetaClass.Instance;
 					}
 					
-					static jm()
+					static MetaClass()
 					{
-						wq = new SolriRio.AI.Inference.THypotenuseFunction.jm();
+						Instance = new SolriRio.AI.Inference.THypotenuseFunction.MetaClass();
 						System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.THypotenuseFunction).TypeHandle);
 					}
 					
@@ -717,18 +717,18 @@ namespace SolriRio
 			{
 				[System.CLSCompliant(false)]
 				[System.Runtime.InteropServices.ComVisible(false)]
-				public class jn : SolriRio.AI.Inference.TIEUserFunction.n
+				public class MetaClass : SolriRio.AI.Inference.TIEUserFunction.MetaClass
 				{
-					public static SolriRio.AI.Inference.TRadCycleFunction.jn wr;
-					public jn()
+					public static SolriRio.AI.Inference.TRadCycleFunction.MetaClass Instance;
+					public MetaClass()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TRadCycleFunction).TypeHandle;
-						FClassParent = SolriRio.AI.Inference.TIEUserFunction.n.mv;
+						FClassParent = SolriRio.AI.Inference.TIEUserFunction.MetaClass.Instance;
 					}
 					
-					static jn()
+					static MetaClass()
 					{
-						wr = new SolriRio.AI.Inference.TRadCycleFunction.jn();
+						Instance = new SolriRio.AI.Inference.TRadCycleFunction.MetaClass();
 						System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TRadCycleFunction).TypeHandle);
 					}
 					
@@ -780,18 +780,18 @@ namespace SolriRio
 			{
 				[System.CLSCompliant(false)]
 				[System.Runtime.InteropServices.ComVisible(false)]
-				public class jo : SolriRio.AI.Inference.TIEUserFunction.n
+				public class MetaClass : SolriRio.AI.Inference.TIEUserFunction.MetaClass
 				{
-					public static SolriRio.AI.Inference.TRadDegFunction.jo ws;
-					public jo()
+					public static SolriRio.AI.Inference.TRadDegFunction.MetaClass Instance;
+					public MetaClass()
 					{
 						FInstanceTypeHandle = typeof(SolriRio.AI.Inference.TRadDegFunction).TypeHandle;
-						FClassParent = SolriRio.AI.Inference.TIEUserFunction.n.mv;
+						FClassParent = SolriRio.AI.Inference.TIEUserFunction.MetaClass.Instance;
 					}
 					
-					static jo()
+					static MetaClass()
 					{
-						ws = new SolriRio.AI.Inference.TRadDegFunction.jo();
+						Instance = new SolriRio.AI.Inference.TRadDegFunction.MetaClass();
 						System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TRadDegFunction).TypeHandle);
 					}
 					

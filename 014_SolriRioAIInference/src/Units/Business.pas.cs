@@ -118,9 +118,9 @@ namespace SolriRio.AI.Inference.Units
         public static void RegisterFunctions()
         {
             // A new financial function needs a name key, a description key and a line here.
-            Classes.RegisterClass(TDoubleDecliningBalanceFunction.__c__.__instance__);
-            Classes.RegisterClass(TFutureValueFunction.__c__.__instance__);
-            Classes.RegisterClass(TInterestPaymentFunction.__c__.__instance__);
+            Classes.RegisterClass(TDoubleDecliningBalanceFunction.MetaClass.Instance);
+            Classes.RegisterClass(TFutureValueFunction.MetaClass.Instance);
+            Classes.RegisterClass(TInterestPaymentFunction.MetaClass.Instance);
             Classes.RegisterClass(TInterestRateFunction.MetaTInterestRateFunction.Instance);
             Classes.RegisterClass(TInternalRateOfReturnFunction.MetaTInternalRateOfReturnFunction.Instance);
             Classes.RegisterClass(TNetPresentValueFunction.MetaTNetPresentValueFunction.Instance);

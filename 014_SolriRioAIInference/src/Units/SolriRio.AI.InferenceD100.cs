@@ -348,7 +348,7 @@ namespace SolriRio.AI.Inference.Units {
       // registered, the type can be found by its class name, which is what lets rule scripts and
       // saved knowledge bases create it from a name. A function type left out of this list cannot
       // be created that way, even though its name and comment keys exist above.
-      Classes.RegisterClass(TAndFunction.m.mu);
+      Classes.RegisterClass(TAndFunction.MetaClass.Instance);
       Classes.RegisterClass(TAssertFunction.TAssertFunctionClass.Instance);
       Classes.RegisterClass(TAssertStringFunction.TAssertStringFunctionClass.Instance);
       Classes.RegisterClass(TBatchFunction.TBatchFunctionClass.Instance);
@@ -380,26 +380,26 @@ namespace SolriRio.AI.Inference.Units {
       Classes.RegisterClass(typeof(TLtOrEqFunction));
       Classes.RegisterClass(typeof(TModifyFunction));
       Classes.RegisterClass(typeof(TNeqFunction));
-      Classes.RegisterClass(TNotEqualsFunction.ds.qz);
-      Classes.RegisterClass(TNotFunction.dt.ra);
-      Classes.RegisterClass(TOpenFunction.du.rb);
-      Classes.RegisterClass(TOrFunction.dv.rc);
-      Classes.RegisterClass(TPrintOutFunction.dw.rd);
-      Classes.RegisterClass(TReadFunction.dx.re);
-      Classes.RegisterClass(TReadLineFunction.dy.rf);
-      Classes.RegisterClass(TRemoveFunction.dz.rg);
-      Classes.RegisterClass(TRenameFunction.ea.rh);
-      Classes.RegisterClass(TResetFunction.eb.ri);
-      Classes.RegisterClass(TRetractFunction.ec.rj);
-      Classes.RegisterClass(TRetractStringFunction.ed.rk);
-      Classes.RegisterClass(TReturnFunction.ee.rl);
-      Classes.RegisterClass(TRunFunction.ef.rm);
-      Classes.RegisterClass(TSaveFunction.eg.rn);
-      Classes.RegisterClass(TSaveFactsFunction.eh.ro);
-      Classes.RegisterClass(TSetFactDuplicationFunction.ei.rp);
-      Classes.RegisterClass(TStoreFunction.ej.rq);
-      Classes.RegisterClass(TTryFunction.ek.rr);
-      Classes.RegisterClass(TThrowFunction.el.rs);
+      Classes.RegisterClass(TNotEqualsFunction.MetaClass.Instance);
+      Classes.RegisterClass(TNotFunction.MetaClass.Instance);
+      Classes.RegisterClass(TOpenFunction.MetaClass.Instance);
+      Classes.RegisterClass(TOrFunction.MetaClass.Instance);
+      Classes.RegisterClass(TPrintOutFunction.MetaClass.Instance);
+      Classes.RegisterClass(TReadFunction.MetaClass.Instance);
+      Classes.RegisterClass(TReadLineFunction.MetaClass.Instance);
+      Classes.RegisterClass(TRemoveFunction.MetaClass.Instance);
+      Classes.RegisterClass(TRenameFunction.MetaClass.Instance);
+      Classes.RegisterClass(TResetFunction.MetaClass.Instance);
+      Classes.RegisterClass(TRetractFunction.MetaClass.Instance);
+      Classes.RegisterClass(TRetractStringFunction.MetaClass.Instance);
+      Classes.RegisterClass(TReturnFunction.MetaClass.Instance);
+      Classes.RegisterClass(TRunFunction.MetaClass.Instance);
+      Classes.RegisterClass(TSaveFunction.MetaClass.Instance);
+      Classes.RegisterClass(TSaveFactsFunction.MetaClass.Instance);
+      Classes.RegisterClass(TSetFactDuplicationFunction.MetaClass.Instance);
+      Classes.RegisterClass(TStoreFunction.MetaClass.Instance);
+      Classes.RegisterClass(TTryFunction.MetaClass.Instance);
+      Classes.RegisterClass(TThrowFunction.MetaClass.Instance);
       Classes.RegisterClass(typeof(TUnwatchFunction));
       Classes.RegisterClass(typeof(TVersionFunction));
       Classes.RegisterClass(typeof(TWatchFunction));

@@ -230,26 +230,26 @@ namespace SolriRio.AI.Inference.Units
             // The angle conversions (CycleRad, DegGrad, DegRad, GradDeg, GradRad, RadCycle,
             // RadDeg, RadGrad) are registered among the other functions in alphabetical order, not
             // as a separate group.
-            Classes.RegisterClass(TCycleRadFunction.je.wi);
-            Classes.RegisterClass(TDegGradFunction.jf.wj);
-            Classes.RegisterClass(TDegRadFunction.jg.wk);
+            Classes.RegisterClass(TCycleRadFunction.MetaClass.Instance);
+            Classes.RegisterClass(TDegGradFunction.MetaClass.Instance);
+            Classes.RegisterClass(TDegRadFunction.MetaClass.Instance);
             // The distance functions and Hypotenuse are registered with the trigonometric ones, so
             // this package provides them too.
-            Classes.RegisterClass(TDistanceFunction.jh.wl);
-            Classes.RegisterClass(TDistanceSqrFunction.ji.wm);
-            Classes.RegisterClass(TDistanceManhattanFunction.jj.wn);
-            Classes.RegisterClass(TGradDegFunction.jk.wo);
-            Classes.RegisterClass(TGradRadFunction.jl.wp);
-            Classes.RegisterClass(THypotenuseFunction.jm.wq);
-            Classes.RegisterClass(TRadCycleFunction.jn.wr);
-            Classes.RegisterClass(TRadDegFunction.jo.ws);
-            Classes.RegisterClass(TRadGradFunction.__c__.__instance__);
-            Classes.RegisterClass(TSecFunction.__c__.__instance__);
-            Classes.RegisterClass(TSecHFunction.__c__.__instance__);
-            Classes.RegisterClass(TSinFunction.__c__.__instance__);
-            Classes.RegisterClass(TSinHFunction.__c__.__instance__);
-            Classes.RegisterClass(TTanFunction.__c__.__instance__);
-            Classes.RegisterClass(TTanHFunction.__c__.__instance__);
+            Classes.RegisterClass(TDistanceFunction.MetaClass.Instance);
+            Classes.RegisterClass(TDistanceSqrFunction.MetaClass.Instance);
+            Classes.RegisterClass(TDistanceManhattanFunction.MetaClass.Instance);
+            Classes.RegisterClass(TGradDegFunction.MetaClass.Instance);
+            Classes.RegisterClass(TGradRadFunction.MetaClass.Instance);
+            Classes.RegisterClass(THypotenuseFunction.MetaClass.Instance);
+            Classes.RegisterClass(TRadCycleFunction.MetaClass.Instance);
+            Classes.RegisterClass(TRadDegFunction.MetaClass.Instance);
+            Classes.RegisterClass(TRadGradFunction.MetaClass.Instance);
+            Classes.RegisterClass(TSecFunction.MetaClass.Instance);
+            Classes.RegisterClass(TSecHFunction.MetaClass.Instance);
+            Classes.RegisterClass(TSinFunction.MetaClass.Instance);
+            Classes.RegisterClass(TSinHFunction.MetaClass.Instance);
+            Classes.RegisterClass(TTanFunction.MetaClass.Instance);
+            Classes.RegisterClass(TTanHFunction.MetaClass.Instance);
         }
     }
 }

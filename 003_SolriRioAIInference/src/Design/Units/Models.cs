@@ -112,21 +112,21 @@ public static void Register()
 {
 // Registered with no property name, so each editor below applies to every property of the named
 // type on that component class; only the entries with a name are limited to that one property.
-Borland.Vcl.Design.Units.DesignIntf.RegisterComponentEditor(TRule.w.ne, TRuleEditor.MetaTRuleEditor.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterComponentEditor(TInferenceEngine.t.nb, TInferenceEngineEditor.MetaTInferenceEngineEditor.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TIEDefinedTypes), TInferenceEngine.t.nb, "", TDefinedTypesProperty.MetaTDefinedTypesProperty.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TFacts), TInferenceEngine.t.nb, "", TFactsProperty.MetaTFactsProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterComponentEditor(TRule.MetaClass.Instance, TRuleEditor.MetaTRuleEditor.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterComponentEditor(TInferenceEngine.MetaClass.Instance, TInferenceEngineEditor.MetaTInferenceEngineEditor.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TIEDefinedTypes), TInferenceEngine.MetaClass.Instance, "", TDefinedTypesProperty.MetaTDefinedTypesProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TFacts), TInferenceEngine.MetaClass.Instance, "", TFactsProperty.MetaTFactsProperty.Instance);
 // A TStrings editor is limited to the "Facts" property of TFactSet, so other string-list
 // properties on fact sets keep the IDE's stock editor.
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(Borland.Vcl.TStrings), TFactSet.bx.pg, "Facts", TFactsProperty.MetaTFactsProperty.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TFactTemplates), TInferenceEngine.t.nb, "", TFactTemplatesProperty.MetaTFactTemplatesProperty.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TRules), TInferenceEngine.t.nb, "Rules", TRulesProperty.MetaTRulesProperty.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TUserFunctionList), TUserPackage.cf.pn, "", TFunctionsProperty.MetaTFunctionsProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(Borland.Vcl.TStrings), TFactSet.MetaClass.Instance, "Facts", TFactsProperty.MetaTFactsProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TFactTemplates), TInferenceEngine.MetaClass.Instance, "", TFactTemplatesProperty.MetaTFactTemplatesProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TRules), TInferenceEngine.MetaClass.Instance, "Rules", TRulesProperty.MetaTRulesProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(TUserFunctionList), TUserPackage.MetaClass.Instance, "", TFunctionsProperty.MetaTFunctionsProperty.Instance);
 // Both Engine editors are keyed on System.ComponentModel.Component, the declared type of the
 // Engine property, and limited by name so no other component-typed property on TRule or TFactSet
 // picks up the engine editor.
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(System.ComponentModel.Component), TRule.w.ne, "Engine", TEngineProperty.MetaTEngineProperty.Instance);
-Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(System.ComponentModel.Component), TFactSet.bx.pg, "Engine", TEngineProperty.MetaTEngineProperty.Instance);}
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(System.ComponentModel.Component), TRule.MetaClass.Instance, "Engine", TEngineProperty.MetaTEngineProperty.Instance);
+Borland.Vcl.Design.Units.DesignIntf.RegisterPropertyEditor(typeof(System.ComponentModel.Component), TFactSet.MetaClass.Instance, "Engine", TEngineProperty.MetaTEngineProperty.Instance);}
 
 public static void Initialization()
 {
@@ -168,11 +168,11 @@ public static void Register()
 {
 // Every class goes on the same "AI" palette page, one call per class; the page name is a literal
 // repeated in each call, so renaming the page means changing every line.
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TInferenceEngine.t.nb});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TRule.w.ne});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TFactSet.bx.pg});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TInferenceEngine.MetaClass.Instance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TRule.MetaClass.Instance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TFactSet.MetaClass.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TUserFunction.MetaTUserFunction.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TFuzzyLogicPackage.kk.xo});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TFuzzyLogicPackage.MetaClass.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TMathPackage.MetaClass.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TMiscPackage.MetaClass.tr});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TObjectPackage.MetaTObjectPackage.Instance});
@@ -180,8 +180,8 @@ Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TPredicatePackag
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TStandardPackage.TStandardPackageClass.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TStringPackage.MetaTStringPackage.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TBusinessPackage.MetaTBusinessPackage.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TTrigonometryPackage.__c__.__instance__});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TUserPackage.cf.pn});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TTrigonometryPackage.MetaClass.Instance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TUserPackage.MetaClass.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactsDialog.TFactsDialogClass.ar});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactSetDialog.p.aw});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactTemplatesDialog.MetaClass.Instance});
