@@ -417,10 +417,10 @@ namespace SolriRio.AI.Inference
         [CLSCompliant(false)]
         public class TIEContextMeta : __na21253d601aa31a4612b438b
         {
-            public static TIEContextMeta mx;
+            public static TIEContextMeta Instance;
             public TIEContextMeta() { FInstanceTypeHandle = typeof(TIEContext).TypeHandle; }
 
-            static TIEContextMeta() { mx = new TIEContextMeta(); RuntimeHelpers.RunClassConstructor(typeof(TIEContext).TypeHandle); }
+            static TIEContextMeta() { Instance = new TIEContextMeta(); RuntimeHelpers.RunClassConstructor(typeof(TIEContext).TypeHandle); }
 
             public virtual object __n44d8890f883820620ec58307(TIEContext Parent, Component Engine)
             {
@@ -666,7 +666,7 @@ namespace SolriRio.AI.Inference
         [ComVisible(false)]
         public class TBindingsMeta : TGStringHashtable.cm
         {
-            public static TBindingsMeta my;
+            public static TBindingsMeta Instance;
             public TBindingsMeta()
             {
                 FInstanceTypeHandle = typeof(TBindings).TypeHandle;
@@ -675,7 +675,7 @@ namespace SolriRio.AI.Inference
 
             static TBindingsMeta()
             {
-                my = new TBindingsMeta();
+                Instance = new TBindingsMeta();
                 RuntimeHelpers.RunClassConstructor(typeof(TBindings).TypeHandle);
             }
 
@@ -766,10 +766,10 @@ namespace SolriRio.AI.Inference
         [CLSCompliant(false)]
         public class TBindingMeta : TBindingInfo.TBindingInfoMeta
         {
-            public static TBindingMeta mz;
-            public TBindingMeta() { FInstanceTypeHandle = typeof(TBinding).TypeHandle; FClassParent = TBindingInfo.TBindingInfoMeta.na; }
+            public static TBindingMeta Instance;
+            public TBindingMeta() { FInstanceTypeHandle = typeof(TBinding).TypeHandle; FClassParent = TBindingInfo.TBindingInfoMeta.Instance; }
 
-            static TBindingMeta() { mz = new TBindingMeta(); RuntimeHelpers.RunClassConstructor(typeof(TBinding).TypeHandle); }
+            static TBindingMeta() { Instance = new TBindingMeta(); RuntimeHelpers.RunClassConstructor(typeof(TBinding).TypeHandle); }
 
             public virtual object __n44d8890f883820620ec58307([In, TIEName] string AName, int AFactIndex, [In] string ASlotIndex, int ASubIndex)
             {
@@ -871,10 +871,10 @@ namespace SolriRio.AI.Inference
         [CLSCompliant(false)]
         public class TBindingInfoMeta : __na21253d601aa31a4612b438b
         {
-            public static TBindingInfoMeta na;
+            public static TBindingInfoMeta Instance;
             public TBindingInfoMeta() { FInstanceTypeHandle = typeof(TBindingInfo).TypeHandle; }
 
-            static TBindingInfoMeta() { na = new TBindingInfoMeta(); RuntimeHelpers.RunClassConstructor(typeof(TBindingInfo).TypeHandle); }
+            static TBindingInfoMeta() { Instance = new TBindingInfoMeta(); RuntimeHelpers.RunClassConstructor(typeof(TBindingInfo).TypeHandle); }
 
             public virtual object __n44d8890f883820620ec58307(int AFactIndex, [In] string ASlotIndex, int ASubIndex)
             {

@@ -54,7 +54,7 @@ namespace SolriRio.AI.Inference
 		[ComVisible(false), CLSCompliant(false)]
 		public class TCustomReasonerOwnerClass : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
-			public static TCustomReasonerOwnerClass po = new TCustomReasonerOwnerClass();
+			public static TCustomReasonerOwnerClass Instance = new TCustomReasonerOwnerClass();
 
 			public TCustomReasonerOwnerClass()
 			{

@@ -50,7 +50,7 @@ namespace SolriRio.AI.Inference
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TIEFuzzyVariable).TypeHandle;
-                FClassParent = TIFuzzyVariable.TIFuzzyVariableClass.az;
+                FClassParent = TIFuzzyVariable.TIFuzzyVariableClass.Instance;
             }
             public override object CreateInstance([In] string Name)
             {

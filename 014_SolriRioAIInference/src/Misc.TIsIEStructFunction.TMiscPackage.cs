@@ -24,7 +24,7 @@ namespace SolriRio.AI.Inference
     [CLSCompliant(false), ComVisible(false)]
     public class MetaClass : TIEUserFunction.MetaClass
     {
-        public static TIsIEStructFunction.MetaClass tq;
+        public static TIsIEStructFunction.MetaClass Instance;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TIsIEStructFunction).TypeHandle;
@@ -34,7 +34,7 @@ namespace SolriRio.AI.Inference
       {
         // Creating the metaclass instance here ties it to the first use of the type. The class
         // constructor is then forced so the function's own static setup has run.
-        tq = new TIsIEStructFunction.MetaClass();
+        Instance = new TIsIEStructFunction.MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TIsIEStructFunction).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307()
@@ -342,7 +342,7 @@ namespace SolriRio.AI.Inference
     [CLSCompliant(false), ComVisible(false)]
     public class MetaClass : TUserPackage.MetaClass
     {
-        public static TMiscPackage.MetaClass tr;
+        public static TMiscPackage.MetaClass Instance;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TMiscPackage).TypeHandle;
@@ -352,7 +352,7 @@ namespace SolriRio.AI.Inference
       {
         // The metaclass instance is created first, then the package's class constructor is forced
         // so its static setup has run.
-        tr = new TMiscPackage.MetaClass();
+        Instance = new TMiscPackage.MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TMiscPackage).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner)

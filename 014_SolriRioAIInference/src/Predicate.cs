@@ -18,7 +18,7 @@ namespace SolriRio.AI.Inference
     [ComVisible(false), CLSCompliant(false)]
     public class MetaClass : TIEUserFunction.MetaClass
     {
-        public static TEvenPFunction.MetaClass ts;
+        public static TEvenPFunction.MetaClass Instance;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TEvenPFunction).TypeHandle;
@@ -26,7 +26,7 @@ namespace SolriRio.AI.Inference
       }
       static MetaClass()
       {
-        ts = new TEvenPFunction.MetaClass();
+        Instance = new TEvenPFunction.MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TEvenPFunction).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307()
@@ -91,7 +91,7 @@ namespace SolriRio.AI.Inference
     [ComVisible(false), CLSCompliant(false)]
     public class MetaClass : TIEUserFunction.MetaClass
     {
-        public static TOddPFunction.MetaClass tt;
+        public static TOddPFunction.MetaClass Instance;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TOddPFunction).TypeHandle;
@@ -99,7 +99,7 @@ namespace SolriRio.AI.Inference
       }
       static MetaClass()
       {
-        tt = new TOddPFunction.MetaClass();
+        Instance = new TOddPFunction.MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TOddPFunction).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307()

@@ -48,7 +48,7 @@ namespace SolriRio.AI.Inference
         [CLSCompliant(false)]
         public class MetaTFactTemplate : TFactTemplatePersistent.MetaClass
         {
-            public static TFactTemplate.MetaTFactTemplate ni;
+            public static TFactTemplate.MetaTFactTemplate Instance;
             public MetaTFactTemplate()
                 : base()
             {
@@ -58,7 +58,7 @@ namespace SolriRio.AI.Inference
 
             static MetaTFactTemplate()
             {
-                ni = new TFactTemplate.MetaTFactTemplate();
+                Instance = new TFactTemplate.MetaTFactTemplate();
                 RuntimeHelpers.RunClassConstructor(typeof(TFactTemplate).TypeHandle);
             }
 

@@ -364,7 +364,7 @@ namespace SolriRio.AI.Inference {
         [CLSCompliantAttribute(false)]
         [ComVisibleAttribute(false)]
         public class TInterpretedFunctionMeta : TIEUserFunction.MetaClass {
-            public static TInterpretedFunctionMeta xv;
+            public static TInterpretedFunctionMeta Instance;
             public TInterpretedFunctionMeta() {
                 this.FInstanceTypeHandle = typeof(TInterpretedFunction).TypeHandle;
                 this.FClassParent = TIEUserFunction.MetaClass.Instance;
@@ -375,7 +375,7 @@ namespace SolriRio.AI.Inference {
             /// constructor has run.
             /// </summary>
             static TInterpretedFunctionMeta() {
-                xv = new TInterpretedFunctionMeta();
+                Instance = new TInterpretedFunctionMeta();
                 RuntimeHelpers.RunClassConstructor(typeof(TInterpretedFunction).TypeHandle);
             }
             

@@ -30,7 +30,7 @@ namespace SolriRio.AI.Inference {
                 public class MetaClass : TCustomReasonerOwner.TCustomReasonerOwnerClass {
                     public MetaClass() {
                         FInstanceTypeHandle = typeof(TUserPackage).TypeHandle;
-                        FClassParent = TCustomReasonerOwner.TCustomReasonerOwnerClass.po;
+                        FClassParent = TCustomReasonerOwner.TCustomReasonerOwnerClass.Instance;
                     }
                     override public object __n44d8890f883820620ec58307(Component AOwner) {
                         return new TUserPackage(AOwner);

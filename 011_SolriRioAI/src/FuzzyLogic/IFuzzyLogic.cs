@@ -397,7 +397,7 @@ namespace SolriRio.AI.FuzzyLogic
     {
       // FItemClass is set before CreateVariables runs, so an override of CreateVariables already
       // sees ItemClass.
-      FItemClass = TIFuzzyVariable.TIFuzzyVariableClass.az;
+      FItemClass = TIFuzzyVariable.TIFuzzyVariableClass.Instance;
       FItems = CreateVariables();
     }
 
@@ -849,7 +849,7 @@ namespace SolriRio.AI.FuzzyLogic
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TIFuzzyLogic).TypeHandle;
-        FClassParent = TCustomFuzzyLogic.TCustomFuzzyLogicClass.ar;
+        FClassParent = TCustomFuzzyLogic.TCustomFuzzyLogicClass.Instance;
       }
 
       #endregion

@@ -876,7 +876,7 @@ namespace SolriRio.AI.FuzzyLogic
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public class TCustomFuzzyLogicClass : TClass
 		{
-			public static TCustomFuzzyLogicClass ar;
+			public static TCustomFuzzyLogicClass Instance;
 			public TCustomFuzzyLogicClass ()
 			{
 				FInstanceTypeHandle = typeof(TCustomFuzzyLogic).TypeHandle;
@@ -889,7 +889,7 @@ namespace SolriRio.AI.FuzzyLogic
 			/// </summary>
 			static TCustomFuzzyLogicClass()
 			{
-				ar = new TCustomFuzzyLogic.TCustomFuzzyLogicClass ();
+				Instance = new TCustomFuzzyLogic.TCustomFuzzyLogicClass ();
 
 				// Force the static ctor of the owning class to run.
 				RuntimeHelpers.RunClassConstructor (typeof(TCustomFuzzyLogic).TypeHandle);

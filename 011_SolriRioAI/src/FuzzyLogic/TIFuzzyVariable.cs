@@ -947,7 +947,7 @@ namespace SolriRio.AI.FuzzyLogic
         [ComVisible(false), CLSCompliant(false)]
         public partial class TIFuzzyVariableClass : TIFuzzyVariablePersistent.MetaClass
         {
-            public static TIFuzzyVariableClass az;
+            public static TIFuzzyVariableClass Instance;
             /// <summary>
             /// Class reference for TIFuzzyVariable. Clone creates instances through its
             /// CreateInstance.
@@ -960,7 +960,7 @@ namespace SolriRio.AI.FuzzyLogic
 
             static TIFuzzyVariableClass()
             {
-                az = new TIFuzzyVariable.TIFuzzyVariableClass();
+                Instance = new TIFuzzyVariable.TIFuzzyVariableClass();
                 // The shared class reference is built first, then the variable's own static
                 // initialisation is forced to run.
                 RuntimeHelpers.RunClassConstructor(typeof(TIFuzzyVariable).TypeHandle);

@@ -99,7 +99,7 @@ namespace SolriRio.AI.Inference.Units
             Borland.Vcl.Units.Classes.RegisterClass(typeof(TIEParseFunction));
             Borland.Vcl.Units.Classes.RegisterClass(typeof(TUnDefTypeFunction));
             Borland.Vcl.Units.Classes.RegisterClass(typeof(TListVariablesFunction));
-            Borland.Vcl.Units.Classes.RegisterClass(TIsIEStructFunction.MetaClass.tq);
+            Borland.Vcl.Units.Classes.RegisterClass(TIsIEStructFunction.MetaClass.Instance);
         }
 
         /// <summary>

@@ -174,7 +174,7 @@ Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TFactSet.MetaCla
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TUserFunction.MetaTUserFunction.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TFuzzyLogicPackage.MetaClass.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TMathPackage.MetaClass.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TMiscPackage.MetaClass.tr});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TMiscPackage.MetaClass.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TObjectPackage.MetaTObjectPackage.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TPredicatePackage.InstanceType.instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TStandardPackage.TStandardPackageClass.Instance});
