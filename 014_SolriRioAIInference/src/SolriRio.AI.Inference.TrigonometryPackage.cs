@@ -92,7 +92,7 @@ namespace SolriRio.AI.Inference
 		}
 
 		/// <summary>
-		/// Per-type factory object. Its static constructor stores an instance in a field of n
+		/// Per-type factory object. Its static constructor stores an instance in a field of TIEUserFunction.MetaClass
 		/// before forcing the outer class constructor, so that field is set before the function
 		/// type is initialised.
 		/// </summary>
@@ -109,7 +109,7 @@ namespace SolriRio.AI.Inference
 			
 			static TASecHFunctionClass()
 			{
-				TIEUserFunction.MetaClass.vw = new TASecHFunctionClass();
+				TIEUserFunction.MetaClass.ASecHFunctionClass = new TASecHFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TASecHFunction).TypeHandle);
 			}
 
@@ -182,7 +182,7 @@ namespace SolriRio.AI.Inference
 			
 			static TASinFunctionClass()
 			{
-				TIEUserFunction.MetaClass.vx = new TASinFunctionClass();
+				TIEUserFunction.MetaClass.ASinFunctionClass = new TASinFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TASinFunction).TypeHandle);
 			}
 
@@ -246,7 +246,7 @@ namespace SolriRio.AI.Inference
 			
 			static TASinHFunctionClass()
 			{
-				TIEUserFunction.MetaClass.vy = new TASinHFunctionClass();
+				TIEUserFunction.MetaClass.ASinHFunctionClass = new TASinHFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TASinHFunction).TypeHandle);
 			}
 
@@ -310,7 +310,7 @@ namespace SolriRio.AI.Inference
 			
 			static TATanFunctionClass()
 			{
-				TIEUserFunction.MetaClass.vz = new TATanFunctionClass();
+				TIEUserFunction.MetaClass.ATanFunctionClass = new TATanFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TATanFunction).TypeHandle);
 			}
 
@@ -381,7 +381,7 @@ namespace SolriRio.AI.Inference
 			
 			static TATan2FunctionClass()
 			{
-				TIEUserFunction.MetaClass.wa = new TATan2FunctionClass();
+				TIEUserFunction.MetaClass.ATan2FunctionClass = new TATan2FunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TATan2Function).TypeHandle);
 			}
 
@@ -445,7 +445,7 @@ namespace SolriRio.AI.Inference
 			
 			static TATanHFunctionClass()
 			{
-				TIEUserFunction.MetaClass.wb = new TATanHFunctionClass();
+				TIEUserFunction.MetaClass.ATanHFunctionClass = new TATanHFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TATanHFunction).TypeHandle);
 			}
 
@@ -508,7 +508,7 @@ namespace SolriRio.AI.Inference
 			
 			static TCosFunctionClass()
 			{
-				TIEUserFunction.MetaClass.wc = new TCosFunctionClass();
+				TIEUserFunction.MetaClass.CosFunctionClass = new TCosFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TCosFunction).TypeHandle);
 			}
 
@@ -572,7 +572,7 @@ namespace SolriRio.AI.Inference
 			
 			static TCosHFunctionClass()
 			{
-				TIEUserFunction.MetaClass.wd = new TCosHFunctionClass();
+				TIEUserFunction.MetaClass.CosHFunctionClass = new TCosHFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TCosHFunction).TypeHandle);
 			}
 
@@ -635,7 +635,7 @@ namespace SolriRio.AI.Inference
 			
 			static TCotFunctionClass()
 			{
-				TIEUserFunction.MetaClass.we = new TCotFunctionClass();
+				TIEUserFunction.MetaClass.CotFunctionClass = new TCotFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TCotFunction).TypeHandle);
 			}
 
@@ -704,7 +704,7 @@ namespace SolriRio.AI.Inference
 			
 			static TCotHFunctionClass()
 			{
-				TIEUserFunction.MetaClass.wf = new TCotHFunctionClass();
+				TIEUserFunction.MetaClass.CotHFunctionClass = new TCotHFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TCotHFunction).TypeHandle);
 			}
 
@@ -784,7 +784,7 @@ namespace SolriRio.AI.Inference
 			
 			static TCscFunctionClass()
 			{
-				TIEUserFunction.MetaClass.wg = new TCscFunctionClass();
+				TIEUserFunction.MetaClass.CscFunctionClass = new TCscFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TCscFunction).TypeHandle);
 			}
 
@@ -866,7 +866,7 @@ namespace SolriRio.AI.Inference
 			
 			static TCscHFunctionClass()
 			{
-				TIEUserFunction.MetaClass.wh = new TCscHFunctionClass();
+				TIEUserFunction.MetaClass.CscHFunctionClass = new TCscHFunctionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(SolriRio.AI.Inference.TCscHFunction).TypeHandle);
 			}
 

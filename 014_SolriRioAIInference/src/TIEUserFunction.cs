@@ -312,7 +312,7 @@ namespace SolriRio.AI.Inference
         {
             public static MetaClass Instance;
             // The class references of the trigonometry functions, set by their own class constructors.
-            public static MetaClass vw, vx, vy, vz, wa, wb, wc, wd, we, wf, wg, wh;
+            public static MetaClass ASecHFunctionClass, ASinFunctionClass, ASinHFunctionClass, ATanFunctionClass, ATan2FunctionClass, ATanHFunctionClass, CosFunctionClass, CosHFunctionClass, CotFunctionClass, CotHFunctionClass, CscFunctionClass, CscHFunctionClass;
 
             public MetaClass()
             {
