@@ -608,13 +608,13 @@ namespace SolriRio.AI.Inference
         }
 
         /// <summary>
-        /// The static constructor stores the single metaclass instance in mp, then forces the
+        /// The static constructor stores the single metaclass instance in Instance, then forces the
         /// TIETokenPersistent static constructor so the unit is set up before the metaclass is
         /// used.
         /// </summary>
         static MetaClass()
         {
-          mp = new TIETokenPersistent.MetaClass();
+          Instance = new TIETokenPersistent.MetaClass();
           System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIETokenPersistent).TypeHandle);
         }
 
