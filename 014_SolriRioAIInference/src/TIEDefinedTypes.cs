@@ -238,7 +238,7 @@ namespace SolriRio.AI.Inference
 								Cntr++;
 						}
 						if (Pending.Count == Before)
-							throw new global::SolriRio.AI.Inference.EIEException(global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.AI.Inference.Units.IEConsts), "SolriRio.AI.Inference.IEConsts:STypeInheritanceCorrupt"));
+							throw new global::SolriRio.AI.Inference.EIEException(global::Borland.Delphi.Units.System.LoadResString(typeof(global::SolriRio.AI.Inference.Units.IEConsts), global::SolriRio.AI.Inference.Units.IEConsts.STypeInheritanceCorrupt));
 					}
 				}
 				finally
