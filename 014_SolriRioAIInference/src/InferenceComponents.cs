@@ -50,7 +50,7 @@ namespace SolriRio.AI.Inference
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TIEFuzzyVariable).TypeHandle;
-                FClassParent = TIFuzzyVariable.TIFuzzyVariableClass.az;
+                FClassParent = TIFuzzyVariable.TIFuzzyVariableClass.Instance;
             }
             public override object CreateInstance([In] string Name)
             {
@@ -577,7 +577,7 @@ namespace SolriRio.AI.Inference
                         IFactTemplate Template = Engine.FindFactTemplate(SourceFacts[I].Template.TemplateName);
                         if ((Template != null) && !Template.Equals(SourceFacts[I].Template))
                             throw ERSException.CreateFmt(
-                                (ERSException.MetaClass)EIEException.g.mo,
+                                (ERSException.MetaClass)EIEException.MetaClass.Instance,
                                 Borland.Delphi.Units.System.LoadResString(typeof(Units.IEConsts), "SolriRio.AI.Inference.IEConsts:SFactTemplatesDifferent"),
                                 new object[] {Template.ToString(), SourceFacts[I].Template.ToString()});
                         Add(new TFact(Template, SourceFacts[I]));

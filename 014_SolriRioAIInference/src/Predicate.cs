@@ -16,17 +16,17 @@ namespace SolriRio.AI.Inference
   public partial class TEvenPFunction : TIEUserFunction
   {
     [ComVisible(false), CLSCompliant(false)]
-    public class MetaClass : TIEUserFunction.n
+    public class MetaClass : TIEUserFunction.MetaClass
     {
-        public static TEvenPFunction.MetaClass ts;
+        public static TEvenPFunction.MetaClass Instance;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TEvenPFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
       static MetaClass()
       {
-        ts = new TEvenPFunction.MetaClass();
+        Instance = new TEvenPFunction.MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TEvenPFunction).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307()
@@ -89,17 +89,17 @@ namespace SolriRio.AI.Inference
   public partial class TOddPFunction : TIEUserFunction
   {
     [ComVisible(false), CLSCompliant(false)]
-    public class MetaClass : TIEUserFunction.n
+    public class MetaClass : TIEUserFunction.MetaClass
     {
-        public static TOddPFunction.MetaClass tt;
+        public static TOddPFunction.MetaClass Instance;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TOddPFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
       static MetaClass()
       {
-        tt = new TOddPFunction.MetaClass();
+        Instance = new TOddPFunction.MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TOddPFunction).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307()

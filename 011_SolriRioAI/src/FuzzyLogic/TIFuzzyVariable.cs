@@ -945,9 +945,9 @@ namespace SolriRio.AI.FuzzyLogic
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public partial class TIFuzzyVariableClass : TIFuzzyVariablePersistent.r
+        public partial class TIFuzzyVariableClass : TIFuzzyVariablePersistent.MetaClass
         {
-            public static TIFuzzyVariableClass az;
+            public static TIFuzzyVariableClass Instance;
             /// <summary>
             /// Class reference for TIFuzzyVariable. Clone creates instances through its
             /// CreateInstance.
@@ -955,12 +955,12 @@ namespace SolriRio.AI.FuzzyLogic
             public TIFuzzyVariableClass()
             {
                 this.FInstanceTypeHandle = typeof(TIFuzzyVariable).TypeHandle;
-                this.FClassParent = (TIFuzzyVariablePersistent.r.ba);
+                this.FClassParent = (TIFuzzyVariablePersistent.MetaClass.Instance);
             }
 
             static TIFuzzyVariableClass()
             {
-                az = new TIFuzzyVariable.TIFuzzyVariableClass();
+                Instance = new TIFuzzyVariable.TIFuzzyVariableClass();
                 // The shared class reference is built first, then the variable's own static
                 // initialisation is forced to run.
                 RuntimeHelpers.RunClassConstructor(typeof(TIFuzzyVariable).TypeHandle);

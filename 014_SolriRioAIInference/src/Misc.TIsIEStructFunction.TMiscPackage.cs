@@ -22,19 +22,19 @@ namespace SolriRio.AI.Inference
     /// given name.
     /// </summary>
     [CLSCompliant(false), ComVisible(false)]
-    public class MetaClass : TIEUserFunction.n
+    public class MetaClass : TIEUserFunction.MetaClass
     {
-        public static TIsIEStructFunction.MetaClass tq;
+        public static TIsIEStructFunction.MetaClass Instance;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TIsIEStructFunction).TypeHandle;
-        FClassParent = TIEUserFunction.n.mv;
+        FClassParent = TIEUserFunction.MetaClass.Instance;
       }
       static MetaClass()
       {
         // Creating the metaclass instance here ties it to the first use of the type. The class
         // constructor is then forced so the function's own static setup has run.
-        tq = new TIsIEStructFunction.MetaClass();
+        Instance = new TIsIEStructFunction.MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TIsIEStructFunction).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307()
@@ -340,19 +340,19 @@ namespace SolriRio.AI.Inference
     /// Metaclass that creates TMiscPackage instances for a given owner component.
     /// </summary>
     [CLSCompliant(false), ComVisible(false)]
-    public class MetaClass : TUserPackage.cf
+    public class MetaClass : TUserPackage.MetaClass
     {
-        public static TMiscPackage.MetaClass tr;
+        public static TMiscPackage.MetaClass Instance;
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TMiscPackage).TypeHandle;
-        FClassParent = TUserPackage.cf.pn;
+        FClassParent = TUserPackage.MetaClass.Instance;
       }
       static MetaClass()
       {
         // The metaclass instance is created first, then the package's class constructor is forced
         // so its static setup has run.
-        tr = new TMiscPackage.MetaClass();
+        Instance = new TMiscPackage.MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TMiscPackage).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner)
