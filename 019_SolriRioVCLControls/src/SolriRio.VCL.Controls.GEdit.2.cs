@@ -11,16 +11,16 @@ namespace SolriRio.VCL.Controls
 	{
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class c : Borland.Vcl.TEdit.__nf879fcaef5ed11a2535ec8ac
+		public class MetaClass : Borland.Vcl.TEdit.__nf879fcaef5ed11a2535ec8ac
 		{
-			static c()
+			static MetaClass()
 			{
-				j = new c();
-				// Forcing TGEdit's class constructor right after j is set means the control type
+				Instance = new MetaClass();
+				// Forcing TGEdit's class constructor right after Instance is set means the control type
 				// is initialised whenever this reference is first reached.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGEdit).TypeHandle);
 			}
-			public c()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TGEdit).TypeHandle;
 				// The parent is TEdit's reference, mirroring TGEdit's base class.

@@ -11,16 +11,16 @@ namespace SolriRio.VCL.Controls
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public class b : Borland.Vcl.TListBox.__nc9aa52b87b0ed6aa1569e71a
+		public class MetaClass : Borland.Vcl.TListBox.__nc9aa52b87b0ed6aa1569e71a
 		{
-			static b()
+			static MetaClass()
 			{
-				i = new b();
-				// Forces TGListBox's class constructor to run right after i is assigned, so the
+				Instance = new MetaClass();
+				// Forces TGListBox's class constructor to run right after Instance is assigned, so the
 				// control type is initialised the first time this reference is used.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGListBox).TypeHandle);
 			}
-			public b()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TGListBox).TypeHandle;
 				// The parent link is TListBox's reference, matching TGListBox's base class.

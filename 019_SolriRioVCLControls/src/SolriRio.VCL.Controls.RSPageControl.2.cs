@@ -11,17 +11,17 @@ namespace SolriRio.VCL.Controls
 	{
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class a : Borland.Vcl.TPageControl.__ne75938d8f0337acbf550edc5
+		public class MetaClass : Borland.Vcl.TPageControl.__ne75938d8f0337acbf550edc5
 		{
-			static a()
+			static MetaClass()
 			{
-				h = new a();
+				Instance = new MetaClass();
 				// Running the TRSPageControl class constructor here means its static setup is done
 				// whenever this reference is first touched, before any instance is made through
 				// it.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSPageControl).TypeHandle);
 			}
-			public a()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TRSPageControl).TypeHandle;
 				// The parent link points one level up, at the TPageControl reference, so the chain

@@ -3,21 +3,21 @@ namespace SolriRio.VCL.Controls {
     public partial class TGEdit: Borland.Vcl.TEdit {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public partial class c: Borland.Vcl.TEdit.__nf879fcaef5ed11a2535ec8ac {
-            public static TGEdit.c j;
+        public partial class MetaClass: Borland.Vcl.TEdit.__nf879fcaef5ed11a2535ec8ac {
+            public static TGEdit.MetaClass Instance;
             /// <summary>
             /// Links this class reference to TGEdit, with the TEdit class reference as its parent.
             /// </summary>
-            public c() {
+            public MetaClass() {
                 FInstanceTypeHandle = typeof(TGEdit).TypeHandle;
                 FClassParent = Borland.Vcl.TEdit.__nf879fcaef5ed11a2535ec8ac.__nb235c1e93c71e7796b98d39c;
             }
 
             /// <summary>
-            /// Builds the shared class reference j before TGEdit's own static constructor runs.
+            /// Builds the shared class reference Instance before TGEdit's own static constructor runs.
             /// </summary>
-            static c() {
-                j = new TGEdit.c();
+            static MetaClass() {
+                Instance = new TGEdit.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGEdit).TypeHandle);
             }
 

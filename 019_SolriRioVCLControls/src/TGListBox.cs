@@ -3,22 +3,22 @@ namespace SolriRio.VCL.Controls {
     public partial class TGListBox: Borland.Vcl.TListBox {
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class b: Borland.Vcl.TListBox.__nc9aa52b87b0ed6aa1569e71a {
-            public static TGListBox.b i;
+        public partial class MetaClass: Borland.Vcl.TListBox.__nc9aa52b87b0ed6aa1569e71a {
+            public static TGListBox.MetaClass Instance;
             /// <summary>
             /// Sets TGListBox as the instance type and takes the TListBox class reference as its
             /// parent.
             /// </summary>
-            public b() {
+            public MetaClass() {
                 FInstanceTypeHandle = typeof(TGListBox).TypeHandle;
                 FClassParent = Borland.Vcl.TListBox.__nc9aa52b87b0ed6aa1569e71a.__nb235c1e93c71e7796b98d39c;
             }
 
             /// <summary>
-            /// Creates the single class reference i, then runs TGListBox's static constructor.
+            /// Creates the single class reference Instance, then runs TGListBox's static constructor.
             /// </summary>
-            static b() {
-                i = new TGListBox.b();
+            static MetaClass() {
+                Instance = new TGListBox.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGListBox).TypeHandle);
             }
 

@@ -3,23 +3,23 @@ namespace SolriRio.VCL.Controls {
     public partial class TRSPageControl: Borland.Vcl.TPageControl {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public partial class a: Borland.Vcl.TPageControl.__ne75938d8f0337acbf550edc5 {
-            public static TRSPageControl.a h;
+        public partial class MetaClass: Borland.Vcl.TPageControl.__ne75938d8f0337acbf550edc5 {
+            public static TRSPageControl.MetaClass Instance;
             /// <summary>
             /// Ties this metaclass to TRSPageControl and chains it to the TPageControl metaclass,
             /// which it uses as its parent.
             /// </summary>
-            public a() {
+            public MetaClass() {
                 FInstanceTypeHandle = typeof(TRSPageControl).TypeHandle;
                 FClassParent = Borland.Vcl.TPageControl.__ne75938d8f0337acbf550edc5.__nb235c1e93c71e7796b98d39c;
             }
 
             /// <summary>
-            /// The singleton h is created before the control class itself is initialized, so h
+            /// The singleton Instance is created before the control class itself is initialized, so it
             /// exists before anything that depends on it runs.
             /// </summary>
-            static a() {
-                h = new TRSPageControl.a();
+            static MetaClass() {
+                Instance = new TRSPageControl.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSPageControl).TypeHandle);
             }
 

@@ -26,9 +26,9 @@ namespace SolriRio.VCL.Controls.Units {
         public static void Register() {
             string palettePage = "SolriRio";
             Borland.Delphi.__na21253d601aa31a4612b438b[] components = new Borland.Delphi.__na21253d601aa31a4612b438b[1];
-            // The entry is TGEdit.c.j, which is the shared class-reference singleton, not a
+            // The entry is TGEdit.MetaClass.Instance, which is the shared class-reference singleton, not a
             // control.
-            components[0] = TGEdit.c.j;
+            components[0] = TGEdit.MetaClass.Instance;
             Borland.Vcl.Units.Classes.RegisterComponents(palettePage, components);
         }
         public static void n() {

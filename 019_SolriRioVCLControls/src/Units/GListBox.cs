@@ -25,9 +25,9 @@ namespace SolriRio.VCL.Controls.Units {
         public static void Register() {
             string palettePage = "SolriRio";
             Borland.Delphi.__na21253d601aa31a4612b438b[] components = new Borland.Delphi.__na21253d601aa31a4612b438b[1];
-            // The single class reference comes from TGListBox.b's static field i. The array length
+            // The single class reference comes from TGListBox.MetaClass's static field Instance. The array length
             // of 1 has to match the number of entries filled in.
-            components[0] = TGListBox.b.i;
+            components[0] = TGListBox.MetaClass.Instance;
             Borland.Vcl.Units.Classes.RegisterComponents(palettePage, components);
         }
         public static void m() {

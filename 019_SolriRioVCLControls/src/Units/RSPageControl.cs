@@ -19,9 +19,9 @@ namespace SolriRio.VCL.Controls.Units {
         public static void Register() {
             string palettePage = "SolriRio";
             Borland.Delphi.__na21253d601aa31a4612b438b[] components = new Borland.Delphi.__na21253d601aa31a4612b438b[1];
-            // The registered item is the class-reference object built in TRSPageControl.a's static
+            // The registered item is the class-reference object built in TRSPageControl.MetaClass's static
             // constructor, not an instance of the control.
-            components[0] = TRSPageControl.a.h;
+            components[0] = TRSPageControl.MetaClass.Instance;
             Borland.Vcl.Units.Classes.RegisterComponents(palettePage, components);
         }
         public static void l() {
