@@ -444,47 +444,47 @@ namespace SolriRio.AI.Inference.Editors
 		}
 
 		/// <summary>
-		/// Class-level members take the class reference r as Self rather than an instance.
+		/// Class-level members take the class reference MetaClass as Self rather than an instance.
 		/// </summary>
 		[TMethod(4)]
-		public static String ClassName(r Self)
+		public static String ClassName(MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		[TMethod(4)]
-		public static bool ClassNameIs(r Self, [In] string Name)
+		public static bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[TMethod(4)]
 		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(r Self)
+		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
 		[TMethod(4)]
-		public static Type ClassInfo(r Self)
+		public static Type ClassInfo(MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[TMethod(4)]
-		public static bool InheritsFrom(r Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[TMethod(4)]
-		public static MemberInfo MethodAddress(r Self, [In] string AName)
+		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[TMethod(4)]
-		public static String MethodName(r Self, MemberInfo ACode)
+		public static String MethodName(MetaClass Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -599,25 +599,25 @@ namespace SolriRio.AI.Inference.Editors
 		/// </summary>
 		[CLSCompliant(false),
 		 ComVisible(false)]
-		public class r : __na21253d601aa31a4612b438b
+		public class MetaClass : __na21253d601aa31a4612b438b
 		{
-			public static r MetaInstance;
+			public static MetaClass MetaInstance;
 
 			#region Methods
 			/// <summary>
 			/// MetaInstance is assigned before the TFunctionsDialog class constructor is forced to
 			/// run. Code that runs from there already finds it set.
 			/// </summary>
-			static r()
+			static MetaClass()
 			{
-				MetaInstance = new SolriRio.AI.Inference.Editors.TFunctionsDialog.r();
+				MetaInstance = new SolriRio.AI.Inference.Editors.TFunctionsDialog.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TFunctionsDialog).TypeHandle);
 			}
 
 			/// <summary>
 			/// The instance type handle ties this class reference to TFunctionsDialog.
 			/// </summary>
-			public r()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TFunctionsDialog).TypeHandle;
 			}
@@ -654,18 +654,18 @@ namespace SolriRio.AI.Inference.Editors
 		/// </summary>
 		[CLSCompliant(false),
 		 ComVisible(false)]
-		public class b : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3
+		public class MetaClass : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3
 		{
-			internal static b MetaInstance;
+			internal static MetaClass MetaInstance;
 
 			#region Methods
 			/// <summary>
 			/// Same ordering as the other class references: MetaInstance first, then the form's
 			/// class constructor.
 			/// </summary>
-			static b()
+			static MetaClass()
 			{
-				MetaInstance = new SolriRio.AI.Inference.Editors.TFactsEditDlg.b();
+				MetaInstance = new SolriRio.AI.Inference.Editors.TFactsEditDlg.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TFactsEditDlg).TypeHandle);
 			}
 
@@ -673,7 +673,7 @@ namespace SolriRio.AI.Inference.Editors
 			/// Besides the instance type, the parent class reference is taken from the TForm side
 			/// so the chain continues to the base form.
 			/// </summary>
-			public b()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TFactsEditDlg).TypeHandle;
 				FClassParent = Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
@@ -707,18 +707,18 @@ namespace SolriRio.AI.Inference.Editors
 		/// </summary>
 		[CLSCompliant(false),
 		 ComVisible(false)]
-		public class d : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3
+		public class MetaClass : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3
 		{
-			internal static d MetaInstance;
+			internal static MetaClass MetaInstance;
 
 			#region Methods
-			static d()
+			static MetaClass()
 			{
-				MetaInstance = new SolriRio.AI.Inference.Editors.TIETypesEditDlg.d();
+				MetaInstance = new SolriRio.AI.Inference.Editors.TIETypesEditDlg.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TIETypesEditDlg).TypeHandle);
 			}
 
-			public d()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TIETypesEditDlg).TypeHandle;
 				FClassParent = Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
@@ -749,18 +749,18 @@ namespace SolriRio.AI.Inference.Editors
 		/// </summary>
 		[CLSCompliant(false),
 		 ComVisible(false)]
-		public class e : Borland.Vcl.TFrame.__nfdc455896f880c51fe8dffc6
+		public class MetaClass : Borland.Vcl.TFrame.__nfdc455896f880c51fe8dffc6
 		{
-			internal static e MetaInstance;
+			internal static MetaClass MetaInstance;
 
 			#region Methods
-			static e()
+			static MetaClass()
 			{
-				MetaInstance = new SolriRio.AI.Inference.Editors.TIETypeEditorFrame.e();
+				MetaInstance = new SolriRio.AI.Inference.Editors.TIETypeEditorFrame.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TIETypeEditorFrame).TypeHandle);
 			}
 
-			public e()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TIETypeEditorFrame).TypeHandle;
 				// The parent class reference comes from the TFrame side, not TForm.
@@ -785,18 +785,18 @@ namespace SolriRio.AI.Inference.Editors
 		/// </summary>
 		[CLSCompliant(false),
 		 ComVisible(false)]
-		public class g : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3
+		public class MetaClass : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3
 		{
-			internal static g MetaInstance;
+			internal static MetaClass MetaInstance;
 
 			#region Methods
-			static g()
+			static MetaClass()
 			{
-				MetaInstance = new SolriRio.AI.Inference.Editors.TFactTemplatesEditDlg.g();
+				MetaInstance = new SolriRio.AI.Inference.Editors.TFactTemplatesEditDlg.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TFactTemplatesEditDlg).TypeHandle);
 			}
 
-			public g()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TFactTemplatesEditDlg).TypeHandle;
 				FClassParent = Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
@@ -827,18 +827,18 @@ namespace SolriRio.AI.Inference.Editors
 		/// </summary>
 		[CLSCompliant(false),
 		 ComVisible(false)]
-		public class h : Borland.Vcl.TDragObject.__n63d46eb2952722c2460b1848
+		public class MetaClass : Borland.Vcl.TDragObject.__n63d46eb2952722c2460b1848
 		{
-			internal static h MetaInstance;
+			internal static MetaClass MetaInstance;
 
 			#region Methods
-			static h()
+			static MetaClass()
 			{
-				MetaInstance = new SolriRio.AI.Inference.Editors.TIEDragObject.h();
+				MetaInstance = new SolriRio.AI.Inference.Editors.TIEDragObject.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TIEDragObject).TypeHandle);
 			}
 
-			public h()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TIEDragObject).TypeHandle;
 				FClassParent = Borland.Vcl.TDragObject.__n63d46eb2952722c2460b1848.__nb235c1e93c71e7796b98d39c;
@@ -868,18 +868,18 @@ namespace SolriRio.AI.Inference.Editors
 		/// </summary>
 		[CLSCompliant(false),
 		 ComVisible(false)]
-		public class i : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3
+		public class MetaClass : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3
 		{
-			internal static i MetaInstance;
+			internal static MetaClass MetaInstance;
 
 			#region Methods
-			static i()
+			static MetaClass()
 			{
-				MetaInstance = new SolriRio.AI.Inference.Editors.TRulesEditDlg.i();
+				MetaInstance = new SolriRio.AI.Inference.Editors.TRulesEditDlg.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TRulesEditDlg).TypeHandle);
 			}
 
-			public i()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TRulesEditDlg).TypeHandle;
 				FClassParent = Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
@@ -910,18 +910,18 @@ namespace SolriRio.AI.Inference.Editors
 		/// </summary>
 		[CLSCompliant(false),
 		 ComVisible(false)]
-		public class j : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3
+		public class MetaClass : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3
 		{
-			internal static j MetaInstance;
+			internal static MetaClass MetaInstance;
 
 			#region Methods
-			static j()
+			static MetaClass()
 			{
-				MetaInstance = new SolriRio.AI.Inference.Editors.TFunctionsEditDlg.j();
+				MetaInstance = new SolriRio.AI.Inference.Editors.TFunctionsEditDlg.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TFunctionsEditDlg).TypeHandle);
 			}
 
-			public j()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TFunctionsEditDlg).TypeHandle;
 				FClassParent = Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;

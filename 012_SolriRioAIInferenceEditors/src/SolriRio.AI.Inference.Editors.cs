@@ -719,44 +719,44 @@ namespace SolriRio.AI.Inference.Editors
         /// Class methods take the metaclass object as Self in place of an instance.
         /// </summary>
         [TMethod(4u)]
-        public static System.String ClassName(TConsoleDialog.o Self)
+        public static System.String ClassName(TConsoleDialog.MetaClass Self)
         {
             return TObjectHelper.ClassName(Self);
         }
 
         [TMethod(4u)]
-        public static System.Boolean ClassNameIs(TConsoleDialog.o Self, [In] System.String Name)
+        public static System.Boolean ClassNameIs(TConsoleDialog.MetaClass Self, [In] System.String Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [TMethod(4u)]
         [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TConsoleDialog.o Self)
+        public static __na21253d601aa31a4612b438b ClassParent(TConsoleDialog.MetaClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
 
         [TMethod(4u)]
-        public static System.Type ClassInfo(TConsoleDialog.o Self)
+        public static System.Type ClassInfo(TConsoleDialog.MetaClass Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
 
         [TMethod(4u)]
-        public static System.Boolean InheritsFrom(TConsoleDialog.o Self, __na21253d601aa31a4612b438b AClass)
+        public static System.Boolean InheritsFrom(TConsoleDialog.MetaClass Self, __na21253d601aa31a4612b438b AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [TMethod(4u)]
-        public static System.Reflection.MemberInfo MethodAddress(TConsoleDialog.o Self, [In] System.String AName)
+        public static System.Reflection.MemberInfo MethodAddress(TConsoleDialog.MetaClass Self, [In] System.String AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
         [TMethod(4u)]
-        public static System.String MethodName(TConsoleDialog.o Self, System.Reflection.MemberInfo ACode)
+        public static System.String MethodName(TConsoleDialog.MetaClass Self, System.Reflection.MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);
         }
@@ -781,10 +781,10 @@ namespace SolriRio.AI.Inference.Editors
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public class o : __na21253d601aa31a4612b438b
+        public class MetaClass : __na21253d601aa31a4612b438b
         {
-            public static o av;
-            public o()
+            public static MetaClass Instance;
+            public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(TConsoleDialog).TypeHandle;
             }
@@ -793,9 +793,9 @@ namespace SolriRio.AI.Inference.Editors
             /// Creates the single metaclass object, then makes sure TConsoleDialog's own static
             /// constructor has run.
             /// </summary>
-            static o()
+            static MetaClass()
             {
-                av = new TConsoleDialog.o();
+                Instance = new TConsoleDialog.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TConsoleDialog).TypeHandle);
             }
 

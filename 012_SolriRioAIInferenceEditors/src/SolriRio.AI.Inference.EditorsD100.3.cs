@@ -19,13 +19,13 @@ namespace SolriRio.AI.Inference.Editors
 		internal bool FUpdateVariablesOnly;
 
 		/// <summary>
-		/// Class-reference object for this component; ax holds its single shared instance.
+		/// Class-reference object for this component; Instance holds its single shared instance.
 		/// </summary>
 		[CLSCompliant(false)]
 		[ComVisible(false)]
 		public class MetaClass : __na21253d601aa31a4612b438b
 		{
-			public static MetaClass ax;
+			public static MetaClass Instance;
 
 			protected internal virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID)
 			{
@@ -63,7 +63,7 @@ namespace SolriRio.AI.Inference.Editors
 			/// </summary>
 			static MetaClass()
 			{
-				ax = new MetaClass();
+				Instance = new MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TGlobalVariablesDialog).TypeHandle);
 			}
 		}

@@ -522,18 +522,18 @@ namespace SolriRio.AI.Inference.Editors
 		/// and the static CreateInstance methods in it build new dialog components.
 		/// </summary>
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public class c : __na21253d601aa31a4612b438b
+		public class MetaClass : __na21253d601aa31a4612b438b
 		{
-			public static c ai;
-			public c() : base()
+			public static MetaClass Instance;
+			public MetaClass() : base()
 			{
 				FInstanceTypeHandle = typeof(TDefinedTypesDialog).TypeHandle;
 			}
 
-			static c()
+			static MetaClass()
 			{
-				// A single instance is stored in ai when the nested type is first initialized.
-				ai = new TDefinedTypesDialog.c();
+				// A single instance is stored in Instance when the nested type is first initialized.
+				Instance = new TDefinedTypesDialog.MetaClass();
 				// Forces TDefinedTypesDialog's static constructor to run, so the IEDialogs unit is
 				// initialized before the class data is used.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDefinedTypesDialog).TypeHandle); // Инициализация класса
@@ -577,7 +577,7 @@ namespace SolriRio.AI.Inference.Editors
 		/// reference and forward to TObjectHelper.
 		/// </summary>
 		[Borland.Delphi.TMethod(4)]
-		public static string ClassName(TDefinedTypesDialog.c Self)
+		public static string ClassName(TDefinedTypesDialog.MetaClass Self)
 		{
 			string Result;
 			Result = TObjectHelper.ClassName(Self);
@@ -600,7 +600,7 @@ namespace SolriRio.AI.Inference.Editors
 		}
 		
 		[Borland.Delphi.TMethod(4)]
-		public static bool ClassNameIs(TDefinedTypesDialog.c Self, [In()] string Name)
+		public static bool ClassNameIs(TDefinedTypesDialog.MetaClass Self, [In()] string Name)
 		{
 			bool Result;
 			Result = TObjectHelper.ClassNameIs(Self, Name);
@@ -609,7 +609,7 @@ namespace SolriRio.AI.Inference.Editors
 		
 		[Borland.Delphi.TMethod(4)]
 		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TDefinedTypesDialog.c Self)
+		public static __na21253d601aa31a4612b438b ClassParent(TDefinedTypesDialog.MetaClass Self)
 		{
 			__na21253d601aa31a4612b438b Result;
 			Result = TObjectHelper.ClassParent(Self);
@@ -617,7 +617,7 @@ namespace SolriRio.AI.Inference.Editors
 		}
 		
 		[Borland.Delphi.TMethod(4)]
-		public static Type ClassInfo(TDefinedTypesDialog.c Self)
+		public static Type ClassInfo(TDefinedTypesDialog.MetaClass Self)
 		{
 			Type Result;
 			Result = TObjectHelper.ClassInfo(Self);
@@ -625,7 +625,7 @@ namespace SolriRio.AI.Inference.Editors
 		}
 		
 		[Borland.Delphi.TMethod(4)]
-		public static bool InheritsFrom(TDefinedTypesDialog.c Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TDefinedTypesDialog.MetaClass Self, __na21253d601aa31a4612b438b AClass)
 		{
 			bool Result;
 			Result = TObjectHelper.InheritsFrom(Self, AClass);
@@ -641,7 +641,7 @@ namespace SolriRio.AI.Inference.Editors
 		}
 		
 		[Borland.Delphi.TMethod(4)]
-		public static System.Reflection.MemberInfo MethodAddress(TDefinedTypesDialog.c Self, [In()] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(TDefinedTypesDialog.MetaClass Self, [In()] string AName)
 		{
 			System.Reflection.MemberInfo Result;
 			Result = TObjectHelper.MethodAddress(Self, AName);
@@ -649,7 +649,7 @@ namespace SolriRio.AI.Inference.Editors
 		}
 		
 		[Borland.Delphi.TMethod(4)]
-		public static string MethodName(TDefinedTypesDialog.c Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(TDefinedTypesDialog.MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
 			string Result;
 			Result = TObjectHelper.MethodName(Self, ACode);

@@ -635,14 +635,14 @@ namespace SolriRio.AI.Inference.Editors
         }
 
         [TMethodAttribute(4u)]
-        public static string ClassName(p Self)
+        public static string ClassName(MetaClass Self)
         {
             string _result_1 = TObjectHelper.ClassName(Self);
             return _result_1;
         }
 
         [TMethodAttribute(4u)]
-        public static bool ClassNameIs(p Self, [In] string Name)
+        public static bool ClassNameIs(MetaClass Self, [In] string Name)
         {
             bool _result_1 = TObjectHelper.ClassNameIs(Self, Name);
             return _result_1;
@@ -650,35 +650,35 @@ namespace SolriRio.AI.Inference.Editors
 
         [TMethodAttribute(4u)]
         [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(p Self)
+        public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
         {
             __na21253d601aa31a4612b438b _result_1 = TObjectHelper.ClassParent(Self);
             return _result_1;
         }
 
         [TMethodAttribute(4u)]
-        public static Type ClassInfo(p Self)
+        public static Type ClassInfo(MetaClass Self)
         {
             Type _result_1 = TObjectHelper.ClassInfo(Self);
             return _result_1;
         }
 
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(p Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
         {
             bool _result_1 = TObjectHelper.InheritsFrom(Self, AClass);
             return _result_1;
         }
 
         [TMethodAttribute(4u)]
-        public static MemberInfo MethodAddress(p Self, [In] string AName)
+        public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
         {
             MemberInfo _result_1 = TObjectHelper.MethodAddress(Self, AName);
             return _result_1;
         }
 
         [TMethodAttribute(4u)]
-        public static string MethodName(p Self, MemberInfo ACode)
+        public static string MethodName(MetaClass Self, MemberInfo ACode)
         {
             string _result_1 = TObjectHelper.MethodName(Self, ACode);
             return _result_1;
@@ -696,29 +696,29 @@ namespace SolriRio.AI.Inference.Editors
         }
 
         [ComVisibleAttribute(false), CLSCompliantAttribute(false)]
-        public partial class p : __na21253d601aa31a4612b438b
+        public partial class MetaClass : __na21253d601aa31a4612b438b
         {
-            public static p aw;
+            public static MetaClass Instance;
             /// <summary>
-            /// Each p instance records TFactSetDialog as the type it creates.
+            /// Each MetaClass instance records TFactSetDialog as the type it creates.
             /// </summary>
-            public p()
+            public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(TFactSetDialog).TypeHandle;
             }
 
             /// <summary>
-            /// The shared instance aw is built here, and the dialog class constructor is then
-            /// forced to run before anything is created through p.
+            /// The shared Instance is built here, and the dialog class constructor is then
+            /// forced to run before anything is created through MetaClass.
             /// </summary>
-            static p()
+            static MetaClass()
             {
-                aw = new p();
+                Instance = new MetaClass();
                 Type _t0 = typeof(TFactSetDialog); RuntimeHelpers.RunClassConstructor(_t0.TypeHandle);
             }
 
             /// <summary>
-            /// Creating through p goes through this virtual method, so it always calls the public
+            /// Creating through MetaClass goes through this virtual method, so it always calls the public
             /// TFactSetDialog constructor with the given owner.
             /// </summary>
             public virtual object __n44d8890f883820620ec58307(Component AOwner)

@@ -20,19 +20,19 @@ namespace SolriRio.AI.Inference.Editors
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class m:__na21253d601aa31a4612b438b
+        public class MetaClass:__na21253d601aa31a4612b438b
         {
-            public static m at;
+            public static MetaClass Instance;
             /// <summary>
             /// Every instance records TRulesDialog's type handle, so it describes this component
             /// class.
             /// </summary>
-            public m() {this.FInstanceTypeHandle=typeof(TRulesDialog).TypeHandle;}
+            public MetaClass() {this.FInstanceTypeHandle=typeof(TRulesDialog).TypeHandle;}
             /// <summary>
             /// Creating the shared instance and then running TRulesDialog's class constructor means
             /// both are ready once this type is touched.
             /// </summary>
-            static m() {at = new TRulesDialog.m(); RuntimeHelpers.RunClassConstructor(typeof(TRulesDialog).TypeHandle);}
+            static MetaClass() {Instance = new TRulesDialog.MetaClass(); RuntimeHelpers.RunClassConstructor(typeof(TRulesDialog).TypeHandle);}
 
             public virtual object __n44d8890f883820620ec58307(Component AOwner) {return (new TRulesDialog(AOwner));}
 
@@ -368,19 +368,19 @@ namespace SolriRio.AI.Inference.Editors
 
         [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]public __na21253d601aa31a4612b438b ClassType() { return TObjectHelper.ClassType(this); }
 
-        [TMethodAttribute(4)]public static string ClassName(m Self) { return TObjectHelper.ClassName(Self); }
+        [TMethodAttribute(4)]public static string ClassName(MetaClass Self) { return TObjectHelper.ClassName(Self); }
 
-        [TMethodAttribute(4)]public static bool ClassNameIs(m Self, [In]string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
+        [TMethodAttribute(4)]public static bool ClassNameIs(MetaClass Self, [In]string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
 
-        [TMethodAttribute(4)][return: TAliasType(typeof(__na21253d601aa31a4612b438b))]public static __na21253d601aa31a4612b438b ClassParent(m Self) { return TObjectHelper.ClassParent(Self); }
+        [TMethodAttribute(4)][return: TAliasType(typeof(__na21253d601aa31a4612b438b))]public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self) { return TObjectHelper.ClassParent(Self); }
 
-        [TMethodAttribute(4)]public static Type ClassInfo(m Self) { return TObjectHelper.ClassInfo(Self); }
+        [TMethodAttribute(4)]public static Type ClassInfo(MetaClass Self) { return TObjectHelper.ClassInfo(Self); }
 
-        [TMethodAttribute(4)]public static bool InheritsFrom(m Self, __na21253d601aa31a4612b438b AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+        [TMethodAttribute(4)]public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
 
-        [TMethodAttribute(4)]public static global::System.Reflection.MemberInfo MethodAddress(m Self, [In]string AName) { return TObjectHelper.MethodAddress(Self, AName); }
+        [TMethodAttribute(4)]public static global::System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In]string AName) { return TObjectHelper.MethodAddress(Self, AName); }
 
-        [TMethodAttribute(4)]public static string MethodName(m Self, global::System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
+        [TMethodAttribute(4)]public static string MethodName(MetaClass Self, global::System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
 
         public object FieldAddress([In]string AName) { return TObjectHelper.FieldAddress(this, AName); }
 

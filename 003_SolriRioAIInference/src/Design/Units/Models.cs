@@ -183,13 +183,13 @@ Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TBusinessPackage
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TTrigonometryPackage.__c__.__instance__});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TUserPackage.cf.pn});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactsDialog.TFactsDialogClass.ar});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactSetDialog.p.aw});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactSetDialog.MetaClass.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactTemplatesDialog.MetaClass.Instance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TRulesDialog.m.at});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFunctionsDialog.r.MetaInstance});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TConsoleDialog.o.av});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TDefinedTypesDialog.c.ai});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TGlobalVariablesDialog.MetaClass.ax});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TRulesDialog.MetaClass.Instance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFunctionsDialog.MetaClass.MetaInstance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TConsoleDialog.MetaClass.Instance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TDefinedTypesDialog.MetaClass.Instance});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TGlobalVariablesDialog.MetaClass.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Wizards.TIEExpertSystemWizard.TIEExpertSystemWizardMeta.Instance});
 // Property and component editors are registered only as part of this palette registration;
 // IEPropertyEditors.Register is called from nowhere else, so dropping this call leaves the
