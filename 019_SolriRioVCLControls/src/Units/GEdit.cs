@@ -18,7 +18,7 @@ namespace SolriRio.VCL.Controls.Units {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Menus).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Consts).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Mask).TypeHandle);
-            n();
+            Initialization();
         }
         /// <summary>
         /// Registers TGEdit on the "SolriRio" palette page.
@@ -31,7 +31,7 @@ namespace SolriRio.VCL.Controls.Units {
             components[0] = TGEdit.MetaClass.Instance;
             Borland.Vcl.Units.Classes.RegisterComponents(palettePage, components);
         }
-        public static void n() {
+        public static void Initialization() {
         }
     }
 }

@@ -1,7 +1,7 @@
 namespace SolriRio.VCL.Controls.Units {
     public sealed class GListBox {
         /// <summary>
-        /// Ten dependent units, Windows and StdCtrls among them, are initialized before m() runs,
+        /// Ten dependent units, Windows and StdCtrls among them, are initialized before Initialization() runs,
         /// so TListBox support is ready first.
         /// </summary>
         static GListBox() {
@@ -15,7 +15,7 @@ namespace SolriRio.VCL.Controls.Units {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.StdCtrls).TypeHandle);
-            m();
+            Initialization();
         }
         /// <summary>
         /// Adds TGListBox to the same "SolriRio" page as the other two controls. If the page name
@@ -30,7 +30,7 @@ namespace SolriRio.VCL.Controls.Units {
             components[0] = TGListBox.MetaClass.Instance;
             Borland.Vcl.Units.Classes.RegisterComponents(palettePage, components);
         }
-        public static void m() {
+        public static void Initialization() {
         }
     }
 }

@@ -1,7 +1,7 @@
 namespace SolriRio.VCL.Controls.Units {
     public sealed class RSPageControl {
         /// <summary>
-        /// Every unit this one depends on is initialized in the order listed before l() runs, much
+        /// Every unit this one depends on is initialized in the order listed before Initialization() runs, much
         /// as unit initialization is ordered in Delphi.
         /// </summary>
         static RSPageControl() {
@@ -10,7 +10,7 @@ namespace SolriRio.VCL.Controls.Units {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Controls).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.ComCtrls).TypeHandle);
-            l();
+            Initialization();
         }
         /// <summary>
         /// Puts TRSPageControl on the "SolriRio" palette page; the designer calls this when the
@@ -24,7 +24,7 @@ namespace SolriRio.VCL.Controls.Units {
             components[0] = TRSPageControl.MetaClass.Instance;
             Borland.Vcl.Units.Classes.RegisterComponents(palettePage, components);
         }
-        public static void l() {
+        public static void Initialization() {
         }
     }
 }
