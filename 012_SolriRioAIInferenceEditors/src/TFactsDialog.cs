@@ -538,16 +538,16 @@ namespace SolriRio.AI.Inference.Editors
 		}
 		[System.CLSCompliantAttribute(false)][System.Runtime.InteropServices.ComVisible(false)]
 		public partial class TFactsDialogClass : Borland.Delphi.TClass {
-			public static TFactsDialogClass ar;
+			public static TFactsDialogClass Instance;
 			public TFactsDialogClass() {
 				FInstanceTypeHandle = typeof(TFactsDialog).TypeHandle;
 			}
 			/// <summary>
-			/// Creates the single shared class reference in ar and makes sure TFactsDialog's own
+			/// Creates the single shared class reference in Instance and makes sure TFactsDialog's own
 			/// static setup has run.
 			/// </summary>
 			static TFactsDialogClass() {
-				ar = new TFactsDialogClass();
+				Instance = new TFactsDialogClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TFactsDialog).TypeHandle);
 			}
 			/// <summary>

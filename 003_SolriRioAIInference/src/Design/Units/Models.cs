@@ -182,7 +182,7 @@ Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TStringPackage.M
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TBusinessPackage.MetaTBusinessPackage.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TTrigonometryPackage.__c__.__instance__});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{TUserPackage.cf.pn});
-Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactsDialog.TFactsDialogClass.ar});
+Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactsDialog.TFactsDialogClass.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactSetDialog.MetaClass.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TFactTemplatesDialog.MetaClass.Instance});
 Borland.Vcl.Units.Classes.RegisterComponents("AI", new TClass[]{SolriRio.AI.Inference.Editors.TRulesDialog.MetaClass.Instance});
