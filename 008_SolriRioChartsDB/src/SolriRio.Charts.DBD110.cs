@@ -183,7 +183,7 @@ public partial class TRSDBEQChart : SolriRio.Charts.TRSEQChart {
             FInstanceTypeHandle = typeof(TRSDBEQChart).TypeHandle;
             // The parent here is the equalizer chart's reference, keeping the chain parallel to
             // the inheritance.
-            FClassParent = SolriRio.Charts.TRSEQChart.EQChartFactory.fs;
+            FClassParent = SolriRio.Charts.TRSEQChart.EQChartFactory.Instance;
         }
         
         static TRSDBEQChartClass() {

@@ -171,7 +171,7 @@ namespace SolriRio.Charts
                         Result = TRSGraphChart.GraphChartFactory.Instance;
                         break;
                     case TRSChartType.ctEQChart:
-                        Result = TRSEQChart.EQChartFactory.fs;
+                        Result = TRSEQChart.EQChartFactory.Instance;
                         break;
                     case TRSChartType.ctGuideChart:
                         Result = TRSGuideChart.GuideChartFactory.Instance;
@@ -229,7 +229,7 @@ namespace SolriRio.Charts
                 {
                     Result = TRSChartType.ctGraphChart;
                 }
-                else if (object.Equals(Chart.ClassType(), TRSEQChart.EQChartFactory.fs))
+                else if (object.Equals(Chart.ClassType(), TRSEQChart.EQChartFactory.Instance))
                 {
                     Result = TRSChartType.ctEQChart;
                 }
@@ -287,7 +287,7 @@ namespace SolriRio.Charts
     {
         public class GraphChartLinkFactory : TCollectionItem.__n60825413b35711fca7359582
         {
-            public static GraphChartLinkFactory gm = new GraphChartLinkFactory();
+            public static GraphChartLinkFactory Instance = new GraphChartLinkFactory();
             public GraphChartLinkFactory() { FInstanceTypeHandle = typeof(TRSGraphChartLink).TypeHandle; }
             public override object __n44d8890f883820620ec58307(TCollection Collection) { return new TRSGraphChartLink(Collection); }
         }

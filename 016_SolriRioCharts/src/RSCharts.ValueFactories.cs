@@ -27,7 +27,7 @@ namespace SolriRio.Charts
 				// The helper records which value type it builds, letting the registration code map
 				// the helper back to TRSEQChartValue.
 				this.FInstanceTypeHandle = typeof(TRSEQChartValue).TypeHandle;
-				this.FClassParent = TRSChartValue.ChartValueFactory.eh;
+				this.FClassParent = TRSChartValue.ChartValueFactory.Instance;
 			}
 
 			static bb()

@@ -13,8 +13,8 @@ namespace SolriRio.Charts
     {
         public class BarChartValueFactory : TRSChartValue.ChartValueFactory
         {
-            public static BarChartValueFactory er = new BarChartValueFactory();
-            public BarChartValueFactory() { FInstanceTypeHandle = typeof(TRSBarChartValue).TypeHandle; FClassParent = TRSChartValue.ChartValueFactory.eh; }
+            public static BarChartValueFactory Instance = new BarChartValueFactory();
+            public BarChartValueFactory() { FInstanceTypeHandle = typeof(TRSBarChartValue).TypeHandle; FClassParent = TRSChartValue.ChartValueFactory.Instance; }
             public override object __n44d8890f883820620ec58307(TCollection Collection) { return new TRSBarChartValue(Collection); }
         }
 
@@ -142,7 +142,7 @@ namespace SolriRio.Charts
         public class PieChartValueFactory : TRSChartValue.ChartValueFactory
         {
             public static PieChartValueFactory instance = new PieChartValueFactory();
-            public PieChartValueFactory() { FInstanceTypeHandle = typeof(TRSPieChartValue).TypeHandle; FClassParent = TRSChartValue.ChartValueFactory.eh; }
+            public PieChartValueFactory() { FInstanceTypeHandle = typeof(TRSPieChartValue).TypeHandle; FClassParent = TRSChartValue.ChartValueFactory.Instance; }
             public override object __n44d8890f883820620ec58307(TCollection Collection) { return new TRSPieChartValue(Collection); }
         }
 
@@ -200,7 +200,7 @@ namespace SolriRio.Charts
         public class Chart2DValueFactory : TRSChartValue.ChartValueFactory
         {
             public static Chart2DValueFactory instance = new Chart2DValueFactory();
-            public Chart2DValueFactory() { FInstanceTypeHandle = typeof(TRS2DChartValue).TypeHandle; FClassParent = TRSChartValue.ChartValueFactory.eh; }
+            public Chart2DValueFactory() { FInstanceTypeHandle = typeof(TRS2DChartValue).TypeHandle; FClassParent = TRSChartValue.ChartValueFactory.Instance; }
             public override object __n44d8890f883820620ec58307(TCollection Collection) { return new TRS2DChartValue(Collection); }
         }
 

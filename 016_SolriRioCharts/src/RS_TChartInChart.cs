@@ -125,7 +125,7 @@ namespace SolriRio.Charts
             TRSChartValues result;
             // Values are created with the chart-in-chart value factory, so every item carries a
             // SubChart.
-            result = (TRSChartValues)(new TRSChartInChartValues(this, TRSChartInChartValue.ChartInChartValueFactory.fz));
+            result = (TRSChartValues)(new TRSChartInChartValues(this, TRSChartInChartValue.ChartInChartValueFactory.Instance));
             // Value notifications are forwarded to ValueNotify, so adding or removing values
             // reaches this chart.
             result.set_OnNotify(new TRSChartValueNotifyEvent(ValueNotify));

@@ -224,7 +224,7 @@ namespace SolriRio.Charts
     [CLSCompliant(false)]
     public class ImageAreaFactory : TRSChartGraphicArea.GraphicAreaMetaClass
     {
-      public static ImageAreaFactory em = new ImageAreaFactory();
+      public static ImageAreaFactory Instance = new ImageAreaFactory();
       public ImageAreaFactory() : base()
       {
         FInstanceTypeHandle = typeof(TRSChartImageArea).TypeHandle;

@@ -720,19 +720,19 @@ namespace SolriRio.Charts
 		[System.CLSCompliant(false), ComVisible(false)]
 		public partial class AxisGridFactory : TRSChartGraphic.GraphicMetaClass
 		{
-			public static AxisGridFactory ef;
+			public static AxisGridFactory Instance;
 			public AxisGridFactory()
 			{
 				FInstanceTypeHandle = typeof(TRSAxisGrid).TypeHandle;
-				FClassParent = Instance;
+				FClassParent = TRSChartGraphic.GraphicMetaClass.Instance;
 			}
 
 			/// <summary>
-			/// Creates the single factory instance held in ef when the type is first used.
+			/// Creates the single factory instance held in Instance when the type is first used.
 			/// </summary>
 			static AxisGridFactory()
 			{
-				ef = new AxisGridFactory();
+				Instance = new AxisGridFactory();
 			}
 
 			public virtual Object CreateGrid(TRSChartAxis AOwner)

@@ -230,7 +230,7 @@ namespace SolriRio.Charts
 		protected internal override TRSChartValues CreateChartValues()
 		{
 			TRSChartValues result;
-			result = new TRSBarChartValues(this, TRSBarChartValue.BarChartValueFactory.er);
+			result = new TRSBarChartValues(this, TRSBarChartValue.BarChartValueFactory.Instance);
 			return result;
 		}
 

@@ -172,7 +172,7 @@ namespace SolriRio.Charts
     [System.CLSCompliant(false)]
     public partial class HeaderFactory: TRSChartImageArea.ImageAreaFactory
     {
-      public static HeaderFactory el;
+      public static HeaderFactory Instance;
       public virtual object CreateInstance(TRSCustomChartPanel AOwner, bool IsHeader)
       {
         object i = new TRSChartHeader(AOwner, IsHeader);
@@ -187,14 +187,14 @@ namespace SolriRio.Charts
 
       static HeaderFactory()
       {
-        el = new TRSChartHeader.HeaderFactory();
+        Instance = new TRSChartHeader.HeaderFactory();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSChartHeader).TypeHandle);
       }
 
       public HeaderFactory()
       {
         FInstanceTypeHandle = typeof(TRSChartHeader).TypeHandle;
-        FClassParent = TRSChartImageArea.ImageAreaFactory.em;
+        FClassParent = TRSChartImageArea.ImageAreaFactory.Instance;
       }
     }
 

@@ -309,7 +309,7 @@ namespace SolriRio.Charts
     [System.CLSCompliant(false)]
     public partial class LayerFactory: TRSChartGraphic.GraphicMetaClass
     {
-      public static LayerFactory ek;
+      public static LayerFactory Instance;
       public override object CreateInstance()
       {
         object i = new TRSChartLayer();
@@ -322,7 +322,7 @@ namespace SolriRio.Charts
       /// </summary>
       static LayerFactory()
       {
-        ek = new TRSChartLayer.LayerFactory();
+        Instance = new TRSChartLayer.LayerFactory();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSChartLayer).TypeHandle);
       }
 

@@ -986,7 +986,7 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
     [CLSCompliant(false)]
     public partial class LegendClassMetaData : TRSChartLabelMetaData.LabelMetaDataMetaClass
     {
-        public static LegendClassMetaData en;
+        public static LegendClassMetaData Instance;
         public LegendClassMetaData()
         {
             FInstanceTypeHandle = typeof(TRSChartLegend).TypeHandle;
@@ -995,7 +995,7 @@ public partial class TRSChartLegend : TRSChartLabelMetaData
 
         static LegendClassMetaData()
         {
-            en =
+            Instance =
                 new TRSChartLegend.LegendClassMetaData();
             RuntimeHelpers.RunClassConstructor(typeof(TRSChartLegend).TypeHandle);
         }

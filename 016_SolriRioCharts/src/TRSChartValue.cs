@@ -19,7 +19,7 @@ namespace SolriRio.Charts {
     public partial class TRSChartValue : TGCollectionItem {
         public class ChartValueFactory : TCollectionItem.__n60825413b35711fca7359582
         {
-            public static ChartValueFactory eh = new ChartValueFactory();
+            public static ChartValueFactory Instance = new ChartValueFactory();
             public ChartValueFactory() { FInstanceTypeHandle = typeof(TRSChartValue).TypeHandle; }
             public override object __n44d8890f883820620ec58307(TCollection Collection) { return new TRSChartValue(Collection); }
         }

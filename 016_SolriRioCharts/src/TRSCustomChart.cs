@@ -487,7 +487,7 @@ namespace SolriRio.Charts {
 		}
 
 		protected internal virtual TRSChartValues CreateChartValues() {
-			TRSChartValues result = new TRSChartValues(this, TRSChartValue.ChartValueFactory.eh);
+			TRSChartValues result = new TRSChartValues(this, TRSChartValue.ChartValueFactory.Instance);
 			return result;
 		}
 

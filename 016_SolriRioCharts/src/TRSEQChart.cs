@@ -781,7 +781,7 @@ namespace SolriRio.Charts
 		[CLSCompliant(false)]
 		public partial class EQChartFactory : TRSChart.TRSChartFactory
 		{
-			public static EQChartFactory fs;
+			public static EQChartFactory Instance;
 			public EQChartFactory()
 			{
 				FInstanceTypeHandle = typeof(TRSEQChart).TypeHandle;
@@ -791,7 +791,7 @@ namespace SolriRio.Charts
 			{
 				// The shared factory instance is created before the chart type's initializer is
 				// forced to run.
-				fs = new TRSEQChart.EQChartFactory();
+				Instance = new TRSEQChart.EQChartFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSEQChart).TypeHandle);
 			}
 			public override object CreateInstance(Component AOwner)

@@ -29,7 +29,7 @@ namespace SolriRio.Charts
             TRSChartValues result;
             // Values are created with the guide value factory, so each item has an X, a Y and an
             // Orientation.
-            result = (TRSChartValues)(new TRSGuideChartValues(this, TRSGuideChartValue.GuideChartValueFactory.fw));
+            result = (TRSChartValues)(new TRSGuideChartValues(this, TRSGuideChartValue.GuideChartValueFactory.Instance));
             return result;
         }
         /// <summary>

@@ -136,7 +136,7 @@ public class TRSGuideChartValue : TRS2DChartValue
 {
 public class GuideChartValueFactory : TRS2DChartValue.Chart2DValueFactory
 {
-    public static GuideChartValueFactory fw = new GuideChartValueFactory();
+    public static GuideChartValueFactory Instance = new GuideChartValueFactory();
     public GuideChartValueFactory() { FInstanceTypeHandle = typeof(TRSGuideChartValue).TypeHandle; FClassParent = TRS2DChartValue.Chart2DValueFactory.instance; }
     public override object __n44d8890f883820620ec58307(Borland.Vcl.TCollection Collection) { return new TRSGuideChartValue(Collection); }
 }
@@ -294,7 +294,7 @@ public class TRSChartInChartValue : TRSShapeChartValue
 {
 public class ChartInChartValueFactory : TRSShapeChartValue.ShapeChartValueFactory
 {
-    public static ChartInChartValueFactory fz = new ChartInChartValueFactory();
+    public static ChartInChartValueFactory Instance = new ChartInChartValueFactory();
     public ChartInChartValueFactory() { FInstanceTypeHandle = typeof(TRSChartInChartValue).TypeHandle; FClassParent = TRSShapeChartValue.ShapeChartValueFactory.instance; }
     public override object __n44d8890f883820620ec58307(Borland.Vcl.TCollection Collection) { return new TRSChartInChartValue(Collection); }
 }
@@ -648,7 +648,7 @@ protected internal override void Update(Borland.Vcl.TCollectionItem Item) {
   if (Value != null) Value.LinksUpdate((Item is SolriRio.Charts.TRSGraphChartLink) ? (SolriRio.Charts.TRSGraphChartLink)Item : null);
 }
 public TRSGraphChartLinks(SolriRio.Charts.TRSGraphChartValue AOwner)
-  : base((System.MarshalByRefObject)AOwner, (Borland.Vcl.TCollectionItem.__n60825413b35711fca7359582)TRSGraphChartLink.GraphChartLinkFactory.gm)
+  : base((System.MarshalByRefObject)AOwner, (Borland.Vcl.TCollectionItem.__n60825413b35711fca7359582)TRSGraphChartLink.GraphChartLinkFactory.Instance)
 {
 }
 public SolriRio.Charts.TRSGraphChartLink Add() { SolriRio.Charts.TRSGraphChartLink Result = (object)base.Add() as TRSGraphChartLink; return Result; }
