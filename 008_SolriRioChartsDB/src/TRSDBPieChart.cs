@@ -200,18 +200,18 @@ namespace SolriRio.Charts.DB
 			}
 		}
 		[CLSCompliant(false), ComVisible(false)]
-		public class n : TRSPieChart.PieChartFactory
+		public class TRSDBPieChartClass : TRSPieChart.PieChartFactory
 		{
-			public static TRSDBPieChart.n ab;
-			public n()
+			public static TRSDBPieChart.TRSDBPieChartClass _CLASS;
+			public TRSDBPieChartClass()
 			{
 				this.FInstanceTypeHandle = typeof(TRSDBPieChart).TypeHandle;
 				this.FClassParent = TRSPieChart.PieChartFactory.instance;
 			}
 			
-			static n()
+			static TRSDBPieChartClass()
 			{
-				TRSDBPieChart.n.ab = new TRSDBPieChart.n();
+				TRSDBPieChart.TRSDBPieChartClass._CLASS = new TRSDBPieChart.TRSDBPieChartClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSDBPieChart).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)

@@ -10,9 +10,9 @@ namespace SolriRio.Charts
 	{
 		[ComVisible(false),
 		CLSCompliant(false)]
-		public class bb : TRSChartValue.ChartValueFactory
+		public class EQChartValueFactory : TRSChartValue.ChartValueFactory
 		{
-			public static bb ek;
+			public static EQChartValueFactory Instance;
 			public override object __n44d8890f883820620ec58307(TCollection Collection)
 			{
 				object i;
@@ -22,7 +22,7 @@ namespace SolriRio.Charts
 				return i;
 			}
 
-			public bb()
+			public EQChartValueFactory()
 			{
 				// The helper records which value type it builds, letting the registration code map
 				// the helper back to TRSEQChartValue.
@@ -30,9 +30,9 @@ namespace SolriRio.Charts
 				this.FClassParent = TRSChartValue.ChartValueFactory.Instance;
 			}
 
-			static bb()
+			static EQChartValueFactory()
 			{
-				 bb.ek = new TRSEQChartValue.bb();
+				 EQChartValueFactory.Instance = new TRSEQChartValue.EQChartValueFactory();
 				// Forces the value type's static constructor to run now, so its static setup is
 				// done before this helper is first used.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSEQChartValue).TypeHandle);
@@ -45,9 +45,9 @@ namespace SolriRio.Charts
 	{
 		[ComVisible(false),
 		CLSCompliant(false)]
-		public class be : TRS2DChartValue.Chart2DValueFactory
+		public class Chart3DValueFactory : TRS2DChartValue.Chart2DValueFactory
 		{
-			public static be en;
+			public static Chart3DValueFactory Instance;
 			public override object __n44d8890f883820620ec58307(TCollection Collection)
 			{
 				object i;
@@ -55,7 +55,7 @@ namespace SolriRio.Charts
 				return i;
 			}
 
-			public be()
+			public Chart3DValueFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TRS3DChartValue).TypeHandle;
 				// Both the 3D and arrow helpers name the same parent helper, since both value
@@ -63,11 +63,11 @@ namespace SolriRio.Charts
 				this.FClassParent = TRS2DChartValue.Chart2DValueFactory.instance;
 			}
 
-			static be()
+			static Chart3DValueFactory()
 			{
 				 // The single shared instance is assigned before the value type's static
 				 // constructor runs.
-				 be.en = new TRS3DChartValue.be();
+				 Chart3DValueFactory.Instance = new TRS3DChartValue.Chart3DValueFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRS3DChartValue).TypeHandle);
 			}
 		}
@@ -78,9 +78,9 @@ namespace SolriRio.Charts
 	{
 		[ComVisible(false),
 		CLSCompliant(false)]
-		public class bg : TRS2DChartValue.Chart2DValueFactory
+		public class ArrowChartValueFactory : TRS2DChartValue.Chart2DValueFactory
 		{
-			public static bg ep;
+			public static ArrowChartValueFactory Instance;
 			public override object __n44d8890f883820620ec58307(TCollection Collection)
 			{
 				object i;
@@ -88,15 +88,15 @@ namespace SolriRio.Charts
 				return i;
 			}
 
-			public bg()
+			public ArrowChartValueFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TRSArrowChartValue).TypeHandle;
 				this.FClassParent = TRS2DChartValue.Chart2DValueFactory.instance;
 			}
 
-			static bg()
+			static ArrowChartValueFactory()
 			{
-				 bg.ep = new TRSArrowChartValue.bg();
+				 ArrowChartValueFactory.Instance = new TRSArrowChartValue.ArrowChartValueFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSArrowChartValue).TypeHandle);
 			}
 		}

@@ -16,24 +16,24 @@ namespace SolriRio.Charts
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliant(false)]
-		public class bj : SolriRio.Common.ERSException.MetaClass
+		public class ChartExceptionFactory : SolriRio.Common.ERSException.MetaClass
 		{
-			public static bj eo;
+			public static ChartExceptionFactory Instance;
 			/// <summary>
 			/// The parent is the ERSException class reference, so handlers matching the base error
 			/// class also match chart errors.
 			/// </summary>
-			public bj()
+			public ChartExceptionFactory()
 			{
 				FInstanceTypeHandle = typeof(ERSChartException).TypeHandle;
 				FClassParent = SolriRio.Common.ERSException.MetaClass.gl;
 			}
 			/// <summary>
-			/// The instance is published in eo before ERSChartException's static constructor runs.
+			/// The instance is published in Instance before ERSChartException's static constructor runs.
 			/// </summary>
-			static bj()
+			static ChartExceptionFactory()
 			{
-				eo = new ERSChartException.bj();
+				Instance = new ERSChartException.ChartExceptionFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(ERSChartException).TypeHandle);
 			}
 			/// <summary>

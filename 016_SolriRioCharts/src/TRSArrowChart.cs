@@ -55,7 +55,7 @@ public partial class TRSArrowChart : TRSChart
 
     protected internal override SolriRio.Charts.TRSChartValues CreateChartValues()
     {
-        SolriRio.Charts.TRSChartValues result = new SolriRio.Charts.TRSArrowChartValues(this, SolriRio.Charts.TRSArrowChartValue.bg.ep);
+        SolriRio.Charts.TRSChartValues result = new SolriRio.Charts.TRSArrowChartValues(this, SolriRio.Charts.TRSArrowChartValue.ArrowChartValueFactory.Instance);
         return result;
     }
 

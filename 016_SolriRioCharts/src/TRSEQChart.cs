@@ -208,7 +208,7 @@ namespace SolriRio.Charts
 		}
 		protected internal override TRSChartValues CreateChartValues()
 		{
-			return new TRSEQChartValues(this, TRSEQChartValue.bb.ek);
+			return new TRSEQChartValues(this, TRSEQChartValue.EQChartValueFactory.Instance);
 		}
 		protected internal virtual void DrawBar([In] TCanvas Canvas, ref TRect BarRect, ref TRect ARect, TRSEQChartValue Value)
 		{
