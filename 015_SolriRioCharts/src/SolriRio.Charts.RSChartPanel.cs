@@ -487,11 +487,11 @@ namespace SolriRio.Charts
 			{
 				TRSChartValueOptions I = this.FOptions;
 				this.FOptions = AValue;
-				if ((((int)I ^ (int)this.Options) & 1) != 0)
+				if (((I ^ this.Options) & TRSChartValueOptions.cvoVisible) != 0)
 				{
 					this.VisibleChanged();
 				}
-				if ((((int)I ^ (int)this.Options) & 2) != 0)
+				if (((I ^ this.Options) & TRSChartValueOptions.cvoSelected) != 0)
 				{
 					this.SelectionChanged();
 				}
