@@ -220,7 +220,7 @@ namespace SolriRio.Charts
 			bMajor = ShouldDrawMajorTicks();
 			bool bMinor;
 			bMinor = ShouldDrawMinorTicks();
-			if ( DrawOptions == (TAxisDrawGridOptions)0 || (!bMajor && !bMinor && (!Visible || (DrawOptions & (TAxisDrawGridOptions.goDrawMajorGrid | TAxisDrawGridOptions.goDrawMinorGrid)) == ((TAxisDrawGridOptions)0))) )
+			if ( DrawOptions == (TAxisDrawGridOptions)0 || (!bMajor && !bMinor && (!Visible || (DrawOptions & (TAxisDrawGridOptions.goDrawMajorGrid | TAxisDrawGridOptions.goDrawMinorGrid)) == 0)) )
 				return;
 			double SegmentMinimum;
 			if ( !Axis.SnapGrid )
