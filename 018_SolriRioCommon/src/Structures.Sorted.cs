@@ -1,4 +1,4 @@
-// TSortedCollection, which only this newer build has: moved here from Structures.2.cs (whose other types 007 holds), its compare event from 017 CommonTypesD.cs.
+// TSortedCollection, which only this newer build has: moved here from Structures.TGCollection.cs (whose other types 007 holds), its compare event from 017 CommonTypesD.cs.
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
