@@ -13,25 +13,25 @@ namespace SolriRio.Common
     public partial class TGPriorityStringQueue : SolriRio.Common.TGStringQueue
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class dr : dp
+        public new partial class MetaClass : TGStringQueue.MetaClass
         {
-            public static dr jj;
+            public static MetaClass Instance;
             /// <summary>
             /// Describes TGPriorityStringQueue at run time: it records the instance type and links
             /// to the TGStringQueue descriptor as its parent class.
             /// </summary>
-            public dr()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TGPriorityStringQueue).TypeHandle;
-                FClassParent = TGStringQueue.dp.jh;
+                FClassParent = TGStringQueue.MetaClass.jh;
             }
             /// <summary>
             /// Creates the single descriptor instance in jj, then forces the queue's own static
             /// constructor so the type is ready before anything uses the descriptor.
             /// </summary>
-            static dr()
+            static MetaClass()
             {
-                jj = new TGPriorityStringQueue.dr();
+                Instance = new TGPriorityStringQueue.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGPriorityStringQueue).TypeHandle);
             }
             /// <summary>
@@ -254,10 +254,10 @@ namespace SolriRio.Common
     public partial class TGQueue
     {
         [CLSCompliant(false), ComVisible(false)]
-        public partial class dm : TGCustomLinkedList.MetaTGCustomLinkedList
+        public partial class MetaClass : TGCustomLinkedList.MetaTGCustomLinkedList
         {
-            internal static dm jf = new dm();
-            public dm() { FInstanceTypeHandle = typeof(TGQueue).TypeHandle; FClassParent = TGCustomLinkedList.MetaTGCustomLinkedList.Instance; }
+            internal static MetaClass jf = new MetaClass();
+            public MetaClass() { FInstanceTypeHandle = typeof(TGQueue).TypeHandle; FClassParent = TGCustomLinkedList.MetaTGCustomLinkedList.Instance; }
             public override object __n44d8890f883820620ec58307() { return new TGQueue(); }
         }
     }
@@ -265,10 +265,10 @@ namespace SolriRio.Common
     public partial class TGStringQueue
     {
         [CLSCompliant(false), ComVisible(false)]
-        public partial class dp : TGQueue.dm
+        public partial class MetaClass : TGQueue.MetaClass
         {
-            internal static dp jh = new dp();
-            public dp() { FInstanceTypeHandle = typeof(TGStringQueue).TypeHandle; FClassParent = TGQueue.dm.jf; }
+            internal static MetaClass jh = new MetaClass();
+            public MetaClass() { FInstanceTypeHandle = typeof(TGStringQueue).TypeHandle; FClassParent = TGQueue.MetaClass.jf; }
             public override object __n44d8890f883820620ec58307() { return new TGStringQueue(); }
         }
     }
@@ -277,25 +277,25 @@ namespace SolriRio.Common
     public partial class TGPriorityQueue : SolriRio.Common.TGQueue
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class ds : dm
+        public new partial class MetaClass : TGQueue.MetaClass
         {
-            public static ds jk;
+            public static MetaClass Instance;
             /// <summary>
             /// Describes TGPriorityQueue at run time, with the TGQueue descriptor as its parent
             /// class.
             /// </summary>
-            public ds()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TGPriorityQueue).TypeHandle;
-                FClassParent = TGQueue.dm.jf;
+                FClassParent = TGQueue.MetaClass.jf;
             }
             /// <summary>
             /// Creates the single descriptor in jk, then forces the queue's static constructor to
             /// run.
             /// </summary>
-            static ds()
+            static MetaClass()
             {
-                jk = new TGPriorityQueue.ds();
+                Instance = new TGPriorityQueue.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGPriorityQueue).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307()

@@ -10,19 +10,19 @@ namespace SolriRio.Common
     public partial class TGCustomParser
     {
         [CLSCompliant(false), ComVisible(false)]
-        public partial class at : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
-            public static at gk;
+            public static MetaClass Instance;
             /// <summary>
             /// TGCustomParser has no VCL base, so no parent descriptor is set here.
             /// </summary>
-            public at()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TGCustomParser).TypeHandle;
             }
-            static at()
+            static MetaClass()
             {
-                gk = new TGCustomParser.at();
+                Instance = new TGCustomParser.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGCustomParser).TypeHandle);
             }
             /// <summary>
@@ -39,20 +39,20 @@ namespace SolriRio.Common
     public partial class TGParser : SolriRio.Common.TGCustomParser
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class au : TGCustomParser.at
+        public new partial class MetaClass : TGCustomParser.MetaClass
         {
-            public static au gl;
+            public static MetaClass Instance;
             /// <summary>
             /// TGParser descriptor, with the TGCustomParser descriptor gk as its parent.
             /// </summary>
-            public au()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TGParser).TypeHandle;
-                FClassParent = TGCustomParser.at.gk;
+                FClassParent = TGCustomParser.MetaClass.Instance;
             }
-            static au()
+            static MetaClass()
             {
-                gl = new TGParser.au();
+                Instance = new TGParser.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGParser).TypeHandle);
             }
             /// <summary>

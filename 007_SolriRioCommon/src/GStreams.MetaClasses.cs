@@ -9,20 +9,20 @@ namespace SolriRio.Common
     public partial class TGBufferStream : Borland.Vcl.TStream, System.IDisposable
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class bl : __n1c0dd6dac780f440f92f6aac
+        public new partial class MetaClass : __n1c0dd6dac780f440f92f6aac
         {
-            public static bl hc;
+            public static MetaClass Instance;
             /// <summary>
             /// TGBufferStream descriptor. TGTextStream uses hc as its parent.
             /// </summary>
-            public bl()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TGBufferStream).TypeHandle;
                 FClassParent = Borland.Vcl.TStream.__n1c0dd6dac780f440f92f6aac.__nb235c1e93c71e7796b98d39c;
             }
-            static bl()
+            static MetaClass()
             {
-                hc = new TGBufferStream.bl();
+                Instance = new TGBufferStream.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGBufferStream).TypeHandle);
             }
             /// <summary>
@@ -40,20 +40,20 @@ namespace SolriRio.Common
     public partial class TGTextStream : SolriRio.Common.TGBufferStream
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class bm : TGBufferStream.bl
+        public new partial class MetaClass : TGBufferStream.MetaClass
         {
-            public static bm hd;
+            public static MetaClass Instance;
             /// <summary>
             /// TGTextStream descriptor, with hc as its parent class.
             /// </summary>
-            public bm()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TGTextStream).TypeHandle;
-                FClassParent = TGBufferStream.bl.hc;
+                FClassParent = TGBufferStream.MetaClass.Instance;
             }
-            static bm()
+            static MetaClass()
             {
-                hd = new TGTextStream.bm();
+                Instance = new TGTextStream.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGTextStream).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307(Borland.Vcl.TStream Stream)

@@ -76,13 +76,13 @@ namespace SolriRio.Common
 		}
 
 		[Borland.Delphi.TMethod(4u)]
-		public static string ClassName(bn Self)
+		public static string ClassName(MetaClass Self)
 		{
 			return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
 		}
 
 		[Borland.Delphi.TMethod(4u)]
-		public static bool ClassNameIs(bn Self,
+		public static bool ClassNameIs(MetaClass Self,
 		[In] string Name)
 		{
 			return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
@@ -90,32 +90,32 @@ namespace SolriRio.Common
 
 		[Borland.Delphi.TMethod(4u)]
 		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(bn Self)
+		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
 		{
 			return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
 		}
 
 		[Borland.Delphi.TMethod(4u)]
-		public static System.Type ClassInfo(bn Self)
+		public static System.Type ClassInfo(MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
 		}
 
 		[Borland.Delphi.TMethod(4u)]
-		public static bool InheritsFrom(bn Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
 		{
 			return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
 		}
 
 		[Borland.Delphi.TMethod(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(bn Self,
+		public static System.Reflection.MemberInfo MethodAddress(MetaClass Self,
 		[In] string AName)
 		{
 			return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
 		}
 
 		[Borland.Delphi.TMethod(4u)]
-		public static string MethodName(bn Self,
+		public static string MethodName(MetaClass Self,
 		System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
@@ -139,17 +139,17 @@ namespace SolriRio.Common
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class bn : __na21253d601aa31a4612b438b
+		public partial class MetaClass : __na21253d601aa31a4612b438b
 		{
-			public static bn he;
-			public bn()
+			public static MetaClass Instance;
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TBaseStreamTokenPersistent).TypeHandle;
 			}
 
-			static bn()
+			static MetaClass()
 			{
-				he = new TBaseStreamTokenPersistent.bn();
+				Instance = new TBaseStreamTokenPersistent.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TBaseStreamTokenPersistent).TypeHandle);
 			}
 
@@ -481,18 +481,18 @@ namespace SolriRio.Common
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class bo : bn
+		public partial class MetaClass : TBaseStreamTokenPersistent.MetaClass
 		{
-			public static bo hf;
-			public bo()
+			public static MetaClass Instance;
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TBaseStreamToken).TypeHandle;
-				FClassParent = TBaseStreamTokenPersistent.bn.he;
+				FClassParent = TBaseStreamTokenPersistent.MetaClass.Instance;
 			}
 
-			static bo()
+			static MetaClass()
 			{
-				hf = new TBaseStreamToken.bo();
+				Instance = new TBaseStreamToken.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TBaseStreamToken).TypeHandle);
 			}
 
@@ -533,7 +533,7 @@ namespace SolriRio.Common
 		public virtual void Assign(MarshalByRefObject Source)
 		{
 			throw ExceptionHelper.CreateFmt(Borland.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), "Error assigning list",
-				new object[] { TIFixedList.ClassName((object)Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)this) as bp),
+				new object[] { TIFixedList.ClassName((object)Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)this) as MetaClass),
 				TObjectHelper.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)Source)) });
 		}
 
@@ -878,18 +878,18 @@ namespace SolriRio.Common
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class bp : bu
+		public partial class MetaClass : TIList.MetaClass
 		{
-			public static bp hg;
-			public bp()
+			public static MetaClass Instance;
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TBaseStreamTokenList).TypeHandle;
-				FClassParent = TIList.bu.ia;
+				FClassParent = TIList.MetaClass.Instance;
 			}
 
-			static bp()
+			static MetaClass()
 			{
-				hg = new TBaseStreamTokenList.bp();
+				Instance = new TBaseStreamTokenList.MetaClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TBaseStreamTokenList).TypeHandle);
 			}
 

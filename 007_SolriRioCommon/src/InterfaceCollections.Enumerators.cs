@@ -14,7 +14,7 @@ namespace SolriRio.Common
 	public partial class TIFixedListEnumerator
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class bp : Borland.Delphi.__na21253d601aa31a4612b438b { public bp() { FInstanceTypeHandle = typeof(TIFixedListEnumerator).TypeHandle; } }
+		public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b { public MetaClass() { FInstanceTypeHandle = typeof(TIFixedListEnumerator).TypeHandle; } }
 		internal TIFixedList FInterfaceList;
 		internal int FIndex;
 		
@@ -67,44 +67,44 @@ namespace SolriRio.Common
 		}
 
 		[TMethod(4u)]
-		public static string ClassName(bp Self)
+		public static string ClassName(MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		[TMethod(4u)]
-		public static bool ClassNameIs(bp Self, [In] string Name)
+		public static bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[TMethod(4u)]
 		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(bp Self)
+		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
 		[TMethod(4u)]
-		public static Type ClassInfo(bp Self)
+		public static Type ClassInfo(MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[TMethod(4u)]
-		public static bool InheritsFrom(bp Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[TMethod(4u)]
-		public static MemberInfo MethodAddress(bp Self, [In] string AName)
+		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[TMethod(4u)]
-		public static string MethodName(bp Self, MemberInfo ACode)
+		public static string MethodName(MetaClass Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -127,7 +127,7 @@ namespace SolriRio.Common
 	public partial class TGInterfaceListEnumerator
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class br : Borland.Delphi.__na21253d601aa31a4612b438b { public br() { FInstanceTypeHandle = typeof(TGInterfaceListEnumerator).TypeHandle; } }
+		public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b { public MetaClass() { FInstanceTypeHandle = typeof(TGInterfaceListEnumerator).TypeHandle; } }
 		internal TGInterfaceList FInterfaceList;
 		/// <summary>
 		/// Starts before the first item; reading Current before MoveNext would use index -1.
@@ -182,44 +182,44 @@ namespace SolriRio.Common
 		}
 
 		[TMethod(4u)]
-		public static string ClassName(br Self)
+		public static string ClassName(MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		[TMethod(4u)]
-		public static bool ClassNameIs(br Self, [In] string Name)
+		public static bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[TMethod(4u)]
 		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(br Self)
+		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
 		[TMethod(4u)]
-		public static Type ClassInfo(br Self)
+		public static Type ClassInfo(MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[TMethod(4u)]
-		public static bool InheritsFrom(br Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[TMethod(4u)]
-		public static MemberInfo MethodAddress(br Self, [In] string AName)
+		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[TMethod(4u)]
-		public static string MethodName(br Self, MemberInfo ACode)
+		public static string MethodName(MetaClass Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -239,7 +239,7 @@ namespace SolriRio.Common
 	public partial class TIListEnumerator
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class bt : Borland.Delphi.__na21253d601aa31a4612b438b { public bt() { FInstanceTypeHandle = typeof(TIListEnumerator).TypeHandle; } }
+		public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b { public MetaClass() { FInstanceTypeHandle = typeof(TIListEnumerator).TypeHandle; } }
 		internal TIList FInterfaceList;
 		/// <summary>
 		/// Starts at -1 so that the first MoveNext lands on index 0.
@@ -294,44 +294,44 @@ namespace SolriRio.Common
 		}
 
 		[TMethod(4u)]
-		public static string ClassName(bt Self)
+		public static string ClassName(MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		[TMethod(4u)]
-		public static bool ClassNameIs(bt Self, [In] string Name)
+		public static bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[TMethod(4u)]
 		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(bt Self)
+		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
 		[TMethod(4u)]
-		public static Type ClassInfo(bt Self)
+		public static Type ClassInfo(MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[TMethod(4u)]
-		public static bool InheritsFrom(bt Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[TMethod(4u)]
-		public static MemberInfo MethodAddress(bt Self, [In] string AName)
+		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[TMethod(4u)]
-		public static string MethodName(bt Self, MemberInfo ACode)
+		public static string MethodName(MetaClass Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}

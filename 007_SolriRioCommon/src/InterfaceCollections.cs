@@ -818,7 +818,7 @@ namespace SolriRio.Common
 	public partial class TInterfaceListIterator : IInterfaceIterator
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class dd : Borland.Delphi.__na21253d601aa31a4612b438b { public dd() { FInstanceTypeHandle = typeof(TInterfaceListIterator).TypeHandle; } }
+		public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b { public MetaClass() { FInstanceTypeHandle = typeof(TInterfaceListIterator).TypeHandle; } }
 		internal int FIndex;
 
 		internal object FList;
@@ -935,44 +935,44 @@ namespace SolriRio.Common
 		}
 
 		[TMethod(4u)]
-		public static string ClassName(dd Self)
+		public static string ClassName(MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		[TMethod(4u)]
-		public static bool ClassNameIs(dd Self, [In] string Name)
+		public static bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[TMethod(4u)]
 		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(dd Self)
+		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
 		[TMethod(4u)]
-		public static Type ClassInfo(dd Self)
+		public static Type ClassInfo(MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[TMethod(4u)]
-		public static bool InheritsFrom(dd Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[TMethod(4u)]
-		public static MemberInfo MethodAddress(dd Self, [In] string AName)
+		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[TMethod(4u)]
-		public static string MethodName(dd Self, MemberInfo ACode)
+		public static string MethodName(MetaClass Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -992,7 +992,7 @@ namespace SolriRio.Common
 	public partial class TFreeListIterator : IIterator, IObjectIterator
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class de : Borland.Delphi.__na21253d601aa31a4612b438b { public de() { FInstanceTypeHandle = typeof(TFreeListIterator).TypeHandle; } }
+		public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b { public MetaClass() { FInstanceTypeHandle = typeof(TFreeListIterator).TypeHandle; } }
 		internal int FIndex;
 
 		internal TList FList;
@@ -1118,44 +1118,44 @@ namespace SolriRio.Common
 		}
 
 		[TMethod(4u)]
-		public static string ClassName(de Self)
+		public static string ClassName(MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		[TMethod(4u)]
-		public static bool ClassNameIs(de Self, [In] string Name)
+		public static bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[TMethod(4u)]
 		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(de Self)
+		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
 		[TMethod(4u)]
-		public static Type ClassInfo(de Self)
+		public static Type ClassInfo(MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[TMethod(4u)]
-		public static bool InheritsFrom(de Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[TMethod(4u)]
-		public static MemberInfo MethodAddress(de Self, [In] string AName)
+		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[TMethod(4u)]
-		public static string MethodName(de Self, MemberInfo ACode)
+		public static string MethodName(MetaClass Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}

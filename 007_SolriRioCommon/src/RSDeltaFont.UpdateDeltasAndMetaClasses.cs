@@ -25,13 +25,13 @@ namespace SolriRio.Common
             FDeltas = D;
         }
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class az : __nb539674dc4bf9c96fa2d5bf7
+        public new partial class MetaClass : __nb539674dc4bf9c96fa2d5bf7
         {
-            public static az gq;
+            public static MetaClass Instance;
             /// <summary>
             /// TRSCustomDeltaFont descriptor. TRSDeltaFont uses gq as its parent.
             /// </summary>
-            public az()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRSCustomDeltaFont).TypeHandle;
                 FClassParent = Borland.Vcl.TFont.__nb539674dc4bf9c96fa2d5bf7.__nb235c1e93c71e7796b98d39c;
@@ -39,9 +39,9 @@ namespace SolriRio.Common
             /// <summary>
             /// Stores the descriptor in gq and forces the class constructor to run.
             /// </summary>
-            static az()
+            static MetaClass()
             {
-                gq = new TRSCustomDeltaFont.az();
+                Instance = new TRSCustomDeltaFont.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSCustomDeltaFont).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307()
@@ -55,20 +55,20 @@ namespace SolriRio.Common
     public partial class TRSDeltaFont : SolriRio.Common.TRSCustomDeltaFont
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class ba : TRSCustomDeltaFont.az
+        public new partial class MetaClass : TRSCustomDeltaFont.MetaClass
         {
-            public static ba gr;
+            public static MetaClass Instance;
             /// <summary>
             /// TRSDeltaFont descriptor, with gq as its parent class.
             /// </summary>
-            public ba()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRSDeltaFont).TypeHandle;
-                FClassParent = TRSCustomDeltaFont.az.gq;
+                FClassParent = TRSCustomDeltaFont.MetaClass.Instance;
             }
-            static ba()
+            static MetaClass()
             {
-                gr = new TRSDeltaFont.ba();
+                Instance = new TRSDeltaFont.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSDeltaFont).TypeHandle);
             }
             /// <summary>

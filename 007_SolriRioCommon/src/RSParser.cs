@@ -223,26 +223,26 @@ public partial class TGCustomParser : System.Object {
   public Borland.Delphi.__na21253d601aa31a4612b438b ClassType() => Borland.Delphi.TObjectHelper.ClassType(this);
 
   [TMethod(4)]
-  public static string ClassName(TGCustomParser.at Self) => Borland.Delphi.TObjectHelper.ClassName((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+  public static string ClassName(TGCustomParser.MetaClass Self) => Borland.Delphi.TObjectHelper.ClassName((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
 
   [TMethod(4)]
-  public static bool ClassNameIs(TGCustomParser.at Self, [In] string Name) => Borland.Delphi.TObjectHelper.ClassNameIs((Borland.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+  public static bool ClassNameIs(TGCustomParser.MetaClass Self, [In] string Name) => Borland.Delphi.TObjectHelper.ClassNameIs((Borland.Delphi.__na21253d601aa31a4612b438b)Self, Name);
 
   [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
   [TMethod(4)]
-  public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TGCustomParser.at Self) => Borland.Delphi.TObjectHelper.ClassParent((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+  public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TGCustomParser.MetaClass Self) => Borland.Delphi.TObjectHelper.ClassParent((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
 
   [TMethod(4)]
-  public static System.Type ClassInfo(TGCustomParser.at Self) => Borland.Delphi.TObjectHelper.ClassInfo((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+  public static System.Type ClassInfo(TGCustomParser.MetaClass Self) => Borland.Delphi.TObjectHelper.ClassInfo((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
 
   [TMethod(4)]
-  public static bool InheritsFrom(TGCustomParser.at Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) => Borland.Delphi.TObjectHelper.InheritsFrom((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+  public static bool InheritsFrom(TGCustomParser.MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) => Borland.Delphi.TObjectHelper.InheritsFrom((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
 
   [TMethod(4)]
-  public static System.Reflection.MemberInfo MethodAddress(TGCustomParser.at Self, [In] string AName) => Borland.Delphi.TObjectHelper.MethodAddress((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+  public static System.Reflection.MemberInfo MethodAddress(TGCustomParser.MetaClass Self, [In] string AName) => Borland.Delphi.TObjectHelper.MethodAddress((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AName);
 
   [TMethod(4)]
-  public static string MethodName(TGCustomParser.at Self, System.Reflection.MemberInfo ACode) => Borland.Delphi.TObjectHelper.MethodName((Borland.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+  public static string MethodName(TGCustomParser.MetaClass Self, System.Reflection.MemberInfo ACode) => Borland.Delphi.TObjectHelper.MethodName((Borland.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
 
   public object FieldAddress([In] string AName) => Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 

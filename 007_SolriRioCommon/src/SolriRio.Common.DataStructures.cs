@@ -14,7 +14,7 @@ public partial class TPriorityList : TIntHeap
     internal int FLastIndex;
     internal TQOrderedList FLastList;
     internal int FLastListIndex;
-    internal TQOrderedList.ap FOrderedListClass;
+    internal TQOrderedList.MetaClass FOrderedListClass;
     internal void SetLastIndex([System.Runtime.InteropServices.In] int Value)
     {
         FLastIndex = Value;
@@ -108,11 +108,11 @@ public partial class TPriorityList : TIntHeap
         }
     }
 
-    protected internal TQOrderedList.ap OrderedListClass
+    protected internal TQOrderedList.MetaClass OrderedListClass
     {
         get
         {
-            TQOrderedList.ap result;
+            TQOrderedList.MetaClass result;
             result = FOrderedListClass;
             return result;
         }
@@ -144,7 +144,7 @@ public partial class TPriorityList : TIntHeap
     /// The given class is used to create one sublist for each distinct priority as it first
     /// appears.
     /// </summary>
-    public TPriorityList(TQOrderedList.ap OrderedListClass)
+    public TPriorityList(TQOrderedList.MetaClass OrderedListClass)
     {
         FOrderedListClass = OrderedListClass;
     }
@@ -354,7 +354,7 @@ public partial class TPriorityList : TIntHeap
         /// <summary>
         /// Creates a list through its class reference, with the given sublist class.
         /// </summary>
-        public virtual object __n44d8890f883820620ec58307(TQOrderedList.ap OrderedListClass)
+        public virtual object __n44d8890f883820620ec58307(TQOrderedList.MetaClass OrderedListClass)
         {
             object result;
             result = new TPriorityList(OrderedListClass);

@@ -31,7 +31,7 @@ namespace SolriRio.Common {
         }
         internal TIHashTable FTable;
         [CLSCompliant(false), ComVisible(false)]
-        public class cv : Borland.Delphi.__na21253d601aa31a4612b438b { public cv() { FInstanceTypeHandle = typeof(TIHashtableEnumerator).TypeHandle; } }
+        public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b { public MetaClass() { FInstanceTypeHandle = typeof(TIHashtableEnumerator).TypeHandle; } }
         internal int FIndex;
         internal TIHashtableEntry FEntry;
         internal int FCount;
@@ -182,32 +182,32 @@ namespace SolriRio.Common {
             return TObjectHelper.ClassType(this);
         }
         [TMethodAttribute(4u)]
-        public static string ClassName(cv Self) {
+        public static string ClassName(MetaClass Self) {
             return TObjectHelper.ClassName(Self);
         }
         [TMethodAttribute(4u)]
-        public static bool ClassNameIs(cv Self, [In] string Name) {
+        public static bool ClassNameIs(MetaClass Self, [In] string Name) {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethodAttribute(4u)]
         [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(cv Self) {
+        public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self) {
             return TObjectHelper.ClassParent(Self);
         }
         [TMethodAttribute(4u)]
-        public static Type ClassInfo(cv Self) {
+        public static Type ClassInfo(MetaClass Self) {
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(cv Self, __na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         [TMethodAttribute(4u)]
-        public static System.Reflection.MemberInfo MethodAddress(cv Self, [In] string AName) {
+        public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName) {
             return TObjectHelper.MethodAddress(Self, AName);
         }
         [TMethodAttribute(4u)]
-        public static string MethodName(cv Self, System.Reflection.MemberInfo ACode) {
+        public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode) {
             return TObjectHelper.MethodName(Self, ACode);
         }
         public object FieldAddress([In] string AName) {
@@ -259,7 +259,7 @@ namespace SolriRio.Common {
     public partial class TIStringHashtableEnumerator : IInterfaceIterator, IStringIterator {
         internal TIStringHashTable FTable;
         [CLSCompliant(false), ComVisible(false)]
-        public class cz : Borland.Delphi.__na21253d601aa31a4612b438b { public cz() { FInstanceTypeHandle = typeof(TIStringHashtableEnumerator).TypeHandle; } }
+        public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b { public MetaClass() { FInstanceTypeHandle = typeof(TIStringHashtableEnumerator).TypeHandle; } }
         internal int FIndex;
         internal TIStringHashtableEntry FEntry;
         internal int FCount;
@@ -400,32 +400,32 @@ namespace SolriRio.Common {
             return TObjectHelper.ClassType(this);
         }
         [TMethodAttribute(4u)]
-        public static string ClassName(cz Self) {
+        public static string ClassName(MetaClass Self) {
             return TObjectHelper.ClassName(Self);
         }
         [TMethodAttribute(4u)]
-        public static bool ClassNameIs(cz Self, [In] string Name) {
+        public static bool ClassNameIs(MetaClass Self, [In] string Name) {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethodAttribute(4u)]
         [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(cz Self) {
+        public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self) {
             return TObjectHelper.ClassParent(Self);
         }
         [TMethodAttribute(4u)]
-        public static Type ClassInfo(cz Self) {
+        public static Type ClassInfo(MetaClass Self) {
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(cz Self, __na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         [TMethodAttribute(4u)]
-        public static System.Reflection.MemberInfo MethodAddress(cz Self, [In] string AName) {
+        public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName) {
             return TObjectHelper.MethodAddress(Self, AName);
         }
         [TMethodAttribute(4u)]
-        public static string MethodName(cz Self, System.Reflection.MemberInfo ACode) {
+        public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode) {
             return TObjectHelper.MethodName(Self, ACode);
         }
         public object FieldAddress([In] string AName) {

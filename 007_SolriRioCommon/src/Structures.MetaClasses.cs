@@ -9,13 +9,13 @@ namespace SolriRio.Common
     public partial class TSFCList : Borland.Vcl.TStringList, System.IDisposable
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class o : __nc06299aa81f37dc9f40982cd
+        public new partial class MetaClass : __nc06299aa81f37dc9f40982cd
         {
-            public static o fi;
+            public static MetaClass Instance;
             /// <summary>
             /// Describes TSFCList at run time, with the TStringList descriptor as its parent class.
             /// </summary>
-            public o()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TSFCList).TypeHandle;
                 FClassParent = Borland.Vcl.TStringList.__nc06299aa81f37dc9f40982cd.__nb235c1e93c71e7796b98d39c;
@@ -24,9 +24,9 @@ namespace SolriRio.Common
             /// Stores the single descriptor in fi and forces TSFCList's static constructor.
             /// TSFCFreeList's descriptor reads fi as its parent.
             /// </summary>
-            static o()
+            static MetaClass()
             {
-                fi = new TSFCList.o();
+                Instance = new TSFCList.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSFCList).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307()
@@ -40,23 +40,23 @@ namespace SolriRio.Common
     public partial class TSFCFreeList : SolriRio.Common.TSFCList
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class p : SolriRio.Common.TSFCList.o
+        public new partial class MetaClass : SolriRio.Common.TSFCList.MetaClass
         {
-            public static p fj;
+            public static MetaClass Instance;
             /// <summary>
             /// TSFCFreeList descriptor, with the TSFCList descriptor fi as its parent.
             /// </summary>
-            public p()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TSFCFreeList).TypeHandle;
-                FClassParent = TSFCList.o.fi;
+                FClassParent = TSFCList.MetaClass.Instance;
             }
             /// <summary>
             /// Stores the descriptor in fj and makes TSFCFreeList's static constructor run.
             /// </summary>
-            static p()
+            static MetaClass()
             {
-                fj = new TSFCFreeList.p();
+                Instance = new TSFCFreeList.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSFCFreeList).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307()
@@ -70,13 +70,13 @@ namespace SolriRio.Common
     public partial class TGStringList : Borland.Vcl.TStrings, System.IDisposable
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class q : Borland.Vcl.TStrings.__ndff25befea2e956425b51f52
+        public new partial class MetaClass : Borland.Vcl.TStrings.__ndff25befea2e956425b51f52
         {
-            public static q fk;
+            public static MetaClass Instance;
             /// <summary>
             /// TGStringList descriptor, parented to the TStrings descriptor.
             /// </summary>
-            public q()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TGStringList).TypeHandle;
                 FClassParent = Borland.Vcl.TStrings.__ndff25befea2e956425b51f52.__nb235c1e93c71e7796b98d39c;
@@ -84,9 +84,9 @@ namespace SolriRio.Common
             /// <summary>
             /// Stores the descriptor in fk and forces TGStringList's static constructor.
             /// </summary>
-            static q()
+            static MetaClass()
             {
-                fk = new TGStringList.q();
+                Instance = new TGStringList.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGStringList).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307()
@@ -100,20 +100,20 @@ namespace SolriRio.Common
     public partial class TGCollectionItem : Borland.Vcl.TCollectionItem
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class t : Borland.Vcl.TCollectionItem.__n60825413b35711fca7359582
+        public new partial class MetaClass : Borland.Vcl.TCollectionItem.__n60825413b35711fca7359582
         {
-            public static t fl;
+            public static MetaClass Instance;
             /// <summary>
             /// TGCollectionItem descriptor, parented to the TCollectionItem descriptor.
             /// </summary>
-            public t()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TGCollectionItem).TypeHandle;
                 FClassParent = Borland.Vcl.TCollectionItem.__n60825413b35711fca7359582.__nb235c1e93c71e7796b98d39c;
             }
-            static t()
+            static MetaClass()
             {
-                fl = new TGCollectionItem.t();
+                Instance = new TGCollectionItem.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGCollectionItem).TypeHandle);
             }
             /// <summary>
@@ -131,20 +131,20 @@ namespace SolriRio.Common
     public partial class TMaxCountStrings : Borland.Vcl.TStringList
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class v : Borland.Vcl.TStringList.__nc06299aa81f37dc9f40982cd
+        public new partial class MetaClass : Borland.Vcl.TStringList.__nc06299aa81f37dc9f40982cd
         {
-            public static v fn;
+            public static MetaClass Instance;
             /// <summary>
             /// TMaxCountStrings descriptor. TRecentFiles relies on fn as its parent.
             /// </summary>
-            public v()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TMaxCountStrings).TypeHandle;
                 FClassParent = Borland.Vcl.TStringList.__nc06299aa81f37dc9f40982cd.__nb235c1e93c71e7796b98d39c;
             }
-            static v()
+            static MetaClass()
             {
-                fn = new TMaxCountStrings.v();
+                Instance = new TMaxCountStrings.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMaxCountStrings).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307()
@@ -158,20 +158,20 @@ namespace SolriRio.Common
     public partial class TRecentFiles : SolriRio.Common.TMaxCountStrings
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class w : SolriRio.Common.TMaxCountStrings.v
+        public new partial class MetaClass : SolriRio.Common.TMaxCountStrings.MetaClass
         {
-            public static w fo;
-            public w()
+            public static MetaClass Instance;
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRecentFiles).TypeHandle;
-                FClassParent = TMaxCountStrings.v.fn;
+                FClassParent = TMaxCountStrings.MetaClass.Instance;
             }
             /// <summary>
             /// Stores the TRecentFiles descriptor in fo and forces its class constructor.
             /// </summary>
-            static w()
+            static MetaClass()
             {
-                fo = new TRecentFiles.w();
+                Instance = new TRecentFiles.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRecentFiles).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307()

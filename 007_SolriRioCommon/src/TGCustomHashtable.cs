@@ -927,18 +927,18 @@ namespace SolriRio.Common
         }
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class cn : TClass
+        public class MetaClass : TClass
         {
-        internal static cn id => _cn;
-        internal static cn _ClassTypeInfo => _cn;
-        static cn _cn;
-        public cn()
+        internal static MetaClass id => _cn;
+        internal static MetaClass _ClassTypeInfo => _cn;
+        static MetaClass _cn;
+        public MetaClass()
         {
         FInstanceTypeHandle = typeof(TGCustomHashtable).TypeHandle;
         }
-        static cn()
+        static MetaClass()
         {
-        _cn = new cn();
+        _cn = new MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TGCustomHashtable).TypeHandle);
         }
         public virtual System.Object Create([In][DefaultParameterValueAttribute((uint)(101))] uint NewCapacity, [In][DefaultParameterValueAttribute((float)(0.75))] float NewLoadFactor)
@@ -947,27 +947,27 @@ namespace SolriRio.Common
         }
         [return: TAliasType(typeof(TClass))]
         [TMethodAttribute(4u)]
-        public static TClass ClassParent(cn Self)
+        public static TClass ClassParent(MetaClass Self)
         {
         return TObjectHelper.ClassParent(Self);
         }
         [TMethodAttribute(4u)]
-        public static System.Type ClassInfo(cn Self)
+        public static System.Type ClassInfo(MetaClass Self)
         {
         return TObjectHelper.ClassInfo(Self);
         }
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(cn Self, TClass AClass)
+        public static bool InheritsFrom(MetaClass Self, TClass AClass)
         {
         return TObjectHelper.InheritsFrom(Self, AClass);
         }
         [TMethodAttribute(4u)]
-        public static System.Reflection.MemberInfo MethodAddress(cn Self, [In]string AName)
+        public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In]string AName)
         {
         return TObjectHelper.MethodAddress(Self, AName);
         }
         [TMethodAttribute(4u)]
-        public static string MethodName(cn Self, System.Reflection.MemberInfo ACode)
+        public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
         {
         return TObjectHelper.MethodName(Self, ACode);
         }
@@ -980,12 +980,12 @@ namespace SolriRio.Common
         TObjectHelper.Dispatch(this, ref Message);
         }
         [TMethodAttribute(4u)]
-        public static string ClassName(cn Self)
+        public static string ClassName(MetaClass Self)
         {
         return TObjectHelper.ClassName(Self);
         }
         [TMethodAttribute(4u)]
-        public static bool ClassNameIs(cn Self, [In] string Name)
+        public static bool ClassNameIs(MetaClass Self, [In] string Name)
         {
         return TObjectHelper.ClassNameIs(Self, Name);
         }

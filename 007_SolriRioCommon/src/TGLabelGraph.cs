@@ -56,18 +56,18 @@ namespace SolriRio.Common
       
     [System.CLSCompliantAttribute(false)]
     [ComVisible(false)]
-    public class cl : TGCustomGraph.MetaTGCustomGraph
+    public class MetaClass : TGCustomGraph.MetaTGCustomGraph
     {
-      public static cl ib;
-      public cl()
+      public static MetaClass Instance;
+      public MetaClass()
       {
         FInstanceTypeHandle = typeof(TGLabelGraph).TypeHandle;
         FClassParent = TGCustomGraph.MetaTGCustomGraph.hq;
       }
       
-      static cl() 
+      static MetaClass() 
       {
-        ib = new TGLabelGraph.cl();
+        Instance = new TGLabelGraph.MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TGLabelGraph).TypeHandle);
       }
       

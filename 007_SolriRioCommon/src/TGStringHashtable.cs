@@ -27,18 +27,18 @@ namespace SolriRio.Common
     
     [System.CLSCompliantAttribute(false)]
     [ComVisible(false)]
-    public class cm : TGCustomHashtable.cn
+    public class MetaClass : TGCustomHashtable.MetaClass
     {
-      public static cm ic;
-      public cm()
+      public static MetaClass Instance;
+      public MetaClass()
       {
         FInstanceTypeHandle = typeof(TGStringHashtable).TypeHandle;
-        FClassParent = TGCustomHashtable.cn.id;
+        FClassParent = TGCustomHashtable.MetaClass.id;
       }
       
-      static cm() 
+      static MetaClass() 
       {
-        ic = new TGStringHashtable.cm();
+        Instance = new TGStringHashtable.MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TGStringHashtable).TypeHandle);
       }
       

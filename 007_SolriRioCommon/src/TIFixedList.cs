@@ -413,7 +413,7 @@ namespace SolriRio.Common
     }
     
     [Borland.Delphi.TMethod(4u)]
-    public static string ClassName(cw Self)
+    public static string ClassName(MetaClass Self)
     {
       string tempResult;
       tempResult = Borland.Delphi.TObjectHelper.ClassName(Self);
@@ -421,7 +421,7 @@ namespace SolriRio.Common
     }
     
     [Borland.Delphi.TMethod(4u)]
-    public static System.Boolean ClassNameIs(cw Self, [System.Runtime.InteropServices.In] string Name)
+    public static System.Boolean ClassNameIs(MetaClass Self, [System.Runtime.InteropServices.In] string Name)
     {
       System.Boolean tempResult = false;
       tempResult = Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
@@ -430,7 +430,7 @@ namespace SolriRio.Common
     
     [Borland.Delphi.TMethod(4u)]
     [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(cw Self)
+    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaClass Self)
     {
       Borland.Delphi.__na21253d601aa31a4612b438b tempResult = null;
       tempResult = Borland.Delphi.TObjectHelper.ClassParent(Self);
@@ -438,7 +438,7 @@ namespace SolriRio.Common
     }
     
     [Borland.Delphi.TMethod(4u)]
-    public static System.Type ClassInfo(cw Self)
+    public static System.Type ClassInfo(MetaClass Self)
     {
       System.Type tempResult;
       tempResult = Borland.Delphi.TObjectHelper.ClassInfo(Self);
@@ -446,7 +446,7 @@ namespace SolriRio.Common
     }
     
     [Borland.Delphi.TMethod(4u)]
-    public static bool InheritsFrom(cw Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
     {
       bool tempResult = false;
       tempResult = Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
@@ -454,7 +454,7 @@ namespace SolriRio.Common
     }
     
     [Borland.Delphi.TMethod(4u)]
-    public static System.Reflection.MemberInfo MethodAddress(cw Self, [System.Runtime.InteropServices.In] string AName)
+    public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [System.Runtime.InteropServices.In] string AName)
     {
       System.Reflection.MemberInfo tempResult = null;
       tempResult = Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
@@ -462,7 +462,7 @@ namespace SolriRio.Common
     }
     
     [Borland.Delphi.TMethod(4u)]
-    public static string MethodName(cw Self, System.Reflection.MemberInfo ACode)
+    public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
     {
       string tempResult = null;
       tempResult = Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
@@ -491,10 +491,10 @@ namespace SolriRio.Common
     
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class cw : Borland.Delphi.__na21253d601aa31a4612b438b
+    public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
     {
-      public static cw _ClassTypeInfo;
-      public cw() : base()
+      public static MetaClass _ClassTypeInfo;
+      public MetaClass() : base()
       {
         FInstanceTypeHandle = typeof(TIFixedList).TypeHandle;
       }
@@ -509,9 +509,9 @@ namespace SolriRio.Common
         return new TIFixedList(Heap, Size);
       }
 
-      static cw()
+      static MetaClass()
       {
-        _ClassTypeInfo = new SolriRio.Common.TIFixedList.cw();
+        _ClassTypeInfo = new SolriRio.Common.TIFixedList.MetaClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIFixedList).TypeHandle);
       }
     }

@@ -384,13 +384,13 @@ namespace SolriRio.Common
     
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class cu : TGCustomHashtable.cn
+    public partial class MetaClass : TGCustomHashtable.MetaClass
     {
-      public static cu _ClassTypeInfo;
-      public cu() : base()
+      public static MetaClass _ClassTypeInfo;
+      public MetaClass() : base()
       {
         FInstanceTypeHandle = typeof(TIHashTable).TypeHandle;
-        FClassParent = TGCustomHashtable.cn._ClassTypeInfo;
+        FClassParent = TGCustomHashtable.MetaClass._ClassTypeInfo;
       }
       
       /// <summary>
@@ -403,9 +403,9 @@ namespace SolriRio.Common
         return new TIHashTable(NewCapacity, NewLoadFactor);
       }
       
-      static cu()
+      static MetaClass()
       {
-        _ClassTypeInfo = new SolriRio.Common.TIHashTable.cu();
+        _ClassTypeInfo = new SolriRio.Common.TIHashTable.MetaClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIHashTable).TypeHandle);
       }
     }

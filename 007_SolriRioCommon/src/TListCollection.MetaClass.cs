@@ -11,13 +11,13 @@ namespace SolriRio.Common
     public partial class TListCollection : Borland.Vcl.TList, System.IDisposable
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class bb : __n0e4d4525bb9617f3d90c531d
+        public new partial class MetaClass : __n0e4d4525bb9617f3d90c531d
         {
-            public static bb gs;
+            public static MetaClass Instance;
             /// <summary>
             /// TListCollection descriptor, parented to the TList descriptor.
             /// </summary>
-            public bb()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TListCollection).TypeHandle;
                 FClassParent = Borland.Vcl.TList.__n0e4d4525bb9617f3d90c531d.__nb235c1e93c71e7796b98d39c;
@@ -25,9 +25,9 @@ namespace SolriRio.Common
             /// <summary>
             /// Stores the descriptor in gs and forces TListCollection's static constructor.
             /// </summary>
-            static bb()
+            static MetaClass()
             {
-                gs = new TListCollection.bb();
+                Instance = new TListCollection.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TListCollection).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307()

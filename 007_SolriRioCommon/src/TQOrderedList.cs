@@ -11,14 +11,14 @@ namespace SolriRio.Common
     public partial class TQOrderedList : Borland.Vcl.TList
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class ap : __n0e4d4525bb9617f3d90c531d
+        public new partial class MetaClass : __n0e4d4525bb9617f3d90c531d
         {
-            public static ap gh;
+            public static MetaClass Instance;
             /// <summary>
             /// TQOrderedList descriptor. TQQueue uses gh as its parent, so this must initialise
             /// first.
             /// </summary>
-            public ap()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TQOrderedList).TypeHandle;
                 FClassParent = Borland.Vcl.TList.__n0e4d4525bb9617f3d90c531d.__nb235c1e93c71e7796b98d39c;
@@ -26,9 +26,9 @@ namespace SolriRio.Common
             /// <summary>
             /// Stores the descriptor in gh and forces TQOrderedList's static constructor.
             /// </summary>
-            static ap()
+            static MetaClass()
             {
-                gh = new TQOrderedList.ap();
+                Instance = new TQOrderedList.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TQOrderedList).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307()

@@ -12,24 +12,24 @@ namespace SolriRio.Common
     public partial class TQQueue : SolriRio.Common.TQOrderedList
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class bw : TQOrderedList.ap
+        public new partial class MetaClass : TQOrderedList.MetaClass
         {
-            public static bw hn;
+            public static MetaClass Instance;
             /// <summary>
             /// TQQueue descriptor, parented to the TQOrderedList descriptor gh.
             /// </summary>
-            public bw()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TQQueue).TypeHandle;
-                FClassParent = TQOrderedList.ap.gh;
+                FClassParent = TQOrderedList.MetaClass.Instance;
             }
             /// <summary>
             /// Stores the descriptor in hn. TQStack reads hn as its parent, so this initialises
             /// first.
             /// </summary>
-            static bw()
+            static MetaClass()
             {
-                hn = new TQQueue.bw();
+                Instance = new TQQueue.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TQQueue).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307()

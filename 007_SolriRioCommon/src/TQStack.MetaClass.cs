@@ -12,23 +12,23 @@ namespace SolriRio.Common
     public partial class TQStack : SolriRio.Common.TQQueue
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class ce : SolriRio.Common.TQQueue.bw
+        public new partial class MetaClass : SolriRio.Common.TQQueue.MetaClass
         {
-            public static ce hu;
+            public static MetaClass Instance;
             /// <summary>
             /// TQStack descriptor, with the TQQueue descriptor hn as its parent.
             /// </summary>
-            public ce()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TQStack).TypeHandle;
-                FClassParent = TQQueue.bw.hn;
+                FClassParent = TQQueue.MetaClass.Instance;
             }
             /// <summary>
             /// Stores the descriptor in hu and forces TQStack's static constructor.
             /// </summary>
-            static ce()
+            static MetaClass()
             {
-                hu = new TQStack.ce();
+                Instance = new TQStack.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TQStack).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307()

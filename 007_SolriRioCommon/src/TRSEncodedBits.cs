@@ -23,13 +23,13 @@ namespace SolriRio.Common
         }
 
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class aa : __n0cfe58c8a56b3e25b4682129
+        public new partial class MetaClass : __n0cfe58c8a56b3e25b4682129
         {
-            public static aa fs;
+            public static MetaClass Instance;
             /// <summary>
             /// TRSEncodedBits descriptor, parented to the TBits descriptor.
             /// </summary>
-            public aa()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRSEncodedBits).TypeHandle;
                 FClassParent = Borland.Vcl.TBits.__n0cfe58c8a56b3e25b4682129.__nb235c1e93c71e7796b98d39c;
@@ -38,9 +38,9 @@ namespace SolriRio.Common
             /// Stores the descriptor in fs and forces the class constructor to run before first
             /// use.
             /// </summary>
-            static aa()
+            static MetaClass()
             {
-                fs = new TRSEncodedBits.aa();
+                Instance = new TRSEncodedBits.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSEncodedBits).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307()

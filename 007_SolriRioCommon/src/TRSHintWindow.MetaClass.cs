@@ -10,20 +10,20 @@ namespace SolriRio.Common
     public partial class TRSHintWindow : Borland.Vcl.THintWindow
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class ay : __n217e352e9b8b2769e62aaf87
+        public new partial class MetaClass : __n217e352e9b8b2769e62aaf87
         {
-            public static ay gp;
+            public static MetaClass Instance;
             /// <summary>
             /// TRSHintWindow descriptor, parented to the THintWindow descriptor.
             /// </summary>
-            public ay()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRSHintWindow).TypeHandle;
                 FClassParent = Borland.Vcl.THintWindow.__n217e352e9b8b2769e62aaf87.__nb235c1e93c71e7796b98d39c;
             }
-            static ay()
+            static MetaClass()
             {
-                gp = new TRSHintWindow.ay();
+                Instance = new TRSHintWindow.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSHintWindow).TypeHandle);
             }
             /// <summary>

@@ -10,13 +10,13 @@ namespace SolriRio.Common
     public partial class TRSVectorList : Borland.Vcl.TInterfaceList, IVectorList
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new partial class ax : __nd01518d1759c8f70be0f9878
+        public new partial class MetaClass : __nd01518d1759c8f70be0f9878
         {
-            public static ax go;
+            public static MetaClass Instance;
             /// <summary>
             /// TRSVectorList descriptor, parented to the TInterfaceList descriptor.
             /// </summary>
-            public ax()
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TRSVectorList).TypeHandle;
                 FClassParent = Borland.Vcl.TInterfaceList.__nd01518d1759c8f70be0f9878.__nb235c1e93c71e7796b98d39c;
@@ -24,9 +24,9 @@ namespace SolriRio.Common
             /// <summary>
             /// Stores the descriptor in go and forces TRSVectorList's static constructor.
             /// </summary>
-            static ax()
+            static MetaClass()
             {
-                go = new TRSVectorList.ax();
+                Instance = new TRSVectorList.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSVectorList).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307()

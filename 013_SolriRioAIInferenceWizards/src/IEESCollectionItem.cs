@@ -76,10 +76,10 @@ namespace SolriRio.AI.Inference.Wizards
     public class TIEESStructureItem : TGCollectionItem
     {
         /// <summary>The class reference of TIEESStructureItem.</summary>
-        public class TIEESStructureItemMeta : TGCollectionItem.t
+        public class TIEESStructureItemMeta : TGCollectionItem.MetaClass
         {
             public static TIEESStructureItemMeta Instance = new TIEESStructureItemMeta();
-            public TIEESStructureItemMeta() { FInstanceTypeHandle = typeof(TIEESStructureItem).TypeHandle; FClassParent = TGCollectionItem.t.fl; }
+            public TIEESStructureItemMeta() { FInstanceTypeHandle = typeof(TIEESStructureItem).TypeHandle; FClassParent = TGCollectionItem.MetaClass.Instance; }
             public override object __n44d8890f883820620ec58307(TCollection Collection) => new TIEESStructureItem(Collection);
         }
         internal string FName;

@@ -18,10 +18,10 @@ namespace SolriRio.AI.Inference.Wizards
 	public class TIEESTemplateSlotItem : TGCollectionItem
 	{
 		/// <summary>The class reference of TIEESTemplateSlotItem.</summary>
-		public class TIEESTemplateSlotItemMeta : TGCollectionItem.t
+		public class TIEESTemplateSlotItemMeta : TGCollectionItem.MetaClass
 		{
 			public static TIEESTemplateSlotItemMeta Instance = new TIEESTemplateSlotItemMeta();
-			public TIEESTemplateSlotItemMeta() { FInstanceTypeHandle = typeof(TIEESTemplateSlotItem).TypeHandle; FClassParent = TGCollectionItem.t.fl; }
+			public TIEESTemplateSlotItemMeta() { FInstanceTypeHandle = typeof(TIEESTemplateSlotItem).TypeHandle; FClassParent = TGCollectionItem.MetaClass.Instance; }
 			public override object __n44d8890f883820620ec58307(TCollection Collection) => new TIEESTemplateSlotItem(Collection);
 		}
 		internal string FValue;

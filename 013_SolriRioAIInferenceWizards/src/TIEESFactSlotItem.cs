@@ -12,10 +12,10 @@ namespace SolriRio.AI.Inference.Wizards
     public class TIEESFactSlotItem : TGCollectionItem
     {
         /// <summary>The class reference of TIEESFactSlotItem.</summary>
-        public class TIEESFactSlotItemMeta : TGCollectionItem.t
+        public class TIEESFactSlotItemMeta : TGCollectionItem.MetaClass
         {
             public static TIEESFactSlotItemMeta Instance = new TIEESFactSlotItemMeta();
-            public TIEESFactSlotItemMeta() { FInstanceTypeHandle = typeof(TIEESFactSlotItem).TypeHandle; FClassParent = TGCollectionItem.t.fl; }
+            public TIEESFactSlotItemMeta() { FInstanceTypeHandle = typeof(TIEESFactSlotItem).TypeHandle; FClassParent = TGCollectionItem.MetaClass.Instance; }
             public override object __n44d8890f883820620ec58307(TCollection Collection) => new TIEESFactSlotItem(Collection);
         }
             /// <summary>

@@ -12,10 +12,10 @@ namespace SolriRio.AI.Inference.Wizards
     public partial class TIEESRulePatternItem : TGCollectionItem
     {
         /// <summary>The class reference of TIEESRulePatternItem.</summary>
-        public class TIEESRulePatternItemMeta : TGCollectionItem.t
+        public class TIEESRulePatternItemMeta : TGCollectionItem.MetaClass
         {
             public static TIEESRulePatternItemMeta Instance = new TIEESRulePatternItemMeta();
-            public TIEESRulePatternItemMeta() { FInstanceTypeHandle = typeof(TIEESRulePatternItem).TypeHandle; FClassParent = TGCollectionItem.t.fl; }
+            public TIEESRulePatternItemMeta() { FInstanceTypeHandle = typeof(TIEESRulePatternItem).TypeHandle; FClassParent = TGCollectionItem.MetaClass.Instance; }
             public override object __n44d8890f883820620ec58307(TCollection Collection) => new TIEESRulePatternItem(Collection);
         }
             /// <summary>

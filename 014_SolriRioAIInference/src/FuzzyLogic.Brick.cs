@@ -502,7 +502,7 @@ namespace SolriRio.AI.Inference
         }
 
         [System.ComponentModel.Browsable(false)]
-        public TGTextStream.bm TokenizerType
+        public TGTextStream.MetaClass TokenizerType
         {
             get => FTokenizerType;
             set => SetTokenizerType(value);

@@ -664,13 +664,13 @@ namespace SolriRio.AI.Inference
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class TBindingsMeta : TGStringHashtable.cm
+        public class TBindingsMeta : TGStringHashtable.MetaClass
         {
             public static TBindingsMeta my;
             public TBindingsMeta()
             {
                 FInstanceTypeHandle = typeof(TBindings).TypeHandle;
-                FClassParent = TGStringHashtable.cm.ic;
+                FClassParent = TGStringHashtable.MetaClass.Instance;
             }
 
             static TBindingsMeta()

@@ -715,7 +715,7 @@ public class TIEClipsStream : TIETokenizerStream {
    /// tokenizer through it.
    /// </summary>
    [ComVisible(false), CLSCompliant(false)]
-   public class Meta : TGTextStream.bm
+   public class Meta : TGTextStream.MetaClass
    {
       public static readonly Meta Instance = new Meta();
       public Meta() { FInstanceTypeHandle = typeof(TIEClipsStream).TypeHandle; }

@@ -319,7 +319,7 @@ public partial class TInferenceEngine : System.ComponentModel.Component, IReason
     this.Parser.Assign(Value);
   }
 
-  internal void  SetTokenizerType(  [In] TGTextStream.bm Value)
+  internal void  SetTokenizerType(  [In] TGTextStream.MetaClass Value)
   {
     // A null tokenizer type is ignored and leaves the current one in place.
     if (!Object.Equals(Value, this.TokenizerType) && Value != null)

@@ -554,13 +554,13 @@ namespace SolriRio.AI.Inference
 		}
 		[global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[global::System.CLSCompliantAttribute(false)]
-		public partial class MetaClass : global::SolriRio.Common.TGStringHashtable.cm
+		public partial class MetaClass : global::SolriRio.Common.TGStringHashtable.MetaClass
 		{
 			public static SolriRio.AI.Inference.TIEDefinedTypes.MetaClass Instance;
 			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TIEDefinedTypes).TypeHandle;
-				FClassParent = global::SolriRio.Common.TGStringHashtable.cm.ic;
+				FClassParent = global::SolriRio.Common.TGStringHashtable.MetaClass.Instance;
 			}
 			static MetaClass()
 			{

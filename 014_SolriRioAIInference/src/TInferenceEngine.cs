@@ -55,7 +55,7 @@ namespace SolriRio.AI.Inference
 		internal TEngineVariables FStorage;
 		internal TSearchStrategy FStrategy;
 		internal int FSymbolIndex;
-		internal SolriRio.Common.TGTextStream.bm FTokenizerType;
+		internal SolriRio.Common.TGTextStream.MetaClass FTokenizerType;
 		internal TTypeChecks FTypeChecks;
 		internal bool FUpdatingHT;
 		internal TUserFunctions FUserFunctions;

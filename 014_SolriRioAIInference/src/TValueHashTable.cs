@@ -114,13 +114,13 @@ namespace SolriRio.AI.Inference
     }
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class bv : SolriRio.Common.TGStringHashtable.cm
+    public class bv : SolriRio.Common.TGStringHashtable.MetaClass
     {
       public static TValueHashTable.bv pe = new TValueHashTable.bv();
       public bv()
       {
         FInstanceTypeHandle = typeof(TValueHashTable).TypeHandle;
-        FClassParent = SolriRio.Common.TGStringHashtable.cm.ic;
+        FClassParent = SolriRio.Common.TGStringHashtable.MetaClass.Instance;
       }
     }
   }

@@ -83,17 +83,17 @@ namespace SolriRio.Common
 		#region CObject
 
 		[CLSCompliant(false), ComVisible(false)]
-		public partial class bu : cw
+		public partial class MetaClass : TIFixedList.MetaClass
 		{
-			public static bu ia;
-			static bu() { ia = new bu(); RuntimeHelpers.RunClassConstructor(typeof(TIList).TypeHandle); }
+			public static MetaClass Instance;
+			static MetaClass() { Instance = new MetaClass(); RuntimeHelpers.RunClassConstructor(typeof(TIList).TypeHandle); }
 
-			public bu()
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TIList).TypeHandle;
 				// Links this class reference to the base list's shared class reference as its
 				// parent.
-				FClassParent = cw._ClassTypeInfo;
+				FClassParent = TIFixedList.MetaClass._ClassTypeInfo;
 			}
 			public virtual new object __n44d8890f883820620ec58307()
 					=> new TIList();

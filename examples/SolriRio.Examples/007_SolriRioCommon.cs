@@ -84,7 +84,7 @@ namespace SolriRio.Examples
             foreach (var i in new object[] { 5, 1, 4 }) cpq.Push(i);
             var vpq = new TIPriorityQueue((x, y) => ((TRSVector)x).Magnitude.CompareTo(((TRSVector)y).Magnitude));
             vpq.Push(new TRSVector(3, 4, 0)); vpq.Push(new TRSVector(1, 0, 0));
-            var plist = new TPriorityList(TQQueue.bw.hn);
+            var plist = new TPriorityList(TQQueue.MetaClass.Instance);
             plist.Add("b1", 2); plist.Add("a1", 1); plist.Add("b2", 2);
             Console.WriteLine($"  TPriorityQueue pops {cpq.Pop()} {cpq.Pop()} {cpq.Pop()}; TIPriorityQueue peeks {((TRSVector)vpq.Peek()).ToCommaString()}; TPriorityList items {plist.get_Item(0)} {plist.get_Item(1)} {plist.get_Item(2)}");
 
@@ -200,9 +200,9 @@ namespace SolriRio.Examples
             var full = "";
             try { foreach (var w in "a b c d e".Split(' ')) maxc.Add(w); }
             catch (EStringListError e) { full = e.Message; }
-            var coll = new TGCollection(null, TGCollectionItem.t.fl);
+            var coll = new TGCollection(null, TGCollectionItem.MetaClass.Instance);
             coll.Add(); coll.Add();
-            var sorted = new TSortedCollection(null, TGCollectionItem.t.fl);
+            var sorted = new TSortedCollection(null, TGCollectionItem.MetaClass.Instance);
             Console.WriteLine($"  TMaxCountStrings (max 3) adding a..e: {maxc.CommaText}, then \"{full}\"; TGCollection holds {coll.Count} items; TSortedCollection sort order {sorted.SortOrder}");
 
             Job(16, "recent files");

@@ -127,7 +127,7 @@ namespace SolriRio.Tests
             Assert.Equal(3, heap.Pop());
             foreach (var x in new object[] { 10, 11 }) heap.Push(x);
             var he = heap.Push(12); he.Item = 8; Assert.Equal(1, heap.ModifyPriority(he));
-            var list = new TPriorityList(TQQueue.bw.hn);
+            var list = new TPriorityList(TQQueue.MetaClass.Instance);
             list.Add("b", 2); list.Add("a", 1); list.Add("a2", 1); list.Add("b2", 2);
             Assert.Equal("a a2 b b2", string.Join(" ", Enumerable.Range(0, 4).Select(i => list.get_Item(i))));
             Assert.Equal("a a2 b b2", string.Join(" ", Enumerable.Range(0, 4).Select(_ => list.Delete(0))));
@@ -348,12 +348,12 @@ namespace SolriRio.Tests
             var m = new TMaxCountStrings { MaxCount = 2 };
             m.Add("a"); m.Add("b");
             Assert.Throws<EStringListError>(() => m.Add("c"));
-            var c = new TGCollection(null, TGCollectionItem.t.fl);
+            var c = new TGCollection(null, TGCollectionItem.MetaClass.Instance);
             c.Add();
             Assert.Equal(1, c.Count);
             int next = 0; var v = new Dictionary<TCollectionItem, int>();
             int Val(TCollectionItem i) => v.TryGetValue(i, out var x) ? x : v[i] = next;
-            var sc = new TSortedCollection(null, TGCollectionItem.t.fl) { SortOrder = TSortOrder.soDescending };
+            var sc = new TSortedCollection(null, TGCollectionItem.MetaClass.Instance) { SortOrder = TSortOrder.soDescending };
             sc.OnCompare += (o, a, b) => Val(a) - Val(b);
             foreach (var n in new[] { 2, 9, 4 }) { next = n; Val(sc.Add()); }
             sc.Sort();
@@ -620,7 +620,7 @@ namespace SolriRio.Tests
         [Fact]
         public void PriorityList_ClearEmptiesIt()
         {
-            var list = new TPriorityList(TQQueue.bw.hn);
+            var list = new TPriorityList(TQQueue.MetaClass.Instance);
             list.Add("a", 1); list.Add("b", 2);
             list.Clear();
             Assert.Equal(0, list.Count);
@@ -635,7 +635,7 @@ namespace SolriRio.Tests
             int next = 0; var v = new Dictionary<TCollectionItem, int>();
             int Val(TCollectionItem i) => v.TryGetValue(i, out var x) ? x : v[i] = next;
             string Vals(TSortedCollection c) => string.Join(" ", c.Cast<TCollectionItem>().Select(Val));
-            var sc = new TSortedCollection(null, TGCollectionItem.t.fl);
+            var sc = new TSortedCollection(null, TGCollectionItem.MetaClass.Instance);
             sc.OnCompare += (o, a, b) => Val(a) - Val(b);
             foreach (var n in new[] { 2, 9, 4 }) { next = n; Val(sc.Add()); }
             sc.Sorted = true;

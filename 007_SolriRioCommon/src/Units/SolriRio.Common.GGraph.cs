@@ -35,7 +35,7 @@ namespace SolriRio.Common.Units
 		public static void Register()
 		{
 			// Each component is registered with its own call, on the same "Additional" page.
-			Classes.RegisterComponents("Additional", new __na21253d601aa31a4612b438b[1] { TGLabelGraph.cl.ib, });
+			Classes.RegisterComponents("Additional", new __na21253d601aa31a4612b438b[1] { TGLabelGraph.MetaClass.Instance, });
 			Classes.RegisterComponents("Additional", new __na21253d601aa31a4612b438b[1] { TGGraph.TGGraphClass.hy, });
 		}
 

@@ -20,11 +20,11 @@ namespace SolriRio.AI.FuzzyLogic {
 		internal TIFuzzyVariable FVariable;
 		[CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class p : TGStringHashtable.cm	{
+		public class p : TGStringHashtable.MetaClass	{
 			public static p ay;
 			public p(): base() {
 				this.FInstanceTypeHandle = typeof(TIFuzzySets).TypeHandle;
-				this.FClassParent = TGStringHashtable.cm.ic;
+				this.FClassParent = TGStringHashtable.MetaClass.Instance;
 			}
 			static p() {
 				ay = new SolriRio.AI.FuzzyLogic.TIFuzzySets.p();
