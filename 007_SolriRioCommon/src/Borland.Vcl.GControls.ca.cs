@@ -11,7 +11,7 @@ namespace SolriRio.Common {
     [ComVisible(false)]
     public class MetaTGCustomGraph : Borland.Delphi.__na21253d601aa31a4612b438b
     {
-        public static MetaTGCustomGraph hq;
+        public static MetaTGCustomGraph Instance;
         /// <summary>
         /// Creates the single metaclass instance in hq and then forces the graph class's static
         /// constructor to run, so that unit setup is done before anything is created through the
@@ -19,7 +19,7 @@ namespace SolriRio.Common {
         /// </summary>
         static MetaTGCustomGraph()
         {
-            hq = new MetaTGCustomGraph();
+            Instance = new MetaTGCustomGraph();
             RuntimeHelpers.RunClassConstructor(typeof(TGCustomGraph).TypeHandle);
         }
 

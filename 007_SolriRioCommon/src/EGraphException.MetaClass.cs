@@ -10,7 +10,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
-            public static MetaClass ht;
+            public static MetaClass Instance;
             /// <summary>
             /// Graph exception descriptor. No parent descriptor is set because the base is
             /// System.Exception.
@@ -21,7 +21,7 @@ namespace SolriRio.Common
             }
             static MetaClass()
             {
-                ht = new EGraphException.MetaClass();
+                Instance = new EGraphException.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EGraphException).TypeHandle);
             }
             /// <summary>

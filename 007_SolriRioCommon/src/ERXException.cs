@@ -10,7 +10,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
-            public static MetaClass hl;
+            public static MetaClass Instance;
             /// <summary>
             /// Regular-expression exception descriptor. It has no parent descriptor because the
             /// base is System.Exception.
@@ -21,7 +21,7 @@ namespace SolriRio.Common
             }
             static MetaClass()
             {
-                hl = new ERXException.MetaClass();
+                Instance = new ERXException.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ERXException).TypeHandle);
             }
             /// <summary>

@@ -10,7 +10,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
-            public static MetaClass gt;
+            public static MetaClass Instance;
             /// <summary>
             /// Exception types derive from System.Exception, so no VCL parent descriptor is set.
             /// </summary>
@@ -20,7 +20,7 @@ namespace SolriRio.Common
             }
             static MetaClass()
             {
-                gt = new ETreeException.MetaClass();
+                Instance = new ETreeException.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ETreeException).TypeHandle);
             }
             /// <summary>

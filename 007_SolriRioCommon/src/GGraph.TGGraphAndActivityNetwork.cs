@@ -119,7 +119,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public class TWeightedNodeClass : TGGraphNode.TGGraphNodeClass
         {
-            public static TWeightedNodeClass hr;
+            public static TWeightedNodeClass Instance;
             public TWeightedNodeClass()
             {
                 FInstanceTypeHandle = typeof(TWeightedNode).TypeHandle;
@@ -128,7 +128,7 @@ namespace SolriRio.Common
 
             static TWeightedNodeClass()
             {
-                hr = new TWeightedNode.TWeightedNodeClass();
+                Instance = new TWeightedNode.TWeightedNodeClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TWeightedNode).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307(TGCustomGraph Graph)
@@ -225,7 +225,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public class TWeightedEdgeClass : TGGraphEdge.__Class
         {
-            public static TWeightedEdgeClass hs;
+            public static TWeightedEdgeClass Instance;
             public TWeightedEdgeClass()
             {
                 FInstanceTypeHandle = typeof(TWeightedEdge).TypeHandle;
@@ -234,7 +234,7 @@ namespace SolriRio.Common
 
             static TWeightedEdgeClass()
             {
-                hs = new TWeightedEdge.TWeightedEdgeClass();
+                Instance = new TWeightedEdge.TWeightedEdgeClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TWeightedEdge).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307(TGGraphNode NodeFrom, TGGraphNode NodeTo)
@@ -306,16 +306,16 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public class TAOEEventClass : TWeightedNode.TWeightedNodeClass
         {
-            public static TAOEEventClass hv;
+            public static TAOEEventClass Instance;
             public TAOEEventClass()
             {
                 FInstanceTypeHandle = typeof(TAOEEvent).TypeHandle;
-                FClassParent = TWeightedNode.TWeightedNodeClass.hr;
+                FClassParent = TWeightedNode.TWeightedNodeClass.Instance;
             }
 
             static TAOEEventClass()
             {
-                hv = new TAOEEvent.TAOEEventClass();
+                Instance = new TAOEEvent.TAOEEventClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TAOEEvent).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307(TGCustomGraph Graph)
@@ -414,16 +414,16 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public class TAOETaskClass : TWeightedEdge.TWeightedEdgeClass
         {
-            public static TAOETaskClass hw;
+            public static TAOETaskClass Instance;
             public TAOETaskClass()
             {
                 FInstanceTypeHandle = typeof(TAOETask).TypeHandle;
-                FClassParent = TWeightedEdge.TWeightedEdgeClass.hs;
+                FClassParent = TWeightedEdge.TWeightedEdgeClass.Instance;
             }
 
             static TAOETaskClass()
             {
-                hw = new TAOETask.TAOETaskClass();
+                Instance = new TAOETask.TAOETaskClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TAOETask).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307(TGGraphNode NodeFrom, TGGraphNode NodeTo)
@@ -519,7 +519,7 @@ namespace SolriRio.Common
         public TActivityNetwork(Component AOwner)
             : base(AOwner)
         {
-            NodeClass = TAOEEvent.TAOEEventClass.hv;
+            NodeClass = TAOEEvent.TAOEEventClass.Instance;
         }
 
         public TActivityNetwork GetCriticalGraph(TAOEEvent StartEvent, TAOEEvent FinishEvent, TActivityNetwork CGraph)
@@ -736,16 +736,16 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public class TActivityNetworkClass : TGGraph.TGGraphClass
         {
-            public static TActivityNetworkClass hx;
+            public static TActivityNetworkClass Instance;
             public TActivityNetworkClass()
             {
                 FInstanceTypeHandle = typeof(TActivityNetwork).TypeHandle;
-                FClassParent = TGGraph.TGGraphClass.hy;
+                FClassParent = TGGraph.TGGraphClass.Instance;
             }
 
             static TActivityNetworkClass()
             {
-                hx = new TActivityNetwork.TActivityNetworkClass();
+                Instance = new TActivityNetwork.TActivityNetworkClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TActivityNetwork).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307(Component AOwner)
@@ -936,16 +936,16 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public class TGGraphClass : TGCustomGraph.MetaTGCustomGraph
         {
-            public static TGGraphClass hy;
+            public static TGGraphClass Instance;
             public TGGraphClass()
             {
                 FInstanceTypeHandle = typeof(TGGraph).TypeHandle;
-                FClassParent = TGCustomGraph.MetaTGCustomGraph.hq;
+                FClassParent = TGCustomGraph.MetaTGCustomGraph.Instance;
             }
 
             static TGGraphClass()
             {
-                hy = new TGGraph.TGGraphClass();
+                Instance = new TGGraph.TGGraphClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TGGraph).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307(Component AOwner)

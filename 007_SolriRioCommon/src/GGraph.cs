@@ -295,7 +295,7 @@ namespace SolriRio.Common
 		{
 			TGGraphEdge Result;
 			// A node that is in no graph cannot create edges.
-			if (Graph == null) throw EGraphException.CreateFmt(EGraphException.MetaClass.ht, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SUnconnectedNode"), new object[]{Caption});
+			if (Graph == null) throw EGraphException.CreateFmt(EGraphException.MetaClass.Instance, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GGraph), "SolriRio.Common.GGraph:SUnconnectedNode"), new object[]{Caption});
 			Result = NewEdge(this, ANode);
 			return Result;
 		}

@@ -17,10 +17,10 @@ namespace SolriRio.Common
             {
                 FInstanceTypeHandle = typeof(TGHashtableEnumerator).TypeHandle;
             }
-            internal static MetaClass ie;
+            internal static MetaClass Instance;
             static MetaClass()
             {
-                ie = new TGHashtableEnumerator.MetaClass();
+                Instance = new TGHashtableEnumerator.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGHashtableEnumerator).TypeHandle);
             }
             /// <summary>
@@ -46,10 +46,10 @@ namespace SolriRio.Common
             {
                 FInstanceTypeHandle = typeof(TGHashtableEntry).TypeHandle;
             }
-            internal static MetaClass ig;
+            internal static MetaClass Instance;
             static MetaClass()
             {
-                ig = new TGHashtableEntry.MetaClass();
+                Instance = new TGHashtableEntry.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGHashtableEntry).TypeHandle);
             }
             /// <summary>
@@ -67,7 +67,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
-            internal static MetaClass ih = new EGHashtableError.MetaClass();
+            internal static MetaClass Instance = new EGHashtableError.MetaClass();
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(EGHashtableError).TypeHandle;

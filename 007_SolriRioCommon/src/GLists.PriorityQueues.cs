@@ -23,7 +23,7 @@ namespace SolriRio.Common
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TGPriorityStringQueue).TypeHandle;
-                FClassParent = TGStringQueue.MetaClass.jh;
+                FClassParent = TGStringQueue.MetaClass.Instance;
             }
             /// <summary>
             /// Creates the single descriptor instance in jj, then forces the queue's own static
@@ -256,7 +256,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public partial class MetaClass : TGCustomLinkedList.MetaTGCustomLinkedList
         {
-            internal static MetaClass jf = new MetaClass();
+            internal static MetaClass Instance = new MetaClass();
             public MetaClass() { FInstanceTypeHandle = typeof(TGQueue).TypeHandle; FClassParent = TGCustomLinkedList.MetaTGCustomLinkedList.Instance; }
             public override object __n44d8890f883820620ec58307() { return new TGQueue(); }
         }
@@ -267,8 +267,8 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public partial class MetaClass : TGQueue.MetaClass
         {
-            internal static MetaClass jh = new MetaClass();
-            public MetaClass() { FInstanceTypeHandle = typeof(TGStringQueue).TypeHandle; FClassParent = TGQueue.MetaClass.jf; }
+            internal static MetaClass Instance = new MetaClass();
+            public MetaClass() { FInstanceTypeHandle = typeof(TGStringQueue).TypeHandle; FClassParent = TGQueue.MetaClass.Instance; }
             public override object __n44d8890f883820620ec58307() { return new TGStringQueue(); }
         }
     }
@@ -287,7 +287,7 @@ namespace SolriRio.Common
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TGPriorityQueue).TypeHandle;
-                FClassParent = TGQueue.MetaClass.jf;
+                FClassParent = TGQueue.MetaClass.Instance;
             }
             /// <summary>
             /// Creates the single descriptor in jk, then forces the queue's static constructor to

@@ -338,7 +338,7 @@ public partial class TPriorityList : TIntHeap
     [System.CLSCompliantAttribute(false)]
     public partial class MetaTPriorityList : TIntHeap.TIntHeapClass
     {
-        public static MetaTPriorityList gg;
+        public static MetaTPriorityList Instance;
         public MetaTPriorityList()
         {
             FInstanceTypeHandle = typeof(TPriorityList).TypeHandle;
@@ -347,7 +347,7 @@ public partial class TPriorityList : TIntHeap
 
         static MetaTPriorityList()
         {
-            gg = new TPriorityList.MetaTPriorityList();
+            Instance = new TPriorityList.MetaTPriorityList();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPriorityList).TypeHandle);
         }
 

@@ -11,7 +11,7 @@ namespace SolriRio.Common
 			[System.CLSCompliantAttribute(false)]
 			[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 			public partial class MetaTRSCustomRect : Borland.Delphi.__na21253d601aa31a4612b438b {
-				public static MetaTRSCustomRect fp;
+				public static MetaTRSCustomRect Instance;
 				public MetaTRSCustomRect() {
 					FInstanceTypeHandle = typeof(TRSCustomRect).TypeHandle;
 				}
@@ -21,7 +21,7 @@ namespace SolriRio.Common
 				}
 				
 				static MetaTRSCustomRect() {
-					fp = new SolriRio.Common.TRSCustomRect.MetaTRSCustomRect();
+					Instance = new SolriRio.Common.TRSCustomRect.MetaTRSCustomRect();
 					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.Common.TRSCustomRect).TypeHandle);
 				}
 			}
@@ -417,10 +417,10 @@ namespace SolriRio.Common
 			[System.CLSCompliantAttribute(false)]
 			[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 			public partial class MetaTRSObjectRect : SolriRio.Common.TRSCustomRect.MetaTRSCustomRect {
-				public static MetaTRSObjectRect fq;
+				public static MetaTRSObjectRect Instance;
 				public MetaTRSObjectRect() {
 					FInstanceTypeHandle = typeof(TRSObjectRect).TypeHandle;
-					FClassParent = SolriRio.Common.TRSCustomRect.MetaTRSCustomRect.fp;
+					FClassParent = SolriRio.Common.TRSCustomRect.MetaTRSCustomRect.Instance;
 				}
 				
 				public override object __n44d8890f883820620ec58307() {
@@ -428,7 +428,7 @@ namespace SolriRio.Common
 				}
 				
 				static MetaTRSObjectRect() {
-					fq = new SolriRio.Common.TRSObjectRect.MetaTRSObjectRect();
+					Instance = new SolriRio.Common.TRSObjectRect.MetaTRSObjectRect();
 					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.Common.TRSObjectRect).TypeHandle);
 				}
 			}
@@ -516,10 +516,10 @@ namespace SolriRio.Common
 			[System.CLSCompliantAttribute(false)]
 			[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 			public partial class MetaTObjectSize : SolriRio.Common.TRSCustomRect.MetaTRSCustomRect {
-				public static MetaTObjectSize fr;
+				public static MetaTObjectSize Instance;
 				public MetaTObjectSize() {
 					FInstanceTypeHandle = typeof(TObjectSize).TypeHandle;
-					FClassParent = SolriRio.Common.TRSCustomRect.MetaTRSCustomRect.fp;
+					FClassParent = SolriRio.Common.TRSCustomRect.MetaTRSCustomRect.Instance;
 				}
 				
 				public override object __n44d8890f883820620ec58307() {
@@ -527,7 +527,7 @@ namespace SolriRio.Common
 				}
 				
 				static MetaTObjectSize() {
-					fr = new SolriRio.Common.TObjectSize.MetaTObjectSize();
+					Instance = new SolriRio.Common.TObjectSize.MetaTObjectSize();
 					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.Common.TObjectSize).TypeHandle);
 				}
 			}

@@ -9,7 +9,7 @@ namespace SolriRio.Common
 			[System.CLSCompliantAttribute(false)]
 			[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 			public partial class MetaTGCollection : Borland.Vcl.TOwnedCollection.__n8a68af197ef94bce945cea73 {
-				public static MetaTGCollection fm;
+				public static MetaTGCollection Instance;
 				public MetaTGCollection() {
 					FInstanceTypeHandle = typeof(TGCollection).TypeHandle;
 					FClassParent = Borland.Vcl.TOwnedCollection.__n8a68af197ef94bce945cea73.__nb235c1e93c71e7796b98d39c;
@@ -20,7 +20,7 @@ namespace SolriRio.Common
 				}
 				
 				static MetaTGCollection() {
-					fm = new SolriRio.Common.TGCollection.MetaTGCollection();
+					Instance = new SolriRio.Common.TGCollection.MetaTGCollection();
 					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SolriRio.Common.TGCollection).TypeHandle);
 				}
 			}

@@ -929,16 +929,16 @@ namespace SolriRio.Common
         [ComVisible(false)]
         public class MetaClass : TClass
         {
-        internal static MetaClass id => _cn;
-        internal static MetaClass _ClassTypeInfo => _cn;
-        static MetaClass _cn;
+        internal static MetaClass Instance => _instance;
+        internal static MetaClass _ClassTypeInfo => _instance;
+        static MetaClass _instance;
         public MetaClass()
         {
         FInstanceTypeHandle = typeof(TGCustomHashtable).TypeHandle;
         }
         static MetaClass()
         {
-        _cn = new MetaClass();
+        _instance = new MetaClass();
         RuntimeHelpers.RunClassConstructor(typeof(TGCustomHashtable).TypeHandle);
         }
         public virtual System.Object Create([In][DefaultParameterValueAttribute((uint)(101))] uint NewCapacity, [In][DefaultParameterValueAttribute((float)(0.75))] float NewLoadFactor)

@@ -62,7 +62,7 @@ namespace SolriRio.Common
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TGLabelGraph).TypeHandle;
-        FClassParent = TGCustomGraph.MetaTGCustomGraph.hq;
+        FClassParent = TGCustomGraph.MetaTGCustomGraph.Instance;
       }
       
       static MetaClass() 

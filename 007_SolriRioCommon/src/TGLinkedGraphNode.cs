@@ -70,7 +70,7 @@ namespace SolriRio.Common
     [System.Runtime.InteropServices.ComVisible(false)]
     public class TGLinkedGraphNodeMeta : TGGraphNode.TGGraphNodeClass
     {
-      public static TGLinkedGraphNodeMeta ia;
+      public static TGLinkedGraphNodeMeta Instance;
       public TGLinkedGraphNodeMeta()
       {
         this.FInstanceTypeHandle = typeof(TGLinkedGraphNode).TypeHandle;
@@ -79,7 +79,7 @@ namespace SolriRio.Common
 
       static TGLinkedGraphNodeMeta()
       {
-        TGLinkedGraphNode.TGLinkedGraphNodeMeta.ia = new TGLinkedGraphNode.TGLinkedGraphNodeMeta();
+        TGLinkedGraphNode.TGLinkedGraphNodeMeta.Instance = new TGLinkedGraphNode.TGLinkedGraphNodeMeta();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGLinkedGraphNode).TypeHandle);
       }
 

@@ -33,7 +33,7 @@ namespace SolriRio.Common
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TGStringHashtable).TypeHandle;
-        FClassParent = TGCustomHashtable.MetaClass.id;
+        FClassParent = TGCustomHashtable.MetaClass.Instance;
       }
       
       static MetaClass() 

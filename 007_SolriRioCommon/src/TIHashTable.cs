@@ -52,7 +52,7 @@ namespace SolriRio.Common
       Entry = FindEntry(Key);
       if (Entry == null)
       {
-        throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.ih, 
+        throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.Instance, 
           Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{Key});
       }
       tempResult = ((TIHashtableEntry) Entry).Item;
@@ -223,7 +223,7 @@ namespace SolriRio.Common
         }
         while(TargetEntry != null);
       }
-      throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.ih, 
+      throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.Instance, 
         Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{Key});
     }
     

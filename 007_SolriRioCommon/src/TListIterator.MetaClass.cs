@@ -11,7 +11,7 @@ namespace SolriRio.Common
         [CLSCompliant(false), ComVisible(false)]
         public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
-            public static MetaClass hz;
+            public static MetaClass Instance;
             /// <summary>
             /// TListIterator descriptor. It has no VCL base, so no parent is set.
             /// </summary>
@@ -21,7 +21,7 @@ namespace SolriRio.Common
             }
             static MetaClass()
             {
-                hz = new TListIterator.MetaClass();
+                Instance = new TListIterator.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TListIterator).TypeHandle);
             }
             /// <summary>

@@ -260,7 +260,7 @@ public abstract partial class TReteNode : TGLinkedGraphNode {
     public bg()
     {
       FInstanceTypeHandle = typeof(TReteNode).TypeHandle;
-      FClassParent = TGLinkedGraphNode.TGLinkedGraphNodeMeta.ia;
+      FClassParent = TGLinkedGraphNode.TGLinkedGraphNodeMeta.Instance;
     }
   }
   public override void Dispose() {

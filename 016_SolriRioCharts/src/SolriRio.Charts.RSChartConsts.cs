@@ -26,7 +26,7 @@ namespace SolriRio.Charts
 			public bj()
 			{
 				FInstanceTypeHandle = typeof(ERSChartException).TypeHandle;
-				FClassParent = SolriRio.Common.ERSException.MetaClass.gl;
+				FClassParent = SolriRio.Common.ERSException.MetaClass.Instance;
 			}
 			/// <summary>
 			/// The instance is published in eo before ERSChartException's static constructor runs.

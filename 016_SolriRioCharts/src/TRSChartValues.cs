@@ -37,7 +37,7 @@ namespace SolriRio.Charts {
             public static ClassFactory instance;
             public ClassFactory() {
                 FInstanceTypeHandle = typeof(SolriRio.Charts.TRSChartValues).TypeHandle;
-                FClassParent = TGCollection.MetaTGCollection.fm;
+                FClassParent = TGCollection.MetaTGCollection.Instance;
             }
             static ClassFactory() {
                 instance = new TRSChartValues.ClassFactory();

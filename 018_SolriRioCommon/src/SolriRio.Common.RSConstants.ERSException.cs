@@ -7,7 +7,7 @@ namespace SolriRio.Common {
     public partial class ERSException : System.Exception {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public new partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b {
-            public static MetaClass gl;
+            public static MetaClass Instance;
             /// <summary>
             /// Records the instance type. The exception metaclass has no parent class link.
             /// </summary>
@@ -19,7 +19,7 @@ namespace SolriRio.Common {
             /// constructor.
             /// </summary>
             static MetaClass() {
-                gl = new ERSException.MetaClass();
+                Instance = new ERSException.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ERSException).TypeHandle);
             }
             

@@ -39,7 +39,7 @@ namespace SolriRio.Common
 				this.FInstanceTypeHandle = typeof(TSortedCollection).TypeHandle;
 				// Links this metaclass to its parent's singleton so class-parent queries follow
 				// the inheritance chain.
-				this.FClassParent = TGCollection.MetaTGCollection.fm;
+				this.FClassParent = TGCollection.MetaTGCollection.Instance;
 			}
 
 			public new virtual object __n44d8890f883820620ec58307(System.MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItem.__n60825413b35711fca7359582))] TCollectionItem.__n60825413b35711fca7359582 ItemClass)

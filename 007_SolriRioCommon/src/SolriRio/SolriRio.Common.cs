@@ -130,7 +130,7 @@ namespace SolriRio
 			[global::System.CLSCompliantAttribute(false)]
 			public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
 			{
-				public static MetaClass go;
+				public static MetaClass Instance;
 				public MetaClass()
 				{
 					// Records the type that this metaclass stands for.
@@ -140,7 +140,7 @@ namespace SolriRio
 				{
 					// The shared instance is stored before the outer type's class constructor
 					// runs, so code reached from that constructor already sees it.
-					global::SolriRio.Common.TRSVectorPersistent.MetaClass.go = new global::SolriRio.Common.TRSVectorPersistent.MetaClass();
+					global::SolriRio.Common.TRSVectorPersistent.MetaClass.Instance = new global::SolriRio.Common.TRSVectorPersistent.MetaClass();
 					// Makes the outer type's class constructor, and through it the unit's, run
 					// whenever the metaclass is touched first.
 					global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::SolriRio.Common.TRSVectorPersistent).TypeHandle);

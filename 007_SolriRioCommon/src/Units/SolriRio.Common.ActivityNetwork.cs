@@ -27,7 +27,7 @@ namespace SolriRio.Common.Units
 		/// </summary>
 		public static void Register()
 		{
-			Classes.RegisterComponents("Additional", new __na21253d601aa31a4612b438b[1] { TActivityNetwork.TActivityNetworkClass.hx, });
+			Classes.RegisterComponents("Additional", new __na21253d601aa31a4612b438b[1] { TActivityNetwork.TActivityNetworkClass.Instance, });
 		}
 
 		/// <summary>
@@ -37,8 +37,8 @@ namespace SolriRio.Common.Units
 		{
 			Classes.RegisterClasses(new __na21253d601aa31a4612b438b[2]
 			{
-				TAOEEvent.TAOEEventClass.hv,
-				TAOETask.TAOETaskClass.hw,
+				TAOEEvent.TAOEEventClass.Instance,
+				TAOETask.TAOETaskClass.Instance,
 			});
 		}
 	}

@@ -36,7 +36,7 @@ namespace SolriRio.Common.Units
 		{
 			// Each component is registered with its own call, on the same "Additional" page.
 			Classes.RegisterComponents("Additional", new __na21253d601aa31a4612b438b[1] { TGLabelGraph.MetaClass.Instance, });
-			Classes.RegisterComponents("Additional", new __na21253d601aa31a4612b438b[1] { TGGraph.TGGraphClass.hy, });
+			Classes.RegisterComponents("Additional", new __na21253d601aa31a4612b438b[1] { TGGraph.TGGraphClass.Instance, });
 		}
 
 		public static void Initialize()
@@ -46,8 +46,8 @@ namespace SolriRio.Common.Units
 			{
 				TGGraphEdge.__Class.Instance,
 				TGGraphNode.TGGraphNodeClass.Instance,
-				TWeightedEdge.TWeightedEdgeClass.hs,
-				TWeightedNode.TWeightedNodeClass.hr,
+				TWeightedEdge.TWeightedEdgeClass.Instance,
+				TWeightedNode.TWeightedNodeClass.Instance,
 			});
 		}
 

@@ -23,7 +23,7 @@ namespace SolriRio.AI.FuzzyLogic
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TFuzzySets).TypeHandle;
-                FClassParent = TGCollection.MetaTGCollection.fm;
+                FClassParent = TGCollection.MetaTGCollection.Instance;
             }
             /// <summary>
             /// Creates the singleton metaclass and forces the TFuzzySets static constructor to run
