@@ -714,14 +714,14 @@ namespace SolriRio.Common
         /// </summary>
         [CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class TPriorityQueueClass : THeap.THeap_C
+        public class TPriorityQueueClass : THeap.THeapClass
         {
             public static new TPriorityQueueClass Instance;
 
             public TPriorityQueueClass()
             {
                 FInstanceTypeHandle = typeof(TPriorityQueue).TypeHandle;
-                FClassParent = THeap.THeap_C.Instance;
+                FClassParent = THeap.THeapClass.Instance;
             }
 
             static TPriorityQueueClass()
@@ -967,14 +967,14 @@ namespace SolriRio.Common
         /// </summary>
         [CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class TIPriorityQueueClass : TIHeap.TIHeap_C
+        public class TIPriorityQueueClass : TIHeap.TIHeapClass
         {
             public static new TIPriorityQueueClass Instance;
 
             public TIPriorityQueueClass()
             {
                 FInstanceTypeHandle = typeof(TIPriorityQueue).TypeHandle;
-                FClassParent = TIHeap.TIHeap_C.Instance;
+                FClassParent = TIHeap.TIHeapClass.Instance;
             }
 
             static TIPriorityQueueClass()

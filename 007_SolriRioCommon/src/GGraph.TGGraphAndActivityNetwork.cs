@@ -223,13 +223,13 @@ namespace SolriRio.Common
 
 #region TWeightedEdgeClass
         [CLSCompliant(false), ComVisible(false)]
-        public class TWeightedEdgeClass : TGGraphEdge.__Class
+        public class TWeightedEdgeClass : TGGraphEdge.TGGraphEdgeClass
         {
             public static TWeightedEdgeClass Instance;
             public TWeightedEdgeClass()
             {
                 FInstanceTypeHandle = typeof(TWeightedEdge).TypeHandle;
-                FClassParent = TGGraphEdge.__Class.Instance;
+                FClassParent = TGGraphEdge.TGGraphEdgeClass.Instance;
             }
 
             static TWeightedEdgeClass()

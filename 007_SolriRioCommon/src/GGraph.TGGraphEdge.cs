@@ -178,7 +178,7 @@ namespace SolriRio.Common
     return Result;
     }
 
-    public static string ClassName(TGGraphEdge.__Class Self)
+    public static string ClassName(TGGraphEdge.TGGraphEdgeClass Self)
     {
     string Result;
     Result = TObjectHelper.ClassName(Self);
@@ -186,7 +186,7 @@ namespace SolriRio.Common
     } 
     
 
-    public static bool ClassNameIs(TGGraphEdge.__Class Self, string Name)
+    public static bool ClassNameIs(TGGraphEdge.TGGraphEdgeClass Self, string Name)
     {
     bool Result;
     Result = TObjectHelper.ClassNameIs(Self,Name);
@@ -194,7 +194,7 @@ namespace SolriRio.Common
     } 
     
 
-    public static TClass ClassParent(TGGraphEdge.__Class Self)
+    public static TClass ClassParent(TGGraphEdge.TGGraphEdgeClass Self)
     {
     TClass Result;
     Result = TObjectHelper.ClassParent(Self);
@@ -202,7 +202,7 @@ namespace SolriRio.Common
     } 
     
 
-    public static System.Type ClassInfo(TGGraphEdge.__Class Self)
+    public static System.Type ClassInfo(TGGraphEdge.TGGraphEdgeClass Self)
     {
     System.Type Result;
     Result = TObjectHelper.ClassInfo(Self);
@@ -210,7 +210,7 @@ namespace SolriRio.Common
     } 
     
 
-    public static bool InheritsFrom(TGGraphEdge.__Class Self, TClass AClass)
+    public static bool InheritsFrom(TGGraphEdge.TGGraphEdgeClass Self, TClass AClass)
     {
     bool Result;
     Result = TObjectHelper.InheritsFrom(Self,AClass);
@@ -218,7 +218,7 @@ namespace SolriRio.Common
     } 
     
 
-    public static System.Reflection.MemberInfo MethodAddress(TGGraphEdge.__Class Self, string AName)
+    public static System.Reflection.MemberInfo MethodAddress(TGGraphEdge.TGGraphEdgeClass Self, string AName)
     {
     System.Reflection.MemberInfo Result;
     Result = TObjectHelper.MethodAddress(Self,AName);
@@ -226,7 +226,7 @@ namespace SolriRio.Common
     } 
     
 
-    public static string MethodName(TGGraphEdge.__Class Self, System.Reflection.MemberInfo ACode)
+    public static string MethodName(TGGraphEdge.TGGraphEdgeClass Self, System.Reflection.MemberInfo ACode)
     {
     string Result;
     Result = TObjectHelper.MethodName(Self,ACode);
@@ -243,20 +243,20 @@ namespace SolriRio.Common
     
 
     [ComVisible(false), CLSCompliant(false)]
-    public class __Class : Borland.Delphi.__na21253d601aa31a4612b438b
+    public class TGGraphEdgeClass : Borland.Delphi.__na21253d601aa31a4612b438b
     {
 
-      internal static TGGraphEdge.__Class Instance;
+      internal static TGGraphEdge.TGGraphEdgeClass Instance;
 
-      public __Class() : base()
+      public TGGraphEdgeClass() : base()
       {
 	    FInstanceTypeHandle = typeof(TGGraphEdge).TypeHandle;
       }
 
 
-      static __Class()
+      static TGGraphEdgeClass()
       {
-        Instance = new TGGraphEdge.__Class();
+        Instance = new TGGraphEdge.TGGraphEdgeClass();
         RuntimeHelpers.RunClassConstructor(typeof(TGGraphEdge).TypeHandle);
       }
      

@@ -146,7 +146,7 @@ namespace SolriRio.Common {
             string CN = Reader.ReadString();
             I = Reader.ReadInteger();
             int J = Reader.ReadInteger();
-            Edge = (Borland.Vcl.Units.Classes.FindClass(CN) as TGGraphEdge.__Class).
+            Edge = (Borland.Vcl.Units.Classes.FindClass(CN) as TGGraphEdge.TGGraphEdgeClass).
                     __n44d8890f883820620ec58307(NewNodes[I] as TGGraphNode,
                     NewNodes[J] as TGGraphNode) as TGGraphEdge;
             Edge.ReadData(Reader);
@@ -206,7 +206,7 @@ namespace SolriRio.Common {
                 {
                     for (I = 0, J = Node.EdgeCount - 1; I <= J; I++)
                     {
-                        Writer.WriteString(TGGraphEdge.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Node[I]) as TGGraphEdge.__Class));
+                        Writer.WriteString(TGGraphEdge.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Node[I]) as TGGraphEdge.TGGraphEdgeClass));
                         Writer.WriteInteger(Node[I].FromNode.WorkTag);
                         Writer.WriteInteger(Node[I].ToNode.WorkTag);
                         Node[I].WriteData(Writer);
@@ -220,7 +220,7 @@ namespace SolriRio.Common {
                     for (I = 0, K = Node.EdgeCount - 1; I <= K; I++)
                         if (Equals(Node[I].FromNode, Node))
                         {
-                            Writer.WriteString(TGGraphEdge.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Node[I]) as TGGraphEdge.__Class));
+                            Writer.WriteString(TGGraphEdge.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Node[I]) as TGGraphEdge.TGGraphEdgeClass));
                             Writer.WriteInteger(Node[I].FromNode.WorkTag);
                             Writer.WriteInteger(Node[I].ToNode.WorkTag);
                             Node[I].WriteData(Writer);

@@ -182,9 +182,9 @@ namespace SolriRio.Common
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class THeap_C : TCustomHeap.TCustomHeapClass
+		public class THeapClass : TCustomHeap.TCustomHeapClass
 		{
-			public THeap_C() : base()
+			public THeapClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(THeap).TypeHandle;
 				this.FClassParent = TCustomHeap.TCustomHeapClass.Instance;
@@ -205,14 +205,14 @@ namespace SolriRio.Common
 				return new THeap(ElementClass);
 			}
 
-			public static new THeap_C Instance;
+			public static new THeapClass Instance;
 
 			/// <summary>
 			/// Instance is set before the heap's static constructor is forced to run.
 			/// </summary>
-			static THeap_C()
+			static THeapClass()
 			{
-				THeap.THeap_C.Instance = new THeap_C();
+				THeap.THeapClass.Instance = new THeapClass();
 				RuntimeHelpers.RunClassConstructor(typeof(THeap).TypeHandle);
 			}
 		}

@@ -440,14 +440,14 @@ namespace SolriRio.Common
 		}
 	
 		[ComVisible(false), CLSCompliant(false)]
-		public class TIHeap_C : TClass
+		public class TIHeapClass : TClass
 		{
-			public TIHeap_C() : base()
+			public TIHeapClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TIHeap).TypeHandle;
 			}
 
-			public static TIHeap_C Instance;
+			public static TIHeapClass Instance;
 
 			public virtual Object Create(TIHeapElement.TIHeapElementClass ElementClass)
 			{
@@ -467,9 +467,9 @@ namespace SolriRio.Common
 			/// <summary>
 			/// Instance is set before TIHeap's static constructor runs.
 			/// </summary>
-			static TIHeap_C()
+			static TIHeapClass()
 			{
-				TIHeap_C.Instance = new TIHeap_C();
+				TIHeapClass.Instance = new TIHeapClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TIHeap).TypeHandle);
 			}
 		}
@@ -571,44 +571,44 @@ namespace SolriRio.Common
 		}
 	
 		[TMethod(4u)]
-		public static String ClassName(TIHeap_C Self)
+		public static String ClassName(TIHeapClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
 		[TMethod(4u)]
-		public static bool ClassNameIs(TIHeap_C Self, [In] String Name)
+		public static bool ClassNameIs(TIHeapClass Self, [In] String Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[TMethod(4u)]
 		[return: TAliasType(typeof(TClass))]
-		public static TClass ClassParent(TIHeap_C Self)
+		public static TClass ClassParent(TIHeapClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[TMethod(4u)]
-		public static System.Type ClassInfo(TIHeap_C Self)
+		public static System.Type ClassInfo(TIHeapClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 			
 		[TMethod(4u)]
-		public static bool InheritsFrom(TIHeap_C Self, TClass AClass)
+		public static bool InheritsFrom(TIHeapClass Self, TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[TMethod(4u)]
-		public static MemberInfo MethodAddress(TIHeap_C Self, [In] String AName)
+		public static MemberInfo MethodAddress(TIHeapClass Self, [In] String AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[TMethod(4u)]
-		public static String MethodName(TIHeap_C Self, MemberInfo ACode)
+		public static String MethodName(TIHeapClass Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}

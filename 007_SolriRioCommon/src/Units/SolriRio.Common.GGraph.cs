@@ -44,7 +44,7 @@ namespace SolriRio.Common.Units
 			// Registers the node and edge classes so the streaming system can create them by name.
 			Classes.RegisterClasses(new __na21253d601aa31a4612b438b[4]
 			{
-				TGGraphEdge.__Class.Instance,
+				TGGraphEdge.TGGraphEdgeClass.Instance,
 				TGGraphNode.TGGraphNodeClass.Instance,
 				TWeightedEdge.TWeightedEdgeClass.Instance,
 				TWeightedNode.TWeightedNodeClass.Instance,
