@@ -353,7 +353,7 @@ namespace SolriRio.Common
 			if (ANode != null)
 			{
 				HNode = Root;
-				while (HNode != null && !(object.Equals((object)(HNode), (object)(ANode))))
+				while (HNode != null && !object.Equals(HNode, ANode))
 				{
 					if (ANode.Priority > HNode.Priority)
 					{
