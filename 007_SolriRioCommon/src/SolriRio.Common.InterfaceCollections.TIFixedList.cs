@@ -282,44 +282,44 @@ namespace SolriRio.Common
 			}
 			
 			[Borland.Delphi.TMethodAttribute(Borland.Delphi.MethodKind.ClassMethodStatic)]
-			public static string ClassName(TIFixedList.cw Self)
+			public static string ClassName(TIFixedList.MetaClass Self)
 			{
 				return Borland.Delphi.TObjectHelper.ClassName(Self);
 			}
 			
 			[Borland.Delphi.TMethodAttribute(Borland.Delphi.MethodKind.ClassMethodStatic)]
-			public static bool ClassNameIs(TIFixedList.cw Self, [System.Runtime.InteropServices.In()] string Name)
+			public static bool ClassNameIs(TIFixedList.MetaClass Self, [System.Runtime.InteropServices.In()] string Name)
 			{
 				return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 			}
 			
 			[Borland.Delphi.TMethodAttribute(Borland.Delphi.MethodKind.ClassMethodStatic)]
 			[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-			public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TIFixedList.cw Self)
+			public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TIFixedList.MetaClass Self)
 			{
 				return Borland.Delphi.TObjectHelper.ClassParent(Self);
 			}
 			
 			[Borland.Delphi.TMethodAttribute(Borland.Delphi.MethodKind.ClassMethodStatic)]
-			public static System.Type ClassInfo(TIFixedList.cw Self)
+			public static System.Type ClassInfo(TIFixedList.MetaClass Self)
 			{
 				return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 			}
 			
 			[Borland.Delphi.TMethodAttribute(Borland.Delphi.MethodKind.ClassMethodStatic)]
-			public static bool InheritsFrom(TIFixedList.cw Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+			public static bool InheritsFrom(TIFixedList.MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
 			{
 				return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 			}
 			
 			[Borland.Delphi.TMethodAttribute(Borland.Delphi.MethodKind.ClassMethodStatic)]
-			public static System.Reflection.MemberInfo MethodAddress(TIFixedList.cw Self, [System.Runtime.InteropServices.In()] string AName)
+			public static System.Reflection.MemberInfo MethodAddress(TIFixedList.MetaClass Self, [System.Runtime.InteropServices.In()] string AName)
 			{
 				return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 			}
 			
 			[Borland.Delphi.TMethodAttribute(Borland.Delphi.MethodKind.ClassMethodStatic)]
-			public static string MethodName(TIFixedList.cw Self, System.Reflection.MemberInfo ACode)
+			public static string MethodName(TIFixedList.MetaClass Self, System.Reflection.MemberInfo ACode)
 			{
 				return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 			}

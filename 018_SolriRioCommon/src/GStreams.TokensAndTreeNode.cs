@@ -581,12 +581,12 @@ namespace SolriRio.Common
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public partial class da : TIList.bu
+    public partial class da : TIList.MetaClass
     {
       public da() : base()
       {
         FInstanceTypeHandle = typeof(TBaseStreamTokenList).TypeHandle;
-        FClassParent = TIList.bu.ia;
+        FClassParent = TIList.MetaClass.Instance;
       }
 
       static da()
