@@ -302,26 +302,26 @@ namespace SolriRio.Common
 		public Borland.Delphi.__na21253d601aa31a4612b438b ClassType() => Borland.Delphi.TObjectHelper.ClassType(this);
 
 		[TMethodAttribute(4)]
-		public static string ClassName(bq Self) => Borland.Delphi.TObjectHelper.ClassName(Self);
+		public static string ClassName(MetaClass Self) => Borland.Delphi.TObjectHelper.ClassName(Self);
 
 		[TMethodAttribute(4)]
-		public static bool ClassNameIs(bq Self, [In] string Name) => Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+		public static bool ClassNameIs(MetaClass Self, [In] string Name) => Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 
 		[TMethodAttribute(4)]
 		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(bq Self) => Borland.Delphi.TObjectHelper.ClassParent(Self);
+		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaClass Self) => Borland.Delphi.TObjectHelper.ClassParent(Self);
 
 		[TMethodAttribute(4)]
-		public static Type ClassInfo(bq Self) => Borland.Delphi.TObjectHelper.ClassInfo(Self);
+		public static Type ClassInfo(MetaClass Self) => Borland.Delphi.TObjectHelper.ClassInfo(Self);
 
 		[TMethodAttribute(4)]
-		public static bool InheritsFrom(bq Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) => Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+		public static bool InheritsFrom(MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) => Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 
 		[TMethodAttribute(4)]
-		public static MemberInfo MethodAddress(bq Self, [In] string AName) => Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
+		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName) => Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 
 		[TMethodAttribute(4)]
-		public static string MethodName(bq Self, MemberInfo ACode) => Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
+		public static string MethodName(MetaClass Self, MemberInfo ACode) => Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 
 
 		public object FieldAddress([In] string AName) => Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
@@ -334,14 +334,14 @@ namespace SolriRio.Common
 		static TIFixedList() => RuntimeHelpers.RunClassConstructor(typeof(Units.InterfaceCollections).TypeHandle);
 
 		[CLSCompliant(false), ComVisible(false)]
-		public partial class bq : Borland.Delphi.__na21253d601aa31a4612b438b
+		public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
 			/// <summary>
 			/// Creates the shared class-reference instance and makes sure the list type itself is
 			/// initialised.
 			/// </summary>
-			static bq() { hw = new bq(); RuntimeHelpers.RunClassConstructor(typeof(TIFixedList).TypeHandle); }
-			public bq() => FInstanceTypeHandle = typeof(TIFixedList).TypeHandle;
+			static MetaClass() { Instance = new MetaClass(); RuntimeHelpers.RunClassConstructor(typeof(TIFixedList).TypeHandle); }
+			public MetaClass() => FInstanceTypeHandle = typeof(TIFixedList).TypeHandle;
 
 			public virtual object __n44d8890f883820620ec58307() => new TIFixedList();
 
@@ -431,7 +431,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.MetaClass).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			var item = List[Index];
 			FList.RemoveAt(Index);
@@ -444,11 +444,11 @@ namespace SolriRio.Common
 		{
 			if (Index1 < 0 || Index1 >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index1);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.MetaClass).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index1);
 			}
 			if (Index2 < 0 || Index2 >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index2);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.MetaClass).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index2);
 			}
 			var item = FList[Index1];
 			FList[Index1] = FList[Index2];
@@ -491,7 +491,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index > FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.MetaClass).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			if (FCount == FCapacity)
 				Grow();
@@ -517,7 +517,7 @@ namespace SolriRio.Common
 				// Get.
 				if (NewIndex < 0 || NewIndex >= FCount)
 				{
-					(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), NewIndex);
+					(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.MetaClass).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), NewIndex);
 				}
 				var item = Get(CurIndex);
 				List[CurIndex] = null;
@@ -584,7 +584,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.MetaClass).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			return List[Index];
 		}
@@ -622,7 +622,7 @@ namespace SolriRio.Common
 		{
 			if (Index < 0 || Index >= FCount)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.MetaClass).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			object oldItem = List[Index];
 			List[Index] = Item;
@@ -640,7 +640,7 @@ namespace SolriRio.Common
 		{
 			if (NewCapacity < FCount || NewCapacity > 134217727)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.MetaClass).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
 			}
 			if (NewCapacity != FCapacity)
 			{
@@ -653,7 +653,7 @@ namespace SolriRio.Common
 		{
 			if (NewCount < 0 || NewCount > 134217727)
 			{
-				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.bs).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListCountError"), NewCount);
+				(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TGInterfaceList.MetaClass).Error(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Units.RTLConsts), "Borland.Vcl.RTLConsts:SListCountError"), NewCount);
 			}
 			// Growing the count past the capacity raises the capacity to exactly the new count,
 			// not by a Grow step.
@@ -704,26 +704,26 @@ namespace SolriRio.Common
 		public Borland.Delphi.__na21253d601aa31a4612b438b ClassType() => Borland.Delphi.TObjectHelper.ClassType(this);
 
 		[TMethodAttribute(4)]
-		public static string ClassName(bs Self) => Borland.Delphi.TObjectHelper.ClassName(Self);
+		public static string ClassName(MetaClass Self) => Borland.Delphi.TObjectHelper.ClassName(Self);
 
 		[TMethodAttribute(4)]
-		public static bool ClassNameIs(bs Self, [In] string Name) => Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+		public static bool ClassNameIs(MetaClass Self, [In] string Name) => Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 
 		[TMethodAttribute(4)]
 		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(bs Self) => Borland.Delphi.TObjectHelper.ClassParent(Self);
+		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaClass Self) => Borland.Delphi.TObjectHelper.ClassParent(Self);
 
 		[TMethodAttribute(4)]
-		public static Type ClassInfo(bs Self) => Borland.Delphi.TObjectHelper.ClassInfo(Self);
+		public static Type ClassInfo(MetaClass Self) => Borland.Delphi.TObjectHelper.ClassInfo(Self);
 
 		[TMethodAttribute(4)]
-		public static bool InheritsFrom(bs Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) => Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+		public static bool InheritsFrom(MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) => Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 
 		[TMethodAttribute(4)]
-		public static MemberInfo MethodAddress(bs Self, [In] string AName) => Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
+		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName) => Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 
 		[TMethodAttribute(4)]
-		public static string MethodName(bs Self, MemberInfo ACode) => Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
+		public static string MethodName(MetaClass Self, MemberInfo ACode) => Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 
 
 		public object FieldAddress([In] string AName) => Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
@@ -733,11 +733,11 @@ namespace SolriRio.Common
 		static TGInterfaceList() => RuntimeHelpers.RunClassConstructor(typeof(Units.InterfaceCollections).TypeHandle);
 
 		[CLSCompliant(false), ComVisible(false)]
-		public partial class bs : Borland.Delphi.__na21253d601aa31a4612b438b
+		public partial class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
-			static bs() { hy = new bs();RuntimeHelpers.RunClassConstructor(typeof(TGInterfaceList).TypeHandle);}
+			static MetaClass() { Instance = new MetaClass();RuntimeHelpers.RunClassConstructor(typeof(TGInterfaceList).TypeHandle);}
 
-			public bs() => FInstanceTypeHandle = typeof(TGInterfaceList).TypeHandle;
+			public MetaClass() => FInstanceTypeHandle = typeof(TGInterfaceList).TypeHandle;
 
 			public virtual object __n44d8890f883820620ec58307() => new TGInterfaceList();
 

@@ -11,9 +11,9 @@ namespace SolriRio.Common
     {
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class ek : TBits.__n0cfe58c8a56b3e25b4682129
+        public class MetaClass : TBits.__n0cfe58c8a56b3e25b4682129
         {
-            public ek() :
+            public MetaClass() :
                 base()
             {
                 // Instances made through this class record TRSEncodedBits as their type and TBits
@@ -22,11 +22,11 @@ namespace SolriRio.Common
                 FClassParent = TBits.__n0cfe58c8a56b3e25b4682129.__nb235c1e93c71e7796b98d39c;
             }
 
-            static ek()
+            static MetaClass()
             {
                 // The shared instance is created before the class constructor of TRSEncodedBits is
                 // forced to run, so that constructor can find it already set.
-                ko = new TRSEncodedBits.ek();
+                Instance = new TRSEncodedBits.MetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRSEncodedBits).TypeHandle);
             }
 
