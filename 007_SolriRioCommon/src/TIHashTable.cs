@@ -52,7 +52,7 @@ namespace SolriRio.Common
       Entry = FindEntry(Key);
       if (Entry == null)
       {
-        throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.ih, 
+        throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.Instance, 
           Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{Key});
       }
       tempResult = ((TIHashtableEntry) Entry).Item;
@@ -223,7 +223,7 @@ namespace SolriRio.Common
         }
         while(TargetEntry != null);
       }
-      throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.ih, 
+      throw EGHashtableError.CreateFmt(EGHashtableError.MetaClass.Instance, 
         Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.Common.Units.GHashTable), "SolriRio.Common.GHashTable:SNoStringElement"), new object[]{Key});
     }
     
@@ -384,13 +384,13 @@ namespace SolriRio.Common
     
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class cu : TGCustomHashtable.cn
+    public partial class MetaClass : TGCustomHashtable.MetaClass
     {
-      public static cu _ClassTypeInfo;
-      public cu() : base()
+      public static MetaClass _ClassTypeInfo;
+      public MetaClass() : base()
       {
         FInstanceTypeHandle = typeof(TIHashTable).TypeHandle;
-        FClassParent = TGCustomHashtable.cn._ClassTypeInfo;
+        FClassParent = TGCustomHashtable.MetaClass._ClassTypeInfo;
       }
       
       /// <summary>
@@ -403,9 +403,9 @@ namespace SolriRio.Common
         return new TIHashTable(NewCapacity, NewLoadFactor);
       }
       
-      static cu()
+      static MetaClass()
       {
-        _ClassTypeInfo = new SolriRio.Common.TIHashTable.cu();
+        _ClassTypeInfo = new SolriRio.Common.TIHashTable.MetaClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIHashTable).TypeHandle);
       }
     }

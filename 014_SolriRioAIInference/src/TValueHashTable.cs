@@ -114,13 +114,13 @@ namespace SolriRio.AI.Inference
     }
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class MetaClass : SolriRio.Common.TGStringHashtable.cm
+    public class MetaClass : SolriRio.Common.TGStringHashtable.MetaClass
     {
       public static TValueHashTable.MetaClass Instance = new TValueHashTable.MetaClass();
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TValueHashTable).TypeHandle;
-        FClassParent = SolriRio.Common.TGStringHashtable.cm.ic;
+        FClassParent = SolriRio.Common.TGStringHashtable.MetaClass.Instance;
       }
     }
   }

@@ -26,7 +26,7 @@ namespace SolriRio.Charts
 			public ChartExceptionFactory()
 			{
 				FInstanceTypeHandle = typeof(ERSChartException).TypeHandle;
-				FClassParent = SolriRio.Common.ERSException.MetaClass.gl;
+				FClassParent = SolriRio.Common.ERSException.MetaClass.Instance;
 			}
 			/// <summary>
 			/// The instance is published in Instance before ERSChartException's static constructor runs.

@@ -1,4 +1,4 @@
-// TSortedCollection, which only this newer build has: moved here from Structures.2.cs (whose other types 007 holds), its compare event from 017 CommonTypesD.cs.
+// TSortedCollection, which only this newer build has: moved here from Structures.TGCollection.cs (whose other types 007 holds), its compare event from 017 CommonTypesD.cs.
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
@@ -39,7 +39,7 @@ namespace SolriRio.Common
 				this.FInstanceTypeHandle = typeof(TSortedCollection).TypeHandle;
 				// Links this metaclass to its parent's singleton so class-parent queries follow
 				// the inheritance chain.
-				this.FClassParent = TGCollection.MetaTGCollection.fm;
+				this.FClassParent = TGCollection.MetaTGCollection.Instance;
 			}
 
 			public new virtual object __n44d8890f883820620ec58307(System.MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItem.__n60825413b35711fca7359582))] TCollectionItem.__n60825413b35711fca7359582 ItemClass)

@@ -20,11 +20,11 @@ namespace SolriRio.AI.FuzzyLogic {
 		internal TIFuzzyVariable FVariable;
 		[CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class MetaClass : TGStringHashtable.cm	{
+		public class MetaClass : TGStringHashtable.MetaClass	{
 			public static MetaClass Instance;
 			public MetaClass(): base() {
 				this.FInstanceTypeHandle = typeof(TIFuzzySets).TypeHandle;
-				this.FClassParent = TGStringHashtable.cm.ic;
+				this.FClassParent = TGStringHashtable.MetaClass.Instance;
 			}
 			static MetaClass() {
 				Instance = new SolriRio.AI.FuzzyLogic.TIFuzzySets.MetaClass();
