@@ -13,7 +13,7 @@ namespace SolriRio.Common {
     {
         public static MetaTGCustomGraph Instance;
         /// <summary>
-        /// Creates the single metaclass instance in hq and then forces the graph class's static
+        /// Creates the single metaclass instance in Instance and then forces the graph class's static
         /// constructor to run, so that unit setup is done before anything is created through the
         /// metaclass.
         /// </summary>
