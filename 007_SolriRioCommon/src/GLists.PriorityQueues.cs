@@ -26,7 +26,7 @@ namespace SolriRio.Common
                 FClassParent = TGStringQueue.MetaClass.Instance;
             }
             /// <summary>
-            /// Creates the single descriptor instance in jj, then forces the queue's own static
+            /// Creates the single descriptor instance in Instance, then forces the queue's own static
             /// constructor so the type is ready before anything uses the descriptor.
             /// </summary>
             static MetaClass()
@@ -290,7 +290,7 @@ namespace SolriRio.Common
                 FClassParent = TGQueue.MetaClass.Instance;
             }
             /// <summary>
-            /// Creates the single descriptor in jk, then forces the queue's static constructor to
+            /// Creates the single descriptor in Instance, then forces the queue's static constructor to
             /// run.
             /// </summary>
             static MetaClass()

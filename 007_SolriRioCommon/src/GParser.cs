@@ -43,7 +43,7 @@ namespace SolriRio.Common
         {
             public static MetaClass Instance;
             /// <summary>
-            /// TGParser descriptor, with the TGCustomParser descriptor gk as its parent.
+            /// TGParser descriptor, with TGCustomParser's Instance as its parent.
             /// </summary>
             public MetaClass()
             {

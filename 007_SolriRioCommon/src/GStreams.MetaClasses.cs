@@ -13,7 +13,7 @@ namespace SolriRio.Common
         {
             public static MetaClass Instance;
             /// <summary>
-            /// TGBufferStream descriptor. TGTextStream uses hc as its parent.
+            /// TGBufferStream descriptor. TGTextStream uses Instance as its parent.
             /// </summary>
             public MetaClass()
             {
@@ -44,7 +44,7 @@ namespace SolriRio.Common
         {
             public static MetaClass Instance;
             /// <summary>
-            /// TGTextStream descriptor, with hc as its parent class.
+            /// TGTextStream descriptor, with Instance as its parent class.
             /// </summary>
             public MetaClass()
             {

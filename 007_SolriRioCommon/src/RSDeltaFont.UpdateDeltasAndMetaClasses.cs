@@ -29,7 +29,7 @@ namespace SolriRio.Common
         {
             public static MetaClass Instance;
             /// <summary>
-            /// TRSCustomDeltaFont descriptor. TRSDeltaFont uses gq as its parent.
+            /// TRSCustomDeltaFont descriptor. TRSDeltaFont uses Instance as its parent.
             /// </summary>
             public MetaClass()
             {
@@ -37,7 +37,7 @@ namespace SolriRio.Common
                 FClassParent = Borland.Vcl.TFont.__nb539674dc4bf9c96fa2d5bf7.__nb235c1e93c71e7796b98d39c;
             }
             /// <summary>
-            /// Stores the descriptor in gq and forces the class constructor to run.
+            /// Stores the descriptor in Instance and forces the class constructor to run.
             /// </summary>
             static MetaClass()
             {
@@ -59,7 +59,7 @@ namespace SolriRio.Common
         {
             public static MetaClass Instance;
             /// <summary>
-            /// TRSDeltaFont descriptor, with gq as its parent class.
+            /// TRSDeltaFont descriptor, with Instance as its parent class.
             /// </summary>
             public MetaClass()
             {

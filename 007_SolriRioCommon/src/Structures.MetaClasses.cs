@@ -21,8 +21,8 @@ namespace SolriRio.Common
                 FClassParent = Borland.Vcl.TStringList.__nc06299aa81f37dc9f40982cd.__nb235c1e93c71e7796b98d39c;
             }
             /// <summary>
-            /// Stores the single descriptor in fi and forces TSFCList's static constructor.
-            /// TSFCFreeList's descriptor reads fi as its parent.
+            /// Stores the single descriptor in Instance and forces TSFCList's static constructor.
+            /// TSFCFreeList's descriptor reads Instance as its parent.
             /// </summary>
             static MetaClass()
             {
@@ -44,7 +44,7 @@ namespace SolriRio.Common
         {
             public static MetaClass Instance;
             /// <summary>
-            /// TSFCFreeList descriptor, with the TSFCList descriptor fi as its parent.
+            /// TSFCFreeList descriptor, with TSFCList's Instance as its parent.
             /// </summary>
             public MetaClass()
             {
@@ -52,7 +52,7 @@ namespace SolriRio.Common
                 FClassParent = TSFCList.MetaClass.Instance;
             }
             /// <summary>
-            /// Stores the descriptor in fj and makes TSFCFreeList's static constructor run.
+            /// Stores the descriptor in Instance and makes TSFCFreeList's static constructor run.
             /// </summary>
             static MetaClass()
             {
@@ -82,7 +82,7 @@ namespace SolriRio.Common
                 FClassParent = Borland.Vcl.TStrings.__ndff25befea2e956425b51f52.__nb235c1e93c71e7796b98d39c;
             }
             /// <summary>
-            /// Stores the descriptor in fk and forces TGStringList's static constructor.
+            /// Stores the descriptor in Instance and forces TGStringList's static constructor.
             /// </summary>
             static MetaClass()
             {
@@ -135,7 +135,7 @@ namespace SolriRio.Common
         {
             public static MetaClass Instance;
             /// <summary>
-            /// TMaxCountStrings descriptor. TRecentFiles relies on fn as its parent.
+            /// TMaxCountStrings descriptor. TRecentFiles relies on Instance as its parent.
             /// </summary>
             public MetaClass()
             {
@@ -167,7 +167,7 @@ namespace SolriRio.Common
                 FClassParent = TMaxCountStrings.MetaClass.Instance;
             }
             /// <summary>
-            /// Stores the TRecentFiles descriptor in fo and forces its class constructor.
+            /// Stores the TRecentFiles descriptor in Instance and forces its class constructor.
             /// </summary>
             static MetaClass()
             {

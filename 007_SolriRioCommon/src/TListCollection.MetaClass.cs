@@ -23,7 +23,7 @@ namespace SolriRio.Common
                 FClassParent = Borland.Vcl.TList.__n0e4d4525bb9617f3d90c531d.__nb235c1e93c71e7796b98d39c;
             }
             /// <summary>
-            /// Stores the descriptor in gs and forces TListCollection's static constructor.
+            /// Stores the descriptor in Instance and forces TListCollection's static constructor.
             /// </summary>
             static MetaClass()
             {

@@ -15,7 +15,7 @@ namespace SolriRio.Common
         {
             public static MetaClass Instance;
             /// <summary>
-            /// TQOrderedList descriptor. TQQueue uses gh as its parent, so this must initialise
+            /// TQOrderedList descriptor. TQQueue uses Instance as its parent, so this must initialise
             /// first.
             /// </summary>
             public MetaClass()
@@ -24,7 +24,7 @@ namespace SolriRio.Common
                 FClassParent = Borland.Vcl.TList.__n0e4d4525bb9617f3d90c531d.__nb235c1e93c71e7796b98d39c;
             }
             /// <summary>
-            /// Stores the descriptor in gh and forces TQOrderedList's static constructor.
+            /// Stores the descriptor in Instance and forces TQOrderedList's static constructor.
             /// </summary>
             static MetaClass()
             {

@@ -16,7 +16,7 @@ namespace SolriRio.Common
         {
             public static MetaClass Instance;
             /// <summary>
-            /// TQQueue descriptor, parented to the TQOrderedList descriptor gh.
+            /// TQQueue descriptor, parented to TQOrderedList's Instance.
             /// </summary>
             public MetaClass()
             {
@@ -24,7 +24,7 @@ namespace SolriRio.Common
                 FClassParent = TQOrderedList.MetaClass.Instance;
             }
             /// <summary>
-            /// Stores the descriptor in hn. TQStack reads hn as its parent, so this initialises
+            /// Stores the descriptor in Instance. TQStack reads Instance as its parent, so this initialises
             /// first.
             /// </summary>
             static MetaClass()

@@ -16,7 +16,7 @@ namespace SolriRio.Common
         {
             public static MetaClass Instance;
             /// <summary>
-            /// TQStack descriptor, with the TQQueue descriptor hn as its parent.
+            /// TQStack descriptor, with TQQueue's Instance as its parent.
             /// </summary>
             public MetaClass()
             {
@@ -24,7 +24,7 @@ namespace SolriRio.Common
                 FClassParent = TQQueue.MetaClass.Instance;
             }
             /// <summary>
-            /// Stores the descriptor in hu and forces TQStack's static constructor.
+            /// Stores the descriptor in Instance and forces TQStack's static constructor.
             /// </summary>
             static MetaClass()
             {

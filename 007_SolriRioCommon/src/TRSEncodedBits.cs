@@ -35,7 +35,7 @@ namespace SolriRio.Common
                 FClassParent = Borland.Vcl.TBits.__n0cfe58c8a56b3e25b4682129.__nb235c1e93c71e7796b98d39c;
             }
             /// <summary>
-            /// Stores the descriptor in fs and forces the class constructor to run before first
+            /// Stores the descriptor in Instance and forces the class constructor to run before first
             /// use.
             /// </summary>
             static MetaClass()
