@@ -17,7 +17,7 @@ namespace SolriRio.Common
 		/// </summary>
 		public virtual TIList Clone()
 		{
-			// This cast relies on every subclass metaclass deriving from bq, as bp does.
+			// This cast relies on every subclass metaclass deriving from bq, as TIFixedList.MetaClass does.
 			TIList b = ((object)ClassType() as TIList.bq).__n44d8890f883820620ec58307() as TIList;
 			b.Assign(this);
 
