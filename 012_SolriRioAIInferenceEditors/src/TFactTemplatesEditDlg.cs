@@ -317,6 +317,7 @@ namespace SolriRio.AI.Inference.Editors
 			{
 				IE.LoadFactTemplates(OpenDialog1.FileName);
 				FillTreeView();
+				tvFactTemplates.OnClick(tvFactTemplates);
 				SaveDialog1.FileName = OpenDialog1.FileName;
 			}
 		}

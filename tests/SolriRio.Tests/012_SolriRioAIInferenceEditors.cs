@@ -127,6 +127,26 @@ namespace SolriRio.Tests
             Assert.Contains("guest", engine.FactTemplates.get_Item("customer")["name"].SlotDefault.ToString);
         }
 
+        // job 44: templates loaded from a file while a slot is shown refresh the property panel to the loaded template
+        [Fact]
+        public void FactTemplates_LoadFromFileRefreshesThePanel()
+        {
+            string file = System.IO.Path.GetTempFileName(), name = null;
+            System.IO.File.WriteAllText(file, "(deftemplate client (slot name))");
+            bool slotShown = true;
+            Borland.Vcl.Units.Forms.Application.DialogHook = dlg => { ((TOpenDialog)dlg).FileName = file; return true; };
+            Play<TFactTemplatesEditDlg>(d =>
+            {
+                d.tvFactTemplates.Selected = d.tvFactTemplates.Items.Cast<TTreeNode>().First(n => n.Text == "stock"); Click(d.tvFactTemplates);
+                Click(d.sbOpenFile); slotShown = d.pnlSlot.Visible; name = d.eName.Text;
+                Click(d.bbCancel);
+            });
+            try { new TFactTemplatesDialog(null) { Engine = Engine() }.Execute(); }
+            finally { Borland.Vcl.Units.Forms.Application.DialogHook = null; System.IO.File.Delete(file); }
+            Assert.False(slotShown);
+            Assert.Equal("client", name);
+        }
+
         // job 45: a rule typed into the IF/THEN lists is added (its pattern shows in the rule tree) and another deleted;
         // the new rule fires
         [Fact]
