@@ -18,16 +18,15 @@ namespace SolriRio.Charts
 		}
 
 		/// <summary>
-		/// A single value is placed at X equal to the current maximum of dimension 0, so it lands
-		/// at the same X as the rightmost point rather than after it. For example, with points at X
-		/// 5 and 400, Add(7) is stored at (400, 7).
+		/// A single value takes its position as X, so values added by Y alone read X 0, 1, 2 and so
+		/// on, as TRSChartValues.Add does. For example, with two points, Add(7) is stored at (2, 7).
 		/// </summary>
 		public TRS2DChartValue Add(double Value, string Caption = "", TColor Color = (TColor)(-1))
 		{
 			TRS2DChartValue func_Result;
 			double[] tmp47 = new double[2];
 
-			tmp47[0] = base.get_MaxValues(0);
+			tmp47[0] = Count;
 			tmp47[1] = Value;
 			func_Result = base.Add(tmp47, Caption, Color) as TRS2DChartValue;
 			return func_Result;
