@@ -34,9 +34,9 @@ namespace SolriRio.Charts
 		{ 
 		  if (!object.Equals(FValue, Value)) 
 		  {
-				if (FValue != null) FValue.FreeNotification(this);
-				FValue = Value;
 				if (FValue != null) FValue.RemoveFreeNotification(this);
+				FValue = Value;
+				if (FValue != null) FValue.FreeNotification(this);
 				Changed(false);
 			}
 		}

@@ -327,12 +327,12 @@ namespace SolriRio.Charts
             {
                 if (FValue != null)
                 {
-                    FValue.FreeNotification(this);
+                    FValue.RemoveFreeNotification(this);
                 }
                 FValue = Value;
                 if (FValue != null)
                 {
-                    FValue.RemoveFreeNotification(this);
+                    FValue.FreeNotification(this);
                 }
                 Changed(false);
             }

@@ -513,6 +513,10 @@ namespace SolriRio.Tests
             Assert.True(root.Y > a.Y && a.Y > d.Y);
             Assert.Equal(a.Y, c.Values[2].Y);
             Paint(p);
+            // Deleting a node clears the link that pointed at it.
+            c.Values.Delete(d.Index);
+            Assert.Null(a.Links[0].Value);
+            Paint(p);
         }
 
         // Job 63: a guide is a line across the whole plot at its value.
