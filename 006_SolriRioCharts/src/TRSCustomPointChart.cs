@@ -107,7 +107,7 @@ namespace SolriRio.Charts
 
 			// Brush and pen are reset on every call because the previous point may have left the
 			// selection or a per-point colour on the canvas.
-			Canvas.Brush = Brush;
+			Canvas.Brush = PointsInfo.Brush;
 			Canvas.Pen = Pen;
 			if(Value.Selected)
 			{

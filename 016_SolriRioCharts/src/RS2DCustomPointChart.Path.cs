@@ -122,12 +122,13 @@ namespace SolriRio.Charts
                 Parent.ChartShadow.Draw(Canvas, ARect, PointsInfo.Style);
                 ARect = Parent.ChartShadow.NonShadowRect(ARect);
             }
-            // Only the chart's font, brush and pen are selected here: the line chart's own drawing
-            // (line and labels of every value) runs once, in InternalDraw, not inside each point.
+            // Only the chart's font and pen and the points' brush are selected here: the line
+            // chart's own drawing (line and labels of every value) runs once, in InternalDraw, not
+            // inside each point.
             Canvas.Font = Font;
             // Brush and pen are reset for every point because the previous point may have left a
             // selection or per-point colour on the canvas.
-            Canvas.Brush = Brush;
+            Canvas.Brush = PointsInfo.Brush;
             Canvas.Pen = Pen;
             // Selection takes priority over a per-point colour; per-point colours are applied only
             // when this chart has an owner.

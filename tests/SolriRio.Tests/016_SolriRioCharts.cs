@@ -343,7 +343,7 @@ namespace SolriRio.Tests
         {
             var p = NewPanel();
             var c = new TRSPointChart(p) { Parent = p };
-            c.Brush.Color = TColor.clLime;
+            c.Color = TColor.clLime;
             c.Values.Add(0, 0, "", (TColor)(-1));
             c.Values.Add(5, 50, "", (TColor)(-1));
             c.Values.Add(10, 100, "", (TColor)(-1));
