@@ -343,7 +343,7 @@ namespace SolriRio.Tests
         {
             var p = NewPanel();
             var c = new TRSPointChart(p) { Parent = p };
-            c.Brush.Color = TColor.clLime;
+            c.Color = TColor.clLime;
             c.Values.Add(0, 0, "", (TColor)(-1));
             c.Values.Add(5, 50, "", (TColor)(-1));
             c.Values.Add(10, 100, "", (TColor)(-1));
@@ -512,6 +512,10 @@ namespace SolriRio.Tests
             Assert.Equal(2, d.Level);
             Assert.True(root.Y > a.Y && a.Y > d.Y);
             Assert.Equal(a.Y, c.Values[2].Y);
+            Paint(p);
+            // Deleting a node clears the link that pointed at it.
+            c.Values.Delete(d.Index);
+            Assert.Null(a.Links[0].Value);
             Paint(p);
         }
 
