@@ -253,9 +253,9 @@ namespace SolriRio.Common
                                                        int APriority)
         {
             TSQPriorityStringNode priorityStringNode = NewNode() as TSQPriorityStringNode;
-            // The node's Item is set from AnObject, and the string argument is not stored on the
-            // node here.
+            // The node's Item is set from AnObject, and its Value from the string argument.
             priorityStringNode.Item = AnObject;
+            priorityStringNode.Value = Value;
             priorityStringNode.SetPriority(APriority);
             AddNode(priorityStringNode);
             return priorityStringNode;
