@@ -1239,10 +1239,7 @@ namespace SolriRio.AI.Inference {
 			var Engine = (TInferenceEngine)this.Engine;
 			for (int IterFacts = 0; IterFacts <= Engine.Facts.Count - 1; IterFacts++)
 			{
-				Token = new TIEToken(TTokenAction.taAdd, Engine.Facts[IterFacts]);
-				for (I = 0; I <= SomeNodes.Count - 1; I++)
-					ProcessTokenOneNode(Token, SomeNodes[I] as TReteNode);
-				Token = new TIEToken(TTokenAction.taRemove, Engine.Facts[IterFacts]);
+				Token = new TIEToken(TTokenAction.taUpdate, Engine.Facts[IterFacts]);
 				for (I = 0; I <= SomeNodes.Count - 1; I++)
 					ProcessTokenOneNode(Token, SomeNodes[I] as TReteNode);
 			}

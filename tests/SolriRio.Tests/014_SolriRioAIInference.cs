@@ -304,6 +304,20 @@ namespace SolriRio.Tests
             Assert.Equal("1\n", Text(output));
         }
 
+        // Agenda: a rule added while the engine holds facts is activated by them, and the rules already there
+        // keep their own activations
+        [Fact]
+        public void Agenda_RuleAddedOverFactsIsActivated()
+        {
+            var output = new StringBuilder();
+            var engine = Engine(output, "(deffacts f (item 1)) (defrule a (item ?n) => (printout t a ?n crlf))");
+            engine.Reset();
+            engine.Parse("(defrule b (item ?n) => (printout t b ?n crlf))");
+            Assert.Equal(2, engine.Agenda.Count);
+            engine.Run();
+            Assert.Equal("b1\na1\n", Text(output));
+        }
+
         // job 32: a syntax error is reported with its line, a line break inside a string counted once; a global
         // with no value after its '=' is one too; a refused global is not stored
         [Fact]
