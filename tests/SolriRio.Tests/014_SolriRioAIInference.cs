@@ -164,6 +164,19 @@ namespace SolriRio.Tests
             Assert.Equal("42 21\n", Run(engine, output));
         }
 
+        // job 35: a user function that gives the empty-string constant gives a string, not the symbol nil
+        [Fact]
+        public void UserFunction_GivesTheEmptyString()
+        {
+            var output = new StringBuilder();
+            var engine = Engine(output);
+            var empty = new TUserFunction(null, "empty") { Engine = engine };
+            empty.OnCall += (object sender, IFunCall call, TIEContext context, ref IIEValue result) =>
+                result = SolriRio.AI.Inference.Units.IEValue.FCEmptyString;
+            engine.Parse("(printout t (stringp (empty)) (symbolp (empty)) crlf)");
+            Assert.Equal("TRUEFALSE\n", Text(output));
+        }
+
         // job 36: open, printout to a named router, close, read back with readline and read; a blank line reads
         // as "", EOF comes only at the end
         [Fact]

@@ -43,8 +43,7 @@ namespace SolriRio.AI.Inference.Units
         {
             FCTrue = new TIEValue("TRUE", TIEType.dtAtom);
             FCFalse = new TIEValue("FALSE", TIEType.dtAtom);
-            // FCNil and FCEmptyString are separate instances with equal content, so only reference
-            // checks tell them apart.
+            // FCNil is the empty symbol and FCEmptyString the empty string, so the two are not equal.
             FCNil = new TIEValue("", TIEType.dtAtom);
             // FCNilList holds a single shared empty vector, so it must not be modified.
             FCNilList = new TIEValue((IValueVector) new TValueVector());
@@ -55,10 +54,10 @@ namespace SolriRio.AI.Inference.Units
             FCDo = new TIEValue("do", TIEType.dtAtom);
             FCEOF = new TIEValue("EOF", TIEType.dtAtom);
             FCThen = new TIEValue("then", TIEType.dtAtom);
-            // PI and zero are float values; the other keywords are symbols, with TRUE, FALSE and
-            // EOF in upper case and the rest in lower case.
+            // PI and zero are float values and the empty string a string; the other keywords are
+            // symbols, with TRUE, FALSE and EOF in upper case and the rest in lower case.
             FCPI = new TIEValue(3.141592653589793);
-            FCEmptyString = new TIEValue("", TIEType.dtAtom);
+            FCEmptyString = new TIEValue("", TIEType.dtString);
             FCZero = new TIEValue(0.0);
         }
     }
