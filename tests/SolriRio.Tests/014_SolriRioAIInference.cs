@@ -164,6 +164,19 @@ namespace SolriRio.Tests
             Assert.Equal("42 21\n", Run(engine, output));
         }
 
+        // job 35: a user function that gives the empty-string constant gives a string, not the symbol nil
+        [Fact]
+        public void UserFunction_GivesTheEmptyString()
+        {
+            var output = new StringBuilder();
+            var engine = Engine(output);
+            var empty = new TUserFunction(null, "empty") { Engine = engine };
+            empty.OnCall += (object sender, IFunCall call, TIEContext context, ref IIEValue result) =>
+                result = SolriRio.AI.Inference.Units.IEValue.FCEmptyString;
+            engine.Parse("(printout t (stringp (empty)) (symbolp (empty)) crlf)");
+            Assert.Equal("TRUEFALSE\n", Text(output));
+        }
+
         // job 36: open, printout to a named router, close, read back with readline and read; a blank line reads
         // as "", EOF comes only at the end
         [Fact]
@@ -302,6 +315,20 @@ namespace SolriRio.Tests
             Assert.Equal(1, engine.Agenda.Count);
             engine.Run();
             Assert.Equal("1\n", Text(output));
+        }
+
+        // Agenda: a rule added while the engine holds facts is activated by them, and the rules already there
+        // keep their own activations
+        [Fact]
+        public void Agenda_RuleAddedOverFactsIsActivated()
+        {
+            var output = new StringBuilder();
+            var engine = Engine(output, "(deffacts f (item 1)) (defrule a (item ?n) => (printout t a ?n crlf))");
+            engine.Reset();
+            engine.Parse("(defrule b (item ?n) => (printout t b ?n crlf))");
+            Assert.Equal(2, engine.Agenda.Count);
+            engine.Run();
+            Assert.Equal("b1\na1\n", Text(output));
         }
 
         // job 32: a syntax error is reported with its line, a line break inside a string counted once; a global
