@@ -93,7 +93,7 @@ namespace SolriRio.AI.Inference
         // Methods
         internal void SetFactSlots([In] TIStringHashTable Value)
         {
-            FactSlots.Clear();
+            ClearSlots();
             Value.Reset();
             while (Value.EOT == false)
             {

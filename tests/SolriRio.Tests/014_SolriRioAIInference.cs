@@ -93,6 +93,17 @@ namespace SolriRio.Tests
             Assert.Equal(5, engine.Facts.Count);
         }
 
+        // job 33: a template assigned from another has only the other's slots, so a new fact takes their defaults
+        [Fact]
+        public void FactTemplate_AssignTakesOnlyTheSourceSlots()
+        {
+            var engine = Engine(new StringBuilder(), "(deftemplate b (slot p (default 1)))");
+            var template = new TFactTemplate(engine, "a");
+            template.AddSlot("x", new TIEValue(0, TIEType.dtInteger));
+            ((TFactTemplatePersistent)template).Assign((MarshalByRefObject)engine.FactTemplates.get_Item("b"));
+            Assert.Equal(1, template.NewFact()["p"].AsInteger);
+        }
+
         // job 34: functions of each package are called by name; a wrong argument type is an error
         [Fact]
         public void FunctionPackages_CalledByName()
