@@ -56,6 +56,8 @@ namespace SolriRio.AI.Inference {
                         FTemplate = ((TInferenceEngine)(Template.Owner)).CreateFactTemplate(((TFact)(Source)).Template.TemplateName);
                         FTemplate.Assign(((TFact)(Source)).Template);
                     }
+                    else
+                        FTemplate = FactTemplate;
                     // ParseFact reads the source's printed text back in, which needs the template
                     // to exist by name in this engine first.
                     Fact = ((TInferenceEngine)(Template.Owner)).ParseFact(((TFact)(Source)).ToString());
@@ -91,6 +93,8 @@ namespace SolriRio.AI.Inference {
                     FTemplate = ((TInferenceEngine)(FTemplate.Owner)).CreateFactTemplate(SourceFact.Template.TemplateName);
                     FTemplate.Assign(SourceFact.Template);
                 }
+                else
+                    FTemplate = FactTemplate;
                 Fact = ((TInferenceEngine)(FTemplate.Owner)).ParseFact(SourceFact.ToString());
                 AssignValues(Fact);
             }

@@ -104,6 +104,23 @@ namespace SolriRio.Tests
             Assert.Equal(1, template.NewFact()["p"].AsInteger);
         }
 
+        // job 33: a fact assigned from another engine's fact takes this engine's template of that name
+        [Fact]
+        public void Facts_AssignFromAnotherEngineTakesTheTemplateOfThatName()
+        {
+            var here = Engine(new StringBuilder(), "(deftemplate person (slot name)) (deftemplate item (slot n))");
+            var there = Engine(new StringBuilder(), "(deftemplate person (slot name))");
+            var source = new TFact(there.FactTemplates.get_Item("person"));
+            source["name"] = new TIEValue("Ann", TIEType.dtAtom);
+            var fact = new TFact(here.FactTemplates.get_Item("item"));
+            ((TFactPersistent)fact).Assign(source);
+            Assert.Same(here.FactTemplates.get_Item("person"), fact.Template);
+            Assert.Equal("Ann", fact["name"].AsString);
+            fact = new TFact(here.FactTemplates.get_Item("item"));
+            fact.Assign((object)source);
+            Assert.Equal("Ann", fact["name"].AsString);
+        }
+
         // job 34: functions of each package are called by name; a wrong argument type is an error
         [Fact]
         public void FunctionPackages_CalledByName()
