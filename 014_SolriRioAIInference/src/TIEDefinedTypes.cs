@@ -99,7 +99,8 @@ namespace SolriRio.AI.Inference
 					{
 						return STDResult;
 					}
-					global::SolriRio.AI.Inference.TDuplicateConstructs Duplicates = this.Engine.DuplicateConstructs;
+					// Without an engine a duplicate is overwritten, as an engine's default setting does.
+					global::SolriRio.AI.Inference.TDuplicateConstructs Duplicates = this.Engine != null ? this.Engine.DuplicateConstructs : global::SolriRio.AI.Inference.TDuplicateConstructs.dcOverwrite;
 					if (Duplicates == global::SolriRio.AI.Inference.TDuplicateConstructs.dcIgnore)
 					{
 						return STDResult;

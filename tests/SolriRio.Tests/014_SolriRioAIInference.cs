@@ -300,6 +300,19 @@ namespace SolriRio.Tests
             Assert.False(copy.DefinedTypes.get_Item("ph").IsValid(new TIEValue(0.2)));
         }
 
+        // job 39: a table of defined types without an engine takes a second type of a name in place of the first
+        [Fact]
+        public void DefinedTypes_WithoutEngineTakeADuplicateName()
+        {
+            var engine = Engine(new StringBuilder());
+            var types = new TIEDefinedTypes(null);
+            types.Add(engine.ParseDefinedType("(deftype age extends (type INTEGER) (range 0 150))"));
+            var second = engine.ParseDefinedType("(deftype age extends (type INTEGER) (range 0 99))");
+            types.Add(second);
+            Assert.Same(second, types.get_Item("age"));
+            Assert.Equal(1, types.Count);
+        }
+
         // job 40: watch output, statistics and pretty-printing
         [Fact]
         public void Watch_StatisticsAndPrettyPrint()
