@@ -93,6 +93,34 @@ namespace SolriRio.Tests
             Assert.Equal(5, engine.Facts.Count);
         }
 
+        // job 33: a template assigned from another has only the other's slots, so a new fact takes their defaults
+        [Fact]
+        public void FactTemplate_AssignTakesOnlyTheSourceSlots()
+        {
+            var engine = Engine(new StringBuilder(), "(deftemplate b (slot p (default 1)))");
+            var template = new TFactTemplate(engine, "a");
+            template.AddSlot("x", new TIEValue(0, TIEType.dtInteger));
+            ((TFactTemplatePersistent)template).Assign((MarshalByRefObject)engine.FactTemplates.get_Item("b"));
+            Assert.Equal(1, template.NewFact()["p"].AsInteger);
+        }
+
+        // job 33: a fact assigned from another engine's fact takes this engine's template of that name
+        [Fact]
+        public void Facts_AssignFromAnotherEngineTakesTheTemplateOfThatName()
+        {
+            var here = Engine(new StringBuilder(), "(deftemplate person (slot name)) (deftemplate item (slot n))");
+            var there = Engine(new StringBuilder(), "(deftemplate person (slot name))");
+            var source = new TFact(there.FactTemplates.get_Item("person"));
+            source["name"] = new TIEValue("Ann", TIEType.dtAtom);
+            var fact = new TFact(here.FactTemplates.get_Item("item"));
+            ((TFactPersistent)fact).Assign(source);
+            Assert.Same(here.FactTemplates.get_Item("person"), fact.Template);
+            Assert.Equal("Ann", fact["name"].AsString);
+            fact = new TFact(here.FactTemplates.get_Item("item"));
+            fact.Assign((object)source);
+            Assert.Equal("Ann", fact["name"].AsString);
+        }
+
         // job 34: functions of each package are called by name; a wrong argument type is an error
         [Fact]
         public void FunctionPackages_CalledByName()
@@ -283,6 +311,19 @@ namespace SolriRio.Tests
             var copy = Engine(new StringBuilder(), text);
             Assert.True(copy.DefinedTypes.get_Item("ph").IsValid(new TIEValue(14.3)));
             Assert.False(copy.DefinedTypes.get_Item("ph").IsValid(new TIEValue(0.2)));
+        }
+
+        // job 39: a table of defined types without an engine takes a second type of a name in place of the first
+        [Fact]
+        public void DefinedTypes_WithoutEngineTakeADuplicateName()
+        {
+            var engine = Engine(new StringBuilder());
+            var types = new TIEDefinedTypes(null);
+            types.Add(engine.ParseDefinedType("(deftype age extends (type INTEGER) (range 0 150))"));
+            var second = engine.ParseDefinedType("(deftype age extends (type INTEGER) (range 0 99))");
+            types.Add(second);
+            Assert.Same(second, types.get_Item("age"));
+            Assert.Equal(1, types.Count);
         }
 
         // job 40: watch output, statistics and pretty-printing
