@@ -99,8 +99,12 @@ namespace SolriRio.Common
             /// <param name="Updating">是否处于更新模式</param>
             protected internal override void SetUpdateState(bool Updating)
             {
-                FUpdating = Updating;
+                // FUpdating is set after the base's Changing and cleared before its Changed, so
+                // the owner hears both.
+                if (!Updating)
+                    FUpdating = false;
                 base.SetUpdateState(Updating);
+                FUpdating = Updating;
             }
 
             /// <summary>
@@ -901,15 +905,16 @@ namespace SolriRio.Common
             protected internal override void SetUpdateState(bool Updating)
             {
                 // Unlike the base list, this fires Changing when BeginUpdate starts and Changed
-                // when EndUpdate ends. FUpdating is set first, so both calls are held back by the
-                // guards in Changing and Changed.
-                FUpdating = Updating;
+                // when EndUpdate ends. FUpdating is set after Changing and cleared before Changed,
+                // so the guards in Changing and Changed let both calls through.
                 if (Updating)
                 {
                     Changing();
+                    FUpdating = true;
                 }
                 else
                 {
+                    FUpdating = false;
                     Changed();
                 }
             }

@@ -334,17 +334,35 @@ namespace SolriRio.Tests
         }
 
         // 15
+        class Owner : IStringsOwner
+        {
+            public int Changing;
+            public void StringsChanging(object Sender) => Changing++;
+            public void StringsChanged(object Sender) { }
+            public void Put(object Sender, int Index, string s) { }
+            public void PutObject(object Sender, int Index, object AObject) { }
+            public void DeleteObject(object Sender, int Index) { }
+            public void ClearStrings(object Sender) { }
+        }
+
         [Fact]
         public void StringListsAndCollections()
         {
             var s = new TGStringList { Sorted = true, Duplicates = TDuplicates.dupIgnore };
             foreach (var w in "b a b c".Split(' ')) s.AddObject(w, null, null);
             Assert.Equal("a,b,c", Strings(s));
+            int changing = 0, changed = 0;
+            s.OnChanging += o => changing++; s.OnChange += o => changed++;
+            s.BeginUpdate(); s.Add("d"); s.Add("e"); s.EndUpdate();
+            Assert.Equal((1, 1), (changing, changed));
             var sfc = new TSFCList { CaseSensitive = false };
             foreach (var w in "Pear Apple fig".Split(' ')) sfc.Add(w);
             Assert.Equal(1, sfc.IndexOf("apple"));
             sfc.CaseSensitive = true;
             Assert.Equal(-1, sfc.IndexOf("apple"));
+            var owner = new Owner(); sfc.Owner = owner;
+            sfc.BeginUpdate(); sfc.Add("kiwi"); sfc.Add("lime"); sfc.EndUpdate();
+            Assert.Equal(1, owner.Changing);
             var m = new TMaxCountStrings { MaxCount = 2 };
             m.Add("a"); m.Add("b");
             Assert.Throws<EStringListError>(() => m.Add("c"));
