@@ -31,7 +31,7 @@ namespace SolriRio.Common.Units
 
 		#region System
 
-		public static readonly byte[] MetaCharacters;
+		public static readonly byte[] MetaCharacters = new byte[13] { 40, 41, 42, 43, 46, 63, 124, 91, 93, 123, 125, 94, 36 };
 
 		#endregion System
 
