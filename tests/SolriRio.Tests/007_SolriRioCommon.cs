@@ -461,6 +461,11 @@ namespace SolriRio.Tests
                 Assert.Equal(new[] { true, false }, new[] { 90, 110 }.Select(x => img.GetPixel(x, 10).G == 0));
             using (var img = Png(pie))
                 Assert.Equal(new[] { true, false, true, false }, new[] { (50, 25), (50, 75), (150, 25), (150, 75) }.Select(p => img.GetPixel(p.Item1, p.Item2).G == 0));
+            var dg = new TBitmap(40, 20);
+            RSGraphics.DirectionGradient(dg.Canvas, new TRect(0, 0, 20, 20), new[] { TColor.clBlack, TColor.clWhite }, TGradientDirection.gdDownRight, 1);
+            RSGraphics.DirectionGradient(dg.Canvas, new TRect(20, 0, 40, 20), new[] { TColor.clBlack, TColor.clWhite }, TGradientDirection.gdUpLeft, 1);
+            using (var img = Png(dg))
+                Assert.Equal(new[] { 0, 128, 255, 255, 128, 0 }, new[] { (0, 0), (19, 0), (19, 19), (20, 0), (39, 0), (39, 19) }.Select(p => (int)img.GetPixel(p.Item1, p.Item2).R));
         }
 
         // 21

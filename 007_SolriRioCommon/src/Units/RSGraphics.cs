@@ -285,7 +285,7 @@ public static class RSGraphics
 
     /// <summary>
     /// Draws a gradient of the colors in the Colors array in a given direction to the output canvas
-    /// within the specified rectangle. Only the gdDown, gdRight, gdUp and gdLeft directions are drawn.
+    /// within the specified rectangle. The diagonal directions blend from one corner to the opposite one.
     /// </summary>
     /// <param name="Canvas">Canvas to draw to.</param>
     /// <param name="CanvasRect">Coordinates at which to draw to the canvas.</param>
@@ -297,7 +297,8 @@ public static class RSGraphics
     /// * gdDown (top to bottom)<br />
     /// * gdRight (left to right)<br />
     /// * gdUp (bottom to top)<br />
-    /// * gdLeft (right to left)
+    /// * gdLeft (right to left)<br />
+    /// * gdDownRight, gdDownLeft, gdUpRight, gdUpLeft (corner to corner)
     /// </param>
     /// <param name="LineSize">Thickness or resolution of gradient, 1 is smoothest, greater values skip
     /// pixels.</param>
@@ -305,8 +306,6 @@ public static class RSGraphics
     {
         int I;
         TColor[] TempColors;
-        // Only these four directions draw anything; any other direction, including the default
-        // gdDownRight, returns without painting.
         if (Direction == TGradientDirection.gdDown || Direction == TGradientDirection.gdRight)
             LineGradient(Canvas, CanvasRect, Colors, LineSize,
                 Direction == TGradientDirection.gdDown ? TGradientOrientation.goVertical : TGradientOrientation.goHorizontal);
@@ -321,6 +320,36 @@ public static class RSGraphics
                 TempColors[Count - I - 1] = Colors[I];
             LineGradient(Canvas, CanvasRect, TempColors, LineSize,
                 Direction == TGradientDirection.gdUp ? TGradientOrientation.goVertical : TGradientOrientation.goHorizontal);
+        }
+        else
+        {
+            // The diagonals: each LineSize square takes the colour halfway between its place
+            // across and its place down, so the first colour fills the corner the direction
+            // starts from and the last colour the corner it names.
+            int Count = Colors != null ? Colors.Length : 0;
+            int W = Math.Max(1, checked(CanvasRect.Right - CanvasRect.Left - 1));
+            int H = Math.Max(1, checked(CanvasRect.Bottom - CanvasRect.Top - 1));
+            LineSize = Math.Max(1, LineSize);
+            TColor TempColor = Canvas.Brush.Color;
+            for (int Y = CanvasRect.Top; Count > 0 && Y < CanvasRect.Bottom; Y = checked(Y + LineSize))
+                for (int X = CanvasRect.Left; X < CanvasRect.Right; X = checked(X + LineSize))
+                {
+                    double Across = (double)(X - CanvasRect.Left) / W;
+                    double Down = (double)(Y - CanvasRect.Top) / H;
+                    if (Direction == TGradientDirection.gdDownLeft || Direction == TGradientDirection.gdUpLeft)
+                        Across = 1 - Across;
+                    if (Direction == TGradientDirection.gdUpRight || Direction == TGradientDirection.gdUpLeft)
+                        Down = 1 - Down;
+                    double Place = (Across + Down) / 2 * (Count - 1);
+                    I = Math.Min((int)Place, Math.Max(0, Count - 2));
+                    TRGB StartColor = ColorToRGB(Colors[I]);
+                    TRGB EndColor = ColorToRGB(Colors[Math.Min(I + 1, Count - 1)]);
+                    double Part = Place - I;
+                    Canvas.Brush.Color = MakeColor(StartColor.R + (EndColor.R - StartColor.R) * Part,
+                        StartColor.G + (EndColor.G - StartColor.G) * Part, StartColor.B + (EndColor.B - StartColor.B) * Part);
+                    Canvas.FillRect(Types.Rect(X, Y, Math.Min(checked(X + LineSize), CanvasRect.Right), Math.Min(checked(Y + LineSize), CanvasRect.Bottom)));
+                }
+            Canvas.Brush.Color = TempColor;
         }
     }
 

@@ -267,6 +267,37 @@ namespace SolriRio.Common.Units
             LineGradient(Canvas, CanvasRect, Clrs, LineSize, Direction == TGradientDirection.gdUp ? TGradientOrientation.diVertical : TGradientOrientation.diHorizontal);
             break;
           }
+        default:
+          {
+            // The diagonals: each LineSize square takes the colour halfway between its place
+            // across and its place down, so the first colour fills the corner the direction
+            // starts from and the last colour the corner it names.
+            int count = Colors?.Length ?? 0;
+            int width = Math.Max(1, checked(CanvasRect.Right - CanvasRect.Left - 1));
+            int height = Math.Max(1, checked(CanvasRect.Bottom - CanvasRect.Top - 1));
+            LineSize = Math.Max(1, LineSize);
+            TColor oldColor = Canvas.Brush.Color;
+            for (int Y = CanvasRect.Top; count > 0 && Y < CanvasRect.Bottom; Y = checked(Y + LineSize))
+              for (int X = CanvasRect.Left; X < CanvasRect.Right; X = checked(X + LineSize))
+              {
+                double across = (double)(X - CanvasRect.Left) / width;
+                double down = (double)(Y - CanvasRect.Top) / height;
+                if (Direction == TGradientDirection.gdDownLeft || Direction == TGradientDirection.gdUpLeft)
+                  across = 1 - across;
+                if (Direction == TGradientDirection.gdUpRight || Direction == TGradientDirection.gdUpLeft)
+                  down = 1 - down;
+                double place = (across + down) / 2 * (count - 1);
+                int I = Math.Min((int)place, Math.Max(0, count - 2));
+                TRGB fromRGB = ColorToRGB(Colors[I]);
+                TRGB toRGB = ColorToRGB(Colors[Math.Min(I + 1, count - 1)]);
+                double part = place - I;
+                Canvas.Brush.Color = (TColor)(int)Borland.Vcl.Units.Windows.RGB(DoubleToByte(fromRGB.R + (toRGB.R - fromRGB.R) * part),
+                  DoubleToByte(fromRGB.G + (toRGB.G - fromRGB.G) * part), DoubleToByte(fromRGB.B + (toRGB.B - fromRGB.B) * part));
+                Canvas.FillRect(Borland.Vcl.Units.Types.Rect(X, Y, Math.Min(checked(X + LineSize), CanvasRect.Right), Math.Min(checked(Y + LineSize), CanvasRect.Bottom)));
+              }
+            Canvas.Brush.Color = oldColor;
+            break;
+          }
       }
     }
 

@@ -202,6 +202,31 @@ namespace SolriRio.Common.Units {
                         i++;
                     } while (i <= Count);
                 RSGraphics.LineGradient(Canvas, CanvasRect, TmpColors, LineSize, Direction == TGradientDirection.gdUp);
+            } else {
+                // The diagonals: each LineSize square takes the colour halfway between its place
+                // across and its place down, so the first colour fills the corner the direction
+                // starts from and the last colour the corner it names.
+                Count = Colors != null ? Colors.Length : 0;
+                int W = System.Math.Max(1, checked(CanvasRect.Right - CanvasRect.Left - 1));
+                int H = System.Math.Max(1, checked(CanvasRect.Bottom - CanvasRect.Top - 1));
+                LineSize = System.Math.Max(1, LineSize);
+                TColor OldBrushColor = Canvas.Brush.Color;
+                for (int Y = CanvasRect.Top; Count > 0 && Y < CanvasRect.Bottom; Y = checked(Y + LineSize))
+                    for (int X = CanvasRect.Left; X < CanvasRect.Right; X = checked(X + LineSize)) {
+                        double Across = (double)(X - CanvasRect.Left) / W;
+                        double Down = (double)(Y - CanvasRect.Top) / H;
+                        if (Direction == TGradientDirection.gdDownLeft || Direction == TGradientDirection.gdUpLeft) Across = 1 - Across;
+                        if (Direction == TGradientDirection.gdUpRight || Direction == TGradientDirection.gdUpLeft) Down = 1 - Down;
+                        double Place = (Across + Down) / 2 * (Count - 1);
+                        i = System.Math.Min((int)Place, System.Math.Max(0, Count - 2));
+                        TRGB Color0 = ColorToRGB(Colors[i]);
+                        TRGB Color1 = ColorToRGB(Colors[System.Math.Min(i + 1, Count - 1)]);
+                        double Part = Place - i;
+                        Canvas.Brush.Color = (TColor)Windows.RGB(DoubleToByte(Color0.R + (Color1.R - Color0.R) * Part),
+                            DoubleToByte(Color0.G + (Color1.G - Color0.G) * Part), DoubleToByte(Color0.B + (Color1.B - Color0.B) * Part));
+                        Canvas.FillRect(Types.Rect(X, Y, System.Math.Min(checked(X + LineSize), CanvasRect.Right), System.Math.Min(checked(Y + LineSize), CanvasRect.Bottom)));
+                    }
+                Canvas.Brush.Color = OldBrushColor;
             }
         }
         public static void LineGradient([In] TCanvas Canvas, [In] TRect CanvasRect, [In] TColor[] Colors, int LineSize, [In] TGradientOrientation Orientation) {
