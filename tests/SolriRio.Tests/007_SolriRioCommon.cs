@@ -334,17 +334,35 @@ namespace SolriRio.Tests
         }
 
         // 15
+        class Owner : IStringsOwner
+        {
+            public int Changing;
+            public void StringsChanging(object Sender) => Changing++;
+            public void StringsChanged(object Sender) { }
+            public void Put(object Sender, int Index, string s) { }
+            public void PutObject(object Sender, int Index, object AObject) { }
+            public void DeleteObject(object Sender, int Index) { }
+            public void ClearStrings(object Sender) { }
+        }
+
         [Fact]
         public void StringListsAndCollections()
         {
             var s = new TGStringList { Sorted = true, Duplicates = TDuplicates.dupIgnore };
             foreach (var w in "b a b c".Split(' ')) s.AddObject(w, null, null);
             Assert.Equal("a,b,c", Strings(s));
+            int changing = 0, changed = 0;
+            s.OnChanging += o => changing++; s.OnChange += o => changed++;
+            s.BeginUpdate(); s.Add("d"); s.Add("e"); s.EndUpdate();
+            Assert.Equal((1, 1), (changing, changed));
             var sfc = new TSFCList { CaseSensitive = false };
             foreach (var w in "Pear Apple fig".Split(' ')) sfc.Add(w);
             Assert.Equal(1, sfc.IndexOf("apple"));
             sfc.CaseSensitive = true;
             Assert.Equal(-1, sfc.IndexOf("apple"));
+            var owner = new Owner(); sfc.Owner = owner;
+            sfc.BeginUpdate(); sfc.Add("kiwi"); sfc.Add("lime"); sfc.EndUpdate();
+            Assert.Equal(1, owner.Changing);
             var m = new TMaxCountStrings { MaxCount = 2 };
             m.Add("a"); m.Add("b");
             Assert.Throws<EStringListError>(() => m.Add("c"));
@@ -443,6 +461,11 @@ namespace SolriRio.Tests
                 Assert.Equal(new[] { true, false }, new[] { 90, 110 }.Select(x => img.GetPixel(x, 10).G == 0));
             using (var img = Png(pie))
                 Assert.Equal(new[] { true, false, true, false }, new[] { (50, 25), (50, 75), (150, 25), (150, 75) }.Select(p => img.GetPixel(p.Item1, p.Item2).G == 0));
+            var dg = new TBitmap(40, 20);
+            RSGraphics.DirectionGradient(dg.Canvas, new TRect(0, 0, 20, 20), new[] { TColor.clBlack, TColor.clWhite }, TGradientDirection.gdDownRight, 1);
+            RSGraphics.DirectionGradient(dg.Canvas, new TRect(20, 0, 40, 20), new[] { TColor.clBlack, TColor.clWhite }, TGradientDirection.gdUpLeft, 1);
+            using (var img = Png(dg))
+                Assert.Equal(new[] { 0, 128, 255, 255, 128, 0 }, new[] { (0, 0), (19, 0), (19, 19), (20, 0), (39, 0), (39, 19) }.Select(p => (int)img.GetPixel(p.Item1, p.Item2).R));
         }
 
         // 21
