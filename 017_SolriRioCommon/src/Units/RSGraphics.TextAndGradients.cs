@@ -288,11 +288,7 @@ namespace SolriRio.Common.Units
                   down = 1 - down;
                 double place = (across + down) / 2 * (count - 1);
                 int I = Math.Min((int)place, Math.Max(0, count - 2));
-                TRGB fromRGB = ColorToRGB(Colors[I]);
-                TRGB toRGB = ColorToRGB(Colors[Math.Min(I + 1, count - 1)]);
-                double part = place - I;
-                Canvas.Brush.Color = (TColor)(int)Borland.Vcl.Units.Windows.RGB(DoubleToByte(fromRGB.R + (toRGB.R - fromRGB.R) * part),
-                  DoubleToByte(fromRGB.G + (toRGB.G - fromRGB.G) * part), DoubleToByte(fromRGB.B + (toRGB.B - fromRGB.B) * part));
+                Canvas.Brush.Color = InterpolateColor(Colors[I], Colors[Math.Min(I + 1, count - 1)], (float)(place - I));
                 Canvas.FillRect(Borland.Vcl.Units.Types.Rect(X, Y, Math.Min(checked(X + LineSize), CanvasRect.Right), Math.Min(checked(Y + LineSize), CanvasRect.Bottom)));
               }
             Canvas.Brush.Color = oldColor;

@@ -219,11 +219,7 @@ namespace SolriRio.Common.Units {
                         if (Direction == TGradientDirection.gdUpRight || Direction == TGradientDirection.gdUpLeft) Down = 1 - Down;
                         double Place = (Across + Down) / 2 * (Count - 1);
                         i = System.Math.Min((int)Place, System.Math.Max(0, Count - 2));
-                        TRGB Color0 = ColorToRGB(Colors[i]);
-                        TRGB Color1 = ColorToRGB(Colors[System.Math.Min(i + 1, Count - 1)]);
-                        double Part = Place - i;
-                        Canvas.Brush.Color = (TColor)Windows.RGB(DoubleToByte(Color0.R + (Color1.R - Color0.R) * Part),
-                            DoubleToByte(Color0.G + (Color1.G - Color0.G) * Part), DoubleToByte(Color0.B + (Color1.B - Color0.B) * Part));
+                        Canvas.Brush.Color = InterpolateColor(Colors[i], Colors[System.Math.Min(i + 1, Count - 1)], (float)(Place - i));
                         Canvas.FillRect(Types.Rect(X, Y, System.Math.Min(checked(X + LineSize), CanvasRect.Right), System.Math.Min(checked(Y + LineSize), CanvasRect.Bottom)));
                     }
                 Canvas.Brush.Color = OldBrushColor;
