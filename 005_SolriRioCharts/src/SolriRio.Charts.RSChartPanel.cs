@@ -1677,9 +1677,9 @@ namespace SolriRio.Charts
 					Amount = FMaximum - FZoomMaximum;
 				}
 			}
-			// The minimum is moved first, so SetZoomMinimum does not push the maximum while the
-			// window crosses.
-			ZoomMinimum = FZoomMinimum + Amount;
+			// The minimum is written to the field, so SetZoomMaximum does not move it and the
+			// window keeps its width.
+			FZoomMinimum = FZoomMinimum + Amount;
 			ZoomMaximum = FZoomMaximum + Amount;
 			Changed();
 		}

@@ -767,7 +767,7 @@ namespace SolriRio.Charts
 			else if (ZoomMaximum + Amount > Maximum)
 				Amount = Maximum - ZoomMaximum;
 			
-			ZoomMinimum = ZoomMinimum + Amount;
+			FZoomMinimum = ZoomMinimum + Amount;
 			ZoomMaximum = ZoomMaximum + Amount;
 			Changed();
 		}

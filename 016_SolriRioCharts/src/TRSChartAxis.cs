@@ -2192,7 +2192,7 @@ namespace SolriRio.Charts
 		/// <summary>
 		/// Shifts the zoom window by Amount value units, limited so that it never leaves
 		/// Minimum..Maximum. Example: range 0..100, window 70..90, Amount 20 becomes 10, giving
-		/// 80..100.
+		/// 80..100. The minimum is written to the field, so the ZoomMaximum setter keeps the width.
 		/// </summary>
 		public void Pan(double Amount)
 		{
@@ -2201,7 +2201,7 @@ namespace SolriRio.Charts
 			else if (ZoomMaximum + Amount > Maximum)
 				Amount = Maximum - ZoomMaximum;
 			
-			ZoomMinimum = ZoomMinimum + Amount;
+			FZoomMinimum = ZoomMinimum + Amount;
 			ZoomMaximum = ZoomMaximum + Amount;
 			Changed();
 		}

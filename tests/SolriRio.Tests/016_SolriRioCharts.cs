@@ -153,6 +153,11 @@ namespace SolriRio.Tests
             p.Zoom(RSGraphics.RSRect(3, 80, 8, 20));
             Assert.Equal(20, p.LeftAxis.ZoomMinimum);
             Assert.Equal(80, p.LeftAxis.ZoomMaximum);
+            // A pan wider than the zoom window moves the window and keeps its width.
+            p.Zoom(RSGraphics.RSRect(1, 80, 2, 20));
+            p.Pan(5.0, 0.0);
+            Assert.Equal(6, p.BottomAxis.ZoomMinimum, 6);
+            Assert.Equal(7, p.BottomAxis.ZoomMaximum, 6);
         }
 
         // Job 54: a Ctrl drag selects the values inside the box, a second one toggles them off, and both
