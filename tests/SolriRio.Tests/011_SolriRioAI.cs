@@ -40,6 +40,7 @@ namespace SolriRio.Tests
             TFuzzySet cut = warm.AlphaCutoff(0.5, false);
             Assert.Equal(0.0, cut.DegreeOfMembership(14), 4);
             Assert.Equal(0.0, cut.Values[0].X, 4); // the cut's first point: a new point is placed after the one before it
+            Assert.Equal(0, v.Items.Add("none").AlphaCutoff(0.5, false).Values.Count); // a set with no points yet cuts to none
             Assert.Equal(0.75, warm.Hedge(TFuzzyHedge.fhNot).DegreeOfMembership(12.5), 4);
 
             // built-in shapes sit in the middle of the variable's range, also when it does not start at 0

@@ -2396,7 +2396,12 @@ namespace SolriRio.AI.FuzzyLogic
 						return result;
 					}
 
-					// Reads Values[0] without checking the count.
+					// A set with no points has nothing to cut, so the result stays empty.
+					if (Values.Count == 0)
+					{
+						return result;
+					}
+
 					if (Values[0].Y > CutOff || Values[0].Y == CutOff & StrongCutoff)
 					{
 						result.Values.Add().Assign(Values[0]);
