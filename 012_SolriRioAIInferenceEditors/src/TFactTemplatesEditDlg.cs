@@ -407,7 +407,7 @@ namespace SolriRio.AI.Inference.Editors
 			StatusBar1.Panels.get_Items(1).Text = "";
 			if (tvFactTemplates.Selected.Level == 0)
 			{
-				FactTemplates.Remove(tvFactTemplates.Selected.Text);
+				FactTemplates.Remove(tvFactTemplates.Selected.Data as string);
 				// The index of the preceding node is taken before Delete, since the node is gone
 				// afterwards. Deleting the first node gives -1, which is clamped to 0.
 				int Index = tvFactTemplates.Selected.AbsoluteIndex - 1;

@@ -127,6 +127,21 @@ namespace SolriRio.Tests
             Assert.Contains("guest", engine.FactTemplates.get_Item("customer")["name"].SlotDefault.ToString);
         }
 
+        // job 44: a template deleted after a taken name was typed into its name box is the one removed, the other stays
+        [Fact]
+        public void FactTemplates_DeleteAfterDuplicateNameRemovesTheSelected()
+        {
+            var engine = Engine();
+            Play<TFactTemplatesEditDlg>(d =>
+            {
+                d.tvFactTemplates.Selected = d.tvFactTemplates.Items.Cast<TTreeNode>().First(n => n.Level == 0 && n.Text == "order"); Click(d.tvFactTemplates);
+                d.eName.Text = "item"; Click(d.bbDelete); Click(d.bbOk);
+            });
+            Assert.True(new TFactTemplatesDialog(null) { Engine = engine }.Execute());
+            Assert.NotNull(engine.FindFactTemplate("item"));
+            Assert.Null(engine.FindFactTemplate("order"));
+        }
+
         // job 44: templates loaded from a file while a slot is shown refresh the property panel to the loaded template
         [Fact]
         public void FactTemplates_LoadFromFileRefreshesThePanel()
