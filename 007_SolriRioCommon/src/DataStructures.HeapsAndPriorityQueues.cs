@@ -317,9 +317,9 @@ namespace SolriRio.Common
         /// <summary>
         /// Recursive search from slot Index. It returns the slot of the first element whose
         /// priority equals Priority and whose Item is equal by object.Equals, or -1. It descends
-        /// into the children only while the current priority ranks ahead of Priority in the heap
-        /// order, because in a valid heap no descendant ranks ahead of its ancestor. The cost is
-        /// below a full scan when the target priority sits near the top.
+        /// into the children only while the current priority ranks ahead of or level with Priority
+        /// in the heap order, because in a valid heap no descendant ranks ahead of its ancestor. The
+        /// cost is below a full scan when the target priority sits near the top.
         /// </summary>
         private static int FindItem(object Item, int Priority, TIntHeap Self, int Index)
         {
@@ -330,7 +330,7 @@ namespace SolriRio.Common
                 {
                     g = Index;
                 }
-                else if ((Self.Heap[Index] as TIntHeapElement).Priority > Priority && Self.Order == THeapOrder.hpDecreasing || (Self.Heap[Index] as TIntHeapElement).Priority < Priority && Self.Order == THeapOrder.hpIncreasing)
+                else if ((Self.Heap[Index] as TIntHeapElement).Priority >= Priority && Self.Order == THeapOrder.hpDecreasing || (Self.Heap[Index] as TIntHeapElement).Priority <= Priority && Self.Order == THeapOrder.hpIncreasing)
                 {
                     g = FindItem(Item, Priority, Self, Index * 2 + 1);
                     if (g == -1)
