@@ -666,7 +666,7 @@ namespace SolriRio.Common
                 {
                     g = Index;
                 }
-                else if ((Self.Heap[Index] as TFloatHeapElement).Priority > Priority && Self.Order == THeapOrder.hpDecreasing || (Self.Heap[Index] as TFloatHeapElement).Priority < Priority && Self.Order == THeapOrder.hpIncreasing)
+                else if ((Self.Heap[Index] as TFloatHeapElement).Priority >= Priority && Self.Order == THeapOrder.hpDecreasing || (Self.Heap[Index] as TFloatHeapElement).Priority <= Priority && Self.Order == THeapOrder.hpIncreasing)
                 {
                     g = FindItem(Item, Priority, Self, Index * 2 + 1);
                     if (g == -1)

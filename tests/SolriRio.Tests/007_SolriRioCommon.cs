@@ -136,7 +136,8 @@ namespace SolriRio.Tests
             list.get_Item(2); list.SetItem(0, "A");
             Assert.Equal("A b1 b2", string.Join(" ", Enumerable.Range(0, 3).Select(i => list.get_Item(i))));
             var ih = new TIntHeap(); foreach (var s in new[] { "a", "b", "c" }) ih.Add(s, 1);
-            Assert.Equal(2, ih.IndexOf("c", 1));
+            var fh = new TFloatHeap(); foreach (var s in new[] { "a", "b", "c" }) fh.Add(s, 1f);
+            Assert.Equal(2, ih.IndexOf("c", 1)); Assert.Equal(2, fh.IndexOf("c", 1f));
         }
 
         // 8
