@@ -1132,7 +1132,7 @@ namespace SolriRio.Common
 	public partial class TGTreeNode : TGCustomTreeNode
 	{
 		/// <summary>
-		/// Only this constructor allocates the child list. Clear checks it for null, because
+		/// Both constructors allocate the child list. Clear checks it for null, because
 		/// Dispose sets it to null after clearing.
 		/// </summary>
 		public TGTreeNode(TGCustomTree AOwner) : base(AOwner)
@@ -1143,6 +1143,7 @@ namespace SolriRio.Common
 		[TIdentifierAttribute("CreateObject")]
 		public TGTreeNode(TGCustomTree AOwner, object AItem, [In][DefaultParameterValueAttribute(0)] dz AMarker) : base(AOwner, AItem, AMarker)
 		{
+			FChildren = new TList();
 		}
 		
 		/// <summary>

@@ -544,6 +544,7 @@ namespace SolriRio.Common
 		public TGTreeNode(TGCustomTree AOwner, object AItem, [In] TGCustomTreeNode.eo b = default(TGCustomTreeNode.eo)) : 
 				base(AOwner, AItem, b)
 		{
+			FChildren = new TList();
 		}
 		
 		/// <summary>
