@@ -368,21 +368,30 @@ namespace SolriRio.Common
 			ANode = FindNode(ref ParentNode, Priority, Item);
 			if (ANode != null)
 			{
-				if (ANode.Left == null)
+				// The tree is built again from its other nodes, parents before children, through
+				// Add, which keeps it balanced.
+				System.Collections.Generic.List<object> Items = new System.Collections.Generic.List<object>();
+				System.Collections.Generic.List<System.Int32> Priorities = new System.Collections.Generic.List<System.Int32>();
+				Traverse(Root, new TTreeIterator((N, ATag) =>
 				{
-					ANode = ANode.Right;
+					if (!object.Equals(N, ANode))
+					{
+						Items.Add(N.Item);
+						Priorities.Add(((TGHeightBalancedTreeNode)N).Priority);
+					}
+				}), TTraversalOrder.toPreOrder, 0);
+				BeginUpdate();
+				try
+				{
+					Root = null;
+					for (System.Int32 I = 0; I < Items.Count; I++)
+					{
+						Add(Items[I], Priorities[I]);
+					}
 				}
-				else if (ANode.Right == null)
+				finally
 				{
-					ANode = ANode.Left;
-				}
-				if (ANode.Priority < Priority)
-				{
-					Delete(Item, Priority, ANode.Right);
-				}
-				else if (ANode.Priority > Priority)
-				{
-					Delete(Item, Priority, ANode.Left);
+					EndUpdate();
 				}
 			}
 		}
