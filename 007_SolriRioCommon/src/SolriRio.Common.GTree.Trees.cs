@@ -604,7 +604,8 @@ namespace SolriRio.Common
     public void Delete(object Item, int Priority, TGHeightBalancedTreeNode ANode)
     {
       TGHeightBalancedTreeNode TempParent = default(TGHeightBalancedTreeNode);
-      if (this.FindNode(ref TempParent, Priority, Item) == null)
+      TGHeightBalancedTreeNode Found = this.FindNode(ref TempParent, Priority, Item);
+      if (Found == null)
         return;
       // The tree is built again from its other nodes, parents before children, through Add,
       // which keeps it balanced.
@@ -613,7 +614,7 @@ namespace SolriRio.Common
       this.Traverse(this.Root, (N, Tag) =>
       {
         var H = (TGHeightBalancedTreeNode)N;
-        if (H.Priority != Priority || !object.Equals(H.Item, Item))
+        if (H != Found)
         {
           Items.Add(H.Item);
           Priorities.Add(H.Priority);

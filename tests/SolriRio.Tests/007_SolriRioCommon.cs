@@ -640,6 +640,9 @@ namespace SolriRio.Tests
             var order = new List<int>();
             t.Traverse(t.Root, (n, tag) => order.Add(((TGHeightBalancedTreeNode)n).Priority), TTraversalOrder.toInOrder, null);
             Assert.Equal(new[] { 3, 5, 5, 5, 8 }, order);
+            t.Delete("i5", 5); order.Clear();
+            t.Traverse(t.Root, (n, tag) => order.Add(((TGHeightBalancedTreeNode)n).Priority), TTraversalOrder.toInOrder, null);
+            Assert.Equal(new[] { 3, 5, 5, 8 }, order);
         }
 
         // a cleared priority list counts no items
