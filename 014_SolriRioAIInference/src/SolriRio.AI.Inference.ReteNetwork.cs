@@ -1236,8 +1236,9 @@ namespace SolriRio.AI.Inference {
 		{
 			int I;
 			IReteToken Token;
-			var Engine = (TInferenceEngine)this.Engine;
-			for (int IterFacts = 0; IterFacts <= Engine.Facts.Count - 1; IterFacts++)
+			// A network used alone (no engine) has no facts to replay.
+			var Engine = this.Engine as TInferenceEngine;
+			for (int IterFacts = 0; Engine != null && IterFacts <= Engine.Facts.Count - 1; IterFacts++)
 			{
 				Token = new TIEToken(TTokenAction.taUpdate, Engine.Facts[IterFacts]);
 				for (I = 0; I <= SomeNodes.Count - 1; I++)

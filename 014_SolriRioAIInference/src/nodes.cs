@@ -249,8 +249,9 @@ public abstract partial class TReteNode : TGLinkedGraphNode {
   public TReteNode(TGCustomGraph Graph)
     : base(Graph) {
     FRuleUseCount = 1;
-    // Each node pushes its own context on the engine's global context; Destroy frees it.
-    FContext = ((TInferenceEngine)(Graph as TReteNetwork).Engine).GlobalContext.Push();
+    // Each node pushes its own context on the engine's global context (in a network used alone,
+    // a context of its own); Destroy frees it.
+    FContext = (Graph as TReteNetwork).Engine is TInferenceEngine Engine ? Engine.GlobalContext.Push() : new TIEContext(null, null);
   }
 
   [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]

@@ -372,6 +372,22 @@ namespace SolriRio.Tests
             Assert.Equal("b1\na1\n", Text(output));
         }
 
+        // Rete: a network used alone, without an engine, compiles a rule and activates it on a matching fact
+        [Fact]
+        public void Rete_AloneCompilesAndActivatesARule()
+        {
+            var engine = Engine(new StringBuilder(), "(defrule r (item ?n) => (printout t ?n crlf))");
+            engine.Reset();
+            engine.Assert("(item 1)");
+            var network = new TReteNetwork(null);
+            int activations = 0;
+            network.OnActivation += (sender, activation) => activations++;
+            network.AddRule(engine.Rules.get_Item("r"));
+            Assert.EndsWith("+t", engine.Rules.get_Item("r").Compilation);
+            network.ProcessToken(new TIEToken(TTokenAction.taAdd, engine.Facts[engine.Facts.Count - 1]));
+            Assert.Equal(1, activations);
+        }
+
         // job 32: a syntax error is reported with its line, a line break inside a string counted once; a global
         // with no value after its '=' is one too; a refused global is not stored
         [Fact]
