@@ -312,9 +312,10 @@ namespace SolriRio.AI.Inference {
                 if (!Template.ContainsSlot(Index, ref Slot_))
                     throw ERSException.CreateFmt((ERSException.MetaClass)EIEException.MetaClass.Instance, Borland.Delphi.Units.System.LoadResString(typeof(SolriRio.AI.Inference.Units.IEConsts), IEConsts.SInvalidSlotName), new object[] { Index });
                 if (FactHashEntry == null) {
-                    // A null value is stored as FCNil when the entry is first created.
+                    // A null value is stored as FCNil when the entry is first created, and the
+                    // value set below is that FCNil too.
                     if (Value == null)
-                        FValues.Put(Index, IEValue.FCNil);
+                        FValues.Put(Index, Value = IEValue.FCNil);
                     else
                         FValues.Put(Index, Value);
                     FactHashEntry = Values.FindEntry(Index);

@@ -52,7 +52,8 @@ namespace SolriRio.Tests
             Assert.Equal("Bob\nAnn\n1156\n34\n", Run(People));
         }
 
-        // job 33: facts asserted, modified and retracted from code; templates listed back
+        // job 33: facts asserted, modified and retracted from code; a slot first set to null holds nil; templates
+        // listed back
         [Fact]
         public void Facts_AssertModifyRetractFromCode()
         {
@@ -68,6 +69,9 @@ namespace SolriRio.Tests
             Assert.Equal(4, engine.Facts[engine.Facts.Count - 1]["age"].AsInteger);
             engine.Retract(fact);
             Assert.Equal(1, engine.Facts.Count);
+            var blank = new TFact(engine.FactTemplates.get_Item("person"));
+            blank["age"] = null;
+            Assert.Same(SolriRio.AI.Inference.Units.IEValue.FCNil, blank["age"]);
             Assert.StartsWith("(deftemplate person", engine.PrettyPrint(engine.FactTemplates.get_Item("person")));
         }
 
