@@ -203,7 +203,7 @@ namespace SolriRio.AI.Inference
                 FParent = Tpl.Parent;
             
             // Slots are rebuilt by printing each source slot and parsing it back through the
-            // owning engine; Owner must be a TInferenceEngine or the cast throws.
+            // owning engine; without an engine owner each source slot is copied as it is.
             this.AssignSlots((IFactTemplate)AValue);
 
             // The cached fuzzy flag and hash code are taken from the source and marked as valid,
@@ -223,8 +223,8 @@ namespace SolriRio.AI.Inference
             {
                 IFactSlot Slt = (IFactSlot)(It.NextElement());
                 // Round-tripping through text gives a new slot object bound to this engine rather
-                // than sharing the source slot.
-                IFactSlot NewSlt = ((TInferenceEngine)(Owner)).ParseFactTemplateSlot(Slt.ToString());
+                // than sharing the source slot; AddSlot copies it either way.
+                IFactSlot NewSlt = Owner is TInferenceEngine ? ((TInferenceEngine)(Owner)).ParseFactTemplateSlot(Slt.ToString()) : Slt;
 
                 AddSlot(NewSlt);
             }

@@ -97,7 +97,8 @@ namespace SolriRio.Tests
             Assert.Equal(5, engine.Facts.Count);
         }
 
-        // job 33: a template assigned from another has only the other's slots, so a new fact takes their defaults
+        // job 33: a template assigned from another has only the other's slots, so a new fact takes their defaults;
+        // so has one built from another without an engine owner
         [Fact]
         public void FactTemplate_AssignTakesOnlyTheSourceSlots()
         {
@@ -106,6 +107,8 @@ namespace SolriRio.Tests
             template.AddSlot("x", new TIEValue(0, TIEType.dtInteger));
             ((TFactTemplatePersistent)template).Assign((MarshalByRefObject)engine.FactTemplates.get_Item("b"));
             Assert.Equal(1, template.NewFact()["p"].AsInteger);
+            var loose = new TFactTemplate(null, "c", "", engine.FactTemplates.get_Item("b"));
+            Assert.Equal(1, loose.NewFact()["p"].AsInteger);
         }
 
         // job 33: a fact assigned from another engine's fact takes this engine's template of that name
