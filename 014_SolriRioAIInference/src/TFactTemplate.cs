@@ -291,10 +291,11 @@ namespace SolriRio.AI.Inference
             FFactSlotNames.Sorted = true;
 
             // Slots and settings are copied first, then name and comment are overwritten with the
-            // arguments.
+            // arguments; the hash code copied from the source is recomputed for the new name.
             if (ATemplate != null)
                 this.Assign((object)(ATemplate));
             FTemplateName = AName;
+            FNeedHashCode = true;
             FComment = AComment;
             // The source becomes the parent only when it shares this template's owner.
             if (ATemplate != null && object.Equals(ATemplate.Owner, AOwner))
@@ -314,6 +315,7 @@ namespace SolriRio.AI.Inference
             if (ATemplate != null)
                 this.Assign((object)ATemplate);
             FTemplateName = AName;
+            FNeedHashCode = true;
             FComment = AComment;
             if (ATemplate != null && object.Equals(ATemplate.Owner, AOwner))
                 FParent = ATemplate;

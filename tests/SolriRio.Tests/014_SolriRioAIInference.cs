@@ -111,6 +111,17 @@ namespace SolriRio.Tests
             Assert.Equal(1, loose.NewFact()["p"].AsInteger);
         }
 
+        // job 33: equal templates have equal hash codes, also one built from a template of another name
+        [Fact]
+        public void FactTemplate_EqualTemplatesHaveEqualHashCodes()
+        {
+            var engine = Engine(new StringBuilder(), "(deftemplate pair (slot x) (slot y)) (deftemplate other (slot x) (slot y))");
+            IFactTemplate other = engine.FactTemplates.get_Item("other");
+            var renamed = new TFactTemplate(engine, "other", "", engine.FactTemplates.get_Item("pair"));
+            Assert.True(renamed.Equals(other));
+            Assert.Equal(other.HashCode, renamed.HashCode);
+        }
+
         // job 33: a fact assigned from another engine's fact takes this engine's template of that name
         [Fact]
         public void Facts_AssignFromAnotherEngineTakesTheTemplateOfThatName()
