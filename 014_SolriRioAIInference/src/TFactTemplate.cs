@@ -358,16 +358,16 @@ namespace SolriRio.AI.Inference
                 r = supportsResult;
                 if (r)
                 {
-                    // Equal templates need matching ordered flag and name, with null names treated
-                    // as empty, and every slot of this template present and equal in the other.
-                    r = FOrdered == TheTpl.Ordered && (FTemplateName ?? "") == (TheTpl.TemplateName ?? "");
+                    // Equal templates need matching ordered flag, name (null names treated as empty)
+                    // and slot count, and every slot of this template present and equal in the other.
+                    r = FOrdered == TheTpl.Ordered && (FTemplateName ?? "") == (TheTpl.TemplateName ?? "") && FFactSlots.Count == TheTpl.SlotCount;
                     if (r)
                     {
                         FFactSlots.Reset();
                         while (FFactSlots.EOT == false)
                         {
-                            // Only this template's slots are walked, so the other template having
-                            // extra slots does not make the result false.
+                            // Only this template's slots are walked; the other template having extra
+                            // slots was ruled out by the slot count.
                             string Key = FFactSlots.Next();
                             if (TheTpl.ContainsSlot(Key) == false || this[Key].Equals((object)TheTpl[Key]) == false)
                             {

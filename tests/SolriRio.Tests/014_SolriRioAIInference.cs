@@ -111,7 +111,8 @@ namespace SolriRio.Tests
             Assert.Equal(1, loose.NewFact()["p"].AsInteger);
         }
 
-        // job 33: equal templates have equal hash codes, also one built from a template of another name
+        // job 33: equal templates have equal hash codes, also one built from a template of another name; a
+        // template of the same name with an extra slot is equal neither way round
         [Fact]
         public void FactTemplate_EqualTemplatesHaveEqualHashCodes()
         {
@@ -120,6 +121,9 @@ namespace SolriRio.Tests
             var renamed = new TFactTemplate(engine, "other", "", engine.FactTemplates.get_Item("pair"));
             Assert.True(renamed.Equals(other));
             Assert.Equal(other.HashCode, renamed.HashCode);
+            IFactTemplate wider = Engine(new StringBuilder(), "(deftemplate other (slot x) (slot y) (slot z))").FactTemplates.get_Item("other");
+            Assert.False(other.Equals(wider));
+            Assert.False(wider.Equals(other));
         }
 
         // job 33: a fact assigned from another engine's fact takes this engine's template of that name
