@@ -203,7 +203,7 @@ namespace SolriRio.AI.Inference
                 FParent = Tpl.Parent;
             
             // Slots are rebuilt by printing each source slot and parsing it back through the
-            // owning engine; Owner must be a TInferenceEngine or the cast throws.
+            // owning engine; without an engine owner each source slot is copied as it is.
             this.AssignSlots((IFactTemplate)AValue);
 
             // The cached fuzzy flag and hash code are taken from the source and marked as valid,
@@ -223,8 +223,8 @@ namespace SolriRio.AI.Inference
             {
                 IFactSlot Slt = (IFactSlot)(It.NextElement());
                 // Round-tripping through text gives a new slot object bound to this engine rather
-                // than sharing the source slot.
-                IFactSlot NewSlt = ((TInferenceEngine)(Owner)).ParseFactTemplateSlot(Slt.ToString());
+                // than sharing the source slot; AddSlot copies it either way.
+                IFactSlot NewSlt = Owner is TInferenceEngine ? ((TInferenceEngine)(Owner)).ParseFactTemplateSlot(Slt.ToString()) : Slt;
 
                 AddSlot(NewSlt);
             }
@@ -291,10 +291,11 @@ namespace SolriRio.AI.Inference
             FFactSlotNames.Sorted = true;
 
             // Slots and settings are copied first, then name and comment are overwritten with the
-            // arguments.
+            // arguments; the hash code copied from the source is recomputed for the new name.
             if (ATemplate != null)
                 this.Assign((object)(ATemplate));
             FTemplateName = AName;
+            FNeedHashCode = true;
             FComment = AComment;
             // The source becomes the parent only when it shares this template's owner.
             if (ATemplate != null && object.Equals(ATemplate.Owner, AOwner))
@@ -314,6 +315,7 @@ namespace SolriRio.AI.Inference
             if (ATemplate != null)
                 this.Assign((object)ATemplate);
             FTemplateName = AName;
+            FNeedHashCode = true;
             FComment = AComment;
             if (ATemplate != null && object.Equals(ATemplate.Owner, AOwner))
                 FParent = ATemplate;
@@ -356,16 +358,16 @@ namespace SolriRio.AI.Inference
                 r = supportsResult;
                 if (r)
                 {
-                    // Equal templates need matching ordered flag and name, with null names treated
-                    // as empty, and every slot of this template present and equal in the other.
-                    r = FOrdered == TheTpl.Ordered && (FTemplateName ?? "") == (TheTpl.TemplateName ?? "");
+                    // Equal templates need matching ordered flag, name (null names treated as empty)
+                    // and slot count, and every slot of this template present and equal in the other.
+                    r = FOrdered == TheTpl.Ordered && (FTemplateName ?? "") == (TheTpl.TemplateName ?? "") && FFactSlots.Count == TheTpl.SlotCount;
                     if (r)
                     {
                         FFactSlots.Reset();
                         while (FFactSlots.EOT == false)
                         {
-                            // Only this template's slots are walked, so the other template having
-                            // extra slots does not make the result false.
+                            // Only this template's slots are walked; the other template having extra
+                            // slots was ruled out by the slot count.
                             string Key = FFactSlots.Next();
                             if (TheTpl.ContainsSlot(Key) == false || this[Key].Equals((object)TheTpl[Key]) == false)
                             {

@@ -52,7 +52,8 @@ namespace SolriRio.Tests
             Assert.Equal("Bob\nAnn\n1156\n34\n", Run(People));
         }
 
-        // job 33: facts asserted, modified and retracted from code; templates listed back
+        // job 33: facts asserted, modified and retracted from code; a slot first set to null holds nil; templates
+        // listed back
         [Fact]
         public void Facts_AssertModifyRetractFromCode()
         {
@@ -68,6 +69,9 @@ namespace SolriRio.Tests
             Assert.Equal(4, engine.Facts[engine.Facts.Count - 1]["age"].AsInteger);
             engine.Retract(fact);
             Assert.Equal(1, engine.Facts.Count);
+            var blank = new TFact(engine.FactTemplates.get_Item("person"));
+            blank["age"] = null;
+            Assert.Same(SolriRio.AI.Inference.Units.IEValue.FCNil, blank["age"]);
             Assert.StartsWith("(deftemplate person", engine.PrettyPrint(engine.FactTemplates.get_Item("person")));
         }
 
@@ -93,7 +97,8 @@ namespace SolriRio.Tests
             Assert.Equal(5, engine.Facts.Count);
         }
 
-        // job 33: a template assigned from another has only the other's slots, so a new fact takes their defaults
+        // job 33: a template assigned from another has only the other's slots, so a new fact takes their defaults;
+        // so has one built from another without an engine owner
         [Fact]
         public void FactTemplate_AssignTakesOnlyTheSourceSlots()
         {
@@ -102,6 +107,23 @@ namespace SolriRio.Tests
             template.AddSlot("x", new TIEValue(0, TIEType.dtInteger));
             ((TFactTemplatePersistent)template).Assign((MarshalByRefObject)engine.FactTemplates.get_Item("b"));
             Assert.Equal(1, template.NewFact()["p"].AsInteger);
+            var loose = new TFactTemplate(null, "c", "", engine.FactTemplates.get_Item("b"));
+            Assert.Equal(1, loose.NewFact()["p"].AsInteger);
+        }
+
+        // job 33: equal templates have equal hash codes, also one built from a template of another name; a
+        // template of the same name with an extra slot is equal neither way round
+        [Fact]
+        public void FactTemplate_EqualTemplatesHaveEqualHashCodes()
+        {
+            var engine = Engine(new StringBuilder(), "(deftemplate pair (slot x) (slot y)) (deftemplate other (slot x) (slot y))");
+            IFactTemplate other = engine.FactTemplates.get_Item("other");
+            var renamed = new TFactTemplate(engine, "other", "", engine.FactTemplates.get_Item("pair"));
+            Assert.True(renamed.Equals(other));
+            Assert.Equal(other.HashCode, renamed.HashCode);
+            IFactTemplate wider = Engine(new StringBuilder(), "(deftemplate other (slot x) (slot y) (slot z))").FactTemplates.get_Item("other");
+            Assert.False(other.Equals(wider));
+            Assert.False(wider.Equals(other));
         }
 
         // job 33: a fact assigned from another engine's fact takes this engine's template of that name
@@ -370,6 +392,22 @@ namespace SolriRio.Tests
             Assert.Equal(2, engine.Agenda.Count);
             engine.Run();
             Assert.Equal("b1\na1\n", Text(output));
+        }
+
+        // Rete: a network used alone, without an engine, compiles a rule and activates it on a matching fact
+        [Fact]
+        public void Rete_AloneCompilesAndActivatesARule()
+        {
+            var engine = Engine(new StringBuilder(), "(defrule r (item ?n) => (printout t ?n crlf))");
+            engine.Reset();
+            engine.Assert("(item 1)");
+            var network = new TReteNetwork(null);
+            int activations = 0;
+            network.OnActivation += (sender, activation) => activations++;
+            network.AddRule(engine.Rules.get_Item("r"));
+            Assert.EndsWith("+t", engine.Rules.get_Item("r").Compilation);
+            network.ProcessToken(new TIEToken(TTokenAction.taAdd, engine.Facts[engine.Facts.Count - 1]));
+            Assert.Equal(1, activations);
         }
 
         // job 32: a syntax error is reported with its line, a line break inside a string counted once; a global
