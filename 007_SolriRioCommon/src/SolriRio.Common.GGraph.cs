@@ -436,13 +436,14 @@ namespace SolriRio.Common {
 
       /// <summary>
       /// Copies another graph within one update block, so a single Change fires at the end. Nodes
-      /// are cloned by their runtime class. Edges are recreated by looking up the endpoint captions
-      /// in this graph, so the copy relies on FindNode resolving each caption to the intended node.
+      /// are cloned by their runtime class. Edges are recreated between the copies found by each
+      /// source endpoint's WorkTag, its position in the source, so shared captions do not matter.
       /// </summary>
       public virtual void Assign(MarshalByRefObject Source)
       {
         if (Source is TGCustomGraph)
         {
+          TList NewNodes = new TList();
           BeginUpdate();
           try
           {
@@ -462,6 +463,7 @@ namespace SolriRio.Common {
                     SrcNode = SourceNodes.NextElement() as TGGraphNode;
                     Node = (SrcNode.ClassType() as TGGraphNode.TGGraphNodeClass).__n44d8890f883820620ec58307(this) as TGGraphNode;
                     Node.Assign(SrcNode);
+                    NewNodes.Add(Node);
                     SrcNode.WorkTag = K;
                     K = K + 1;
                 }
@@ -477,7 +479,7 @@ namespace SolriRio.Common {
                         // which appear on both endpoints, are not duplicated.
                         if (Equals(E.FromNode, Node))
                         {
-                            TGGraphEdge NewEdge = FindNode(Node.Caption).AddEdge(FindNode(E.ToNode.Caption));
+                            TGGraphEdge NewEdge = (NewNodes[Node.WorkTag] as TGGraphNode).AddEdge(NewNodes[E.ToNode.WorkTag] as TGGraphNode);
                             NewEdge.Assign(E);
                         }
                     }
@@ -488,6 +490,7 @@ namespace SolriRio.Common {
           }
           finally
           {
+              NewNodes.Free();
               EndUpdate();
           }
         }

@@ -341,8 +341,8 @@ namespace SolriRio.Common {
     }
 
     /// <summary>
-    /// Copies nodes by class and then copies edges. Edges are found again by caption through
-    /// FindNode, so two source nodes with the same caption collapse onto one target node.
+    /// Copies nodes by class and then copies edges. Edge endpoints are found again by each source
+    /// node's position, so two source nodes with the same caption stay two target nodes.
     /// </summary>
     public virtual void Assign(MarshalByRefObject Source)
     {
@@ -350,6 +350,7 @@ namespace SolriRio.Common {
       TGGraphEdge lEdge;
       if (Source is TGCustomGraph)
       {
+        TList NewNodes = new TList();
         BeginUpdate();
         try
         {
@@ -366,6 +367,7 @@ namespace SolriRio.Common {
               TGGraphNode SourceNode = it.NextElement() as TGGraphNode;
               lNode = ((object)SourceNode.ClassType() as TGGraphNode.MetaTGGraphNode).Create(this) as TGGraphNode;
               lNode.Assign(SourceNode);
+              NewNodes.Add(lNode);
               // Gives each source node its position. This changes the source graph's WorkTag
               // values.
               SourceNode.WorkTag = i;
@@ -384,7 +386,7 @@ namespace SolriRio.Common {
                 // FromNode side copies it once.
                 if (lEdge.FromNode.Equals(lNode))
                 {
-                  TGGraphEdge NewEdge = FindNode(lNode.Caption).AddEdge(FindNode(lEdge.ToNode.Caption));
+                  TGGraphEdge NewEdge = (NewNodes[lNode.WorkTag] as TGGraphNode).AddEdge(NewNodes[lEdge.ToNode.WorkTag] as TGGraphNode);
                   NewEdge.Assign(lEdge);
                 }
               }
@@ -394,6 +396,7 @@ namespace SolriRio.Common {
         }
         finally
         {
+          NewNodes.Free();
           EndUpdate();
         }
       }

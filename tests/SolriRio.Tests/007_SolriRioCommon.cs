@@ -216,6 +216,17 @@ namespace SolriRio.Tests
             Assert.Equal(4, n[2].Weight);
         }
 
+        [Fact]
+        public void Graphs_AssignKeepsEdgesOfNodesThatShareACaption()
+        {
+            var src = new TGGraph(null) { Directed = true };
+            var n = "a a b".Split(' ').Select(c => new TWeightedNode(src) { Caption = c }).ToArray();
+            n[1].AddEdge(n[2]);
+            var copy = new TGGraph(null);
+            copy.Assign(src);
+            Assert.Equal("0 1 0", string.Join(" ", Enumerable.Range(0, 3).Select(i => copy[i].OutDegree)));
+        }
+
         // 10
         [Fact]
         public void ActivityNetwork_CriticalPath()
