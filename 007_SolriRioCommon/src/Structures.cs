@@ -948,16 +948,22 @@ namespace SolriRio.Common
                         base.Assign(Source);
                     }
                     // The base Assign copies only strings and objects. For a TGStringList source,
-                    // the data values and the comparison rule are copied here as well. this[i] is
-                    // the Data indexer, not the strings.
+                    // the data values and the comparison rule are copied here as well. A sorted
+                    // list placed each string where Find puts it, and with dupAccept each later
+                    // equal string went before it, so its data goes to that entry. this[At] is the
+                    // Data indexer, not the strings.
                     if (Source is TGStringList)
                     {
                         int i;
                         int loopEnd;
 
-                        for (i = 0, loopEnd = Count - 1; i <= loopEnd; i++)
+                        for (i = 0, loopEnd = (Source as TGStringList).Count - 1; i <= loopEnd; i++)
                         {
-                            this[i] = (Source as TGStringList)[i];
+                            int At = Sorted ? IndexOf((Source as TGStringList).get_Strings(i)) : i;
+                            for (int j = i + 1; Sorted && (Duplicates == TDuplicates.dupAccept) && (j <= loopEnd); j++)
+                                if (FCompareTextProc((Source as TGStringList).get_Strings(j), (Source as TGStringList).get_Strings(i)) == 0)
+                                    At++;
+                            this[At] = (Source as TGStringList)[i];
                         }
                         FStringOpsType = (Source as TGStringList).StringOpsType;
                         FCompareTextProc = (Source as TGStringList).FCompareTextProc;

@@ -366,6 +366,10 @@ namespace SolriRio.Tests
             s.OnChanging += o => changing++; s.OnChange += o => changed++;
             s.BeginUpdate(); s.Add("d"); s.Add("e"); s.EndUpdate();
             Assert.Equal((1, 1), (changing, changed));
+            var unsorted = new TGStringList();
+            unsorted.AddObject("pear", null, 1); unsorted.AddObject("apple", null, 2);
+            s.Assign(unsorted);
+            Assert.Equal("apple=2,pear=1", string.Join(",", Enumerable.Range(0, s.Count).Select(i => s.get_Strings(i) + "=" + s[i])));
             var sfc = new TSFCList { CaseSensitive = false };
             foreach (var w in "Pear Apple fig".Split(' ')) sfc.Add(w);
             Assert.Equal(1, sfc.IndexOf("apple"));
