@@ -176,7 +176,7 @@ namespace SolriRio.Common
     public virtual void CustomSort(SolriRio.Common.TCollectionItemCompareEvent SCompare)
     {
       if (Count > 1)
-        if (IsSortable())
+        if (SCompare != null)
         {
           this.BeginUpdate();
           try

@@ -160,9 +160,9 @@ namespace SolriRio.Common
 		}
 		public virtual void CustomSort(TCollectionItemCompareEvent SCompare)
 		{
-			// Zero or one item, or no handler, leaves the collection unchanged and FSorted keeps
+			// Zero or one item, or no comparer, leaves the collection unchanged and FSorted keeps
 			// its old value.
-			if (this.Count > 1 && this.IsSortable())
+			if (this.Count > 1 && SCompare != null)
 			{
 				this.BeginUpdate();
 				try

@@ -683,6 +683,10 @@ namespace SolriRio.Tests
             Assert.Equal("2 4 9 3", Vals(sc));
             sc.CustomSort((o, a, b) => Val(b) - Val(a));
             Assert.Equal("9 4 3 2", Vals(sc));
+            var plain = new TSortedCollection(null, TGCollectionItem.MetaClass.Instance);
+            foreach (var n in new[] { 5, 1 }) { next = n; Val(plain.Add()); }
+            plain.CustomSort((o, a, b) => Val(a) - Val(b));
+            Assert.Equal("1 5", Vals(plain));
         }
     }
 }
