@@ -274,9 +274,20 @@ namespace SolriRio.Common
             try
             {
                 FPreserveSignBit = false;
-                // The exponent is stored with a bias of 2^(LLen-1)-1 added. A result that is
-                // negative or too large for the field is neither rejected nor clamped.
-                set_AsInteger(Offset, LLen, checked((int)(LExponent + Trunc(Borland.Vcl.Units.Math.IntPower(2, LLen - 1)) - 1)));
+                // The exponent is stored with a bias of 2^(LLen-1)-1 added. Below the field's
+                // range the mantissa is shifted down instead, so a tiny value keeps fewer bits or
+                // becomes 0; above it the value does not fit and throws, as an infinite one does.
+                LExponent = checked((int)(LExponent + Trunc(Borland.Vcl.Units.Math.IntPower(2, LLen - 1)) - 1));
+                if (LExponent < 0)
+                {
+                    LMantissa = Borland.Vcl.Units.Math.Ldexp(LMantissa, LExponent);
+                    LExponent = 0;
+                }
+                if (LExponent >= Borland.Vcl.Units.Math.IntPower(2, LLen))
+                {
+                    throw new System.OverflowException();
+                }
+                set_AsInteger(Offset, LLen, LExponent);
             }
             finally
             {

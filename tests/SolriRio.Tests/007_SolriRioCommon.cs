@@ -444,6 +444,10 @@ namespace SolriRio.Tests
             Assert.Equal(0.75f, f.get_AsFloat(0, 32)); Assert.Equal(0.75, f.get_AsDouble(40, 64));
             f.set_AsFloat(0, 32, 0.75f); f.set_AsDouble(40, 64, 0.75);
             Assert.Equal(255, f.get_AsByte(32, 8)); Assert.Equal(255, f.get_AsByte(104, 8));
+            var signed = new TRSEncodedBits { Size = 32, PreserveSignBit = true };
+            signed.set_AsFloat(0, 32, -1e-20f);
+            Assert.InRange(signed.get_AsFloat(0, 32) / -1e-20f, 0.999f, 1.001f);
+            Assert.Throws<OverflowException>(() => signed.set_AsFloat(0, 32, 1e20f));
         }
 
         // 20
