@@ -219,6 +219,17 @@ namespace SolriRio.Tests
             Assert.Equal(4, n[2].Weight);
         }
 
+        [Fact]
+        public void Graphs_AssignKeepsEdgesOfNodesThatShareACaption()
+        {
+            var src = new TGGraph(null) { Directed = true };
+            var n = "a a b".Split(' ').Select(c => new TWeightedNode(src) { Caption = c }).ToArray();
+            n[1].AddEdge(n[2]);
+            var copy = new TGGraph(null);
+            copy.Assign(src);
+            Assert.Equal("0 1 0", string.Join(" ", Enumerable.Range(0, 3).Select(i => copy[i].OutDegree)));
+        }
+
         // 10
         [Fact]
         public void ActivityNetwork_CriticalPath()
@@ -358,6 +369,10 @@ namespace SolriRio.Tests
             s.OnChanging += o => changing++; s.OnChange += o => changed++;
             s.BeginUpdate(); s.Add("d"); s.Add("e"); s.EndUpdate();
             Assert.Equal((1, 1), (changing, changed));
+            var unsorted = new TGStringList();
+            unsorted.AddObject("pear", null, 1); unsorted.AddObject("apple", null, 2);
+            s.Assign(unsorted);
+            Assert.Equal("apple=2,pear=1", string.Join(",", Enumerable.Range(0, s.Count).Select(i => s.get_Strings(i) + "=" + s[i])));
             var sfc = new TSFCList { CaseSensitive = false };
             foreach (var w in "Pear Apple fig".Split(' ')) sfc.Add(w);
             Assert.Equal(1, sfc.IndexOf("apple"));
@@ -432,6 +447,10 @@ namespace SolriRio.Tests
             Assert.Equal(0.75f, f.get_AsFloat(0, 32)); Assert.Equal(0.75, f.get_AsDouble(40, 64));
             f.set_AsFloat(0, 32, 0.75f); f.set_AsDouble(40, 64, 0.75);
             Assert.Equal(255, f.get_AsByte(32, 8)); Assert.Equal(255, f.get_AsByte(104, 8));
+            var signed = new TRSEncodedBits { Size = 32, PreserveSignBit = true };
+            signed.set_AsFloat(0, 32, -1e-20f);
+            Assert.InRange(signed.get_AsFloat(0, 32) / -1e-20f, 0.999f, 1.001f);
+            Assert.Throws<OverflowException>(() => signed.set_AsFloat(0, 32, 1e20f));
         }
 
         // 20
@@ -674,6 +693,10 @@ namespace SolriRio.Tests
             Assert.Equal("2 4 9 3", Vals(sc));
             sc.CustomSort((o, a, b) => Val(b) - Val(a));
             Assert.Equal("9 4 3 2", Vals(sc));
+            var plain = new TSortedCollection(null, TGCollectionItem.MetaClass.Instance);
+            foreach (var n in new[] { 5, 1 }) { next = n; Val(plain.Add()); }
+            plain.CustomSort((o, a, b) => Val(a) - Val(b));
+            Assert.Equal("1 5", Vals(plain));
         }
     }
 }
